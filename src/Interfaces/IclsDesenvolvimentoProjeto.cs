@@ -1,0 +1,14 @@
+using System.Data;
+using lormero.Negocio.Class;
+
+namespace lormero.Negocio.Interfaces
+{
+    public interface IclsDesenvolvimentoProjeto
+    {
+        /// <summary>
+        /// Search only, keyed by both codigoProjetoSolicitacao and
+        /// codigoSolicitacaoProjetoBriefing.
+        /// </summary>
+        DataSet Pesquisar(int codigoProjetoSolicitacao, int codigoSolicitacaoProjetoBriefing);
+    }
+}

@@ -1,0 +1,12 @@
+using System.Xml;
+
+namespace lormero.Negocio.Interfaces
+{
+    /// <summary>
+    /// Writes into the caller's XmlWriter.
+    /// </summary>
+    public interface IclsOperacaoFiscalExcessaoCOFINS
+    {
+        void GerarXml(XmlWriter writer);
+    }
+}

@@ -1,0 +1,8 @@
+namespace lormero.Negocio.consultaDPEC {
+    using System.Web.Services;
+    using System.Web.Services.Protocols;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.9031")]
+    public delegate void sceConsultaDPECCompletedEventHandler(object sender, sceConsultaDPECCompletedEventArgs e);
+}

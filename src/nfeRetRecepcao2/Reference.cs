@@ -1,0 +1,9 @@
+namespace lormero.Negocio.nfeRetRecepcao2 {
+    using System.Xml.Serialization;
+    using System.Web.Services;
+    using System.Web.Services.Protocols;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.9031")]
+    public delegate void nfeRetRecepcao2CompletedEventHandler(object sender, nfeRetRecepcao2CompletedEventArgs e);
+}

@@ -1,0 +1,9 @@
+namespace lormero.Negocio.nfeStatusServicoNF3pr {
+    using System.Xml.Serialization;
+    using System.Web.Services;
+    using System.Web.Services.Protocols;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.9031")]
+    public delegate void nfeStatusServicoNFCompletedEventHandler(object sender, nfeStatusServicoNFCompletedEventArgs e);
+}

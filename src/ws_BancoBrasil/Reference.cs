@@ -1,0 +1,12 @@
+namespace lormero.Negocio.ws_BancoBrasil {
+    using System.Web.Services;
+    using System.Web.Services.Protocols;
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.9031")]
+    public delegate void AlteracaoBoletoBBCompletedEventHandler(object sender, AlteracaoBoletoBBCompletedEventArgs e);
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.9031")]
+    public delegate void CriarBoletoCompletedEventHandler(object sender, CriarBoletoCompletedEventArgs e);
+}

@@ -1,0 +1,124 @@
+using System.Xml.Serialization;
+
+namespace lormero.Negocio.ws_Magento
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.9031")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.SoapTypeAttribute(Namespace = "urn:Magento")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class salesOrderStatusHistoryEntity
+    {
+        private string increment_idField;
+
+        private string parent_idField;
+
+        private string created_atField;
+
+        private string updated_atField;
+
+        private string is_activeField;
+
+        private string is_customer_notifiedField;
+
+        private string statusField;
+
+        private string commentField;
+
+        public string increment_id
+        {
+            get
+            {
+                return this.increment_idField;
+            }
+            set
+            {
+                this.increment_idField = value;
+            }
+        }
+
+        public string parent_id
+        {
+            get
+            {
+                return this.parent_idField;
+            }
+            set
+            {
+                this.parent_idField = value;
+            }
+        }
+
+        public string created_at
+        {
+            get
+            {
+                return this.created_atField;
+            }
+            set
+            {
+                this.created_atField = value;
+            }
+        }
+
+        public string updated_at
+        {
+            get
+            {
+                return this.updated_atField;
+            }
+            set
+            {
+                this.updated_atField = value;
+            }
+        }
+
+        public string is_active
+        {
+            get
+            {
+                return this.is_activeField;
+            }
+            set
+            {
+                this.is_activeField = value;
+            }
+        }
+
+        public string is_customer_notified
+        {
+            get
+            {
+                return this.is_customer_notifiedField;
+            }
+            set
+            {
+                this.is_customer_notifiedField = value;
+            }
+        }
+
+        public string status
+        {
+            get
+            {
+                return this.statusField;
+            }
+            set
+            {
+                this.statusField = value;
+            }
+        }
+
+        public string comment
+        {
+            get
+            {
+                return this.commentField;
+            }
+            set
+            {
+                this.commentField = value;
+            }
+        }
+    }
+}
