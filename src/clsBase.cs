@@ -13,6 +13,7 @@ using System.Net;
 using System.Collections.Specialized;
 using System.Xml;
 using Newtonsoft.Json;
+using lormero.Paginas;
 
 namespace lormero.Negocio
 {
@@ -158,7 +159,7 @@ namespace lormero.Negocio
         /// </summary>
         /// <param name="valores">Array de Objetos</param>
         /// <returns>Um array de Objetos com os valores tratados</returns>
-        protected static object[] MinValueToNull(object[] valores)
+        protected static object[] MinValueToNull(params object[] valores)
         {
             if (valores == null)
             {

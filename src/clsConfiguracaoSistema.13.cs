@@ -2,7 +2,6 @@
 using System.Data.SqlClient;
 using lormero.AcessoDados;
 using System.Data;
-using lormero.Negocio.Classes;
 using System.Security.Cryptography;
 using System.Net.Mail;
 using lormero.Negocio.Interfaces;

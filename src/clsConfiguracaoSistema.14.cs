@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 using System.Configuration.Provider;
 using System.Security.Principal;
 using System.Resources;
-using tm.Criptografia;
 using System.Security.Cryptography.X509Certificates;
 using System.Web;
 
@@ -44,6 +43,18 @@ namespace lormero.Negocio
             /// codes. The other members keep their positions 0 to 4.
             /// </summary>
             LucroPresumido, LucroReal, Simples, SuperSimples, RPA, Nulo = Int32.MinValue
+        }
+
+        /// <summary>Base on which commissions are calculated.</summary>
+        public enum enBaseCalculoComissao
+        {
+            ItemNota
+        }
+
+        /// <summary>How commissions are assessed.</summary>
+        public enum enApuracaoComissao
+        {
+            Geral
         }        
     }
 }

@@ -1,6 +1,5 @@
 using System.Web;
 using System.Data;
-using AcessoDados;
 using lormero.Negocio.Interfaces;
 
 namespace lormero.Negocio

@@ -1,4 +1,3 @@
-using lormero.Acesso;
 using lormero.Negocio.Interfaces;
 
 namespace lormero.Negocio

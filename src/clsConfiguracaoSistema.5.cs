@@ -1,11 +1,8 @@
 using System;
-using AcessoDados;
 using lormero.Negocio.Interfaces;
 using System.Web;
 using System.IO.Ports;
 using MySql.Data.MySqlClient;
-using lormero.Negocio.Exceptions;
-using lormero.Negocio.Comum;
 
 namespace lormero.Negocio
 {

@@ -1,4 +1,3 @@
-using AcessoDados;
 using lormero.Paginas;
 using lormero.Negocio.Interfaces;
 using System.Xml.Serialization;

@@ -1,4 +1,3 @@
-using lormero.acessodados;
 
 using lormero.Negocio.Interfaces;
 

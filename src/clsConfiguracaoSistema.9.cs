@@ -1,12 +1,9 @@
 using System.Collections;
 using System.Data.SqlClient;
 using lormero.Negocio.Interfaces;
-using AcessoDados;
-using IAcessoDados;
 using System.Net.Mail;
 using System.Web.UI.WebControls;
 using System.Web;
-using lormero.Web.Controls;
 
 namespace lormero.Negocio
 {

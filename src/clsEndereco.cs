@@ -6,6 +6,7 @@ using System.Xml;
 using System.IO;
 using lormero.AcessoDados;
 using lormero.Negocio.Interfaces;
+using lormero.Paginas;
 
 namespace lormero.Negocio
 {

@@ -308,7 +308,7 @@ namespace lormero.Negocio
             sqlParams[0] = new SqlParameter("@login", SqlDbType.VarChar);
             sqlParams[0].Value = this.v_cls_pessoa.email;
             MinValueToNull(sqlParams);
-            return lormero.AcessoDados.SqlHelper.ExecuteDataset(clsBase.v_connectionstring,
+            return lormero.AcessoDados.SqlHelper.ExecuteDataset(v_connectionstring,
                                                 CommandType.StoredProcedure,
                                                 clsUsuario.c_pr_login,
                                                 sqlParams);
@@ -425,7 +425,7 @@ namespace lormero.Negocio
             sqlParamsCliente[1].Value = CodigoUsuario;
             clsBase.MinValueToNull(sqlParamsCliente);
 
-            lormero.AcessoDados.SqlHelper.ExecuteNonQuery(clsBase.v_connectionstring,
+            lormero.AcessoDados.SqlHelper.ExecuteNonQuery(v_connectionstring,
                                                 CommandType.StoredProcedure,
                                                 clsUsuario.c_pr_inclui,
                                                 sqlParamsCliente);
@@ -527,7 +527,7 @@ namespace lormero.Negocio
             sqlParamsCliente[1].Value = CodigoUsuario;
             clsBase.MinValueToNull(sqlParamsCliente);
 
-            System.Data.DataSet dtRetorno = lormero.AcessoDados.SqlHelper.ExecuteDataset(clsBase.v_connectionstring,
+            System.Data.DataSet dtRetorno = lormero.AcessoDados.SqlHelper.ExecuteDataset(v_connectionstring,
                                                 CommandType.StoredProcedure,
                                                 clsUsuario.c_pr_inclui,
                                                 sqlParamsCliente);
@@ -597,7 +597,7 @@ namespace lormero.Negocio
             sqlParamsEmpresas[3].Value = ind_busca;
             MinValueToNull(sqlParamsEmpresas);
 
-            dsRetorno = lormero.AcessoDados.SqlHelper.ExecuteDataset(clsBase.v_connectionstring,
+            dsRetorno = lormero.AcessoDados.SqlHelper.ExecuteDataset(v_connectionstring,
                                                 CommandType.StoredProcedure,
                                                 clsUsuario.c_pr_usuario_admin_seleciona_empresas,
                                                 sqlParamsEmpresas);
@@ -671,7 +671,7 @@ namespace lormero.Negocio
             sqlParamsCliente[1].Value = CodigoUsuario;
             clsBase.MinValueToNull(sqlParamsCliente);
 
-            lormero.AcessoDados.SqlHelper.ExecuteNonQuery(clsBase.v_connectionstring,
+            lormero.AcessoDados.SqlHelper.ExecuteNonQuery(v_connectionstring,
                                                 CommandType.StoredProcedure,
                                                 clsUsuario.c_pr_inclui,
                                                 sqlParamsCliente);
@@ -745,7 +745,7 @@ namespace lormero.Negocio
 
                 sqlParamsEmpresas[0].Value = stringWriterEmpresas.ToString();
 
-                lormero.AcessoDados.SqlHelper.ExecuteNonQuery(clsBase.v_connectionstring,
+                lormero.AcessoDados.SqlHelper.ExecuteNonQuery(v_connectionstring,
                                                 CommandType.StoredProcedure,
                                                 clsUsuario.c_pr_usuario_admin_inclui_empresas,
                                                 sqlParamsEmpresas);
@@ -800,7 +800,7 @@ namespace lormero.Negocio
             sqlParams[2].Value = codigoUser;
             clsBase.MinValueToNull(sqlParams);
 
-            lormero.AcessoDados.SqlHelper.ExecuteNonQuery(clsBase.v_connectionstring,
+            lormero.AcessoDados.SqlHelper.ExecuteNonQuery(v_connectionstring,
                                                 CommandType.StoredProcedure,
                                                 clsUsuario.c_pr_usuario_admin_altera_empresas,
                                                 sqlParams);
@@ -862,7 +862,7 @@ namespace lormero.Negocio
             sqlParamsCliente[1].Value = CodigoUsuario;
             clsBase.MinValueToNull(sqlParamsCliente);
 
-            lormero.AcessoDados.SqlHelper.ExecuteNonQuery(clsBase.v_connectionstring,
+            lormero.AcessoDados.SqlHelper.ExecuteNonQuery(v_connectionstring,
                                                 CommandType.StoredProcedure,
                                                 clsUsuario.c_pr_altera,
                                                 sqlParamsCliente);
@@ -882,7 +882,7 @@ namespace lormero.Negocio
 
             int Maximo = Convert.ToInt32(dsMaxUsuario.Tables[0].Rows[0]["nr_maximo_usuario"]);
 
-            int Usuario = lormero.AcessoDados.SqlHelper.ExecuteDataset(clsBase.v_connectionstring,
+            int Usuario = lormero.AcessoDados.SqlHelper.ExecuteDataset(v_connectionstring,
                                             CommandType.StoredProcedure,
                                             clsUsuario.c_pr_seleciona,
                                             null).Tables[0].Rows.Count;
@@ -899,7 +899,7 @@ namespace lormero.Negocio
             sqlParamsCliente[1].Value = this.CodigoUsuario;
 
             clsBase.MinValueToNull(sqlParamsCliente);
-            lormero.AcessoDados.SqlHelper.ExecuteNonQuery(clsBase.v_connectionstring,
+            lormero.AcessoDados.SqlHelper.ExecuteNonQuery(v_connectionstring,
                                                 CommandType.StoredProcedure,
                                                 clsUsuario.c_pr_exclui,
                                                 sqlParamsCliente);
@@ -949,7 +949,7 @@ namespace lormero.Negocio
 
             clsBase.MinValueToNull(sqlParams);
 
-            return lormero.AcessoDados.SqlHelper.ExecuteDataset(clsBase.v_connectionstring,
+            return lormero.AcessoDados.SqlHelper.ExecuteDataset(v_connectionstring,
                                             CommandType.StoredProcedure,
                                             clsUsuario.c_pr_seleciona,
                                             sqlParams);
@@ -982,7 +982,7 @@ namespace lormero.Negocio
 
             clsBase.MinValueToNull(sqlParams);
 
-            return lormero.AcessoDados.SqlHelper.ExecuteDataset(clsBase.v_connectionstring,
+            return lormero.AcessoDados.SqlHelper.ExecuteDataset(v_connectionstring,
                                             CommandType.StoredProcedure,
                                             clsUsuario.c_pr_seleciona,
                                             sqlParams);
@@ -995,7 +995,7 @@ namespace lormero.Negocio
             sqlParams[0].Value = ds_email;
             clsBase.MinValueToNull(sqlParams);
 
-            return lormero.AcessoDados.SqlHelper.ExecuteDataset(clsBase.v_connectionstring,
+            return lormero.AcessoDados.SqlHelper.ExecuteDataset(v_connectionstring,
                                         CommandType.StoredProcedure,
                                         clsUsuario.c_pr_usuario_seleciona,
                                         sqlParams);

@@ -54,5 +54,94 @@ namespace lormero.Negocio.Properties {
                 return ((string)(this["lormero_negocio_NFe_lormeRoNFe1"]));
             }
         }
+            [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://www.store.example/api/v2_soap/index?wsdl=1")]
+        public string lormero_negocio_ws_Magento_NorraBex_MagentoService {
+            get {
+                return ((string)(this["lormero_negocio_ws_Magento_NorraBex_MagentoService"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/lormero.paginas/Externo/lormeRoIntegracaoSystax.asmx")]
+        public string lormero_negocio_lormeRoLog_lormeRoIntegracaoSystax {
+            get {
+                return ((string)(this["lormero_negocio_lormeRoLog_lormeRoIntegracaoSystax"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/servicos/ws_Vtex/Service.asmx")]
+        public string lormero_negocio_ws_Vtex_Service {
+            get {
+                return ((string)(this["lormero_negocio_ws_Vtex_Service"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/servicos/ws_Tray/TrayWebService.asmx")]
+        public string lormero_negocio_ws_Tray1_TrayWebServicewsdl {
+            get {
+                return ((string)(this["lormero_negocio_ws_Tray1_TrayWebServicewsdl"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/servicos/ws_Magento/MagentoService.asmx")]
+        public string lormero_negocio_ws_Magento_MagentoService {
+            get {
+                return ((string)(this["lormero_negocio_ws_Magento_MagentoService"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/servicos/ConexaoJet/ConexaoJet.asmx")]
+        public string lormero_negocio_ConexaoJet_ConexaoJet {
+            get {
+                return ((string)(this["lormero_negocio_ConexaoJet_ConexaoJet"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/servicos/ConexaoNova/Conexao.asmx")]
+        public string lormero_negocio_ConexaoNova_Conexao {
+            get {
+                return ((string)(this["lormero_negocio_ConexaoNova_Conexao"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/servicos/ConexaoDuimp/ConexaoDuimp.asmx")]
+        public string lormero_negocio_ConexaoDuimp_ConexaoDuimp {
+            get {
+                return ((string)(this["lormero_negocio_ConexaoDuimp_ConexaoDuimp"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/servicos/ws_Itau/ConexaoItau.asmx")]
+        public string lormero_negocio_ws_Itau_ConexaoItau {
+            get {
+                return ((string)(this["lormero_negocio_ws_Itau_ConexaoItau"]));
+            }
+        }
     }
 }

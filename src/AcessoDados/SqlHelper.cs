@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using MySql.Data.MySqlClient;
+
+namespace lormero.AcessoDados
+{
+    /// <summary>
+    /// Data access helper. The business classes call stored procedures through it; the database is MariaDB,
+    /// reached through MySql.Data. Positional values bind to the procedure's parameters in declared order;
+    /// SqlParameter arrays bind by name (without '@'). Parameters given no value get NULL.
+    /// </summary>
+    public sealed class SqlHelper
+    {
+        private static readonly ConcurrentDictionary<string, string[]> parametrosProcedure =
+            new ConcurrentDictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
+
+        private SqlHelper() { }
+
+        public static DataSet ExecuteDataset(string connectionString, string spName, params object[] parameterValues)
+        {
+            return Executar(connectionString, spName, parameterValues, null, c => Preencher(c));
+        }
+
+        public static DataSet ExecuteDataset(string connectionString, CommandType commandType, string commandText)
+        {
+            return ExecuteDataset(connectionString, commandType, commandText, (SqlParameter[])null);
+        }
+
+        public static DataSet ExecuteDataset(string connectionString, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
+        {
+            return Executar(connectionString, commandType, commandText, commandParameters, c => Preencher(c));
+        }
+
+        public static int ExecuteNonQuery(string connectionString, string spName, params object[] parameterValues)
+        {
+            return Executar(connectionString, spName, parameterValues, null, c => c.ExecuteNonQuery());
+        }
+
+        public static int ExecuteNonQuery(string connectionString, CommandType commandType, string commandText)
+        {
+            return ExecuteNonQuery(connectionString, commandType, commandText, (SqlParameter[])null);
+        }
+
+        public static int ExecuteNonQuery(string connectionString, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
+        {
+            return Executar(connectionString, commandType, commandText, commandParameters, c => c.ExecuteNonQuery());
+        }
+
+        public static object ExecuteScalar(string connectionString, string spName, params object[] parameterValues)
+        {
+            return Executar(connectionString, spName, parameterValues, null, c => c.ExecuteScalar());
+        }
+
+        public static object ExecuteScalar(string connectionString, CommandType commandType, string commandText)
+        {
+            return ExecuteScalar(connectionString, commandType, commandText, (SqlParameter[])null);
+        }
+
+        public static object ExecuteScalar(string connectionString, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
+        {
+            return Executar(connectionString, commandType, commandText, commandParameters, c => c.ExecuteScalar());
+        }
+
+        private static T Executar<T>(string connectionString, CommandType commandType, string commandText, SqlParameter[] commandParameters, Func<MySqlCommand, T> acao)
+        {
+            if (commandType != CommandType.StoredProcedure)
+            {
+                using (MySqlConnection conexao = new MySqlConnection(connectionString))
+                using (MySqlCommand comando = new MySqlCommand(commandText, conexao))
+                {
+                    if (commandParameters != null)
+                    {
+                        foreach (SqlParameter p in commandParameters)
+                        {
+                            if (p != null)
+                                comando.Parameters.AddWithValue(p.ParameterName, Valor(p.Value));
+                        }
+                    }
+                    conexao.Open();
+                    return acao(comando);
+                }
+            }
+            return Executar(connectionString, commandText, null, commandParameters, acao);
+        }
+
+        private static T Executar<T>(string connectionString, string spName, object[] valores, SqlParameter[] nomeados, Func<MySqlCommand, T> acao)
+        {
+            using (MySqlConnection conexao = new MySqlConnection(connectionString))
+            {
+                conexao.Open();
+                string[] nomes = Parametros(conexao, spName);
+                if (valores != null && valores.Length > nomes.Length)
+                {
+                    throw new ArgumentException("A procedure " + spName + " recebe " + nomes.Length + " parametros e foram informados " + valores.Length + ".");
+                }
+                Dictionary<string, object> porNome = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+                if (nomeados != null)
+                {
+                    foreach (SqlParameter p in nomeados)
+                    {
+                        if (p != null)
+                            porNome[p.ParameterName.TrimStart('@')] = p.Value;
+                    }
+                }
+                using (MySqlCommand comando = new MySqlCommand())
+                {
+                    comando.Connection = conexao;
+                    string[] marcadores = new string[nomes.Length];
+                    for (int i = 0; i < nomes.Length; i++)
+                    {
+                        object valor = null;
+                        if (valores != null && i < valores.Length)
+                            valor = valores[i];
+                        else if (porNome.ContainsKey(nomes[i]))
+                            valor = porNome[nomes[i]];
+                        marcadores[i] = "@p" + i;
+                        comando.Parameters.AddWithValue(marcadores[i], Valor(valor));
+                    }
+                    comando.CommandText = "CALL " + NomeProcedure(spName) + "(" + string.Join(", ", marcadores) + ")";
+                    return acao(comando);
+                }
+            }
+        }
+
+        private static DataSet Preencher(MySqlCommand comando)
+        {
+            DataSet ds = new DataSet();
+            using (MySqlDataAdapter da = new MySqlDataAdapter(comando))
+            {
+                da.Fill(ds);
+            }
+            return ds;
+        }
+
+        private static object Valor(object valor)
+        {
+            if (valor == null)
+                return DBNull.Value;
+            if (valor is Enum)
+                return Convert.ToInt32(valor);
+            return valor;
+        }
+
+        private static string NomeProcedure(string spName)
+        {
+            string nome = spName.Trim();
+            if (nome.StartsWith("dbo.", StringComparison.OrdinalIgnoreCase))
+                nome = nome.Substring(4);
+            return nome;
+        }
+
+        private static string[] Parametros(MySqlConnection conexao, string spName)
+        {
+            string chave = conexao.Database + "|" + NomeProcedure(spName);
+            string[] nomes;
+            if (parametrosProcedure.TryGetValue(chave, out nomes))
+                return nomes;
+
+            List<string> lista = new List<string>();
+            using (MySqlCommand comando = new MySqlCommand(
+                "SELECT PARAMETER_NAME FROM information_schema.PARAMETERS WHERE SPECIFIC_SCHEMA = DATABASE() " +
+                "AND SPECIFIC_NAME = @nome AND ROUTINE_TYPE = 'PROCEDURE' AND PARAMETER_NAME IS NOT NULL ORDER BY ORDINAL_POSITION", conexao))
+            {
+                comando.Parameters.AddWithValue("@nome", NomeProcedure(spName));
+                using (MySqlDataReader dr = comando.ExecuteReader())
+                {
+                    while (dr.Read())
+                        lista.Add(dr.GetString(0));
+                }
+            }
+            nomes = lista.ToArray();
+            parametrosProcedure[chave] = nomes;
+            return nomes;
+        }
+    }
+}
