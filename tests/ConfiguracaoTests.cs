@@ -1,0 +1,28 @@
+using System.Collections;
+using Xunit;
+
+namespace lormero.Negocio.Tests
+{
+    public class ConfiguracaoTests
+    {
+        [Fact]
+        public void GravarECarregarDevolvemOsMesmosValores()
+        {
+            Sessao.Executar(() =>
+            {
+                clsConfiguracaoSistema configuracao = new clsConfiguracaoSistema();
+                configuracao.Carregar();
+                configuracao.markup = 1.35m;
+                configuracao.SegmentoEmpresa = "Terceirista";
+                configuracao.UtilizaLote = true;
+                configuracao.Gravar(1);
+
+                clsConfiguracaoSistema lida = new clsConfiguracaoSistema();
+                lida.Carregar();
+                Assert.Equal(1.35m, lida.markup);
+                Assert.Equal("Terceirista", lida.SegmentoEmpresa);
+                Assert.True(lida.UtilizaLote);
+            });
+        }
+    }
+}
