@@ -5,7 +5,6 @@ using lormero.Negocio.Interfaces;
 using System.Xml;
 using System.IO;
 using lormero.AcessoDados;
-using lormero.Web.Controls;
 using Newtonsoft.Json;
 using lormero.Negocio.CorreiosAPI;
 

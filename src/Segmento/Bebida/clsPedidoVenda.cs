@@ -4,11 +4,7 @@ using System.IO;
 using System.Xml;
 using System.Web;
 using lormero.Negocio;
-using lormero.Configuracao;
 using lormero.AcessoDados;
-using lormero.Negocio.Comum;
-using TipoConteudoXHTML = lormero.Negocio.clsMedicaoPedidoVendaConteudo.TiposConteudoXHTML;
-using Cielo;
 
 namespace lormero.Negocio.Segmento.Bebida
 {

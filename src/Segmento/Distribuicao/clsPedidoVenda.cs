@@ -144,7 +144,7 @@ namespace lormero.Negocio.Segmento.Distribuicao
             clsUtil.EscreverAtributo( xml, "nr_peso_bruto_nota_fiscal", v_nr_peso_bruto_nota_fiscal );
             clsUtil.EscreverAtributo( xml, "cd_unidade_medida_nota_fiscal", v_cd_unidade_medida_nota_fiscal );
             clsUtil.EscreverAtributo(xml, "fg_ecommerce", v_fg_ecommerce);
-            clsUtil.EscreverAtributo(xml, "cd_produto_comissao", cd_produto_comissao);
+            clsUtil.EscreverAtributo(xml, "cd_produto_comissao", v_cd_produto_comissao);
                         
             // Product elements must be written after every attribute of dado_pedido_venda; an
             // attribute written after a child element is rejected by the writer.

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using AcessoDados;
 using System.Xml;
 using System.IO;
 using System.Xml.Serialization;
@@ -476,7 +475,7 @@ namespace lormero.Negocio.Segmento.Terceirista
                             // that follow it, not children of it.
                             xmlWriter.WriteEndElement();
 
-                            clsRelatorios objClsRelatorios = new clsRelatorios();
+                            lormero.Negocio.clsRelatorios objClsRelatorios = new lormero.Negocio.clsRelatorios();
 
                             DataTable dtCaixasProduto = new DataTable();
                             // Box sizes are looked up only for a real product code. Otherwise
@@ -684,7 +683,7 @@ namespace lormero.Negocio.Segmento.Terceirista
 
                             xmlWriter.WriteEndElement();
 
-                            clsRelatorios objClsRelatorios = new clsRelatorios();
+                            lormero.Negocio.clsRelatorios objClsRelatorios = new lormero.Negocio.clsRelatorios();
 
                             DataTable dtCaixasProduto = new DataTable();
                             if (v_tb_reserva_expedicao.Rows[i]["cd_produto"] != DBNull.Value && Convert.ToInt32(v_tb_reserva_expedicao.Rows[i]["cd_produto"]) != Int32.MinValue)

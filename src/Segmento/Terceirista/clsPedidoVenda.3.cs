@@ -3,6 +3,7 @@ using System.Xml;
 using System.Data;
 using System.IO;
 using lormero.AcessoDados;
+using lormero.Paginas;
 
 namespace lormero.Negocio.Segmento.Terceirista
 {

@@ -149,9 +149,8 @@ namespace lormero.Negocio.Segmento.Terceirista
             v_fg_pedido_nao_finalizado = clsBase.CarregaDataRowBoolean(ds.Tables[0].Rows[0], "fg_pedido_nao_finalizado");
             v_cd_promocao = clsBase.CarregaDataRowInt(ds.Tables[0].Rows[0], "cd_promocao");
             v_ds_razao_social_transportadora = clsBase.CarregaDataRowString(ds.Tables[0].Rows[0], "ds_razao_social_transportadora");
-            // A NULL column becomes whatever CarregaDataRowInt returns for NULL. That value is
-            // cast unchecked to the enum, so it may match no named member.
-            v_ind_tipo_pedido_venda = (eTipoPedidoVenda)clsBase.CarregaDataRowInt(ds.Tables[0].Rows[0], "ind_tipo_pedido_venda");
+            // A NULL column becomes whatever CarregaDataRowInt returns for NULL (int.MinValue).
+            v_ind_tipo_pedido_venda = clsBase.CarregaDataRowInt(ds.Tables[0].Rows[0], "ind_tipo_pedido_venda");
             v_ind_status_financeiro = (eStatusFinanceiroPedidoVenda)clsBase.CarregaDataRowInt(ds.Tables[0].Rows[0], "ind_status_financeiro");
             v_fg_liberado_financeiro = clsBase.CarregaDataRowBoolean(ds.Tables[0].Rows[0], "fg_liberado_financeiro");
             v_fg_liberado_comercial = clsBase.CarregaDataRowBoolean(ds.Tables[0].Rows[0], "fg_liberado_comercial");

@@ -88,8 +88,8 @@ namespace lormero.Negocio.Segmento.Terceirista
             clsUtil.EscreverAtributo(writer, "vlr_pis", v_vlr_pis);
             clsUtil.EscreverAtributo(writer, "vlr_previsao_ipi", v_vlr_previsao_ipi);
             clsUtil.EscreverAtributo(writer, "nr_previsao_aliquota_icms", v_nr_previsao_aliquota_icms);
-            clsUtil.EscreverAtributo(writer, "nr_perc_margem", v_nr_perc_margem);
-            clsUtil.EscreverAtributo(writer, "vlr_custo", v_vlr_custo);
+            clsUtil.EscreverAtributo(writer, "nr_perc_margem", ci_nr_margem);
+            clsUtil.EscreverAtributo(writer, "vlr_custo", ci_vlr_custo);
             clsUtil.EscreverAtributo(writer, "vlr_custo_total", v_vlr_custo_total);
             clsUtil.EscreverAtributo(writer, "cd_produto_kit", v_cd_produto_kit);
             clsUtil.EscreverAtributo(writer, "nr_situacao_tributaria", v_nr_situacao_tributaria);
@@ -223,8 +223,8 @@ namespace lormero.Negocio.Segmento.Terceirista
             // Category and subcategory are loaded but not written in this class's XML.
             v_cd_categoria = dr["cd_categoria"] == System.Convert.DBNull ? int.MinValue : System.Convert.ToInt32(dr["cd_categoria"]);
             v_cd_subcategoria = dr["cd_subcategoria"] == System.Convert.DBNull ? int.MinValue : System.Convert.ToInt32(dr["cd_subcategoria"]);
-            v_vlr_custo = clsBase.CarregaDataRowDecimal(dr, "vlr_custo");
-            v_nr_perc_margem = clsBase.CarregaDataRowDecimal(dr, "nr_perc_margem");
+            ci_vlr_custo = clsBase.CarregaDataRowDecimal(dr, "vlr_custo");
+            ci_nr_margem = clsBase.CarregaDataRowDecimal(dr, "nr_perc_margem");
             v_cd_produto_kit = clsBase.CarregaDataRowInt(dr, "cd_produto_kit");
             v_nr_situacao_tributaria = clsBase.CarregaDataRowDecimal(dr, "nr_situacao_tributaria");
             if (dr.Table.Columns.Contains("nr_sequencia_digitacao"))
@@ -241,7 +241,7 @@ namespace lormero.Negocio.Segmento.Terceirista
             // GerarXml.
             if (dr.Table.Columns.Contains("nr_lote"))
             {
-                v_nr_lote = clsBase.CarregaDataRowString(dr, "nr_lote");
+                v_ds_lote = clsBase.CarregaDataRowString(dr, "nr_lote");
             }
             if (dr.Table.Columns.Contains("ind_picking_wms"))
             {

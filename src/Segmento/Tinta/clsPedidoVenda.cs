@@ -6,6 +6,7 @@ using System.Data;
 using System.Collections.Generic;
 using System.Web.UI;
 using lormero.AcessoDados;
+using lormero.Paginas;
 #endregion
 
 namespace lormero.Negocio.Segmento.Tinta

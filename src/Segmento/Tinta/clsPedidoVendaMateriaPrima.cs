@@ -2,8 +2,6 @@ namespace lormero.Negocio.Segmento.Tinta
 {
     #region USING
     using System;
-    using lormero.Structure.Interfaces;
-    using lormero.Structure;
     using System.Data;
     using System.Xml;
     using lormero.Negocio.Interfaces;

@@ -222,7 +222,7 @@ namespace lormero.Negocio.Segmento.Usinagem
             // parameter list.
             object[] parametros = new object[6];
             parametros[5] = codigoPedidoVenda;
-            DataSet dsPedidoVenda = SqlHelper.ExecuteDataset(clsBase.v_connectionstring, this.c_pr_seleciona, clsBase.MinValueToNull(parametros));
+            DataSet dsPedidoVenda = SqlHelper.ExecuteDataset(v_connectionstring, this.c_pr_seleciona, clsBase.MinValueToNull(parametros));
             clsPedidoVendaProduto obj;
             clsPedidoVendaMateriaPrima objPVMP;
             v_cd_pedido_venda = codigoPedidoVenda;
@@ -311,7 +311,7 @@ namespace lormero.Negocio.Segmento.Usinagem
             int pageNumber,
             string strSortExpression)
         {
-            return SqlHelper.ExecuteDataset(clsBase.v_connectionstring, this.c_pr_seleciona_paginada, clsBase.MinValueToNull(
+            return SqlHelper.ExecuteDataset(v_connectionstring, this.c_pr_seleciona_paginada, clsBase.MinValueToNull(
                 codigoCliente,
                 codigoOrdemCompraCliente,
                 codigoProposta,

@@ -1,0 +1,9 @@
+using System.Xml;
+
+namespace lormero.Negocio.Interfaces
+{
+    public interface IclsPedidoVendaProduto
+    {
+        void GerarXml(XmlWriter writer);
+    }
+}
