@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using lormero.Negocio.ConexaoNuvemShop;
-using AcessoDados;
 
 namespace lormero.Negocio
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using lormero.Negocio.ConexaoNuvemShop;
-using AcessoDados;
 
 namespace lormero.Negocio
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using lormero.Negocio.ConexaoNuvemShop;
-using AcessoDados;
 
 namespace lormero.Negocio
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Xml;
-using AcessoDados;
 
 namespace lormero.Negocio
 {

@@ -3,7 +3,6 @@ using System.Configuration;
 using System.Globalization;
 using System.IO;
 using System.Data.SqlClient;
-using AcessoDados;
 using System.Data;
 using lormero.Negocio;
 using CobreBemX;

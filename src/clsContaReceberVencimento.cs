@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using AcessoDados;
 using System.Data;
 using lormero.Negocio.Interfaces;
 

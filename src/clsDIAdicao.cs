@@ -1,4 +1,3 @@
-using AcessoDados;
 using lormero.Negocio.Interfaces;
 using System;
 using System.Data;

@@ -1,5 +1,4 @@
 using System.IO;
-using AcessoDados;
 using System.Xml;
 using lormero.Web.Controls;
 

@@ -6,7 +6,6 @@ using System.Xml.Schema;
 using System.IO;
 using System.Security.Policy;
 using System.Security.Cryptography.X509Certificates;
-using AcessoDados;
 using System.ComponentModel;
 using lormero.Negocio.nfeRecepcaoLote;
 using lormero.Negocio.Interfaces;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Xml;
 
-using AcessoDados;
 using lormero.Negocio.Interfaces;
 
 namespace lormero.Negocio

@@ -6,7 +6,6 @@ using System.Security.Cryptography;
 using System.IO;
 using System.Web.UI;
 using System.Data;
-using AcessoDados;
 
 using lormero.Negocio.Segmento;
 using Newtonsoft.Json.Linq;

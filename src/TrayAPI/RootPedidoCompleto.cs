@@ -6,7 +6,6 @@ using System.Xml.XPath;
 using System.Xml.Serialization;
 using System.IO;
 using System.Data;
-using AcessoDados;
 using Newtonsoft.Json.Linq;
 using Negocio.Contabil;
 using WSObjCentralEntregas;

@@ -5,7 +5,6 @@ using System.Web;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
 using DescricaoWebService;
-using AcessoDados;
 using lormero.Negocio.ConexaovTex;
 using Newtonsoft.Json.Linq;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using AcessoDados;
 
 namespace lormero.Negocio.Segmento.Usinagem
 {

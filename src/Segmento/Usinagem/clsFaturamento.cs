@@ -1,5 +1,4 @@
 using System;
-using AcessoDados;
 
 namespace lormero.Negocio.Segmento.Usinagem
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using DataDynamics.ActiveReports;
 using DataDynamics.ActiveReports.Document;
 using System.Web.UI;
-using AcessoDados;
 using lormero.Negocio;
 
 namespace braveLia.Relatorios
