@@ -54,15 +54,6 @@ namespace lormero.Negocio.Properties {
                 return ((string)(this["lormero_negocio_NFe_lormeRoNFe1"]));
             }
         }
-            [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://www.store.example/api/v2_soap/index?wsdl=1")]
-        public string lormero_negocio_ws_Magento_NorraBex_MagentoService {
-            get {
-                return ((string)(this["lormero_negocio_ws_Magento_NorraBex_MagentoService"]));
-            }
-        }
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
