@@ -1,0 +1,443 @@
+-- Company database procedures: people/addresses/phones (clsPessoa, clsEndereco, clsTelefone and the XML other
+-- classes embed), users (clsUsuario, company side), profiles (clsPerfil), holidays (clsFeriado, clsUtil.RetornaDiaUtil).
+-- Parameter names are the callers' SqlParameter names; columns are aliased because a parameter of the same
+-- name would shadow them.
+DELIMITER $$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- XML helpers (called by procedures, not by C#). p_item is the XPath of one element, p_caminho of a list.
+-- ---------------------------------------------------------------------------------------------------------------
+
+-- One <telefone> element: updates the phone with its cd_telefone, or adds it. p_cd_telefone returns its code.
+CREATE OR REPLACE PROCEDURE pr_xml_telefone_grava(IN p_xml LONGTEXT, IN p_item VARCHAR(500), IN p_cd_pessoa INT, OUT p_cd_telefone INT)
+BEGIN
+  SET p_cd_telefone = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@cd_telefone')), '');
+  IF p_cd_telefone IS NULL OR NOT EXISTS (SELECT 1 FROM tb_telefone t WHERE t.cd_telefone = p_cd_telefone) THEN
+    INSERT INTO tb_telefone (cd_pessoa) VALUES (p_cd_pessoa);
+    SET p_cd_telefone = LAST_INSERT_ID();
+  END IF;
+  UPDATE tb_telefone t SET
+    t.cd_pessoa = IFNULL(p_cd_pessoa, t.cd_pessoa),
+    t.cd_tipo_telefone = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@cd_tipo_telefone')), ''),
+    t.nr_ddd = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@nr_ddd')), ''),
+    t.nr_ddi = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@nr_ddi')), ''),
+    t.nr_telefone = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@nr_telefone')), ''),
+    t.nr_ramal = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@nr_ramal')), ''),
+    t.nr_id_nextel = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@nr_id_nextel')), ''),
+    t.nr_0800 = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@nr_0800')), '')
+  WHERE t.cd_telefone = p_cd_telefone;
+END$$
+
+-- The <telefone> list of one person: saves each; the person's phones not listed are removed.
+CREATE OR REPLACE PROCEDURE pr_xml_telefones_grava(IN p_xml LONGTEXT, IN p_caminho VARCHAR(500), IN p_cd_pessoa INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT;
+  DECLARE v_cd INT;
+  DECLARE v_lista TEXT DEFAULT '';
+  SET n = ExtractValue(p_xml, CONCAT('count(', p_caminho, ')'));
+  WHILE i <= n DO
+    CALL pr_xml_telefone_grava(p_xml, CONCAT(p_caminho, '[', i, ']'), p_cd_pessoa, v_cd);
+    SET v_lista = CONCAT(v_lista, ',', v_cd);
+    SET i = i + 1;
+  END WHILE;
+  DELETE FROM tb_telefone WHERE tb_telefone.cd_pessoa = p_cd_pessoa AND FIND_IN_SET(tb_telefone.cd_telefone, v_lista) = 0;
+END$$
+
+-- One person (attributes of p_item, phones at p_telefones). p_cd_pessoa: in, the code to use when the element
+-- has no cd_pessoa (NULL adds a person); out, the person's code.
+CREATE OR REPLACE PROCEDURE pr_xml_pessoa_grava(IN p_xml LONGTEXT, IN p_item VARCHAR(500), IN p_telefones VARCHAR(500),
+  IN p_cd_endereco INT, INOUT p_cd_pessoa INT)
+BEGIN
+  SET p_cd_pessoa = IFNULL(NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@cd_pessoa')), ''), p_cd_pessoa);
+  IF p_cd_pessoa IS NULL OR NOT EXISTS (SELECT 1 FROM tb_pessoa p WHERE p.cd_pessoa = p_cd_pessoa) THEN
+    INSERT INTO tb_pessoa (cd_endereco) VALUES (p_cd_endereco);
+    SET p_cd_pessoa = LAST_INSERT_ID();
+  END IF;
+  UPDATE tb_pessoa p SET
+    p.cd_endereco = IFNULL(p_cd_endereco, p.cd_endereco),
+    p.ds_nome = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_nome')), ''),
+    p.ds_email = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_email')), ''),
+    p.ds_cpf = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_cpf')), ''),
+    p.ds_rg = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_rg')), ''),
+    p.dt_aniversario = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@dt_aniversario')), ''),
+    p.cd_cargo = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@cd_cargo')), ''),
+    p.fg_sexo = IFNULL(NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@fg_sexo')), ''), 0),
+    p.ds_nome_pai = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_nome_pai')), ''),
+    p.ds_nome_mae = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_nome_mae')), ''),
+    p.ds_profissao = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_profissao')), ''),
+    p.ds_responsavel = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_responsavel')), ''),
+    p.ind_estado_civil = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ind_estado_civil')), '')
+  WHERE p.cd_pessoa = p_cd_pessoa;
+  CALL pr_xml_telefones_grava(p_xml, p_telefones, p_cd_pessoa);
+END$$
+
+-- One <endereco> element with its <pessoa> children (each with <telefone> children). The owner (ds_dono,
+-- cd_dono) is set when given. The address's people not listed are removed. p_cd_endereco returns its code.
+CREATE OR REPLACE PROCEDURE pr_xml_endereco_grava(IN p_xml LONGTEXT, IN p_item VARCHAR(500), IN p_ds_dono VARCHAR(30),
+  IN p_cd_dono INT, OUT p_cd_endereco INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT;
+  DECLARE v_pessoa VARCHAR(600);
+  DECLARE v_cd_pessoa INT;
+  DECLARE v_lista TEXT DEFAULT '';
+  SET p_cd_endereco = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@cd_endereco')), '');
+  IF p_cd_endereco IS NULL OR NOT EXISTS (SELECT 1 FROM tb_endereco e WHERE e.cd_endereco = p_cd_endereco) THEN
+    INSERT INTO tb_endereco (ds_dono, cd_dono) VALUES (p_ds_dono, p_cd_dono);
+    SET p_cd_endereco = LAST_INSERT_ID();
+  END IF;
+  UPDATE tb_endereco e SET
+    e.ds_dono = IFNULL(p_ds_dono, e.ds_dono),
+    e.cd_dono = IFNULL(p_cd_dono, e.cd_dono),
+    e.cd_tipo_endereco = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@cd_tipo_endereco')), ''),
+    e.ds_endereco = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_endereco')), ''),
+    e.nr_numero = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@nr_numero')), ''),
+    e.ds_complemento = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_complemento')), ''),
+    e.ds_bairro = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_bairro')), ''),
+    e.nr_cep = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@nr_cep')), ''),
+    e.ds_cidade = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_cidade')), ''),
+    e.ds_uf = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_uf')), '')
+  WHERE e.cd_endereco = p_cd_endereco;
+  SET n = ExtractValue(p_xml, CONCAT('count(', p_item, '/pessoa)'));
+  WHILE i <= n DO
+    SET v_pessoa = CONCAT(p_item, '/pessoa[', i, ']');
+    SET v_cd_pessoa = NULL;
+    CALL pr_xml_pessoa_grava(p_xml, v_pessoa, CONCAT(v_pessoa, '/telefone'), p_cd_endereco, v_cd_pessoa);
+    SET v_lista = CONCAT(v_lista, ',', v_cd_pessoa);
+    SET i = i + 1;
+  END WHILE;
+  DELETE t FROM tb_telefone t JOIN tb_pessoa p ON p.cd_pessoa = t.cd_pessoa
+  WHERE p.cd_endereco = p_cd_endereco AND FIND_IN_SET(p.cd_pessoa, v_lista) = 0;
+  DELETE FROM tb_pessoa WHERE tb_pessoa.cd_endereco = p_cd_endereco AND FIND_IN_SET(tb_pessoa.cd_pessoa, v_lista) = 0;
+END$$
+
+-- An owner's <endereco> list (e.g. '/xml/dados_cliente/enderecos/endereco', owner 'cliente' and its code):
+-- saves each; the owner's addresses not listed are removed with their people and phones.
+CREATE OR REPLACE PROCEDURE pr_xml_enderecos_grava(IN p_xml LONGTEXT, IN p_caminho VARCHAR(500), IN p_ds_dono VARCHAR(30), IN p_cd_dono INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT;
+  DECLARE v_cd INT;
+  DECLARE v_lista TEXT DEFAULT '';
+  SET n = ExtractValue(p_xml, CONCAT('count(', p_caminho, ')'));
+  WHILE i <= n DO
+    CALL pr_xml_endereco_grava(p_xml, CONCAT(p_caminho, '[', i, ']'), p_ds_dono, p_cd_dono, v_cd);
+    SET v_lista = CONCAT(v_lista, ',', v_cd);
+    SET i = i + 1;
+  END WHILE;
+  DELETE t FROM tb_telefone t JOIN tb_pessoa p ON p.cd_pessoa = t.cd_pessoa JOIN tb_endereco e ON e.cd_endereco = p.cd_endereco
+  WHERE e.ds_dono = p_ds_dono AND e.cd_dono = p_cd_dono AND FIND_IN_SET(e.cd_endereco, v_lista) = 0;
+  DELETE p FROM tb_pessoa p JOIN tb_endereco e ON e.cd_endereco = p.cd_endereco
+  WHERE e.ds_dono = p_ds_dono AND e.cd_dono = p_cd_dono AND FIND_IN_SET(e.cd_endereco, v_lista) = 0;
+  DELETE FROM tb_endereco WHERE tb_endereco.ds_dono = p_ds_dono AND tb_endereco.cd_dono = p_cd_dono
+    AND FIND_IN_SET(tb_endereco.cd_endereco, v_lista) = 0;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsEndereco
+-- ---------------------------------------------------------------------------------------------------------------
+
+-- Inserir and Alterar: <xml><endereco ...><pessoa ...><telefone .../></pessoa></endereco></xml>.
+CREATE OR REPLACE PROCEDURE pr_endereco_inclui(IN xml_endereco LONGTEXT, IN cd_usuario_inclusao INT)
+BEGIN
+  DECLARE v_cd INT;
+  CALL pr_xml_endereco_grava(xml_endereco, '/xml/endereco', NULL, NULL, v_cd);
+  SELECT v_cd AS cd_endereco_retorno;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_endereco_exclui(IN cd_endereco INT)
+BEGIN
+  DELETE t FROM tb_telefone t JOIN tb_pessoa p ON p.cd_pessoa = t.cd_pessoa WHERE p.cd_endereco = cd_endereco;
+  DELETE FROM tb_pessoa WHERE tb_pessoa.cd_endereco = cd_endereco;
+  DELETE FROM tb_endereco WHERE tb_endereco.cd_endereco = cd_endereco;
+END$$
+
+-- Tables[0]: addresses by code / customer / supplier (a negative code filters nothing); Tables[1]: their people.
+CREATE OR REPLACE PROCEDURE pr_endereco_seleciona(IN cd_endereco INT, IN cd_cliente INT, IN cd_fornecedor INT)
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_endereco;
+  CREATE TEMPORARY TABLE tmp_endereco AS
+    SELECT e.cd_endereco FROM tb_endereco e
+    WHERE (cd_endereco IS NULL OR e.cd_endereco = cd_endereco)
+      AND (cd_cliente IS NULL OR cd_cliente < 0 OR (e.ds_dono = 'cliente' AND e.cd_dono = cd_cliente))
+      AND (cd_fornecedor IS NULL OR cd_fornecedor < 0 OR (e.ds_dono = 'fornecedor' AND e.cd_dono = cd_fornecedor));
+  SELECT e.cd_endereco, e.cd_tipo_endereco, te.ds_tipo_endereco, e.ds_endereco, e.nr_numero, e.ds_complemento,
+         e.ds_bairro, e.nr_cep, e.ds_cidade, e.ds_uf, e.cd_municipio, e.ds_dono, e.cd_dono,
+         CONCAT_WS(', ', e.ds_endereco, e.nr_numero, e.ds_complemento, e.ds_bairro, e.ds_cidade, e.ds_uf, e.nr_cep) AS ds_endereco_completo
+  FROM tmp_endereco x JOIN tb_endereco e ON e.cd_endereco = x.cd_endereco
+  LEFT JOIN tb_tipo_endereco te ON te.cd_tipo_endereco = e.cd_tipo_endereco
+  ORDER BY e.cd_endereco;
+  SELECT p.cd_pessoa, p.cd_endereco, p.ds_nome, p.ds_email
+  FROM tmp_endereco x JOIN tb_pessoa p ON p.cd_endereco = x.cd_endereco
+  ORDER BY p.cd_pessoa;
+END$$
+
+-- The customer's billing addresses (type 2).
+CREATE OR REPLACE PROCEDURE pr_endereco_cobranca_seleciona(IN cd_endereco INT, IN cd_cliente INT, IN cd_fornecedor INT)
+BEGIN
+  SELECT e.cd_endereco, e.cd_tipo_endereco, te.ds_tipo_endereco, e.ds_endereco, e.nr_numero, e.ds_complemento,
+         e.ds_bairro, e.nr_cep, e.ds_cidade, e.ds_uf, e.cd_municipio
+  FROM tb_endereco e LEFT JOIN tb_tipo_endereco te ON te.cd_tipo_endereco = e.cd_tipo_endereco
+  WHERE e.cd_tipo_endereco = 2
+    AND (cd_endereco IS NULL OR e.cd_endereco = cd_endereco)
+    AND (cd_cliente IS NULL OR (e.ds_dono = 'cliente' AND e.cd_dono = cd_cliente))
+    AND (cd_fornecedor IS NULL OR (e.ds_dono = 'fornecedor' AND e.cd_dono = cd_fornecedor));
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsPessoa
+-- ---------------------------------------------------------------------------------------------------------------
+
+-- Tables[0]: people by code (1st or 6th value), address, supplier, customer, job title; Tables[1]: their phones.
+CREATE OR REPLACE PROCEDURE pr_pessoa_seleciona(IN cd_pessoa INT, IN cd_usuario INT, IN cd_endereco INT, IN cd_fornecedor INT,
+  IN cd_cliente INT, IN cd_pessoa_contato INT, IN cd_cargo INT)
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_pessoa;
+  CREATE TEMPORARY TABLE tmp_pessoa AS
+    SELECT p.cd_pessoa FROM tb_pessoa p
+    LEFT JOIN tb_endereco e ON e.cd_endereco = p.cd_endereco
+    WHERE (cd_pessoa IS NULL OR p.cd_pessoa = cd_pessoa)
+      AND (cd_pessoa_contato IS NULL OR p.cd_pessoa = cd_pessoa_contato)
+      AND (cd_usuario IS NULL OR EXISTS (SELECT 1 FROM tb_usuario u WHERE u.cd_pessoa = p.cd_pessoa AND u.cd_usuario = cd_usuario))
+      AND (cd_endereco IS NULL OR p.cd_endereco = cd_endereco)
+      AND (cd_fornecedor IS NULL OR (e.ds_dono = 'fornecedor' AND e.cd_dono = cd_fornecedor))
+      AND (cd_cliente IS NULL OR (e.ds_dono = 'cliente' AND e.cd_dono = cd_cliente))
+      AND (cd_cargo IS NULL OR p.cd_cargo = cd_cargo);
+  SELECT p.cd_pessoa, p.cd_endereco, p.ds_nome, p.ds_email, p.ds_cpf, p.ds_rg, p.dt_aniversario, p.cd_cargo, c.ds_cargo,
+         p.fg_sexo, p.ds_nome_pai, p.ds_nome_mae, p.ds_profissao, p.ds_responsavel, p.ind_estado_civil
+  FROM tmp_pessoa x JOIN tb_pessoa p ON p.cd_pessoa = x.cd_pessoa
+  LEFT JOIN tb_cargo c ON c.cd_cargo = p.cd_cargo
+  ORDER BY p.ds_nome;
+  SELECT t.cd_telefone, t.cd_pessoa FROM tmp_pessoa x JOIN tb_telefone t ON t.cd_pessoa = x.cd_pessoa ORDER BY t.cd_telefone;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsTelefone
+-- ---------------------------------------------------------------------------------------------------------------
+
+-- Phones by person, code, or the address of their person (a negative value filters nothing).
+CREATE OR REPLACE PROCEDURE pr_telefone_seleciona(IN cd_pessoa INT, IN cd_telefone INT, IN cd_endereco INT)
+BEGIN
+  SELECT t.cd_telefone, t.cd_pessoa, t.cd_tipo_telefone, tt.ds_tipo_telefone, t.nr_ddi AS nr_DDI, t.nr_ddd AS nr_DDD,
+         t.nr_telefone, t.nr_ramal, t.nr_id_nextel, t.nr_0800,
+         CONCAT(IF(t.nr_ddd IS NULL, '', CONCAT('(', t.nr_ddd, ') ')), IFNULL(t.nr_telefone, ''),
+                IF(t.nr_ramal IS NULL, '', CONCAT(' r. ', t.nr_ramal))) AS ds_telefone
+  FROM tb_telefone t
+  LEFT JOIN tb_tipo_telefone tt ON tt.cd_tipo_telefone = t.cd_tipo_telefone
+  LEFT JOIN tb_pessoa p ON p.cd_pessoa = t.cd_pessoa
+  WHERE (cd_pessoa IS NULL OR t.cd_pessoa = cd_pessoa)
+    AND (cd_telefone IS NULL OR t.cd_telefone = cd_telefone)
+    AND (cd_endereco IS NULL OR cd_endereco < 0 OR p.cd_endereco = cd_endereco)
+  ORDER BY t.cd_telefone;
+END$$
+
+-- Inserir and Alterar: <xml><telefone .../></xml>.
+CREATE OR REPLACE PROCEDURE pr_telefone_inclui(IN xml_telefone LONGTEXT, IN cd_usuario_inclusao INT)
+BEGIN
+  DECLARE v_cd INT;
+  CALL pr_xml_telefone_grava(xml_telefone, '/xml/telefone', NULL, v_cd);
+  SELECT v_cd AS cd_telefone_retorno;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_telefone_exclui(IN cd_telefone INT)
+BEGIN
+  DELETE FROM tb_telefone WHERE tb_telefone.cd_telefone = cd_telefone;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsUsuario (company side). The user's person takes the attributes of dado_usuario; its phones are the
+-- <telefone> elements of dados_usuario; its addresses belong to owner 'usuario'.
+-- ---------------------------------------------------------------------------------------------------------------
+
+CREATE OR REPLACE PROCEDURE pr_usuario_login(IN login VARCHAR(150))
+BEGIN
+  UPDATE tb_usuario u SET u.ind_logado = 1 WHERE u.ds_email = login;
+  SELECT u.cd_usuario, u.cd_pessoa, p.ds_nome, u.ds_email, u.cd_perfil, pf.ds_perfil, u.ind_bloqueado, u.cd_usuario_chefe,
+         p.cd_cargo, u.ds_codigo_funcionario, u.ds_orgao_emissor, u.ds_uf
+  FROM tb_usuario u JOIN tb_pessoa p ON p.cd_pessoa = u.cd_pessoa
+  LEFT JOIN tb_perfil pf ON pf.cd_perfil = u.cd_perfil
+  WHERE u.ds_email = login;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_usuario_seleciona_informacoes(IN ds_email VARCHAR(150))
+BEGIN
+  SELECT u.cd_usuario, u.cd_pessoa, p.ds_nome, u.ds_email, u.cd_perfil, pf.ds_perfil, u.ind_bloqueado, u.cd_usuario_chefe,
+         p.cd_cargo, u.ds_codigo_funcionario, u.ds_orgao_emissor, u.ds_uf, p.ds_cpf, p.ds_rg
+  FROM tb_usuario u JOIN tb_pessoa p ON p.cd_pessoa = u.cd_pessoa
+  LEFT JOIN tb_perfil pf ON pf.cd_perfil = u.cd_perfil
+  WHERE u.ds_email = ds_email;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_usuario_inclui(IN xml_dados_usuario LONGTEXT, IN cd_usuario_inclusao INT)
+BEGIN
+  DECLARE v_base VARCHAR(100) DEFAULT '/xml/dados_usuario/dado_usuario';
+  DECLARE v_cd_pessoa INT DEFAULT NULL;
+  DECLARE v_cd INT;
+  CALL pr_xml_pessoa_grava(xml_dados_usuario, v_base, '/xml/dados_usuario/telefone', NULL, v_cd_pessoa);
+  INSERT INTO tb_usuario (cd_pessoa, ds_email, ds_senha, ds_lembrete_senha, cd_perfil, ds_orgao_emissor, ds_uf,
+    ds_codigo_funcionario, cd_usuario_chefe, fg_email_cde, cd_usuario_inclusao)
+  VALUES (v_cd_pessoa,
+    ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@ds_email')),
+    NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@ds_senha')), ''),
+    NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@ds_lembrete_senha')), ''),
+    NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@cd_perfil')), ''),
+    NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@ds_orgao_emissor')), ''),
+    NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@ds_uf')), ''),
+    NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@ds_codigo_funcionario')), ''),
+    NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@cd_usuario_chefe')), ''),
+    IFNULL(NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@fg_email_cde')), ''), 1),
+    cd_usuario_inclusao);
+  SET v_cd = LAST_INSERT_ID();
+  CALL pr_xml_enderecos_grava(xml_dados_usuario, '/xml/dados_usuario/enderecos/endereco', 'usuario', v_cd);
+  SELECT u.cd_usuario, u.ds_email FROM tb_usuario u WHERE u.cd_usuario = v_cd;
+END$$
+
+-- A password is changed only when one is sent.
+CREATE OR REPLACE PROCEDURE pr_usuario_altera(IN xml_dados_usuario LONGTEXT, IN cd_usuario_alteracao INT)
+BEGIN
+  DECLARE v_base VARCHAR(100) DEFAULT '/xml/dados_usuario/dado_usuario';
+  DECLARE v_cd INT;
+  DECLARE v_cd_pessoa INT;
+  SET v_cd = ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@cd_usuario'));
+  SET v_cd_pessoa = (SELECT u.cd_pessoa FROM tb_usuario u WHERE u.cd_usuario = v_cd);
+  CALL pr_xml_pessoa_grava(xml_dados_usuario, v_base, '/xml/dados_usuario/telefone', NULL, v_cd_pessoa);
+  UPDATE tb_usuario u SET
+    u.cd_pessoa = v_cd_pessoa,
+    u.ds_email = ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@ds_email')),
+    u.ds_senha = IFNULL(NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@ds_senha')), ''), u.ds_senha),
+    u.cd_perfil = NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@cd_perfil')), ''),
+    u.ds_orgao_emissor = NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@ds_orgao_emissor')), ''),
+    u.ds_uf = NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@ds_uf')), ''),
+    u.ds_codigo_funcionario = NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@ds_codigo_funcionario')), ''),
+    u.cd_usuario_chefe = NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@cd_usuario_chefe')), '')
+  WHERE u.cd_usuario = v_cd;
+  CALL pr_xml_enderecos_grava(xml_dados_usuario, '/xml/dados_usuario/enderecos/endereco', 'usuario', v_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_usuario_exclui(IN cd_usuario INT, IN cd_usuario_alteracao INT)
+BEGIN
+  DECLARE v_cd_pessoa INT;
+  SET v_cd_pessoa = (SELECT u.cd_pessoa FROM tb_usuario u WHERE u.cd_usuario = cd_usuario);
+  CALL pr_xml_enderecos_grava('<xml/>', '/xml/endereco', 'usuario', cd_usuario);
+  DELETE FROM tb_telefone WHERE tb_telefone.cd_pessoa = v_cd_pessoa;
+  DELETE FROM tb_pessoa WHERE tb_pessoa.cd_pessoa = v_cd_pessoa;
+  DELETE FROM tb_usuario WHERE tb_usuario.cd_usuario = cd_usuario;
+END$$
+
+-- Pesquisar (name/e-mail contain; profile, blocked, logged in; cd_usuario: that user and those under them) and
+-- VerificaQuantidadeMaximaUsuario (no filter: every user of the company).
+CREATE OR REPLACE PROCEDURE pr_usuario_seleciona(IN ds_nome VARCHAR(150), IN ds_email VARCHAR(150), IN cd_perfil INT,
+  IN ind_bloqueado TINYINT(1), IN ind_logado TINYINT(1), IN cd_usuario INT)
+BEGIN
+  SELECT u.cd_usuario, u.cd_pessoa, p.ds_nome, u.ds_email, u.cd_perfil, pf.ds_perfil, u.ind_bloqueado, u.ind_logado,
+         u.cd_usuario_chefe, u.ds_codigo_funcionario, p.cd_cargo
+  FROM tb_usuario u JOIN tb_pessoa p ON p.cd_pessoa = u.cd_pessoa
+  LEFT JOIN tb_perfil pf ON pf.cd_perfil = u.cd_perfil
+  WHERE (ds_nome IS NULL OR p.ds_nome LIKE CONCAT('%', ds_nome, '%'))
+    AND (ds_email IS NULL OR u.ds_email LIKE CONCAT('%', ds_email, '%'))
+    AND (cd_perfil IS NULL OR u.cd_perfil = cd_perfil)
+    AND (ind_bloqueado IS NULL OR u.ind_bloqueado = ind_bloqueado)
+    AND (ind_logado IS NULL OR u.ind_logado = ind_logado)
+    AND (cd_usuario IS NULL OR u.cd_usuario = cd_usuario OR u.cd_usuario_chefe = cd_usuario)
+  ORDER BY p.ds_nome;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsPerfil (xml_funcionalidades: <xml><funcionalidades><funcionalidade cd_funcionalidade=".."/>...)
+-- ---------------------------------------------------------------------------------------------------------------
+
+CREATE OR REPLACE PROCEDURE pr_perfil_funcionalidades_grava(IN p_cd_perfil INT, IN p_xml LONGTEXT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT;
+  DELETE FROM tb_perfil_funcionalidade WHERE tb_perfil_funcionalidade.cd_perfil = p_cd_perfil;
+  SET n = ExtractValue(p_xml, 'count(/xml/funcionalidades/funcionalidade)');
+  WHILE i <= n DO
+    INSERT IGNORE INTO tb_perfil_funcionalidade (cd_perfil, cd_funcionalidade)
+    VALUES (p_cd_perfil, ExtractValue(p_xml, CONCAT('/xml/funcionalidades/funcionalidade[', i, ']/@cd_funcionalidade')));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_perfil_inclui(IN ds_perfil VARCHAR(100), IN xml_funcionalidades LONGTEXT, IN cd_usuario_inclusao INT)
+BEGIN
+  INSERT INTO tb_perfil (ds_perfil, cd_usuario_inclusao) VALUES (ds_perfil, cd_usuario_inclusao);
+  CALL pr_perfil_funcionalidades_grava(LAST_INSERT_ID(), xml_funcionalidades);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_perfil_altera(IN cd_perfil INT, IN ds_perfil VARCHAR(100), IN xml_funcionalidades LONGTEXT, IN cd_usuario_alteracao INT)
+BEGIN
+  UPDATE tb_perfil p SET p.ds_perfil = ds_perfil, p.cd_usuario_alteracao = cd_usuario_alteracao WHERE p.cd_perfil = cd_perfil;
+  CALL pr_perfil_funcionalidades_grava(cd_perfil, xml_funcionalidades);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_perfil_exclui(IN cd_perfil INT, IN cd_usuario_alteracao INT)
+BEGIN
+  DELETE FROM tb_perfil_funcionalidade WHERE tb_perfil_funcionalidade.cd_perfil = cd_perfil;
+  DELETE FROM tb_perfil WHERE tb_perfil.cd_perfil = cd_perfil;
+END$$
+
+-- Tables[0]: profiles by code / name (contains); Tables[1]: their features.
+CREATE OR REPLACE PROCEDURE pr_perfil_seleciona(IN cd_perfil INT, IN ds_perfil VARCHAR(100))
+BEGIN
+  SELECT p.cd_perfil, p.ds_perfil FROM tb_perfil p
+  WHERE (cd_perfil IS NULL OR p.cd_perfil = cd_perfil) AND (ds_perfil IS NULL OR p.ds_perfil LIKE CONCAT('%', ds_perfil, '%'))
+  ORDER BY p.ds_perfil;
+  SELECT pf.cd_perfil, f.cd_funcionalidade, f.ds_funcionalidade, f.ds_modulo
+  FROM tb_perfil p JOIN tb_perfil_funcionalidade pf ON pf.cd_perfil = p.cd_perfil
+  JOIN tb_funcionalidade f ON f.cd_funcionalidade = pf.cd_funcionalidade
+  WHERE (cd_perfil IS NULL OR p.cd_perfil = cd_perfil) AND (ds_perfil IS NULL OR p.ds_perfil LIKE CONCAT('%', ds_perfil, '%'))
+  ORDER BY pf.cd_perfil, f.cd_funcionalidade;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_funcionalidades_seleciona()
+BEGIN
+  SELECT f.cd_funcionalidade, f.ds_funcionalidade, f.ds_modulo FROM tb_funcionalidade f ORDER BY f.ds_modulo, f.ds_funcionalidade;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsFeriado
+-- ---------------------------------------------------------------------------------------------------------------
+
+CREATE OR REPLACE PROCEDURE pr_feriado_seleciona(IN cd_codigo INT, IN ds_descricao VARCHAR(100))
+BEGIN
+  SELECT f.cd_feriado, f.ds_descricao, f.dt_feriado FROM tb_feriado f
+  WHERE (cd_codigo IS NULL OR f.cd_feriado = cd_codigo)
+    AND (ds_descricao IS NULL OR f.ds_descricao LIKE CONCAT('%', ds_descricao, '%'))
+  ORDER BY f.dt_feriado;
+END$$
+
+-- Holidays from one day to another (whole days), by code / description; pages of nr_tamanho_pagina rows from
+-- page 1 when a size is given.
+CREATE OR REPLACE PROCEDURE pr_feriado_seleciona_paginada(IN dt_feriado_inicial DATETIME, IN dt_feriado_final DATETIME,
+  IN cd_codigo INT, IN ds_descricao VARCHAR(100), IN nr_tamanho_pagina INT, IN nr_pagina INT, IN ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(nr_tamanho_pagina, 2147483647);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(nr_pagina, 1), 1) - 1) * IFNULL(nr_tamanho_pagina, 0);
+  SELECT f.cd_feriado, f.ds_descricao, f.dt_feriado FROM tb_feriado f
+  WHERE (dt_feriado_inicial IS NULL OR f.dt_feriado >= DATE(dt_feriado_inicial))
+    AND (dt_feriado_final IS NULL OR f.dt_feriado < DATE(dt_feriado_final) + INTERVAL 1 DAY)
+    AND (cd_codigo IS NULL OR f.cd_feriado = cd_codigo)
+    AND (ds_descricao IS NULL OR f.ds_descricao LIKE CONCAT('%', ds_descricao, '%'))
+  ORDER BY f.dt_feriado
+  LIMIT v_inicio, v_tamanho;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_feriado_inclui(IN ds_descricao VARCHAR(100), IN dt_feriado DATETIME, IN cd_usuario_inclusao INT)
+BEGIN
+  INSERT INTO tb_feriado (ds_descricao, dt_feriado, cd_usuario_inclusao) VALUES (ds_descricao, DATE(dt_feriado), cd_usuario_inclusao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_feriado_altera(IN cd_codigo INT, IN ds_descricao VARCHAR(100), IN dt_feriado DATETIME, IN cd_usuario_alteracao INT)
+BEGIN
+  UPDATE tb_feriado f SET f.ds_descricao = ds_descricao, f.dt_feriado = DATE(dt_feriado), f.cd_usuario_alteracao = cd_usuario_alteracao
+  WHERE f.cd_feriado = cd_codigo;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_feriado_exclui(IN cd_codigo INT, IN cd_usuario_alteracao INT)
+BEGIN
+  DELETE FROM tb_feriado WHERE tb_feriado.cd_feriado = cd_codigo;
+END$$
+
+DELIMITER ;
