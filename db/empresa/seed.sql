@@ -10,3 +10,5 @@ INSERT INTO tb_perfil_funcionalidade (cd_perfil, cd_funcionalidade) SELECT 1, cd
 INSERT INTO tb_pessoa (cd_pessoa, ds_nome, ds_email) VALUES (1, 'Administrador', 'admin@empresa.example');
 INSERT INTO tb_usuario (cd_usuario, cd_pessoa, ds_email, ds_senha, cd_perfil)
 VALUES (1, 1, 'admin@empresa.example', 'tOKwXbgK2QnvjMzUOTtfnl1zdD8=', 1);
+INSERT INTO tb_empresa_grupo (cd_empresa_admin, nm_empresa, fg_matriz) VALUES (1, 'Empresa Exemplo', 1);
+INSERT INTO tb_usuario_empresa_grupo (ds_email, cd_empresa_admin) VALUES ('admin@empresa.example', 1);

@@ -440,4 +440,44 @@ BEGIN
   DELETE FROM tb_feriado WHERE tb_feriado.cd_feriado = cd_codigo;
 END$$
 
+-- ---------------------------------------------------------------------------------------------------------------
+-- Companies of the group (clsBase.PesquisarEmpresas; clsUsuario Inserir(bool), AlterarEmpresas,
+-- SelecionarGrupoEmpresas). xml: <xml><dados_empresas_grupo ds_email=".."><dado_empresas_grupo cd_empresa_admin=".."/>
+-- ---------------------------------------------------------------------------------------------------------------
+
+CREATE OR REPLACE PROCEDURE pr_empresa_admin_matriz_filial_seleciona(IN cd_empresa_admin INT)
+BEGIN
+  SELECT g.cd_empresa_admin, g.nm_empresa, g.fg_matriz FROM tb_empresa_grupo g ORDER BY g.fg_matriz DESC, g.cd_empresa_admin;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_usuario_admin_inclui_empresas_grupo(IN xml_dados_empresas_grupo_admin LONGTEXT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT;
+  DECLARE v_email VARCHAR(150);
+  SET v_email = ExtractValue(xml_dados_empresas_grupo_admin, '/xml/dados_empresas_grupo/@ds_email');
+  SET n = ExtractValue(xml_dados_empresas_grupo_admin, 'count(/xml/dados_empresas_grupo/dado_empresas_grupo)');
+  WHILE i <= n DO
+    INSERT IGNORE INTO tb_usuario_empresa_grupo (ds_email, cd_empresa_admin)
+    VALUES (v_email, ExtractValue(xml_dados_empresas_grupo_admin, CONCAT('/xml/dados_empresas_grupo/dado_empresas_grupo[', i, ']/@cd_empresa_admin')));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_usuario_admin_altera_empresas_grupo(IN xml_dados_empresas_grupo_admin LONGTEXT, IN cd_empresa_admin INT, IN cd_usuario INT)
+BEGIN
+  DELETE FROM tb_usuario_empresa_grupo
+  WHERE tb_usuario_empresa_grupo.ds_email = ExtractValue(xml_dados_empresas_grupo_admin, '/xml/dados_empresas_grupo/@ds_email');
+  CALL pr_usuario_admin_inclui_empresas_grupo(xml_dados_empresas_grupo_admin);
+END$$
+
+-- The group's companies, fg_selecionado = 1 where the user (cd_usuario) has access.
+CREATE OR REPLACE PROCEDURE pr_usuario_admin_seleciona_empresas_grupo(IN cd_empresa_admin INT, IN cd_usuario INT, IN fg_operacao TINYINT(1), IN ind_busca INT)
+BEGIN
+  SELECT g.cd_empresa_admin, g.nm_empresa, g.fg_matriz,
+         CAST(EXISTS (SELECT 1 FROM tb_usuario_empresa_grupo ug JOIN tb_usuario u ON u.ds_email = ug.ds_email
+                      WHERE u.cd_usuario = cd_usuario AND ug.cd_empresa_admin = g.cd_empresa_admin) AS SIGNED) AS fg_selecionado
+  FROM tb_empresa_grupo g ORDER BY g.fg_matriz DESC, g.cd_empresa_admin;
+END$$
+
 DELIMITER ;

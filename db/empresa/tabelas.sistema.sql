@@ -124,3 +124,18 @@ CREATE TABLE tb_feriado (
   cd_usuario_alteracao INT NULL,
   KEY (dt_feriado)
 );
+
+-- The companies of the group (head office and branches, by their admin code) and which of them each user may use.
+DROP TABLE IF EXISTS tb_empresa_grupo;
+CREATE TABLE tb_empresa_grupo (
+  cd_empresa_admin INT PRIMARY KEY,
+  nm_empresa VARCHAR(150) NOT NULL,
+  fg_matriz TINYINT(1) NOT NULL DEFAULT 0
+);
+
+DROP TABLE IF EXISTS tb_usuario_empresa_grupo;
+CREATE TABLE tb_usuario_empresa_grupo (
+  ds_email VARCHAR(150) NOT NULL,
+  cd_empresa_admin INT NOT NULL,
+  PRIMARY KEY (ds_email, cd_empresa_admin)
+);
