@@ -12,3 +12,5 @@ INSERT INTO tb_usuario (cd_usuario, cd_pessoa, ds_email, ds_senha, cd_perfil)
 VALUES (1, 1, 'admin@empresa.example', 'tOKwXbgK2QnvjMzUOTtfnl1zdD8=', 1);
 INSERT INTO tb_empresa_grupo (cd_empresa_admin, nm_empresa, fg_matriz) VALUES (1, 'Empresa Exemplo', 1);
 INSERT INTO tb_usuario_empresa_grupo (ds_email, cd_empresa_admin) VALUES ('admin@empresa.example', 1);
+UPDATE tb_configuracao SET nr_markup = 1.0000 WHERE cd_configuracao = 1;
+UPDATE tb_configuracao_2 SET ds_segmento_empresa = 'Terceirista' WHERE cd_configuracao_2 = 1;
