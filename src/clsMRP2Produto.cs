@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Xml;
-using AcessoDados;
 using lormero.Negocio.Segmento.Terceirista;
 using lormero.Negocio.Interfaces;
 

@@ -1,5 +1,4 @@
 using System;
-using AcessoDados;
 using System.Data;
 using System.Xml;
 using System.Xml.XPath;

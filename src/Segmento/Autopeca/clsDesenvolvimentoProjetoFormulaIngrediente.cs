@@ -8,7 +8,7 @@ using lormero.AcessoDados;
 namespace lormero.Negocio.Segmento.Autopeca
 {
     [Serializable]
-    public class clsDesenvolvimentoProjetoFormulaIngrediente : clsBase, Interfaces.IclsDesenvolvimentoProjetoFormulaIngrediente
+    public class clsDesenvolvimentoProjetoFormulaIngrediente : clsBase, Negocio.Interfaces.IclsDesenvolvimentoProjetoFormulaIngrediente
     {
         protected int v_cd_projeto_desenvolvimento;
         protected int v_cd_materia_prima;

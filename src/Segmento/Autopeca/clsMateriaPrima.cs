@@ -255,8 +255,8 @@ namespace lormero.Negocio.Segmento.Autopeca
                 "pr_empresa_mirivan_materia_prima_sequencia_seleciona";
             c_pr_carga_materia_prima_fornecedor = "pr_carga_materia_prima_fornecedor";
 
-            l = string.Empty;
-            k = Int32.MinValue;
+            v_ds_unidade_medida = string.Empty;
+            v_cd_unidade_medida = Int32.MinValue;
             v_cd_ncm = int.MinValue;
             v_nr_peso_especifico = Decimal.MinValue;
             v_cd_dominio_categoria = int.MinValue;
@@ -464,7 +464,7 @@ namespace lormero.Negocio.Segmento.Autopeca
             clsUtil.EscreverAtributo(oXmlWriter, "ds_padrao_cor", v_ds_padrao_cor);
             clsUtil.EscreverAtributo(oXmlWriter, "ind_indexado", Convert.ToInt32((int)v_ind_indexado));
             // The unit-of-measure code is written as a decimal even though it is loaded as an int.
-            clsUtil.EscreverAtributo(oXmlWriter, "cd_unidade_medida", Convert.ToDecimal(k));
+            clsUtil.EscreverAtributo(oXmlWriter, "cd_unidade_medida", Convert.ToDecimal(v_cd_unidade_medida));
             clsUtil.EscreverAtributo(oXmlWriter, "fg_embalagem", Convert.ToInt32(v_fg_embalagem));
             clsUtil.EscreverAtributo(oXmlWriter, "nr_peso", v_nr_peso);
             clsUtil.EscreverAtributo(oXmlWriter, "fg_ativo", v_fg_ativo);
@@ -611,8 +611,8 @@ namespace lormero.Negocio.Segmento.Autopeca
            // The second result set, Table1, is used both as the supplier table and as the
            // supplier-files table below, so both refer to the same DataTable.
            v_dt_fornecedor = oDataSetRetorno.Tables[1];
-           k = CarregaDataRowInt(dr, "cd_unidade_medida");
-           l = CarregaDataRowString(dr, "ds_unidade_medida");
+           v_cd_unidade_medida = CarregaDataRowInt(dr, "cd_unidade_medida");
+           v_ds_unidade_medida = CarregaDataRowString(dr, "ds_unidade_medida");
            // Unlike the neighbouring fields, this reads the column directly, so a DBNull here
            // throws.
            v_fg_embalagem = Convert.ToBoolean(dr["fg_embalagem"]);

@@ -7,7 +7,7 @@ namespace lormero.Negocio.Segmento.Autopeca
     /// Serializable, so every field in this class and its base classes must stay serializable.
     /// </summary>
     [Serializable()]
-    public class clsProdutoCliente : Tinta.clsProdutoCliente, Interfaces.IclsProdutoCliente
+    public class clsProdutoCliente : Tinta.clsProdutoCliente, Negocio.Interfaces.IclsProdutoCliente
     {
          /// <summary>
          /// Int32.MinValue, Decimal.MinValue and empty strings mark fields that hold no value.

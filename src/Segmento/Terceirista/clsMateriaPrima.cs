@@ -60,10 +60,10 @@ namespace lormero.Negocio.Segmento.Terceirista
         /// </summary>
         public clsMateriaPrima()
         {
-            o = new Dictionary<int, clsQualidadeItem>();
+            v_qualidade_item = new Dictionary<int, clsQualidadeItem>();
             v_ds_ncm = string.Empty;
             v_cd_ncm = int.MinValue;
-            q = false;
+            v_fg_controle_qualidade = false;
             v_fg_embalagem = false;
 
             c_pr_inclui = "pr_segmento_terceirista_materia_prima_inclui";
@@ -190,7 +190,7 @@ namespace lormero.Negocio.Segmento.Terceirista
             clsUtil.EscreverAtributo(writer, "cd_materia_prima", v_cd_materia_prima);
             // The single-letter base fields k, n, q and r are written under the attribute names
             // shown here; these names are what the saving procedure reads.
-            clsUtil.EscreverAtributo(writer, "cd_unidade_medida", k);
+            clsUtil.EscreverAtributo(writer, "cd_unidade_medida", v_cd_unidade_medida);
             clsUtil.EscreverAtributo(writer, "cd_descricao_olfativa", v_cd_descricao_olfativa);
             clsUtil.EscreverAtributo(writer, "ds_materia_prima", v_ds_materia_prima);
             clsUtil.EscreverAtributo(writer, "ds_codigo_barras", v_ds_codigo_barras);
@@ -216,13 +216,13 @@ namespace lormero.Negocio.Segmento.Terceirista
             clsUtil.EscreverAtributo(writer, "nr_peso", v_nr_peso);
             clsUtil.EscreverAtributo(writer, "nr_peso_especifico", v_nr_peso_especifico);
             clsUtil.EscreverAtributo(writer, "ds_INCI_Name_portugues", v_ds_INCI_Name_portugues);
-            clsUtil.EscreverAtributo(writer, "fg_ativo", n);
+            clsUtil.EscreverAtributo(writer, "fg_ativo", v_fg_ativo);
             clsUtil.EscreverAtributo(writer, "cd_icms_origem_mercadoria", v_cd_icms_origem_mercadoria);
             clsUtil.EscreverAtributo(writer, "ds_icms_origem_mercadoria", v_ds_icms_origem_mercadoria);
-            clsUtil.EscreverAtributo(writer, "fg_controle_qualidade", q);
+            clsUtil.EscreverAtributo(writer, "fg_controle_qualidade", v_fg_controle_qualidade);
             clsUtil.EscreverAtributo(writer, "ds_nome_comercial_mp", v_ds_nome_comercial_mp);
             clsUtil.EscreverAtributo(writer, "ds_cas_number", v_ds_cas_number);
-            clsUtil.EscreverAtributo(writer, "nr_perc_diferimento", r);
+            clsUtil.EscreverAtributo(writer, "nr_perc_diferimento", v_nr_perc_diferimento);
             clsUtil.EscreverAtributo(writer, "cd_wms_endereco", v_cd_wms_endereco);
             clsUtil.EscreverAtributo(writer, "nr_indice_perda", v_nr_indice_perda);
             clsUtil.EscreverAtributo(writer, "ds_natureza_quimica", v_ds_natureza_quimica);
@@ -238,7 +238,7 @@ namespace lormero.Negocio.Segmento.Terceirista
             clsUtil.EscreverAtributo(writer, "vlr_volume", v_vlr_volume);
             //fim campos inv
 
-            foreach (KeyValuePair<int, clsQualidadeItem> c in o)
+            foreach (KeyValuePair<int, clsQualidadeItem> c in v_qualidade_item)
             {
                 c.Value.GerarXml(writer);
             }
@@ -259,7 +259,7 @@ namespace lormero.Negocio.Segmento.Terceirista
             v_cd_materia_prima = codigoMateriaPrima;
             // Rows[0] is read unguarded, so an unknown code with an empty first result set throws
             // instead of leaving the object blank.
-            k = ds.Tables[0].Rows[0]["cd_unidade_medida"] == DBNull.Value ? int.MinValue : Convert.ToInt32(ds.Tables[0].Rows[0]["cd_unidade_medida"].ToString());
+            v_cd_unidade_medida = ds.Tables[0].Rows[0]["cd_unidade_medida"] == DBNull.Value ? int.MinValue : Convert.ToInt32(ds.Tables[0].Rows[0]["cd_unidade_medida"].ToString());
             v_cd_descricao_olfativa = ds.Tables[0].Rows[0]["cd_descricao_olfativa"] == DBNull.Value ? int.MinValue : Convert.ToInt32(ds.Tables[0].Rows[0]["cd_descricao_olfativa"].ToString());
             v_ds_materia_prima = ds.Tables[0].Rows[0]["ds_materia_prima"] == DBNull.Value ? string.Empty : ds.Tables[0].Rows[0]["ds_materia_prima"].ToString();
             v_ds_codigo_barras = ds.Tables[0].Rows[0]["ds_codigo_barras"] == DBNull.Value ? string.Empty : ds.Tables[0].Rows[0]["ds_codigo_barras"].ToString();
@@ -285,7 +285,7 @@ namespace lormero.Negocio.Segmento.Terceirista
             v_ds_cor = ds.Tables[0].Rows[0]["ds_cores"] == DBNull.Value ? string.Empty : ds.Tables[0].Rows[0]["ds_cores"].ToString();
             v_ds_descricao_olfativa = ds.Tables[0].Rows[0]["ds_descricao_olfativa"] == DBNull.Value ? string.Empty : ds.Tables[0].Rows[0]["ds_descricao_olfativa"].ToString();
             v_ds_tipo_produto = ds.Tables[0].Rows[0]["ds_tipo_produto"] == DBNull.Value ? string.Empty : ds.Tables[0].Rows[0]["ds_tipo_produto"].ToString();
-            l = ds.Tables[0].Rows[0]["ds_unidade_medida"] == DBNull.Value ? string.Empty : ds.Tables[0].Rows[0]["ds_unidade_medida"].ToString();
+            v_ds_unidade_medida = ds.Tables[0].Rows[0]["ds_unidade_medida"] == DBNull.Value ? string.Empty : ds.Tables[0].Rows[0]["ds_unidade_medida"].ToString();
             // An empty ind_indexado (DBNull.ToString() gives an empty string) maps to enum value
             // 0.
             v_ind_indexado = (Indexacao)(ds.Tables[0].Rows[0]["ind_indexado"].ToString() == string.Empty ? 0 : Convert.ToInt32(ds.Tables[0].Rows[0]["ind_indexado"]));
@@ -300,16 +300,16 @@ namespace lormero.Negocio.Segmento.Terceirista
             v_ds_ncm = ds.Tables[0].Rows[0]["cd_ncm"] == DBNull.Value ? string.Empty : ds.Tables[0].Rows[0]["cd_ncm"].ToString();
             v_nr_peso = clsBase.CarregaDataRowDecimal(ds.Tables[0].Rows[0], "nr_peso");
             v_nr_peso_especifico = clsBase.CarregaDataRowDecimal(ds.Tables[0].Rows[0], "nr_peso_especifico");
-            n = clsBase.CarregaDataRowBoolean(ds.Tables[0].Rows[0], "fg_ativo");
+            v_fg_ativo = clsBase.CarregaDataRowBoolean(ds.Tables[0].Rows[0], "fg_ativo");
             v_cd_icms_origem_mercadoria = clsBase.CarregaDataRowInt(ds.Tables[0].Rows[0], "cd_icms_origem_mercadoria");
             v_ds_icms_origem_mercadoria = clsBase.CarregaDataRowString(ds.Tables[0].Rows[0], "ds_icms_origem_mercadoria");
             // fg_controle_qualidade is also converted without a null check, unlike the fields
             // loaded through CarregaDataRowBoolean.
-            q = Convert.ToBoolean(ds.Tables[0].Rows[0]["fg_controle_qualidade"]);
+            v_fg_controle_qualidade = Convert.ToBoolean(ds.Tables[0].Rows[0]["fg_controle_qualidade"]);
             v_ds_nome_comercial_mp = ds.Tables[0].Rows[0]["ds_nome_comercial_mp"] == DBNull.Value ? string.Empty : ds.Tables[0].Rows[0]["ds_nome_comercial_mp"].ToString();
             v_nr_conversao = clsBase.CarregaDataRowDecimal(ds.Tables[0].Rows[0], "nr_conversao");
             v_ds_cas_number = clsBase.CarregaDataRowString(ds.Tables[0].Rows[0], "ds_cas_number");
-            r = clsBase.CarregaDataRowDecimal(ds.Tables[0].Rows[0], "nr_perc_diferimento");
+            v_nr_perc_diferimento = clsBase.CarregaDataRowDecimal(ds.Tables[0].Rows[0], "nr_perc_diferimento");
             v_cd_wms_endereco = clsBase.CarregaDataRowInt(ds.Tables[0].Rows[0], "cd_wms_endereco");
             v_nr_indice_perda = clsBase.CarregaDataRowDecimal(ds.Tables[0].Rows[0], "nr_indice_perda");
 
@@ -323,9 +323,9 @@ namespace lormero.Negocio.Segmento.Terceirista
             // Quality items are keyed 0..n-1 in row order. The dictionary is cleared first so a
             // repeated Carregar does not add duplicate keys.
             int _x = 0;
-            o.Clear();
+            v_qualidade_item.Clear();
             foreach (DataRow _dr in ds.Tables[2].Rows)
-                o.Add(_x++, new clsQualidadeItem(_dr));
+                v_qualidade_item.Add(_x++, new clsQualidadeItem(_dr));
 
             // Result sets beyond index 4 are optional. The check uses the default ADO.NET names
             // Table5, Table6 and Table7. If a set is missing, the matching field keeps whatever it

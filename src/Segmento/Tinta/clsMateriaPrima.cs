@@ -47,7 +47,7 @@ namespace lormero.Negocio.Segmento.Tinta
         /// </summary>
         protected DataTable v_dt_arq_fornecedores;
         private Dictionary<int, clsQualidadeItem> v_qualidade_item;
-        private Dictionary<int, clsMateriaPrimaIncompativel> v_materia_prima_incompativel;
+        private Dictionary<int, Autopeca.clsMateriaPrimaIncompativel> v_materia_prima_incompativel;
 
         /// <summary>
         /// This is never set in the constructor, so it starts as 0 and not int.MinValue, and it is
@@ -195,7 +195,7 @@ namespace lormero.Negocio.Segmento.Tinta
             set { v_qualidade_item = value; }
         }
 
-        public Dictionary<int, clsMateriaPrimaIncompativel> MateriaPrimaIncompativel
+        public Dictionary<int, Autopeca.clsMateriaPrimaIncompativel> MateriaPrimaIncompativel
         {
             get { return v_materia_prima_incompativel; }
             set { v_materia_prima_incompativel = value; }
@@ -268,14 +268,14 @@ namespace lormero.Negocio.Segmento.Tinta
 
 
             //inicializa as variáveis internas ao programa
-            base.q = false;
+            base.v_fg_controle_qualidade = false;
             v_nr_peso = decimal.MinValue;
             // A new raw material starts active, while the other flags start false.
             v_fg_ativo = true;
             // The collections are created here because Carregar adds to them and GerarXml walks
             // them; if they were null, both would throw.
             v_qualidade_item = new Dictionary<int, clsQualidadeItem>();
-            v_materia_prima_incompativel = new Dictionary<int, clsMateriaPrimaIncompativel>();
+            v_materia_prima_incompativel = new Dictionary<int, Autopeca.clsMateriaPrimaIncompativel>();
             v_dt_arq_fornecedores = new DataTable();
             v_nr_concentracao = decimal.MinValue;
             v_nr_perc_diferimento = decimal.MinValue;
@@ -387,7 +387,7 @@ namespace lormero.Negocio.Segmento.Tinta
             clsUtil.EscreverAtributo(xmlwResult, "fg_embalagem", Convert.ToInt32(v_fg_embalagem));
             // This is written as a bool, not through Convert.ToInt32 like fg_embalagem, so its
             // text form may differ.
-            clsUtil.EscreverAtributo(xmlwResult, "fg_controle_qualidade", q);
+            clsUtil.EscreverAtributo(xmlwResult, "fg_controle_qualidade", v_fg_controle_qualidade);
             clsUtil.EscreverAtributo(xmlwResult, "ind_indexado", Convert.ToInt32(v_ind_indexado));
             clsUtil.EscreverAtributo(xmlwResult, "nr_peso", v_nr_peso);
             clsUtil.EscreverAtributo(xmlwResult, "fg_ativo", v_fg_ativo);
@@ -512,7 +512,7 @@ namespace lormero.Negocio.Segmento.Tinta
             // Unlike the CarregaDataRow helpers, this direct conversion throws when fg_embalagem
             // is DBNull.
             this.v_fg_embalagem = System.Convert.ToBoolean(drMateriaPrima["fg_embalagem"]);
-            this.q = clsBase.CarregaDataRowBoolean(drMateriaPrima, "fg_controle_qualidade");
+            this.v_fg_controle_qualidade = clsBase.CarregaDataRowBoolean(drMateriaPrima, "fg_controle_qualidade");
             // A null index is mapped to Indexacao.Nulo. Any other value is cast to the enum
             // without checking it.
             this.v_ind_indexado = ds.Tables[0].Rows[0]["ind_indexado"] == DBNull.Value ? Indexacao.Nulo : (Indexacao)Convert.ToInt32(ds.Tables[0].Rows[0]["ind_indexado"]);
@@ -536,7 +536,7 @@ namespace lormero.Negocio.Segmento.Tinta
             count = 0;
             foreach (DataRow item in ds.Tables[3].Rows)
             {
-                v_materia_prima_incompativel.Add(count++, new clsMateriaPrimaIncompativel(item));
+                v_materia_prima_incompativel.Add(count++, new Autopeca.clsMateriaPrimaIncompativel(item));
             }
 
             // This points to the supplier table, not to a table from the file procedure, so the
