@@ -20,6 +20,8 @@ namespace lormero.Negocio
     [Serializable()]
     public abstract class clsBase
     {
+        public const int intValorInicial = int.MinValue;
+        public const decimal decimalValorInicial = decimal.MinValue;
         protected string v_connectionstring
         {
             get

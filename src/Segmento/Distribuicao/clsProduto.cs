@@ -42,8 +42,8 @@ namespace lormero.Negocio.Segmento.Distribuicao
 
         public int CodigoProdutoSequencial
         {
-            get { return ps_cd_produto_sequencial; }
-            set { ps_cd_produto_sequencial = value; }
+            get { return v_cd_produto; }
+            set { v_cd_produto = value; }
         }
 
         public decimal PorcentagemMarkup
@@ -152,7 +152,7 @@ namespace lormero.Negocio.Segmento.Distribuicao
             c_pr_altera = "pr_segmento_distribuicao_produto_altera";
             c_pr_seleciona = "pr_segmento_distribuicao_produto_seleciona";
             c_pr_seleciona_paginada = "pr_segmento_distribuicao_produto_seleciona_paginada";
-            ps_cd_produto_sequencial = Int32.MinValue;
+            v_cd_produto = Int32.MinValue;
             v_vlr_custo_total = Decimal.MinValue;
             v_nr_perc_markup = Decimal.MinValue;
             v_fg_ativo = true;
@@ -185,9 +185,9 @@ namespace lormero.Negocio.Segmento.Distribuicao
 		/// </summary>
         public clsProduto(DataRow dr)
         {
-            ps_cd_produto_sequencial = (dr["cd_produto"] == Convert.DBNull) ? Int32.MinValue : Convert.ToInt32(dr["cd_produto"]);
-            ps_nr_codigo_produto = (dr["nr_codigo_produto"] == Convert.DBNull) ? String.Empty : Convert.ToString(dr["nr_codigo_produto"]);
-            ps_ds_produto = (dr["ds_produto"] == Convert.DBNull) ? String.Empty : dr["ds_produto"].ToString();
+            v_cd_produto = (dr["cd_produto"] == Convert.DBNull) ? Int32.MinValue : Convert.ToInt32(dr["cd_produto"]);
+            v_nr_codigo_produto = (dr["nr_codigo_produto"] == Convert.DBNull) ? String.Empty : Convert.ToString(dr["nr_codigo_produto"]);
+            v_ds_produto = (dr["ds_produto"] == Convert.DBNull) ? String.Empty : dr["ds_produto"].ToString();
             v_vlr_custo_total = (dr["vlr_custo_total"] == Convert.DBNull) ? Decimal.MinValue : Convert.ToDecimal(dr["vlr_custo_total"]);
             v_nr_perc_markup = (dr["nr_perc_markup"] == Convert.DBNull) ? Decimal.MinValue : Convert.ToDecimal(dr["nr_perc_markup"]);
             // A null active flag is read as true, the same default the parameterless constructor
@@ -210,10 +210,10 @@ namespace lormero.Negocio.Segmento.Distribuicao
             // The fiscal-operation and NCM columns go through the clsBase helpers instead of the
             // inline DBNull test used above.
             v_cd_ncm = clsBase.CarregaDataRowInt(dr, "cd_ncm");
-            ps_cd_operacao_fiscal = clsBase.CarregaDataRowInt(dr, "cd_operacao_fiscal");
-            ps_ds_codigo_operacao_fiscal = clsBase.CarregaDataRowString(dr, "ds_codigo_operacao_fiscal");
-            ps_cd_operacao_fiscal_outra_uf = clsBase.CarregaDataRowInt(dr, "cd_operacao_fiscal_outra_uf");
-            ps_ds_codigo_operacao_fiscal_outra_uf = clsBase.CarregaDataRowString(dr, "ds_codigo_operacao_fiscal_outra_uf");
+            v_cd_operacao_fiscal = clsBase.CarregaDataRowInt(dr, "cd_operacao_fiscal");
+            v_ds_operacao_fiscal = clsBase.CarregaDataRowString(dr, "ds_codigo_operacao_fiscal");
+            v_cd_operacao_fiscal_outra_uf = clsBase.CarregaDataRowInt(dr, "cd_operacao_fiscal_outra_uf");
+            v_ds_operacao_fiscal_outra_uf = clsBase.CarregaDataRowString(dr, "ds_codigo_operacao_fiscal_outra_uf");
             v_nr_situacao_tributaria_substituicao = (dr["nr_situacao_tributaria_substituicao"] == Convert.DBNull) ? Decimal.MinValue : Convert.ToDecimal(dr["nr_situacao_tributaria_substituicao"]);
             v_cd_icms_origem_mercadoria = clsBase.CarregaDataRowInt(dr, "cd_icms_origem_mercadoria");
         }
@@ -234,7 +234,7 @@ namespace lormero.Negocio.Segmento.Distribuicao
 
             #region Produto
             writer.WriteStartElement("dado_produto");
-            clsUtil.EscreverAtributo(writer, "cd_produto", ps_cd_produto_sequencial);
+            clsUtil.EscreverAtributo(writer, "cd_produto", v_cd_produto);
             clsUtil.EscreverAtributo(writer, "vlr_custo_total", v_vlr_custo_total);
             clsUtil.EscreverAtributo(writer, "nr_perc_markup", v_nr_perc_markup);            
             clsUtil.EscreverAtributo(writer, "fg_ativo", v_fg_ativo);
@@ -258,8 +258,8 @@ namespace lormero.Negocio.Segmento.Distribuicao
             clsUtil.EscreverAtributo(writer, "cd_icms_origem_mercadoria", v_cd_icms_origem_mercadoria);
             clsUtil.EscreverAtributo(writer, "nr_modalidade_BC_ICMS", v_nr_modalidade_BC_ICMS);
             clsUtil.EscreverAtributo(writer, "cd_ncm", v_cd_ncm);            
-            clsUtil.EscreverAtributo(writer, "cd_operacao_fiscal", ps_cd_operacao_fiscal);
-            clsUtil.EscreverAtributo(writer, "cd_operacao_fiscal_outra_uf", ps_cd_operacao_fiscal_outra_uf);
+            clsUtil.EscreverAtributo(writer, "cd_operacao_fiscal", v_cd_operacao_fiscal);
+            clsUtil.EscreverAtributo(writer, "cd_operacao_fiscal_outra_uf", v_cd_operacao_fiscal_outra_uf);
             clsUtil.EscreverAtributo(writer, "nr_conteudo_imp_enviado", cd_conteudo_imp_enviado);
             clsUtil.EscreverAtributo(writer, "nr_conteudo_imp_atual", cd_conteudo_imp_atual);
             clsUtil.EscreverAtributo(writer, "nr_fci", nr_numero_fci);
@@ -300,8 +300,8 @@ namespace lormero.Negocio.Segmento.Distribuicao
         {
             #region Produto
             writer.WriteStartElement("dado_produto");
-            clsUtil.EscreverAtributo(writer, "cd_produto", ps_cd_produto_sequencial);
-            clsUtil.EscreverAtributo(writer, "ds_produto", ps_ds_produto);
+            clsUtil.EscreverAtributo(writer, "cd_produto", v_cd_produto);
+            clsUtil.EscreverAtributo(writer, "ds_produto", v_ds_produto);
             clsUtil.EscreverAtributo(writer, "vlr_custo_total", v_vlr_custo_total);
             clsUtil.EscreverAtributo(writer, "nr_perc_markup", v_nr_perc_markup);            
             clsUtil.EscreverAtributo(writer, "fg_ativo", v_fg_ativo);
@@ -325,8 +325,8 @@ namespace lormero.Negocio.Segmento.Distribuicao
             clsUtil.EscreverAtributo(writer, "cd_icms_origem_mercadoria", v_cd_icms_origem_mercadoria);
             clsUtil.EscreverAtributo(writer, "nr_modalidade_BC_ICMS", v_nr_modalidade_BC_ICMS);
             clsUtil.EscreverAtributo(writer, "cd_ncm", v_cd_ncm);
-            clsUtil.EscreverAtributo(writer, "cd_operacao_fiscal", ps_cd_operacao_fiscal);
-            clsUtil.EscreverAtributo(writer, "cd_operacao_fiscal_outra_uf", ps_cd_operacao_fiscal_outra_uf);
+            clsUtil.EscreverAtributo(writer, "cd_operacao_fiscal", v_cd_operacao_fiscal);
+            clsUtil.EscreverAtributo(writer, "cd_operacao_fiscal_outra_uf", v_cd_operacao_fiscal_outra_uf);
             clsUtil.EscreverAtributo(writer, "fg_qualidade", v_fg_qualidade);
             if (v_dt_fornecedor != null)
             {
@@ -400,7 +400,7 @@ namespace lormero.Negocio.Segmento.Distribuicao
                 this.c_pr_seleciona,
                 clsBase.MinValueToNull(new object[] { codigoProduto }));
             DataRow r = dt.Tables[0].Rows[0];
-            ps_cd_produto_sequencial = (r["cd_produto"] == Convert.DBNull) ? Int32.MinValue : Convert.ToInt32(r["cd_produto"]);
+            v_cd_produto = (r["cd_produto"] == Convert.DBNull) ? Int32.MinValue : Convert.ToInt32(r["cd_produto"]);
             v_vlr_custo_total = (r["vlr_custo_total"] == Convert.DBNull) ? Decimal.MinValue : Convert.ToDecimal(r["vlr_custo_total"]);
             v_nr_perc_markup = (r["nr_perc_markup"] == Convert.DBNull) ? Decimal.MinValue : Convert.ToDecimal(r["nr_perc_markup"]);
             // A null active flag counts as active, matching the constructor default.
@@ -431,10 +431,10 @@ namespace lormero.Negocio.Segmento.Distribuicao
             v_cd_icms_origem_mercadoria = clsBase.CarregaDataRowInt(r, "cd_icms_origem_mercadoria");
             v_nr_modalidade_BC_ICMS = clsBase.CarregaDataRowInt(r, "nr_modalidade_BC_ICMS");
             v_cd_ncm = clsBase.CarregaDataRowInt(r, "cd_ncm");
-            ps_cd_operacao_fiscal = clsBase.CarregaDataRowInt(dt.Tables[0].Rows[0], "cd_operacao_fiscal");
-            ps_ds_codigo_operacao_fiscal = clsBase.CarregaDataRowString(dt.Tables[0].Rows[0], "ds_codigo_operacao_fiscal");
-            ps_cd_operacao_fiscal_outra_uf = clsBase.CarregaDataRowInt(dt.Tables[0].Rows[0], "cd_operacao_fiscal_outra_uf");
-            ps_ds_codigo_operacao_fiscal_outra_uf = clsBase.CarregaDataRowString(dt.Tables[0].Rows[0], "ds_codigo_operacao_fiscal_outra_uf");
+            v_cd_operacao_fiscal = clsBase.CarregaDataRowInt(dt.Tables[0].Rows[0], "cd_operacao_fiscal");
+            v_ds_operacao_fiscal = clsBase.CarregaDataRowString(dt.Tables[0].Rows[0], "ds_codigo_operacao_fiscal");
+            v_cd_operacao_fiscal_outra_uf = clsBase.CarregaDataRowInt(dt.Tables[0].Rows[0], "cd_operacao_fiscal_outra_uf");
+            v_ds_operacao_fiscal_outra_uf = clsBase.CarregaDataRowString(dt.Tables[0].Rows[0], "ds_codigo_operacao_fiscal_outra_uf");
             v_fg_qualidade = clsBase.CarregaDataRowBoolean(dt.Tables[0].Rows[0], "fg_qualidade");
             cd_conteudo_imp_enviado = clsBase.CarregaDataRowDecimal(dt.Tables[0].Rows[0], "nr_conteudo_imp_enviado");
             cd_conteudo_imp_atual = clsBase.CarregaDataRowDecimal(dt.Tables[0].Rows[0], "nr_conteudo_imp_atual");

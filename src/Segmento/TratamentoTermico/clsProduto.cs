@@ -310,7 +310,7 @@ namespace lormero.Negocio.Segmento.TratamentoTermico
             // prices.
             this.v_dt_precos = new System.Data.DataTable();
             this.v_cd_operacao_fiscal = int.MinValue;
-            this.v_ds_codigo_operacao_fiscal = string.Empty;
+            this.v_ds_operacao_fiscal = string.Empty;
             this.v_cd_operacao_fiscal_devolucao = int.MinValue;
             this.v_ds_operacao_fiscal_devolucao = string.Empty;
             this.v_ds_observacao_os = string.Empty;
@@ -532,7 +532,7 @@ namespace lormero.Negocio.Segmento.TratamentoTermico
             this.v_cd_processo = clsBase.CarregaDataRowInt(dr, "cd_processo");
             this.v_ds_especificacoes_certificado = clsBase.CarregaDataRowString(dr, "ds_especificacoes_certificado");
             this.v_cd_operacao_fiscal = clsBase.CarregaDataRowInt(dr, "cd_operacao_fiscal");
-            this.v_ds_codigo_operacao_fiscal = clsBase.CarregaDataRowString(dr, "ds_codigo_operacao_fiscal");
+            this.v_ds_operacao_fiscal = clsBase.CarregaDataRowString(dr, "ds_codigo_operacao_fiscal");
             this.v_cd_operacao_fiscal_devolucao = clsBase.CarregaDataRowInt(dr, "cd_operacao_fiscal_devolucao");
             // The description is read from the "ds_codigo_operacao_fiscal_devolucao" column, not
             // from a column named after the field.

@@ -128,7 +128,7 @@ namespace lormero.Negocio.Segmento.Usinagem
             // int.MinValue marks a product that has not been saved yet.
             this.CodigoProduto = int.MinValue;
             this.NumeroCodigoProduto = string.Empty;
-            this.DescricaoProduto = string.Empty;
+            this.NomeProduto = string.Empty;
             this.v_ds_codigo_barra = string.Empty;
             this.v_fg_ativo = true;
             this.v_vlr_custo_total = decimal.MinValue;
@@ -162,7 +162,7 @@ namespace lormero.Negocio.Segmento.Usinagem
         {
             this.CodigoProduto = dr["cd_produto"] == DBNull.Value ? int.MinValue : Convert.ToInt32(dr["cd_produto"]);
             this.NumeroCodigoProduto = dr["nr_codigo_produto"] == DBNull.Value ? string.Empty : dr["nr_codigo_produto"].ToString();
-            this.DescricaoProduto = dr["ds_produto"] == DBNull.Value ? string.Empty : dr["ds_produto"].ToString();
+            this.NomeProduto = dr["ds_produto"] == DBNull.Value ? string.Empty : dr["ds_produto"].ToString();
             this.v_ds_codigo_barra = dr["ds_codigo_barra"] == DBNull.Value ? string.Empty : dr["ds_codigo_barra"].ToString();
             // A null fg_ativo is read as active, matching the default of new products.
             this.v_fg_ativo = dr["fg_ativo"] == DBNull.Value ? true : Convert.ToBoolean(dr["fg_ativo"]);
@@ -199,7 +199,7 @@ namespace lormero.Negocio.Segmento.Usinagem
             writer.WriteStartElement("dado_produto");
             clsUtil.EscreverAtributo(writer, "cd_produto", this.CodigoProduto);
             clsUtil.EscreverAtributo(writer, "nr_codigo_produto", this.NumeroCodigoProduto);
-            clsUtil.EscreverAtributo(writer, "ds_produto", this.DescricaoProduto);
+            clsUtil.EscreverAtributo(writer, "ds_produto", this.NomeProduto);
             clsUtil.EscreverAtributo(writer, "ds_codigo_barra", this.v_ds_codigo_barra);
             clsUtil.EscreverAtributo(writer, "fg_ativo", this.v_fg_ativo);
             clsUtil.EscreverAtributo(writer, "vlr_custo_total", this.v_vlr_custo_total);
@@ -261,7 +261,7 @@ namespace lormero.Negocio.Segmento.Usinagem
             // requested code.
             this.CodigoProduto = codigoProduto;
             this.NumeroCodigoProduto = ds.Tables[0].Rows[0]["nr_codigo_produto"] == DBNull.Value ? string.Empty : ds.Tables[0].Rows[0]["nr_codigo_produto"].ToString();
-            this.DescricaoProduto = ds.Tables[0].Rows[0]["ds_produto"] == DBNull.Value ? string.Empty : ds.Tables[0].Rows[0]["ds_produto"].ToString();
+            this.NomeProduto = ds.Tables[0].Rows[0]["ds_produto"] == DBNull.Value ? string.Empty : ds.Tables[0].Rows[0]["ds_produto"].ToString();
             this.v_ds_codigo_barra = ds.Tables[0].Rows[0]["ds_codigo_barra"] == DBNull.Value ? string.Empty : ds.Tables[0].Rows[0]["ds_codigo_barra"].ToString();
             this.v_fg_ativo = ds.Tables[0].Rows[0]["fg_ativo"] == DBNull.Value ? true : Convert.ToBoolean(ds.Tables[0].Rows[0]["fg_ativo"]);
             this.v_vlr_custo_total = ds.Tables[0].Rows[0]["vlr_custo_total"] == DBNull.Value ? decimal.MinValue : Convert.ToDecimal(ds.Tables[0].Rows[0]["vlr_custo_total"]);
