@@ -91,7 +91,7 @@ namespace lormero.Negocio
         protected int v_cd_norma;
         protected string v_ds_norma;
         protected int v_cd_pais;
-        private Dictionary<int, clsClienteProduto> v_cliente_produto;
+        protected Dictionary<int, clsClienteProduto> v_cliente_produto;
         protected int v_nr_ordem_interna;
         protected int v_nr_ordem_logistica;
         protected bool v_fg_excessao_fiscal;

@@ -1,21 +1,131 @@
+using System;
 using System.Data;
+using System.Xml;
 
 namespace lormero.Negocio.Segmento.Terceirista
 {
+    /// <summary>
+    /// Contract-manufacturer product: adds category, type, stock and loss indexes to the product,
+    /// loads from a development formula's data set and writes the promotion lookup element.
+    /// </summary>
+    [Serializable]
     public class clsProduto : lormero.Negocio.clsProduto, lormero.Negocio.Interfaces.IclsProduto
     {
+        protected decimal v_nr_estoque_minimo;
+        protected decimal v_vlr_preco_venda;
+        protected decimal v_nr_peso_especifico;
+        protected decimal v_nr_indice_cobertura_estoque;
+        protected int v_cd_tipo_produto;
+        protected string v_ds_tipo_produto;
+        protected int v_cd_categoria_produto;
+        protected string v_ds_categoria_produto;
+        protected decimal v_nr_quantidade;
+        protected decimal v_nr_indice_perda;
+        protected decimal v_vlr_ultima_venda;
+        protected decimal v_vlr_ticket_medio;
+        protected string v_ds_ncm;
+        protected string v_ds_icms_origem_mercadoria;
+        protected int v_cd_projeto_solicitacao;
+        protected int v_cd_projeto_solicitacao_briefing;
+        protected string v_nr_codigo_projeto_solicitacao;
+
+        public int CodigoCategoriaProduto
+        {
+            get { return v_cd_categoria_produto; }
+            set { v_cd_categoria_produto = value; }
+        }
+        public string DescricaoCategoriaProduto
+        {
+            get { return v_ds_categoria_produto; }
+        }
+        public int CodigoTipoProduto
+        {
+            get { return v_cd_tipo_produto; }
+            set { v_cd_tipo_produto = value; }
+        }
+        public decimal EstoqueMinimo
+        {
+            get { return v_nr_estoque_minimo; }
+            set { v_nr_estoque_minimo = value; }
+        }
+        public decimal IndiceCoberturaEstoque
+        {
+            get { return v_nr_indice_cobertura_estoque; }
+            set { v_nr_indice_cobertura_estoque = value; }
+        }
+        public decimal IndicePerda
+        {
+            get { return v_nr_indice_perda; }
+            set { v_nr_indice_perda = value; }
+        }
+        public decimal Quantidade
+        {
+            get { return v_nr_quantidade; }
+            set { v_nr_quantidade = value; }
+        }
+        public decimal ValorVenda
+        {
+            get { return v_vlr_preco_venda; }
+            set { v_vlr_preco_venda = value; }
+        }
+
         public clsProduto()
         {
+            c_pr_inclui = "pr_segmento_terceirista_produto_inclui";
+            c_pr_altera = "pr_segmento_terceirista_produto_altera";
+            c_pr_seleciona = "pr_segmento_terceirista_produto_seleciona";
+            c_pr_seleciona_paginada = "pr_segmento_terceirista_produto_seleciona_paginada";
             InicializaVariaveis();
         }
 
         public clsProduto(DataRow dr) : base(dr)
         {
-            InicializaVariaveis();
         }
 
         protected virtual void InicializaVariaveis()
         {
+            v_nr_estoque_minimo = decimal.MinValue;
+            v_vlr_preco_venda = decimal.MinValue;
+            v_nr_peso_especifico = decimal.MinValue;
+            v_nr_indice_cobertura_estoque = decimal.MinValue;
+            v_cd_tipo_produto = int.MinValue;
+            v_ds_tipo_produto = string.Empty;
+            v_cd_categoria_produto = int.MinValue;
+            v_ds_categoria_produto = string.Empty;
+            v_nr_quantidade = decimal.MinValue;
+            v_nr_indice_perda = decimal.MinValue;
+            v_vlr_ultima_venda = decimal.MinValue;
+            v_vlr_ticket_medio = decimal.MinValue;
+            v_ds_ncm = string.Empty;
+            v_ds_icms_origem_mercadoria = string.Empty;
+            v_cd_projeto_solicitacao = int.MinValue;
+            v_cd_projeto_solicitacao_briefing = int.MinValue;
+            v_nr_codigo_projeto_solicitacao = string.Empty;
+        }
+
+        /// <summary>
+        /// Reads the product columns of the development formula's first table.
+        /// </summary>
+        public virtual void CarregarDesenvolvimento(DataSet dsDesenvolvimento)
+        {
+            DataRow dr = dsDesenvolvimento.Tables[0].Rows[0];
+            v_cd_produto = CarregaDataRowInt(dr, "cd_produto");
+            v_nr_codigo_produto = CarregaDataRowString(dr, "nr_codigo_produto");
+            v_ds_produto = CarregaDataRowString(dr, "ds_produto");
+            v_cd_projeto_solicitacao = CarregaDataRowInt(dr, "cd_projeto_solicitacao");
+            v_cd_projeto_desenvolvimento = CarregaDataRowInt(dr, "cd_projeto_desenvolvimento");
+            v_cd_projeto_solicitacao_briefing = CarregaDataRowInt(dr, "cd_projeto_solicitacao_briefing");
+            v_nr_codigo_projeto_solicitacao = CarregaDataRowString(dr, "nr_codigo_projeto_solicitacao");
+            v_vlr_custo_total = CarregaDataRowDecimal(dr, "vlr_custo_total");
+        }
+
+        /// <summary>
+        /// The product part of a promotion lookup: code and category.
+        /// </summary>
+        public void GerarXmlConsultaPromocao(XmlWriter writer)
+        {
+            clsUtil.EscreverAtributo(writer, "cd_produto", v_cd_produto);
+            clsUtil.EscreverAtributo(writer, "cd_categoria_produto", v_cd_categoria_produto);
         }
     }
 }
