@@ -4,7 +4,6 @@ using System.Xml;
 using System.Data;
 using lormero.AcessoDados;
 using lormero.Negocio.Interfaces;
-using lormero.Negocio.Arquitetura;
 
 namespace lormero.Negocio
 {
