@@ -44,5 +44,27 @@ namespace lormero.Negocio.Tests
                 Assert.ThrowsAny<Exception>(() => new clsCliente().carregar(-1));
             });
         }
+
+        [Fact]
+        public void TransportadoraComFreteGravaECarrega()
+        {
+            Sessao.Executar(() =>
+            {
+                string cnpj = DateTime.Now.Ticks.ToString().Substring(4, 14);
+                clsTransportadora transportadora = new clsTransportadora { RazaoSocial = "Rápido Sul Transportes", CNPJ = cnpj };
+                transportadora.TransportadoraFrete.Add(new clsTransportadoraFrete { NumeroFaixaCepInicial = "01000000", NumeroFaixaCepFinal = "09999999", ValorFretePeso = 1.25m });
+                transportadora.Inserir(1);
+
+                DataTable achadas = new clsTransportadora().Pesquisar(string.Empty, string.Empty, cnpj);
+                Assert.Single(achadas.Rows);
+
+                clsTransportadora lida = new clsTransportadora();
+                lida.Carregar(Convert.ToInt32(achadas.Rows[0]["cd_transportadora"]));
+                Assert.Equal("Rápido Sul Transportes", lida.RazaoSocial);
+                clsTransportadoraFrete frete = (clsTransportadoraFrete)lida.TransportadoraFrete[0];
+                Assert.Equal("01000000", frete.NumeroFaixaCepInicial);
+                Assert.Equal(1.25m, frete.ValorFretePeso);
+            });
+        }
     }
 }

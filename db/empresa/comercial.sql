@@ -291,4 +291,139 @@ BEGIN
   ORDER BY c.ds_razao_social;
 END$$
 
+
+-- clsTransportadora: the carrier row, its addresses (owner 'transportadora'), freight rows, plates, drivers and
+-- goods codes (each list replaced by the one sent).
+CREATE OR REPLACE PROCEDURE pr_transportadora_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT;
+  IF p_cd IS NULL THEN
+    INSERT INTO tb_transportadora (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET p_cd = LAST_INSERT_ID();
+  END IF;
+  UPDATE tb_transportadora c SET
+    c.ds_razao_social = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_razao_social'), ''),
+    c.ds_nome_fantasia = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_nome_fantasia'), ''),
+    c.nr_inscricao_estadual = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_inscricao_estadual'), ''),
+    c.nr_cnpj = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_cnpj'), ''),
+    c.nr_cpf = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_cpf'), ''),
+    c.nr_ddd_1 = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_ddd_1'), ''),
+    c.nr_ddd_2 = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_ddd_2'), ''),
+    c.nr_telefone_1 = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_telefone_1'), ''),
+    c.nr_telefone_2 = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_telefone_2'), ''),
+    c.ds_nome_contato = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_nome_contato'), ''),
+    c.nr_rntc = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_rntc'), ''),
+    c.cd_pais = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@cd_pais'), ''),
+    c.fg_caminhao = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@fg_caminhao'), ''), 0),
+    c.ds_placa = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_placa'), ''),
+    c.ds_placa_uf = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_placa_uf'), ''),
+    c.ds_email = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_email'), ''),
+    c.ds_observacao = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_observacao'), ''),
+    c.nr_cubagem_comprimento = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_cubagem_comprimento'), ''),
+    c.nr_cubagem_largura = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_cubagem_largura'), ''),
+    c.nr_cubagem_altura = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_cubagem_altura'), ''),
+    c.nr_carga_maxima = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_carga_maxima'), ''),
+    c.ds_licenca_policia_civil = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_licenca_policia_civil'), ''),
+    c.ds_licenca_policia_federal = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_licenca_policia_federal'), ''),
+    c.ds_licenca_exercito = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_licenca_exercito'), ''),
+    c.dt_validade_licenca_policia_civil = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@dt_validade_licenca_policia_civil'), ''),
+    c.dt_validade_licenca_policia_federal = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@dt_validade_licenca_policia_federal'), ''),
+    c.dt_validade_licenca_exercito = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@dt_validade_licenca_exercito'), '')
+  WHERE c.cd_transportadora = p_cd;
+  CALL pr_xml_enderecos_grava(p_xml, '/xml/dados_transportadora/enderecos/endereco', 'transportadora', p_cd);
+  DELETE FROM tb_transportadora_frete WHERE tb_transportadora_frete.cd_transportadora = p_cd;
+  SET i = 1;
+  SET n = ExtractValue(p_xml, 'count(/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete)');
+  WHILE i <= n DO
+    INSERT INTO tb_transportadora_frete (cd_transportadora, cd_regiao, ind_tipo_modal, vlr_fator_cubagem, nr_faixa_cep_inicial, nr_faixa_cep_final, vlr_frete_peso, vlr_frete_cubado) VALUES (p_cd, NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete[', i, ']/@cd_regiao')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete[', i, ']/@ind_tipo_modal')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete[', i, ']/@vlr_fator_cubagem')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete[', i, ']/@nr_faixa_cep_inicial')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete[', i, ']/@nr_faixa_cep_final')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete[', i, ']/@vlr_frete_peso')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete[', i, ']/@vlr_frete_cubado')), ''));
+    SET i = i + 1;
+  END WHILE;
+  DELETE FROM tb_transportadora_placa WHERE tb_transportadora_placa.cd_transportadora = p_cd;
+  SET i = 1;
+  SET n = ExtractValue(p_xml, 'count(/xml/dados_transportadora/dados_placa)');
+  WHILE i <= n DO
+    INSERT INTO tb_transportadora_placa (cd_transportadora, ds_placa, ds_uf, nr_rntc) VALUES (p_cd, NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_placa[', i, ']/@ds_placa')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_placa[', i, ']/@ds_uf')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_placa[', i, ']/@nr_rntc')), ''));
+    SET i = i + 1;
+  END WHILE;
+  DELETE FROM tb_transportadora_motorista WHERE tb_transportadora_motorista.cd_transportadora = p_cd;
+  SET i = 1;
+  SET n = ExtractValue(p_xml, 'count(/xml/dados_transportadora/dados_motoristas)');
+  WHILE i <= n DO
+    INSERT INTO tb_transportadora_motorista (cd_transportadora, ds_nome_motorista, ds_email, nr_ddd_1, nr_telefone_1, nr_ddd_2, nr_telefone_2) VALUES (p_cd, NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_motoristas[', i, ']/@ds_nome_motorista')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_motoristas[', i, ']/@ds_email')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_motoristas[', i, ']/@nr_ddd_1')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_motoristas[', i, ']/@nr_telefone_1')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_motoristas[', i, ']/@nr_ddd_2')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_motoristas[', i, ']/@nr_telefone_2')), ''));
+    SET i = i + 1;
+  END WHILE;
+  DELETE FROM tb_transportadora_ncm WHERE tb_transportadora_ncm.cd_transportadora = p_cd;
+  SET i = 1;
+  SET n = ExtractValue(p_xml, 'count(/xml/dados_transportadora/dados_transportadora_ncm)');
+  WHILE i <= n DO
+    INSERT INTO tb_transportadora_ncm (cd_transportadora, cd_ncm, ds_ncm) VALUES (p_cd, NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_ncm[', i, ']/@cd_ncm')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_ncm[', i, ']/@ds_ncm')), ''));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_transportadora_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_transportadora_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_transportadora;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_transportadora_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@cd_transportadora'), '');
+  CALL pr_transportadora_grava(p_xml, p_cd_usuario, v_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_transportadora_exclui(IN p_cd_transportadora INT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_xml_enderecos_grava('<xml/>', '/xml/endereco', 'transportadora', p_cd_transportadora);
+  DELETE FROM tb_transportadora_frete WHERE tb_transportadora_frete.cd_transportadora = p_cd_transportadora;
+  DELETE FROM tb_transportadora_placa WHERE tb_transportadora_placa.cd_transportadora = p_cd_transportadora;
+  DELETE FROM tb_transportadora_motorista WHERE tb_transportadora_motorista.cd_transportadora = p_cd_transportadora;
+  DELETE FROM tb_transportadora_ncm WHERE tb_transportadora_ncm.cd_transportadora = p_cd_transportadora;
+  DELETE FROM tb_transportadora WHERE tb_transportadora.cd_transportadora = p_cd_transportadora;
+END$$
+
+-- Carriers matching the filters; Tables[1..5]: their addresses, freight rows, plates, goods codes, drivers.
+CREATE OR REPLACE PROCEDURE pr_transportadora_seleciona(IN p_ds_razao_social VARCHAR(200), IN p_ds_nome_fantasia VARCHAR(200),
+  IN p_nr_cnpj VARCHAR(200), IN p_nr_cpf VARCHAR(200), IN p_cd_transportadora INT)
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_transportadora;
+  CREATE TEMPORARY TABLE tmp_transportadora AS
+    SELECT t.cd_transportadora FROM tb_transportadora t
+    WHERE (p_cd_transportadora IS NULL OR t.cd_transportadora = p_cd_transportadora)
+      AND (p_ds_razao_social IS NULL OR t.ds_razao_social LIKE CONCAT('%', p_ds_razao_social, '%'))
+      AND (p_ds_nome_fantasia IS NULL OR t.ds_nome_fantasia LIKE CONCAT('%', p_ds_nome_fantasia, '%'))
+      AND (p_nr_cnpj IS NULL OR t.nr_cnpj = p_nr_cnpj)
+      AND (p_nr_cpf IS NULL OR t.nr_cpf = p_nr_cpf);
+  SELECT t.* FROM tmp_transportadora x JOIN tb_transportadora t ON t.cd_transportadora = x.cd_transportadora ORDER BY t.ds_razao_social;
+  SELECT e.cd_endereco FROM tmp_transportadora x JOIN tb_endereco e ON e.ds_dono = 'transportadora' AND e.cd_dono = x.cd_transportadora;
+  SELECT f.* FROM tmp_transportadora x JOIN tb_transportadora_frete f ON f.cd_transportadora = x.cd_transportadora ORDER BY f.cd_transportadora_frete;
+  SELECT p.ds_placa, p.ds_uf, p.nr_rntc FROM tmp_transportadora x JOIN tb_transportadora_placa p ON p.cd_transportadora = x.cd_transportadora;
+  SELECT n.cd_ncm, n.ds_ncm FROM tmp_transportadora x JOIN tb_transportadora_ncm n ON n.cd_transportadora = x.cd_transportadora;
+  SELECT m.ds_nome_motorista, m.ds_email, m.nr_ddd_1, m.nr_telefone_1, m.nr_ddd_2, m.nr_telefone_2
+  FROM tmp_transportadora x JOIN tb_transportadora_motorista m ON m.cd_transportadora = x.cd_transportadora;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_transportadora_seleciona_paginada(IN p_ds_razao_social VARCHAR(200), IN p_ds_nome_fantasia VARCHAR(200),
+  IN p_nr_cnpj VARCHAR(200), IN p_nr_cpf VARCHAR(200), IN p_page INT, IN p_pagecount INT, IN p_sortexpression VARCHAR(100),
+  IN p_cd_transportadora VARCHAR(20))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT t.cd_transportadora, t.ds_razao_social, t.ds_nome_fantasia, t.nr_cnpj, t.nr_cpf, t.nr_inscricao_estadual
+  FROM tb_transportadora t
+  WHERE (NULLIF(p_cd_transportadora, '') IS NULL OR t.cd_transportadora = p_cd_transportadora)
+    AND (p_ds_razao_social IS NULL OR t.ds_razao_social LIKE CONCAT('%', p_ds_razao_social, '%'))
+    AND (p_ds_nome_fantasia IS NULL OR t.ds_nome_fantasia LIKE CONCAT('%', p_ds_nome_fantasia, '%'))
+    AND (p_nr_cnpj IS NULL OR t.nr_cnpj = p_nr_cnpj)
+    AND (p_nr_cpf IS NULL OR t.nr_cpf = p_nr_cpf)
+  ORDER BY t.ds_razao_social LIMIT v_inicio, v_tamanho;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_transportadora_placa_seleciona(IN p_cd_transportadora INT)
+BEGIN
+  SELECT p.ds_placa, p.ds_uf, p.nr_rntc FROM tb_transportadora_placa p WHERE p.cd_transportadora = p_cd_transportadora;
+END$$
 DELIMITER ;

@@ -101,3 +101,76 @@ CREATE TABLE tb_cliente_executivo_conta (
   nr_perc_comissao DECIMAL(18,4) NULL,
   PRIMARY KEY (cd_cliente, cd_executivo_conta)
 );
+
+DROP TABLE IF EXISTS tb_transportadora;
+CREATE TABLE tb_transportadora (
+  cd_transportadora INT AUTO_INCREMENT PRIMARY KEY,
+  ds_razao_social VARCHAR(200) NULL,
+  ds_nome_fantasia VARCHAR(200) NULL,
+  nr_inscricao_estadual VARCHAR(200) NULL,
+  nr_cnpj VARCHAR(200) NULL,
+  nr_cpf VARCHAR(200) NULL,
+  nr_ddd_1 INT NULL,
+  nr_ddd_2 INT NULL,
+  nr_telefone_1 VARCHAR(200) NULL,
+  nr_telefone_2 VARCHAR(200) NULL,
+  ds_nome_contato VARCHAR(200) NULL,
+  nr_rntc VARCHAR(200) NULL,
+  cd_pais INT NULL,
+  fg_caminhao TINYINT(1) NOT NULL DEFAULT 0,
+  ds_placa VARCHAR(200) NULL,
+  ds_placa_uf VARCHAR(200) NULL,
+  ds_email VARCHAR(200) NULL,
+  ds_observacao VARCHAR(200) NULL,
+  nr_cubagem_comprimento DECIMAL(18,4) NULL,
+  nr_cubagem_largura DECIMAL(18,4) NULL,
+  nr_cubagem_altura DECIMAL(18,4) NULL,
+  nr_carga_maxima DECIMAL(18,4) NULL,
+  ds_licenca_policia_civil VARCHAR(200) NULL,
+  ds_licenca_policia_federal VARCHAR(200) NULL,
+  ds_licenca_exercito VARCHAR(200) NULL,
+  dt_validade_licenca_policia_civil DATETIME NULL,
+  dt_validade_licenca_policia_federal DATETIME NULL,
+  dt_validade_licenca_exercito DATETIME NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_transportadora_frete;
+CREATE TABLE tb_transportadora_frete (
+  cd_transportadora_frete INT AUTO_INCREMENT PRIMARY KEY,
+  cd_transportadora INT NOT NULL,
+  cd_regiao INT NULL,
+  ind_tipo_modal INT NULL,
+  vlr_fator_cubagem DECIMAL(18,4) NULL,
+  nr_faixa_cep_inicial VARCHAR(200) NULL,
+  nr_faixa_cep_final VARCHAR(200) NULL,
+  vlr_frete_peso DECIMAL(18,4) NULL,
+  vlr_frete_cubado DECIMAL(18,4) NULL
+);
+
+DROP TABLE IF EXISTS tb_transportadora_placa;
+CREATE TABLE tb_transportadora_placa (
+  cd_transportadora INT NOT NULL,
+  ds_placa VARCHAR(10) NULL,
+  ds_uf VARCHAR(2) NULL,
+  nr_rntc VARCHAR(20) NULL
+);
+
+DROP TABLE IF EXISTS tb_transportadora_motorista;
+CREATE TABLE tb_transportadora_motorista (
+  cd_transportadora INT NOT NULL,
+  ds_nome_motorista VARCHAR(100) NULL,
+  ds_email VARCHAR(150) NULL,
+  nr_ddd_1 VARCHAR(5) NULL,
+  nr_telefone_1 VARCHAR(20) NULL,
+  nr_ddd_2 VARCHAR(5) NULL,
+  nr_telefone_2 VARCHAR(20) NULL
+);
+
+DROP TABLE IF EXISTS tb_transportadora_ncm;
+CREATE TABLE tb_transportadora_ncm (
+  cd_transportadora INT NOT NULL,
+  cd_ncm INT NULL,
+  ds_ncm VARCHAR(200) NULL
+);
