@@ -6,10 +6,6 @@ using System.Xml.Serialization;
 
 namespace lormero.Negocio.ws_Magento
 {
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.9031")]
-	[System.Diagnostics.DebuggerStepThroughAttribute()]
-	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Web.Services.WebServiceBindingAttribute(Name="Joeblack_Integracao_Model_Api_Server_V2_HandlerBinding", Namespace="urn:Magento")]
 	[System.Xml.Serialization.SoapIncludeAttribute(typeof(apiMethodEntity))]
 	[System.Xml.Serialization.SoapIncludeAttribute(typeof(apiEntity))]
 	[System.Xml.Serialization.SoapIncludeAttribute(typeof(catalogProductEntity))]

@@ -6,10 +6,6 @@ namespace lormero.Negocio.ws_Magento {
     using System.Xml.Serialization;
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.9031")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="Dalmenix_Integracao_Model_Api_Server_V2_HandlerBinding", Namespace="urn:Magento")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(complexFilter))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(directoryRegionEntity))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(directoryCountryEntity))]
@@ -66,35 +62,6 @@ namespace lormero.Negocio.ws_Magento {
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(shoppingCartItemEntity))]
     public partial class MagentoService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
-        private System.Threading.SendOrPostCallback catalogProductAttributeCreateOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback catalogProductAttributeRemoveOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback catalogProductAttributeInfoOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback catalogProductAttributeUpdateOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback catalogProductAttributeAddOptionOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback catalogProductAttributeRemoveOptionOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback catalogProductTypeListOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback catalogProductAttributeTierPriceInfoOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback catalogProductAttributeTierPriceUpdateOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback catalogProductAttributeMediaCurrentStoreOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback catalogProductAttributeMediaListOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback catalogProductAttributeMediaInfoOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback catalogProductAttributeMediaTypesOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback catalogProductAttributeMediaCreateOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback catalogProductAttributeMediaUpdateOperationCompleted;
         
         [System.Web.Services.Protocols.SoapRpcMethodAttribute("urn:Dalmenix_Integracao_Model_Api_Server_V2_HandlerAction", RequestNamespace="urn:Magento", ResponseNamespace="urn:Magento")]
         [return: System.Xml.Serialization.SoapElementAttribute("result")]

@@ -7,10 +7,6 @@ namespace lormero.Negocio.ws_Magento_NorraBex {
     
     
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.9031")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="Binding", Namespace="urn:Magento")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(apiMethodEntity))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(apiEntity))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(existsFaltureEntity))]

@@ -9,7 +9,6 @@ namespace lormero.Negocio.ws_Magento_NorraBex {
     using System.ComponentModel;
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.9031")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(catalogProductCustomOptionValueAddEntity))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(catalogProductCustomOptionValueListEntity))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(catalogProductCustomOptionListEntity))]
@@ -36,9 +35,6 @@ namespace lormero.Negocio.ws_Magento_NorraBex {
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(existsFaltureEntity))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(apiMethodEntity))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(apiEntity))]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="Binding", Namespace="urn:Magento")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(shoppingCartCustomerAddressEntity))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(shoppingCartLicenseEntity))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(shoppingCartTotalsEntity))]

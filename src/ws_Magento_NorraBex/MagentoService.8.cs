@@ -8,9 +8,6 @@ namespace lormero.Negocio.ws_Magento_NorraBex {
     
     
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.9031")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(catalogProductDownloadableLinkEntity))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(catalogProductDownloadableLinkFileInfoEntity))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(catalogProductDownloadableLinkSampleEntity))]
@@ -20,7 +17,6 @@ namespace lormero.Negocio.ws_Magento_NorraBex {
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(shoppingCartShippingMethodEntity))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(giftMessageAssociativeProductsEntity))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(catalogProductTagListEntity))]
-    [System.Web.Services.WebServiceBindingAttribute(Name="Binding", Namespace="urn:Magento")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(salesOrderShipmentTrackEntity))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(shoppingCartCustomerAddressEntity))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(shoppingCartLicenseEntity))]

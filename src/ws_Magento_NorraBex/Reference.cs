@@ -33,9 +33,9 @@ namespace lormero.Negocio.ws_Magento_NorraBex {
         }
         
         private void OngiftMessageSetForQuoteOperationCompleted(object arg) {
-            if ((this.vm != null)) {
+            if ((this.giftMessageSetForQuoteCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.vm(this, new giftMessageSetForQuoteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.giftMessageSetForQuoteCompleted(this, new giftMessageSetForQuoteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -69,9 +69,9 @@ namespace lormero.Negocio.ws_Magento_NorraBex {
         }
         
         private void OngiftMessageSetForQuoteItemOperationCompleted(object arg) {
-            if ((this.vn != null)) {
+            if ((this.giftMessageSetForQuoteItemCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.vn(this, new giftMessageSetForQuoteItemCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.giftMessageSetForQuoteItemCompleted(this, new giftMessageSetForQuoteItemCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -105,9 +105,9 @@ namespace lormero.Negocio.ws_Magento_NorraBex {
         }
         
         private void OngiftMessageSetForQuoteProductOperationCompleted(object arg) {
-            if ((this.vo != null)) {
+            if ((this.giftMessageSetForQuoteProductCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.vo(this, new giftMessageSetForQuoteProductCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.giftMessageSetForQuoteProductCompleted(this, new giftMessageSetForQuoteProductCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -145,9 +145,9 @@ namespace lormero.Negocio.ws_Magento_NorraBex {
         }
         
         private void OncatalogProductDownloadableLinkAddOperationCompleted(object arg) {
-            if ((this.vp != null)) {
+            if ((this.catalogProductDownloadableLinkAddCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.vp(this, new catalogProductDownloadableLinkAddCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.catalogProductDownloadableLinkAddCompleted(this, new catalogProductDownloadableLinkAddCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -181,9 +181,9 @@ namespace lormero.Negocio.ws_Magento_NorraBex {
         }
         
         private void OncatalogProductDownloadableLinkListOperationCompleted(object arg) {
-            if ((this.vq != null)) {
+            if ((this.catalogProductDownloadableLinkListCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.vq(this, new catalogProductDownloadableLinkListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.catalogProductDownloadableLinkListCompleted(this, new catalogProductDownloadableLinkListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -215,9 +215,9 @@ namespace lormero.Negocio.ws_Magento_NorraBex {
         }
         
         private void OncatalogProductDownloadableLinkRemoveOperationCompleted(object arg) {
-            if ((this.vs != null)) {
+            if ((this.catalogProductDownloadableLinkRemoveCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.vs(this, new catalogProductDownloadableLinkRemoveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.catalogProductDownloadableLinkRemoveCompleted(this, new catalogProductDownloadableLinkRemoveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -247,9 +247,9 @@ namespace lormero.Negocio.ws_Magento_NorraBex {
         }
         
         private void OnlormeroProductsCreateOperationCompleted(object arg) {
-            if ((this.vt != null)) {
+            if ((this.lormeroProductsCreateCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.vt(this, new lormeroProductsCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.lormeroProductsCreateCompleted(this, new lormeroProductsCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -279,9 +279,9 @@ namespace lormero.Negocio.ws_Magento_NorraBex {
         }
         
         private void OnlormeroProductsStockOperationCompleted(object arg) {
-            if ((this.vu != null)) {
+            if ((this.lormeroProductsStockCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.vu(this, new lormeroProductsStockCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.lormeroProductsStockCompleted(this, new lormeroProductsStockCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -313,9 +313,9 @@ namespace lormero.Negocio.ws_Magento_NorraBex {
         }
         
         private void OnlormeroProductsTrackingOperationCompleted(object arg) {
-            if ((this.vv != null)) {
+            if ((this.lormeroProductsTrackingCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.vv(this, new lormeroProductsTrackingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.lormeroProductsTrackingCompleted(this, new lormeroProductsTrackingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

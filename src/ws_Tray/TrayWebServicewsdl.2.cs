@@ -9,10 +9,6 @@ namespace lormero.Negocio.ws_Tray {
     
     
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.9031")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="TrayWebServicewsdlBinding", Namespace="http://www.loja.example/webservice/v2/ws_servidor.php")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(Informacao))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(InformacaoSimples))]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(DadosBuscaLista))]

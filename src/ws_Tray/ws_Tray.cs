@@ -23,9 +23,9 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         private void OnfWSDadosRecursosExtrasOperationCompleted(object arg) {
-            if ((this.eb != null)) {
+            if ((this.fWSDadosRecursosExtrasCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.eb(this, new fWSDadosRecursosExtrasCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.fWSDadosRecursosExtrasCompleted(this, new fWSDadosRecursosExtrasCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -61,9 +61,9 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         private void OnfWSRelacionaClientePerfilOperationCompleted(object arg) {
-            if ((this.ec != null)) {
+            if ((this.fWSRelacionaClientePerfilCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ec(this, new fWSRelacionaClientePerfilCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.fWSRelacionaClientePerfilCompleted(this, new fWSRelacionaClientePerfilCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -102,9 +102,9 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         private void OnfWSCadastraListaPrecoOperationCompleted(object arg) {
-            if ((this.ed != null)) {
+            if ((this.fWSCadastraListaPrecoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ed(this, new fWSCadastraListaPrecoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.fWSCadastraListaPrecoCompleted(this, new fWSCadastraListaPrecoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -147,9 +147,9 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         private void OnfWSCadastraCamposGrupoImpostoOperationCompleted(object arg) {
-            if ((this.ee != null)) {
+            if ((this.fWSCadastraCamposGrupoImpostoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ee(this, new fWSCadastraCamposGrupoImpostoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.fWSCadastraCamposGrupoImpostoCompleted(this, new fWSCadastraCamposGrupoImpostoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -191,9 +191,9 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         private void OnfWSCadastraGrupoImpostoOperationCompleted(object arg) {
-            if ((this.ef != null)) {
+            if ((this.fWSCadastraGrupoImpostoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ef(this, new fWSCadastraGrupoImpostoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.fWSCadastraGrupoImpostoCompleted(this, new fWSCadastraGrupoImpostoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -232,9 +232,9 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         private void OnfWSRelacionaImpostoOperationCompleted(object arg) {
-            if ((this.eg != null)) {
+            if ((this.fWSRelacionaImpostoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.eg(this, new fWSRelacionaImpostoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.fWSRelacionaImpostoCompleted(this, new fWSRelacionaImpostoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -269,9 +269,9 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         private void OnfWSConvertePedidoComissaoOperationCompleted(object arg) {
-            if ((this.eh != null)) {
+            if ((this.fWSConvertePedidoComissaoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.eh(this, new fWSConvertePedidoComissaoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.fWSConvertePedidoComissaoCompleted(this, new fWSConvertePedidoComissaoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -306,9 +306,9 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         private void OnfWSImportaGradePorCodReferenciaOperationCompleted(object arg) {
-            if ((this.ei != null)) {
+            if ((this.fWSImportaGradePorCodReferenciaCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ei(this, new fWSImportaGradePorCodReferenciaCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.fWSImportaGradePorCodReferenciaCompleted(this, new fWSImportaGradePorCodReferenciaCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -345,9 +345,9 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         private void OnfWSImportaCategoriaPorDescricaoOperationCompleted(object arg) {
-            if ((this.ej != null)) {
+            if ((this.fWSImportaCategoriaPorDescricaoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ej(this, new fWSImportaCategoriaPorDescricaoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.fWSImportaCategoriaPorDescricaoCompleted(this, new fWSImportaCategoriaPorDescricaoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -381,9 +381,9 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         private void OnfWSImportaNotaFiscalPedidoOperationCompleted(object arg) {
-            if ((this.ek != null)) {
+            if ((this.fWSImportaNotaFiscalPedidoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ek(this, new fWSImportaNotaFiscalPedidoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.fWSImportaNotaFiscalPedidoCompleted(this, new fWSImportaNotaFiscalPedidoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -420,9 +420,9 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         private void OnfWSCadastraNotaFiscalPedidoOperationCompleted(object arg) {
-            if ((this.el != null)) {
+            if ((this.fWSCadastraNotaFiscalPedidoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.el(this, new fWSCadastraNotaFiscalPedidoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.fWSCadastraNotaFiscalPedidoCompleted(this, new fWSCadastraNotaFiscalPedidoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

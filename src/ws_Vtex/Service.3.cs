@@ -1,9 +1,5 @@
 namespace lormero.Negocio.ws_Vtex {
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.9031")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="BasicHttpBinding_IService", Namespace="http://tempuri.org/")]
     public partial class Service : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         public event StockKeepingUnitPriceUpdateByRefIdCompletedEventHandler StockKeepingUnitPriceUpdateByRefIdCompleted;
