@@ -20,6 +20,14 @@ namespace lormero.Negocio.ws_Tray {
                 return ((string)(this.results[0]));
             }
         }
+        
+        /// <remarks/>
+        public string id_produto {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[1]));
+            }
+        }
     }
 
     /// <remarks/>
@@ -40,6 +48,14 @@ namespace lormero.Negocio.ws_Tray {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[0]));
+            }
+        }
+        
+        /// <remarks/>
+        public string id {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[1]));
             }
         }
     }
@@ -64,6 +80,14 @@ namespace lormero.Negocio.ws_Tray {
                 return ((string)(this.results[0]));
             }
         }
+        
+        /// <remarks/>
+        public string id_produto {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[1]));
+            }
+        }
     }
 
     /// <remarks/>
@@ -84,6 +108,14 @@ namespace lormero.Negocio.ws_Tray {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[0]));
+            }
+        }
+        
+        /// <remarks/>
+        public string id_produto {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[1]));
             }
         }
     }
@@ -182,6 +214,14 @@ namespace lormero.Negocio.ws_Tray {
                 return ((string)(this.results[0]));
             }
         }
+        
+        /// <remarks/>
+        public string id_campo {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[1]));
+            }
+        }
     }
 
     /// <remarks/>
@@ -234,6 +274,14 @@ namespace lormero.Negocio.ws_Tray {
                 return ((string)(this.results[0]));
             }
         }
+        
+        /// <remarks/>
+        public string id_categoria {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[1]));
+            }
+        }
     }
 
     /// <remarks/>
@@ -256,6 +304,14 @@ namespace lormero.Negocio.ws_Tray {
                 return ((string)(this.results[0]));
             }
         }
+        
+        /// <remarks/>
+        public string id_cliente {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[1]));
+            }
+        }
     }
 
     /// <remarks/>
@@ -276,6 +332,14 @@ namespace lormero.Negocio.ws_Tray {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[0]));
+            }
+        }
+        
+        /// <remarks/>
+        public string id_cliente {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[1]));
             }
         }
     }
@@ -302,10 +366,18 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         /// <remarks/>
-        public string id_compre_junto {
+        public string id_produto {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[1]));
+            }
+        }
+        
+        /// <remarks/>
+        public string id_compre_junto {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[2]));
             }
         }
     }
@@ -332,10 +404,18 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         /// <remarks/>
-        public string id_compre_junto {
+        public string id_produto {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[1]));
+            }
+        }
+        
+        /// <remarks/>
+        public string id_compre_junto {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[2]));
             }
         }
     }
@@ -464,6 +544,14 @@ namespace lormero.Negocio.ws_Tray {
                 return ((string)(this.results[0]));
             }
         }
+        
+        /// <remarks/>
+        public string id_grade {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[1]));
+            }
+        }
     }
 
     /// <remarks/>
@@ -477,6 +565,22 @@ namespace lormero.Negocio.ws_Tray {
         internal fWSCadastraGrupoImpostoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
+        }
+        
+        /// <remarks/>
+        public string id_grupo {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[0]));
+            }
+        }
+        
+        /// <remarks/>
+        public string status {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[1]));
+            }
         }
     }
 
@@ -560,6 +664,14 @@ namespace lormero.Negocio.ws_Tray {
                 return ((string)(this.results[0]));
             }
         }
+        
+        /// <remarks/>
+        public string id_lista {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[1]));
+            }
+        }
     }
 
     /// <remarks/>
@@ -610,6 +722,14 @@ namespace lormero.Negocio.ws_Tray {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[0]));
+            }
+        }
+        
+        /// <remarks/>
+        public string id_marca {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[1]));
             }
         }
     }
@@ -664,6 +784,14 @@ namespace lormero.Negocio.ws_Tray {
                 return ((string)(this.results[0]));
             }
         }
+        
+        /// <remarks/>
+        public string id_perfil {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[1]));
+            }
+        }
     }
 
     /// <remarks/>
@@ -684,6 +812,14 @@ namespace lormero.Negocio.ws_Tray {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[0]));
+            }
+        }
+        
+        /// <remarks/>
+        public string id_produto {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[1]));
             }
         }
     }
@@ -708,6 +844,14 @@ namespace lormero.Negocio.ws_Tray {
                 return ((string)(this.results[0]));
             }
         }
+        
+        /// <remarks/>
+        public string id_produto {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[1]));
+            }
+        }
     }
 
     /// <remarks/>
@@ -728,6 +872,14 @@ namespace lormero.Negocio.ws_Tray {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[0]));
+            }
+        }
+        
+        /// <remarks/>
+        public string id_promocao {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[1]));
             }
         }
     }
@@ -806,10 +958,18 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         /// <remarks/>
-        public string status_pedido {
+        public string id_pedido {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[1]));
+            }
+        }
+        
+        /// <remarks/>
+        public string status_pedido {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[2]));
             }
         }
     }
@@ -836,10 +996,18 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         /// <remarks/>
+        public string id_cliente {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[1]));
+            }
+        }
+        
+        /// <remarks/>
         public EnderecoClienteComId enderecos {
             get {
                 this.RaiseExceptionIfNecessary();
-                return ((EnderecoClienteComId)(this.results[1]));
+                return ((EnderecoClienteComId)(this.results[2]));
             }
         }
     }
@@ -866,10 +1034,18 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         /// <remarks/>
-        public string status_pedido {
+        public string id_pedido {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[1]));
+            }
+        }
+        
+        /// <remarks/>
+        public string status_pedido {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[2]));
             }
         }
     }
@@ -894,6 +1070,14 @@ namespace lormero.Negocio.ws_Tray {
                 return ((string)(this.results[0]));
             }
         }
+        
+        /// <remarks/>
+        public string id_pedido {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[1]));
+            }
+        }
     }
 
     /// <remarks/>
@@ -916,6 +1100,22 @@ namespace lormero.Negocio.ws_Tray {
                 return ((string)(this.results[0]));
             }
         }
+        
+        /// <remarks/>
+        public string id_registro {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[1]));
+            }
+        }
+        
+        /// <remarks/>
+        public string entidade {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[2]));
+            }
+        }
     }
 
     /// <remarks/>
@@ -936,6 +1136,22 @@ namespace lormero.Negocio.ws_Tray {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[0]));
+            }
+        }
+        
+        /// <remarks/>
+        public string id_cliente {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[1]));
+            }
+        }
+        
+        /// <remarks/>
+        public string id_endereco {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[2]));
             }
         }
     }
@@ -1070,6 +1286,14 @@ namespace lormero.Negocio.ws_Tray {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[0]));
+            }
+        }
+        
+        /// <remarks/>
+        public string id_categoriapai {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[1]));
             }
         }
     }
@@ -1632,7 +1856,7 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         /// <remarks/>
-        public string id_marca {
+        public string cod_referencia {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[1]));
@@ -1640,7 +1864,7 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         /// <remarks/>
-        public string descricao {
+        public string id_marca {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[2]));
@@ -1648,7 +1872,7 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         /// <remarks/>
-        public string descricao_curta {
+        public string descricao {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[3]));
@@ -1656,7 +1880,7 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         /// <remarks/>
-        public string custo {
+        public string descricao_curta {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[4]));
@@ -1664,7 +1888,7 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         /// <remarks/>
-        public string preco {
+        public string custo {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[5]));
@@ -1672,7 +1896,7 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         /// <remarks/>
-        public string peso_cubico {
+        public string preco {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[6]));
@@ -1680,7 +1904,7 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         /// <remarks/>
-        public string peso {
+        public string peso_cubico {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[7]));
@@ -1688,7 +1912,7 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         /// <remarks/>
-        public string disponivel {
+        public string peso {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[8]));
@@ -1696,7 +1920,7 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         /// <remarks/>
-        public string informacao {
+        public string disponivel {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[9]));
@@ -1704,7 +1928,7 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         /// <remarks/>
-        public string garantia {
+        public string informacao {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[10]));
@@ -1712,7 +1936,7 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         /// <remarks/>
-        public string disponibilidade {
+        public string garantia {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[11]));
@@ -1720,7 +1944,7 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         /// <remarks/>
-        public string estoque {
+        public string disponibilidade {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[12]));
@@ -1728,7 +1952,7 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         /// <remarks/>
-        public string estoque_minimo {
+        public string estoque {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[13]));
@@ -1736,7 +1960,7 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         /// <remarks/>
-        public string destaque {
+        public string estoque_minimo {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[14]));
@@ -1744,7 +1968,7 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         /// <remarks/>
-        public string data_cadastro {
+        public string destaque {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[15]));
@@ -1752,10 +1976,18 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         /// <remarks/>
-        public string info_preco {
+        public string data_cadastro {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[16]));
+            }
+        }
+        
+        /// <remarks/>
+        public string info_preco {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[17]));
             }
         }
     }
@@ -1968,10 +2200,18 @@ namespace lormero.Negocio.ws_Tray {
         }
         
         /// <remarks/>
-        public string id_produtos_relacionados {
+        public string id_produto {
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[1]));
+            }
+        }
+        
+        /// <remarks/>
+        public string id_produtos_relacionados {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[2]));
             }
         }
     }
