@@ -64,7 +64,7 @@ namespace lormero.Negocio.ws_Vtex {
         
         private bool purchaseDateFieldSpecified;
         
-        private System.DateTimeOffset purchaseDateUtcField;
+        private System.Nullable<System.DateTimeOffset> purchaseDateUtcField;
         
         private string sourceField;
         
@@ -337,7 +337,7 @@ namespace lormero.Negocio.ws_Vtex {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        public System.DateTimeOffset PurchaseDateUtc {
+        public System.Nullable<System.DateTimeOffset> PurchaseDateUtc {
             get {
                 return this.purchaseDateUtcField;
             }
