@@ -120,6 +120,16 @@ namespace lormero.Negocio.Segmento.Terceirista
         }
 
         /// <summary>
+        /// Reads the product columns of an app order item row (clsPedidoVendaProduto.CarregarApp).
+        /// </summary>
+        public void CarregarAplicativo(DataRow dr)
+        {
+            v_cd_produto = CarregaDataRowInt(dr, "cd_produto");
+            v_nr_codigo_produto = CarregaDataRowString(dr, "nr_codigo_produto");
+            v_ds_produto = CarregaDataRowString(dr, "ds_produto");
+        }
+
+        /// <summary>
         /// The product part of a promotion lookup: code and category.
         /// </summary>
         public void GerarXmlConsultaPromocao(XmlWriter writer)
