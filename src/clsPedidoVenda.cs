@@ -113,7 +113,6 @@ namespace lormero.Negocio
         protected string v_ds_executivo_conta;
         protected int v_cd_condicao_faturamento;
         protected string v_ds_condicao_faturamento;
-        protected int v_cd_usuario;
         protected int v_cd_usuario_alteracao;
         protected int v_cd_usuario_inclusao;
         protected eDolar v_ind_dolar_faturamento;
@@ -239,7 +238,6 @@ namespace lormero.Negocio
         public DateTime DataEntrega { get { return v_dt_entrega; } set { v_dt_entrega = value; } }
         public int CodigoExecutivoConta { get { return v_cd_executivo_conta; } set { v_cd_executivo_conta = value; } }
         public int CodigoCondicaoFaturamento { get { return v_cd_condicao_faturamento; } set { v_cd_condicao_faturamento = value; } }
-        public int CodigoUsuario { get { return v_cd_usuario; } set { v_cd_usuario = value; } }
         public eDolar DolarFaturamento { get { return v_ind_dolar_faturamento; } set { v_ind_dolar_faturamento = value; } }
         public decimal ValorDolarFaturamento { get { return v_vlr_dolar_faturamento; } set { v_vlr_dolar_faturamento = value; } }
         public decimal ValorEncargosCliente { get { return v_vlr_encargos_cliente; } set { v_vlr_encargos_cliente = value; } }
@@ -311,7 +309,6 @@ namespace lormero.Negocio
             v_ds_executivo_conta = string.Empty;
             v_cd_condicao_faturamento = int.MinValue;
             v_ds_condicao_faturamento = string.Empty;
-            v_cd_usuario = int.MinValue;
             v_cd_usuario_alteracao = int.MinValue;
             v_cd_usuario_inclusao = int.MinValue;
             v_ind_dolar_faturamento = eDolar.Nulo;
