@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using Xunit;
 using Terceirista = lormero.Negocio.Segmento.Terceirista;
+using Tinta = lormero.Negocio.Segmento.Tinta;
 
 namespace lormero.Negocio.Tests
 {
@@ -54,6 +55,35 @@ namespace lormero.Negocio.Tests
                 lido = new Terceirista.clsPedidoVenda();
                 lido.Carregar(codigo);
                 Assert.Equal(2, lido.PedidoVendaProduto.Count);
+            });
+        }
+
+        // COM10: a Tinta order with one item is saved, loaded with its item and found by its code.
+        [Fact]
+        public void PedidoTintaGravaCarregaEPesquisa()
+        {
+            Sessao.Executar(() =>
+            {
+                Tinta.clsPedidoVenda pedido = new Tinta.clsPedidoVenda();
+                pedido.CodigoCliente = 7;
+                pedido.OrdemCompra = "OC-TINTA-1";
+                pedido.StatusPedidoVenda = clsPedidoVenda.eStatusPedidoVenda.Analise;
+                Tinta.clsPedidoVendaProduto item = new Tinta.clsPedidoVendaProduto();
+                item.Produto.CodigoProduto = 301;
+                item.Quantidade = 4m;
+                pedido.PedidoVendaProduto.Add(item);
+                int codigo = pedido.Inserir(1);
+
+                Tinta.clsPedidoVenda lido = new Tinta.clsPedidoVenda();
+                lido.Carregar(codigo);
+                Assert.Equal(7, lido.CodigoCliente);
+                Assert.Equal("OC-TINTA-1", lido.OrdemCompra);
+                Assert.Equal(clsPedidoVenda.eStatusPedidoVenda.Analise, lido.StatusPedidoVenda);
+                Assert.Equal(301, ((Tinta.clsPedidoVendaProduto)lido.PedidoVendaProduto[0]).Produto.CodigoProduto);
+
+                DataTable achados = new Tinta.clsPedidoVenda().Pesquisar(int.MinValue, null, null, int.MinValue, clsPedidoVenda.eStatusPedidoVenda.Nulo,
+                    int.MinValue, codigo, DateTime.MinValue, DateTime.MinValue, false, 10, 1, string.Empty).Tables[0];
+                Assert.Equal("OC-TINTA-1", achados.Rows[0]["nr_ordem_compra"]);
             });
         }
     }

@@ -831,6 +831,57 @@ BEGIN
   DROP TEMPORARY TABLE tmp_pedido_venda;
 END$$
 
+-- clsPedidoVenda (Bebida, Cosmetico).Pesquisar: client, purchase order, executive, status, order, inclusion dates,
+-- supplier and transport status.
+CREATE OR REPLACE PROCEDURE pr_pedido_venda_seleciona_paginada(IN p_cd_cliente INT, IN p_nr_ordem_compra VARCHAR(200),
+  IN p_cd_proposta VARCHAR(200), IN p_cd_executivo_conta INT, IN p_ind_status_pedido_venda INT, IN p_cd_categoria_produto INT,
+  IN p_cd_pedido_venda INT, IN p_reservado VARCHAR(200), IN p_dt_inclusao_inicial DATETIME, IN p_dt_inclusao_final DATETIME,
+  IN p_nr_serie VARCHAR(200), IN p_cd_fornecedor INT, IN p_cd_ordem_servico INT, IN p_cd_orcamento INT, IN p_ind_tipo INT,
+  IN p_page INT, IN p_pagecount INT, IN p_sortexpression VARCHAR(100), IN p_ind_status_transporte INT)
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT pv.*, (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente LIMIT 1) AS ds_razao_social_cliente
+  FROM tb_pedido_venda pv
+  WHERE (p_cd_cliente IS NULL OR pv.cd_cliente = p_cd_cliente)
+    AND (p_nr_ordem_compra IS NULL OR pv.nr_ordem_compra LIKE CONCAT(p_nr_ordem_compra, '%'))
+    AND (p_cd_executivo_conta IS NULL OR pv.cd_executivo_conta = p_cd_executivo_conta)
+    AND (IFNULL(p_ind_status_pedido_venda, 0) = 0 OR pv.ind_status_pedido_venda = p_ind_status_pedido_venda)
+    AND (p_cd_pedido_venda IS NULL OR pv.cd_pedido_venda = p_cd_pedido_venda)
+    AND (p_dt_inclusao_inicial IS NULL OR pv.dt_inclusao >= p_dt_inclusao_inicial)
+    AND (p_dt_inclusao_final IS NULL OR pv.dt_inclusao < p_dt_inclusao_final + INTERVAL 1 DAY)
+    AND (p_cd_fornecedor IS NULL OR pv.cd_fornecedor = p_cd_fornecedor)
+    AND (p_ind_status_transporte IS NULL OR pv.ind_status_transporte = p_ind_status_transporte)
+  ORDER BY pv.cd_pedido_venda DESC LIMIT v_inicio, v_tamanho;
+END$$
+
+-- Segmento.Tinta.clsPedidoVenda.Pesquisar: client, purchase order, executive, status, order, inclusion dates, quote,
+-- quote-only flag and delivery dates.
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_pedido_venda_seleciona_paginada(IN p_cd_cliente INT, IN p_nr_ordem_compra VARCHAR(200),
+  IN p_cd_proposta VARCHAR(200), IN p_cd_executivo_conta INT, IN p_ind_status_pedido_venda INT, IN p_cd_categoria_produto INT,
+  IN p_cd_pedido_venda INT, IN p_reservado VARCHAR(200), IN p_dt_inclusao_inicial DATETIME, IN p_dt_inclusao_final DATETIME,
+  IN p_nr_serie VARCHAR(200), IN p_cd_fornecedor INT, IN p_cd_orcamento INT, IN p_cd_ordem_servico INT, IN p_ind_tipo INT,
+  IN p_fg_atualiza_status TINYINT(1), IN p_fg_orcamento TINYINT(1), IN p_ind_situacao INT, IN p_dt_entrega_inicial DATETIME,
+  IN p_dt_entrega_final DATETIME, IN p_page INT, IN p_pagecount INT, IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT pv.*, (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente LIMIT 1) AS ds_razao_social_cliente
+  FROM tb_pedido_venda pv
+  WHERE (p_cd_cliente IS NULL OR pv.cd_cliente = p_cd_cliente)
+    AND (p_nr_ordem_compra IS NULL OR pv.nr_ordem_compra LIKE CONCAT(p_nr_ordem_compra, '%'))
+    AND (p_cd_executivo_conta IS NULL OR pv.cd_executivo_conta = p_cd_executivo_conta)
+    AND (IFNULL(p_ind_status_pedido_venda, 0) = 0 OR pv.ind_status_pedido_venda = p_ind_status_pedido_venda)
+    AND (p_cd_pedido_venda IS NULL OR pv.cd_pedido_venda = p_cd_pedido_venda)
+    AND (p_dt_inclusao_inicial IS NULL OR pv.dt_inclusao >= p_dt_inclusao_inicial)
+    AND (p_dt_inclusao_final IS NULL OR pv.dt_inclusao < p_dt_inclusao_final + INTERVAL 1 DAY)
+    AND (p_cd_orcamento IS NULL OR pv.cd_orcamento = p_cd_orcamento)
+    AND (IFNULL(p_fg_orcamento, 0) = 0 OR pv.fg_orcamento = 1)
+    AND (p_dt_entrega_inicial IS NULL OR pv.dt_entrega >= p_dt_entrega_inicial)
+    AND (p_dt_entrega_final IS NULL OR pv.dt_entrega < p_dt_entrega_final + INTERVAL 1 DAY)
+  ORDER BY pv.cd_pedido_venda DESC LIMIT v_inicio, v_tamanho;
+END$$
+
 -- clsRMA (returns): header and items from the XML of GerarXml; p_cd NULL inserts.
 CREATE OR REPLACE PROCEDURE pr_pedido_devolucao_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
 BEGIN
