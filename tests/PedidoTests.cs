@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using Xunit;
 using Terceirista = lormero.Negocio.Segmento.Terceirista;
 using Tinta = lormero.Negocio.Segmento.Tinta;
@@ -84,6 +85,105 @@ namespace lormero.Negocio.Tests
                 DataTable achados = new Tinta.clsPedidoVenda().Pesquisar(int.MinValue, null, null, int.MinValue, clsPedidoVenda.eStatusPedidoVenda.Nulo,
                     int.MinValue, codigo, DateTime.MinValue, DateTime.MinValue, false, 10, 1, string.Empty).Tables[0];
                 Assert.Equal("OC-TINTA-1", achados.Rows[0]["nr_ordem_compra"]);
+            });
+        }
+
+        // A Terceirista order of client 9 with one item (3 units at 10.00) of the given product.
+        private static int NovoPedido(int produto)
+        {
+            Terceirista.clsPedidoVenda pedido = new Terceirista.clsPedidoVenda();
+            pedido.CodigoCliente = 9;
+            pedido.StatusPedidoVenda = clsPedidoVenda.eStatusPedidoVenda.DisponivelExpedicao;
+            Terceirista.clsPedidoVendaProduto item = new Terceirista.clsPedidoVendaProduto();
+            item.Produto.CodigoProduto = produto;
+            item.Quantidade = 3m;
+            item.ValorUnitario = 10m;
+            pedido.PedidoVendaProduto.Add(item);
+            return pedido.Inserir(1);
+        }
+
+        // COM11: a return of one unit of an order item is saved pending, then approved.
+        [Fact]
+        public void DevolucaoDeUmItemEhAprovada()
+        {
+            Sessao.Executar(() =>
+            {
+                int pedido = NovoPedido(401);
+                clsRMA rma = new clsRMA();
+                rma.CodigoCliente = 9;
+                DataTable itens = rma.BuscarProdutosPvNf(pedido, int.MinValue, int.MinValue);
+                itens.Rows[0]["cd_pedido_devolucao_item_motivo"] = 1;
+                itens.Rows[0]["nr_quantidade_itens"] = 1m;
+                rma.DataTableItens = itens;
+                int codigo = Convert.ToInt32(rma.Inserir(1).Tables[0].Rows[0]["cd_retorno_mercadoria_avariada"]);
+
+                clsRMA lida = new clsRMA();
+                lida.Carregar(codigo);
+                Assert.Equal(1, lida.CodigoStatusSolicitacao);
+                Assert.Equal(401, Convert.ToInt32(lida.DataTableItens.Rows[0]["cd_produto"]));
+
+                lida.CodigoStatusSolicitacao = 2;
+                lida.AlterarPedidoAprovacao(1);
+                clsRMA aprovada = new clsRMA();
+                aprovada.CarregarPedidoAprovacao(codigo);
+                Assert.Equal(2, aprovada.CodigoStatusSolicitacao);
+                Assert.Equal("1", aprovada.CodigoUsuarioAprovacao);
+                DataTable credito = new clsRMA().RelatorioCreditoCliente(9, DateTime.Today);
+                Assert.Contains(credito.Rows.Cast<DataRow>(), r => Convert.ToInt32(r["cd_retorno_mercadoria_avariada"]) == codigo && Convert.ToDecimal(r["vlr_credito"]) == 10m);
+            });
+        }
+
+        // COM12: a load with one order is saved, loaded with the order, found by the order, and gets back a
+        // returned product; a return without a load is refused.
+        [Fact]
+        public void MontagemDeCargaComPedidoERetorno()
+        {
+            Sessao.Executar(() =>
+            {
+                int pedido = NovoPedido(501);
+                DataTable pedidos = new DataTable();
+                foreach (string coluna in "cd_pedido_venda nr_peso_bruto fg_entregue nr_sequencia ds_informacao fg_reentrega nr_localizacao_latitude nr_localizacao_longitude ds_tipo_rota".Split(' '))
+                    pedidos.Columns.Add(coluna);
+                pedidos.Rows.Add(pedido, "12", "False", "1", "Portaria", "False", "", "", "Urbana");
+                clsMontagemCarga carga = new clsMontagemCarga { Motorista = "João Entregas", Placa = "ABC1D23", DataEntrega = DateTime.Today, PedidoVenda = pedidos };
+                int codigo = carga.Inserir(1);
+
+                clsMontagemCarga lida = new clsMontagemCarga();
+                lida.Carregar(codigo);
+                Assert.Equal("ABC1D23", lida.Placa);
+                Assert.Equal(pedido, Convert.ToInt32(lida.PedidoVenda.Rows[0]["cd_pedido_venda"]));
+                DataTable achadas = lida.Pesquisar(int.MinValue, null, null, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue,
+                    int.MinValue, int.MinValue, pedido, 10, 1, string.Empty).Tables[0];
+                Assert.Equal(codigo, Convert.ToInt32(achadas.Rows[0]["cd_montagem_carga"]));
+
+                DataTable retorno = new DataTable();
+                retorno.Columns.Add("cd_produto");
+                retorno.Columns.Add("nr_quantidade");
+                retorno.Rows.Add(501, "1");
+                lida.ProdutosRetorno = retorno;
+                lida.CodigoUsuario = 1;
+                lida.Retorno();
+                Assert.ThrowsAny<Exception>(() => new clsMontagemCarga { CodigoUsuario = 1 }.Retorno());
+            });
+        }
+
+        // ECO18: the app loader is filled from the app search of an order.
+        [Fact]
+        public void PedidoAplicativoCarregadoDaPesquisa()
+        {
+            Sessao.Executar(() =>
+            {
+                int pedido = NovoPedido(601);
+                DataSet ds = new Terceirista.clsPedidoVenda().PesquisarAplicativo(1, null, null, int.MinValue, clsPedidoVenda.eStatusPedidoVenda.Nulo, int.MinValue,
+                    pedido, null, DateTime.MinValue, DateTime.MinValue, int.MinValue, false, clsPedidoVenda.eEcommerce.Nulo, false, int.MinValue, int.MinValue,
+                    int.MinValue, int.MinValue, int.MinValue, int.MinValue, int.MinValue, 10, 1, string.Empty);
+                clsPedidoVendaAplicativo app = new clsPedidoVendaAplicativo();
+                app.CarregarApp(ds);
+                Assert.Equal(pedido, app.CodigoPedidoVenda);
+                Assert.Equal(clsPedidoVenda.eStatusPedidoVenda.DisponivelExpedicao, app.StatusPedidoVenda);
+                clsPedidoVendaProdutoAplicativo item = (clsPedidoVendaProdutoAplicativo)Assert.Single(app.PedidoVendaProduto);
+                Assert.Equal(601, item.CodigoProduto);
+                Assert.Equal(3m, item.Quantidade);
             });
         }
     }

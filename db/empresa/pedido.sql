@@ -401,8 +401,8 @@ BEGIN
   SELECT pv.*,
     (SELECT cf.ds_condicao_faturamento FROM tb_condicao_faturamento cf WHERE cf.cd_condicao_faturamento = pv.cd_condicao_faturamento) AS ds_condicao_faturamento,
     CAST(NULL AS CHAR) AS ds_nome_executivo_conta,
-    (SELECT c.ds_nome_fantasia FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente LIMIT 1) AS ds_nome_fantasia_cliente,
-    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente LIMIT 1) AS ds_razao_social_cliente,
+    (SELECT c.ds_nome_fantasia FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_nome_fantasia_cliente,
+    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente,
     CAST(NULL AS CHAR) AS ds_tipo_documento
   FROM tb_pedido_venda pv JOIN tmp_pedido_venda t ON t.cd_pedido_venda = pv.cd_pedido_venda
   ORDER BY pv.cd_pedido_venda;
@@ -459,8 +459,8 @@ BEGIN
   SELECT pv.*,
     (SELECT cf.ds_condicao_faturamento FROM tb_condicao_faturamento cf WHERE cf.cd_condicao_faturamento = pv.cd_condicao_faturamento) AS ds_condicao_faturamento,
     CAST(NULL AS CHAR) AS ds_nome_executivo_conta,
-    (SELECT c.ds_nome_fantasia FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente LIMIT 1) AS ds_nome_fantasia_cliente,
-    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente LIMIT 1) AS ds_razao_social_cliente,
+    (SELECT c.ds_nome_fantasia FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_nome_fantasia_cliente,
+    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente,
     (SELECT t.ds_razao_social FROM tb_transportadora t WHERE t.cd_transportadora = pv.cd_transportadora) AS ds_razao_social_transportadora,
     (SELECT t.ds_razao_social FROM tb_transportadora t WHERE t.cd_transportadora = pv.cd_transportadora_redespacho) AS ds_razao_social_transportadora_redespacho,
     CAST(NULL AS CHAR) AS ds_tipo_documento
@@ -553,13 +553,13 @@ BEGIN
     pv.ds_end_obra,
     pv.ds_instrucoes_embarque,
     CAST(NULL AS CHAR) AS ds_nome_executivo_conta,
-    (SELECT c.ds_nome_fantasia FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente LIMIT 1) AS ds_nome_fantasia_cliente,
+    (SELECT c.ds_nome_fantasia FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_nome_fantasia_cliente,
     pv.ds_nome_obra,
     pv.ds_obs_comerciais,
     pv.ds_obs_executivo,
     pv.ds_obs_producao,
     pv.ds_prazo_enrega,
-    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente LIMIT 1) AS ds_razao_social_cliente,
+    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente,
     CAST(NULL AS CHAR) AS ds_tipo_documento,
     pv.dt_entrega,
     pv.dt_limite_porto,
@@ -668,8 +668,8 @@ BEGIN
   SELECT pv.*,
     (SELECT cf.ds_condicao_faturamento FROM tb_condicao_faturamento cf WHERE cf.cd_condicao_faturamento = pv.cd_condicao_faturamento) AS ds_condicao_faturamento,
     CAST(NULL AS CHAR) AS ds_nome_executivo_conta,
-    (SELECT c.ds_nome_fantasia FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente LIMIT 1) AS ds_nome_fantasia_cliente,
-    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente LIMIT 1) AS ds_razao_social_cliente
+    (SELECT c.ds_nome_fantasia FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_nome_fantasia_cliente,
+    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente
   FROM tb_pedido_venda pv JOIN tmp_pedido_venda t ON t.cd_pedido_venda = pv.cd_pedido_venda
   ORDER BY pv.cd_pedido_venda;
   SELECT pvp.*,
@@ -764,7 +764,7 @@ CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_pedido_venda_seleciona_pagin
 BEGIN
   DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
   DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
-  SELECT pv.*, (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente LIMIT 1) AS ds_razao_social_cliente
+  SELECT pv.*, (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente
   FROM tb_pedido_venda pv
   WHERE (p_cd_cliente IS NULL OR pv.cd_cliente = p_cd_cliente)
     AND (p_nr_ordem_compra IS NULL OR pv.nr_ordem_compra LIKE CONCAT(p_nr_ordem_compra, '%'))
@@ -841,7 +841,7 @@ CREATE OR REPLACE PROCEDURE pr_pedido_venda_seleciona_paginada(IN p_cd_cliente I
 BEGIN
   DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
   DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
-  SELECT pv.*, (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente LIMIT 1) AS ds_razao_social_cliente
+  SELECT pv.*, (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente
   FROM tb_pedido_venda pv
   WHERE (p_cd_cliente IS NULL OR pv.cd_cliente = p_cd_cliente)
     AND (p_nr_ordem_compra IS NULL OR pv.nr_ordem_compra LIKE CONCAT(p_nr_ordem_compra, '%'))
@@ -866,7 +866,7 @@ CREATE OR REPLACE PROCEDURE pr_segmento_tinta_pedido_venda_seleciona_paginada(IN
 BEGIN
   DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
   DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
-  SELECT pv.*, (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente LIMIT 1) AS ds_razao_social_cliente
+  SELECT pv.*, (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente
   FROM tb_pedido_venda pv
   WHERE (p_cd_cliente IS NULL OR pv.cd_cliente = p_cd_cliente)
     AND (p_nr_ordem_compra IS NULL OR pv.nr_ordem_compra LIKE CONCAT(p_nr_ordem_compra, '%'))
@@ -951,12 +951,12 @@ BEGIN
     NULLIF(ExtractValue(IFNULL(xml, '<xml/>'), '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@cd_retorno_mercadoria_avariada'), ''));
   SELECT d.cd_retorno_mercadoria_avariada, d.cd_cliente, c.ds_razao_social AS ds_nome_cliente, d.dt_devolucao_mercadoria_avariada,
     d.cd_executivo_conta, CAST(NULL AS CHAR) AS ds_nome_executivo_conta, d.ds_observacao, d.dt_aprovacao, d.cd_usuario_aprovacao,
-    d.vl_total_itens, d.nr_nota_fiscal, c.nr_perc_comissao AS nr_perc_desconto, d.cd_pedido_devolucao_status,
+    d.vl_total_itens, d.nr_nota_fiscal, c.nr_perc_desconto, d.cd_pedido_devolucao_status,
     s.ds_pedido_devolucao_status, CAST(NULL AS CHAR) AS nr_telefone, c.nr_cnpj, c.nr_inscricao_estadual,
     CAST(NULL AS CHAR) AS ds_endereco, r.ds_regiao, d.fg_devolucao_troca, d.fg_credito_posterior, d.vlr_total_devolvido_cliente,
     d.fg_estorno_comissao
   FROM tb_pedido_devolucao d
-  LEFT JOIN tb_cliente c ON c.cd_cliente = d.cd_cliente AND c.cd_executivo_conta = (SELECT MIN(c2.cd_executivo_conta) FROM tb_cliente c2 WHERE c2.cd_cliente = d.cd_cliente)
+  LEFT JOIN tb_cliente c ON c.cd_cliente = d.cd_cliente
   LEFT JOIN tb_regiao r ON r.cd_regiao = c.cd_regiao
   LEFT JOIN tb_pedido_devolucao_status s ON s.cd_pedido_devolucao_status = d.cd_pedido_devolucao_status
   WHERE d.cd_retorno_mercadoria_avariada = v_cd;
@@ -976,7 +976,7 @@ BEGIN
   DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
   DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
   SELECT d.cd_retorno_mercadoria_avariada, d.dt_devolucao_mercadoria_avariada, d.cd_cliente,
-    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = d.cd_cliente LIMIT 1) AS ds_nome_cliente,
+    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = d.cd_cliente) AS ds_nome_cliente,
     d.nr_nota_fiscal, d.vl_total_itens, d.cd_pedido_devolucao_status, s.ds_pedido_devolucao_status
   FROM tb_pedido_devolucao d
   LEFT JOIN tb_pedido_devolucao_status s ON s.cd_pedido_devolucao_status = d.cd_pedido_devolucao_status
@@ -1039,7 +1039,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_relatorio_cupom_pedido_devolucao(IN p_cd_retorno_mercadoria_avariada INT)
 BEGIN
   SELECT d.cd_retorno_mercadoria_avariada, d.dt_devolucao_mercadoria_avariada, d.cd_cliente,
-    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = d.cd_cliente LIMIT 1) AS ds_nome_cliente,
+    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = d.cd_cliente) AS ds_nome_cliente,
     i.cd_produto, i.nr_quantidade_itens, i.vl_item, i.nr_quantidade_itens * i.vl_item AS vlr_total_item, d.vlr_total_devolvido_cliente
   FROM tb_pedido_devolucao d JOIN tb_pedido_devolucao_produto i ON i.cd_retorno_mercadoria_avariada = d.cd_retorno_mercadoria_avariada
   WHERE d.cd_retorno_mercadoria_avariada = p_cd_retorno_mercadoria_avariada ORDER BY i.cd_item;
@@ -1132,7 +1132,7 @@ BEGIN
   SELECT m.* FROM tb_montagem_carga m WHERE m.cd_montagem_carga = p_cd_montagem_carga;
   SELECT mp.cd_pedido_venda, mp.nr_peso_bruto, mp.fg_entregue, mp.nr_sequencia, mp.ds_informacao, mp.fg_reentrega,
     mp.nr_localizacao_latitude, mp.nr_localizacao_longitude, mp.ds_tipo_rota, mp.ds_recebedor, mp.ds_observacao, pv.cd_cliente,
-    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente LIMIT 1) AS ds_razao_social_cliente, pv.vlr_total
+    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente, pv.vlr_total
   FROM tb_montagem_carga_pedido_venda mp LEFT JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = mp.cd_pedido_venda
   WHERE mp.cd_montagem_carga = p_cd_montagem_carga
     AND (p_cd_cliente IS NULL OR pv.cd_cliente = p_cd_cliente)
@@ -1183,7 +1183,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_montagem_carga_seleciona_boleto_romaneio(IN p_cd_montagem_carga INT)
 BEGIN
   SELECT mp.cd_pedido_venda, pv.cd_cliente,
-    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente LIMIT 1) AS ds_razao_social_cliente, pv.vlr_total
+    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente, pv.vlr_total
   FROM tb_montagem_carga_pedido_venda mp JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = mp.cd_pedido_venda
   WHERE mp.cd_montagem_carga = p_cd_montagem_carga ORDER BY mp.nr_sequencia, mp.cd_pedido_venda;
 END$$
