@@ -406,36 +406,7 @@ BEGIN
     CAST(NULL AS CHAR) AS ds_tipo_documento
   FROM tb_pedido_venda pv JOIN tmp_pedido_venda t ON t.cd_pedido_venda = pv.cd_pedido_venda
   ORDER BY pv.cd_pedido_venda;
-  SELECT pvp.*,
-    NULL AS cd_icms_origem_mercadoria,
-    NULL AS cd_ncm,
-    NULL AS cd_projeto_desenvolvimento,
-    NULL AS cd_situacao_tributaria,
-    NULL AS cd_unidade_medida,
-    NULL AS cd_unidade_medida_exportacao,
-    NULL AS ds_classificao_fiscal,
-    NULL AS ds_codigo_barra,
-    NULL AS ds_maquinas_producao,
-    NULL AS ds_produto,
-    NULL AS ds_unidade_medida,
-    NULL AS ds_unidade_medida_exportacao,
-    NULL AS ds_variante,
-    NULL AS fg_ativo,
-    NULL AS fg_isento_pis_cofins,
-    NULL AS nr_ST_COFINS,
-    NULL AS nr_ST_IPI,
-    NULL AS nr_ST_PIS,
-    NULL AS nr_codigo_produto,
-    NULL AS nr_dosagem_obtida,
-    NULL AS nr_modalidade_BC_ICMS,
-    NULL AS nr_perc_diferimento,
-    NULL AS nr_perc_iva,
-    NULL AS nr_perc_markup,
-    NULL AS nr_perc_reducao_base_icms,
-    NULL AS nr_qtde_dosagem,
-    NULL AS vlr_custo_materia_prima,
-    NULL AS vlr_icms
-  FROM tb_pedido_venda_produto pvp
+  SELECT pvp.* FROM vw_pedido_venda_produto pvp
   WHERE pvp.cd_pedido_venda IN (SELECT t.cd_pedido_venda FROM tmp_pedido_venda t)
   ORDER BY pvp.cd_pedido_venda, pvp.cd_pedido_venda_produto;
   SELECT p.cd_pedido_venda_condicao_faturamento, p.dt_vencimento, p.vlr_parcela
@@ -466,36 +437,7 @@ BEGIN
     CAST(NULL AS CHAR) AS ds_tipo_documento
   FROM tb_pedido_venda pv JOIN tmp_pedido_venda t ON t.cd_pedido_venda = pv.cd_pedido_venda
   ORDER BY pv.cd_pedido_venda;
-  SELECT pvp.*,
-    NULL AS cd_icms_origem_mercadoria,
-    NULL AS cd_ncm,
-    NULL AS cd_projeto_desenvolvimento,
-    NULL AS cd_situacao_tributaria,
-    NULL AS cd_unidade_medida,
-    NULL AS cd_unidade_medida_exportacao,
-    NULL AS ds_classificao_fiscal,
-    NULL AS ds_codigo_barra,
-    NULL AS ds_maquinas_producao,
-    NULL AS ds_produto,
-    NULL AS ds_unidade_medida,
-    NULL AS ds_unidade_medida_exportacao,
-    NULL AS ds_variante,
-    NULL AS fg_ativo,
-    NULL AS fg_isento_pis_cofins,
-    NULL AS nr_ST_COFINS,
-    NULL AS nr_ST_IPI,
-    NULL AS nr_ST_PIS,
-    NULL AS nr_codigo_produto,
-    NULL AS nr_dosagem_obtida,
-    NULL AS nr_modalidade_BC_ICMS,
-    NULL AS nr_perc_diferimento,
-    NULL AS nr_perc_iva,
-    NULL AS nr_perc_markup,
-    NULL AS nr_perc_reducao_base_icms,
-    NULL AS nr_qtde_dosagem,
-    NULL AS vlr_custo_materia_prima,
-    NULL AS vlr_icms
-  FROM tb_pedido_venda_produto pvp
+  SELECT pvp.* FROM vw_pedido_venda_produto pvp
   WHERE pvp.cd_pedido_venda IN (SELECT t.cd_pedido_venda FROM tmp_pedido_venda t)
   ORDER BY pvp.cd_pedido_venda, pvp.cd_pedido_venda_produto;
   SELECT CAST(NULL AS SIGNED) AS cd_materia_prima, CAST(NULL AS SIGNED) AS cd_produto, CAST(NULL AS DECIMAL(18,4)) AS nr_quantidade,
@@ -606,36 +548,7 @@ BEGIN
     pv.vlr_total_faturamento_real
   FROM tb_pedido_venda pv JOIN tmp_pedido_venda t ON t.cd_pedido_venda = pv.cd_pedido_venda
   ORDER BY pv.cd_pedido_venda;
-  SELECT pvp.*,
-    NULL AS cd_icms_origem_mercadoria,
-    NULL AS cd_ncm,
-    NULL AS cd_projeto_desenvolvimento,
-    NULL AS cd_situacao_tributaria,
-    NULL AS cd_unidade_medida,
-    NULL AS cd_unidade_medida_exportacao,
-    NULL AS ds_classificao_fiscal,
-    NULL AS ds_codigo_barra,
-    NULL AS ds_maquinas_producao,
-    NULL AS ds_produto,
-    NULL AS ds_unidade_medida,
-    NULL AS ds_unidade_medida_exportacao,
-    NULL AS ds_variante,
-    NULL AS fg_ativo,
-    NULL AS fg_isento_pis_cofins,
-    NULL AS nr_ST_COFINS,
-    NULL AS nr_ST_IPI,
-    NULL AS nr_ST_PIS,
-    NULL AS nr_codigo_produto,
-    NULL AS nr_dosagem_obtida,
-    NULL AS nr_modalidade_BC_ICMS,
-    NULL AS nr_perc_diferimento,
-    NULL AS nr_perc_iva,
-    NULL AS nr_perc_markup,
-    NULL AS nr_perc_reducao_base_icms,
-    NULL AS nr_qtde_dosagem,
-    NULL AS vlr_custo_materia_prima,
-    NULL AS vlr_icms
-  FROM tb_pedido_venda_produto pvp
+  SELECT pvp.* FROM vw_pedido_venda_produto pvp
   WHERE pvp.cd_pedido_venda IN (SELECT t.cd_pedido_venda FROM tmp_pedido_venda t)
   ORDER BY pvp.cd_pedido_venda, pvp.cd_pedido_venda_produto;
   SELECT CAST(NULL AS SIGNED) AS cd_produto, CAST(NULL AS SIGNED) AS cd_materia_prima, CAST(NULL AS SIGNED) AS nr_quantidade,
@@ -672,36 +585,7 @@ BEGIN
     (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente
   FROM tb_pedido_venda pv JOIN tmp_pedido_venda t ON t.cd_pedido_venda = pv.cd_pedido_venda
   ORDER BY pv.cd_pedido_venda;
-  SELECT pvp.*,
-    NULL AS cd_icms_origem_mercadoria,
-    NULL AS cd_ncm,
-    NULL AS cd_projeto_desenvolvimento,
-    NULL AS cd_situacao_tributaria,
-    NULL AS cd_unidade_medida,
-    NULL AS cd_unidade_medida_exportacao,
-    NULL AS ds_classificao_fiscal,
-    NULL AS ds_codigo_barra,
-    NULL AS ds_maquinas_producao,
-    NULL AS ds_produto,
-    NULL AS ds_unidade_medida,
-    NULL AS ds_unidade_medida_exportacao,
-    NULL AS ds_variante,
-    NULL AS fg_ativo,
-    NULL AS fg_isento_pis_cofins,
-    NULL AS nr_ST_COFINS,
-    NULL AS nr_ST_IPI,
-    NULL AS nr_ST_PIS,
-    NULL AS nr_codigo_produto,
-    NULL AS nr_dosagem_obtida,
-    NULL AS nr_modalidade_BC_ICMS,
-    NULL AS nr_perc_diferimento,
-    NULL AS nr_perc_iva,
-    NULL AS nr_perc_markup,
-    NULL AS nr_perc_reducao_base_icms,
-    NULL AS nr_qtde_dosagem,
-    NULL AS vlr_custo_materia_prima,
-    NULL AS vlr_icms
-  FROM tb_pedido_venda_produto pvp
+  SELECT pvp.* FROM vw_pedido_venda_produto pvp
   WHERE pvp.cd_pedido_venda IN (SELECT t.cd_pedido_venda FROM tmp_pedido_venda t)
   ORDER BY pvp.cd_pedido_venda, pvp.cd_pedido_venda_produto;
   SELECT m.cd_pedido_venda, m.cd_materia_prima, m.vlr_unitario, m.nr_quantidade, m.nr_icms, m.nr_ipi, m.vlr_total
@@ -713,37 +597,14 @@ END$$
 -- Segmento.Distribuicao.clsPedidoVenda Carregar (order code only): header, items.
 CREATE OR REPLACE PROCEDURE pr_segmento_Distribuicao_pedido_venda_seleciona(IN p_cd_pedido_venda INT)
 BEGIN
-  SELECT pv.* FROM tb_pedido_venda pv WHERE pv.cd_pedido_venda = p_cd_pedido_venda;
-  SELECT pvp.*,
-    NULL AS cd_icms_origem_mercadoria,
-    NULL AS cd_ncm,
-    NULL AS cd_projeto_desenvolvimento,
-    NULL AS cd_situacao_tributaria,
-    NULL AS cd_unidade_medida,
-    NULL AS cd_unidade_medida_exportacao,
-    NULL AS ds_classificao_fiscal,
-    NULL AS ds_codigo_barra,
-    NULL AS ds_maquinas_producao,
-    NULL AS ds_produto,
-    NULL AS ds_unidade_medida,
-    NULL AS ds_unidade_medida_exportacao,
-    NULL AS ds_variante,
-    NULL AS fg_ativo,
-    NULL AS fg_isento_pis_cofins,
-    NULL AS nr_ST_COFINS,
-    NULL AS nr_ST_IPI,
-    NULL AS nr_ST_PIS,
-    NULL AS nr_codigo_produto,
-    NULL AS nr_dosagem_obtida,
-    NULL AS nr_modalidade_BC_ICMS,
-    NULL AS nr_perc_diferimento,
-    NULL AS nr_perc_iva,
-    NULL AS nr_perc_markup,
-    NULL AS nr_perc_reducao_base_icms,
-    NULL AS nr_qtde_dosagem,
-    NULL AS vlr_custo_materia_prima,
-    NULL AS vlr_icms
-  FROM tb_pedido_venda_produto pvp
+  SELECT pv.*,
+    (SELECT cf.ds_condicao_faturamento FROM tb_condicao_faturamento cf WHERE cf.cd_condicao_faturamento = pv.cd_condicao_faturamento) AS ds_condicao_faturamento,
+    CAST(NULL AS CHAR) AS ds_nome_executivo_conta,
+    (SELECT c.ds_nome_fantasia FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_nome_fantasia_cliente,
+    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente
+  FROM tb_pedido_venda pv
+  WHERE pv.cd_pedido_venda = p_cd_pedido_venda;
+  SELECT pvp.* FROM vw_pedido_venda_produto pvp
   WHERE pvp.cd_pedido_venda = p_cd_pedido_venda
   ORDER BY pvp.cd_pedido_venda, pvp.cd_pedido_venda_produto;
 END$$
@@ -1186,6 +1047,186 @@ BEGIN
     (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente, pv.vlr_total
   FROM tb_montagem_carga_pedido_venda mp JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = mp.cd_pedido_venda
   WHERE mp.cd_montagem_carga = p_cd_montagem_carga ORDER BY mp.nr_sequencia, mp.cd_pedido_venda;
+END$$
+
+-- clsCadInstrucoesEmbarque (export shipping instructions of a sales order); p_cd NULL inserts.
+CREATE OR REPLACE PROCEDURE pr_cad_instrucao_embarque_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
+BEGIN
+  IF p_cd IS NULL THEN
+    INSERT INTO tb_cad_instrucoes_embarque (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET p_cd = LAST_INSERT_ID();
+  ELSE
+    UPDATE tb_cad_instrucoes_embarque SET cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW() WHERE cd_cad_instrucoes_embarque = p_cd;
+  END IF;
+  UPDATE tb_cad_instrucoes_embarque e SET
+    e.fg_finalizado = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@fg_finalizado'), ''), 0),
+    e.cd_pedido_venda = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@cd_pedido_venda'), ''),
+    e.fg_excluido = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@fg_excluido'), ''), 0),
+    e.ds_referencia_interna = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_referencia_interna'), ''),
+    e.ds_end_envio_doc = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_end_envio_doc'), ''),
+    e.ds_consignatario = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_consignatario'), ''),
+    e.ds_notificacao = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_notificacao'), ''),
+    e.ds_certificado_origem = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_certificado_origem'), ''),
+    e.ds_dados_agente = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_dados_agente'), ''),
+    e.ds_outros_detalhes = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_outros_detalhes'), ''),
+    e.ind_tipo_agente = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ind_tipo_agente'), ''),
+    e.fg_possui_representante = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@fg_possui_representante'), ''),
+    e.nr_perc_comissiao = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@nr_perc_comissiao'), ''),
+    e.ds_dados_representante = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_dados_representante'), ''),
+    e.ds_dados_financeiro_cobranca = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_dados_financeiro_cobranca'), ''),
+    e.ds_armador = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_armador'), ''),
+    e.ds_agente_carga = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_agente_carga'), ''),
+    e.ds_exportacao = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_exportacao'), ''),
+    e.ds_pais_importador = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_pais_importador'), ''),
+    e.ds_booking = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_booking'), ''),
+    e.ds_tipo_container = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_tipo_container'), ''),
+    e.ds_transite_time = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_transite_time'), ''),
+    e.ds_mercadoria = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_mercadoria'), ''),
+    e.ds_nota_fiscal_garsadex = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_nota_fiscal_garsadex'), ''),
+    e.ds_terminal_operacao = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_terminal_operacao'), ''),
+    e.ds_certificado_fumigacao = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_certificado_fumigacao'), ''),
+    e.ds_courier = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_courier'), ''),
+    e.ds_emissao_bl = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_emissao_bl'), ''),
+    e.ds_taxas_tocais = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_taxas_tocais'), ''),
+    e.ds_jogo_doc_importador = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_jogo_doc_importador'), ''),
+    e.ds_terminal_embarque = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_terminal_embarque'), ''),
+    e.ds_tt = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_tt'), ''),
+    e.ds_cntrs = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_cntrs'), ''),
+    e.ds_fornecedor = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_fornecedor'), ''),
+    e.ds_termo_estufagem = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_termo_estufagem'), ''),
+    e.dt_prontidao = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_prontidao'), ''),
+    e.dt_retirada_vazios = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_retirada_vazios'), ''),
+    e.dt_ddl_draft = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_ddl_draft'), ''),
+    e.dt_limite_romaneio = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_limite_romaneio'), ''),
+    e.dt_limite_rio = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_limite_rio'), ''),
+    e.dt_ddl_carga = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_ddl_carga'), ''),
+    e.dt_bl = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_bl'), ''),
+    e.dt_previsao_saida_origem = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_previsao_saida_origem'), ''),
+    e.dt_previsao_etd_destino = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_previsao_etd_destino'), ''),
+    e.dt_ddl_vgm = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_ddl_vgm'), ''),
+    e.hr_ddl_draft = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@hr_ddl_draft'), ''),
+    e.hr_ddl_carga = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@hr_ddl_carga'), ''),
+    e.hr_ddl_vgm = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@hr_ddl_vgm'), ''),
+    e.ds_campo3 = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_campo3'), ''),
+    e.ds_campo_5_7 = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_campo_5_7'), '')
+  WHERE e.cd_cad_instrucoes_embarque = p_cd;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_cad_instrucao_embarque_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_cad_instrucao_embarque_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_cad_instrucoes_embarque;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_cad_instrucao_embarque_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@cd_cad_instrucoes_embarque'), '');
+  CALL pr_cad_instrucao_embarque_grava(p_xml, p_cd_usuario, v_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_cad_instrucao_embarque_seleciona(IN p_cd_cad_instrucoes_embarque INT)
+BEGIN
+  SELECT e.* FROM tb_cad_instrucoes_embarque e WHERE e.cd_cad_instrucoes_embarque = p_cd_cad_instrucoes_embarque;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_instrucoes_embarque_exclui(IN p_cd_cad_instrucoes_embarque INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_cad_instrucoes_embarque SET fg_excluido = 1, cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW()
+  WHERE cd_cad_instrucoes_embarque = p_cd_cad_instrucoes_embarque;
+END$$
+
+-- Instructions of an order (or one instruction), with the order's client.
+CREATE OR REPLACE PROCEDURE pr_cad_instrucao_embarque_seleciona_paginada(IN p_cd_pedido_venda INT, IN p_cd_cad_instrucoes_embarque INT)
+BEGIN
+  SELECT e.cd_cad_instrucoes_embarque, e.cd_pedido_venda, e.ds_referencia_interna, e.ds_booking, e.dt_inclusao, e.fg_finalizado,
+    pv.cd_cliente, (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente
+  FROM tb_cad_instrucoes_embarque e LEFT JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = e.cd_pedido_venda
+  WHERE e.fg_excluido = 0
+    AND (p_cd_pedido_venda IS NULL OR e.cd_pedido_venda = p_cd_pedido_venda)
+    AND (p_cd_cad_instrucoes_embarque IS NULL OR e.cd_cad_instrucoes_embarque = p_cd_cad_instrucoes_embarque)
+  ORDER BY e.cd_cad_instrucoes_embarque DESC;
+END$$
+
+-- Report header: the order's instruction with the order and client data.
+CREATE OR REPLACE PROCEDURE pr_relatorio_instrucao_embarque(IN p_ds_filtro VARCHAR(200), IN p_ind_tipo INT, IN p_cd_pedido_venda INT)
+BEGIN
+  SELECT e.*, pv.cd_cliente, pv.nr_ordem_compra, pv.dt_entrega, pv.vlr_total,
+    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente
+  FROM tb_pedido_venda pv LEFT JOIN tb_cad_instrucoes_embarque e ON e.cd_pedido_venda = pv.cd_pedido_venda AND e.fg_excluido = 0
+  WHERE pv.cd_pedido_venda = p_cd_pedido_venda;
+END$$
+
+-- clsPackingListEmbarque: the packing list and its orders; p_cd NULL inserts.
+CREATE OR REPLACE PROCEDURE pr_packing_list_embarque_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_packing_list/dados_pedidos/dado_pedidos)');
+  IF p_cd IS NULL THEN
+    INSERT INTO tb_packing_list_embarque (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET p_cd = LAST_INSERT_ID();
+  END IF;
+  UPDATE tb_packing_list_embarque p SET
+    p.ds_navio = NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_navio'), ''),
+    p.dt_embarque = NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@dt_embarque'), ''),
+    p.cd_pais = NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@cd_pais'), ''),
+    p.ds_container = NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_container'), ''),
+    p.ds_destino_final = NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_destino_final'), ''),
+    p.ds_reserva = NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_reserva'), ''),
+    p.ds_porto_desembarque = NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_porto_desembarque'), ''),
+    p.ds_lote = NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_lote'), ''),
+    p.ds_classe = NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_classe'), ''),
+    p.dt_validade = NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@dt_validade'), ''),
+    p.ds_dimensao = NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_dimensao'), '')
+  WHERE p.cd_packing_list_embarque = p_cd;
+  DELETE FROM tb_packing_list_embarque_pedido_venda WHERE tb_packing_list_embarque_pedido_venda.cd_packing_list_embarque = p_cd;
+  WHILE i <= n DO
+    INSERT INTO tb_packing_list_embarque_pedido_venda (cd_packing_list_embarque, cd_pedido_venda)
+    VALUES (p_cd, ExtractValue(p_xml, CONCAT('/xml/dados_packing_list/dados_pedidos/dado_pedidos[', i, ']/@cd_pedido_venda')));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_packing_list_embarque_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_packing_list_embarque_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_packing_list_embarque;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_packing_list_embarque_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@cd_packing_list_embarque'), '');
+  CALL pr_packing_list_embarque_grava(p_xml, p_cd_usuario, v_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_packing_list_embarque_seleciona(IN p_cd_packing_list_embarque INT)
+BEGIN
+  SELECT p.* FROM tb_packing_list_embarque p WHERE p.cd_packing_list_embarque = p_cd_packing_list_embarque;
+  SELECT pp.cd_pedido_venda, pv.cd_cliente, (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente
+  FROM tb_packing_list_embarque_pedido_venda pp LEFT JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = pp.cd_pedido_venda
+  WHERE pp.cd_packing_list_embarque = p_cd_packing_list_embarque ORDER BY pp.cd_pedido_venda;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_packing_list_embarque_exclui(IN p_cd_packing_list_embarque INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_packing_list_embarque_pedido_venda WHERE cd_packing_list_embarque = p_cd_packing_list_embarque;
+  DELETE FROM tb_packing_list_embarque WHERE cd_packing_list_embarque = p_cd_packing_list_embarque;
+END$$
+
+-- Orders for a packing list: already in one (p_fg_gerado, optionally that list) or in none yet.
+CREATE OR REPLACE PROCEDURE pr_packing_list_embarque_pedido_venda(IN p_cd_pedido_venda INT, IN p_cd_cliente INT,
+  IN p_ind_status_pedido_venda INT, IN p_fg_gerado TINYINT(1), IN p_cd_packing_list_embarque INT)
+BEGIN
+  SELECT pv.cd_pedido_venda, pv.cd_cliente, (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente,
+    pv.dt_inclusao, pv.ind_status_pedido_venda, pp.cd_packing_list_embarque
+  FROM tb_pedido_venda pv LEFT JOIN tb_packing_list_embarque_pedido_venda pp ON pp.cd_pedido_venda = pv.cd_pedido_venda
+  WHERE (p_cd_pedido_venda IS NULL OR pv.cd_pedido_venda = p_cd_pedido_venda)
+    AND (p_cd_cliente IS NULL OR pv.cd_cliente = p_cd_cliente)
+    AND (IFNULL(p_ind_status_pedido_venda, 0) = 0 OR pv.ind_status_pedido_venda = p_ind_status_pedido_venda)
+    AND (IF(IFNULL(p_fg_gerado, 0) = 1, pp.cd_packing_list_embarque IS NOT NULL
+      AND (p_cd_packing_list_embarque IS NULL OR pp.cd_packing_list_embarque = p_cd_packing_list_embarque), pp.cd_packing_list_embarque IS NULL))
+  ORDER BY pv.cd_pedido_venda DESC;
 END$$
 
 DELIMITER ;

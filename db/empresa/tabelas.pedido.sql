@@ -289,6 +289,12 @@ CREATE TABLE tb_pedido_venda_produto (
   vlr_unitario_original DECIMAL(18,4) NULL
 );
 
+-- Order items with the product columns the item classes read from the same row (clsProduto(DataRow) of each
+-- segment); the products are not held here, so those columns are empty.
+CREATE OR REPLACE VIEW vw_pedido_venda_produto AS SELECT pvp.*,
+  NULL AS cd_benchmark, NULL AS cd_categoria_produto, NULL AS cd_classificacao_servico, NULL AS cd_colecao, NULL AS cd_departamento, NULL AS cd_familia, NULL AS cd_fornecedor, NULL AS cd_icms_origem_mercadoria, NULL AS cd_ncm, NULL AS cd_operacao_Fiscal, NULL AS cd_operacao_fiscal_outra_uf, NULL AS cd_operacao_fiscal_padrao_contribuinte_outra_uf, NULL AS cd_operacao_fiscal_padrao_outra_UF, NULL AS cd_operacao_fiscal_padrao_st, NULL AS cd_operacao_fiscal_padrao_st_outra_uf, NULL AS cd_origem_mercadoria, NULL AS cd_projeto_desenvolvimento, NULL AS cd_projeto_solicitacao, NULL AS cd_projeto_solicitacao_briefing, NULL AS cd_servico, NULL AS cd_situacao_tributaria, NULL AS cd_unidade_medida, NULL AS cd_unidade_medida_exportacao, NULL AS ds_atributo1, NULL AS ds_atributo12, NULL AS ds_benchmark, NULL AS ds_caminho_arquivo, NULL AS ds_categoria, NULL AS ds_categoria_produto, NULL AS ds_classificao_fiscal, NULL AS ds_codigo_barra, NULL AS ds_codigo_operacao_fiscal, NULL AS ds_codigo_operacao_fiscal_outra_uf, NULL AS ds_departamento, NULL AS ds_enderecamento, NULL AS ds_familia, NULL AS ds_icms_origem_mercadoria, NULL AS ds_maquinas_producao, NULL AS ds_ncm, NULL AS ds_nome_fantasia, NULL AS ds_operacao_fiscal_contribuinte_outra_uf, NULL AS ds_operacao_fiscal_st, NULL AS ds_operacao_fiscal_st_outra_uf, NULL AS ds_origem_mercadoria, NULL AS ds_produto, NULL AS ds_servico, NULL AS ds_subcategoria, NULL AS ds_unidade_medida, NULL AS ds_unidade_medida_exportacao, NULL AS ds_variante, NULL AS dt_alteracao_ecommerce, NULL AS dt_inclusao_pedido_venda, NULL AS dt_inclusao_projeto_desenvolvimento, NULL AS dt_ultimo_aumento, NULL AS fg_ativo, NULL AS fg_disponivel_site, NULL AS fg_isento_pis_cofins, NULL AS fg_qualidade, NULL AS ind_indexado, NULL AS nr_ST_COFINS, NULL AS nr_ST_IPI, NULL AS nr_ST_PIS, NULL AS nr_aliquota_ipi, NULL AS nr_codigo_produto, NULL AS nr_codigo_projeto_solicitacao, NULL AS nr_conteudo_imp_atual, NULL AS nr_conteudo_imp_enviado, NULL AS nr_conversao, NULL AS nr_dosagem_obtida, NULL AS nr_estoque_minimo, NULL AS nr_excecao_aliquota_ipi_saida, NULL AS nr_fci, NULL AS nr_indice_cobertura_estoque, NULL AS nr_indice_perda, NULL AS nr_modalidade_BC_ICMS, NULL AS nr_onu, NULL AS nr_perc_diferimento, NULL AS nr_perc_iva, NULL AS nr_perc_markup, NULL AS nr_perc_promocao, NULL AS nr_perc_reducao_base_icms, NULL AS nr_peso_bruto, NULL AS nr_peso_especifico, NULL AS nr_peso_liquido, NULL AS nr_peso_unitario_bruto, NULL AS nr_qtde_dosagem, NULL AS nr_qtde_embalagem, NULL AS nr_qtde_tester, NULL AS nr_quantidade_caixa, NULL AS nr_vlr_tester, NULL AS vlr_aliquota, NULL AS vlr_base_calculo_ST, NULL AS vlr_custo_importacao, NULL AS vlr_custo_materia_prima, NULL AS vlr_custo_medio_unitario, NULL AS vlr_icms, NULL AS vlr_icms_St, NULL AS vlr_parcela_imp_exterior, NULL AS vlr_preco_custo, NULL AS vlr_preco_venda, NULL AS vlr_selo_ipi, NULL AS vlr_ticket_medio, NULL AS vlr_ultima_venda, NULL AS vlr_ultimo_preco
+FROM tb_pedido_venda_produto pvp;
+
 DROP TABLE IF EXISTS tb_pedido_venda_condicao_faturamento;
 CREATE TABLE tb_pedido_venda_condicao_faturamento (
   cd_pedido_venda_condicao_faturamento INT AUTO_INCREMENT PRIMARY KEY,
@@ -421,4 +427,87 @@ CREATE TABLE tb_montagem_carga_retorno (
   nr_quantidade DECIMAL(18,4) NOT NULL,
   cd_usuario_inclusao INT NULL,
   dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+DROP TABLE IF EXISTS tb_cad_instrucoes_embarque;
+CREATE TABLE tb_cad_instrucoes_embarque (
+  cd_cad_instrucoes_embarque INT AUTO_INCREMENT PRIMARY KEY,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  cd_usuario_alteracao INT NULL,
+  dt_alteracao DATETIME NULL,
+  fg_finalizado TINYINT(1) NOT NULL DEFAULT 0,
+  cd_pedido_venda INT NULL,
+  fg_excluido TINYINT(1) NOT NULL DEFAULT 0,
+  ds_referencia_interna TEXT NULL,
+  ds_end_envio_doc TEXT NULL,
+  ds_consignatario TEXT NULL,
+  ds_notificacao TEXT NULL,
+  ds_certificado_origem TEXT NULL,
+  ds_dados_agente TEXT NULL,
+  ds_outros_detalhes TEXT NULL,
+  ind_tipo_agente INT NULL,
+  fg_possui_representante INT NULL,
+  nr_perc_comissiao DECIMAL(18,4) NULL,
+  ds_dados_representante TEXT NULL,
+  ds_dados_financeiro_cobranca TEXT NULL,
+  ds_armador TEXT NULL,
+  ds_agente_carga TEXT NULL,
+  ds_exportacao TEXT NULL,
+  ds_pais_importador TEXT NULL,
+  ds_booking TEXT NULL,
+  ds_tipo_container TEXT NULL,
+  ds_transite_time TEXT NULL,
+  ds_mercadoria TEXT NULL,
+  ds_nota_fiscal_garsadex TEXT NULL,
+  ds_terminal_operacao TEXT NULL,
+  ds_certificado_fumigacao TEXT NULL,
+  ds_courier TEXT NULL,
+  ds_emissao_bl TEXT NULL,
+  ds_taxas_tocais TEXT NULL,
+  ds_jogo_doc_importador TEXT NULL,
+  ds_terminal_embarque TEXT NULL,
+  ds_tt TEXT NULL,
+  ds_cntrs TEXT NULL,
+  ds_fornecedor TEXT NULL,
+  ds_termo_estufagem TEXT NULL,
+  dt_prontidao DATETIME NULL,
+  dt_retirada_vazios DATETIME NULL,
+  dt_ddl_draft DATETIME NULL,
+  dt_limite_romaneio DATETIME NULL,
+  dt_limite_rio DATETIME NULL,
+  dt_ddl_carga DATETIME NULL,
+  dt_bl DATETIME NULL,
+  dt_previsao_saida_origem DATETIME NULL,
+  dt_previsao_etd_destino DATETIME NULL,
+  dt_ddl_vgm DATETIME NULL,
+  hr_ddl_draft TEXT NULL,
+  hr_ddl_carga TEXT NULL,
+  hr_ddl_vgm TEXT NULL,
+  ds_campo3 TEXT NULL,
+  ds_campo_5_7 TEXT NULL
+);
+
+DROP TABLE IF EXISTS tb_packing_list_embarque;
+CREATE TABLE tb_packing_list_embarque (
+  cd_packing_list_embarque INT AUTO_INCREMENT PRIMARY KEY,
+  ds_navio VARCHAR(200) NULL,
+  dt_embarque DATETIME NULL,
+  cd_pais INT NULL,
+  ds_container VARCHAR(200) NULL,
+  ds_destino_final VARCHAR(200) NULL,
+  ds_reserva VARCHAR(200) NULL,
+  ds_porto_desembarque VARCHAR(200) NULL,
+  ds_lote VARCHAR(200) NULL,
+  ds_classe VARCHAR(200) NULL,
+  dt_validade DATETIME NULL,
+  ds_dimensao VARCHAR(200) NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_packing_list_embarque_pedido_venda;
+CREATE TABLE tb_packing_list_embarque_pedido_venda (
+  cd_packing_list_embarque INT NOT NULL,
+  cd_pedido_venda INT NOT NULL,
+  PRIMARY KEY (cd_packing_list_embarque, cd_pedido_venda)
 );
