@@ -1229,4 +1229,89 @@ BEGIN
   ORDER BY pv.cd_pedido_venda DESC;
 END$$
 
+-- Segmento.Terceirista.clsPedidoVenda single-field updates.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_atualiza_status_pedido_venda_Meli(IN p_cd_pedido_venda_site VARCHAR(200),
+  IN p_ind_status_pedido_MLB INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_pedido_venda SET ind_status_pedido_MLB = p_ind_status_pedido_MLB, cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW()
+  WHERE cd_pedido_venda_site = p_cd_pedido_venda_site;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_atualiza_impresso_pedido_venda(IN p_cd_pedido_venda INT, IN p_fg_impresso TINYINT(1), IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_pedido_venda SET fg_impresso = p_fg_impresso, cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW()
+  WHERE cd_pedido_venda = p_cd_pedido_venda;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_pedido_venda_atualiza_pre_faturamento(IN p_cd_pedido_venda INT, IN p_fg_pre_faturamento TINYINT(1), IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_pedido_venda SET ind_pre_faturamento = p_fg_pre_faturamento, cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW()
+  WHERE cd_pedido_venda = p_cd_pedido_venda;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_atualiza_preco_fixo_produto(IN p_cd_pedido_venda INT, IN p_fg_preco_fixo TINYINT(1), IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_pedido_venda SET fg_utiliza_preco_fixo = p_fg_preco_fixo, cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW()
+  WHERE cd_pedido_venda = p_cd_pedido_venda;
+END$$
+
+-- Orders of an import declaration (DI) and the items of the orders with a reference.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_pesquisa_pedido_di(IN p_nr_DI VARCHAR(200))
+BEGIN
+  SELECT pv.cd_pedido_venda, pv.cd_cliente, pv.dt_inclusao, pv.nr_DI, pv.vlr_total FROM tb_pedido_venda pv WHERE pv.nr_DI = p_nr_DI;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_pesquisa_produtos_remessa(IN p_nr_referencia VARCHAR(200))
+BEGIN
+  SELECT i.cd_pedido_venda, i.cd_produto, i.nr_quantidade, i.vlr_unitario, i.vlr_produto
+  FROM tb_pedido_venda_produto i JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = i.cd_pedido_venda
+  WHERE pv.nr_referencia = p_nr_referencia ORDER BY i.cd_pedido_venda, i.cd_pedido_venda_produto;
+END$$
+
+-- Point-of-sale order (Terceirista and Distribuicao AlterarPDV): saves the order and returns its code.
+CREATE OR REPLACE PROCEDURE pr_segmento_Distribuicao_pedido_venda_pdv_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_pedido_venda'), '');
+  CALL pr_pedido_venda_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_pedido_venda;
+END$$
+
+-- Segmento.Usinagem and Distribuicao Pesquisar: client, purchase order, executive, status, order, inclusion date
+-- (Usinagem) or e-commerce flag (Distribuicao).
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_pedido_venda_seleciona_paginada(IN p_cd_cliente INT, IN p_nr_ordem_compra VARCHAR(200),
+  IN p_cd_proposta VARCHAR(200), IN p_cd_executivo_conta INT, IN p_ind_status_pedido_venda INT, IN p_cd_categoria_produto INT,
+  IN p_cd_pedido_venda INT, IN p_reservado VARCHAR(200), IN p_dt_inclusao DATETIME, IN p_page INT, IN p_pagecount INT,
+  IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT pv.*, (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente
+  FROM tb_pedido_venda pv
+  WHERE (p_cd_cliente IS NULL OR pv.cd_cliente = p_cd_cliente)
+    AND (p_nr_ordem_compra IS NULL OR pv.nr_ordem_compra LIKE CONCAT(p_nr_ordem_compra, '%'))
+    AND (p_cd_executivo_conta IS NULL OR pv.cd_executivo_conta = p_cd_executivo_conta)
+    AND (IFNULL(p_ind_status_pedido_venda, 0) = 0 OR pv.ind_status_pedido_venda = p_ind_status_pedido_venda)
+    AND (p_cd_pedido_venda IS NULL OR pv.cd_pedido_venda = p_cd_pedido_venda)
+    AND (p_dt_inclusao IS NULL OR pv.dt_inclusao >= p_dt_inclusao)
+  ORDER BY pv.cd_pedido_venda DESC LIMIT v_inicio, v_tamanho;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_Distribuicao_pedido_venda_seleciona_paginada(IN p_cd_cliente INT, IN p_nr_ordem_compra VARCHAR(200),
+  IN p_cd_proposta VARCHAR(200), IN p_cd_executivo_conta INT, IN p_ind_status_pedido_venda INT, IN p_cd_categoria_produto INT,
+  IN p_cd_pedido_venda INT, IN p_reservado VARCHAR(200), IN p_fg_ecommerce TINYINT(1), IN p_page INT, IN p_pagecount INT,
+  IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT pv.*, (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente
+  FROM tb_pedido_venda pv
+  WHERE (p_cd_cliente IS NULL OR pv.cd_cliente = p_cd_cliente)
+    AND (p_nr_ordem_compra IS NULL OR pv.nr_ordem_compra LIKE CONCAT(p_nr_ordem_compra, '%'))
+    AND (p_cd_executivo_conta IS NULL OR pv.cd_executivo_conta = p_cd_executivo_conta)
+    AND (IFNULL(p_ind_status_pedido_venda, 0) = 0 OR pv.ind_status_pedido_venda = p_ind_status_pedido_venda)
+    AND (p_cd_pedido_venda IS NULL OR pv.cd_pedido_venda = p_cd_pedido_venda)
+    AND (IFNULL(p_fg_ecommerce, 0) = 0 OR pv.fg_ecommerce = 1)
+  ORDER BY pv.cd_pedido_venda DESC LIMIT v_inicio, v_tamanho;
+END$$
+
 DELIMITER ;
