@@ -190,9 +190,8 @@ namespace lormero.Negocio
         public int Inserir(int codigoUsuario, bool retornaValor)
         {
             DataSet dsAux = SqlHelper.ExecuteDataset(v_connectionstring, c_pr_inclui, MinValueToNull(GerarXml(), codigoUsuario));
-            // Reads the new key from the first row of the first result table under the column
-            // cd_sac_solicitacao; an empty result throws.
-            return Convert.ToInt32(dsAux.Tables[0].Rows[0]["cd_sac_solicitacao"]);
+            // Reads the new key from the first row of the first result table; an empty result throws.
+            return Convert.ToInt32(dsAux.Tables[0].Rows[0]["cd_pdv_formulario"]);
         }
 
         public void Alterar(int codigoUsuario)

@@ -66,5 +66,103 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(1.25m, frete.ValorFretePeso);
             });
         }
+
+        [Fact]
+        public void FornecedorComEnderecoELimiteDeCreditoGravaPesquisaECarrega()
+        {
+            Sessao.Executar(() =>
+            {
+                string cnpj = DateTime.Now.Ticks.ToString().Substring(4, 14);
+                clsFornecedor fornecedor = new clsFornecedor { RazaoSocial = "Insumos Norte Ltda", CNPJ = cnpj, Invoice = true, DataInicioContrato = new DateTime(2024, 1, 15) };
+                fornecedor.Endereco.Add(new clsEndereco { Endereco = "Av. Brasil", Numero = "500", Cidade = "Sorocaba", UF = "SP" });
+                fornecedor.Inserir(1);
+
+                DataTable achados = new clsFornecedor().Pesquisar(string.Empty, string.Empty, string.Empty, cnpj, string.Empty);
+                Assert.Single(achados.Rows);
+                int codigo = Convert.ToInt32(achados.Rows[0]["cd_fornecedor"]);
+
+                // The customer's credit limit with the supplier, and the paged search by that customer.
+                int cliente = new clsCliente { RazaoSocial = "Comprador do Fornecedor", CodigoUsuario = 1 }.Inserir();
+                new clsClienteFornecedor { CodigoCliente = cliente, CodigoFornecedor = codigo, ValorLimiteCredito = 5000m, CodigoUsuario = 1 }.Inserir();
+                clsClienteFornecedor limite = new clsClienteFornecedor();
+                limite.Carregar(cliente);
+                Assert.Equal(codigo, limite.CodigoFornecedor);
+                Assert.Equal(5000m, limite.ValorLimiteCredito);
+                DataTable pagina = new clsFornecedor().Pesquisar(int.MinValue, string.Empty, string.Empty, string.Empty, string.Empty, 10, 1, string.Empty, int.MinValue, cliente, int.MinValue).Tables[0];
+                Assert.Equal(codigo, Convert.ToInt32(((DataRow)Assert.Single(pagina.Rows))["cd_fornecedor"]));
+
+                clsFornecedor lido = new clsFornecedor();
+                lido.Carregar(codigo);
+                Assert.Equal("Insumos Norte Ltda", lido.RazaoSocial);
+                Assert.True(lido.Invoice);
+                Assert.Equal(new DateTime(2024, 1, 15), lido.DataInicioContrato);
+                Assert.Equal("Sorocaba", ((clsEndereco)lido.Endereco[0]).Cidade);
+            });
+        }
+
+        [Fact]
+        public void ExecutivoComRepresentanteRotaEFollowUp()
+        {
+            Sessao.Executar(() =>
+            {
+                int naRota = new clsCliente { RazaoSocial = "Padaria Central", CodigoUsuario = 1 }.Inserir();
+                int foraDaRota = new clsCliente { RazaoSocial = "Empório Sul", CodigoUsuario = 1 }.Inserir();
+                DataTable clientes = new DataTable();
+                clientes.Columns.Add("cd_cliente", typeof(int));
+                clientes.Columns.Add("nr_perc_comissao", typeof(decimal));
+                clientes.Rows.Add(naRota, 2.5m);
+                clientes.Rows.Add(foraDaRota, 2.5m);
+
+                // The administrator (user 1) is the account executive of both customers.
+                new clsExecutivoConta { Codigo = 1, Email = "admin@empresa.example", Comissao = 3.5, SituacaoVendedor = true, Clientes = clientes }.Inserir(1);
+                clsExecutivoConta executivo = new clsExecutivoConta();
+                executivo.Carregar(1);
+                Assert.Equal("Administrador", executivo.Nome);
+                Assert.Equal(3.5, executivo.Comissao);
+                Assert.True(executivo.SituacaoVendedor);
+                Assert.Equal(2, executivo.Clientes.Rows.Count);
+
+                string cnpj = DateTime.Now.Ticks.ToString().Substring(4, 14);
+                clientes.Rows.RemoveAt(1);
+                new clsRepresentante { RazaoSocial = "Vendas Litoral ME", CNPJ = cnpj, Comissao = 4, Clientes = clientes }.Inserir(1);
+                DataTable representantes = new clsRepresentante().Pesquisar(string.Empty, string.Empty, string.Empty, cnpj, string.Empty);
+                int representante = Convert.ToInt32(((DataRow)Assert.Single(representantes.Rows))["cd_representante"]);
+                clsRepresentante lido = new clsRepresentante();
+                lido.Carregar(representante);
+                Assert.Equal("Vendas Litoral ME", lido.RazaoSocial);
+                Assert.Equal(naRota, Convert.ToInt32(((DataRow)Assert.Single(lido.Clientes.Rows))["cd_cliente"]));
+
+                // Both serve the customer on the route.
+                DataTable equipe = new clsExecutivoConta().PesquisarExecutivosRepresentantes(naRota);
+                Assert.Equal(2, equipe.Rows.Count);
+
+                clsRotaVendas rota = new clsRotaVendas { CodigoExecutivo = 1, Data = new DateTime(2030, 5, 10), CodigoUsuario = 1 };
+                rota.Clientes.Columns.Add("cd_cliente", typeof(int));
+                rota.Clientes.Rows.Add(naRota);
+                clsRotaVendas rotaLida = new clsRotaVendas();
+                rotaLida.Carregar(rota.Inserir());
+                Assert.Equal(new DateTime(2030, 5, 10), rotaLida.Data);
+                Assert.Equal(naRota, Convert.ToInt32(((DataRow)Assert.Single(rotaLida.Clientes.Rows))["cd_cliente"]));
+                Assert.Equal(foraDaRota, Convert.ToInt32(((DataRow)Assert.Single(rotaLida.ClientesNaoSelecionados.Rows))["cd_cliente"]));
+
+                // A visit to the customer with one expense, found in the executive's calendar of that month.
+                clsFollowUp visita = new clsFollowUp { Data = new DateTime(2030, 5, 10, 9, 0, 0), Responsavel = 1, Cliente = naRota, Descricao = "Apresentar a linha nova" };
+                visita.Despesas.Columns.Add("cd_despesa_followup", typeof(int));
+                visita.Despesas.Columns.Add("cd_conta_contabil", typeof(int));
+                visita.Despesas.Columns.Add("ds_despesa");
+                visita.Despesas.Columns.Add("vlr_despesa", typeof(double));
+                visita.Despesas.Columns.Add("nr_litros", typeof(decimal));
+                visita.Despesas.Columns.Add("nr_km", typeof(decimal));
+                visita.Despesas.Rows.Add(0, 1, "Pedágio", 12.5, null, null);
+                int codigoVisita = visita.InserirCompromissoApp(1);
+                DataTable calendario = new clsFollowUp().PesquisarCalendario(new DateTime(2030, 5, 1), naRota, 1, int.MinValue).Tables[0];
+                Assert.Equal(codigoVisita, Convert.ToInt32(((DataRow)Assert.Single(calendario.Rows))["cd_followup"]));
+                clsFollowUp visitaLida = new clsFollowUp();
+                visitaLida.CarregarCompromisso(codigoVisita);
+                Assert.Equal("Padaria Central", visitaLida.NomeCliente);
+                Assert.Equal("Administrador", visitaLida.NomeResponsavel);
+                Assert.Equal(12.5, Convert.ToDouble(((DataRow)Assert.Single(visitaLida.Despesas.Rows))["vlr_despesa"]));
+            });
+        }
     }
 }
