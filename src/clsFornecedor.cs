@@ -743,9 +743,7 @@ namespace lormero.Negocio
 
 				writer.WriteEndElement();
 			}
-			// Loops to Rows.Count - 1, so the last row of the tariff-code table is never written;
-			// a table with one row writes no dados_fornecedor_ncm element at all.
-			for (int i = 0; i < v_dt_ncm.Rows.Count - 1; i++)
+			for (int i = 0; i < v_dt_ncm.Rows.Count; i++)
 			{
 				writer.WriteStartElement("dados_fornecedor_ncm");
 

@@ -384,7 +384,7 @@ namespace lormero.Negocio {
 				}
 			}
 			//Dados de NCM
-			for(int i = 0; i < this.v_dt_ncm.Rows.Count-1; i++){
+			for(int i = 0; i < this.v_dt_ncm.Rows.Count; i++){
 				xmlWriter.WriteStartElement("dados_transportadora_ncm");
 				clsUtil.EscreverAtributo(xmlWriter, "cd_ncm", this.v_dt_ncm.Rows[i]["cd_ncm"]);
 				clsUtil.EscreverAtributo(xmlWriter, "ds_ncm", this.v_dt_ncm.Rows[i]["ds_ncm"]);

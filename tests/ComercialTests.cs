@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Data;
 using Xunit;
@@ -75,6 +76,9 @@ namespace lormero.Negocio.Tests
                 string cnpj = DateTime.Now.Ticks.ToString().Substring(4, 14);
                 clsFornecedor fornecedor = new clsFornecedor { RazaoSocial = "Insumos Norte Ltda", CNPJ = cnpj, Invoice = true, DataInicioContrato = new DateTime(2024, 1, 15) };
                 fornecedor.Endereco.Add(new clsEndereco { Endereco = "Av. Brasil", Numero = "500", Cidade = "Sorocaba", UF = "SP" });
+                fornecedor.Ncm.Columns.Add("cd_ncm", typeof(int));
+                fornecedor.Ncm.Columns.Add("ds_ncm", typeof(string));
+                fornecedor.Ncm.Rows.Add(7, "3208.90.10");
                 fornecedor.Inserir(1);
 
                 DataTable achados = new clsFornecedor().Pesquisar(string.Empty, string.Empty, string.Empty, cnpj, string.Empty);
@@ -97,6 +101,8 @@ namespace lormero.Negocio.Tests
                 Assert.True(lido.Invoice);
                 Assert.Equal(new DateTime(2024, 1, 15), lido.DataInicioContrato);
                 Assert.Equal("Sorocaba", ((clsEndereco)lido.Endereco[0]).Cidade);
+                // A single tariff-code row is saved too.
+                Assert.Equal("3208.90.10", Assert.Single(lido.Ncm.Rows.Cast<DataRow>())["ds_ncm"]);
             });
         }
 
