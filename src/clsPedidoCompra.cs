@@ -9,6 +9,7 @@ using lormero.AcessoDados;
 using lormero.Negocio.Segmento.Terceirista;
 using lormero.Negocio.Interfaces;
 using System.Data.SqlClient;
+using clsProdutoKit = lormero.Negocio.Segmento.Autopeca.clsProdutoKit;
 
 namespace lormero.Negocio
 {

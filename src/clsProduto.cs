@@ -969,6 +969,22 @@ namespace lormero.Negocio
             set { v_cd_produto_kit = value; }
         }
 
+        /// <summary>
+        /// True when the product is a kit (fg_produto_kit); its parts are in ProdutoKitVarios, both filled
+        /// by Carregar(int).
+        /// </summary>
+        public bool ProdutoKit
+        {
+            get { return v_fg_produto_kit; }
+        }
+
+        public Dictionary<int, Segmento.Autopeca.clsProdutoKit> ProdutoKitVarios
+        {
+            get { return v_produto_kit_varios; }
+        }
+        protected bool v_fg_produto_kit;
+        protected Dictionary<int, Segmento.Autopeca.clsProdutoKit> v_produto_kit_varios = new Dictionary<int, Segmento.Autopeca.clsProdutoKit>();
+
         public decimal PrecoVista
         {
             get { return v_vlr_preco_a_vista; }
@@ -1771,7 +1787,6 @@ namespace lormero.Negocio
             // The attribute name does not match the field name. The procedure reads this text
             // under cd_dominio_categoria_produto.
             clsUtil.EscreverAtributo(writer, "cd_dominio_categoria_produto", v_ds_maquinas_producao);
-            clsUtil.EscreverAtributo(writer, "cd_dominio_categoria_produto", v_ds_maquinas_producao);
             clsUtil.EscreverAtributo(writer, "cd_ncm", v_cd_ncm);
             clsUtil.EscreverAtributo(writer, "fg_excecao_ipi", v_fg_excecao_ipi);
             clsUtil.EscreverAtributo(writer, "fg_isento_pis_cofins", v_fg_isento_pis_cofins);
@@ -2223,6 +2238,20 @@ namespace lormero.Negocio
             if (ds.Tables[0].Columns.Contains("cd_pais"))
             {
                 v_cd_pais = ds.Tables[0].Rows[0]["cd_pais"] == System.Convert.DBNull ? Int32.MinValue : System.Convert.ToInt32(ds.Tables[0].Rows[0]["cd_pais"]);
+            }
+
+            // Kit flag and, in a fifth table when the procedure returns one, the kit's parts.
+            if (ds.Tables[0].Columns.Contains("fg_produto_kit"))
+            {
+                this.v_fg_produto_kit = ds.Tables[0].Rows[0]["fg_produto_kit"] == System.Convert.DBNull ? false : System.Convert.ToBoolean(ds.Tables[0].Rows[0]["fg_produto_kit"]);
+            }
+            this.v_produto_kit_varios.Clear();
+            if (ds.Tables.Count > 4)
+            {
+                foreach (DataRow drKit in ds.Tables[4].Rows)
+                {
+                    this.v_produto_kit_varios.Add(this.v_produto_kit_varios.Count, new Segmento.Autopeca.clsProdutoKit(drKit));
+                }
             }
 
             // Tables taken from this DataSet stay referenced by the fields after Dispose.

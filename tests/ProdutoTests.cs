@@ -1,27 +1,160 @@
+using System;
 using System.Data;
+using System.IO;
 using Xunit;
+using Bebida = lormero.Negocio.Segmento.Bebida;
+using Terceirista = lormero.Negocio.Segmento.Terceirista;
+using Tinta = lormero.Negocio.Segmento.Tinta;
 
 namespace lormero.Negocio.Tests
 {
     public class ProdutoTests
     {
-        // PRD12: a colour saved through clsCor is found by its description.
+        private static DataRow Unica(DataSet ds)
+        {
+            return (DataRow)Assert.Single(ds.Tables[0].Rows);
+        }
+
+        // COM5: a category with its commission table; a product saved, loaded and found; a customer's product list
+        // seen from the product and exported to CSV.
         [Fact]
-        public void CorGravadaEhEncontradaPelaDescricao()
+        public void CategoriaProdutoEListaDoClienteComCsv()
         {
             Sessao.Executar(() =>
             {
-                clsCor cor = new clsCor();
-                cor.Descricao = "Verde Oliva PRD12";
-                cor.NumeroCodigoCores = "VO12";
-                cor.CodigoUsuario = 1;
-                cor.Inserir();
+                clsCategoriaProduto categoria = new clsCategoriaProduto { Descricao = "Colônias", Markup = 1.5m };
+                int cdCategoria = categoria.Inserir(1);
+                categoria.Codigo = cdCategoria;
+                categoria.dtComissao.Columns.Add("cd_categoria_produto", typeof(int));
+                categoria.dtComissao.Columns.Add("vlr_faturamento", typeof(decimal));
+                categoria.dtComissao.Columns.Add("nr_perc_comissao", typeof(decimal));
+                categoria.dtComissao.Rows.Add(cdCategoria, 10000m, 2.5m);
+                categoria.Alterar(1);
+                clsCategoriaProduto categoriaLida = new clsCategoriaProduto();
+                categoriaLida.Carregar(cdCategoria);
+                Assert.Equal(1.5m, categoriaLida.Markup);
+                Assert.Equal(2.5m, categoriaLida.dtComissao.Rows[0]["nr_perc_comissao"]);
 
-                clsCor busca = new clsCor();
-                busca.Descricao = "Oliva PRD12";
-                DataTable dt = busca.Pesquisar().Tables[0];
-                Assert.Equal(1, dt.Rows.Count);
-                Assert.Equal("VO12", dt.Rows[0]["nr_codigo_cores"]);
+                string codigo = "COM5-" + DateTime.Now.Ticks;
+                clsProduto produto = new clsProduto { NumeroCodigoProduto = codigo, NomeProduto = "Colônia Lavanda", ValorPrecoVenda = 39.9m, SituacaoTributariaIPI = "50" };
+                int cdProduto = produto.Inserir(1, true);
+
+                DataTable lista = new DataTable();
+                foreach (string coluna in new[] { "cd_produto", "nr_quantidade", "ind_periodo", "vlr_comissao", "cd_executivo_conta", "nr_codigo_produto_cliente" })
+                    lista.Columns.Add(coluna);
+                lista.Rows.Add(cdProduto, 12, 3, 2, 1, "LAV-01");
+                new clsClienteProduto { Produtos = lista }.Atualiza(900001, 1);
+
+                clsProduto lido = new clsProduto();
+                lido.Carregar(cdProduto);
+                Assert.Equal("Colônia Lavanda", lido.NomeProduto);
+                Assert.Equal(39.9m, lido.ValorPrecoVenda);
+                Assert.Equal("50", lido.SituacaoTributariaIPI);
+                Assert.Equal("LAV-01", lido.ClienteProduto[0].CodigoProdutoCliente);
+
+                Assert.Equal(cdProduto, Unica(new clsProduto().Pesquisar(codigo, string.Empty, decimal.MinValue, true, 10, 1, string.Empty))["cd_produto"]);
+
+                string pasta = Path.Combine(Path.GetTempPath(), "com5-" + cdProduto) + Path.DirectorySeparatorChar;
+                Directory.CreateDirectory(pasta);
+                new clsClienteProduto().GerarCSV(900001, pasta, "empresa");
+                string[] linhas = File.ReadAllLines(pasta + "empresa.csv");
+                Assert.Equal(2, linhas.Length);
+                Assert.StartsWith("900001;" + cdProduto + ";" + codigo + ";Colônia Lavanda;", linhas[1]);
+                Assert.EndsWith(";Administrador;1;LAV-01;", linhas[1]);
+                Directory.Delete(pasta, true);
+            });
+        }
+
+        // PRD4: a contract-manufacturer raw material with a supplier and an ABIFRA category, loaded and found by
+        // supplier; a raw-material sample.
+        [Fact]
+        public void MateriaPrimaComFornecedorECategoriaAbifra()
+        {
+            Sessao.Executar(() =>
+            {
+                string marca = DateTime.Now.Ticks.ToString();
+                int cdAbifra = new clsCategoriaAbifra { DescricaoCategoriaAbifra = "Cítricos " + marca }.InserirRetorno(1);
+
+                Terceirista.clsMateriaPrima materia = new Terceirista.clsMateriaPrima { CodigoMateriaPrima = "MP" + marca, DescricaoMateriaPrima = "Óleo de laranja", ValorCusto = 42.5m };
+                foreach (string coluna in new[] { "cd_fornecedor", "ds_observacao", "dt_referencia", "vlr_materia_prima", "ds_descricao", "cd_icms_origem_mercadoria", "nr_lead_time", "cd_unidade_medida", "nr_fator_conversao", "nr_lote_minimo" })
+                    materia.Fornecedor.Columns.Add(coluna);
+                materia.Fornecedor.Rows.Add("7", "principal", null, "40.10");
+                materia.CategoriaAbifra.Add(1, new clsMateriaPrimaCategoriaAbifra { CodigoCategoriaAbifra = cdAbifra, Percentual = 30m });
+                int cdMateria = materia.Inserir(1, true);
+
+                Terceirista.clsMateriaPrima lida = new Terceirista.clsMateriaPrima();
+                lida.Carregar(cdMateria);
+                Assert.Equal("Óleo de laranja", lida.DescricaoMateriaPrima);
+                Assert.Equal(42.5m, lida.ValorCusto);
+                Assert.Equal(40.1m, lida.Fornecedor.Rows[0]["vlr_materia_prima"]);
+                Assert.Equal("Cítricos " + marca, lida.CategoriaAbifra[1].DescricaoCategoriaAbifra);
+                Assert.Equal(30m, lida.CategoriaAbifra[1].Percentual);
+
+                DataSet achadas = lida.Pesquisar("MP" + marca, string.Empty, int.MinValue, int.MinValue, decimal.MinValue, decimal.MinValue, int.MinValue, 7, int.MinValue, string.Empty, int.MinValue, 10, 1, string.Empty);
+                Assert.Equal(cdMateria, Unica(achadas)["cd_materia_prima"]);
+
+                new Tinta.clsAmostraMateriaPrima { Codigo = "AM" + marca, Nome = "Amostra de laranja", Fornecedor = "Citrus SA", Entrada = new DateTime(2024, 3, 1) }.Inserir(1);
+                Tinta.clsAmostraMateriaPrima amostra = new Tinta.clsAmostraMateriaPrima();
+                amostra.Carregar("AM" + marca);
+                Assert.Equal("Citrus SA", amostra.Fornecedor);
+                Assert.Equal(new DateTime(2024, 3, 1), amostra.Entrada);
+            });
+        }
+
+        // PRD5: a beverage kit with one part and the product as one customer knows it; the base product, as
+        // purchasing loads it, sees the kit and its part.
+        [Fact]
+        public void ProdutoKitBebidaComProdutoDoCliente()
+        {
+            Sessao.Executar(() =>
+            {
+                string marca = DateTime.Now.Ticks.ToString();
+                int cdPeca = new Bebida.clsProduto { NumeroCodigoProduto = "PC" + marca, NomeProduto = "Garrafa 600ml" }.Inserir(1, true);
+                Bebida.clsProduto kit = new Bebida.clsProduto { NumeroCodigoProduto = "KIT" + marca, NomeProduto = "Kit presente" };
+                kit.ProdutoKit.Add(0, new Bebida.clsProdutoKit { CodigoProduto = cdPeca, PorcentagemKit = 2m });
+                kit.ProdutoCliente.Add(0, new Tinta.clsProdutoCliente { CodigoCliente = 900001, NumeroCodigoCliente = "CLI-KIT", ValorProduto = 99.9m });
+                int cdKit = kit.Inserir(1, true);
+
+                Bebida.clsProduto lido = new Bebida.clsProduto();
+                lido.Carregar(cdKit);
+                Assert.Equal("Kit presente", lido.NomeProduto);
+                Assert.Equal("Garrafa 600ml", lido.ProdutoKit[0].NomeProduto);
+                Assert.Equal(2m, lido.ProdutoKit[0].PorcentagemKit);
+                Assert.Equal("CLI-KIT", lido.ProdutoCliente[0].NumeroCodigoCliente);
+                Assert.Equal(99.9m, lido.ProdutoCliente[0].ValorProduto);
+
+                clsProduto basico = new clsProduto();
+                basico.Carregar(cdKit);
+                Assert.True(basico.ProdutoKit);
+                Assert.Equal(cdPeca, basico.ProdutoKitVarios[0].CodigoProduto);
+            });
+        }
+
+        // PRD12: each catalogue lookup saved and found by its description.
+        [Fact]
+        public void ConsultasDoCatalogoGravamEPesquisam()
+        {
+            Sessao.Executar(() =>
+            {
+                string marca = DateTime.Now.Ticks.ToString();
+                new clsCor { Descricao = "Verde " + marca, NumeroCodigoCores = "VO12", CodigoUsuario = 1 }.Inserir();
+                Assert.Equal("VO12", Unica(new clsCor { Descricao = "Verde " + marca }.Pesquisar())["nr_codigo_cores"]);
+
+                new clsAcabamento { Descricao = "Fosco " + marca, NumCodAcabamento = "AC1", CodigoUsuario = 1 }.Inserir();
+                Assert.Equal("AC1", Unica(new clsAcabamento { Descricao = "Fosco " + marca }.Pesquisar())["nr_codigo_acabamento"]);
+
+                new clsArtigo { Descricao = "Camiseta " + marca, NumCodArtigo = "AR1", CodigoUsuario = 1 }.Inserir();
+                Assert.Equal("AR1", Unica(new clsArtigo { Descricao = "Camiseta " + marca }.Pesquisar())["nr_codigo_artigo"]);
+
+                new clsDominioModelo { Descricao = "Slim " + marca, NumeroModelo = "M1", CodigoUsuario = 1 }.Inserir();
+                Assert.Equal("M1", Unica(new clsDominioModelo { Descricao = "Slim " + marca }.Pesquisar())["ds_numero_modelo"]);
+
+                new clsDominioBenchmark { Descricao = "Floral " + marca, Prefixo = "FL", CodigoUsuario = 1 }.Inserir();
+                Assert.Equal("FL", Unica(new clsDominioBenchmark { Descricao = "Floral " + marca }.Pesquisar())["ds_prefixo"]);
+
+                new clsEmbalagem { DescricaoEmbalagem = "Caixa " + marca, NumeroCapacidade = 24m, CodigoUsuario = 1 }.Inserir();
+                DataRow embalagem = Unica(new clsEmbalagem().Pesquisar("Caixa " + marca, decimal.MinValue, 1, 10, string.Empty));
+                Assert.Equal(24m, embalagem["nr_capacidade"]);
             });
         }
     }
