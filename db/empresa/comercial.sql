@@ -512,11 +512,11 @@ BEGIN
     f.nr_perc_patronal = fn_xml_valor(p_xml, CONCAT(d, 'nr_perc_patronal'))
   WHERE f.cd_fornecedor = p_cd;
   CALL pr_xml_enderecos_grava(p_xml, '/xml/dados_fornecedor/enderecos/endereco', 'fornecedor', p_cd);
-  DELETE FROM tb_fornecedor_produto WHERE tb_fornecedor_produto.cd_fornecedor = p_cd;
+  DELETE FROM tb_produto_fornecedor WHERE tb_produto_fornecedor.cd_fornecedor = p_cd;
   SET n = ExtractValue(p_xml, 'count(/xml/dados_fornecedor/dados_produto_fornecedor)');
   WHILE i <= n DO
     SET l = CONCAT('/xml/dados_fornecedor/dados_produto_fornecedor[', i, ']/@');
-    INSERT INTO tb_fornecedor_produto (cd_fornecedor, cd_produto, ds_descricao, vlr_produto, cd_icms_origem_mercadoria,
+    INSERT INTO tb_produto_fornecedor (cd_fornecedor, cd_produto, ds_descricao, vlr_produto, cd_icms_origem_mercadoria,
       ind_indexado_fornecedor, dt_referencia, nr_codigo_produto_fornecedor, vlr_custo_fornecedor)
     VALUES (p_cd, fn_xml_valor(p_xml, CONCAT(l, 'cd_produto')), fn_xml_valor(p_xml, CONCAT(l, 'ds_descricao')),
       fn_xml_valor(p_xml, CONCAT(l, 'vlr_produto')), fn_xml_valor(p_xml, CONCAT(l, 'cd_icms_origem_mercadoria')),
@@ -524,12 +524,12 @@ BEGIN
       fn_xml_valor(p_xml, CONCAT(l, 'nr_codigo_produto_fornecedor')), fn_xml_valor(p_xml, CONCAT(l, 'vlr_custo_fornecedor')));
     SET i = i + 1;
   END WHILE;
-  DELETE FROM tb_fornecedor_materia_prima WHERE tb_fornecedor_materia_prima.cd_fornecedor = p_cd;
+  DELETE FROM tb_materia_prima_fornecedor WHERE tb_materia_prima_fornecedor.cd_fornecedor = p_cd;
   SET i = 1;
   SET n = ExtractValue(p_xml, 'count(/xml/dados_fornecedor/dados_materia_prima_fornecedor)');
   WHILE i <= n DO
     SET l = CONCAT('/xml/dados_fornecedor/dados_materia_prima_fornecedor[', i, ']/@');
-    INSERT INTO tb_fornecedor_materia_prima (cd_fornecedor, cd_materia_prima, ds_descricao, vlr_materia_prima,
+    INSERT INTO tb_materia_prima_fornecedor (cd_fornecedor, cd_materia_prima, ds_descricao, vlr_materia_prima,
       cd_icms_origem_mercadoria, dt_referencia, nr_codigo_materia_prima_fornecedor)
     VALUES (p_cd, fn_xml_valor(p_xml, CONCAT(l, 'cd_materia_prima')), fn_xml_valor(p_xml, CONCAT(l, 'ds_descricao')),
       fn_xml_valor(p_xml, CONCAT(l, 'vlr_materia_prima')), fn_xml_valor(p_xml, CONCAT(l, 'cd_icms_origem_mercadoria')),
@@ -563,8 +563,8 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_fornecedor_exclui(IN p_cd_fornecedor INT, IN p_cd_usuario INT)
 BEGIN
   CALL pr_xml_enderecos_grava('<xml/>', '/xml/endereco', 'fornecedor', p_cd_fornecedor);
-  DELETE FROM tb_fornecedor_produto WHERE tb_fornecedor_produto.cd_fornecedor = p_cd_fornecedor;
-  DELETE FROM tb_fornecedor_materia_prima WHERE tb_fornecedor_materia_prima.cd_fornecedor = p_cd_fornecedor;
+  DELETE FROM tb_produto_fornecedor WHERE tb_produto_fornecedor.cd_fornecedor = p_cd_fornecedor;
+  DELETE FROM tb_materia_prima_fornecedor WHERE tb_materia_prima_fornecedor.cd_fornecedor = p_cd_fornecedor;
   DELETE FROM tb_fornecedor_ncm WHERE tb_fornecedor_ncm.cd_fornecedor = p_cd_fornecedor;
   DELETE FROM tb_fornecedor WHERE tb_fornecedor.cd_fornecedor = p_cd_fornecedor;
 END$$
@@ -592,10 +592,10 @@ BEGIN
   JOIN tb_endereco e ON e.ds_dono = 'fornecedor' AND e.cd_dono = x.cd_fornecedor ORDER BY e.cd_endereco;
   SELECT m.cd_fornecedor, m.cd_materia_prima, m.ds_descricao AS materia_prima, m.vlr_materia_prima, m.cd_icms_origem_mercadoria,
          m.dt_referencia, m.nr_codigo_materia_prima_fornecedor
-  FROM tmp_fornecedor x JOIN tb_fornecedor_materia_prima m ON m.cd_fornecedor = x.cd_fornecedor;
+  FROM tmp_fornecedor x JOIN tb_materia_prima_fornecedor m ON m.cd_fornecedor = x.cd_fornecedor;
   SELECT p.cd_fornecedor, p.cd_produto, p.ds_descricao AS ds_produto, p.vlr_produto, p.cd_icms_origem_mercadoria,
          p.ind_indexado_fornecedor, p.dt_referencia, p.nr_codigo_produto_fornecedor, p.vlr_custo_fornecedor
-  FROM tmp_fornecedor x JOIN tb_fornecedor_produto p ON p.cd_fornecedor = x.cd_fornecedor;
+  FROM tmp_fornecedor x JOIN tb_produto_fornecedor p ON p.cd_fornecedor = x.cd_fornecedor;
   SELECT n.cd_fornecedor, n.cd_ncm, n.ds_ncm FROM tmp_fornecedor x JOIN tb_fornecedor_ncm n ON n.cd_fornecedor = x.cd_fornecedor;
 END$$
 

@@ -247,30 +247,6 @@ CREATE TABLE tb_fornecedor (
   KEY (nr_cpf)
 );
 
-DROP TABLE IF EXISTS tb_fornecedor_produto;
-CREATE TABLE tb_fornecedor_produto (
-  cd_fornecedor INT NOT NULL,
-  cd_produto INT NULL,
-  ds_descricao VARCHAR(200) NULL,
-  vlr_produto DECIMAL(18,4) NULL,
-  cd_icms_origem_mercadoria INT NULL,
-  ind_indexado_fornecedor INT NULL,
-  dt_referencia DATETIME NULL,
-  nr_codigo_produto_fornecedor VARCHAR(50) NULL,
-  vlr_custo_fornecedor DECIMAL(18,4) NULL
-);
-
-DROP TABLE IF EXISTS tb_fornecedor_materia_prima;
-CREATE TABLE tb_fornecedor_materia_prima (
-  cd_fornecedor INT NOT NULL,
-  cd_materia_prima INT NULL,
-  ds_descricao VARCHAR(200) NULL,
-  vlr_materia_prima DECIMAL(18,4) NULL,
-  cd_icms_origem_mercadoria INT NULL,
-  dt_referencia DATETIME NULL,
-  nr_codigo_materia_prima_fornecedor VARCHAR(50) NULL
-);
-
 DROP TABLE IF EXISTS tb_fornecedor_ncm;
 CREATE TABLE tb_fornecedor_ncm (
   cd_fornecedor INT NOT NULL,

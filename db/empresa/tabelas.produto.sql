@@ -236,7 +236,13 @@ CREATE TABLE tb_produto_fornecedor (
   cd_cores INT NULL,
   cd_acabamento INT NULL,
   cd_operacao_fiscal INT NULL,
-  cd_operacao_fiscal_outra_uf INT NULL
+  cd_operacao_fiscal_outra_uf INT NULL,
+  ds_descricao VARCHAR(200) NULL,
+  vlr_produto DECIMAL(18,4) NULL,
+  ind_indexado_fornecedor INT NULL,
+  dt_referencia DATETIME NULL,
+  nr_codigo_produto_fornecedor VARCHAR(50) NULL,
+  vlr_custo_fornecedor DECIMAL(18,4) NULL
 );
 
 DROP TABLE IF EXISTS tb_produto_embalagem;
@@ -367,7 +373,8 @@ CREATE TABLE tb_materia_prima_fornecedor (
   nr_lead_time INT NULL,
   cd_unidade_medida INT NULL,
   nr_fator_conversao DECIMAL(18,4) NULL,
-  nr_lote_minimo DECIMAL(18,4) NULL
+  nr_lote_minimo DECIMAL(18,4) NULL,
+  nr_codigo_materia_prima_fornecedor VARCHAR(50) NULL
 );
 
 DROP TABLE IF EXISTS tb_materia_prima_cliente;
