@@ -241,7 +241,7 @@ namespace lormero.Negocio {
         private const string c_pr_inclui = "pr_benchmark_inclui";
         private const string c_pr_altera = "pr_benchmark_altera";
         private const string c_pr_exclui = "pr_benchmark_exclui";
-        private const string c_pr_seleciona_paginada = "pr_categoria_produto_seleciona_paginada";
+        private const string c_pr_seleciona_paginada = "pr_benchmark_seleciona_paginada";
         private const string c_pr_seleciona_ecommerce = "pr_benchmark_seleciona_ecommerce";
 
         /// <summary>

@@ -151,6 +151,7 @@ namespace lormero.Negocio.Tests
 
                 new clsDominioBenchmark { Descricao = "Floral " + marca, Prefixo = "FL", CodigoUsuario = 1 }.Inserir();
                 Assert.Equal("FL", Unica(new clsDominioBenchmark { Descricao = "Floral " + marca }.Pesquisar())["ds_prefixo"]);
+                Assert.Equal("FL", Unica(new clsDominioBenchmark().Pesquisar("Floral " + marca, int.MinValue, int.MinValue, int.MinValue, 10, 1, string.Empty))["ds_prefixo"]);
 
                 new clsEmbalagem { DescricaoEmbalagem = "Caixa " + marca, NumeroCapacidade = 24m, CodigoUsuario = 1 }.Inserir();
                 DataRow embalagem = Unica(new clsEmbalagem().Pesquisar("Caixa " + marca, decimal.MinValue, 1, 10, string.Empty));

@@ -222,6 +222,22 @@ BEGIN
    ORDER BY b.ds_benchmark;
 END$$
 
+-- clsDominioBenchmark.Pesquisar (paged)
+CREATE OR REPLACE PROCEDURE pr_benchmark_seleciona_paginada(ds_descricao VARCHAR(100), cd_categoria_produto INT,
+  cd_descricao_olfativa INT, cd_tipo_produto INT, nr_tamanho_pagina INT, nr_pagina INT, ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(nr_tamanho_pagina, 2147483647);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(nr_pagina, 1), 1) - 1) * IFNULL(nr_tamanho_pagina, 0);
+  SELECT b.*
+    FROM tb_benchmark b
+   WHERE (ds_descricao IS NULL OR b.ds_benchmark LIKE CONCAT('%', ds_descricao, '%'))
+     AND (cd_categoria_produto IS NULL OR b.cd_categoria_produto = cd_categoria_produto)
+     AND (cd_descricao_olfativa IS NULL OR b.cd_descricao_olfativa = cd_descricao_olfativa)
+     AND (cd_tipo_produto IS NULL OR b.cd_tipo_produto = cd_tipo_produto)
+   ORDER BY b.ds_benchmark
+   LIMIT v_inicio, v_tamanho;
+END$$
+
 -- clsEmbalagem: xml/dados_embalagem/dado_embalagem
 CREATE OR REPLACE PROCEDURE pr_embalagem_inclui(xml_dados_embalagem LONGTEXT, cd_usuario_inclusao INT)
 BEGIN
