@@ -22,11 +22,12 @@ namespace lormero.Negocio.Tests
                 pedido.StatusPedidoVenda = clsPedidoVenda.eStatusPedidoVenda.Analise;
                 pedido.DataEntrega = new DateTime(2030, 5, 10);
                 pedido.ValorTotal = 150m;
-                foreach (int produto in new[] { 101, 102 })
+                int cadastrado = new clsProduto { NumeroCodigoProduto = "PV-" + DateTime.Now.Ticks, NomeProduto = "Sabonete Erva-Doce" }.Inserir(1, true);
+                foreach (int produto in new[] { cadastrado, 102 })
                 {
                     Terceirista.clsPedidoVendaProduto item = new Terceirista.clsPedidoVendaProduto();
                     item.Produto.CodigoProduto = produto;
-                    item.Quantidade = produto - 100;
+                    item.Quantidade = produto == 102 ? 2 : 1;
                     item.ValorUnitario = 50m;
                     pedido.PedidoVendaProduto.Add(item);
                 }
@@ -41,6 +42,7 @@ namespace lormero.Negocio.Tests
                 Terceirista.clsPedidoVendaProduto segundo = (Terceirista.clsPedidoVendaProduto)lido.PedidoVendaProduto[1];
                 Assert.Equal(102, segundo.Produto.CodigoProduto);
                 Assert.Equal(2m, segundo.Quantidade);
+                Assert.Equal("Sabonete Erva-Doce", ((Terceirista.clsPedidoVendaProduto)lido.PedidoVendaProduto[0]).Produto.NomeProduto);
 
                 Func<clsPedidoVenda.eStatusPedidoVenda, DataTable> pesquisar = status => new Terceirista.clsPedidoVenda().Pesquisar(cliente, null, null, int.MinValue, status,
                     int.MinValue, int.MinValue, null, DateTime.MinValue, DateTime.MinValue, int.MinValue, false, clsPedidoVenda.eEcommerce.Nulo, false, -1, -1,
