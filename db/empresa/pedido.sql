@@ -460,6 +460,40 @@ BEGIN
   DROP TEMPORARY TABLE tmp_pedido_venda;
 END$$
 
+-- Segmento.Terceirista.clsPedidoVenda.CarregarAjustado (PCP): header, items, shipping packages, goods-return
+-- invoices, billing conditions.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_pedido_venda_seleciona_ajustado_PCP(IN p_cd_pedido_venda INT)
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_pedido_venda;
+  CREATE TEMPORARY TABLE tmp_pedido_venda AS SELECT pv.cd_pedido_venda FROM tb_pedido_venda pv
+  WHERE pv.cd_pedido_venda = p_cd_pedido_venda;
+  SELECT pv.*,
+    (SELECT cf.ds_condicao_faturamento FROM tb_condicao_faturamento cf WHERE cf.cd_condicao_faturamento = pv.cd_condicao_faturamento) AS ds_condicao_faturamento,
+    CAST(NULL AS CHAR) AS ds_nome_executivo_conta,
+    (SELECT c.ds_nome_fantasia FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_nome_fantasia_cliente,
+    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente,
+    (SELECT t.ds_razao_social FROM tb_transportadora t WHERE t.cd_transportadora = pv.cd_transportadora) AS ds_razao_social_transportadora,
+    (SELECT t.ds_razao_social FROM tb_transportadora t WHERE t.cd_transportadora = pv.cd_transportadora_redespacho) AS ds_razao_social_transportadora_redespacho,
+    CAST(NULL AS CHAR) AS ds_tipo_documento
+  FROM tb_pedido_venda pv JOIN tmp_pedido_venda t ON t.cd_pedido_venda = pv.cd_pedido_venda
+  ORDER BY pv.cd_pedido_venda;
+  SELECT pvp.* FROM vw_pedido_venda_produto pvp
+  WHERE pvp.cd_pedido_venda IN (SELECT t.cd_pedido_venda FROM tmp_pedido_venda t)
+  ORDER BY pvp.cd_pedido_venda, pvp.cd_pedido_venda_produto;
+  SELECT CAST(NULL AS SIGNED) AS cd_materia_prima, CAST(NULL AS SIGNED) AS cd_produto, CAST(NULL AS DECIMAL(18,4)) AS nr_quantidade,
+    CAST(NULL AS DECIMAL(18,4)) AS nr_volume, CAST(NULL AS SIGNED) AS cd_produto_kit LIMIT 0;
+  SELECT CAST(NULL AS SIGNED) AS nr_nota_fiscal LIMIT 0;
+  SELECT c.cd_pedido_venda_condicao_faturamento, c.cd_tipo_documento, c.cd_condicao_faturamento, c.vlr_condicao_faturamento
+  FROM tb_pedido_venda_condicao_faturamento c JOIN tmp_pedido_venda t ON t.cd_pedido_venda = c.cd_pedido_venda;
+  DROP TEMPORARY TABLE tmp_pedido_venda;
+END$$
+
+-- Segmento.Tinta.clsPedidoVenda.CarregarAjustado (PCP): the same tables as Carregar.
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_pedido_venda_seleciona_ajustado_PCP(IN p_cd_pedido_venda INT)
+BEGIN
+  CALL pr_segmento_tinta_pedido_venda_seleciona(NULL, NULL, NULL, NULL, NULL, p_cd_pedido_venda);
+END$$
+
 -- Segmento.Tinta.clsPedidoVenda Carregar (order code 6th): header (without cd_plataforma_integracao and
 -- cd_pedido_venda_site, which Carregar adds itself), items, packages, shipping packages, picking (one column: none),
 -- quote, events, export receipt plan, billing conditions and instalments.

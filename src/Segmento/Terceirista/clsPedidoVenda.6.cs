@@ -18,9 +18,9 @@ namespace lormero.Negocio.Segmento.Terceirista
         {
             System.Data.DataSet ds;
 
-            // Both arguments are passed through MinValueToNull in the order the procedure's
-            // parameters expect: order code, then the expedition flag.
-            ds = SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona, clsBase.MinValueToNull(new object[] { codigoPedidoVenda, expedicao }));
+            // The order code goes in the procedure's sixth slot, as in Carregar, and the
+            // expedition flag in the seventh.
+            ds = SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona, clsBase.MinValueToNull(new object[] { null, null, null, null, null, codigoPedidoVenda, expedicao }));
 
             v_cd_pedido_venda = codigoPedidoVenda;
             // Every read below assumes the procedure returned at least one row in the first table.
