@@ -4,6 +4,7 @@ using System.Linq;
 using Xunit;
 using Terceirista = lormero.Negocio.Segmento.Terceirista;
 using Tinta = lormero.Negocio.Segmento.Tinta;
+using Usinagem = lormero.Negocio.Segmento.Usinagem;
 
 namespace lormero.Negocio.Tests
 {
@@ -186,6 +187,33 @@ namespace lormero.Negocio.Tests
                 clsPedidoVendaProdutoAplicativo item = (clsPedidoVendaProdutoAplicativo)Assert.Single(app.PedidoVendaProduto);
                 Assert.Equal(601, item.CodigoProduto);
                 Assert.Equal(3m, item.Quantidade);
+            });
+        }
+        // COM10: a Usinagem order with one raw-material line is saved and loaded with that raw material.
+        [Fact]
+        public void PedidoUsinagemComMateriaPrimaGravaECarrega()
+        {
+            Sessao.Executar(() =>
+            {
+                string codigoMateria = "MP-US-" + DateTime.Now.Ticks;
+                int materia = new Terceirista.clsMateriaPrima { CodigoMateriaPrima = codigoMateria, DescricaoMateriaPrima = "Barra de latão" }.Inserir(1, true);
+                Usinagem.clsPedidoVenda pedido = new Usinagem.clsPedidoVenda();
+                pedido.CodigoCliente = 7;
+                Usinagem.clsPedidoVendaMateriaPrima linha = new Usinagem.clsPedidoVendaMateriaPrima();
+                linha.MateriaPrima = new Usinagem.clsMateriaPrima { IDMateriaPrima = materia };
+                linha.Quantidade = 2.5m;
+                linha.OrdemCompra = "OC-US-1";
+                pedido.PedidoVendaMateriaPrima.Add(linha);
+                int codigo = pedido.Inserir(1);
+
+                Usinagem.clsPedidoVenda lido = new Usinagem.clsPedidoVenda();
+                lido.Carregar(codigo);
+                Usinagem.clsPedidoVendaMateriaPrima lida = (Usinagem.clsPedidoVendaMateriaPrima)Assert.Single(lido.PedidoVendaMateriaPrima);
+                Usinagem.clsMateriaPrima materiaLida = (Usinagem.clsMateriaPrima)lida.MateriaPrima;
+                Assert.Equal("Barra de latão", materiaLida.DescricaoMateriaPrima);
+                Assert.Equal(codigoMateria, materiaLida.CodigoMateriaPrima);
+                Assert.Equal(2.5m, lida.Quantidade);
+                Assert.Equal("OC-US-1", lida.OrdemCompra);
             });
         }
     }

@@ -322,8 +322,9 @@ BEGIN
   SET i = 1;
   SET n = ExtractValue(p_xml, 'count(/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima)');
   WHILE i <= n DO
-    INSERT INTO tb_pedido_venda_materia_prima (cd_pedido_venda, cd_materia_prima, vlr_unitario, nr_quantidade, nr_ipi, nr_icms, vlr_total)
-    VALUES (p_cd, NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/dados_materia_prima/@cd_materia_prima')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@vlr_unitario')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@nr_quantidade')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@nr_ipi')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@nr_icms')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@vlr_total')), ''));
+    INSERT INTO tb_pedido_venda_materia_prima (cd_pedido_venda, cd_materia_prima, vlr_unitario, nr_quantidade, nr_ipi, nr_icms, vlr_total, nr_ordem_compra)
+    VALUES (p_cd, NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']//dado_materia_prima/@cd_materia_prima')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@vlr_unitario')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@nr_quantidade')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@nr_ipi')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@nr_icms')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@vlr_total')), ''),
+      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@nr_ordem_compra')), ''));
     SET i = i + 1;
   END WHILE;
 END$$
@@ -628,7 +629,7 @@ BEGIN
   SELECT pvp.* FROM vw_pedido_venda_produto pvp
   WHERE pvp.cd_pedido_venda IN (SELECT t.cd_pedido_venda FROM tmp_pedido_venda t)
   ORDER BY pvp.cd_pedido_venda, pvp.cd_pedido_venda_produto;
-  SELECT m.cd_pedido_venda, m.cd_materia_prima, m.vlr_unitario, m.nr_quantidade, m.nr_icms, m.nr_ipi, m.vlr_total
+  SELECT m.cd_pedido_venda, m.cd_materia_prima, m.vlr_unitario, m.nr_quantidade, m.nr_icms, m.nr_ipi, m.vlr_total, m.nr_ordem_compra
   FROM tb_pedido_venda_materia_prima m JOIN tmp_pedido_venda t ON t.cd_pedido_venda = m.cd_pedido_venda;
   SELECT CAST(NULL AS SIGNED) AS cd_categoria LIMIT 0;
   DROP TEMPORARY TABLE tmp_pedido_venda;

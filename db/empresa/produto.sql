@@ -567,6 +567,52 @@ BEGIN
     FROM tb_materia_prima_cliente x WHERE x.cd_materia_prima = p_cd_materia_prima ORDER BY x.id_linha;
 END$$
 
+-- clsMateriaPrima Carregar (code in the sixth slot) and Pesquisar (ten slots; raw-material code in the tenth). Table:
+-- raw materials; Table1 categories; Table2 product types; Table3 suppliers. Segmento.Usinagem's hardness,
+-- conductivity, diameter and weight per metre are kept by no table: they come back empty.
+CREATE OR REPLACE PROCEDURE pr_materia_prima_seleciona(IN p_ds_materia_prima VARCHAR(200),
+  IN p_cd_categoria_produto INT, IN p_cd_tipo_produto INT, IN p_vlr_custo DECIMAL(18,4), IN p_cd_fornecedor INT,
+  IN p_cd_materia_prima INT, IN p_vlr_custo_ate DECIMAL(18,4), IN p_fg_insumo_interno INT, IN p_fg_em_estoque INT,
+  IN p_nr_codigo_materia_prima VARCHAR(50))
+BEGIN
+  SELECT m.*, CAST(NULL AS CHAR) AS ds_tipo_produto, CAST(NULL AS CHAR) AS ds_unidade_medida,
+         CAST(NULL AS INT) AS nr_dureza_maxima, CAST(NULL AS INT) AS nr_dureza_minima, CAST(NULL AS INT) AS nr_condutividade_maxima,
+         CAST(NULL AS INT) AS nr_condutividade_minima, CAST(NULL AS CHAR) AS nr_diametro_polegada,
+         CAST(NULL AS DECIMAL(18,4)) AS nr_diamento_mm, CAST(NULL AS DECIMAL(18,4)) AS vlr_peso_metro
+    FROM tb_materia_prima m
+   WHERE (p_cd_materia_prima IS NULL OR m.cd_materia_prima = p_cd_materia_prima)
+     AND (p_ds_materia_prima IS NULL OR m.ds_materia_prima LIKE CONCAT('%', p_ds_materia_prima, '%'))
+     AND (p_nr_codigo_materia_prima IS NULL OR m.nr_codigo_materia_prima = p_nr_codigo_materia_prima)
+     AND (p_cd_categoria_produto IS NULL OR EXISTS (SELECT 1 FROM tb_materia_prima_categoria x
+          WHERE x.cd_materia_prima = m.cd_materia_prima AND x.cd_categoria_produto = p_cd_categoria_produto))
+     AND (p_cd_tipo_produto IS NULL OR EXISTS (SELECT 1 FROM tb_materia_prima_tipo x
+          WHERE x.cd_materia_prima = m.cd_materia_prima AND x.cd_tipo_produto = p_cd_tipo_produto))
+     AND (p_cd_fornecedor IS NULL OR EXISTS (SELECT 1 FROM tb_materia_prima_fornecedor x
+          WHERE x.cd_materia_prima = m.cd_materia_prima AND x.cd_fornecedor = p_cd_fornecedor))
+     AND (p_vlr_custo IS NULL OR m.vlr_custo >= p_vlr_custo)
+     AND (p_vlr_custo_ate IS NULL OR m.vlr_custo <= p_vlr_custo_ate)
+     AND (p_fg_insumo_interno IS NULL OR m.fg_insumo_interno = p_fg_insumo_interno)
+   ORDER BY m.ds_materia_prima;
+  SELECT x.cd_categoria_produto, c.ds_categoria_produto FROM tb_materia_prima_categoria x
+    LEFT JOIN tb_categoria_produto c ON c.cd_categoria_produto = x.cd_categoria_produto
+   WHERE x.cd_materia_prima = p_cd_materia_prima ORDER BY x.id_linha;
+  SELECT x.cd_tipo_produto FROM tb_materia_prima_tipo x WHERE x.cd_materia_prima = p_cd_materia_prima ORDER BY x.id_linha;
+  SELECT x.cd_fornecedor, x.ds_observacao, x.dt_referencia, x.vlr_materia_prima, x.ds_descricao, x.cd_icms_origem_mercadoria,
+         x.nr_lead_time, x.cd_unidade_medida, x.nr_fator_conversao, x.nr_lote_minimo
+    FROM tb_materia_prima_fornecedor x WHERE x.cd_materia_prima = p_cd_materia_prima ORDER BY x.id_linha;
+END$$
+
+-- Segmento.Usinagem.clsMateriaPrima Carregar (the raw material of a Usinagem order line): the same ten slots and
+-- tables.
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_materia_prima_seleciona(IN p_ds_materia_prima VARCHAR(200),
+  IN p_cd_categoria_produto INT, IN p_cd_tipo_produto INT, IN p_vlr_custo DECIMAL(18,4), IN p_cd_fornecedor INT,
+  IN p_cd_materia_prima INT, IN p_vlr_custo_ate DECIMAL(18,4), IN p_fg_insumo_interno INT, IN p_fg_em_estoque INT,
+  IN p_nr_codigo_materia_prima VARCHAR(50))
+BEGIN
+  CALL pr_materia_prima_seleciona(p_ds_materia_prima, p_cd_categoria_produto, p_cd_tipo_produto, p_vlr_custo, p_cd_fornecedor,
+    p_cd_materia_prima, p_vlr_custo_ate, p_fg_insumo_interno, p_fg_em_estoque, p_nr_codigo_materia_prima);
+END$$
+
 -- Paged search: code, description, category, type, cost from/to, internal input, supplier, in stock, page number,
 -- page size, sort, olfactory type, situation, formulation, packaging, trade name.
 CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_materia_prima_seleciona_paginada(IN p_nr_codigo_materia_prima VARCHAR(50),

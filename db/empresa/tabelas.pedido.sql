@@ -316,7 +316,8 @@ CREATE TABLE tb_pedido_venda_materia_prima (
   nr_quantidade DECIMAL(18,4) NULL,
   nr_ipi DECIMAL(18,4) NULL,
   nr_icms DECIMAL(18,4) NULL,
-  vlr_total DECIMAL(18,4) NULL
+  vlr_total DECIMAL(18,4) NULL,
+  nr_ordem_compra VARCHAR(200) NULL
 );
 
 DROP TABLE IF EXISTS tb_pedido_devolucao;

@@ -28,8 +28,8 @@ namespace lormero.Negocio.Segmento.Usinagem
         }
 
         /// <summary>
-        /// The base DataRow constructor already runs this override through virtual dispatch. This
-        /// call repeats the whole load, including the raw material query.
+        /// The base parameterless constructor runs first; this call loads the line and its raw
+        /// material once.
         /// </summary>
         public clsPedidoVendaMateriaPrima(DataRow dr)
         {
