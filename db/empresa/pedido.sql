@@ -394,9 +394,9 @@ BEGIN
   CALL pr_pedido_venda_grava(p_xml, p_cd_usuario, v_cd);
 END$$
 
--- clsPedidoVenda (and Bebida/Cosmetico) Carregar and PesquisarProd: header, items, instalments.
-CREATE OR REPLACE PROCEDURE pr_pedido_venda_seleciona(IN p_cd_cliente INT, IN p_cd_executivo_conta INT, IN p_ind_status_pedido_venda INT,
-  IN p_cd_categoria_produto INT, IN p_cd_pedido_venda_pesq INT, IN p_cd_pedido_venda INT)
+-- The orders the segment selects below read: tmp_pedido_venda holds the codes that pass the common filters.
+CREATE OR REPLACE PROCEDURE pr_pedido_venda_filtra(IN p_cd_cliente INT, IN p_cd_executivo_conta INT, IN p_ind_status_pedido_venda INT,
+  IN p_cd_pedido_venda_pesq INT, IN p_cd_pedido_venda INT)
 BEGIN
   DROP TEMPORARY TABLE IF EXISTS tmp_pedido_venda;
   CREATE TEMPORARY TABLE tmp_pedido_venda AS SELECT pv.cd_pedido_venda FROM tb_pedido_venda pv
@@ -405,6 +405,13 @@ BEGIN
     AND (IFNULL(p_ind_status_pedido_venda, 0) = 0 OR pv.ind_status_pedido_venda = p_ind_status_pedido_venda)
     AND (p_cd_pedido_venda_pesq IS NULL OR pv.cd_pedido_venda = p_cd_pedido_venda_pesq)
     AND (p_cd_pedido_venda IS NULL OR pv.cd_pedido_venda = p_cd_pedido_venda);
+END$$
+
+-- clsPedidoVenda (and Bebida/Cosmetico) Carregar and PesquisarProd: header, items, instalments.
+CREATE OR REPLACE PROCEDURE pr_pedido_venda_seleciona(IN p_cd_cliente INT, IN p_cd_executivo_conta INT, IN p_ind_status_pedido_venda INT,
+  IN p_cd_categoria_produto INT, IN p_cd_pedido_venda_pesq INT, IN p_cd_pedido_venda INT)
+BEGIN
+  CALL pr_pedido_venda_filtra(p_cd_cliente, p_cd_executivo_conta, p_ind_status_pedido_venda, p_cd_pedido_venda_pesq, p_cd_pedido_venda);
   SELECT pv.*,
     (SELECT cf.ds_condicao_faturamento FROM tb_condicao_faturamento cf WHERE cf.cd_condicao_faturamento = pv.cd_condicao_faturamento) AS ds_condicao_faturamento,
     CAST(NULL AS CHAR) AS ds_nome_executivo_conta,
@@ -427,13 +434,7 @@ CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_pedido_venda_seleciona(IN p_
   IN p_cd_categoria_produto INT, IN p_cd_pedido_venda_pesq INT, IN p_cd_pedido_venda INT,
   IN p_fg_expedicao INT, IN p_fg_partilha TINYINT(1))
 BEGIN
-  DROP TEMPORARY TABLE IF EXISTS tmp_pedido_venda;
-  CREATE TEMPORARY TABLE tmp_pedido_venda AS SELECT pv.cd_pedido_venda FROM tb_pedido_venda pv
-  WHERE (p_cd_cliente IS NULL OR pv.cd_cliente = p_cd_cliente)
-    AND (p_cd_executivo_conta IS NULL OR pv.cd_executivo_conta = p_cd_executivo_conta)
-    AND (IFNULL(p_ind_status_pedido_venda, 0) = 0 OR pv.ind_status_pedido_venda = p_ind_status_pedido_venda)
-    AND (p_cd_pedido_venda_pesq IS NULL OR pv.cd_pedido_venda = p_cd_pedido_venda_pesq)
-    AND (p_cd_pedido_venda IS NULL OR pv.cd_pedido_venda = p_cd_pedido_venda);
+  CALL pr_pedido_venda_filtra(p_cd_cliente, p_cd_executivo_conta, p_ind_status_pedido_venda, p_cd_pedido_venda_pesq, p_cd_pedido_venda);
   SELECT pv.*,
     (SELECT cf.ds_condicao_faturamento FROM tb_condicao_faturamento cf WHERE cf.cd_condicao_faturamento = pv.cd_condicao_faturamento) AS ds_condicao_faturamento,
     CAST(NULL AS CHAR) AS ds_nome_executivo_conta,
@@ -501,13 +502,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_segmento_tinta_pedido_venda_seleciona(IN p_cd_cliente INT, IN p_cd_executivo_conta INT, IN p_ind_status_pedido_venda INT,
   IN p_cd_categoria_produto INT, IN p_cd_pedido_venda_pesq INT, IN p_cd_pedido_venda INT)
 BEGIN
-  DROP TEMPORARY TABLE IF EXISTS tmp_pedido_venda;
-  CREATE TEMPORARY TABLE tmp_pedido_venda AS SELECT pv.cd_pedido_venda FROM tb_pedido_venda pv
-  WHERE (p_cd_cliente IS NULL OR pv.cd_cliente = p_cd_cliente)
-    AND (p_cd_executivo_conta IS NULL OR pv.cd_executivo_conta = p_cd_executivo_conta)
-    AND (IFNULL(p_ind_status_pedido_venda, 0) = 0 OR pv.ind_status_pedido_venda = p_ind_status_pedido_venda)
-    AND (p_cd_pedido_venda_pesq IS NULL OR pv.cd_pedido_venda = p_cd_pedido_venda_pesq)
-    AND (p_cd_pedido_venda IS NULL OR pv.cd_pedido_venda = p_cd_pedido_venda);
+  CALL pr_pedido_venda_filtra(p_cd_cliente, p_cd_executivo_conta, p_ind_status_pedido_venda, p_cd_pedido_venda_pesq, p_cd_pedido_venda);
   SELECT pv.cd_pedido_venda,
     pv.dt_inclusao,
     pv.cd_banco,
@@ -612,13 +607,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_pedido_venda_seleciona(IN p_cd_cliente INT, IN p_cd_executivo_conta INT, IN p_ind_status_pedido_venda INT,
   IN p_cd_categoria_produto INT, IN p_cd_pedido_venda_pesq INT, IN p_cd_pedido_venda INT)
 BEGIN
-  DROP TEMPORARY TABLE IF EXISTS tmp_pedido_venda;
-  CREATE TEMPORARY TABLE tmp_pedido_venda AS SELECT pv.cd_pedido_venda FROM tb_pedido_venda pv
-  WHERE (p_cd_cliente IS NULL OR pv.cd_cliente = p_cd_cliente)
-    AND (p_cd_executivo_conta IS NULL OR pv.cd_executivo_conta = p_cd_executivo_conta)
-    AND (IFNULL(p_ind_status_pedido_venda, 0) = 0 OR pv.ind_status_pedido_venda = p_ind_status_pedido_venda)
-    AND (p_cd_pedido_venda_pesq IS NULL OR pv.cd_pedido_venda = p_cd_pedido_venda_pesq)
-    AND (p_cd_pedido_venda IS NULL OR pv.cd_pedido_venda = p_cd_pedido_venda);
+  CALL pr_pedido_venda_filtra(p_cd_cliente, p_cd_executivo_conta, p_ind_status_pedido_venda, p_cd_pedido_venda_pesq, p_cd_pedido_venda);
   SELECT pv.*,
     (SELECT cf.ds_condicao_faturamento FROM tb_condicao_faturamento cf WHERE cf.cd_condicao_faturamento = pv.cd_condicao_faturamento) AS ds_condicao_faturamento,
     CAST(NULL AS CHAR) AS ds_nome_executivo_conta,
