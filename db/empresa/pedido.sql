@@ -1,3 +1,13 @@
+-- Order header with the descriptions the order classes read beside its columns.
+CREATE OR REPLACE VIEW vw_pedido_venda AS SELECT pv.*,
+    (SELECT cf.ds_condicao_faturamento FROM tb_condicao_faturamento cf WHERE cf.cd_condicao_faturamento = pv.cd_condicao_faturamento) AS ds_condicao_faturamento,
+    CAST(NULL AS CHAR) AS ds_nome_executivo_conta,
+    (SELECT c.ds_nome_fantasia FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_nome_fantasia_cliente,
+    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente,
+    (SELECT t.ds_razao_social FROM tb_transportadora t WHERE t.cd_transportadora = pv.cd_transportadora) AS ds_razao_social_transportadora,
+    (SELECT t.ds_razao_social FROM tb_transportadora t WHERE t.cd_transportadora = pv.cd_transportadora_redespacho) AS ds_razao_social_transportadora_redespacho,
+    CAST(NULL AS CHAR) AS ds_tipo_documento
+  FROM tb_pedido_venda pv;
 -- Order items with the product columns the item classes read from the same row (clsProduto(DataRow) of each
 -- segment), from tb_produto where it has them.
 CREATE OR REPLACE VIEW vw_pedido_venda_produto AS SELECT pvp.*,
@@ -412,13 +422,7 @@ CREATE OR REPLACE PROCEDURE pr_pedido_venda_seleciona(IN p_cd_cliente INT, IN p_
   IN p_cd_categoria_produto INT, IN p_cd_pedido_venda_pesq INT, IN p_cd_pedido_venda INT)
 BEGIN
   CALL pr_pedido_venda_filtra(p_cd_cliente, p_cd_executivo_conta, p_ind_status_pedido_venda, p_cd_pedido_venda_pesq, p_cd_pedido_venda);
-  SELECT pv.*,
-    (SELECT cf.ds_condicao_faturamento FROM tb_condicao_faturamento cf WHERE cf.cd_condicao_faturamento = pv.cd_condicao_faturamento) AS ds_condicao_faturamento,
-    CAST(NULL AS CHAR) AS ds_nome_executivo_conta,
-    (SELECT c.ds_nome_fantasia FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_nome_fantasia_cliente,
-    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente,
-    CAST(NULL AS CHAR) AS ds_tipo_documento
-  FROM tb_pedido_venda pv JOIN tmp_pedido_venda t ON t.cd_pedido_venda = pv.cd_pedido_venda
+  SELECT pv.* FROM vw_pedido_venda pv JOIN tmp_pedido_venda t ON t.cd_pedido_venda = pv.cd_pedido_venda
   ORDER BY pv.cd_pedido_venda;
   SELECT pvp.* FROM vw_pedido_venda_produto pvp
   WHERE pvp.cd_pedido_venda IN (SELECT t.cd_pedido_venda FROM tmp_pedido_venda t)
@@ -435,15 +439,7 @@ CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_pedido_venda_seleciona(IN p_
   IN p_fg_expedicao INT, IN p_fg_partilha TINYINT(1))
 BEGIN
   CALL pr_pedido_venda_filtra(p_cd_cliente, p_cd_executivo_conta, p_ind_status_pedido_venda, p_cd_pedido_venda_pesq, p_cd_pedido_venda);
-  SELECT pv.*,
-    (SELECT cf.ds_condicao_faturamento FROM tb_condicao_faturamento cf WHERE cf.cd_condicao_faturamento = pv.cd_condicao_faturamento) AS ds_condicao_faturamento,
-    CAST(NULL AS CHAR) AS ds_nome_executivo_conta,
-    (SELECT c.ds_nome_fantasia FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_nome_fantasia_cliente,
-    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente,
-    (SELECT t.ds_razao_social FROM tb_transportadora t WHERE t.cd_transportadora = pv.cd_transportadora) AS ds_razao_social_transportadora,
-    (SELECT t.ds_razao_social FROM tb_transportadora t WHERE t.cd_transportadora = pv.cd_transportadora_redespacho) AS ds_razao_social_transportadora_redespacho,
-    CAST(NULL AS CHAR) AS ds_tipo_documento
-  FROM tb_pedido_venda pv JOIN tmp_pedido_venda t ON t.cd_pedido_venda = pv.cd_pedido_venda
+  SELECT pv.* FROM vw_pedido_venda pv JOIN tmp_pedido_venda t ON t.cd_pedido_venda = pv.cd_pedido_venda
   ORDER BY pv.cd_pedido_venda;
   SELECT pvp.* FROM vw_pedido_venda_produto pvp
   WHERE pvp.cd_pedido_venda IN (SELECT t.cd_pedido_venda FROM tmp_pedido_venda t)
@@ -469,15 +465,7 @@ BEGIN
   DROP TEMPORARY TABLE IF EXISTS tmp_pedido_venda;
   CREATE TEMPORARY TABLE tmp_pedido_venda AS SELECT pv.cd_pedido_venda FROM tb_pedido_venda pv
   WHERE pv.cd_pedido_venda = p_cd_pedido_venda;
-  SELECT pv.*,
-    (SELECT cf.ds_condicao_faturamento FROM tb_condicao_faturamento cf WHERE cf.cd_condicao_faturamento = pv.cd_condicao_faturamento) AS ds_condicao_faturamento,
-    CAST(NULL AS CHAR) AS ds_nome_executivo_conta,
-    (SELECT c.ds_nome_fantasia FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_nome_fantasia_cliente,
-    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente,
-    (SELECT t.ds_razao_social FROM tb_transportadora t WHERE t.cd_transportadora = pv.cd_transportadora) AS ds_razao_social_transportadora,
-    (SELECT t.ds_razao_social FROM tb_transportadora t WHERE t.cd_transportadora = pv.cd_transportadora_redespacho) AS ds_razao_social_transportadora_redespacho,
-    CAST(NULL AS CHAR) AS ds_tipo_documento
-  FROM tb_pedido_venda pv JOIN tmp_pedido_venda t ON t.cd_pedido_venda = pv.cd_pedido_venda
+  SELECT pv.* FROM vw_pedido_venda pv JOIN tmp_pedido_venda t ON t.cd_pedido_venda = pv.cd_pedido_venda
   ORDER BY pv.cd_pedido_venda;
   SELECT pvp.* FROM vw_pedido_venda_produto pvp
   WHERE pvp.cd_pedido_venda IN (SELECT t.cd_pedido_venda FROM tmp_pedido_venda t)
@@ -608,12 +596,7 @@ CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_pedido_venda_seleciona(IN p_cd_
   IN p_cd_categoria_produto INT, IN p_cd_pedido_venda_pesq INT, IN p_cd_pedido_venda INT)
 BEGIN
   CALL pr_pedido_venda_filtra(p_cd_cliente, p_cd_executivo_conta, p_ind_status_pedido_venda, p_cd_pedido_venda_pesq, p_cd_pedido_venda);
-  SELECT pv.*,
-    (SELECT cf.ds_condicao_faturamento FROM tb_condicao_faturamento cf WHERE cf.cd_condicao_faturamento = pv.cd_condicao_faturamento) AS ds_condicao_faturamento,
-    CAST(NULL AS CHAR) AS ds_nome_executivo_conta,
-    (SELECT c.ds_nome_fantasia FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_nome_fantasia_cliente,
-    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente
-  FROM tb_pedido_venda pv JOIN tmp_pedido_venda t ON t.cd_pedido_venda = pv.cd_pedido_venda
+  SELECT pv.* FROM vw_pedido_venda pv JOIN tmp_pedido_venda t ON t.cd_pedido_venda = pv.cd_pedido_venda
   ORDER BY pv.cd_pedido_venda;
   SELECT pvp.* FROM vw_pedido_venda_produto pvp
   WHERE pvp.cd_pedido_venda IN (SELECT t.cd_pedido_venda FROM tmp_pedido_venda t)
@@ -627,12 +610,7 @@ END$$
 -- Segmento.Distribuicao.clsPedidoVenda Carregar (order code only): header, items.
 CREATE OR REPLACE PROCEDURE pr_segmento_Distribuicao_pedido_venda_seleciona(IN p_cd_pedido_venda INT)
 BEGIN
-  SELECT pv.*,
-    (SELECT cf.ds_condicao_faturamento FROM tb_condicao_faturamento cf WHERE cf.cd_condicao_faturamento = pv.cd_condicao_faturamento) AS ds_condicao_faturamento,
-    CAST(NULL AS CHAR) AS ds_nome_executivo_conta,
-    (SELECT c.ds_nome_fantasia FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_nome_fantasia_cliente,
-    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente
-  FROM tb_pedido_venda pv
+  SELECT pv.* FROM vw_pedido_venda pv
   WHERE pv.cd_pedido_venda = p_cd_pedido_venda;
   SELECT pvp.* FROM vw_pedido_venda_produto pvp
   WHERE pvp.cd_pedido_venda = p_cd_pedido_venda
