@@ -9,7 +9,7 @@ $SQL -e "DROP DATABASE IF EXISTS lormero_admin; DROP DATABASE IF EXISTS lormero_
   CREATE USER IF NOT EXISTS 'lormero'@'localhost' IDENTIFIED BY 'lormero';
   GRANT ALL ON *.* TO 'lormero'@'%'; GRANT ALL ON *.* TO 'lormero'@'localhost'; FLUSH PRIVILEGES;"
 for base in admin empresa; do
-  for f in $(ls $base/tabelas*.sql 2>/dev/null; ls $base/*.sql 2>/dev/null | grep -v -e '/tabelas' -e '/seed' ; ls $base/seed*.sql 2>/dev/null); do
+  for f in $(ls $base/tabelas*.sql 2>/dev/null; ls $base/*.sql 2>/dev/null | grep -v -e '/tabelas' -e '/seed' ; ls $base/seed.sql $base/seed.*.sql 2>/dev/null); do
     $SQL lormero_$base < "$f" || { echo "erro em $f"; exit 1; }
   done
 done

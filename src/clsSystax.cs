@@ -31,6 +31,19 @@ namespace lormero.Negocio
         private const string c_pr_zera_produto = "pr_systax_zera_produtos";
         private const string c_pr_reinicia_mapa = "pr_systax_reinicia_mapas";
 
+        /// <summary>Kind of a service log row (pr_grava_log_servico): 0 an operation, 1 a failure.</summary>
+        public enum LogTipo
+        {
+            OPERACAO = 0,
+            EXCEPTION = 1
+        }
+
+        /// <summary>Severity of an integration event written with RegistraLog.</summary>
+        public enum eEventoLog
+        {
+            Critico = 1
+        }
+
         public clsSystax()
         {
 
