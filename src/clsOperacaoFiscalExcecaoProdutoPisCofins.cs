@@ -3,7 +3,6 @@ using System.Data;
 using System.Xml;
 using System.Security.Cryptography.X509Certificates;
 using System.Web;
-using lormero.Negocio.ConexaoNFe;
 using lormero.Negocio.Interfaces;
 
 

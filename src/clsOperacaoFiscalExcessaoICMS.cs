@@ -1,7 +1,6 @@
 using lormero.Negocio.Interfaces;
 using System.Data;
 using System.Xml;
-using lormero.Negocio.Arquitetura;
 
 namespace lormero.Negocio
 {
