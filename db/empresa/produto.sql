@@ -394,7 +394,7 @@ BEGIN
    WHERE (p_cd_produto IS NULL OR p.cd_produto = p_cd_produto)
      AND (p_nr_codigo_produto IS NULL OR p.nr_codigo_produto = p_nr_codigo_produto)
      AND (p_ds_produto IS NULL OR p.ds_produto LIKE CONCAT('%', p_ds_produto, '%'))
-     AND (p_vlr_custo IS NULL OR p.vlr_preco_custo <= p_vlr_custo)
+     AND (p_vlr_custo IS NULL OR p_vlr_custo < 0 OR p.vlr_preco_custo <= p_vlr_custo)
      AND (p_fg_ativo IS NULL OR IFNULL(p.fg_ativo, 1) = p_fg_ativo)
      AND (p_cd_cliente IS NULL OR EXISTS (SELECT 1 FROM tb_cliente_produto cp WHERE cp.cd_produto = p.cd_produto AND cp.cd_cliente = p_cd_cliente))
      AND (p_cd_executivo_conta IS NULL OR p.cd_executivo_conta = p_cd_executivo_conta)
@@ -422,7 +422,7 @@ BEGIN
   SELECT p.cd_produto FROM tb_produto p
    WHERE (p_nr_codigo_produto IS NULL OR p.nr_codigo_produto LIKE CONCAT(p_nr_codigo_produto, '%'))
      AND (p_ds_produto IS NULL OR p.ds_produto LIKE CONCAT('%', p_ds_produto, '%'))
-     AND (p_vlr_custo IS NULL OR p.vlr_preco_custo <= p_vlr_custo)
+     AND (p_vlr_custo IS NULL OR p_vlr_custo < 0 OR p.vlr_preco_custo <= p_vlr_custo)
      AND (p_fg_ativo IS NULL OR IFNULL(p.fg_ativo, 1) = p_fg_ativo)
      AND (p_cd_icms_origem_mercadoria IS NULL OR p.cd_icms_origem_mercadoria = p_cd_icms_origem_mercadoria)
      AND (p_ds_enderecamento IS NULL OR p.ds_enderecamento LIKE CONCAT('%', p_ds_enderecamento, '%'))

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Xml;
+using lormero.AcessoDados;
 
 namespace lormero.Negocio.Segmento.Terceirista
 {
@@ -101,6 +102,20 @@ namespace lormero.Negocio.Segmento.Terceirista
             v_cd_projeto_solicitacao = int.MinValue;
             v_cd_projeto_solicitacao_briefing = int.MinValue;
             v_nr_codigo_projeto_solicitacao = string.Empty;
+        }
+
+        /// <summary>
+        /// The paged search clsDI uses to find a DUIMP item by its code: active products, or with produtosDesativados
+        /// the deactivated ones. The segment's procedure takes the base paged search's slots.
+        /// </summary>
+        public DataSet Pesquisar(string codigoNumeroProduto, string codigoNumeroProdutoCliente, string nomeProduto, decimal valorCusto,
+            int codigoCategoriaProduto, int codigoTipoProduto, int codigoCliente, int codigoExecutivoConta, bool statusProduto, int tipo,
+            bool produtosDesativados, int pageSize, int pageNumber, string strSortExpression, int codigoOrigemMercadoria,
+            string descricaoEnderecamento, bool somenteKit)
+        {
+            return SqlHelper.ExecuteDataset(v_connectionstring, this.c_pr_seleciona_paginada, MinValueToNull(codigoNumeroProduto, nomeProduto,
+                valorCusto, produtosDesativados ? 0 : (statusProduto ? 1 : 0), pageNumber, pageSize, strSortExpression, codigoOrigemMercadoria,
+                descricaoEnderecamento, null, codigoCliente, null));
         }
 
         /// <summary>
