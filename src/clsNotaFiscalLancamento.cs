@@ -591,13 +591,9 @@ namespace lormero.Negocio
         /// </summary>
         public void Carregar(int codigoNotaFiscalLancamento)
         {
-            // This reuses the search procedure with only the key, passing 2 as the extra argument
-            // to MinValueToNull. If no row comes back, Rows[0] throws instead of leaving the
-            // object empty.
-            DataSet ds = SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona, MinValueToNull(new object[] {  codigoNotaFiscalLancamento
-                                                                                                  }, 2
-
-                                                                                                   ));
+            // This reuses the search procedure with only the key, which the procedure takes after its seven
+            // filters. If no row comes back, Rows[0] throws instead of leaving the object empty.
+            DataSet ds = SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona, MinValueToNull(new object[] { null, null, null, null, null, null, null, codigoNotaFiscalLancamento }));
 
             // Carrega as propriedades
             v_ds_modelo = (ds.Tables[0].Rows[0]["ds_modelo"] == Convert.DBNull) ? string.Empty : ds.Tables[0].Rows[0]["ds_modelo"].ToString();
