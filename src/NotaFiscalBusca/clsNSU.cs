@@ -1,7 +1,6 @@
 using System;
 using lormero.AcessoDados;
 using System.Data;
-using lormero.Negocio.Arquitetura;
 
 namespace lormero.Negocio.NotaFiscalBusca {
     public class clsNSU : clsBase {
