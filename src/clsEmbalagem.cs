@@ -371,11 +371,9 @@ namespace lormero.Negocio
                 // Parses the flag through its text, so the column must read as "True" or "False";
                 // a NULL column counts as false.
                 v_fg_excluido = dt.Rows[0]["fg_excluido"] != System.DBNull.Value && Convert.ToBoolean(dt.Rows[0]["fg_excluido"].ToString());
-                // Goes through Convert.ToInt32, which rounds the cubage to a whole number before
-                // the value is stored back as decimal, e.g. 12.5 becomes 12 and 13.5 becomes 14.
-                v_nr_cubagem_comprimento = dt.Rows[0]["nr_cubagem_comprimento"] == System.DBNull.Value ? (Decimal)(-1) : (Decimal)Convert.ToInt32(dt.Rows[0]["nr_cubagem_comprimento"]);
-                v_nr_cubagem_largura = dt.Rows[0]["nr_cubagem_largura"] == System.DBNull.Value ? (Decimal)(-1) : (Decimal)Convert.ToInt32(dt.Rows[0]["nr_cubagem_largura"]);
-                v_nr_cubagem_altura = dt.Rows[0]["nr_cubagem_altura"] == System.DBNull.Value ? (Decimal)(-1) : (Decimal)Convert.ToInt32(dt.Rows[0]["nr_cubagem_altura"]);
+                v_nr_cubagem_comprimento = dt.Rows[0]["nr_cubagem_comprimento"] == System.DBNull.Value ? (Decimal)(-1) : Convert.ToDecimal(dt.Rows[0]["nr_cubagem_comprimento"]);
+                v_nr_cubagem_largura = dt.Rows[0]["nr_cubagem_largura"] == System.DBNull.Value ? (Decimal)(-1) : Convert.ToDecimal(dt.Rows[0]["nr_cubagem_largura"]);
+                v_nr_cubagem_altura = dt.Rows[0]["nr_cubagem_altura"] == System.DBNull.Value ? (Decimal)(-1) : Convert.ToDecimal(dt.Rows[0]["nr_cubagem_altura"]);
             }
             ds.Dispose();
 

@@ -153,9 +153,76 @@ namespace lormero.Negocio.Tests
                 Assert.Equal("FL", Unica(new clsDominioBenchmark { Descricao = "Floral " + marca }.Pesquisar())["ds_prefixo"]);
                 Assert.Equal("FL", Unica(new clsDominioBenchmark().Pesquisar("Floral " + marca, int.MinValue, int.MinValue, int.MinValue, 10, 1, string.Empty))["ds_prefixo"]);
 
-                new clsEmbalagem { DescricaoEmbalagem = "Caixa " + marca, NumeroCapacidade = 24m, CodigoUsuario = 1 }.Inserir();
+                new clsEmbalagem { DescricaoEmbalagem = "Caixa " + marca, NumeroCapacidade = 24m, NumeroCubagemComprimento = 30.5m, NumeroCubagemLargura = 20.25m, NumeroCubagemAltura = 12.5m, CodigoUsuario = 1 }.Inserir();
                 DataRow embalagem = Unica(new clsEmbalagem().Pesquisar("Caixa " + marca, decimal.MinValue, 1, 10, string.Empty));
                 Assert.Equal(24m, embalagem["nr_capacidade"]);
+                // The sizes load whole, fraction included.
+                clsEmbalagem lida = new clsEmbalagem();
+                lida.Carregar(Convert.ToInt32(embalagem["cd_embalagem"]));
+                Assert.Equal(30.5m, lida.NumeroCubagemComprimento);
+                Assert.Equal(20.25m, lida.NumeroCubagemLargura);
+                Assert.Equal(12.5m, lida.NumeroCubagemAltura);
+            });
+        }
+
+        // COM5: the POS bands of an NCM, the promotion bands of a benchmark and an activity group, each saved,
+        // changed, loaded, searched (plain and paged) and deleted.
+        [Fact]
+        public void FaixasPOSEPromocaoEGrupoDeAtividade()
+        {
+            Sessao.Executar(() =>
+            {
+                int ncm = (int)(DateTime.Now.Ticks % 100000000);
+                clsFaixaPOS pos = new clsFaixaPOS();
+                pos.dtFaixas.Columns.Add("cd_ncm", typeof(int));
+                pos.dtFaixas.Columns.Add("nr_fator", typeof(decimal));
+                pos.dtFaixas.Columns.Add("nr_perc_margem", typeof(decimal));
+                pos.dtFaixas.Rows.Add(ncm, 1.5m, 10m);
+                pos.dtFaixas.Rows.Add(ncm, 2m, 15m);
+                pos.Inserir(1, ncm);
+                clsFaixaPOS posLida = new clsFaixaPOS();
+                posLida.Carregar(ncm);
+                Assert.Equal(2, posLida.dtFaixas.Rows.Count);
+                posLida.dtFaixas.Rows[1]["nr_perc_margem"] = 18m;
+                posLida.dtFaixas.Rows.RemoveAt(0);
+                posLida.Alterar(1, ncm);
+                DataRow faixa = Unica(new clsFaixaPOS().Pesquisar(ncm));
+                Assert.Equal(2m, faixa["nr_fator"]);
+                Assert.Equal(18m, faixa["nr_perc_margem"]);
+                new clsFaixaPOS().Excluir(ncm);
+                Assert.Empty(new clsFaixaPOS().Pesquisar(ncm).Tables[0].Rows);
+
+                clsFaixaPromocao promocao = new clsFaixaPromocao();
+                promocao.dtFaixasPromocao.Columns.Add("cd_benchmark", typeof(int));
+                foreach (string coluna in new[] { "ind_faixa_inicial", "ind_faixa_final", "nr_perc_promocao_a_vista", "nr_perc_promocao_a_prazo" })
+                    promocao.dtFaixasPromocao.Columns.Add(coluna, typeof(decimal));
+                promocao.dtFaixasPromocao.Rows.Add(ncm, 0m, 100m, 5m, 2m);
+                promocao.Inserir(1, ncm);
+                clsFaixaPromocao promocaoLida = new clsFaixaPromocao();
+                promocaoLida.Carregar(ncm);
+                promocaoLida.dtFaixasPromocao.Rows[0]["nr_perc_promocao_a_vista"] = 7.5m;
+                promocaoLida.dtFaixasPromocao.Rows.Add(ncm, 100m, 500m, 10m, 4m);
+                promocaoLida.Alterar(1, ncm);
+                DataTable bandas = new clsFaixaPromocao().Pesquisar(ncm).Tables[0];
+                Assert.Equal(2, bandas.Rows.Count);
+                Assert.Equal(7.5m, bandas.Rows[0]["nr_perc_promocao_a_vista"]);
+                new clsFaixaPromocao().Excluir(ncm);
+                Assert.Empty(new clsFaixaPromocao().Pesquisar(ncm).Tables[0].Rows);
+
+                string numero = "GA" + ncm;
+                clsGrupoAtividade grupo = new clsGrupoAtividade { CodigoDescricaoGrupoAtividade = numero, DescricaoGrupoAtividade = "Torneamento" };
+                int codigo = grupo.Inserir(1, true);
+                Assert.True(new clsGrupoAtividade().Carregar(numero));
+                clsGrupoAtividade grupoLido = new clsGrupoAtividade();
+                grupoLido.Carregar(codigo);
+                Assert.Equal("Torneamento", grupoLido.DescricaoGrupoAtividade);
+                grupoLido.DescricaoGrupoAtividade = "Torneamento CNC";
+                grupoLido.Alterar(1);
+                DataSet achados = new clsGrupoAtividade().Pesquisar(numero, string.Empty, 10, 1, string.Empty);
+                Assert.Equal("Torneamento CNC", Unica(achados)["ds_grupo_atividade"]);
+                Assert.Equal(1, Convert.ToInt32(achados.Tables[1].Rows[0]["nr_total"]));
+                new clsGrupoAtividade().Excluir(codigo, 1);
+                Assert.False(new clsGrupoAtividade().Carregar(numero));
             });
         }
     }

@@ -743,4 +743,126 @@ BEGIN
    ORDER BY a.cd_amostra_materia_prima LIMIT v_inicio, v_tamanho;
 END$$
 
+-- ===================================================================== POS and promotion bands, activity groups (COM5)
+
+-- clsFaixaPOS.Inserir/Alterar (by name): the bands of one NCM, xml/dados_promocao/dados_faixa_linha rows.
+CREATE OR REPLACE PROCEDURE pr_faixa_pos_inclui(cd_ncm INT, cd_usuario_alteracao INT, xml_faixas LONGTEXT)
+BEGIN
+  CALL pr_xml_linhas_grava(IFNULL(xml_faixas, ''), '/xml/dados_promocao/dados_faixa_linha', 'tb_faixa_pos', 'cd_ncm', cd_ncm);
+  UPDATE tb_faixa_pos f SET f.cd_usuario_alteracao = cd_usuario_alteracao WHERE f.cd_ncm = cd_ncm;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_faixa_pos_altera(cd_ncm INT, cd_usuario_alteracao INT, xml_faixas LONGTEXT)
+BEGIN
+  CALL pr_faixa_pos_inclui(cd_ncm, cd_usuario_alteracao, xml_faixas);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_faixa_pos_exclui(cd_ncm INT)
+BEGIN
+  DELETE FROM tb_faixa_pos WHERE tb_faixa_pos.cd_ncm = cd_ncm;
+END$$
+
+-- clsFaixaPOS.Carregar: the bands of one NCM, with cd_ncm as the class writes them back.
+CREATE OR REPLACE PROCEDURE pr_faixa_pos_seleciona(p_cd_ncm INT)
+BEGIN
+  SELECT f.cd_ncm, f.nr_fator, f.nr_perc_margem FROM tb_faixa_pos f WHERE f.cd_ncm = p_cd_ncm ORDER BY f.id_linha;
+END$$
+
+-- clsFaixaPOS.Pesquisar: the bands of one NCM, or of every NCM.
+CREATE OR REPLACE PROCEDURE pr_faixa_pos_seleciona_paginada(p_cd_ncm INT, p_page INT, p_pagecount INT, p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT f.cd_ncm, f.nr_fator, f.nr_perc_margem FROM tb_faixa_pos f
+   WHERE (p_cd_ncm IS NULL OR f.cd_ncm = p_cd_ncm) ORDER BY f.cd_ncm, f.id_linha LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tb_faixa_pos f WHERE (p_cd_ncm IS NULL OR f.cd_ncm = p_cd_ncm);
+END$$
+
+-- clsFaixaPromocao.Inserir/Alterar (by name): the bands of one benchmark, xml/dados_promocao/dados_promocao_linha rows.
+CREATE OR REPLACE PROCEDURE pr_faixa_promocao_inclui(cd_benchmark INT, cd_usuario_alteracao INT, xml_faixa_promocao LONGTEXT)
+BEGIN
+  CALL pr_xml_linhas_grava(IFNULL(xml_faixa_promocao, ''), '/xml/dados_promocao/dados_promocao_linha', 'tb_faixa_promocao',
+    'cd_benchmark', cd_benchmark);
+  UPDATE tb_faixa_promocao f SET f.cd_usuario_alteracao = cd_usuario_alteracao WHERE f.cd_benchmark = cd_benchmark;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_faixa_promocao_altera(cd_benchmark INT, cd_usuario_alteracao INT, xml_faixa_promocao LONGTEXT)
+BEGIN
+  CALL pr_faixa_promocao_inclui(cd_benchmark, cd_usuario_alteracao, xml_faixa_promocao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_faixa_promocao_exclui(cd_benchmark INT)
+BEGIN
+  DELETE FROM tb_faixa_promocao WHERE tb_faixa_promocao.cd_benchmark = cd_benchmark;
+END$$
+
+-- clsFaixaPromocao.Carregar: the bands of one benchmark, with cd_benchmark as the class writes them back.
+CREATE OR REPLACE PROCEDURE pr_faixa_promocao_seleciona(p_cd_benchmark INT)
+BEGIN
+  SELECT f.cd_benchmark, f.ind_faixa_inicial, f.ind_faixa_final, f.nr_perc_promocao_a_vista, f.nr_perc_promocao_a_prazo
+    FROM tb_faixa_promocao f WHERE f.cd_benchmark = p_cd_benchmark ORDER BY f.ind_faixa_inicial;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_faixa_promocao_seleciona_paginada(p_cd_benchmark INT, p_page INT, p_pagecount INT,
+  p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT f.cd_benchmark, f.ind_faixa_inicial, f.ind_faixa_final, f.nr_perc_promocao_a_vista, f.nr_perc_promocao_a_prazo
+    FROM tb_faixa_promocao f WHERE (p_cd_benchmark IS NULL OR f.cd_benchmark = p_cd_benchmark)
+   ORDER BY f.cd_benchmark, f.ind_faixa_inicial LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tb_faixa_promocao f WHERE (p_cd_benchmark IS NULL OR f.cd_benchmark = p_cd_benchmark);
+END$$
+
+-- clsGrupoAtividade: xml/dados_grupo/dado_grupo with its dado_atividade rows; returns the group's code.
+CREATE OR REPLACE PROCEDURE pr_grupo_atividade_inclui(p_xml LONGTEXT, p_cd_usuario INT)
+BEGIN
+  DECLARE v_codigo INT;
+  INSERT INTO tb_grupo_atividade (cd_usuario_inclusao) VALUES (p_cd_usuario);
+  SET v_codigo = LAST_INSERT_ID();
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_grupo/dado_grupo', 'tb_grupo_atividade', 'cd_grupo_atividade', v_codigo);
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_grupo/dado_grupo/dado_atividade', 'tb_grupo_atividade_atividade',
+    'cd_grupo_atividade', v_codigo);
+  SELECT v_codigo AS cd_grupo_atividade;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_grupo_atividade_altera(p_xml LONGTEXT, p_cd_usuario INT)
+BEGIN
+  DECLARE v_codigo INT DEFAULT ExtractValue(p_xml, '/xml/dados_grupo/dado_grupo/@cd_grupo_atividade');
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_grupo/dado_grupo', 'tb_grupo_atividade', 'cd_grupo_atividade', v_codigo);
+  UPDATE tb_grupo_atividade g SET g.cd_usuario_alteracao = p_cd_usuario WHERE g.cd_grupo_atividade = v_codigo;
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_grupo/dado_grupo/dado_atividade', 'tb_grupo_atividade_atividade',
+    'cd_grupo_atividade', v_codigo);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_grupo_atividade_exclui(p_cd_grupo_atividade INT, p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_grupo_atividade_atividade WHERE cd_grupo_atividade = p_cd_grupo_atividade;
+  DELETE FROM tb_grupo_atividade WHERE cd_grupo_atividade = p_cd_grupo_atividade;
+END$$
+
+-- clsGrupoAtividade.Carregar: the group by code or by number, then its activities in order.
+CREATE OR REPLACE PROCEDURE pr_grupo_atividade_seleciona(p_cd_grupo_atividade INT, p_nr_grupo_atividade VARCHAR(50))
+BEGIN
+  SELECT g.cd_grupo_atividade, g.nr_grupo_atividade, g.ds_grupo_atividade FROM tb_grupo_atividade g
+   WHERE (p_cd_grupo_atividade IS NULL OR g.cd_grupo_atividade = p_cd_grupo_atividade)
+     AND (p_nr_grupo_atividade IS NULL OR g.nr_grupo_atividade = p_nr_grupo_atividade);
+  SELECT a.cd_segmento_usinagem_maquina, a.nr_ordem FROM tb_grupo_atividade_atividade a
+   WHERE a.cd_grupo_atividade = p_cd_grupo_atividade ORDER BY a.nr_ordem;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_grupo_atividade_seleciona_paginada(p_nr_grupo_atividade VARCHAR(50), p_ds_grupo_atividade VARCHAR(200),
+  p_page INT, p_pagecount INT, p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT g.cd_grupo_atividade, g.nr_grupo_atividade, g.ds_grupo_atividade FROM tb_grupo_atividade g
+   WHERE (p_nr_grupo_atividade IS NULL OR g.nr_grupo_atividade LIKE CONCAT(p_nr_grupo_atividade, '%'))
+     AND (p_ds_grupo_atividade IS NULL OR g.ds_grupo_atividade LIKE CONCAT('%', p_ds_grupo_atividade, '%'))
+   ORDER BY g.nr_grupo_atividade LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tb_grupo_atividade g
+   WHERE (p_nr_grupo_atividade IS NULL OR g.nr_grupo_atividade LIKE CONCAT(p_nr_grupo_atividade, '%'))
+     AND (p_ds_grupo_atividade IS NULL OR g.ds_grupo_atividade LIKE CONCAT('%', p_ds_grupo_atividade, '%'));
+END$$
+
 DELIMITER ;

@@ -448,3 +448,42 @@ CREATE TABLE tb_amostra_materia_prima (
   cd_dominio_funcao INT NULL,
   cd_usuario_inclusao INT NULL
 );
+
+-- POS price bands per NCM (clsFaixaPOS), promotion bands per benchmark (clsFaixaPromocao), and activity groups
+-- with their machine activities (clsGrupoAtividade, clsAtividadeGrupoAtividade) (COM5).
+DROP TABLE IF EXISTS tb_faixa_pos;
+CREATE TABLE tb_faixa_pos (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_ncm INT NOT NULL,
+  nr_fator DECIMAL(18,4) NULL,
+  nr_perc_margem DECIMAL(18,4) NULL,
+  cd_usuario_alteracao INT NULL
+);
+
+DROP TABLE IF EXISTS tb_faixa_promocao;
+CREATE TABLE tb_faixa_promocao (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_benchmark INT NOT NULL,
+  ind_faixa_inicial DECIMAL(18,4) NULL,
+  ind_faixa_final DECIMAL(18,4) NULL,
+  nr_perc_promocao_a_vista DECIMAL(18,4) NULL,
+  nr_perc_promocao_a_prazo DECIMAL(18,4) NULL,
+  cd_usuario_alteracao INT NULL
+);
+
+DROP TABLE IF EXISTS tb_grupo_atividade;
+CREATE TABLE tb_grupo_atividade (
+  cd_grupo_atividade INT AUTO_INCREMENT PRIMARY KEY,
+  nr_grupo_atividade VARCHAR(50) NULL,
+  ds_grupo_atividade VARCHAR(200) NULL,
+  cd_usuario_inclusao INT NULL,
+  cd_usuario_alteracao INT NULL
+);
+
+DROP TABLE IF EXISTS tb_grupo_atividade_atividade;
+CREATE TABLE tb_grupo_atividade_atividade (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_grupo_atividade INT NOT NULL,
+  cd_segmento_usinagem_maquina INT NULL,
+  nr_ordem INT NULL
+);
