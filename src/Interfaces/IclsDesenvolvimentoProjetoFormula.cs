@@ -1,4 +1,3 @@
-using lormero.Negocio.Class;
 
 namespace lormero.Negocio.Interfaces
 {

@@ -1,7 +1,5 @@
 using lormero.AcessoDados;
 using MySql.Data.MySqlClient;
-using lormero.AcessoDados.Dominios;
-using lormero.AcessoDados.Collections;
 using lormero.Negocio.Interfaces;
 
 namespace lormero.Negocio.Empresas.GalraRix

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using lormero.AcessoDados;
 using MySql.Data.MySqlClient;
-using lormero.AcessoDados.Dominios;
-using lormero.AcessoDados.Collections;
 using lormero.Negocio.Interfaces;
 using System.Xml;
 

@@ -1,6 +1,5 @@
 using lormero.Negocio.Interfaces;
 using lormero.AcessoDados;
-using lormero.FileManager;
 
 namespace lormero.Negocio.Segmento.Terceirista {
     /// <summary>

@@ -1,5 +1,4 @@
 using lormero.AcessoDados;
-using lormero.FileManager;
 using lormero.Negocio;
 using lormero.Negocio.Interfaces;
 using System;

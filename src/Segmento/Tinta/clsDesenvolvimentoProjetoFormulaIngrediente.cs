@@ -191,7 +191,7 @@ namespace lormero.Negocio.Segmento.Tinta
         /// </summary>
         public DataTable Pesquisar(int codigoDesenvolvimentoProjeto, int codigoMateriaPrima)
         {
-            DataSet ds = SqlHelper.ExecuteDataset(clsBase.v_connectionstring, c_pr_seleciona, clsBase.MinValueToNull(codigoDesenvolvimentoProjeto, codigoMateriaPrima));
+            DataSet ds = SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona, clsBase.MinValueToNull(codigoDesenvolvimentoProjeto, codigoMateriaPrima));
             return ds.Tables[0];
         }
 
@@ -200,7 +200,7 @@ namespace lormero.Negocio.Segmento.Tinta
         /// </summary>
         public void Carregar(int codigoDesenvolvimentoProjeto, int codigoMateriaPrima)
         {
-            DataSet ds = SqlHelper.ExecuteDataset(clsBase.v_connectionstring, c_pr_seleciona, clsBase.MinValueToNull(codigoDesenvolvimentoProjeto, codigoMateriaPrima));
+            DataSet ds = SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona, clsBase.MinValueToNull(codigoDesenvolvimentoProjeto, codigoMateriaPrima));
             if (ds.Tables[0].Rows.Count > 0)
             { 
                 this.Carregar(ds.Tables[0].Rows[0]);

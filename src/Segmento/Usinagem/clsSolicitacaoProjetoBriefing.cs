@@ -214,7 +214,7 @@ namespace lormero.Negocio.Segmento.Usinagem
             clsUtil.EscreverAtributo(writer, "cd_descricao_olfativa", v_cd_descricao_olfativa);
             clsUtil.EscreverAtributo(writer, "cd_categoria_produto", v_cd_categoria_produto);
             clsUtil.EscreverAtributo(writer, "cd_benchmark", v_cd_benchmark);
-            clsUtil.EscreverAtributo(writer, "nr_qtde_dosagem", la);
+            clsUtil.EscreverAtributo(writer, "nr_qtde_dosagem", v_nr_qtde_dosagem);
             clsUtil.EscreverAtributo(writer, "nr_sugestoes", v_nr_sugestoes);
             clsUtil.EscreverAtributo(writer, "vlr_preco_final", v_vlr_preco_final);
             clsUtil.EscreverAtributo(writer, "ds_notas", v_ds_notas);
