@@ -1,0 +1,247 @@
+-- Company database procedures of project requests (clsSolicitacaoProjeto and its segment/company variants),
+-- project development and formulas (clsDesenvolvimentoProjeto and the Formula/Ingrediente/Maquina classes),
+-- formulation and costing (clsFormulacao, clsIngrediente(+Orcamento), clsMateriaPrimaOrcamento, clsCusteio).
+
+-- Request header with the descriptions the request classes read beside its columns.
+CREATE OR REPLACE VIEW vw_projeto_solicitacao AS SELECT s.*,
+    CAST(s.cd_projeto_solicitacao AS CHAR) AS nr_codigo_projeto_solicitacao,
+    pe.ds_nome AS ds_nome_executivo_conta, pe.ds_nome AS ds_razao_social_executivo_conta, ec.ds_email,
+    CAST(NULL AS CHAR) AS ds_publico_alvo,
+    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = s.cd_cliente) AS ds_nome_cliente,
+    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = s.cd_cliente_terceirista) AS ds_nome_cliente_terceirista,
+    (SELECT e.ds_endereco FROM tb_endereco e WHERE e.cd_endereco = s.cd_endereco) AS ds_endereco,
+    (SELECT e.ds_endereco FROM tb_endereco e WHERE e.cd_endereco = s.cd_local_envio) AS ds_local_envio,
+    (SELECT p.ds_nome FROM tb_pessoa p WHERE p.cd_pessoa = s.cd_pessoa) AS ds_pessoa,
+    (SELECT cg.ds_cargo FROM tb_pessoa p JOIN tb_cargo cg ON cg.cd_cargo = IFNULL(s.cd_cargo, p.cd_cargo)
+      WHERE p.cd_pessoa = s.cd_pessoa) AS ds_pessoa_cargo,
+    (SELECT t.nr_telefone FROM tb_telefone t WHERE t.cd_telefone = s.cd_telefone) AS ds_telefone,
+    (SELECT cf.ds_condicao_faturamento FROM tb_condicao_faturamento cf WHERE cf.cd_condicao_faturamento = s.cd_condicao_faturamento) AS ds_condicao_faturamento
+  FROM tb_projeto_solicitacao s
+  LEFT JOIN tb_executivo_conta ec ON ec.cd_executivo_conta = s.cd_executivo_conta
+  LEFT JOIN tb_usuario u ON u.cd_usuario = s.cd_executivo_conta
+  LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = u.cd_pessoa;
+
+-- Briefings with the columns both briefing classes read (vlr_laboratorio is read back as vlr_laboratorio_dolar).
+CREATE OR REPLACE VIEW vw_projeto_solicitacao_briefing AS SELECT b.*,
+    b.vlr_laboratorio AS vlr_laboratorio_dolar, b.ds_nome_projeto AS ds_projeto_solicitacao_briefing,
+    CAST(NULL AS CHAR) AS ds_descricao_olfativa,
+    (SELECT cp.ds_categoria_produto FROM tb_categoria_produto cp WHERE cp.cd_categoria_produto = b.cd_categoria_produto) AS ds_categoria_produto,
+    (SELECT bm.ds_benchmark FROM tb_benchmark bm WHERE bm.cd_benchmark = b.cd_benchmark) AS ds_benchmark,
+    CAST(NULL AS CHAR) AS ds_dominio_paleta_cor, CAST(NULL AS CHAR) AS ds_dominio_fator_brilho
+  FROM tb_projeto_solicitacao_briefing b;
+
+DELIMITER $$
+
+-- ===================================================================== project requests (PRD1)
+
+-- Writes the XML every request's GerarXml builds (/xml/dados_projeto_solicitacao/dado_projeto_solicitacao): the
+-- header, competitors, briefings with their product types, the approval, and the Tinta technical specification
+-- and Talbevex raw-material, mould and operation rows. Briefings keep their codes; those left out are deleted.
+-- p_cd NULL inserts. The tracking element (dado_rastreamento) is not kept here.
+CREATE OR REPLACE PROCEDURE pr_projeto_solicitacao_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
+BEGIN
+  DECLARE v_raiz VARCHAR(100) DEFAULT '/xml/dados_projeto_solicitacao/dado_projeto_solicitacao';
+  DECLARE v_caminho VARCHAR(300);
+  DECLARE v_cd_briefing INT;
+  DECLARE v_mantidos TEXT DEFAULT '0';
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, CONCAT('count(', v_raiz, '/dado_projeto_solicitacao_briefing)'));
+  IF p_cd IS NULL THEN
+    INSERT INTO tb_projeto_solicitacao (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET p_cd = LAST_INSERT_ID();
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, v_raiz, 'tb_projeto_solicitacao', 'cd_projeto_solicitacao', p_cd);
+  CALL pr_xml_linha_grava(p_xml, CONCAT(v_raiz, '/dado_projeto_solicitacao_aprovacao'), 'tb_projeto_solicitacao', 'cd_projeto_solicitacao', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, CONCAT(v_raiz, '/dado_projeto_solicitacao_concorrente'), 'tb_projeto_solicitacao_concorrente', 'cd_projeto_solicitacao', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, CONCAT(v_raiz, '/dado_projeto_solicitacao_briefing_espec_tecnica'), 'tb_projeto_solicitacao_briefing_espec_tecnica', 'cd_projeto_solicitacao', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, CONCAT(v_raiz, '/dado_materia_prima'), 'tb_projeto_solicitacao_materia_prima', 'cd_projeto_solicitacao', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, CONCAT(v_raiz, '/dado_materia_prima_molde'), 'tb_projeto_solicitacao_materia_prima_molde', 'cd_projeto_solicitacao', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, CONCAT(v_raiz, '/dado_procedimento'), 'tb_projeto_solicitacao_procedimento', 'cd_projeto_solicitacao', p_cd);
+  WHILE i <= n DO
+    SET v_caminho = CONCAT(v_raiz, '/dado_projeto_solicitacao_briefing[', i, ']');
+    SET v_cd_briefing = NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@cd_projeto_solicitacao_briefing')), '');
+    IF v_cd_briefing IS NULL OR NOT EXISTS (SELECT 1 FROM tb_projeto_solicitacao_briefing b
+        WHERE b.cd_projeto_solicitacao_briefing = v_cd_briefing AND b.cd_projeto_solicitacao = p_cd) THEN
+      INSERT INTO tb_projeto_solicitacao_briefing (cd_projeto_solicitacao) VALUES (p_cd);
+      SET v_cd_briefing = LAST_INSERT_ID();
+    END IF;
+    CALL pr_xml_linha_grava(p_xml, v_caminho, 'tb_projeto_solicitacao_briefing', 'cd_projeto_solicitacao_briefing', v_cd_briefing);
+    UPDATE tb_projeto_solicitacao_briefing SET cd_projeto_solicitacao = p_cd WHERE cd_projeto_solicitacao_briefing = v_cd_briefing;
+    CALL pr_xml_linhas_grava(p_xml, CONCAT(v_caminho, '/dado_projeto_solicitacao_briefing_tipo_produto'),
+      'tb_projeto_solicitacao_briefing_tipo_produto', 'cd_projeto_solicitacao_briefing', v_cd_briefing);
+    SET v_mantidos = CONCAT(v_mantidos, ',', v_cd_briefing);
+    SET i = i + 1;
+  END WHILE;
+  DELETE t FROM tb_projeto_solicitacao_briefing_tipo_produto t JOIN tb_projeto_solicitacao_briefing b
+      ON b.cd_projeto_solicitacao_briefing = t.cd_projeto_solicitacao_briefing
+   WHERE b.cd_projeto_solicitacao = p_cd AND NOT FIND_IN_SET(b.cd_projeto_solicitacao_briefing, v_mantidos);
+  DELETE FROM tb_projeto_solicitacao_briefing
+   WHERE cd_projeto_solicitacao = p_cd AND NOT FIND_IN_SET(cd_projeto_solicitacao_briefing, v_mantidos);
+END$$
+
+-- clsSolicitacaoProjeto.Inserir/InserirString (and every variant's _inclui): the new code.
+CREATE OR REPLACE PROCEDURE pr_projeto_solicitacao_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_projeto_solicitacao_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_projeto_solicitacao;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_projeto_solicitacao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT ExtractValue(p_xml, '/xml/dados_projeto_solicitacao/dado_projeto_solicitacao/@cd_projeto_solicitacao');
+  CALL pr_projeto_solicitacao_grava(p_xml, p_cd_usuario, v_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_projeto_solicitacao_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_projeto_solicitacao_inclui(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_projeto_solicitacao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_projeto_solicitacao_altera(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_empresa_talbevex_projeto_solicitacao_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_projeto_solicitacao_inclui(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_empresa_talbevex_projeto_solicitacao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_projeto_solicitacao_altera(p_xml, p_cd_usuario);
+END$$
+
+-- The requests that match the base search slots (customer, account executive, entry and submission days, request
+-- type, model type, finished, sent for approval, approval decision, development list, code, project name) into
+-- tmp_projeto_solicitacao. The development lists pass 1 in the development slot beside the Aprovado decision;
+-- it filters nothing by itself.
+CREATE OR REPLACE PROCEDURE pr_projeto_solicitacao_filtra(IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_dt_entrada DATETIME, IN p_dt_submissao DATETIME, IN p_ind_tipo_solicitacao INT, IN p_ind_tipo_modelo INT,
+  IN p_fg_finalizado TINYINT(1), IN p_fg_envia_aprovacao TINYINT(1), IN p_ind_aprovacao_decisao INT,
+  IN p_fg_desenvolvimento INT, IN p_cd_projeto_solicitacao VARCHAR(50), IN p_ds_nome_projeto VARCHAR(200))
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_projeto_solicitacao;
+  CREATE TEMPORARY TABLE tmp_projeto_solicitacao AS
+  SELECT s.cd_projeto_solicitacao FROM tb_projeto_solicitacao s
+   WHERE (p_cd_cliente IS NULL OR s.cd_cliente = p_cd_cliente)
+     AND (p_cd_executivo_conta IS NULL OR s.cd_executivo_conta = p_cd_executivo_conta)
+     AND (p_dt_entrada IS NULL OR DATE(s.dt_entrada) = DATE(p_dt_entrada))
+     AND (p_dt_submissao IS NULL OR DATE(s.dt_submissao) = DATE(p_dt_submissao))
+     AND (p_ind_tipo_solicitacao IS NULL OR s.ind_tipo_solicitacao = p_ind_tipo_solicitacao)
+     AND (p_ind_tipo_modelo IS NULL OR s.ind_tipo_modelo_projeto_solicitacao = p_ind_tipo_modelo)
+     AND (p_fg_finalizado IS NULL OR s.fg_finalizado = p_fg_finalizado)
+     AND (p_fg_envia_aprovacao IS NULL OR s.fg_envia_aprovacao = p_fg_envia_aprovacao)
+     AND (p_ind_aprovacao_decisao IS NULL OR s.ind_aprovacao_decisao = p_ind_aprovacao_decisao)
+     AND (NULLIF(p_cd_projeto_solicitacao, '') IS NULL OR s.cd_projeto_solicitacao = p_cd_projeto_solicitacao)
+     AND (NULLIF(p_ds_nome_projeto, '') IS NULL OR EXISTS (SELECT 1 FROM tb_projeto_solicitacao_briefing b
+          WHERE b.cd_projeto_solicitacao = s.cd_projeto_solicitacao AND b.ds_nome_projeto LIKE CONCAT('%', p_ds_nome_projeto, '%')));
+END$$
+
+-- clsSolicitacaoProjeto.Carregar/Pesquisar/PesquisarDesenvolvimento (eleven positional slots). Table: the requests;
+-- Table1: competitors, Table2: briefings, Table3: their product types, Table4: the approval, of the request in the
+-- code slot.
+CREATE OR REPLACE PROCEDURE pr_projeto_solicitacao_seleciona(IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_dt_entrada DATETIME, IN p_dt_submissao DATETIME, IN p_ind_tipo_solicitacao INT, IN p_ind_tipo_modelo INT,
+  IN p_fg_finalizado TINYINT(1), IN p_fg_envia_aprovacao TINYINT(1), IN p_ind_aprovacao_decisao INT,
+  IN p_fg_desenvolvimento INT, IN p_cd_projeto_solicitacao VARCHAR(50))
+BEGIN
+  CALL pr_projeto_solicitacao_filtra(p_cd_cliente, p_cd_executivo_conta, p_dt_entrada, p_dt_submissao, p_ind_tipo_solicitacao,
+    p_ind_tipo_modelo, p_fg_finalizado, p_fg_envia_aprovacao, p_ind_aprovacao_decisao, p_fg_desenvolvimento, p_cd_projeto_solicitacao, NULL);
+  SELECT s.* FROM vw_projeto_solicitacao s JOIN tmp_projeto_solicitacao t ON t.cd_projeto_solicitacao = s.cd_projeto_solicitacao
+   ORDER BY s.cd_projeto_solicitacao DESC;
+  SELECT c.cd_concorrente, co.ds_razao_social, co.ds_nome_fantasia FROM tb_projeto_solicitacao_concorrente c
+    LEFT JOIN tb_concorrente co ON co.cd_concorrente = c.cd_concorrente
+   WHERE c.cd_projeto_solicitacao = p_cd_projeto_solicitacao ORDER BY c.id_linha;
+  SELECT b.* FROM vw_projeto_solicitacao_briefing b WHERE b.cd_projeto_solicitacao = p_cd_projeto_solicitacao
+   ORDER BY b.cd_projeto_solicitacao_briefing;
+  SELECT t.cd_projeto_solicitacao_briefing, t.cd_tipo_produto, CAST(NULL AS CHAR) AS ds_tipo_produto
+    FROM tb_projeto_solicitacao_briefing_tipo_produto t JOIN tb_projeto_solicitacao_briefing b
+      ON b.cd_projeto_solicitacao_briefing = t.cd_projeto_solicitacao_briefing
+   WHERE b.cd_projeto_solicitacao = p_cd_projeto_solicitacao;
+  SELECT s.ind_aprovacao_decisao, s.ind_aprovacao_tipo, s.ds_aprovacao_motivo FROM tb_projeto_solicitacao s
+   WHERE s.cd_projeto_solicitacao = p_cd_projeto_solicitacao
+     AND (s.ind_aprovacao_decisao IS NOT NULL OR s.ind_aprovacao_tipo IS NOT NULL OR s.ds_aprovacao_motivo IS NOT NULL);
+END$$
+
+-- The paged searches: the base slots, then page number, page size, sort and project name (the order of most
+-- overloads; the one with form and recipe codes puts them before the page). Table: the page; Table1: the total.
+CREATE OR REPLACE PROCEDURE pr_projeto_solicitacao_seleciona_paginada(IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_dt_entrada DATETIME, IN p_dt_submissao DATETIME, IN p_ind_tipo_solicitacao INT, IN p_ind_tipo_modelo INT,
+  IN p_fg_finalizado TINYINT(1), IN p_fg_envia_aprovacao TINYINT(1), IN p_ind_aprovacao_decisao INT,
+  IN p_fg_desenvolvimento INT, IN p_cd_projeto_solicitacao VARCHAR(50), IN p_page INT, IN p_pagesize INT,
+  IN p_sort VARCHAR(100), IN p_ds_nome_projeto VARCHAR(200), IN p_extra VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  CALL pr_projeto_solicitacao_filtra(p_cd_cliente, p_cd_executivo_conta, p_dt_entrada, p_dt_submissao, p_ind_tipo_solicitacao,
+    p_ind_tipo_modelo, p_fg_finalizado, p_fg_envia_aprovacao, p_ind_aprovacao_decisao, p_fg_desenvolvimento,
+    p_cd_projeto_solicitacao, p_ds_nome_projeto);
+  SELECT s.* FROM vw_projeto_solicitacao s JOIN tmp_projeto_solicitacao t ON t.cd_projeto_solicitacao = s.cd_projeto_solicitacao
+   ORDER BY s.cd_projeto_solicitacao DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_projeto_solicitacao;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_projeto_solicitacao_seleciona_paginada(IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_dt_entrada DATETIME, IN p_dt_submissao DATETIME, IN p_ind_tipo_solicitacao INT, IN p_ind_tipo_modelo INT,
+  IN p_fg_finalizado TINYINT(1), IN p_fg_envia_aprovacao TINYINT(1), IN p_ind_aprovacao_decisao INT,
+  IN p_fg_desenvolvimento INT, IN p_cd_projeto_solicitacao VARCHAR(50), IN p_page INT, IN p_pagesize INT,
+  IN p_sort VARCHAR(100), IN p_ds_nome_projeto VARCHAR(200), IN p_extra VARCHAR(100))
+BEGIN
+  CALL pr_projeto_solicitacao_seleciona_paginada(p_cd_cliente, p_cd_executivo_conta, p_dt_entrada, p_dt_submissao,
+    p_ind_tipo_solicitacao, p_ind_tipo_modelo, p_fg_finalizado, p_fg_envia_aprovacao, p_ind_aprovacao_decisao,
+    p_fg_desenvolvimento, p_cd_projeto_solicitacao, p_page, p_pagesize, p_sort, p_ds_nome_projeto, p_extra);
+END$$
+
+-- Segmento.Tinta.clsSolicitacaoProjeto.Carregar: the request, competitors, briefings, approval and technical
+-- specification values.
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_projeto_solicitacao_seleciona(IN p_cd_projeto_solicitacao INT)
+BEGIN
+  SELECT s.* FROM vw_projeto_solicitacao s WHERE s.cd_projeto_solicitacao = p_cd_projeto_solicitacao;
+  SELECT c.cd_concorrente, co.ds_razao_social, co.ds_nome_fantasia FROM tb_projeto_solicitacao_concorrente c
+    LEFT JOIN tb_concorrente co ON co.cd_concorrente = c.cd_concorrente
+   WHERE c.cd_projeto_solicitacao = p_cd_projeto_solicitacao ORDER BY c.id_linha;
+  SELECT b.* FROM vw_projeto_solicitacao_briefing b WHERE b.cd_projeto_solicitacao = p_cd_projeto_solicitacao
+   ORDER BY b.cd_projeto_solicitacao_briefing;
+  SELECT s.ind_aprovacao_decisao, s.ind_aprovacao_tipo, s.ds_aprovacao_motivo FROM tb_projeto_solicitacao s
+   WHERE s.cd_projeto_solicitacao = p_cd_projeto_solicitacao
+     AND (s.ind_aprovacao_decisao IS NOT NULL OR s.ind_aprovacao_tipo IS NOT NULL OR s.ds_aprovacao_motivo IS NOT NULL);
+  SELECT e.cd_projeto_solicitacao_briefing, e.cd_especificacao_tecnica, CAST(NULL AS CHAR) AS ds_especificacao_tecnica,
+         e.ds_valor_padrao
+    FROM tb_projeto_solicitacao_briefing_espec_tecnica e WHERE e.cd_projeto_solicitacao = p_cd_projeto_solicitacao
+   ORDER BY e.id_linha;
+END$$
+
+-- Empresas.Talbevex.clsSolicitacaoProjeto.Carregar: the request, its raw materials, mould materials and operations.
+CREATE OR REPLACE PROCEDURE pr_empresa_talbevex_projeto_solicitacao_seleciona(IN p_cd_projeto_solicitacao INT)
+BEGIN
+  SELECT s.* FROM vw_projeto_solicitacao s WHERE s.cd_projeto_solicitacao = p_cd_projeto_solicitacao;
+  SELECT m.cd_projeto_solicitacao, m.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima, m.nr_quantidade,
+         m.ds_observacoes, m.ds_tipo_material
+    FROM tb_projeto_solicitacao_materia_prima m LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+   WHERE m.cd_projeto_solicitacao = p_cd_projeto_solicitacao ORDER BY m.id_linha;
+  SELECT m.cd_projeto_solicitacao, m.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima, m.nr_quantidade,
+         m.ds_observacoes, m.ds_tipo_material
+    FROM tb_projeto_solicitacao_materia_prima_molde m LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+   WHERE m.cd_projeto_solicitacao = p_cd_projeto_solicitacao ORDER BY m.id_linha;
+  SELECT o.cd_projeto_solicitacao, o.cd_segmento_usinagem_maquina, o.ds_caracteristicas, o.nr_quantidade_pecas
+    FROM tb_projeto_solicitacao_procedimento o WHERE o.cd_projeto_solicitacao = p_cd_projeto_solicitacao ORDER BY o.id_linha;
+END$$
+
+-- Empresas.Talbevex paged search: code, customer, account executive, presentation (submission) day, sent for
+-- approval, finished, page number, page size, sort, status. Table: the page; Table1: the total.
+CREATE OR REPLACE PROCEDURE pr_empresa_talbevex_projeto_solicitacao_seleciona_paginada(IN p_cd_projeto_solicitacao INT,
+  IN p_cd_cliente INT, IN p_cd_executivo_conta INT, IN p_dt_apresentacao DATETIME, IN p_fg_envia_aprovacao TINYINT(1),
+  IN p_fg_finalizado TINYINT(1), IN p_page INT, IN p_pagesize INT, IN p_sort VARCHAR(100), IN p_ind_status INT)
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  CALL pr_projeto_solicitacao_filtra(p_cd_cliente, p_cd_executivo_conta, NULL, p_dt_apresentacao, NULL, NULL,
+    p_fg_finalizado, p_fg_envia_aprovacao, NULL, NULL, p_cd_projeto_solicitacao, NULL);
+  DELETE t FROM tmp_projeto_solicitacao t JOIN tb_projeto_solicitacao s ON s.cd_projeto_solicitacao = t.cd_projeto_solicitacao
+   WHERE p_ind_status IS NOT NULL AND NOT (s.ind_status <=> p_ind_status);
+  SELECT s.* FROM vw_projeto_solicitacao s JOIN tmp_projeto_solicitacao t ON t.cd_projeto_solicitacao = s.cd_projeto_solicitacao
+   ORDER BY s.cd_projeto_solicitacao DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_projeto_solicitacao;
+END$$

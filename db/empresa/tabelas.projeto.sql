@@ -1,0 +1,161 @@
+-- Project requests, project development and formulas, formulation and costing (PRD1, PRD2, PRD3). Columns are
+-- named as the XML attributes the classes write (pr_xml_linha_grava copies an element's attributes into the
+-- columns of the same name); child rows kept whole from the XML carry an id_linha key.
+
+-- Project requests (PRD1): base, segment and company variants share these tables; the approval is kept on the
+-- request row.
+DROP TABLE IF EXISTS tb_projeto_solicitacao;
+CREATE TABLE tb_projeto_solicitacao (
+  cd_projeto_solicitacao INT AUTO_INCREMENT PRIMARY KEY,
+  cd_executivo_conta INT NULL,
+  cd_publico_alvo INT NULL,
+  cd_cliente INT NULL,
+  cd_cliente_terceirista INT NULL,
+  cd_endereco INT NULL,
+  cd_local_envio INT NULL,
+  cd_pessoa INT NULL,
+  cd_cargo INT NULL,
+  cd_telefone INT NULL,
+  cd_condicao_faturamento INT NULL,
+  dt_entrada DATETIME NULL,
+  dt_retorno_laboratorio DATETIME NULL,
+  dt_submissao DATETIME NULL,
+  ind_tipo_solicitacao INT NULL,
+  ind_tipo_modelo_projeto_solicitacao INT NULL,
+  fg_prioridade_normal TINYINT(1) NOT NULL DEFAULT 0,
+  dt_prioridade_urgencia DATETIME NULL,
+  ds_justificativa_urgencia VARCHAR(500) NULL,
+  fg_fatura_cliente TINYINT(1) NOT NULL DEFAULT 0,
+  ind_dolar INT NULL,
+  vlr_dolar DECIMAL(18,4) NULL,
+  fg_preco_icms TINYINT(1) NOT NULL DEFAULT 0,
+  ind_forma_entrega INT NULL,
+  fg_efetua_dosagem TINYINT(1) NOT NULL DEFAULT 0,
+  ds_observacao TEXT NULL,
+  fg_finalizado TINYINT(1) NOT NULL DEFAULT 0,
+  fg_envia_aprovacao TINYINT(1) NOT NULL DEFAULT 0,
+  ind_aprovacao_decisao INT NULL,
+  ind_aprovacao_tipo INT NULL,
+  ds_aprovacao_motivo VARCHAR(500) NULL,
+  ds_prazo_entrega VARCHAR(200) NULL,
+  ds_descricao_produto VARCHAR(200) NULL,
+  ds_codigo_cliente VARCHAR(50) NULL,
+  ind_transporte INT NULL,
+  ind_caracteristica INT NULL,
+  ind_tipo_produto INT NULL,
+  ds_estimativa_periodo VARCHAR(100) NULL,
+  nr_estimativa_mensal INT NULL,
+  ds_medida_peca VARCHAR(100) NULL,
+  nr_peso_peca DECIMAL(18,4) NULL,
+  fg_embalagem_pallet TINYINT(1) NOT NULL DEFAULT 0,
+  fg_embalagem_papelao TINYINT(1) NOT NULL DEFAULT 0,
+  fg_embalagem_plastico TINYINT(1) NOT NULL DEFAULT 0,
+  nr_quantidade_pallet INT NULL,
+  nr_quantidade_papelao INT NULL,
+  nr_quantidade_plastico INT NULL,
+  fg_desenvolvimento_ferramental TINYINT(1) NOT NULL DEFAULT 0,
+  fg_propriedade TINYINT(1) NOT NULL DEFAULT 0,
+  ds_nome_farramenta VARCHAR(100) NULL,
+  nr_quantidade_cavidades INT NULL,
+  vlr_preco_ferramenta DECIMAL(18,4) NULL,
+  fg_venda_molde TINYINT(1) NOT NULL DEFAULT 0,
+  fg_amortizacao_molde TINYINT(1) NOT NULL DEFAULT 0,
+  ds_desenhho_codigo VARCHAR(50) NULL,
+  ds_norma_codigo VARCHAR(50) NULL,
+  ds_plano_embalagem_codigo VARCHAR(50) NULL,
+  ds_desenho_revisao VARCHAR(50) NULL,
+  ds_norma_revisao VARCHAR(50) NULL,
+  ds_plano_embalagem_revisao VARCHAR(50) NULL,
+  dt_desenho DATETIME NULL,
+  dt_norma DATETIME NULL,
+  dt_plano_embalagem DATETIME NULL,
+  vlr_hora_molde DECIMAL(18,4) NULL,
+  ind_status INT NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_projeto_solicitacao_concorrente;
+CREATE TABLE tb_projeto_solicitacao_concorrente (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_projeto_solicitacao INT NOT NULL,
+  cd_concorrente INT NULL,
+  KEY (cd_projeto_solicitacao)
+);
+
+DROP TABLE IF EXISTS tb_projeto_solicitacao_briefing;
+CREATE TABLE tb_projeto_solicitacao_briefing (
+  cd_projeto_solicitacao_briefing INT AUTO_INCREMENT PRIMARY KEY,
+  cd_projeto_solicitacao INT NOT NULL,
+  cd_descricao_olfativa INT NULL,
+  cd_categoria_produto INT NULL,
+  cd_benchmark INT NULL,
+  nr_qtde_dosagem DECIMAL(18,6) NULL,
+  nr_sugestoes INT NULL,
+  vlr_preco_final DECIMAL(18,4) NULL,
+  ds_notas TEXT NULL,
+  nr_qtde_oleo DECIMAL(18,4) NULL,
+  ind_base_aplicacao INT NULL,
+  ds_nome_projeto VARCHAR(200) NULL,
+  vlr_potencial DECIMAL(18,4) NULL,
+  vlr_markup_categoria DECIMAL(18,4) NULL,
+  nr_qtde_potencial INT NULL,
+  ds_base_cliente VARCHAR(200) NULL,
+  vlr_laboratorio DECIMAL(18,4) NULL,
+  fg_imprime_dosagem_carta INT NULL,
+  ds_substrato VARCHAR(200) NULL,
+  fg_amostra_cliente TINYINT(1) NOT NULL DEFAULT 0,
+  ds_secagem VARCHAR(200) NULL,
+  ds_caminho_arquivo VARCHAR(300) NULL,
+  ds_padrao_cor VARCHAR(100) NULL,
+  cd_dominio_fator_brilho INT NULL,
+  ds_modo_aplicacao VARCHAR(200) NULL,
+  nr_codigo_cliente VARCHAR(50) NULL,
+  fg_preco_restrito TINYINT(1) NOT NULL DEFAULT 0,
+  nr_quantidade DECIMAL(18,4) NULL,
+  KEY (cd_projeto_solicitacao)
+);
+
+DROP TABLE IF EXISTS tb_projeto_solicitacao_briefing_tipo_produto;
+CREATE TABLE tb_projeto_solicitacao_briefing_tipo_produto (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_projeto_solicitacao_briefing INT NOT NULL,
+  cd_tipo_produto INT NULL,
+  KEY (cd_projeto_solicitacao_briefing)
+);
+
+-- Technical specification values of the briefings (Segmento Tinta), written with the request.
+DROP TABLE IF EXISTS tb_projeto_solicitacao_briefing_espec_tecnica;
+CREATE TABLE tb_projeto_solicitacao_briefing_espec_tecnica (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_projeto_solicitacao INT NOT NULL,
+  cd_projeto_solicitacao_briefing INT NULL,
+  cd_especificacao_tecnica INT NULL,
+  ds_valor_padrao VARCHAR(200) NULL,
+  KEY (cd_projeto_solicitacao)
+);
+
+-- Raw materials, mould materials and operations of a request (Empresas.Talbevex).
+DROP TABLE IF EXISTS tb_projeto_solicitacao_materia_prima;
+CREATE TABLE tb_projeto_solicitacao_materia_prima (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_projeto_solicitacao INT NOT NULL,
+  cd_materia_prima INT NULL,
+  nr_quantidade DECIMAL(18,4) NULL,
+  ds_observacoes VARCHAR(500) NULL,
+  ds_tipo_material VARCHAR(100) NULL,
+  KEY (cd_projeto_solicitacao)
+);
+
+DROP TABLE IF EXISTS tb_projeto_solicitacao_materia_prima_molde;
+CREATE TABLE tb_projeto_solicitacao_materia_prima_molde LIKE tb_projeto_solicitacao_materia_prima;
+
+DROP TABLE IF EXISTS tb_projeto_solicitacao_procedimento;
+CREATE TABLE tb_projeto_solicitacao_procedimento (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_projeto_solicitacao INT NOT NULL,
+  cd_segmento_usinagem_maquina INT NULL,
+  ds_caracteristicas VARCHAR(500) NULL,
+  nr_quantidade_pecas DECIMAL(18,4) NULL,
+  KEY (cd_projeto_solicitacao)
+);
