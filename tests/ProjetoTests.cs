@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using Xunit;
+using Autopeca = lormero.Negocio.Segmento.Autopeca;
 using Talbevex = lormero.Negocio.Empresas.Talbevex;
 using Terceirista = lormero.Negocio.Segmento.Terceirista;
 using Tinta = lormero.Negocio.Segmento.Tinta;
@@ -105,6 +106,96 @@ namespace lormero.Negocio.Tests
                 Assert.Equal("Prensagem", ((DataRow)Assert.Single(talbevexLida.Operacoes.Rows))["ds_caracteristicas"]);
                 DataSet paginaTalbevex = talbevexLida.Pesquisar(int.MinValue, cliente + 1, int.MinValue, DateTime.MinValue, false, false, 1, 10, null, int.MinValue);
                 Assert.Equal(cdTalbevex, Convert.ToInt32(((DataRow)Assert.Single(paginaTalbevex.Tables[0].Rows))["cd_projeto_solicitacao"]));
+                Talbevex.clsDesenvolvimentoProjeto desenvolvimento = new Talbevex.clsDesenvolvimentoProjeto { CodigoProjetoSolicitacao = cdTalbevex,
+                    CriteriosQualidade = new DataTable(), MateriaisModelagem = new DataTable(), MateriaisFormagem = new DataTable(), MateriaisTapecaria = new DataTable(),
+                    MateriaisFinalizacao = new DataTable(), MateriaisEmbalagem = new DataTable(), OperacoesTapecaria = new DataTable(), OperacoesFormagem = new DataTable() };
+                DataSet estrutura = talbevexLida.RetornaEstrutura(desenvolvimento.Inserir(1));
+                Assert.Equal("Palmilha", ((DataRow)Assert.Single(estrutura.Tables[0].Rows))["ds_descricao_produto"]);
+                Assert.Equal(11, Convert.ToInt32(((DataRow)Assert.Single(estrutura.Tables[1].Rows))["cd_materia_prima"]));
+                Assert.Single(estrutura.Tables[3].Rows);
+            });
+        }
+
+        [Fact]
+        public void DesenvolvimentoComFormulaDeDoisIngredientesEMaquinaGravaCarregaCopiaTrocaEVersiona()
+        {
+            Sessao.Executar(() =>
+            {
+                string marca = DateTime.Now.Ticks.ToString();
+                int solicitacao = (int)(DateTime.Now.Ticks % 100000000);
+                int aco = new Terceirista.clsMateriaPrima { CodigoMateriaPrima = "ACO" + marca, DescricaoMateriaPrima = "Barra de aço" }.Inserir(1, true);
+                int latao = new Terceirista.clsMateriaPrima { CodigoMateriaPrima = "LAT" + marca, DescricaoMateriaPrima = "Barra de latão" }.Inserir(1, true);
+                int bronze = new Terceirista.clsMateriaPrima { CodigoMateriaPrima = "BRO" + marca, DescricaoMateriaPrima = "Barra de bronze" }.Inserir(1, true);
+
+                Usinagem.clsDesenvolvimentoProjetoFormula formula = new Usinagem.clsDesenvolvimentoProjetoFormula { CodigoProjetoSolicitacao = solicitacao, Dimensional = "30x200" };
+                formula.MateriasPrimas.Add(new Usinagem.clsDesenvolvimentoProjetoFormulaIngrediente { CodigoMateriaPrima = aco, QuantidadeKg = 1.2m });
+                formula.MateriasPrimas.Add(new Usinagem.clsDesenvolvimentoProjetoFormulaIngrediente { CodigoMateriaPrima = latao, QuantidadeKg = 0.3m });
+                formula.Maquinas.Add(new Usinagem.clsDesenvolvimentoProjetoFormulaMaquina { CodigoMaquina = 4, QuantidadeHorasMaquina = 1.5m, Procedimento = "Torneamento" });
+                int codigo = Convert.ToInt32(formula.Inserir(1));
+
+                Usinagem.clsDesenvolvimentoProjetoFormula lida = new Usinagem.clsDesenvolvimentoProjetoFormula();
+                lida.Carregar(codigo);
+                Assert.Equal("30x200", lida.Dimensional);
+                Assert.Equal(2, lida.MateriasPrimas.Count);
+                Assert.Equal(0.3m, ((Usinagem.clsDesenvolvimentoProjetoFormulaIngrediente)lida.MateriasPrimas[1]).QuantidadeKg);
+                Usinagem.clsDesenvolvimentoProjetoFormulaMaquina maquina = (Usinagem.clsDesenvolvimentoProjetoFormulaMaquina)Assert.Single(lida.Maquinas);
+                Assert.Equal("Torneamento", maquina.Procedimento);
+                Assert.Equal(1.5m, maquina.QuantidadeHorasMaquina);
+                lida.Alterar(1);
+
+                clsDesenvolvimentoProjeto desenvolvimento = new Usinagem.clsDesenvolvimentoProjeto();
+                Assert.Equal(codigo, Convert.ToInt32(((DataRow)Assert.Single(desenvolvimento.Pesquisar(solicitacao, int.MinValue).Tables[0].Rows))["cd_projeto_desenvolvimento"]));
+                clsDesenvolvimentoProjetoFormulaIngrediente ingrediente = new clsDesenvolvimentoProjetoFormulaIngrediente();
+                ingrediente.Carregar(codigo, latao);
+                Assert.Equal("Barra de latão", ingrediente.DescricaoMateriaPrima);
+
+                // The product's formula is copied to another product, and a raw material swapped in the copy only.
+                int origem = new clsProduto { NumeroCodigoProduto = "EX" + marca, NomeProduto = "Eixo", CodigoProjetoDesenvolvimento = codigo }.Inserir(1, true);
+                int destino = new clsProduto { NumeroCodigoProduto = "EY" + marca, NomeProduto = "Eixo longo" }.Inserir(1, true);
+                desenvolvimento.CopiaFormula(origem, destino, 1);
+                clsProduto copia = new clsProduto();
+                copia.Carregar(destino);
+                Assert.NotEqual(codigo, copia.CodigoProjetoDesenvolvimento);
+                desenvolvimento.TrocaMateriaPrima(destino, latao, bronze, int.MinValue, int.MinValue, 1);
+                DataTable ingredientesCopia = ingrediente.Pesquisar(copia.CodigoProjetoDesenvolvimento, int.MinValue);
+                Assert.Equal(new[] { aco, bronze }, ingredientesCopia.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["cd_materia_prima"])).ToArray());
+                Assert.Single(ingrediente.Pesquisar(codigo, latao).Rows);
+
+                // Each save kept a version: the first is deleted, the second becomes the ANVISA standard.
+                Assert.Equal(2, desenvolvimento.PesquisarHistorico(codigo, int.MinValue).Tables[0].Rows.Count);
+                desenvolvimento.ExcluirVersao(codigo, 1, 1);
+                desenvolvimento.AtualizarPadraoAnvisa(codigo, 2, 1);
+                DataRow versao = (DataRow)Assert.Single(desenvolvimento.PesquisarHistorico(codigo, int.MinValue).Tables[0].Rows);
+                Assert.Equal(2, Convert.ToInt32(versao["nr_versao"]));
+                Assert.True(Convert.ToBoolean(versao["fg_padrao_anvisa"]));
+                Assert.Equal(1, desenvolvimento.PesquisarHistoricoMaquina(codigo, 2).Tables[1].Rows.Count);
+            });
+        }
+
+        [Fact]
+        public void DesenvolvimentoAutopecaComIngredientesEMaquinaNoProdutoGravaECarrega()
+        {
+            Sessao.Executar(() =>
+            {
+                string marca = DateTime.Now.Ticks.ToString();
+                int borracha = new Terceirista.clsMateriaPrima { CodigoMateriaPrima = "BOR" + marca, DescricaoMateriaPrima = "Borracha" }.Inserir(1, true);
+                int aco = new Terceirista.clsMateriaPrima { CodigoMateriaPrima = "ACO" + marca, DescricaoMateriaPrima = "Aço mola" }.Inserir(1, true);
+
+                Autopeca.clsDesenvolvimentoProjetoFormula formula = new Autopeca.clsDesenvolvimentoProjetoFormula { PrecoFinal = 99.9m };
+                formula.Produto.DesenvolvimentoProjetoFormulaIngrediente.Add(0, new Autopeca.clsDesenvolvimentoProjetoFormulaIngrediente { CodigoMateriaPrima = borracha, Porcentagem = 60m });
+                formula.Produto.DesenvolvimentoProjetoFormulaIngrediente.Add(1, new Autopeca.clsDesenvolvimentoProjetoFormulaIngrediente { CodigoMateriaPrima = aco, Porcentagem = 40m });
+                formula.Produto.DesenvolvimentoProjetoFormulaMaquina.Add(0, new Autopeca.clsDesenvolvimentoProjetoFormulaMaquina { CodigoMaquina = 4, QuantidadeHorasMaquina = 2m });
+                int codigo = Convert.ToInt32(formula.Inserir(1));
+
+                Autopeca.clsDesenvolvimentoProjetoFormula lida = new Autopeca.clsDesenvolvimentoProjetoFormula();
+                lida.Carregar(codigo);
+                Assert.Equal(99.9m, lida.PrecoFinal);
+                Assert.Equal(2, lida.Produto.DesenvolvimentoProjetoFormulaIngrediente.Count);
+                Assert.Equal(40m, lida.Produto.DesenvolvimentoProjetoFormulaIngrediente[1].Porcentagem);
+                Assert.Equal(2m, lida.Produto.DesenvolvimentoProjetoFormulaMaquina[0].QuantidadeHorasMaquina);
+                Autopeca.clsDesenvolvimentoProjetoFormulaIngrediente ingrediente = new Autopeca.clsDesenvolvimentoProjetoFormulaIngrediente();
+                ingrediente.Carregar(codigo, borracha);
+                Assert.Equal("Borracha", ingrediente.DescricaoMateriaPrima);
             });
         }
     }

@@ -30,6 +30,38 @@ CREATE OR REPLACE VIEW vw_projeto_solicitacao_briefing AS SELECT b.*,
     CAST(NULL AS CHAR) AS ds_dominio_paleta_cor, CAST(NULL AS CHAR) AS ds_dominio_fator_brilho
   FROM tb_projeto_solicitacao_briefing b;
 
+-- Development header with the request code and the product whose formula it is (tb_produto.cd_projeto_desenvolvimento).
+CREATE OR REPLACE VIEW vw_projeto_desenvolvimento AS SELECT d.*,
+    CAST(d.cd_projeto_solicitacao AS CHAR) AS nr_codigo_projeto_solicitacao,
+    (SELECT cp.ds_categoria_produto FROM tb_categoria_produto cp WHERE cp.cd_categoria_produto = d.cd_categoria_produto) AS ds_categoria_produto,
+    p.cd_produto, p.nr_codigo_produto, p.ds_produto, p.ds_codigo_barra, p.fg_ativo, p.vlr_custo_total, p.cd_ncm,
+    p.cd_icms_origem_mercadoria, p.cd_unidade_medida, p.vlr_preco_custo, p.vlr_preco_venda, p.nr_estoque_minimo,
+    p.fg_qualidade, p.ds_enderecamento, p.ds_observacao,
+    -- product columns Segmento.Autopeca reads that tb_produto does not keep
+    NULL AS ds_descricao_produto_ingles, NULL AS ds_descricao_produto_espanhol, NULL AS vlr_preco_venda_tabela,
+    NULL AS nr_estoque_maximo, NULL AS ds_ncm, NULL AS ds_arq_imagem, NULL AS nr_peso_especifico, NULL AS ds_cor,
+    NULL AS fg_estufar, NULL AS nr_cavidades_peca, NULL AS cd_tipo_de_producao, NULL AS nr_peso_produto_bruto,
+    NULL AS nr_peso_produto, NULL AS cd_cavidades_ativas, NULL AS fg_existe_diretorio, NULL AS fg_insumo_interno,
+    NULL AS nr_cubagem_altura, NULL AS nr_cubagem_comprimento, NULL AS nr_cubagem_largura, NULL AS vlr_preco_venda_euro,
+    NULL AS vlr_preco_venda_dolar, NULL AS ds_maquinas_producao
+  FROM tb_projeto_desenvolvimento d
+  LEFT JOIN tb_produto p ON p.cd_produto = (SELECT MIN(p2.cd_produto) FROM tb_produto p2 WHERE p2.cd_projeto_desenvolvimento = d.cd_projeto_desenvolvimento);
+
+-- Formula ingredients with the raw-material columns the ingredient classes read (fg_embalagem as a number).
+CREATE OR REPLACE VIEW vw_projeto_desenvolvimento_ingrediente AS SELECT i.*,
+    mp.nr_codigo_materia_prima, mp.ds_materia_prima, CAST(NULL AS CHAR) AS ds_categoria_produto, mp.vlr_preco_venda,
+    mp.ind_indexado, CAST(mp.fg_embalagem AS INT) AS fg_embalagem, mp.cd_icms_origem_mercadoria,
+    CAST(NULL AS DECIMAL(18,4)) AS vlr_custo_total, CAST(NULL AS CHAR) AS ds_unidade_medida,
+    (SELECT md.nr_codigo_materia_prima FROM tb_materia_prima md WHERE md.cd_materia_prima = i.cd_materia_prima_diluicao) AS nr_codigo_materia_prima_diluicao
+  FROM tb_projeto_desenvolvimento_ingrediente i LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = i.cd_materia_prima;
+
+-- Formula machines with the machine name under the names the machine classes read.
+CREATE OR REPLACE VIEW vw_projeto_desenvolvimento_maquina AS SELECT m.*,
+    mq.ds_nome AS ds_maquina, mq.ds_nome, mq.ds_nome AS ds_maquina_completa,
+    NULL AS cd_projeto_desenvolvimento_operacoes_formagem, NULL AS cd_projeto_desenvolvimento_operacoes_tapecaria
+  FROM tb_projeto_desenvolvimento_maquina m
+  LEFT JOIN tb_segmento_usinagem_maquina mq ON mq.cd_segmento_usinagem_maquina = m.cd_segmento_usinagem_maquina;
+
 DELIMITER $$
 
 -- ===================================================================== project requests (PRD1)
@@ -244,4 +276,238 @@ BEGIN
   SELECT s.* FROM vw_projeto_solicitacao s JOIN tmp_projeto_solicitacao t ON t.cd_projeto_solicitacao = s.cd_projeto_solicitacao
    ORDER BY s.cd_projeto_solicitacao DESC LIMIT v_inicio, v_tamanho;
   SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_projeto_solicitacao;
+END$$
+
+-- Empresas.Talbevex.clsSolicitacaoProjeto.RetornaEstrutura: the structure of the development's request (the
+-- request, its raw materials, mould materials and operations).
+CREATE OR REPLACE PROCEDURE pr_empresa_talbevex_relatorio_projeto(IN p_cd_projeto_desenvolvimento INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT (SELECT d.cd_projeto_solicitacao FROM tb_projeto_desenvolvimento d
+                             WHERE d.cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento);
+  CALL pr_empresa_talbevex_projeto_solicitacao_seleciona(v_cd);
+END$$
+
+-- ===================================================================== project development and formulas (PRD2)
+
+-- Copies the formula (ingredients and machines) of a development into a new version.
+CREATE OR REPLACE PROCEDURE pr_projeto_desenvolvimento_versao_grava(IN p_cd INT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_versao INT DEFAULT (SELECT IFNULL(MAX(nr_versao), 0) + 1 FROM tb_projeto_desenvolvimento_versao
+                                 WHERE cd_projeto_desenvolvimento = p_cd);
+  INSERT INTO tb_projeto_desenvolvimento_versao (cd_projeto_desenvolvimento, nr_versao, cd_usuario_inclusao)
+  VALUES (p_cd, v_versao, p_cd_usuario);
+  DROP TEMPORARY TABLE IF EXISTS tmp_versao;
+  CREATE TEMPORARY TABLE tmp_versao AS SELECT * FROM tb_projeto_desenvolvimento_ingrediente WHERE cd_projeto_desenvolvimento = p_cd;
+  UPDATE tmp_versao SET id_linha = NULL;
+  ALTER TABLE tmp_versao MODIFY id_linha INT NULL, ADD nr_versao INT NOT NULL DEFAULT 0 AFTER cd_projeto_desenvolvimento;
+  UPDATE tmp_versao SET nr_versao = v_versao, id_linha = NULL;
+  INSERT INTO tb_projeto_desenvolvimento_ingrediente_versao SELECT * FROM tmp_versao;
+  DROP TEMPORARY TABLE tmp_versao;
+  CREATE TEMPORARY TABLE tmp_versao AS SELECT * FROM tb_projeto_desenvolvimento_maquina WHERE cd_projeto_desenvolvimento = p_cd;
+  ALTER TABLE tmp_versao MODIFY id_linha INT NULL, ADD nr_versao INT NOT NULL DEFAULT 0 AFTER cd_projeto_desenvolvimento;
+  UPDATE tmp_versao SET nr_versao = v_versao, id_linha = NULL;
+  INSERT INTO tb_projeto_desenvolvimento_maquina_versao SELECT * FROM tmp_versao;
+  DROP TEMPORARY TABLE tmp_versao;
+END$$
+
+-- Writes a development's XML: the header element at p_raiz, and the ingredient and machine elements found under it
+-- (directly, or under its product element); then keeps the formula as a new version. p_cd NULL inserts.
+CREATE OR REPLACE PROCEDURE pr_projeto_desenvolvimento_grava(IN p_xml LONGTEXT, IN p_raiz VARCHAR(100), IN p_cd_usuario INT, INOUT p_cd INT)
+BEGIN
+  IF p_cd IS NULL THEN
+    INSERT INTO tb_projeto_desenvolvimento (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET p_cd = LAST_INSERT_ID();
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, p_raiz, 'tb_projeto_desenvolvimento', 'cd_projeto_desenvolvimento', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, CONCAT(p_raiz, '//dado_projeto_desenvolvimento_ingrediente'), 'tb_projeto_desenvolvimento_ingrediente', 'cd_projeto_desenvolvimento', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, CONCAT(p_raiz, '//dado_projeto_desenvolvimento_maquina'), 'tb_projeto_desenvolvimento_maquina', 'cd_projeto_desenvolvimento', p_cd);
+  CALL pr_projeto_desenvolvimento_versao_grava(p_cd, p_cd_usuario);
+END$$
+
+-- The _inclui procedures return the new code; the _altera ones the code they saved.
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_projeto_desenvolvimento_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_projeto_desenvolvimento_grava(p_xml, '/xml/dados_projeto_desenvolvimento/dado_projeto_desenvolvimento', p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_projeto_desenvolvimento;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_projeto_desenvolvimento_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT ExtractValue(p_xml, '/xml/dados_projeto_desenvolvimento/dado_projeto_desenvolvimento/@cd_projeto_desenvolvimento');
+  CALL pr_projeto_desenvolvimento_grava(p_xml, '/xml/dados_projeto_desenvolvimento/dado_projeto_desenvolvimento', p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_projeto_desenvolvimento;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_autopeca_projeto_desenvolvimento_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_projeto_desenvolvimento_grava(p_xml, '/xml/dado_projeto_desenvolvimento', p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_projeto_desenvolvimento;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_autopeca_projeto_desenvolvimento_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT ExtractValue(p_xml, '/xml/dado_projeto_desenvolvimento/@cd_projeto_desenvolvimento');
+  CALL pr_projeto_desenvolvimento_grava(p_xml, '/xml/dado_projeto_desenvolvimento', p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_projeto_desenvolvimento;
+END$$
+
+-- Empresas.Talbevex.clsDesenvolvimentoProjeto.Inserir: the header (its request and the columns kept here).
+CREATE OR REPLACE PROCEDURE pr_empresa_talbevex_projeto_desenvolvimento_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_segmento_autopeca_projeto_desenvolvimento_inclui(p_xml, p_cd_usuario);
+END$$
+
+-- The developments of a request and briefing, or the one development in the third slot (whatever the first two
+-- hold: Segmento.Usinagem Carregar passes 2 there). Table: developments; Table1: their ingredients; Table2: their
+-- machines; Table3: quality items (none kept for a development here).
+CREATE OR REPLACE PROCEDURE pr_projeto_desenvolvimento_seleciona(IN p_cd_projeto_solicitacao INT,
+  IN p_cd_projeto_solicitacao_briefing INT, IN p_cd_projeto_desenvolvimento INT)
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_projeto_desenvolvimento;
+  CREATE TEMPORARY TABLE tmp_projeto_desenvolvimento AS
+  SELECT d.cd_projeto_desenvolvimento FROM tb_projeto_desenvolvimento d
+   WHERE (p_cd_projeto_desenvolvimento IS NOT NULL AND d.cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento)
+      OR (p_cd_projeto_desenvolvimento IS NULL
+          AND (p_cd_projeto_solicitacao IS NULL OR d.cd_projeto_solicitacao = p_cd_projeto_solicitacao)
+          AND (p_cd_projeto_solicitacao_briefing IS NULL OR d.cd_projeto_solicitacao_briefing = p_cd_projeto_solicitacao_briefing));
+  SELECT d.* FROM vw_projeto_desenvolvimento d JOIN tmp_projeto_desenvolvimento t ON t.cd_projeto_desenvolvimento = d.cd_projeto_desenvolvimento
+   ORDER BY d.cd_projeto_desenvolvimento;
+  SELECT i.* FROM vw_projeto_desenvolvimento_ingrediente i JOIN tmp_projeto_desenvolvimento t ON t.cd_projeto_desenvolvimento = i.cd_projeto_desenvolvimento
+   ORDER BY i.id_linha;
+  SELECT m.* FROM vw_projeto_desenvolvimento_maquina m JOIN tmp_projeto_desenvolvimento t ON t.cd_projeto_desenvolvimento = m.cd_projeto_desenvolvimento
+   ORDER BY m.id_linha;
+  SELECT CAST(NULL AS INT) AS cd_qualidade_item FROM DUAL WHERE FALSE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_projeto_desenvolvimento_seleciona(IN p_cd_projeto_solicitacao INT,
+  IN p_cd_projeto_solicitacao_briefing INT, IN p_cd_projeto_desenvolvimento INT)
+BEGIN
+  CALL pr_projeto_desenvolvimento_seleciona(p_cd_projeto_solicitacao, p_cd_projeto_solicitacao_briefing, p_cd_projeto_desenvolvimento);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_autopeca_projeto_desenvolvimento_seleciona(IN p_cd_projeto_solicitacao INT,
+  IN p_cd_projeto_solicitacao_briefing INT, IN p_cd_projeto_desenvolvimento INT)
+BEGIN
+  CALL pr_projeto_desenvolvimento_seleciona(p_cd_projeto_solicitacao, p_cd_projeto_solicitacao_briefing, p_cd_projeto_desenvolvimento);
+END$$
+
+-- The ingredients of a development (all, or the one raw material given), for each ingredient class.
+CREATE OR REPLACE PROCEDURE pr_projeto_desenvolvimento_ingrediente_seleciona(IN p_cd_projeto_desenvolvimento INT, IN p_cd_materia_prima INT)
+BEGIN
+  SELECT i.* FROM vw_projeto_desenvolvimento_ingrediente i
+   WHERE i.cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento
+     AND (p_cd_materia_prima IS NULL OR i.cd_materia_prima = p_cd_materia_prima)
+   ORDER BY i.id_linha;
+END$$
+
+-- pr_segmento_usinagem_projeto_desenvolvimento_ingrediente_seleciona (a name over 64 characters: see SqlHelper.NomeProcedure)
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_projeto_desenvolvimento_ingredient_56f0d551(IN p_cd_projeto_desenvolvimento INT, IN p_cd_materia_prima INT)
+BEGIN
+  CALL pr_projeto_desenvolvimento_ingrediente_seleciona(p_cd_projeto_desenvolvimento, p_cd_materia_prima);
+END$$
+
+-- pr_segmento_autopeca_projeto_desenvolvimento_ingrediente_seleciona (a name over 64 characters: see SqlHelper.NomeProcedure)
+CREATE OR REPLACE PROCEDURE pr_segmento_autopeca_projeto_desenvolvimento_ingredient_aab7becd(IN p_cd_projeto_desenvolvimento INT, IN p_cd_materia_prima INT)
+BEGIN
+  CALL pr_projeto_desenvolvimento_ingrediente_seleciona(p_cd_projeto_desenvolvimento, p_cd_materia_prima);
+END$$
+
+-- The machines of a development (all, or the one machine given).
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_projeto_desenvolvimento_maquina_seleciona(IN p_cd_projeto_desenvolvimento INT, IN p_cd_maquina INT)
+BEGIN
+  SELECT m.* FROM vw_projeto_desenvolvimento_maquina m
+   WHERE m.cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento
+     AND (p_cd_maquina IS NULL OR m.cd_segmento_usinagem_maquina = p_cd_maquina)
+   ORDER BY m.id_linha;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_projeto_desenvolvimento_maquina_seleciona(IN p_cd_projeto_desenvolvimento INT, IN p_cd_maquina INT)
+BEGIN
+  CALL pr_segmento_usinagem_projeto_desenvolvimento_maquina_seleciona(p_cd_projeto_desenvolvimento, p_cd_maquina);
+END$$
+
+-- clsDesenvolvimentoProjeto.PesquisarHistorico/PesquisarHistoricoMaquina: the versions of a development (or the one
+-- given) with, in Table1, their ingredients or machines.
+CREATE OR REPLACE PROCEDURE pr_projeto_desenvolvimento_versao_seleciona(IN p_cd_projeto_desenvolvimento INT, IN p_nr_versao INT)
+BEGIN
+  SELECT v.* FROM tb_projeto_desenvolvimento_versao v
+   WHERE v.cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento AND (p_nr_versao IS NULL OR v.nr_versao = p_nr_versao)
+   ORDER BY v.nr_versao;
+  SELECT i.*, mp.nr_codigo_materia_prima, mp.ds_materia_prima FROM tb_projeto_desenvolvimento_ingrediente_versao i
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = i.cd_materia_prima
+   WHERE i.cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento AND (p_nr_versao IS NULL OR i.nr_versao = p_nr_versao)
+   ORDER BY i.nr_versao, i.id_linha;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_projeto_desenvolvimento_maquina_versao_seleciona(IN p_cd_projeto_desenvolvimento INT, IN p_nr_versao INT)
+BEGIN
+  SELECT v.* FROM tb_projeto_desenvolvimento_versao v
+   WHERE v.cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento AND (p_nr_versao IS NULL OR v.nr_versao = p_nr_versao)
+   ORDER BY v.nr_versao;
+  SELECT m.*, mq.ds_nome AS ds_maquina FROM tb_projeto_desenvolvimento_maquina_versao m
+    LEFT JOIN tb_segmento_usinagem_maquina mq ON mq.cd_segmento_usinagem_maquina = m.cd_segmento_usinagem_maquina
+   WHERE m.cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento AND (p_nr_versao IS NULL OR m.nr_versao = p_nr_versao)
+   ORDER BY m.nr_versao, m.id_linha;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_projeto_desenvolvimento_versao_exclui(IN p_cd_projeto_desenvolvimento INT, IN p_nr_versao INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_projeto_desenvolvimento_ingrediente_versao WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento AND nr_versao = p_nr_versao;
+  DELETE FROM tb_projeto_desenvolvimento_maquina_versao WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento AND nr_versao = p_nr_versao;
+  DELETE FROM tb_projeto_desenvolvimento_versao WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento AND nr_versao = p_nr_versao;
+END$$
+
+-- clsDesenvolvimentoProjeto.AtualizarPadraoAnvisa: the version given becomes the development's ANVISA standard.
+-- pr_segmento_terceirista_projeto_desenvolvimento_altera_padrao_anvisa (a name over 64 characters: see SqlHelper.NomeProcedure)
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_projeto_desenvolvimento_altera__87f3d5eb(IN p_cd_projeto_desenvolvimento INT,
+  IN p_nr_versao INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_projeto_desenvolvimento_versao SET fg_padrao_anvisa = (nr_versao = p_nr_versao)
+   WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento;
+END$$
+
+-- clsDesenvolvimentoProjeto.CopiaFormula: the destination product gets a copy of the origin product's development
+-- (header, ingredients and machines) as its formula.
+CREATE OR REPLACE PROCEDURE pr_projeto_desenvolvimento_copia_projeto(IN p_cd_produto_origem INT, IN p_cd_produto_destino INT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_origem INT DEFAULT (SELECT cd_projeto_desenvolvimento FROM tb_produto WHERE cd_produto = p_cd_produto_origem);
+  DECLARE v_novo INT;
+  IF v_origem IS NULL THEN
+    SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'O produto de origem nao tem formula.';
+  END IF;
+  DROP TEMPORARY TABLE IF EXISTS tmp_copia;
+  CREATE TEMPORARY TABLE tmp_copia AS SELECT * FROM tb_projeto_desenvolvimento WHERE cd_projeto_desenvolvimento = v_origem;
+  ALTER TABLE tmp_copia MODIFY cd_projeto_desenvolvimento INT NULL;
+  UPDATE tmp_copia SET cd_projeto_desenvolvimento = NULL, cd_usuario_inclusao = p_cd_usuario, dt_inclusao = NOW();
+  INSERT INTO tb_projeto_desenvolvimento SELECT * FROM tmp_copia;
+  SET v_novo = LAST_INSERT_ID();
+  DROP TEMPORARY TABLE tmp_copia;
+  CREATE TEMPORARY TABLE tmp_copia AS SELECT * FROM tb_projeto_desenvolvimento_ingrediente WHERE cd_projeto_desenvolvimento = v_origem;
+  ALTER TABLE tmp_copia MODIFY id_linha INT NULL;
+  UPDATE tmp_copia SET id_linha = NULL, cd_projeto_desenvolvimento = v_novo;
+  INSERT INTO tb_projeto_desenvolvimento_ingrediente SELECT * FROM tmp_copia;
+  DROP TEMPORARY TABLE tmp_copia;
+  CREATE TEMPORARY TABLE tmp_copia AS SELECT * FROM tb_projeto_desenvolvimento_maquina WHERE cd_projeto_desenvolvimento = v_origem;
+  ALTER TABLE tmp_copia MODIFY id_linha INT NULL;
+  UPDATE tmp_copia SET id_linha = NULL, cd_projeto_desenvolvimento = v_novo;
+  INSERT INTO tb_projeto_desenvolvimento_maquina SELECT * FROM tmp_copia;
+  DROP TEMPORARY TABLE tmp_copia;
+  UPDATE tb_produto SET cd_projeto_desenvolvimento = v_novo WHERE cd_produto = p_cd_produto_destino;
+  CALL pr_projeto_desenvolvimento_versao_grava(v_novo, p_cd_usuario);
+END$$
+
+-- clsDesenvolvimentoProjeto.TrocaMateriaPrima: in the formulas of the product given, or of the products whose codes
+-- lie between the origin and destination product codes, the origin raw material is replaced by the destination one.
+CREATE OR REPLACE PROCEDURE pr_projeto_desenvolvimento_troca_materia_prima(IN p_cd_produto INT, IN p_cd_materia_prima_origem INT,
+  IN p_cd_materia_prima_destino INT, IN p_cd_produto_origem INT, IN p_cd_produto_destino INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_projeto_desenvolvimento_ingrediente i
+    JOIN tb_produto p ON p.cd_projeto_desenvolvimento = i.cd_projeto_desenvolvimento
+     SET i.cd_materia_prima = p_cd_materia_prima_destino
+   WHERE i.cd_materia_prima = p_cd_materia_prima_origem
+     AND (p_cd_produto IS NULL OR p.cd_produto = p_cd_produto)
+     AND (p_cd_produto_origem IS NULL OR p.cd_produto >= p_cd_produto_origem)
+     AND (p_cd_produto_destino IS NULL OR p.cd_produto <= p_cd_produto_destino);
 END$$

@@ -159,3 +159,108 @@ CREATE TABLE tb_projeto_solicitacao_procedimento (
   nr_quantidade_pecas DECIMAL(18,4) NULL,
   KEY (cd_projeto_solicitacao)
 );
+
+-- Project developments (PRD2): one formula per row, for every segment and company; the formula's ingredients
+-- and machines, and a copy of both at each save (the versions).
+DROP TABLE IF EXISTS tb_projeto_desenvolvimento;
+CREATE TABLE tb_projeto_desenvolvimento (
+  cd_projeto_desenvolvimento INT AUTO_INCREMENT PRIMARY KEY,
+  cd_projeto_solicitacao INT NULL,
+  cd_projeto_solicitacao_briefing INT NULL,
+  vlr_custo_materia_prima DECIMAL(18,4) NULL,
+  nr_perc_markup DECIMAL(18,4) NULL,
+  fg_selecionado TINYINT(1) NOT NULL DEFAULT 0,
+  fg_finalizado TINYINT(1) NOT NULL DEFAULT 0,
+  fg_conjunto TINYINT(1) NOT NULL DEFAULT 0,
+  nr_conjunto VARCHAR(50) NULL,
+  ds_aplicacao VARCHAR(200) NULL,
+  ds_nome_empresa VARCHAR(200) NULL,
+  cd_categoria_produto INT NULL,
+  cd_tipo_produto INT NULL,
+  nr_dureza INT NULL,
+  nr_condutividade INT NULL,
+  nr_dureza_minima INT NULL,
+  nr_dureza_maxima INT NULL,
+  nr_condutividade_minima INT NULL,
+  nr_condutividade_maxima INT NULL,
+  ds_dimensional VARCHAR(200) NULL,
+  ds_nome_arquivo VARCHAR(300) NULL,
+  ds_nome_projeto VARCHAR(200) NULL,
+  vlr_mao_obra DECIMAL(18,4) NULL,
+  vlr_preco_final DECIMAL(18,4) NULL,
+  vlr_custo_maquina DECIMAL(18,4) NULL,
+  ds_letra_cor VARCHAR(10) NULL,
+  ds_letra_linha VARCHAR(10) NULL,
+  ds_observacao_amostra VARCHAR(500) NULL,
+  nr_caixa_amostra INT NULL,
+  fg_estrutura_finalizada TINYINT(1) NOT NULL DEFAULT 0,
+  nr_molde VARCHAR(50) NULL,
+  nr_produto_reciclado DECIMAL(18,4) NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_projeto_desenvolvimento_ingrediente;
+CREATE TABLE tb_projeto_desenvolvimento_ingrediente (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_projeto_desenvolvimento INT NOT NULL,
+  cd_materia_prima INT NULL,
+  nr_ordem INT NULL,
+  ind_tipo INT NULL,
+  nr_perc_materia_prima DECIMAL(18,6) NULL,
+  vlr_formula DECIMAL(18,4) NULL,
+  ds_procedimento VARCHAR(500) NULL,
+  ds_fase VARCHAR(50) NULL,
+  nr_quantidade_perda DECIMAL(18,4) NULL,
+  cd_unidade_medida INT NULL,
+  fg_fornecido_cliente TINYINT(1) NOT NULL DEFAULT 0,
+  nr_quantidade_mm DECIMAL(18,4) NULL,
+  nr_quantidade_kg DECIMAL(18,4) NULL,
+  vlr_peso_metro DECIMAL(18,4) NULL,
+  cd_materia_prima_diluicao INT NULL,
+  nr_perc_diluicao DECIMAL(18,6) NULL,
+  KEY (cd_projeto_desenvolvimento)
+);
+
+DROP TABLE IF EXISTS tb_projeto_desenvolvimento_maquina;
+CREATE TABLE tb_projeto_desenvolvimento_maquina (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_projeto_desenvolvimento INT NOT NULL,
+  cd_segmento_usinagem_maquina INT NULL,
+  nr_ordem INT NULL,
+  nr_setup_minutos DECIMAL(18,4) NULL,
+  nr_quantidade_horas_maquina DECIMAL(18,4) NULL,
+  ds_procedimento VARCHAR(500) NULL,
+  ds_fase VARCHAR(50) NULL,
+  vlr_custo_maquina DECIMAL(18,4) NULL,
+  vlr_custo_setup_padrao DECIMAL(18,4) NULL,
+  dt_setup_padrao INT NULL,
+  vlr_custo_hora_maquina DECIMAL(18,4) NULL,
+  nr_quantidade_operadores INT NULL,
+  KEY (cd_projeto_desenvolvimento)
+);
+
+DROP TABLE IF EXISTS tb_projeto_desenvolvimento_versao;
+CREATE TABLE tb_projeto_desenvolvimento_versao (
+  cd_projeto_desenvolvimento INT NOT NULL,
+  nr_versao INT NOT NULL,
+  fg_padrao_anvisa TINYINT(1) NOT NULL DEFAULT 0,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  PRIMARY KEY (cd_projeto_desenvolvimento, nr_versao)
+);
+
+DROP TABLE IF EXISTS tb_projeto_desenvolvimento_ingrediente_versao;
+CREATE TABLE tb_projeto_desenvolvimento_ingrediente_versao LIKE tb_projeto_desenvolvimento_ingrediente;
+ALTER TABLE tb_projeto_desenvolvimento_ingrediente_versao ADD nr_versao INT NOT NULL AFTER cd_projeto_desenvolvimento;
+
+DROP TABLE IF EXISTS tb_projeto_desenvolvimento_maquina_versao;
+CREATE TABLE tb_projeto_desenvolvimento_maquina_versao LIKE tb_projeto_desenvolvimento_maquina;
+ALTER TABLE tb_projeto_desenvolvimento_maquina_versao ADD nr_versao INT NOT NULL AFTER cd_projeto_desenvolvimento;
+
+-- The machine register that the development's machines name (Segmento.Usinagem.clsMaquina, issue 13's area):
+-- created only when absent, with the columns read here.
+CREATE TABLE IF NOT EXISTS tb_segmento_usinagem_maquina (
+  cd_segmento_usinagem_maquina INT AUTO_INCREMENT PRIMARY KEY,
+  ds_nome VARCHAR(100) NULL
+);

@@ -149,6 +149,16 @@ namespace lormero.AcessoDados
             string nome = spName.Trim();
             if (nome.StartsWith("dbo.", StringComparison.OrdinalIgnoreCase))
                 nome = nome.Substring(4);
+            // MariaDB names stop at 64 characters (SQL Server's at 128): a longer name becomes its first 55
+            // characters, '_' and the first 8 hex digits of the MD5 of the whole name, as db/ names it.
+            if (nome.Length > 64)
+            {
+                using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
+                {
+                    byte[] hash = md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(nome));
+                    nome = nome.Substring(0, 55) + "_" + BitConverter.ToString(hash, 0, 4).Replace("-", "").ToLowerInvariant();
+                }
+            }
             return nome;
         }
 
