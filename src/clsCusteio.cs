@@ -549,52 +549,52 @@ namespace lormero.Negocio
             // and text, compra, total, diferenca, total unitario desconto, and the vendedor,
             // imposto and parceiro percentages. A fresh object keeps the constructor's MinValue or
             // empty values for them.
-            v_cd_estimativa_custo = CarregaDataRowInt(dr, " cd_estimativa_custo");
-            v_cd_licitacao = CarregaDataRowInt(dr, " cd_licitacao");
-            v_nr_item = CarregaDataRowInt(dr, " nr_item");
-            v_cd_unidade_medida = CarregaDataRowInt(dr, " cd_unidade_medida");
-            v_ds_unidade_medida = CarregaDataRowString(dr, " ds_unidade_medida");
-            v_cd_operacao_fiscal = CarregaDataRowInt(dr, " cd_operacao_fiscal");
-            v_cd_produto = CarregaDataRowInt(dr, " cd_produto");
-            v_ds_produto = CarregaDataRowString(dr, " ds_produto");
-            v_nr_codigo_produto = CarregaDataRowString(dr, " nr_codigo_produto");
-            v_cd_ncm = CarregaDataRowInt(dr, " cd_ncm");
-            v_nr_quantidade = CarregaDataRowInt(dr, " nr_quantidade");
+            v_cd_estimativa_custo = CarregaDataRowInt(dr, "cd_estimativa_custo");
+            v_cd_licitacao = CarregaDataRowInt(dr, "cd_licitacao");
+            v_nr_item = CarregaDataRowInt(dr, "nr_item");
+            v_cd_unidade_medida = CarregaDataRowInt(dr, "cd_unidade_medida");
+            v_ds_unidade_medida = CarregaDataRowString(dr, "ds_unidade_medida");
+            v_cd_operacao_fiscal = CarregaDataRowInt(dr, "cd_operacao_fiscal");
+            v_cd_produto = CarregaDataRowInt(dr, "cd_produto");
+            v_ds_produto = CarregaDataRowString(dr, "ds_produto");
+            v_nr_codigo_produto = CarregaDataRowString(dr, "nr_codigo_produto");
+            v_cd_ncm = CarregaDataRowInt(dr, "cd_ncm");
+            v_nr_quantidade = CarregaDataRowInt(dr, "nr_quantidade");
             // NumeroDi is rebuilt from an int here, so after loading it holds only that int's
             // digits. For example, 42 becomes "42", whatever text was first assigned through the
             // property.
-            v_nr_di = CarregaDataRowInt(dr, " nr_di").ToString();
-            v_vlr_custo = CarregaDataRowDecimal(dr, " vlr_custo");
-            v_nr_perc_icms_entrada = CarregaDataRowDecimal(dr, " nr_pderc_icms_entrada");
-            v_vlr_icms_entrada = CarregaDataRowDecimal(dr, " vlr_icms_entrada");
-            v_nr_perc_ipi = CarregaDataRowDecimal(dr, " nr_perc_ipi");
-            v_vlr_ipi = CarregaDataRowDecimal(dr, " vlr_ipi");
-            v_vlr_total_custo_mais_ipi = CarregaDataRowDecimal(dr, " vlr_total_custo_mais_ipi");
-            v_nr_perc_iva = CarregaDataRowDecimal(dr, " nr_perc_iva");
-            v_vlr_iva = CarregaDataRowDecimal(dr, " vlr_iva");
-            v_vlr_soma = CarregaDataRowDecimal(dr, " vlr_soma");
-            v_nr_perc_icms_saida = CarregaDataRowDecimal(dr, " nr_perc_icms_saida");
-            v_vlr_icms_saida = CarregaDataRowDecimal(dr, " vlr_icms_saida");
-            v_vlr_icms_saida_menos_icms_entrada = CarregaDataRowDecimal(dr, " vlr_icms_saida_menos_icms_entrada");
-            v_vlr_custo_novo = CarregaDataRowDecimal(dr, " vlr_custo_novo");
-            v_nr_ii = CarregaDataRowDecimal(dr, " nr_ii");
-            v_vlr_frete_fob = CarregaDataRowDecimal(dr, " vlr_frete_fob");
-            v_vlr_despesa_acessorias = CarregaDataRowDecimal(dr, " vlr_despesa_acessorias");
-            v_nr_sobre_custo = CarregaDataRowDecimal(dr, " nr_sobre_custo");
-            v_nr_margem = CarregaDataRowDecimal(dr, " nr_margem");
-            v_vlr_preco_venda = CarregaDataRowDecimal(dr, " vlr_preco_venda");
+            v_nr_di = CarregaDataRowInt(dr, "nr_di").ToString();
+            v_vlr_custo = CarregaDataRowDecimal(dr, "vlr_custo");
+            v_nr_perc_icms_entrada = CarregaDataRowDecimal(dr, "nr_perc_icms_entrada");
+            v_vlr_icms_entrada = CarregaDataRowDecimal(dr, "vlr_icms_entrada");
+            v_nr_perc_ipi = CarregaDataRowDecimal(dr, "nr_perc_ipi");
+            v_vlr_ipi = CarregaDataRowDecimal(dr, "vlr_ipi");
+            v_vlr_total_custo_mais_ipi = CarregaDataRowDecimal(dr, "vlr_total_custo_mais_ipi");
+            v_nr_perc_iva = CarregaDataRowDecimal(dr, "nr_perc_iva");
+            v_vlr_iva = CarregaDataRowDecimal(dr, "vlr_iva");
+            v_vlr_soma = CarregaDataRowDecimal(dr, "vlr_soma");
+            v_nr_perc_icms_saida = CarregaDataRowDecimal(dr, "nr_perc_icms_saida");
+            v_vlr_icms_saida = CarregaDataRowDecimal(dr, "vlr_icms_saida");
+            v_vlr_icms_saida_menos_icms_entrada = CarregaDataRowDecimal(dr, "vlr_icms_saida_menos_icms_entrada");
+            v_vlr_custo_novo = CarregaDataRowDecimal(dr, "vlr_custo_novo");
+            v_nr_ii = CarregaDataRowDecimal(dr, "nr_ii");
+            v_vlr_frete_fob = CarregaDataRowDecimal(dr, "vlr_frete_fob");
+            v_vlr_despesa_acessorias = CarregaDataRowDecimal(dr, "vlr_despesa_acessorias");
+            v_nr_sobre_custo = CarregaDataRowDecimal(dr, "nr_sobre_custo");
+            v_nr_margem = CarregaDataRowDecimal(dr, "nr_margem");
+            v_vlr_preco_venda = CarregaDataRowDecimal(dr, "vlr_preco_venda");
             // Some properties are filled from columns whose names differ from the attributes
             // GerarXmlCusteio writes. FreteVenda comes from vlr_frete, PercTaxaCartao from
             // nr_perc_taxa_cartao, LucroLiquidoUnitario from vlr_final_indiretos and Desconto from
             // vlr_desconto.
-            v_vlr_frete_venda = CarregaDataRowDecimal(dr, " vlr_frete");
-            v_vlr_anti_fraude = CarregaDataRowDecimal(dr, " vlr_anti_fraude");
-            v_vlr_conciliacao = CarregaDataRowDecimal(dr, " vlr_conciliacao");
-            v_vlr_meio_pagamento = CarregaDataRowDecimal(dr, " vlr_meio_pagamento");
-            v_vlr_perc_taxa_cartao = CarregaDataRowDecimal(dr, " nr_perc_taxa_cartao");
-            v_vlr_lucro_liquido_unitario = CarregaDataRowDecimal(dr, " vlr_final_indiretos");
-            v_vlr_perc_desconto = CarregaDataRowDecimal(dr, " vlr_desconto");
-            v_vlr_total_item = CarregaDataRowDecimal(dr, " vlr_total_item");
+            v_vlr_frete_venda = CarregaDataRowDecimal(dr, "vlr_frete");
+            v_vlr_anti_fraude = CarregaDataRowDecimal(dr, "vlr_anti_fraude");
+            v_vlr_conciliacao = CarregaDataRowDecimal(dr, "vlr_conciliacao");
+            v_vlr_meio_pagamento = CarregaDataRowDecimal(dr, "vlr_meio_pagamento");
+            v_vlr_perc_taxa_cartao = CarregaDataRowDecimal(dr, "nr_perc_taxa_cartao");
+            v_vlr_lucro_liquido_unitario = CarregaDataRowDecimal(dr, "vlr_final_indiretos");
+            v_vlr_perc_desconto = CarregaDataRowDecimal(dr, "vlr_desconto");
+            v_vlr_total_item = CarregaDataRowDecimal(dr, "vlr_total_item");
         }
 
         /// <summary>

@@ -198,5 +198,76 @@ namespace lormero.Negocio.Tests
                 Assert.Equal("Borracha", ingrediente.DescricaoMateriaPrima);
             });
         }
+
+        [Fact]
+        public void FormulacaoOrcamentosDatadosECusteioComIcmsDosProdutos()
+        {
+            Sessao.Executar(() =>
+            {
+                string marca = DateTime.Now.Ticks.ToString();
+                int laranja = new Terceirista.clsMateriaPrima { CodigoMateriaPrima = "LAR" + marca, DescricaoMateriaPrima = "Óleo de laranja" }.Inserir(1, true);
+                int alcool = new Terceirista.clsMateriaPrima { CodigoMateriaPrima = "ALC" + marca, DescricaoMateriaPrima = "Álcool" }.Inserir(1, true);
+
+                clsFormulacao formulacao = new clsFormulacao { CodigoFormula = "F" + marca, Descricao = "Colônia cítrica", Custo = 18.4m, ValorFinal = 40m };
+                foreach (string coluna in new[] { "cd_ingrediente", "cd_materia_prima", "nr_qtde_gramas", "vlr_formula_perc", "vlr_custo_total", "cd_materia_prima_diluicao", "nr_perc_diluicao" })
+                    formulacao.Ingredientes.Columns.Add(coluna);
+                formulacao.Ingredientes.Rows.Add(DBNull.Value, laranja, 30m, 30m, 12m, DBNull.Value, DBNull.Value);
+                formulacao.Ingredientes.Rows.Add(DBNull.Value, alcool, 70m, 70m, 6.4m, DBNull.Value, DBNull.Value);
+                int codigo = formulacao.Inserir(1);
+                formulacao.ExcluirIngrediente(codigo, laranja);
+                clsFormulacao lida = new clsFormulacao();
+                lida.Carregar(codigo);
+                Assert.Equal("Colônia cítrica", lida.Descricao);
+                Assert.Equal(40m, lida.ValorFinal);
+                Assert.Equal(alcool, Convert.ToInt32(((DataRow)Assert.Single(lida.Ingredientes.Rows))["cd_materia_prima"]));
+
+                // Budget prices are kept per date: another date has none.
+                new clsIngrediente { Codigo = "ING" + marca, Descricao = "Acorde floral", Custo = 9m }.Inserir(1);
+                int ingrediente = Convert.ToInt32(new clsIngrediente().Pesquisar(int.MinValue, "ING" + marca, null, null, int.MinValue, int.MinValue, decimal.MinValue, decimal.MinValue).Rows[0]["cd_ingrediente"]);
+                clsIngredienteOrcamento orcamento = new clsIngredienteOrcamento { IDIngrediente = ingrediente, DataOrcamento = new DateTime(2024, 5, 2) };
+                orcamento.Fornecedor.Columns.Add("cd_fornecedor", typeof(int));
+                orcamento.Fornecedor.Columns.Add("vlr_orcamento", typeof(decimal));
+                orcamento.Fornecedor.Columns.Add("ds_observacao");
+                orcamento.Fornecedor.Rows.Add(3, 12.5m, "FOB");
+                orcamento.Alterar(1);
+                clsIngredienteOrcamento orcamentoLido = new clsIngredienteOrcamento();
+                orcamentoLido.Carregar(ingrediente, new DateTime(2024, 5, 2));
+                Assert.Equal(12.5m, Convert.ToDecimal(((DataRow)Assert.Single(orcamentoLido.Fornecedor.Rows))["vlr_orcamento"]));
+                orcamentoLido.Carregar(ingrediente, new DateTime(2024, 5, 3));
+                Assert.Empty(orcamentoLido.Fornecedor.Rows);
+                clsMateriaPrimaOrcamento orcamentoMateria = new clsMateriaPrimaOrcamento { IDMateriaPrima = alcool, DataOrcamento = new DateTime(2024, 5, 2) };
+                orcamentoMateria.Fornecedor.Columns.Add("cd_fornecedor", typeof(int));
+                orcamentoMateria.Fornecedor.Columns.Add("vlr_orcamento", typeof(decimal));
+                orcamentoMateria.Fornecedor.Columns.Add("ds_observacao");
+                orcamentoMateria.Fornecedor.Rows.Add(4, 3.2m, "CIF");
+                orcamentoMateria.Alterar(1);
+                clsMateriaPrimaOrcamento materiaLida = new clsMateriaPrimaOrcamento();
+                materiaLida.Carregar(alcool, new DateTime(2024, 5, 2));
+                Assert.Equal(3.2m, Convert.ToDecimal(((DataRow)Assert.Single(materiaLida.Fornecedor.Rows))["vlr_orcamento"]));
+
+                // A tender's estimate is saved from the table the page loads, then read back with the product's ICMS.
+                int licitacao = (int)(DateTime.Now.Ticks % 100000000);
+                int produto = new clsProduto { NumeroCodigoProduto = "LC" + marca, NomeProduto = "Álcool gel", ValorIcms = 18m }.Inserir(1, true);
+                clsCusteio custeio = new clsCusteio();
+                DataTable estimativa = custeio.CarregarCusteio(licitacao, 10, 1, null);
+                DataRow linha = estimativa.NewRow();
+                linha["cd_licitacao"] = licitacao;
+                linha["cd_produto"] = produto;
+                linha["nr_quantidade"] = 100;
+                linha["vlr_custo"] = 7.25m;
+                linha["nr_perc_icms_entrada"] = 12m;
+                linha["vlr_frete_venda"] = 1.5m;
+                estimativa.Rows.Add(linha);
+                custeio.Inserir(estimativa, 1);
+                DataRow salva = (DataRow)Assert.Single(custeio.CarregarCusteio(licitacao, 10, 1, null).Rows);
+                clsCusteio item = new clsCusteio();
+                item.Carregar(salva);
+                Assert.Equal(100, item.Quantidade);
+                Assert.Equal(7.25m, item.Custo);
+                Assert.Equal(12m, item.PercIcmsEntrada);
+                Assert.Equal(1.5m, item.FreteVenda);
+                Assert.Equal(18m, Convert.ToDecimal(((DataRow)Assert.Single(custeio.PesquisarIcmsDosProdutos(item.CodigoProduto).Rows))["vlr_icms"]));
+            });
+        }
     }
 }

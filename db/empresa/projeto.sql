@@ -62,6 +62,14 @@ CREATE OR REPLACE VIEW vw_projeto_desenvolvimento_maquina AS SELECT m.*,
   FROM tb_projeto_desenvolvimento_maquina m
   LEFT JOIN tb_segmento_usinagem_maquina mq ON mq.cd_segmento_usinagem_maquina = m.cd_segmento_usinagem_maquina;
 
+-- Formulation header with the names Carregar reads (sale and cost prices come back as vlr_final and vlr_desenv).
+CREATE OR REPLACE VIEW vw_formulacao AS SELECT f.*, f.vlr_preco_venda AS vlr_final, f.vlr_preco_custo AS vlr_desenv,
+    (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = f.cd_cliente) AS ds_cliente,
+    (SELECT b.ds_nome_projeto FROM tb_projeto_solicitacao_briefing b WHERE b.cd_projeto_solicitacao_briefing = f.cd_projeto_solicitacao_briefing) AS ds_projeto,
+    (SELECT cp.ds_categoria_produto FROM tb_categoria_produto cp WHERE cp.cd_categoria_produto = f.cd_categoria_produto) AS ds_categoria_produto,
+    (SELECT bm.ds_benchmark FROM tb_benchmark bm WHERE bm.cd_benchmark = f.cd_benchmark) AS ds_benchmark
+  FROM tb_formulacao f;
+
 DELIMITER $$
 
 -- ===================================================================== project requests (PRD1)
@@ -510,4 +518,216 @@ BEGIN
      AND (p_cd_produto IS NULL OR p.cd_produto = p_cd_produto)
      AND (p_cd_produto_origem IS NULL OR p.cd_produto >= p_cd_produto_origem)
      AND (p_cd_produto_destino IS NULL OR p.cd_produto <= p_cd_produto_destino);
+END$$
+
+-- ===================================================================== formulation and costing (PRD3)
+
+-- clsFormulacao: the header, its raw materials or ingredients and its olfactory descriptions (all siblings under
+-- /xml/dados_formulacao). p_cd NULL inserts.
+CREATE OR REPLACE PROCEDURE pr_ingrediente_formulacao_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
+BEGIN
+  IF p_cd IS NULL THEN
+    INSERT INTO tb_formulacao (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET p_cd = LAST_INSERT_ID();
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_formulacao/dado_formulacao', 'tb_formulacao', 'cd_formulacao', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_formulacao/dado_ingrediente', 'tb_formulacao_ingrediente', 'cd_formulacao', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_formulacao/Descricao', 'tb_formulacao_descricao_olfativa', 'cd_formulacao', p_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ingrediente_formulacao_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_ingrediente_formulacao_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_formulacao;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ingrediente_formulacao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT ExtractValue(p_xml, '/xml/dados_formulacao/dado_formulacao/@cd_formulacao');
+  CALL pr_ingrediente_formulacao_grava(p_xml, p_cd_usuario, v_cd);
+END$$
+
+-- clsFormulacao.Pesquisar/Carregar (ten slots: code, formula code, description, project name, open projects only
+-- (1: formulas of a briefing not finished), olfactory description, cost from, cost to, customer, finished).
+-- Table: formulas; Table1: the raw materials and ingredients, Table2: the olfactory descriptions, of the formula
+-- given by its code or formula code.
+CREATE OR REPLACE PROCEDURE pr_ingrediente_formulacao_seleciona(IN p_cd_formulacao INT, IN p_nr_codigo_formula VARCHAR(50),
+  IN p_ds_formula VARCHAR(200), IN p_ds_projeto VARCHAR(200), IN p_projeto_pendente INT, IN p_cd_descricao_olfativa INT,
+  IN p_vlr_custo DECIMAL(18,4), IN p_vlr_custo_ate DECIMAL(18,4), IN p_cd_cliente INT, IN p_fg_finalizado INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT IFNULL(p_cd_formulacao, (SELECT MIN(cd_formulacao) FROM tb_formulacao WHERE nr_codigo_formula = p_nr_codigo_formula));
+  SELECT f.* FROM vw_formulacao f
+   WHERE (p_cd_formulacao IS NULL OR f.cd_formulacao = p_cd_formulacao)
+     AND (p_nr_codigo_formula IS NULL OR f.nr_codigo_formula = p_nr_codigo_formula)
+     AND (p_ds_formula IS NULL OR f.ds_formula LIKE CONCAT('%', p_ds_formula, '%'))
+     AND (p_ds_projeto IS NULL OR f.ds_projeto LIKE CONCAT('%', p_ds_projeto, '%'))
+     AND (IFNULL(p_projeto_pendente, 0) = 0 OR (f.cd_projeto_solicitacao_briefing IS NOT NULL AND f.fg_finalizado = 0))
+     AND (p_cd_descricao_olfativa IS NULL OR f.cd_descricao_olfativa = p_cd_descricao_olfativa)
+     AND (p_vlr_custo IS NULL OR f.vlr_custo >= p_vlr_custo)
+     AND (p_vlr_custo_ate IS NULL OR f.vlr_custo <= p_vlr_custo_ate)
+     AND (p_cd_cliente IS NULL OR f.cd_cliente = p_cd_cliente)
+     AND (p_fg_finalizado IS NULL OR f.fg_finalizado = p_fg_finalizado)
+   ORDER BY f.cd_formulacao;
+  SELECT i.cd_ingrediente, i.cd_materia_prima, i.nr_qtde_gramas, i.vlr_formula_perc, i.vlr_custo_total, i.cd_materia_prima_diluicao,
+         i.nr_perc_diluicao, IFNULL(mp.nr_codigo_materia_prima, ig.nr_codigo_ingrediente) AS nr_codigo_materia_prima,
+         IFNULL(mp.ds_materia_prima, ig.ds_ingrediente) AS ds_materia_prima
+    FROM tb_formulacao_ingrediente i
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = i.cd_materia_prima
+    LEFT JOIN tb_ingrediente ig ON ig.cd_ingrediente = i.cd_ingrediente
+   WHERE i.cd_formulacao = v_cd ORDER BY i.id_linha;
+  SELECT d.cd_descricao_olfativa FROM tb_formulacao_descricao_olfativa d WHERE d.cd_formulacao = v_cd ORDER BY d.id_linha;
+END$$
+
+-- clsFormulacao.ExcluirIngrediente: the raw material leaves the formula.
+CREATE OR REPLACE PROCEDURE pr_ingrediente_formulacao_exclui_materia_prima(IN p_cd_formulacao INT, IN p_cd_materia_prima INT)
+BEGIN
+  DELETE FROM tb_formulacao_ingrediente WHERE cd_formulacao = p_cd_formulacao AND cd_materia_prima = p_cd_materia_prima;
+END$$
+
+-- clsIngrediente.Inserir/Alterar: the ingredient and its suppliers.
+CREATE OR REPLACE PROCEDURE pr_ingrediente_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_cd INT)
+BEGIN
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_ingrediente/dado_ingrediente', 'tb_ingrediente', 'cd_ingrediente', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_ingrediente/fornecedor', 'tb_ingrediente_fornecedor', 'cd_ingrediente', p_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ingrediente_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  INSERT INTO tb_ingrediente (cd_usuario_inclusao) VALUES (p_cd_usuario);
+  CALL pr_ingrediente_grava(p_xml, p_cd_usuario, LAST_INSERT_ID());
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ingrediente_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_ingrediente_grava(p_xml, p_cd_usuario, ExtractValue(p_xml, '/xml/dados_ingrediente/dado_ingrediente/@cd_ingrediente'));
+END$$
+
+-- clsIngrediente.Pesquisar/Carregar (code, ingredient code, description, nickname, olfactory description,
+-- supplier, cost from, cost to). Table: ingredients; Table1: the suppliers of the ingredient in the code slot.
+CREATE OR REPLACE PROCEDURE pr_ingrediente_seleciona(IN p_cd_ingrediente INT, IN p_nr_codigo_ingrediente VARCHAR(50),
+  IN p_ds_ingrediente VARCHAR(200), IN p_ds_apelido VARCHAR(100), IN p_cd_descricao_olfativa INT, IN p_cd_fornecedor INT,
+  IN p_vlr_custo DECIMAL(18,4), IN p_vlr_custo_ate DECIMAL(18,4))
+BEGIN
+  SELECT i.*, (SELECT f.ds_nome_fantasia FROM tb_fornecedor f WHERE f.cd_fornecedor = i.cd_fornecedor) AS ds_nome_fantasia,
+         CAST(NULL AS CHAR) AS ds_descricao_olfativa
+    FROM tb_ingrediente i
+   WHERE (p_cd_ingrediente IS NULL OR i.cd_ingrediente = p_cd_ingrediente)
+     AND (p_nr_codigo_ingrediente IS NULL OR i.nr_codigo_ingrediente = p_nr_codigo_ingrediente)
+     AND (p_ds_ingrediente IS NULL OR i.ds_ingrediente LIKE CONCAT('%', p_ds_ingrediente, '%'))
+     AND (p_ds_apelido IS NULL OR i.ds_apelido LIKE CONCAT('%', p_ds_apelido, '%'))
+     AND (p_cd_descricao_olfativa IS NULL OR i.cd_descricao_olfativa = p_cd_descricao_olfativa)
+     AND (p_cd_fornecedor IS NULL OR i.cd_fornecedor = p_cd_fornecedor
+          OR EXISTS (SELECT 1 FROM tb_ingrediente_fornecedor x WHERE x.cd_ingrediente = i.cd_ingrediente AND x.cd_fornecedor = p_cd_fornecedor))
+     AND (p_vlr_custo IS NULL OR i.vlr_custo >= p_vlr_custo)
+     AND (p_vlr_custo_ate IS NULL OR i.vlr_custo <= p_vlr_custo_ate)
+   ORDER BY i.ds_ingrediente;
+  SELECT x.cd_fornecedor, f.ds_razao_social, f.ds_nome_fantasia FROM tb_ingrediente_fornecedor x
+    LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = x.cd_fornecedor
+   WHERE x.cd_ingrediente = p_cd_ingrediente ORDER BY x.id_linha;
+END$$
+
+-- clsIngredienteOrcamento.Alterar: the supplier prices of the ingredient on the budget date replace those of that day.
+CREATE OR REPLACE PROCEDURE pr_ingrediente_orcamento_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT ExtractValue(p_xml, '/xml/dados_ingrediente_orcamento/@cd_ingrediente');
+  DECLARE v_dt DATETIME DEFAULT DATE(ExtractValue(p_xml, '/xml/dados_ingrediente_orcamento/@dt_orcamento'));
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_ingrediente_orcamento/dado_ingrediente_orcamento)');
+  DECLARE v_caminho VARCHAR(200);
+  DELETE FROM tb_ingrediente_orcamento WHERE cd_ingrediente = v_cd AND dt_orcamento = v_dt;
+  WHILE i <= n DO
+    SET v_caminho = CONCAT('/xml/dados_ingrediente_orcamento/dado_ingrediente_orcamento[', i, ']');
+    INSERT INTO tb_ingrediente_orcamento (cd_ingrediente, dt_orcamento, cd_fornecedor, vlr_orcamento, ds_observacao, cd_usuario_inclusao)
+    VALUES (v_cd, v_dt, NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@cd_fornecedor')), ''),
+            NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@vlr_orcamento')), ''),
+            NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@ds_observacao')), ''), p_cd_usuario);
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ingrediente_orcamento_seleciona(IN p_cd_ingrediente INT, IN p_dt_orcamento DATETIME)
+BEGIN
+  SELECT o.cd_fornecedor, f.ds_razao_social, f.ds_nome_fantasia, o.vlr_orcamento, o.ds_observacao
+    FROM tb_ingrediente_orcamento o LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = o.cd_fornecedor
+   WHERE o.cd_ingrediente = p_cd_ingrediente AND o.dt_orcamento = DATE(p_dt_orcamento) ORDER BY o.id_linha;
+END$$
+
+-- clsMateriaPrimaOrcamento.Alterar: the supplier prices of the raw material on the budget date replace those of that day.
+CREATE OR REPLACE PROCEDURE pr_materia_prima_orcamento_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT ExtractValue(p_xml, '/xml/dados_materia_prima_orcamento/@cd_materia_prima');
+  DECLARE v_dt DATETIME DEFAULT DATE(ExtractValue(p_xml, '/xml/dados_materia_prima_orcamento/@dt_orcamento'));
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_materia_prima_orcamento/dado_materia_prima_orcamento)');
+  DECLARE v_caminho VARCHAR(200);
+  DELETE FROM tb_materia_prima_orcamento WHERE cd_materia_prima = v_cd AND dt_orcamento = v_dt;
+  WHILE i <= n DO
+    SET v_caminho = CONCAT('/xml/dados_materia_prima_orcamento/dado_materia_prima_orcamento[', i, ']');
+    INSERT INTO tb_materia_prima_orcamento (cd_materia_prima, dt_orcamento, cd_fornecedor, vlr_orcamento, ds_observacao, cd_usuario_inclusao)
+    VALUES (v_cd, v_dt, NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@cd_fornecedor')), ''),
+            NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@vlr_orcamento')), ''),
+            NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@ds_observacao')), ''), p_cd_usuario);
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_materia_prima_orcamento_seleciona(IN p_cd_materia_prima INT, IN p_dt_orcamento DATETIME)
+BEGIN
+  SELECT o.cd_fornecedor, f.ds_razao_social, f.ds_nome_fantasia, o.vlr_orcamento, o.ds_observacao
+    FROM tb_materia_prima_orcamento o LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = o.cd_fornecedor
+   WHERE o.cd_materia_prima = p_cd_materia_prima AND o.dt_orcamento = DATE(p_dt_orcamento) ORDER BY o.id_linha;
+END$$
+
+-- clsCusteio.Inserir/Alterar: one row per estimativa_custos element; a row with a known cd_estimativa_custo is
+-- updated, any other inserted.
+CREATE OR REPLACE PROCEDURE pr_custo_estimativa_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/estimativa_custo/estimativa_custos)');
+  DECLARE v_caminho VARCHAR(200);
+  DECLARE v_cd INT;
+  WHILE i <= n DO
+    SET v_caminho = CONCAT('/xml/estimativa_custo/estimativa_custos[', i, ']');
+    SET v_cd = NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@cd_estimativa_custo')), '');
+    IF v_cd IS NULL OR NOT EXISTS (SELECT 1 FROM tb_estimativa_custo WHERE cd_estimativa_custo = v_cd) THEN
+      INSERT INTO tb_estimativa_custo (cd_usuario_inclusao) VALUES (p_cd_usuario);
+      SET v_cd = LAST_INSERT_ID();
+    END IF;
+    CALL pr_xml_linha_grava(p_xml, v_caminho, 'tb_estimativa_custo', 'cd_estimativa_custo', v_cd);
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_custo_estimativa_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_custo_estimativa_grava(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_custo_estimativa_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_custo_estimativa_grava(p_xml, p_cd_usuario);
+END$$
+
+-- clsCusteio.CarregarCusteio (tender, page size, page number, sort): the tender's estimate rows with every column
+-- GerarXmlCusteio writes, and under the names Carregar(DataRow) reads (vlr_frete, nr_perc_taxa_cartao,
+-- vlr_final_indiretos, vlr_desconto). Table1: the total.
+CREATE OR REPLACE PROCEDURE pr_custo_estimativa_seleciona_paginada(IN p_cd_licitacao INT, IN p_pagesize INT, IN p_page INT,
+  IN p_sort VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT e.*, e.vlr_frete_venda AS vlr_frete, e.vlr_perc_taxa_cartao AS nr_perc_taxa_cartao,
+         e.vlr_lucro_liquido_unitario AS vlr_final_indiretos, e.vlr_perc_desconto AS vlr_desconto
+    FROM tb_estimativa_custo e WHERE e.cd_licitacao <=> p_cd_licitacao
+   ORDER BY e.nr_item, e.cd_estimativa_custo LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tb_estimativa_custo e WHERE e.cd_licitacao <=> p_cd_licitacao;
+END$$
+
+-- clsCusteio.PesquisarIcmsDosProdutos: the product's ICMS (origin, rate, base reduction, ST).
+CREATE OR REPLACE PROCEDURE pr_icms_produto_seleciona(IN p_cd_produto INT)
+BEGIN
+  SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto, p.cd_icms_origem_mercadoria, p.vlr_icms, p.vlr_aliquota,
+         p.nr_perc_reducao_base_icms, p.vlr_icms_St
+    FROM tb_produto p WHERE p.cd_produto = p_cd_produto;
 END$$

@@ -264,3 +264,160 @@ CREATE TABLE IF NOT EXISTS tb_segmento_usinagem_maquina (
   cd_segmento_usinagem_maquina INT AUTO_INCREMENT PRIMARY KEY,
   ds_nome VARCHAR(100) NULL
 );
+
+-- Formulation and costing (PRD3): formulas with their raw materials or ingredients and olfactory descriptions,
+-- the ingredient register, dated supplier budget prices of ingredients and raw materials, and the cost
+-- estimates of a tender.
+DROP TABLE IF EXISTS tb_formulacao;
+CREATE TABLE tb_formulacao (
+  cd_formulacao INT AUTO_INCREMENT PRIMARY KEY,
+  nr_codigo_formula VARCHAR(50) NULL,
+  ds_formula VARCHAR(200) NULL,
+  cd_projeto_solicitacao_briefing INT NULL,
+  cd_descricao_olfativa INT NULL,
+  vlr_custo DECIMAL(18,4) NULL,
+  cd_cliente INT NULL,
+  nr_qtde_desejada_gramas DECIMAL(18,4) NULL,
+  nr_total_desejado DECIMAL(18,4) NULL,
+  fg_finalizado TINYINT(1) NOT NULL DEFAULT 0,
+  cd_categoria_produto INT NULL,
+  cd_benchmark INT NULL,
+  ds_prefixo VARCHAR(20) NULL,
+  vlr_markup_minimo DECIMAL(18,4) NULL,
+  vlr_markup DECIMAL(18,4) NULL,
+  vlr_preco_venda DECIMAL(18,4) NULL,
+  vlr_preco_custo DECIMAL(18,4) NULL,
+  vlr_preco_minimo DECIMAL(18,4) NULL,
+  ds_codigo_produto_criado VARCHAR(50) NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_formulacao_ingrediente;
+CREATE TABLE tb_formulacao_ingrediente (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_formulacao INT NOT NULL,
+  cd_ingrediente INT NULL,
+  cd_materia_prima INT NULL,
+  nr_qtde_gramas DECIMAL(18,4) NULL,
+  vlr_formula_perc DECIMAL(18,6) NULL,
+  vlr_custo_total DECIMAL(18,4) NULL,
+  cd_materia_prima_diluicao INT NULL,
+  nr_perc_diluicao DECIMAL(18,6) NULL,
+  KEY (cd_formulacao)
+);
+
+DROP TABLE IF EXISTS tb_formulacao_descricao_olfativa;
+CREATE TABLE tb_formulacao_descricao_olfativa (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_formulacao INT NOT NULL,
+  cd_descricao_olfativa INT NULL,
+  KEY (cd_formulacao)
+);
+
+DROP TABLE IF EXISTS tb_ingrediente;
+CREATE TABLE tb_ingrediente (
+  cd_ingrediente INT AUTO_INCREMENT PRIMARY KEY,
+  nr_codigo_ingrediente VARCHAR(50) NULL,
+  ds_ingrediente VARCHAR(200) NULL,
+  ds_apelido VARCHAR(100) NULL,
+  nr_quantidade_maxima DECIMAL(18,4) NULL,
+  cd_descricao_olfativa INT NULL,
+  cd_fornecedor INT NULL,
+  vlr_custo DECIMAL(18,4) NULL,
+  ds_codigo_barras VARCHAR(50) NULL,
+  ds_endereco VARCHAR(100) NULL,
+  vlr_ipi DECIMAL(18,4) NULL,
+  nr_classificacao_fiscal VARCHAR(20) NULL,
+  vlr_ultimo_custo DECIMAL(18,4) NULL,
+  dt_ultimo_aumento DATETIME NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_ingrediente_fornecedor;
+CREATE TABLE tb_ingrediente_fornecedor (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_ingrediente INT NOT NULL,
+  cd_fornecedor INT NULL,
+  KEY (cd_ingrediente)
+);
+
+DROP TABLE IF EXISTS tb_ingrediente_orcamento;
+CREATE TABLE tb_ingrediente_orcamento (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_ingrediente INT NOT NULL,
+  dt_orcamento DATETIME NOT NULL,
+  cd_fornecedor INT NULL,
+  vlr_orcamento DECIMAL(18,4) NULL,
+  ds_observacao VARCHAR(500) NULL,
+  cd_usuario_inclusao INT NULL,
+  KEY (cd_ingrediente, dt_orcamento)
+);
+
+DROP TABLE IF EXISTS tb_materia_prima_orcamento;
+CREATE TABLE tb_materia_prima_orcamento (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_materia_prima INT NOT NULL,
+  dt_orcamento DATETIME NOT NULL,
+  cd_fornecedor INT NULL,
+  vlr_orcamento DECIMAL(18,4) NULL,
+  ds_observacao VARCHAR(500) NULL,
+  cd_usuario_inclusao INT NULL,
+  KEY (cd_materia_prima, dt_orcamento)
+);
+
+DROP TABLE IF EXISTS tb_estimativa_custo;
+CREATE TABLE tb_estimativa_custo (
+  cd_estimativa_custo INT AUTO_INCREMENT PRIMARY KEY,
+  cd_licitacao INT NULL,
+  nr_item INT NULL,
+  cd_unidade_medida INT NULL,
+  ds_unidade_medida VARCHAR(50) NULL,
+  cd_produto INT NULL,
+  nr_codigo_produto VARCHAR(50) NULL,
+  ds_produto VARCHAR(200) NULL,
+  cd_operacao_fiscal INT NULL,
+  cd_ncm INT NULL,
+  nr_quantidade INT NULL,
+  cd_marca INT NULL,
+  ds_marca VARCHAR(100) NULL,
+  nr_di INT NULL,
+  vlr_custo DECIMAL(18,4) NULL,
+  nr_perc_icms_entrada DECIMAL(18,4) NULL,
+  vlr_icms_entrada DECIMAL(18,4) NULL,
+  nr_perc_ipi DECIMAL(18,4) NULL,
+  vlr_ipi DECIMAL(18,4) NULL,
+  vlr_total_custo_mais_ipi DECIMAL(18,4) NULL,
+  nr_perc_iva DECIMAL(18,4) NULL,
+  vlr_iva DECIMAL(18,4) NULL,
+  vlr_soma DECIMAL(18,4) NULL,
+  nr_perc_icms_saida DECIMAL(18,4) NULL,
+  vlr_icms_saida DECIMAL(18,4) NULL,
+  vlr_icms_saida_menos_icms_entrada DECIMAL(18,4) NULL,
+  vlr_custo_novo DECIMAL(18,4) NULL,
+  nr_ii DECIMAL(18,4) NULL,
+  nr_sobre_custo DECIMAL(18,4) NULL,
+  vlr_compra DECIMAL(18,4) NULL,
+  vlr_total DECIMAL(18,4) NULL,
+  nr_margem DECIMAL(18,4) NULL,
+  vlr_perc_desconto DECIMAL(18,4) NULL,
+  vlr_preco_venda DECIMAL(18,4) NULL,
+  vlr_diferenca DECIMAL(18,4) NULL,
+  vlr_total_unitario_desconto DECIMAL(18,4) NULL,
+  vlr_frete_fob DECIMAL(18,4) NULL,
+  vlr_despesa_acessorias DECIMAL(18,4) NULL,
+  vlr_frete_venda DECIMAL(18,4) NULL,
+  vlr_anti_fraude DECIMAL(18,4) NULL,
+  vlr_conciliacao DECIMAL(18,4) NULL,
+  vlr_meio_pagamento DECIMAL(18,4) NULL,
+  vlr_perc_taxa_cartao DECIMAL(18,4) NULL,
+  nr_perc_comissao_vendedor DECIMAL(18,4) NULL,
+  nr_perc_imposto DECIMAL(18,4) NULL,
+  nr_perc_comissao_parceiro DECIMAL(18,4) NULL,
+  vlr_lucro_liquido_unitario DECIMAL(18,4) NULL,
+  vlr_total_item DECIMAL(18,4) NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  KEY (cd_licitacao)
+);
