@@ -116,7 +116,7 @@ namespace lormero.Negocio
 	/// </summary>
 	public bool solicitacaoBaixaBoleto(int codigoBanco, string NossoNumero, int codigoUsuario)
 	{
-		AtualizaStatus(codigoBanco, NossoNumero, (int)Evtabex.Tecnologia.Negocio.eBoleto.Cobranca.clsTitulo.EStatus.BaixaSolicitada, DateTime.MinValue, decimal.MinValue, codigoUsuario);
+		AtualizaStatus(codigoBanco, NossoNumero, (int)clsContaReceberVencimento.EnvioArquivo.SolicitadoCancelamento, DateTime.MinValue, decimal.MinValue, codigoUsuario);
 		return true;
 	}
 	

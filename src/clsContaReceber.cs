@@ -8,7 +8,6 @@ using lormero.Negocio;
 using CobreBemX;
 using System.Web.UI;
 using lormero.Negocio.Interfaces;
-using lormero.Negocio.Excecoes;
 using lormero.Negocio.Segmento.Terceirista;
 using System.Collections.Generic;
 using System.Security.Cryptography.X509Certificates;
@@ -16,7 +15,6 @@ using lormero.Negocio.objSantanderTicket;
 using lormero.Negocio.objSantanderBoleto;
 using Newtonsoft.Json;
 using System.Linq;
-using lormero.Negocio.ModeloDominio;
 using System.Globalization;
 using lormero.Negocio.clsBancoAPI;
 using lormero.Web.Controls.UI;
@@ -258,7 +256,7 @@ namespace lormero.Negocio
 					// The licence file name is the bank number and carteira joined by "-", with a
 					// .conf extension, inside the company folder. For example, bank 341 with
 					// carteira 109 gives "341-109.conf".
-					clsModelo.ArquivoLicenca = CaminhoFisico + PastaEmpresa + "\\" + dtCBanco.Rows[0]["nr_banco"].ToString() + "-" + dtCBanco.Rows[0]["nr_carteira"].ToString() + ".conf";
+					clsModelo.ArquivoLicenca = Path.Combine(CaminhoFisico + PastaEmpresa, dtCBanco.Rows[0]["nr_banco"].ToString() + "-" + dtCBanco.Rows[0]["nr_carteira"].ToString() + ".conf");
 
 					string strNNZeros = "";
 
@@ -601,7 +599,7 @@ namespace lormero.Negocio
 						decimal PcDescontoAteVenc = -1000;
 						clsCliente objCliente = new clsCliente();
 						clsContaReceber objConta = new clsContaReceber();
-						clsPedidoVenda objPedido = new clsPedidoVenda();
+						Segmento.Terceirista.clsPedidoVenda objPedido = new Segmento.Terceirista.clsPedidoVenda();
 
 						// cr is loaded only in the non-API branch above. With API emission,
 						// CodigoCliente is read from an object that has not been loaded.
@@ -1444,7 +1442,7 @@ namespace lormero.Negocio
                             // The certificate folder is built from the lormero.caminho.fisico app
                             // setting plus the company folder taken from the session. The session
                             // key v_admin_empresa_pasta must be set, or ToString on null throws.
-                            configuracaoAPI.CaminhoFisicoArquivo = chavecnab.GetValue("lormero.caminho.fisico", typeof(System.String)).ToString() + p.Session["v_admin_empresa_pasta"].ToString() + "\\" + @"Bancos\Itau\";
+                            configuracaoAPI.CaminhoFisicoArquivo = Path.Combine(chavecnab.GetValue("lormero.caminho.fisico", typeof(System.String)).ToString() + p.Session["v_admin_empresa_pasta"].ToString(), "Bancos", "Itau") + Path.DirectorySeparatorChar;
                             configuracaoAPI.DsPasta = p.Session["v_admin_empresa_pasta"].ToString();
 
                             // This follows the same token rule as the other API path. The stored
@@ -1629,7 +1627,7 @@ namespace lormero.Negocio
 			{
 				cb.Codigo = codigoBanco;
 				dtCBanco = cb.Pesquisar().Tables[0];
-				oBol.ArquivoLicenca = CaminhoFisico + PastaEmpresa + "\\" + dtCBanco.Rows[0]["nr_banco"].ToString() + "-" + dtCBanco.Rows[0]["nr_carteira"].ToString() + ".conf";
+				oBol.ArquivoLicenca = Path.Combine(CaminhoFisico + PastaEmpresa, dtCBanco.Rows[0]["nr_banco"].ToString() + "-" + dtCBanco.Rows[0]["nr_carteira"].ToString() + ".conf");
 				// The property was just assigned a concatenated string, so this check only catches
 				// the component returning null.
 				if (oBol.ArquivoLicenca == null)

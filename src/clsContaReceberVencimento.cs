@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using System.Data;
 using lormero.Negocio.Interfaces;
+using lormero.Paginas;
 
 namespace lormero.Negocio
 {

@@ -1,6 +1,4 @@
 using System;
-using ActiveReports;
-using CobreBem;
 using System.Web.UI;
 using System.Web;
 using System.Collections.Generic;
@@ -34,7 +32,7 @@ namespace lormero.Negocio
             int cStrLen, aux6;
 
             //setando o stream do arquivo para leitura
-            System.IO.StreamReader File = System.IO.File.OpenText(DiretorioRetorno + @"\" + ArquivoRetorno);
+            System.IO.StreamReader File = System.IO.File.OpenText(System.IO.Path.Combine(DiretorioRetorno, ArquivoRetorno));
             // The whole file is read into one string. Every field is then taken by absolute
             // character offset, so the line breaks count toward each record's width.
             cLine = File.ReadToEnd();

@@ -18,5 +18,11 @@ namespace lormero.Paginas
                 return request.Url.GetLeftPart(UriPartial.Authority) + request.ApplicationPath;
             }
         }
+
+        /// <summary>The date itself, or the next working day when it falls on a weekend or a holiday.</summary>
+        public DateTime ProximaDataPagamento(DateTime data)
+        {
+            return new lormero.Negocio.clsUtil().RetornaDiaUtil(data, true, false);
+        }
     }
 }

@@ -134,5 +134,15 @@ namespace lormero.Negocio.Properties {
                 return ((string)(this["lormero_negocio_ws_Itau_ConexaoItau"]));
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/servicos/ws_BancoBrasil/ConexaoBB.asmx")]
+        public string lormero_negocio_ws_BancoBrasil_ConexaoBB {
+            get {
+                return ((string)(this["lormero_negocio_ws_BancoBrasil_ConexaoBB"]));
+            }
+        }
     }
 }
