@@ -1,0 +1,504 @@
+-- Company database procedures of the banks (clsDominioBanco), receivables (clsContaReceber with its
+-- instalments), slips, FEBRABAN 240 lots (clsFebraban240), payment remittances (clsRemessaPagamento), statement
+-- reconciliation (clsConciliacaoExtrato), traces (clsRastreamento) and the outside services' log (clsSystax).
+-- clsDominioBanco passes SqlParameter arrays, so its procedures' parameters carry the names it gives them;
+-- the others take positional values (p_...).
+DELIMITER $$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- Banks
+-- ---------------------------------------------------------------------------------------------------------------
+
+-- The attributes of /xml/dados_banco/dado_banco, its addresses (owner 'banco') and its users (dado_usuario).
+CREATE OR REPLACE PROCEDURE pr_banco_grava_xml(IN p_cd_banco INT, IN p_xml LONGTEXT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT;
+  UPDATE tb_banco b SET
+    b.ds_intermediary_banker_dolar = fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@ds_intermediary_banker_dolar'),
+    b.ds_intermediary_banker_euro = fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@ds_intermediary_banker_euro'),
+    b.ds_swift_code_dolar = fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@ds_swift_code_dolar'),
+    b.ds_swift_code_euro = fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@ds_swift_code_euro'),
+    b.ds_ABA_dolar = fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@ds_ABA_dolar'),
+    b.ds_ABA_euro = fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@ds_ABA_euro'),
+    b.ds_account_dolar = fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@ds_account_dolar'),
+    b.ds_account_euro = fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@ds_account_euro'),
+    b.ds_iban_dolar = fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@ds_iban_dolar'),
+    b.ds_iban_euro = fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@ds_iban_euro'),
+    b.ds_beneficiary_dolar = fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@ds_beneficiary_dolar'),
+    b.ds_beneficiary_euro = fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@ds_beneficiary_euro'),
+    b.ds_codigo_convenio_remessa_pagamento = fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@ds_codigo_convenio_remessa_pagamento'),
+    b.ds_beneficiary_dolar_nacional = fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@ds_beneficiary_dolar_nacional'),
+    b.ds_beneficiary_euro_nacional = fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@ds_beneficiary_euro_nacional'),
+    b.ds_swift_code_dolar_nacional = fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@ds_swift_code_dolar_nacional'),
+    b.ds_swift_code_euro_nacional = fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@ds_swift_code_euro_nacional'),
+    b.fg_caixa = IFNULL(fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@fg_caixa'), 0),
+    b.fg_imprime_canhoto_boleto = IFNULL(fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@fg_imprime_canhoto_boleto'), 0),
+    b.fg_utiliza_boleto_proprio = IFNULL(fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@fg_utiliza_boleto_proprio'), 0),
+    b.ds_estacao = fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@ds_estacao'),
+    b.nr_cnpj = fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@nr_cnpj'),
+    b.nr_posto = fn_xml_valor(p_xml, '/xml/dados_banco/dado_banco/@nr_posto')
+  WHERE b.cd_banco = p_cd_banco;
+  CALL pr_xml_enderecos_grava(p_xml, '/xml/dados_banco/dado_banco/enderecos/endereco', 'banco', p_cd_banco);
+  DELETE FROM tb_banco_usuario WHERE tb_banco_usuario.cd_banco = p_cd_banco;
+  SET n = ExtractValue(p_xml, 'count(/xml/dados_banco/dado_usuario)');
+  WHILE i <= n DO
+    INSERT IGNORE INTO tb_banco_usuario (cd_banco, cd_usuario)
+    VALUES (p_cd_banco, ExtractValue(p_xml, CONCAT('/xml/dados_banco/dado_usuario[', i, ']/@cd_usuario')));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_banco_inclui(IN ds_descricao VARCHAR(100), IN nr_banco VARCHAR(3), IN nr_agencia VARCHAR(20),
+  IN nr_conta VARCHAR(30), IN cd_usuario_inclusao INT, IN nr_carteira VARCHAR(20), IN nr_cedente VARCHAR(30),
+  IN ds_instrucoes TEXT, IN ds_tipo_envio VARCHAR(20), IN nr_nosso_numero VARCHAR(30), IN ds_tipo_documento VARCHAR(10),
+  IN fg_conta_poupanca_investimento TINYINT(1), IN cd_transmissao_especifico VARCHAR(30), IN cd_conta_contabil INT,
+  IN cd_centro_custo INT, IN ds_xml_banco LONGTEXT, IN fg_utiliza_api_cobranca TINYINT(1), IN nr_cnpj VARCHAR(20),
+  IN nr_posto VARCHAR(10))
+BEGIN
+  INSERT INTO tb_banco (ds_banco, nr_banco, nr_agencia, nr_conta, cd_usuario_inclusao, nr_carteira, nr_cedente, ds_instrucoes,
+    ds_tipo_envio, nr_nosso_numero, ds_tipo_documento, fg_conta_poupanca_investimento, cd_transmissao_especifico,
+    cd_conta_contabil, cd_centro_custo, fg_utiliza_api_cobranca)
+  VALUES (ds_descricao, nr_banco, nr_agencia, nr_conta, cd_usuario_inclusao, nr_carteira, nr_cedente, ds_instrucoes,
+    ds_tipo_envio, nr_nosso_numero, ds_tipo_documento, IFNULL(fg_conta_poupanca_investimento, 0), cd_transmissao_especifico,
+    cd_conta_contabil, cd_centro_custo, IFNULL(fg_utiliza_api_cobranca, 0));
+  CALL pr_banco_grava_xml(LAST_INSERT_ID(), ds_xml_banco);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_banco_altera(IN cd_codigo INT, IN ds_descricao VARCHAR(100), IN nr_banco VARCHAR(3),
+  IN nr_agencia VARCHAR(20), IN nr_conta VARCHAR(30), IN cd_usuario_alteracao INT, IN nr_carteira VARCHAR(20),
+  IN nr_cedente VARCHAR(30), IN ds_instrucoes TEXT, IN ds_tipo_envio VARCHAR(20), IN nr_nosso_numero VARCHAR(30),
+  IN nr_seguencia VARCHAR(30), IN ds_tipo_documento VARCHAR(10), IN fg_conta_poupanca_investimento TINYINT(1),
+  IN cd_transmissao_especifico VARCHAR(30), IN cd_conta_contabil INT, IN cd_centro_custo INT, IN ds_xml_banco LONGTEXT,
+  IN fg_utiliza_api_cobranca TINYINT(1), IN fg_imprime_canhoto_boleto TINYINT(1), IN fg_utiliza_boleto_proprio TINYINT(1),
+  IN ds_estacao TEXT, IN nr_cnpj VARCHAR(20), IN nr_posto VARCHAR(10))
+BEGIN
+  UPDATE tb_banco b SET b.ds_banco = ds_descricao, b.nr_banco = nr_banco, b.nr_agencia = nr_agencia, b.nr_conta = nr_conta,
+    b.nr_carteira = nr_carteira, b.nr_cedente = nr_cedente, b.ds_instrucoes = ds_instrucoes, b.ds_tipo_envio = ds_tipo_envio,
+    b.nr_nosso_numero = nr_nosso_numero, b.nr_seguencia = nr_seguencia, b.ds_tipo_documento = ds_tipo_documento,
+    b.fg_conta_poupanca_investimento = IFNULL(fg_conta_poupanca_investimento, 0), b.cd_transmissao_especifico = cd_transmissao_especifico,
+    b.cd_conta_contabil = cd_conta_contabil, b.cd_centro_custo = cd_centro_custo,
+    b.fg_utiliza_api_cobranca = IFNULL(fg_utiliza_api_cobranca, 0), b.cd_usuario_alteracao = cd_usuario_alteracao, b.dt_alteracao = NOW()
+  WHERE b.cd_banco = cd_codigo;
+  CALL pr_banco_grava_xml(cd_codigo, ds_xml_banco);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_banco_altera_seguencia(IN cd_codigo INT, IN nr_seguencia VARCHAR(30))
+BEGIN
+  UPDATE tb_banco b SET b.nr_seguencia = nr_seguencia WHERE b.cd_banco = cd_codigo;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_banco_exclui(IN cd_codigo INT, IN cd_usuario_alteracao INT)
+BEGIN
+  DELETE FROM tb_banco_usuario WHERE tb_banco_usuario.cd_banco = cd_codigo;
+  DELETE FROM tb_endereco WHERE tb_endereco.ds_dono = 'banco' AND tb_endereco.cd_dono = cd_codigo;
+  DELETE FROM tb_banco WHERE tb_banco.cd_banco = cd_codigo;
+END$$
+
+-- Banks by code, description, bank number, agency and account (empty texts do not filter); a user sees the
+-- banks with no user listed and those that list him. Then their addresses and their users.
+CREATE OR REPLACE PROCEDURE pr_banco_seleciona(IN cd_codigo INT, IN ds_descricao VARCHAR(100), IN nr_banco VARCHAR(3),
+  IN nr_agencia VARCHAR(20), IN nr_conta VARCHAR(30), IN cd_usuario_pesq INT, IN fg_utiliza_boleto_proprio TINYINT(1))
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_banco;
+  CREATE TEMPORARY TABLE tmp_banco AS
+    SELECT b.cd_banco FROM tb_banco b
+    WHERE (cd_codigo IS NULL OR b.cd_banco = cd_codigo)
+      AND (NULLIF(ds_descricao, '') IS NULL OR b.ds_banco LIKE CONCAT('%', ds_descricao, '%'))
+      AND (NULLIF(nr_banco, '') IS NULL OR b.nr_banco = nr_banco)
+      AND (NULLIF(nr_agencia, '') IS NULL OR b.nr_agencia = nr_agencia)
+      AND (NULLIF(nr_conta, '') IS NULL OR b.nr_conta = nr_conta)
+      AND (fg_utiliza_boleto_proprio IS NULL OR b.fg_utiliza_boleto_proprio = fg_utiliza_boleto_proprio)
+      AND (cd_usuario_pesq IS NULL OR NOT EXISTS (SELECT 1 FROM tb_banco_usuario u WHERE u.cd_banco = b.cd_banco)
+           OR EXISTS (SELECT 1 FROM tb_banco_usuario u WHERE u.cd_banco = b.cd_banco AND u.cd_usuario = cd_usuario_pesq));
+  SELECT b.* FROM tmp_banco x JOIN tb_banco b ON b.cd_banco = x.cd_banco ORDER BY b.ds_banco, b.cd_banco;
+  SELECT e.cd_endereco, e.cd_dono AS cd_banco FROM tmp_banco x JOIN tb_endereco e ON e.ds_dono = 'banco' AND e.cd_dono = x.cd_banco
+  ORDER BY e.cd_endereco;
+  SELECT u.cd_banco, u.cd_usuario FROM tmp_banco x JOIN tb_banco_usuario u ON u.cd_banco = x.cd_banco ORDER BY u.cd_usuario;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_banco_seleciona_banco(IN cd_codigo INT)
+BEGIN
+  SELECT b.* FROM tb_banco b WHERE cd_codigo IS NULL OR b.cd_banco = cd_codigo ORDER BY b.ds_banco;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_banco_endereco_seleciona(IN p_cd_endereco INT, IN p_cd_banco INT)
+BEGIN
+  SELECT e.cd_endereco, e.cd_tipo_endereco, te.ds_tipo_endereco, e.ds_endereco, e.nr_numero, e.ds_complemento, e.nr_cep,
+         e.ds_cidade, e.ds_uf, e.ds_bairro, e.cd_municipio
+  FROM tb_endereco e LEFT JOIN tb_tipo_endereco te ON te.cd_tipo_endereco = e.cd_tipo_endereco
+  WHERE e.cd_endereco = p_cd_endereco AND e.ds_dono = 'banco' AND (p_cd_banco IS NULL OR e.cd_dono = p_cd_banco);
+END$$
+
+-- The bank's next nosso número: its sequence moved on by one, kept at the same width.
+CREATE OR REPLACE PROCEDURE pr_banco_seleciona_nosso_numero(IN cd_banco INT)
+BEGIN
+  UPDATE tb_banco b SET b.nr_nosso_numero = LPAD(CAST(IFNULL(NULLIF(b.nr_nosso_numero, ''), '0') AS UNSIGNED) + 1,
+    GREATEST(LENGTH(IFNULL(b.nr_nosso_numero, '')), 1), '0')
+  WHERE b.cd_banco = cd_banco;
+  SELECT b.nr_nosso_numero FROM tb_banco b WHERE b.cd_banco = cd_banco;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- Receivables
+-- ---------------------------------------------------------------------------------------------------------------
+
+-- The instalments as clsContaReceberVencimento reads them, with their bank and the record's document number.
+CREATE OR REPLACE VIEW vw_conta_receber_parcela AS
+  SELECT p.*, b.ds_banco, cr.nr_documento, cr.cd_cliente, CAST(NULL AS CHAR(100)) AS ds_tipo_documento
+  FROM tb_conta_receber_parcela p JOIN tb_conta_receber cr ON cr.cd_conta_receber = p.cd_conta_receber
+  LEFT JOIN tb_banco b ON b.cd_banco = p.cd_banco$$
+
+-- The record /xml/dados_conta_receber/dado_conta_receber and its instalments (dado_conta_receber_parcela): an
+-- instalment with a code is changed, one without is added, and the record's instalments not sent are removed.
+-- p_cd: in, the record to change (NULL adds one); out, its code.
+CREATE OR REPLACE PROCEDURE pr_conta_receber_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT;
+  DECLARE v_item VARCHAR(200);
+  DECLARE v_cd_parcela INT;
+  DECLARE v_lista TEXT DEFAULT '';
+  IF p_cd IS NULL THEN
+    INSERT INTO tb_conta_receber (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET p_cd = LAST_INSERT_ID();
+  ELSE
+    UPDATE tb_conta_receber SET cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW() WHERE cd_conta_receber = p_cd;
+  END IF;
+  UPDATE tb_conta_receber cr SET
+    cr.cd_cliente = fn_xml_valor(p_xml, '/xml/dados_conta_receber/dado_conta_receber/@cd_cliente'),
+    cr.cd_fornecedor = fn_xml_valor(p_xml, '/xml/dados_conta_receber/dado_conta_receber/@cd_fornecedor'),
+    cr.cd_conta_contabil = fn_xml_valor(p_xml, '/xml/dados_conta_receber/dado_conta_receber/@cd_conta_contabil'),
+    cr.cd_tipo_documento = fn_xml_valor(p_xml, '/xml/dados_conta_receber/dado_conta_receber/@cd_tipo_documento'),
+    cr.cd_centro_custo = fn_xml_valor(p_xml, '/xml/dados_conta_receber/dado_conta_receber/@cd_centro_custo'),
+    cr.cd_banco = fn_xml_valor(p_xml, '/xml/dados_conta_receber/dado_conta_receber/@cd_banco'),
+    cr.cd_pedido_venda = fn_xml_valor(p_xml, '/xml/dados_conta_receber/dado_conta_receber/@cd_pedido_venda'),
+    cr.dt_emissao = fn_xml_valor(p_xml, '/xml/dados_conta_receber/dado_conta_receber/@dt_emissao'),
+    cr.dt_despesa = fn_xml_valor(p_xml, '/xml/dados_conta_receber/dado_conta_receber/@dt_despesa'),
+    cr.vlr_total = fn_xml_valor(p_xml, '/xml/dados_conta_receber/dado_conta_receber/@vlr_total'),
+    cr.nr_documento = fn_xml_valor(p_xml, '/xml/dados_conta_receber/dado_conta_receber/@nr_documento'),
+    cr.ds_observacao = fn_xml_valor(p_xml, '/xml/dados_conta_receber/dado_conta_receber/@ds_observacao'),
+    cr.ds_tid = fn_xml_valor(p_xml, '/xml/dados_conta_receber/dado_conta_receber/@ds_tid'),
+    cr.ds_link_nfse_pdf = fn_xml_valor(p_xml, '/xml/dados_conta_receber/dado_conta_receber/@ds_link_nfse_pdf'),
+    cr.ds_link_nfse_xml = fn_xml_valor(p_xml, '/xml/dados_conta_receber/dado_conta_receber/@ds_link_nfse_xml')
+  WHERE cr.cd_conta_receber = p_cd;
+  SET n = ExtractValue(p_xml, 'count(/xml/dados_conta_receber/dado_conta_receber/dado_conta_receber_parcela)');
+  WHILE i <= n DO
+    SET v_item = CONCAT('/xml/dados_conta_receber/dado_conta_receber/dado_conta_receber_parcela[', i, ']');
+    SET v_cd_parcela = fn_xml_valor(p_xml, CONCAT(v_item, '/@cd_conta_receber_parcela'));
+    IF v_cd_parcela IS NULL OR NOT EXISTS (SELECT 1 FROM tb_conta_receber_parcela x
+        WHERE x.cd_conta_receber_parcela = v_cd_parcela AND x.cd_conta_receber = p_cd) THEN
+      INSERT INTO tb_conta_receber_parcela (cd_conta_receber) VALUES (p_cd);
+      SET v_cd_parcela = LAST_INSERT_ID();
+    END IF;
+    UPDATE tb_conta_receber_parcela p SET
+    p.cd_pedido_venda_lancamento_cheque = fn_xml_valor(p_xml, CONCAT(v_item, '/@cd_pedido_venda_lancamento_cheque')),
+    p.vlr_parcela = fn_xml_valor(p_xml, CONCAT(v_item, '/@vlr_parcela')),
+    p.dt_parcela = fn_xml_valor(p_xml, CONCAT(v_item, '/@dt_parcela')),
+    p.ind_recebido = IFNULL(fn_xml_valor(p_xml, CONCAT(v_item, '/@ind_recebido')), 0),
+    p.vlr_icms = fn_xml_valor(p_xml, CONCAT(v_item, '/@vlr_icms')),
+    p.vlr_ipi = fn_xml_valor(p_xml, CONCAT(v_item, '/@vlr_ipi')),
+    p.vlr_recebido = fn_xml_valor(p_xml, CONCAT(v_item, '/@vlr_recebido')),
+    p.dt_recebimento = fn_xml_valor(p_xml, CONCAT(v_item, '/@dt_recebimento')),
+    p.nr_numero = fn_xml_valor(p_xml, CONCAT(v_item, '/@nr_numero')),
+    p.nr_lote_importacao = fn_xml_valor(p_xml, CONCAT(v_item, '/@nr_lote_importacao')),
+    p.dt_importacao = fn_xml_valor(p_xml, CONCAT(v_item, '/@dt_importacao')),
+    p.cd_banco = fn_xml_valor(p_xml, CONCAT(v_item, '/@cd_banco')),
+    p.fg_documento_recebido = IFNULL(fn_xml_valor(p_xml, CONCAT(v_item, '/@fg_documento_recebido')), 0),
+    p.fg_protesto = IFNULL(fn_xml_valor(p_xml, CONCAT(v_item, '/@fg_protesto')), 0),
+    p.fg_serasa = IFNULL(fn_xml_valor(p_xml, CONCAT(v_item, '/@fg_serasa')), 0),
+    p.fg_criou_parcela_p_cheque_devolvido = IFNULL(fn_xml_valor(p_xml, CONCAT(v_item, '/@fg_criou_parcela_p_cheque_devolvido')), 0),
+    p.nr_documento_utilizado = fn_xml_valor(p_xml, CONCAT(v_item, '/@nr_documento_utilizado')),
+    p.ds_instrucoes = fn_xml_valor(p_xml, CONCAT(v_item, '/@ds_instrucoes')),
+    p.nr_sequencial_baixa_titulo = fn_xml_valor(p_xml, CONCAT(v_item, '/@nr_sequencial_baixa_titulo')),
+    p.ds_historico = fn_xml_valor(p_xml, CONCAT(v_item, '/@ds_historico')),
+    p.vlr_desconto_juros = fn_xml_valor(p_xml, CONCAT(v_item, '/@vlr_desconto_juros')),
+    p.fg_seleciona_baixa_titulo = IFNULL(fn_xml_valor(p_xml, CONCAT(v_item, '/@fg_seleciona_baixa_titulo')), 0),
+    p.cd_tipo_documento_parcela = fn_xml_valor(p_xml, CONCAT(v_item, '/@cd_tipo_documento_parcela')),
+    p.fg_seleciona_titulo_factory = IFNULL(fn_xml_valor(p_xml, CONCAT(v_item, '/@fg_seleciona_titulo_factory')), 0),
+    p.dt_negociacao = fn_xml_valor(p_xml, CONCAT(v_item, '/@dt_negociacao')),
+    p.vlr_negociacao = fn_xml_valor(p_xml, CONCAT(v_item, '/@vlr_negociacao')),
+    p.vlr_encargo_negociacao = fn_xml_valor(p_xml, CONCAT(v_item, '/@vlr_encargo_negociacao')),
+    p.nr_banco = fn_xml_valor(p_xml, CONCAT(v_item, '/@nr_banco')),
+    p.nr_agencia = fn_xml_valor(p_xml, CONCAT(v_item, '/@nr_agencia')),
+    p.nr_conta = fn_xml_valor(p_xml, CONCAT(v_item, '/@nr_conta')),
+    p.ds_emitente = fn_xml_valor(p_xml, CONCAT(v_item, '/@ds_emitente')),
+    p.cd_situacao_cheque = fn_xml_valor(p_xml, CONCAT(v_item, '/@cd_situacao_cheque')),
+    p.cd_cheque = fn_xml_valor(p_xml, CONCAT(v_item, '/@cd_cheque')),
+    p.fg_titulo_renegociado = IFNULL(fn_xml_valor(p_xml, CONCAT(v_item, '/@fg_titulo_renegociado')), 0),
+    p.fg_novo_titulo_renegociacao = IFNULL(fn_xml_valor(p_xml, CONCAT(v_item, '/@fg_novo_titulo_renegociacao')), 0),
+    p.dt_renegociacao_titulo = fn_xml_valor(p_xml, CONCAT(v_item, '/@dt_renegociacao_titulo')),
+    p.nr_historico_parcela = fn_xml_valor(p_xml, CONCAT(v_item, '/@nr_historico_parcela')),
+    p.ind_arquivo = fn_xml_valor(p_xml, CONCAT(v_item, '/@ind_arquivo')),
+    p.vlr_parcela_usd = fn_xml_valor(p_xml, CONCAT(v_item, '/@vlr_parcela_usd')),
+    p.dt_parcela_usd = fn_xml_valor(p_xml, CONCAT(v_item, '/@dt_parcela_usd')),
+    p.cd_banco_usd = fn_xml_valor(p_xml, CONCAT(v_item, '/@cd_banco_usd')),
+    p.ind_indexado = fn_xml_valor(p_xml, CONCAT(v_item, '/@ind_indexado')),
+    p.nr_taxa_cambial = fn_xml_valor(p_xml, CONCAT(v_item, '/@nr_taxa_cambial')),
+    p.ds_referencia_bancaria = fn_xml_valor(p_xml, CONCAT(v_item, '/@ds_referencia_bancaria')),
+    p.vlr_parcela_banco_estrangeiro = fn_xml_valor(p_xml, CONCAT(v_item, '/@vlr_parcela_banco_estrangeiro')),
+    p.vlr_recebido_usd = fn_xml_valor(p_xml, CONCAT(v_item, '/@vlr_recebido_usd')),
+    p.dt_recebimento_usd = fn_xml_valor(p_xml, CONCAT(v_item, '/@dt_recebimento_usd')),
+    p.vlr_desconto_acordo_comercial = fn_xml_valor(p_xml, CONCAT(v_item, '/@vlr_desconto_acordo_comercial')),
+    p.vlr_desconto_abatimento = fn_xml_valor(p_xml, CONCAT(v_item, '/@vlr_desconto_abatimento')),
+    p.vlr_desconto_vencimento = fn_xml_valor(p_xml, CONCAT(v_item, '/@vlr_desconto_vencimento')),
+    p.ds_caminho_arquivo_pagamento = fn_xml_valor(p_xml, CONCAT(v_item, '/@ds_caminho_arquivo_pagamento')),
+    p.cd_conciliacao_extrato_detalhe = fn_xml_valor(p_xml, CONCAT(v_item, '/@cd_conciliacao_financeira_detalhe')),
+    p.cd_proposta_pagamento = fn_xml_valor(p_xml, CONCAT(v_item, '/@cd_proposta_pagamento')),
+    p.cd_tipo_evento = fn_xml_valor(p_xml, CONCAT(v_item, '/@cd_tipo_evento')),
+    p.fg_hedge = IFNULL(fn_xml_valor(p_xml, CONCAT(v_item, '/@fg_hedge')), 0),
+    p.fg_spoot = IFNULL(fn_xml_valor(p_xml, CONCAT(v_item, '/@fg_spoot')), 0),
+    p.vlr_hedge = fn_xml_valor(p_xml, CONCAT(v_item, '/@vlr_hedge')),
+    p.vlr_spoot = fn_xml_valor(p_xml, CONCAT(v_item, '/@vlr_spoot')),
+    p.dt_estimada = fn_xml_valor(p_xml, CONCAT(v_item, '/@dt_estimada')),
+    p.ds_comentarios = fn_xml_valor(p_xml, CONCAT(v_item, '/@ds_comentarios')),
+    p.cd_empresa_sacador_avalista = fn_xml_valor(p_xml, CONCAT(v_item, '/@cd_empresa_sacador_avalista')),
+    p.fg_utilizado = IFNULL(fn_xml_valor(p_xml, CONCAT(v_item, '/@fg_utilizado')), 0)
+    WHERE p.cd_conta_receber_parcela = v_cd_parcela;
+    SET v_lista = CONCAT(v_lista, ',', v_cd_parcela);
+    SET i = i + 1;
+  END WHILE;
+  DELETE FROM tb_conta_receber_parcela WHERE cd_conta_receber = p_cd AND FIND_IN_SET(cd_conta_receber_parcela, v_lista) = 0;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_conta_receber_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_conta_receber_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_conta_receber;
+END$$
+
+-- p_fg_recebido marks every instalment of the record received.
+CREATE OR REPLACE PROCEDURE pr_conta_receber_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_fg_recebido TINYINT(1))
+BEGIN
+  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dados_conta_receber/dado_conta_receber/@cd_conta_receber');
+  CALL pr_conta_receber_grava(p_xml, p_cd_usuario, v_cd);
+  IF p_fg_recebido = 1 THEN
+    UPDATE tb_conta_receber_parcela SET ind_recebido = 1, dt_recebimento = IFNULL(dt_recebimento, NOW()),
+      vlr_recebido = IFNULL(vlr_recebido, vlr_parcela)
+    WHERE cd_conta_receber = v_cd;
+  END IF;
+END$$
+
+-- One instalment, or the whole record when no instalment is given.
+CREATE OR REPLACE PROCEDURE pr_conta_receber_exclui(IN p_cd_conta_receber INT, IN p_cd_conta_receber_parcela INT, IN p_cd_usuario INT)
+BEGIN
+  IF p_cd_conta_receber_parcela IS NOT NULL THEN
+    DELETE FROM tb_conta_receber_parcela WHERE cd_conta_receber_parcela = p_cd_conta_receber_parcela;
+  ELSE
+    DELETE FROM tb_conta_receber_parcela WHERE cd_conta_receber = p_cd_conta_receber;
+    DELETE FROM tb_conta_receber WHERE cd_conta_receber = p_cd_conta_receber;
+  END IF;
+END$$
+
+-- Records by customer, cost centre, entry period, instalment due period, received or not (p_fg_recebidas 0 keeps
+-- those with an instalment still open), document number or code; then their instalments.
+CREATE OR REPLACE PROCEDURE pr_conta_receber_seleciona(IN p_cd_cliente INT, IN p_cd_centro_custo INT, IN p_dt_cadastro_de DATETIME,
+  IN p_dt_cadastro_ate DATETIME, IN p_dt_vencimento_de DATETIME, IN p_dt_vencimento_ate DATETIME, IN p_fg_recebidas TINYINT(1),
+  IN p_nr_documento VARCHAR(50), IN p_cd_conta_receber INT)
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_conta_receber;
+  CREATE TEMPORARY TABLE tmp_conta_receber AS
+    SELECT cr.cd_conta_receber FROM tb_conta_receber cr
+    WHERE (p_cd_conta_receber IS NULL OR cr.cd_conta_receber = p_cd_conta_receber)
+      AND (p_cd_cliente IS NULL OR cr.cd_cliente = p_cd_cliente)
+      AND (p_cd_centro_custo IS NULL OR cr.cd_centro_custo = p_cd_centro_custo)
+      AND (p_dt_cadastro_de IS NULL OR cr.dt_inclusao >= DATE(p_dt_cadastro_de))
+      AND (p_dt_cadastro_ate IS NULL OR cr.dt_inclusao < DATE(p_dt_cadastro_ate) + INTERVAL 1 DAY)
+      AND (NULLIF(p_nr_documento, '') IS NULL OR cr.nr_documento = p_nr_documento)
+      AND (p_cd_conta_receber IS NOT NULL OR p_fg_recebidas IS NULL OR p_fg_recebidas = 1
+           OR EXISTS (SELECT 1 FROM tb_conta_receber_parcela p WHERE p.cd_conta_receber = cr.cd_conta_receber AND p.ind_recebido = 0))
+      AND ((p_dt_vencimento_de IS NULL AND p_dt_vencimento_ate IS NULL)
+           OR EXISTS (SELECT 1 FROM tb_conta_receber_parcela p WHERE p.cd_conta_receber = cr.cd_conta_receber
+                      AND (p_dt_vencimento_de IS NULL OR p.dt_parcela >= DATE(p_dt_vencimento_de))
+                      AND (p_dt_vencimento_ate IS NULL OR p.dt_parcela < DATE(p_dt_vencimento_ate) + INTERVAL 1 DAY)));
+  SELECT cr.*, c.ds_razao_social, b.ds_banco
+  FROM tmp_conta_receber x JOIN tb_conta_receber cr ON cr.cd_conta_receber = x.cd_conta_receber
+  LEFT JOIN tb_cliente c ON c.cd_cliente = cr.cd_cliente LEFT JOIN tb_banco b ON b.cd_banco = cr.cd_banco
+  ORDER BY cr.cd_conta_receber;
+  SELECT p.* FROM tmp_conta_receber x JOIN vw_conta_receber_parcela p ON p.cd_conta_receber = x.cd_conta_receber
+  ORDER BY p.cd_conta_receber, p.dt_parcela, p.cd_conta_receber_parcela;
+END$$
+
+-- Instalments page by page, filtered by the arguments that name a customer, ledger account, entry / due /
+-- issue period, received or not, document, value, document used, order, document type, nosso número, bank,
+-- prepaid or billing; the others are taken and do not filter. Then the count and the sum of the instalments found.
+CREATE OR REPLACE PROCEDURE pr_conta_receber_seleciona_paginada(IN p_cd_cliente INT, IN p_cd_conta_contabil INT,
+  IN p_dt_cadastro_de DATETIME, IN p_dt_cadastro_ate DATETIME, IN p_dt_vencimento_de DATETIME, IN p_dt_vencimento_ate DATETIME,
+  IN p_dt_emissao_de DATETIME, IN p_dt_emissao_ate DATETIME, IN p_fg_contas_recebidas TINYINT(1), IN p_fg_contas_factory TINYINT(1),
+  IN p_nr_documento VARCHAR(50), IN p_vlr_parcela DECIMAL(18,2), IN p_cd_filial INT, IN p_nr_documento_utilizado VARCHAR(100),
+  IN p_nr_tamanho_pagina INT, IN p_nr_pagina INT, IN p_ds_ordenacao VARCHAR(100), IN p_cd_pedido_venda INT,
+  IN p_cd_acao_cobranca INT, IN p_dt_reagendamento_de DATETIME, IN p_dt_reagendamento_ate DATETIME,
+  IN p_fg_conta_renegociada TINYINT(1), IN p_fg_acao_iniciada TINYINT(1), IN p_ds_observacao VARCHAR(200),
+  IN p_cd_tipo_documento INT, IN p_nr_nosso_numero VARCHAR(30), IN p_fg_antecipado TINYINT(1), IN p_fg_consulta_restrita TINYINT(1),
+  IN p_fg_consulta_restrita_desconto TINYINT(1), IN p_cd_grupo_cliente INT, IN p_cd_proposta_comercial INT,
+  IN p_cd_dominio_categoria_produto INT, IN p_cd_evento INT, IN p_dt_emissao_proposta_de DATETIME,
+  IN p_dt_emissao_proposta_ate DATETIME, IN p_cd_faturamento INT, IN p_fg_somente_cheques TINYINT(1), IN p_cd_banco INT,
+  IN p_cd_usuario_logado INT, IN p_cd_situacao_cheque INT, IN p_cd_montagem_carga INT)
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(p_nr_tamanho_pagina, 2147483647);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * IFNULL(p_nr_tamanho_pagina, 0);
+  DROP TEMPORARY TABLE IF EXISTS tmp_conta_receber_parcela;
+  CREATE TEMPORARY TABLE tmp_conta_receber_parcela AS
+    SELECT p.cd_conta_receber_parcela FROM tb_conta_receber_parcela p JOIN tb_conta_receber cr ON cr.cd_conta_receber = p.cd_conta_receber
+    WHERE (p_cd_cliente IS NULL OR cr.cd_cliente = p_cd_cliente)
+      AND (p_cd_conta_contabil IS NULL OR cr.cd_conta_contabil = p_cd_conta_contabil)
+      AND (p_dt_cadastro_de IS NULL OR cr.dt_inclusao >= DATE(p_dt_cadastro_de))
+      AND (p_dt_cadastro_ate IS NULL OR cr.dt_inclusao < DATE(p_dt_cadastro_ate) + INTERVAL 1 DAY)
+      AND (p_dt_vencimento_de IS NULL OR p.dt_parcela >= DATE(p_dt_vencimento_de))
+      AND (p_dt_vencimento_ate IS NULL OR p.dt_parcela < DATE(p_dt_vencimento_ate) + INTERVAL 1 DAY)
+      AND (p_dt_emissao_de IS NULL OR cr.dt_emissao >= DATE(p_dt_emissao_de))
+      AND (p_dt_emissao_ate IS NULL OR cr.dt_emissao < DATE(p_dt_emissao_ate) + INTERVAL 1 DAY)
+      AND (p_fg_contas_recebidas IS NULL OR p_fg_contas_recebidas = 1 OR p_nr_nosso_numero <> '' OR p.ind_recebido = 0)
+      AND (NULLIF(p_nr_documento, '') IS NULL OR cr.nr_documento = p_nr_documento)
+      AND (p_vlr_parcela IS NULL OR p_vlr_parcela < 0 OR p.vlr_parcela = p_vlr_parcela)
+      AND (NULLIF(p_nr_documento_utilizado, '') IS NULL OR p.nr_documento_utilizado = p_nr_documento_utilizado)
+      AND (p_cd_pedido_venda IS NULL OR cr.cd_pedido_venda = p_cd_pedido_venda)
+      AND (NULLIF(p_ds_observacao, '') IS NULL OR cr.ds_observacao LIKE CONCAT('%', p_ds_observacao, '%'))
+      AND (p_cd_tipo_documento IS NULL OR cr.cd_tipo_documento = p_cd_tipo_documento)
+      AND (NULLIF(p_nr_nosso_numero, '') IS NULL OR p.nr_nosso_numero = p_nr_nosso_numero)
+      AND (p_fg_antecipado IS NULL OR p_fg_antecipado = 0 OR cr.fg_antecipado = 1)
+      AND (p_cd_banco IS NULL OR p.cd_banco = p_cd_banco);
+  SELECT p.*, c.ds_razao_social, cr.dt_emissao, cr.vlr_total, cr.ds_observacao
+  FROM tmp_conta_receber_parcela x JOIN vw_conta_receber_parcela p ON p.cd_conta_receber_parcela = x.cd_conta_receber_parcela
+  JOIN tb_conta_receber cr ON cr.cd_conta_receber = p.cd_conta_receber LEFT JOIN tb_cliente c ON c.cd_cliente = cr.cd_cliente
+  ORDER BY p.dt_parcela, p.cd_conta_receber_parcela
+  LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_registros, IFNULL(SUM(p.vlr_parcela), 0) AS vlr_total
+  FROM tmp_conta_receber_parcela x JOIN tb_conta_receber_parcela p ON p.cd_conta_receber_parcela = x.cd_conta_receber_parcela;
+END$$
+
+-- Prepayment: the selected instalments are settled on the negotiation date, less the interest of the rate
+-- (per month, pro rata of the days each was still to run), and one new prepaid record (dados_conta_nova) is
+-- opened for the net amount, due that day.
+CREATE OR REPLACE PROCEDURE pr_conta_receber_realiza_antecipacao(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/codigos_conta_receber_parcela/codigo_conta_receber_parcela)');
+  DECLARE v_data DATETIME DEFAULT IFNULL(fn_xml_valor(p_xml, '/xml/dados_conta_nova/@dt_negociacao'), CURDATE());
+  DECLARE v_taxa DECIMAL(18,6) DEFAULT IFNULL(fn_xml_valor(p_xml, '/xml/dados_conta_nova/@vlr_taxa_juros'), 0);
+  DECLARE v_cd INT;
+  DECLARE v_liquido DECIMAL(18,2);
+  DROP TEMPORARY TABLE IF EXISTS tmp_antecipacao;
+  CREATE TEMPORARY TABLE tmp_antecipacao (cd_conta_receber_parcela INT PRIMARY KEY);
+  WHILE i <= n DO
+    INSERT IGNORE INTO tmp_antecipacao VALUES (ExtractValue(p_xml,
+      CONCAT('/xml/codigos_conta_receber_parcela/codigo_conta_receber_parcela[', i, ']/@cd_conta_receber_parcela')));
+    SET i = i + 1;
+  END WHILE;
+  UPDATE tb_conta_receber_parcela p JOIN tmp_antecipacao x ON x.cd_conta_receber_parcela = p.cd_conta_receber_parcela SET
+    p.dt_negociacao = v_data,
+    p.vlr_encargo_negociacao = ROUND(p.vlr_parcela * v_taxa / 100 * GREATEST(DATEDIFF(p.dt_parcela, v_data), 0) / 30, 2),
+    p.vlr_negociacao = p.vlr_parcela - ROUND(p.vlr_parcela * v_taxa / 100 * GREATEST(DATEDIFF(p.dt_parcela, v_data), 0) / 30, 2),
+    p.ind_recebido = 1, p.dt_recebimento = v_data, p.vlr_recebido = p.vlr_parcela
+  WHERE p.ind_recebido = 0;
+  SELECT IFNULL(SUM(p.vlr_negociacao), 0) INTO v_liquido
+  FROM tb_conta_receber_parcela p JOIN tmp_antecipacao x ON x.cd_conta_receber_parcela = p.cd_conta_receber_parcela
+  WHERE p.dt_negociacao = v_data;
+  INSERT INTO tb_conta_receber (cd_cliente, cd_fornecedor, cd_conta_contabil, cd_centro_custo, cd_tipo_documento, cd_banco,
+    nr_documento, dt_emissao, dt_despesa, vlr_total, fg_antecipado, cd_usuario_inclusao)
+  VALUES (fn_xml_valor(p_xml, '/xml/dados_conta_nova/@cd_cliente'), fn_xml_valor(p_xml, '/xml/dados_conta_nova/@cd_fornecedor'),
+    fn_xml_valor(p_xml, '/xml/dados_conta_nova/@cd_conta_contabil'), fn_xml_valor(p_xml, '/xml/dados_conta_nova/@cd_centro_custo'),
+    fn_xml_valor(p_xml, '/xml/dados_conta_nova/@cd_tipo_documento'), fn_xml_valor(p_xml, '/xml/dados_conta_nova/@cd_banco'),
+    fn_xml_valor(p_xml, '/xml/dados_conta_nova/@nr_documento'), v_data, v_data, v_liquido, 1, p_cd_usuario);
+  SET v_cd = LAST_INSERT_ID();
+  INSERT INTO tb_conta_receber_parcela (cd_conta_receber, vlr_parcela, dt_parcela, cd_banco, nr_numero, ind_arquivo)
+  VALUES (v_cd, v_liquido, v_data, fn_xml_valor(p_xml, '/xml/dados_conta_nova/@cd_banco'), '1/1', 0);
+END$$
+
+-- New due date of an instalment, with the change kept in tb_conta_receber_parcela_alteracao.
+CREATE OR REPLACE PROCEDURE pr_conta_receber_alteracao_titulo(IN p_cd_conta_receber_parcela INT, IN p_dt_vencimento DATETIME, IN p_cd_usuario INT)
+BEGIN
+  INSERT INTO tb_conta_receber_parcela_alteracao (cd_conta_receber_parcela, dt_parcela_anterior, dt_parcela, cd_usuario_inclusao)
+  SELECT p.cd_conta_receber_parcela, p.dt_parcela, p_dt_vencimento, p_cd_usuario
+  FROM tb_conta_receber_parcela p WHERE p.cd_conta_receber_parcela = p_cd_conta_receber_parcela;
+  UPDATE tb_conta_receber_parcela SET dt_parcela = IFNULL(p_dt_vencimento, dt_parcela)
+  WHERE cd_conta_receber_parcela = p_cd_conta_receber_parcela;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- Slips
+-- ---------------------------------------------------------------------------------------------------------------
+
+-- The slip of an instalment: bank, customer, due date, value, discount, nosso número, instructions, and the
+-- document number with the instalment's number (nr_documento_Reemissao, "document-1/2").
+CREATE OR REPLACE PROCEDURE pr_conta_receber_seleciona_dados_boleto_reemissao(IN p_cd_conta_receber_parcela INT, IN p_cd_usuario INT)
+BEGIN
+  SELECT p.cd_conta_receber_parcela, p.cd_conta_receber, IFNULL(p.cd_banco, cr.cd_banco) AS cd_banco, cr.cd_cliente, p.dt_parcela,
+    cr.nr_documento, CONCAT(IFNULL(cr.nr_documento, ''), '-', IFNULL(p.nr_numero, '1/1')) AS nr_documento_Reemissao,
+    IFNULL(p.nr_nosso_numero, '') AS nr_nosso_numero, p.vlr_parcela, IFNULL(p.vlr_desconto_boleto, 0) AS vlr_desconto_boleto,
+    p.ds_instrucoes, p.ds_instrucoes_caixa
+  FROM tb_conta_receber_parcela p JOIN tb_conta_receber cr ON cr.cd_conta_receber = p.cd_conta_receber
+  WHERE p.cd_conta_receber_parcela = p_cd_conta_receber_parcela;
+END$$
+
+-- The payer of an instalment's slip: the customer with its billing address (the one stored with the slip, else
+-- the customer's billing address, else its first address).
+CREATE OR REPLACE PROCEDURE pr_conta_receber_seleciona_dados_cliente(IN p_cd_conta_receber_parcela INT, IN p_fg_endereco_cobranca TINYINT(1),
+  IN p_cd_usuario INT)
+BEGIN
+  SELECT c.cd_cliente, c.ds_razao_social AS ds_cliente_razao_social, IFNULL(NULLIF(c.nr_cnpj, ''), c.nr_cpf) AS ds_cliente_cnpj,
+    e.ds_endereco AS ds_cliente_endereco, e.nr_numero AS ds_cliente_endereco_numero, e.ds_bairro AS ds_cliente_bairro,
+    e.ds_cidade AS ds_cliente_municipio, e.ds_uf AS ds_cliente_uf, e.nr_cep AS ds_cliente_CEP, c.fg_envia_protesto AS fg_envio_protesto
+  FROM tb_conta_receber_parcela p JOIN tb_conta_receber cr ON cr.cd_conta_receber = p.cd_conta_receber
+  JOIN tb_cliente c ON c.cd_cliente = cr.cd_cliente
+  LEFT JOIN tb_endereco e ON e.cd_endereco = IFNULL(p.cd_endereco_cobranca,
+    (SELECT e2.cd_endereco FROM tb_endereco e2 WHERE e2.ds_dono = 'cliente' AND e2.cd_dono = c.cd_cliente
+     ORDER BY (e2.cd_tipo_endereco = 2) DESC, e2.cd_endereco LIMIT 1))
+  WHERE p.cd_conta_receber_parcela = p_cd_conta_receber_parcela;
+END$$
+
+-- The sending situation of the bank's instalments with this nosso número (compared as a number, without the
+-- hyphen of its check digit); a date and value record the payment.
+CREATE OR REPLACE PROCEDURE pr_conta_receber_atualiza_status(IN p_cd_banco INT, IN p_nr_nosso_numero VARCHAR(30), IN p_ind_arquivo INT,
+  IN p_dt_recebimento DATETIME, IN p_vlr_recebido DECIMAL(18,2), IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_conta_receber_parcela p SET p.ind_arquivo = p_ind_arquivo,
+    p.dt_recebimento = IFNULL(p_dt_recebimento, p.dt_recebimento),
+    p.vlr_recebido = IF(p_vlr_recebido IS NULL OR p_vlr_recebido = -1000, p.vlr_recebido, p_vlr_recebido),
+    p.ind_recebido = IF(p_dt_recebimento IS NULL, p.ind_recebido, 1)
+  WHERE p.cd_banco = p_cd_banco
+    AND CAST(REPLACE(p.nr_nosso_numero, '-', '') AS UNSIGNED) = CAST(REPLACE(p_nr_nosso_numero, '-', '') AS UNSIGNED);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_conta_receber_atualiza_boleto_individual(IN p_cd_conta_receber_parcela INT, IN p_dt_parcela DATETIME,
+  IN p_cd_banco INT, IN p_nr_nosso_numero VARCHAR(30), IN p_cd_endereco INT, IN p_ds_instrucoes TEXT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_conta_receber_parcela p SET p.dt_parcela = IFNULL(p_dt_parcela, p.dt_parcela), p.cd_banco = p_cd_banco,
+    p.nr_nosso_numero = p_nr_nosso_numero, p.cd_endereco_cobranca = IFNULL(p_cd_endereco, p.cd_endereco_cobranca),
+    p.ds_instrucoes_caixa = IFNULL(p_ds_instrucoes, p.ds_instrucoes_caixa)
+  WHERE p.cd_conta_receber_parcela = p_cd_conta_receber_parcela;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- Traces and the outside services' log
+-- ---------------------------------------------------------------------------------------------------------------
+
+CREATE OR REPLACE PROCEDURE pr_rastreamento_incluiXML(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  INSERT INTO tb_rastreamento (cd_tipo_rastreamento, cd_pedido_venda, cd_pedido_compra, cd_ordem_producao, cd_projeto_solicitacao,
+    cd_orcamento, ds_rastreamento, cd_ordem_producao_item_estrstura_procedimento, cd_fornecedor, cd_requisicao_compra,
+    cd_conta_receber_parcela, cd_conta_pagar_parcela, cd_ordem_servico, cd_remessa, cd_proposta, cd_cheque,
+    cd_simulacao_importacao, cd_cliente, dt_credito_verificado, vlr_credito, cd_usuario_inclusao)
+  SELECT fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_tipo_rastreamento'), fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_pedido_venda'),
+    fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_pedido_compra'), fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_ordem_producao'),
+    fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_projeto_solicitacao'), fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_orcamento'),
+    fn_xml_valor(p_xml, '/xml/dado_rastreamento/@ds_rastreamento'),
+    fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_ordem_producao_item_estrstura_procedimento'),
+    fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_fornecedor'), fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_requisicao_compra'),
+    fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_conta_receber_parcela'), fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_conta_pagar_parcela'),
+    fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_ordem_servico'), fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_remessa'),
+    fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_proposta'), fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_cheque'),
+    fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_simulacao_importacao'), fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_cliente'),
+    fn_xml_valor(p_xml, '/xml/dado_rastreamento/@dt_credito_verificado'), fn_xml_valor(p_xml, '/xml/dado_rastreamento/@vlr_credito'),
+    p_cd_usuario;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_grava_log_servico(IN p_ds_servico VARCHAR(100), IN p_ind_tipo INT, IN p_dt_registro DATETIME,
+  IN p_ds_titulo VARCHAR(500), IN p_cd_retorno VARCHAR(50), IN p_ds_retorno TEXT, IN p_ds_detalhe TEXT, IN p_cd_item VARCHAR(100))
+BEGIN
+  INSERT INTO tb_log_servico (ds_servico, ind_tipo, dt_registro, ds_titulo, cd_retorno, ds_retorno, ds_detalhe, cd_item)
+  VALUES (p_ds_servico, p_ind_tipo, IFNULL(p_dt_registro, NOW()), p_ds_titulo, p_cd_retorno, p_ds_retorno, p_ds_detalhe, p_cd_item);
+END$$
+
+DELIMITER ;

@@ -1,0 +1,222 @@
+-- Company database: banks and their accounts (clsDominioBanco), receivables and their instalments
+-- (clsContaReceber, clsContaReceberVencimento), the trace of a record (clsRastreamento), the log of outside
+-- services (clsSystax.RegistraLog), FEBRABAN 240 lots (clsFebraban240), supplier payment remittances
+-- (clsRemessaPagamento) and statement reconciliation (clsConciliacaoExtrato). Columns are named and typed as the
+-- classes read them.
+
+DROP TABLE IF EXISTS tb_banco;
+CREATE TABLE tb_banco (
+  cd_banco INT AUTO_INCREMENT PRIMARY KEY,
+  ds_banco VARCHAR(100) NULL,
+  nr_banco VARCHAR(3) NULL,
+  nr_agencia VARCHAR(20) NULL,
+  nr_conta VARCHAR(30) NULL,
+  nr_carteira VARCHAR(20) NULL,
+  nr_cedente VARCHAR(30) NULL,
+  ds_instrucoes TEXT NULL,
+  ds_tipo_envio VARCHAR(20) NULL,
+  nr_nosso_numero VARCHAR(30) NULL,
+  nr_seguencia VARCHAR(30) NULL,
+  ds_tipo_documento VARCHAR(10) NULL,
+  fg_conta_poupanca_investimento TINYINT(1) NOT NULL DEFAULT 0,
+  fg_utiliza_emissao_via_api TINYINT(1) NOT NULL DEFAULT 0,
+  cd_transmissao_especifico VARCHAR(30) NULL,
+  cd_conta_contabil INT NULL,
+  cd_centro_custo INT NULL,
+  ds_intermediary_banker_dolar VARCHAR(200) NULL,
+  ds_intermediary_banker_euro VARCHAR(200) NULL,
+  ds_swift_code_dolar VARCHAR(200) NULL,
+  ds_swift_code_euro VARCHAR(200) NULL,
+  ds_ABA_dolar VARCHAR(200) NULL,
+  ds_ABA_euro VARCHAR(200) NULL,
+  ds_account_dolar VARCHAR(200) NULL,
+  ds_account_euro VARCHAR(200) NULL,
+  ds_iban_dolar VARCHAR(200) NULL,
+  ds_iban_euro VARCHAR(200) NULL,
+  ds_beneficiary_dolar VARCHAR(200) NULL,
+  ds_beneficiary_euro VARCHAR(200) NULL,
+  ds_beneficiary_dolar_nacional VARCHAR(200) NULL,
+  ds_beneficiary_euro_nacional VARCHAR(200) NULL,
+  ds_swift_code_dolar_nacional VARCHAR(200) NULL,
+  ds_swift_code_euro_nacional VARCHAR(200) NULL,
+  ds_arquivo_utilizado_remessa_pagamento VARCHAR(200) NULL,
+  ds_codigo_convenio_remessa_pagamento VARCHAR(200) NULL,
+  fg_caixa TINYINT(1) NOT NULL DEFAULT 0,
+  fg_utiliza_api_cobranca TINYINT(1) NOT NULL DEFAULT 0,
+  fg_imprime_canhoto_boleto TINYINT(1) NOT NULL DEFAULT 0,
+  fg_utiliza_boleto_proprio TINYINT(1) NOT NULL DEFAULT 0,
+  ds_estacao TEXT NULL,
+  nr_cnpj VARCHAR(20) NULL,
+  nr_posto VARCHAR(10) NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  cd_usuario_alteracao INT NULL,
+  dt_alteracao DATETIME NULL
+);
+
+-- Users allowed to see a bank account.
+DROP TABLE IF EXISTS tb_banco_usuario;
+CREATE TABLE tb_banco_usuario (
+  cd_banco INT NOT NULL,
+  cd_usuario INT NOT NULL,
+  PRIMARY KEY (cd_banco, cd_usuario)
+);
+
+-- The string-built token update of the bank relays writes here; the API credentials are read from
+-- tb_configuracao_banco, so both names are one table.
+CREATE OR REPLACE VIEW tb_configuracao_sistema_banco AS SELECT * FROM tb_configuracao_banco;
+
+DROP TABLE IF EXISTS tb_conta_receber;
+CREATE TABLE tb_conta_receber (
+  cd_conta_receber INT AUTO_INCREMENT PRIMARY KEY,
+  cd_cliente INT NULL,
+  cd_fornecedor INT NULL,
+  cd_conta_contabil INT NULL,
+  cd_tipo_documento INT NULL,
+  cd_centro_custo INT NULL,
+  cd_banco INT NULL,
+  cd_pedido_venda INT NULL,
+  dt_emissao DATETIME NULL,
+  dt_despesa DATETIME NULL,
+  vlr_total DECIMAL(18,2) NULL,
+  nr_documento VARCHAR(50) NULL,
+  ds_observacao TEXT NULL,
+  ds_tid VARCHAR(100) NULL,
+  ds_link_nfse_pdf VARCHAR(500) NULL,
+  ds_link_nfse_xml VARCHAR(500) NULL,
+  fg_antecipado TINYINT(1) NOT NULL DEFAULT 0,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  cd_usuario_alteracao INT NULL,
+  dt_alteracao DATETIME NULL,
+  KEY (cd_cliente),
+  KEY (nr_documento)
+);
+
+-- Instalments: the attributes of clsContaReceberVencimento.GerarXml, plus the slip the instalment was issued
+-- with (nosso número, instructions, billing address, slip discount) and the lot that sent it.
+DROP TABLE IF EXISTS tb_conta_receber_parcela;
+CREATE TABLE tb_conta_receber_parcela (
+  cd_conta_receber_parcela INT AUTO_INCREMENT PRIMARY KEY,
+  cd_conta_receber INT NOT NULL,
+  cd_pedido_venda_lancamento_cheque INT NULL,
+  vlr_parcela DECIMAL(18,2) NULL,
+  dt_parcela DATETIME NULL,
+  ind_recebido TINYINT(1) NOT NULL DEFAULT 0,
+  vlr_icms DECIMAL(18,2) NULL,
+  vlr_ipi DECIMAL(18,2) NULL,
+  vlr_recebido DECIMAL(18,2) NULL,
+  dt_recebimento DATETIME NULL,
+  nr_numero VARCHAR(30) NULL,
+  nr_lote_importacao INT NULL,
+  dt_importacao DATETIME NULL,
+  cd_banco INT NULL,
+  fg_documento_recebido TINYINT(1) NOT NULL DEFAULT 0,
+  fg_protesto TINYINT(1) NOT NULL DEFAULT 0,
+  fg_serasa TINYINT(1) NOT NULL DEFAULT 0,
+  fg_criou_parcela_p_cheque_devolvido TINYINT(1) NOT NULL DEFAULT 0,
+  nr_documento_utilizado VARCHAR(100) NULL,
+  ds_instrucoes TEXT NULL,
+  nr_sequencial_baixa_titulo INT NULL,
+  ds_historico TEXT NULL,
+  vlr_desconto_juros DECIMAL(18,2) NULL,
+  fg_seleciona_baixa_titulo TINYINT(1) NOT NULL DEFAULT 0,
+  cd_tipo_documento_parcela INT NULL,
+  fg_seleciona_titulo_factory TINYINT(1) NOT NULL DEFAULT 0,
+  dt_negociacao DATETIME NULL,
+  vlr_negociacao DECIMAL(18,2) NULL,
+  vlr_encargo_negociacao DECIMAL(18,2) NULL,
+  nr_banco VARCHAR(10) NULL,
+  nr_agencia VARCHAR(20) NULL,
+  nr_conta VARCHAR(30) NULL,
+  ds_emitente VARCHAR(150) NULL,
+  cd_situacao_cheque INT NULL,
+  cd_cheque INT NULL,
+  fg_titulo_renegociado TINYINT(1) NOT NULL DEFAULT 0,
+  fg_novo_titulo_renegociacao TINYINT(1) NOT NULL DEFAULT 0,
+  dt_renegociacao_titulo DATETIME NULL,
+  nr_historico_parcela INT NULL,
+  ind_arquivo INT NULL,
+  vlr_parcela_usd DECIMAL(18,2) NULL,
+  dt_parcela_usd DATETIME NULL,
+  cd_banco_usd INT NULL,
+  ind_indexado INT NULL,
+  nr_taxa_cambial DECIMAL(18,6) NULL,
+  ds_referencia_bancaria VARCHAR(100) NULL,
+  vlr_parcela_banco_estrangeiro DECIMAL(18,2) NULL,
+  vlr_recebido_usd DECIMAL(18,2) NULL,
+  dt_recebimento_usd DATETIME NULL,
+  vlr_desconto_acordo_comercial DECIMAL(18,2) NULL,
+  vlr_desconto_abatimento DECIMAL(18,2) NULL,
+  vlr_desconto_vencimento DECIMAL(18,2) NULL,
+  ds_caminho_arquivo_pagamento VARCHAR(500) NULL,
+  cd_conciliacao_extrato_detalhe INT NULL,
+  cd_proposta_pagamento INT NULL,
+  cd_tipo_evento INT NULL,
+  fg_hedge TINYINT(1) NOT NULL DEFAULT 0,
+  fg_spoot TINYINT(1) NOT NULL DEFAULT 0,
+  vlr_hedge DECIMAL(18,2) NULL,
+  vlr_spoot DECIMAL(18,2) NULL,
+  dt_estimada DATETIME NULL,
+  ds_comentarios TEXT NULL,
+  cd_empresa_sacador_avalista INT NULL,
+  fg_utilizado TINYINT(1) NOT NULL DEFAULT 0,
+  nr_nosso_numero VARCHAR(30) NULL,
+  ds_instrucoes_caixa TEXT NULL,
+  cd_endereco_cobranca INT NULL,
+  vlr_desconto_boleto DECIMAL(18,2) NULL,
+  KEY (cd_conta_receber),
+  KEY (cd_banco, nr_nosso_numero)
+);
+
+-- Due-date changes of an instalment (AlteracaoTitulo).
+DROP TABLE IF EXISTS tb_conta_receber_parcela_alteracao;
+CREATE TABLE tb_conta_receber_parcela_alteracao (
+  cd_conta_receber_parcela_alteracao INT AUTO_INCREMENT PRIMARY KEY,
+  cd_conta_receber_parcela INT NOT NULL,
+  dt_parcela_anterior DATETIME NULL,
+  dt_parcela DATETIME NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_rastreamento;
+CREATE TABLE tb_rastreamento (
+  cd_rastreamento INT AUTO_INCREMENT PRIMARY KEY,
+  cd_tipo_rastreamento INT NULL,
+  cd_pedido_venda INT NULL,
+  cd_pedido_compra INT NULL,
+  cd_ordem_producao INT NULL,
+  cd_projeto_solicitacao INT NULL,
+  cd_orcamento INT NULL,
+  ds_rastreamento TEXT NULL,
+  cd_ordem_producao_item_estrstura_procedimento INT NULL,
+  cd_fornecedor INT NULL,
+  cd_requisicao_compra INT NULL,
+  cd_conta_receber_parcela INT NULL,
+  cd_conta_pagar_parcela INT NULL,
+  cd_ordem_servico INT NULL,
+  cd_remessa INT NULL,
+  cd_proposta INT NULL,
+  cd_cheque INT NULL,
+  cd_simulacao_importacao INT NULL,
+  cd_cliente INT NULL,
+  dt_credito_verificado DATETIME NULL,
+  vlr_credito DECIMAL(18,2) NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- Log of the calls to outside services (slip registration, NFS-e, ...).
+DROP TABLE IF EXISTS tb_log_servico;
+CREATE TABLE tb_log_servico (
+  cd_log_servico INT AUTO_INCREMENT PRIMARY KEY,
+  ds_servico VARCHAR(100) NULL,
+  ind_tipo INT NULL,
+  dt_registro DATETIME NULL,
+  ds_titulo VARCHAR(500) NULL,
+  cd_retorno VARCHAR(50) NULL,
+  ds_retorno TEXT NULL,
+  ds_detalhe TEXT NULL,
+  cd_item VARCHAR(100) NULL
+);

@@ -1,0 +1,100 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace lormero.Negocio.Tests
+{
+    public class ReceberTests
+    {
+        /// <summary>A customer with a billing address, through clsCliente.</summary>
+        private static int NovoCliente()
+        {
+            clsEndereco endereco = new clsEndereco { TipoEndereco = 2, Endereco = "Rua das Palmeiras", Numero = "250", Bairro = "Centro", Cidade = "Campinas", UF = "SP", CEP = "13010-100" };
+            clsCliente cliente = new clsCliente { RazaoSocial = "Escola Aprender Ltda", CNPJ = "11222333000181", CodigoUsuario = 1 };
+            cliente.Endereco.Add(endereco);
+            return cliente.Inserir();
+        }
+
+        /// <summary>A receivable of the customer in two instalments of 150.75 and 249.25, saved and loaded back.</summary>
+        private static clsContaReceber NovaContaReceber(int cliente, string documento, int banco)
+        {
+            clsContaReceber conta = new clsContaReceber { CodigoCliente = cliente, NumeroDocumento = documento, Banco = banco, ValorTotal = 400m, DataEmissao = DateTime.Today, Observacao = "Mensalidades" };
+            conta.ContaReceberVencimento.Add(new clsContaReceberVencimento { NumeroParcela = "1/2", ValorParcela = 150.75m, DataParcela = DateTime.Today.AddDays(30), CodigoBanco = banco });
+            conta.ContaReceberVencimento.Add(new clsContaReceberVencimento { NumeroParcela = "2/2", ValorParcela = 249.25m, DataParcela = DateTime.Today.AddDays(60), CodigoBanco = banco });
+            conta.Inserir(1);
+            DataTable achadas = new clsContaReceber().Pesquisar(cliente, int.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, false, documento);
+            clsContaReceber lida = new clsContaReceber();
+            lida.Carregar(Convert.ToInt32(achadas.Rows[0]["cd_conta_receber"]));
+            return lida;
+        }
+
+        private static clsContaReceberVencimento Parcela(clsContaReceber conta, int i)
+        {
+            return (clsContaReceberVencimento)conta.ContaReceberVencimento[i];
+        }
+
+        [Fact]
+        public void ContaReceberEmDuasParcelasGravaPesquisaAntecipaEAlteraTitulo()
+        {
+            Sessao.Executar(() =>
+            {
+                int cliente = NovoCliente();
+                clsContaReceber conta = NovaContaReceber(cliente, "CR-100", 1);
+                Assert.Equal(2, conta.ContaReceberVencimento.Count);
+                Assert.Equal(400m, conta.ValorTotal);
+                Assert.Equal(249.25m, Parcela(conta, 1).ValorParcela);
+
+                DataSet pagina = new clsContaReceber().Pesquisar(cliente, int.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue,
+                    false, false, string.Empty, decimal.MinValue, int.MinValue, string.Empty, 10, 1, string.Empty, int.MinValue, int.MinValue, DateTime.MinValue, DateTime.MinValue,
+                    false, false, string.Empty, int.MinValue, string.Empty, false, false, false, int.MinValue, int.MinValue, int.MinValue, int.MinValue,
+                    DateTime.MinValue, DateTime.MinValue, int.MinValue, false, int.MinValue, 1, int.MinValue, int.MinValue);
+                Assert.Equal(2, pagina.Tables[0].Rows.Count);
+                Assert.Equal(400m, Convert.ToDecimal(pagina.Tables[1].Rows[0][1]));
+
+                // A new due date for the second instalment, then the first one prepaid at 2% a month.
+                DateTime novaData = DateTime.Today.AddDays(90);
+                conta.AlteracaoTitulo(Parcela(conta, 1).CodigoContaReceberParcela, novaData, 1);
+                DataTable selecionadas = new DataTable();
+                selecionadas.Columns.Add("cd_conta_receber_parcela");
+                selecionadas.Rows.Add(Parcela(conta, 0).CodigoContaReceberParcela);
+                new clsContaReceber { Banco = 1, CodigoCliente = cliente, DataDespesa = DateTime.Today, ValorTotal = 2m, NumeroDocumento = "ANT-100" }.Antecipacao(selecionadas, 1);
+
+                clsContaReceber relida = new clsContaReceber();
+                relida.Carregar(conta.CodigoContaReceber);
+                Assert.Equal(novaData, Parcela(relida, 1).DataParcela);
+                Assert.True(Parcela(relida, 0).Recebido);
+                Assert.Equal(150.75m - Math.Round(150.75m * 0.02m, 2), Parcela(relida, 0).ValorNegociacao);
+                Assert.False(Parcela(relida, 1).Recebido);
+            });
+        }
+
+        [Fact]
+        public void BancoComEnderecoEUsuarioGravaMudaSequenciaEGeraNossoNumero()
+        {
+            Sessao.Executar(() =>
+            {
+                clsDominioBanco banco = new clsDominioBanco { Descricao = "Caixa cobrança", Banco = "104", Agencia = "1234", Conta = "000123-4", Carteira = "SIG14", Cedente = "123456", NossoNumero = "000000000000009", CodigoUsuario = 1 };
+                banco.Endereco.Add(new clsEndereco { Endereco = "Av. Paulista", Numero = "1000", Cidade = "São Paulo", UF = "SP" });
+                banco.Usuarios.Add(1);
+                banco.Inserir();
+
+                DataSet achado = new clsDominioBanco { Descricao = "Caixa cobrança" }.Pesquisar();
+                int codigo = Convert.ToInt32(achado.Tables[0].Rows[0]["cd_banco"]);
+                Assert.Single(achado.Tables[1].Rows);
+                Assert.Equal(1, Convert.ToInt32(achado.Tables[2].Rows[0]["cd_usuario"]));
+
+                new clsDominioBanco { Codigo = codigo }.AlterarSeguencia("000042");
+                clsDominioBanco lido = new clsDominioBanco();
+                lido.ConsultaBanco(codigo);
+                Assert.Equal("Av. Paulista", ((clsEndereco)lido.Endereco[0]).Endereco);
+                Assert.Equal("000042", new clsDominioBanco().PesquisarBanco(codigo).Tables[0].Rows[0]["nr_seguencia"]);
+
+                Assert.Equal("000000000000010", lido.GeraNossoNumero(codigo));
+                Assert.Equal("000000000000011", lido.GeraNossoNumero(codigo));
+            });
+        }
+    }
+}
