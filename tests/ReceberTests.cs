@@ -31,6 +31,13 @@ namespace lormero.Negocio.Tests
             return lida;
         }
 
+        private static clsContaReceber Recarregada(clsContaReceber conta)
+        {
+            clsContaReceber lida = new clsContaReceber();
+            lida.Carregar(conta.CodigoContaReceber);
+            return lida;
+        }
+
         private static clsContaReceberVencimento Parcela(clsContaReceber conta, int i)
         {
             return (clsContaReceberVencimento)conta.ContaReceberVencimento[i];
@@ -62,12 +69,50 @@ namespace lormero.Negocio.Tests
                 selecionadas.Rows.Add(Parcela(conta, 0).CodigoContaReceberParcela);
                 new clsContaReceber { Banco = 1, CodigoCliente = cliente, DataDespesa = DateTime.Today, ValorTotal = 2m, NumeroDocumento = "ANT-100" }.Antecipacao(selecionadas, 1);
 
-                clsContaReceber relida = new clsContaReceber();
-                relida.Carregar(conta.CodigoContaReceber);
+                clsContaReceber relida = Recarregada(conta);
                 Assert.Equal(novaData, Parcela(relida, 1).DataParcela);
                 Assert.True(Parcela(relida, 0).Recebido);
                 Assert.Equal(150.75m - Math.Round(150.75m * 0.02m, 2), Parcela(relida, 0).ValorNegociacao);
                 Assert.False(Parcela(relida, 1).Recebido);
+            });
+        }
+
+        /// <summary>The slip of the receivable's first instalment, due 10/03/2025, with the nosso número given.</summary>
+        private static string Boleto(clsContaReceber conta, decimal valor, string nossoNumero, out string linha)
+        {
+            string html;
+            return new clsContaReceber().VisualizarBoleto(conta.Banco, conta.CodigoCliente, new DateTime(2025, 3, 10), valor, nossoNumero, conta.NumeroDocumento + "-1/2",
+                Parcela(conta, 0).CodigoContaReceberParcela, false, 0m, conta.CodigoContaReceber, 1, false, "empresa", "logo.png", "http://localhost/sistema", 1,
+                "/tmp/lormero/arquivos/", int.MinValue, string.Empty, out html, out linha);
+        }
+
+        [Fact]
+        public void BoletoProprioDaLinhaECodigoDeBarrasERegistraNoBancoSemLicencaCobreBemXRecusa()
+        {
+            Sessao.Executar(() =>
+            {
+                int cliente = NovoCliente();
+
+                // Itaú (agency 0057, account 12345-7, carteira 109) on the own slip, registered through its relay.
+                clsContaReceber itau = NovaContaReceber(cliente, "CR-200", 1);
+                string linha;
+                Assert.Equal(string.Empty, Boleto(itau, 150.75m, "00000001", out linha));
+                Assert.Equal("34191.09008 00000.160051 71234.570001 6 10160000015075", linha);
+                clsModeloBoleto modelo = (clsModeloBoleto)System.Web.HttpContext.Current.Session["GeracaoBoleto"];
+                Assert.Equal("34196101600000150751090000000160057123457000", modelo.CodigoBarras);
+                Assert.Equal("341-7", modelo.PreFixoBoleto);
+                Assert.Equal(clsContaReceberVencimento.EnvioArquivo.Enviado, Parcela(Recarregada(itau), 0).SituacaoRegistro);
+                Assert.Equal("00000001-6", Parcela(Recarregada(itau), 0).NossoNumero);
+
+                // Banco do Brasil (agreement 1234567, carteira 17) through its relay.
+                clsContaReceber bb = NovaContaReceber(cliente, "CR-201", 2);
+                Assert.Equal(string.Empty, Boleto(bb, 249.25m, "0000000001", out linha));
+                Assert.Equal("00190.00009 01234.567004 00000.001172 1 10160000024925", linha);
+                Assert.Equal(clsContaReceberVencimento.EnvioArquivo.Enviado, Parcela(Recarregada(bb), 0).SituacaoRegistro);
+
+                // Bradesco goes through CobreBemX, which has no licence file here.
+                clsContaReceber bradesco = NovaContaReceber(cliente, "CR-202", 3);
+                Assert.StartsWith("Arquivo de licença não encontrado", Boleto(bradesco, 100m, "1", out linha));
             });
         }
 
