@@ -117,6 +117,27 @@ namespace lormero.Negocio.Tests
         }
 
         [Fact]
+        public void NotaDeServicoDaContaReceberEmitidaNoGatewayGravaSeuNumero()
+        {
+            Sessao.Executar(() =>
+            {
+                clsContaReceber conta = NovaContaReceber(NovoCliente(), "CR-300", 1);
+                foreach (clsContaReceberVencimento parcela in conta.ContaReceberVencimento)
+                    conta.AtualizaBoletoIndividual(parcela.CodigoContaReceberParcela, parcela.DataParcela, 1, "77700001", int.MinValue, string.Empty, 1);
+
+                string codigoVerificacao;
+                int numero;
+                Assert.True(new clsContaReceber().FaturarNFSelormeRo(conta.CodigoContaReceber, 1, out codigoVerificacao, out numero));
+                Assert.True(numero > 0);
+                Assert.Equal(8, codigoVerificacao.Length);
+
+                clsContaReceber lida = Recarregada(conta);
+                Assert.Equal(numero.ToString(), lida.NumeroDocumento);
+                Assert.NotEqual(string.Empty, Parcela(lida, 1).DocumentoUtilizado);
+            });
+        }
+
+        [Fact]
         public void BancoComEnderecoEUsuarioGravaMudaSequenciaEGeraNossoNumero()
         {
             Sessao.Executar(() =>

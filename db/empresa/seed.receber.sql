@@ -9,3 +9,5 @@ INSERT INTO tb_configuracao_banco (cd_banco, nr_convenio, ds_client_id_homologac
   ds_client_app_key_homologacao) VALUES
   (1, '12345', 'itau-cliente', 'itau-segredo', 'itau-chave'),
   (2, '1234567', 'bb-cliente', 'bb-segredo', 'bb-chave');
+-- The company's key at the NFS-e gateway.
+UPDATE tb_configuracao_2 SET ds_token_enotas = 'chave-nfse-empresa' WHERE cd_configuracao_2 = 1;
