@@ -207,10 +207,10 @@ namespace lormero.Negocio
 								
 								if (segmento == "U")
 								{
-									// Amount is 12 integer digits plus 2 decimals, e.g.
-									// "000000012345" and "67" give 12345.67; the point separator
-									// depends on the current culture for Convert.ToDecimal.
-									valorRecebido = Convert.ToDecimal(line.Substring(77, 12) + "." + line.Substring(90, 2));
+									// Amount paid, positions 78-92: 13 integer digits plus 2 decimals,
+									// e.g. "0000000012345" and "67" give 12345.67, read with the point
+									// as decimal separator whatever the culture.
+									valorRecebido = Convert.ToDecimal(line.Substring(77, 13) + "." + line.Substring(90, 2), System.Globalization.CultureInfo.InvariantCulture);
 									// The date is read as day/month/year from positions 146-153
 									// and parsed with the current culture.
 									dataRecebimento = Convert.ToDateTime(line.Substring(145, 2) + "/" +  line.Substring(147, 2) + "/" + line.Substring(149, 4));

@@ -116,6 +116,76 @@ namespace lormero.Negocio.Tests
             });
         }
 
+        private const string Zeros = "0000000000000";
+
+        /// <summary>
+        /// Runs the body in pt-BR, the culture web.config gives the requests (the test host does not run the
+        /// request pipeline that applies it): the return files' amounts use a decimal comma.
+        /// </summary>
+        private static void PtBr(Action corpo)
+        {
+            System.Globalization.CultureInfo anterior = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
+            try { corpo(); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = anterior; }
+        }
+
+        /// <summary>A fixed-width record: spaces, with each text at its (0-based) position.</summary>
+        private static string Registro(int tamanho, params object[] campos)
+        {
+            char[] linha = new string(' ', tamanho).ToCharArray();
+            for (int i = 0; i < campos.Length; i += 2)
+                ((string)campos[i + 1]).CopyTo(0, linha, (int)campos[i], ((string)campos[i + 1]).Length);
+            return new string(linha);
+        }
+
+        [Fact]
+        public void RetornoCnab400LidoELoteFebraban240GeradoEBaixadoPeloRetorno()
+        {
+            Sessao.Executar(() => PtBr(() =>
+            {
+                // Itaú's CNAB 400 return: header, two paid slips, trailer with the record count.
+                string pasta = Directory.CreateDirectory("/tmp/lormero/arquivos/retorno").FullName;
+                File.WriteAllText(Path.Combine(pasta, "itau.ret"), string.Join("\r\n",
+                    Registro(400, 0, "02RETORNO01COBRANCA"),
+                    Registro(400, 0, "1", 62, "00000001", 108, "06", 110, "100325", 116, "CR-200-1/2", 152, "0000000015075", 240, Zeros, 253, "0000000015075", 266, Zeros, 279, Zeros, 295, "110325"),
+                    Registro(400, 0, "1", 62, "00000002", 108, "09", 110, "100325", 116, "CR-201-1/2", 152, "0000000024925", 240, Zeros, 253, Zeros, 266, Zeros, 279, Zeros, 295, "      "),
+                    Registro(400, 0, "9", 394, "000004")));
+                clsModeloBoleto retorno = new clsModeloBoleto { DiretorioRetorno = pasta, ArquivoRetorno = "itau.ret" };
+                retorno.CarregaArquivosRetorno("341", "109");
+                Assert.Equal(2, retorno.QuantidadeOcorrencias);
+                Assert.Equal("00000002", retorno.NossoNumeroImport[1]);
+                Assert.Equal(150.75, retorno.ValorPagoImport[0]);
+                Assert.Equal("LIQUIDAÇÃO NORMAL", retorno.DescricaoRetornoImport[0]);
+                Assert.Equal(new[] { true, false }, retorno.PagamentoImport);
+
+                // A FEBRABAN 240 lot of the receivable's slips, its file, and the bank's T/U return paying the first one.
+                clsContaReceber conta = NovaContaReceber(NovoCliente(), "CR-400", 1);
+                foreach (clsContaReceberVencimento parcela in conta.ContaReceberVencimento)
+                    conta.AtualizaBoletoIndividual(parcela.CodigoContaReceberParcela, parcela.DataParcela, 1, "0000400" + parcela.NumeroParcela[0], int.MinValue, string.Empty, 1);
+                clsFebraban240 febraban = new clsFebraban240();
+                int lote = febraban.GerarLote(1);
+                string remessa = Directory.CreateDirectory("/tmp/lormero/arquivos/remessa").FullName + "/";
+                febraban.GeraArquivoEnvio(1, remessa);
+                string[] linhas = File.ReadAllLines(remessa + "240341" + lote.ToString("000000") + ".txt");
+                Assert.All(linhas, l => Assert.Equal(240, l.Length));
+                Assert.Contains(linhas, l => l.Substring(13, 1) == "P" && l.Substring(37, 20).Trim() == "00004001");
+
+                int parcela1 = Parcela(conta, 0).CodigoContaReceberParcela;
+                File.WriteAllLines(Path.Combine(pasta, "retorno240.ret"), new[] {
+                    Registro(240, 0, "34100000"), Registro(240, 0, "34100011"),
+                    Registro(240, 0, "3410001300001T", 58, conta.CodigoContaReceber.ToString("D15"), 105, parcela1.ToString("D25")),
+                    Registro(240, 0, "3410001300002U", 77, "000000000015075", 145, "11032025"),
+                    Registro(240, 0, "34100015"), Registro(240, 0, "34199999") });
+                febraban.ImportaArquivoRetorno(1, Path.Combine(pasta, "retorno240.ret"), 1);
+                clsContaReceber paga = Recarregada(conta);
+                Assert.True(Parcela(paga, 0).Recebido);
+                Assert.Equal(150.75m, Parcela(paga, 0).ValorRecebido);
+                Assert.Equal(new DateTime(2025, 3, 11), Parcela(paga, 0).DataRecebimento);
+                Assert.False(Parcela(paga, 1).Recebido);
+            }));
+        }
+
         [Fact]
         public void NotaDeServicoDaContaReceberEmitidaNoGatewayGravaSeuNumero()
         {

@@ -501,4 +501,92 @@ BEGIN
   VALUES (p_ds_servico, p_ind_tipo, IFNULL(p_dt_registro, NOW()), p_ds_titulo, p_cd_retorno, p_ds_retorno, p_ds_detalhe, p_cd_item);
 END$$
 
+-- ---------------------------------------------------------------------------------------------------------------
+-- FEBRABAN 240 (collection remittance, version 087 / lot 045)
+-- ---------------------------------------------------------------------------------------------------------------
+
+-- A number's digits, right-aligned in n positions with zeros; a text left-aligned in n positions with spaces.
+CREATE OR REPLACE FUNCTION fn_cnab_numero(p_valor VARCHAR(200), p_n INT) RETURNS VARCHAR(200) DETERMINISTIC
+RETURN RIGHT(LPAD(REGEXP_REPLACE(IFNULL(p_valor, ''), '[^0-9]', ''), p_n, '0'), p_n)$$
+CREATE OR REPLACE FUNCTION fn_cnab_texto(p_valor VARCHAR(500), p_n INT) RETURNS VARCHAR(500) DETERMINISTIC
+RETURN RPAD(LEFT(UPPER(IFNULL(p_valor, '')), p_n), p_n, ' ')$$
+
+-- A new lot of the receivable instalments with a slip (nosso número) not received and not sent yet; its number.
+CREATE OR REPLACE PROCEDURE pr_febraban_240_gera_lote(IN p_ind_conta_pagar_receber INT)
+BEGIN
+  DECLARE v_lote INT;
+  INSERT INTO tb_febraban_240_lote (ind_conta_pagar_receber) VALUES (p_ind_conta_pagar_receber);
+  SET v_lote = LAST_INSERT_ID();
+  IF p_ind_conta_pagar_receber = 1 THEN
+    INSERT INTO tb_febraban_240_lote_parcela (nr_lote, cd_conta_receber_parcela)
+    SELECT v_lote, p.cd_conta_receber_parcela FROM tb_conta_receber_parcela p
+    WHERE p.ind_recebido = 0 AND IFNULL(p.nr_nosso_numero, '') <> '' AND p.cd_banco IS NOT NULL AND IFNULL(p.ind_arquivo, 0) IN (0, 1)
+      AND NOT EXISTS (SELECT 1 FROM tb_febraban_240_lote_parcela lp WHERE lp.cd_conta_receber_parcela = p.cd_conta_receber_parcela);
+    UPDATE tb_conta_receber_parcela p JOIN tb_febraban_240_lote_parcela lp ON lp.cd_conta_receber_parcela = p.cd_conta_receber_parcela
+    SET p.ind_arquivo = 1 WHERE lp.nr_lote = v_lote;
+  END IF;
+  SELECT v_lote AS nr_lote;
+END$$
+
+-- The records of the last lot, one file per bank: 0 file header, 1 lot header, 2 segments P, 3 segments Q,
+-- 4 lot trailer, 5 file trailer, 6 the file's sequence (the lot). Each row's columns, joined, are one record
+-- of 240 positions; the lot's instalments are then marked sent.
+CREATE OR REPLACE PROCEDURE pr_febraban_240_seleciona_lote(IN p_ind_conta_pagar_receber INT)
+BEGIN
+  DECLARE v_lote INT DEFAULT (SELECT MAX(l.nr_lote) FROM tb_febraban_240_lote l WHERE l.ind_conta_pagar_receber = p_ind_conta_pagar_receber);
+  DECLARE v_cnpj VARCHAR(20) DEFAULT (SELECT c.nr_cnpj FROM tb_configuracao c ORDER BY c.cd_configuracao LIMIT 1);
+  DECLARE v_empresa VARCHAR(200) DEFAULT (SELECT c.ds_razao_social FROM tb_configuracao c ORDER BY c.cd_configuracao LIMIT 1);
+  DROP TEMPORARY TABLE IF EXISTS tmp_febraban;
+  CREATE TEMPORARY TABLE tmp_febraban AS
+    SELECT b.nr_banco, p.cd_conta_receber_parcela, p.cd_conta_receber, p.nr_nosso_numero, p.dt_parcela, p.vlr_parcela, cr.dt_emissao,
+      ROW_NUMBER() OVER (PARTITION BY b.nr_banco ORDER BY p.cd_conta_receber_parcela) AS nr_item,
+      c.nr_cnpj, c.nr_cpf, c.ds_razao_social, e.ds_endereco, e.nr_numero, e.ds_bairro, e.nr_cep, e.ds_cidade, e.ds_uf
+    FROM tb_febraban_240_lote_parcela lp JOIN tb_conta_receber_parcela p ON p.cd_conta_receber_parcela = lp.cd_conta_receber_parcela
+    JOIN tb_conta_receber cr ON cr.cd_conta_receber = p.cd_conta_receber JOIN tb_banco b ON b.cd_banco = p.cd_banco
+    LEFT JOIN tb_cliente c ON c.cd_cliente = cr.cd_cliente
+    LEFT JOIN tb_endereco e ON e.cd_endereco = IFNULL(p.cd_endereco_cobranca,
+      (SELECT e2.cd_endereco FROM tb_endereco e2 WHERE e2.ds_dono = 'cliente' AND e2.cd_dono = c.cd_cliente
+       ORDER BY (e2.cd_tipo_endereco = 2) DESC, e2.cd_endereco LIMIT 1))
+    WHERE lp.nr_lote = v_lote;
+  DROP TEMPORARY TABLE IF EXISTS tmp_febraban_conta;
+  CREATE TEMPORARY TABLE tmp_febraban_conta AS
+    SELECT f.nr_banco, COUNT(*) AS nr_titulos, SUM(f.vlr_parcela) AS vlr_titulos,
+      (SELECT b.cd_banco FROM tb_banco b WHERE b.nr_banco = f.nr_banco ORDER BY b.cd_banco LIMIT 1) AS cd_banco
+    FROM tmp_febraban f GROUP BY f.nr_banco;
+  DROP TEMPORARY TABLE IF EXISTS tmp_febraban_conta2;
+  CREATE TEMPORARY TABLE tmp_febraban_conta2 AS
+    SELECT t.nr_banco, t.nr_titulos, t.vlr_titulos, fn_cnab_numero(b.nr_cedente, 20) AS ds_convenio,
+      fn_cnab_numero(b.nr_agencia, 5) AS nr_agencia, fn_cnab_numero(SUBSTRING_INDEX(b.nr_conta, '-', 1), 12) AS nr_conta,
+      IF(LOCATE('-', b.nr_conta) > 0, RIGHT(b.nr_conta, 1), ' ') AS nr_digito_conta, fn_cnab_texto(b.ds_banco, 30) AS ds_banco
+    FROM tmp_febraban_conta t JOIN tb_banco b ON b.cd_banco = t.cd_banco;
+  SELECT t.nr_banco AS nr_codigo_banco, CONCAT('0000', '0', SPACE(9), '2', fn_cnab_numero(v_cnpj, 14), RPAD(t.ds_convenio, 20, ' '),
+    t.nr_agencia, ' ', t.nr_conta, t.nr_digito_conta, ' ', fn_cnab_texto(v_empresa, 30), t.ds_banco, SPACE(10), '1',
+    DATE_FORMAT(NOW(), '%d%m%Y%H%i%s'), LPAD(v_lote, 6, '0'), '087', '00000', SPACE(69)) AS ds_registro
+  FROM tmp_febraban_conta2 t ORDER BY t.nr_banco;
+  SELECT t.nr_banco AS nr_codigo_banco, '0001' AS nr_codigo_lote, CONCAT('1', 'R', '01', SPACE(2), '045', ' ', '2', fn_cnab_numero(v_cnpj, 15),
+    RPAD(t.ds_convenio, 20, ' '), t.nr_agencia, ' ', t.nr_conta, t.nr_digito_conta, ' ', fn_cnab_texto(v_empresa, 30), SPACE(80),
+    LPAD(v_lote, 8, '0'), DATE_FORMAT(NOW(), '%d%m%Y'), '00000000', SPACE(33)) AS ds_registro
+  FROM tmp_febraban_conta2 t ORDER BY t.nr_banco;
+  SELECT f.nr_banco AS nr_codigo_banco, '0001' AS nr_codigo_lote, CONCAT('3', LPAD(f.nr_item * 2 - 1, 5, '0'), 'P', ' ', '01', t.nr_agencia, ' ',
+    t.nr_conta, t.nr_digito_conta, ' ', fn_cnab_texto(REPLACE(f.nr_nosso_numero, '-', ''), 20), '1', '1', '1', '2', '2',
+    fn_cnab_numero(f.cd_conta_receber, 15), DATE_FORMAT(f.dt_parcela, '%d%m%Y'), fn_cnab_numero(ROUND(f.vlr_parcela * 100), 15), '00000', ' ',
+    '02', 'N', DATE_FORMAT(IFNULL(f.dt_emissao, NOW()), '%d%m%Y'), '3', REPEAT('0', 23), '0', REPEAT('0', 53),
+    fn_cnab_texto(f.cd_conta_receber_parcela, 25), '3', '00', '0', '000', '09', REPEAT('0', 10), ' ') AS ds_registro
+  FROM tmp_febraban f JOIN tmp_febraban_conta2 t ON t.nr_banco = f.nr_banco ORDER BY f.nr_banco, f.nr_item;
+  SELECT f.nr_banco AS nr_codigo_banco, '0001' AS nr_codigo_lote, CONCAT('3', LPAD(f.nr_item * 2, 5, '0'), 'Q', ' ', '01',
+    IF(IFNULL(f.nr_cnpj, '') <> '', '2', '1'), fn_cnab_numero(IFNULL(NULLIF(f.nr_cnpj, ''), f.nr_cpf), 15), fn_cnab_texto(f.ds_razao_social, 40),
+    fn_cnab_texto(CONCAT_WS(', ', f.ds_endereco, f.nr_numero), 40), fn_cnab_texto(f.ds_bairro, 15), fn_cnab_numero(f.nr_cep, 8),
+    fn_cnab_texto(f.ds_cidade, 15), fn_cnab_texto(f.ds_uf, 2), '0', REPEAT('0', 15), SPACE(40), '000', SPACE(28)) AS ds_registro
+  FROM tmp_febraban f ORDER BY f.nr_banco, f.nr_item;
+  SELECT t.nr_banco AS nr_codigo_banco, '0001' AS nr_codigo_lote, CONCAT('5', SPACE(9), LPAD(t.nr_titulos * 2 + 2, 6, '0'), LPAD(t.nr_titulos, 6, '0'),
+    fn_cnab_numero(ROUND(t.vlr_titulos * 100), 17), REPEAT('0', 69), SPACE(125)) AS ds_registro
+  FROM tmp_febraban_conta2 t ORDER BY t.nr_banco;
+  SELECT t.nr_banco AS nr_codigo_banco, CONCAT('9999', '9', SPACE(9), '000001', LPAD(t.nr_titulos * 2 + 4, 6, '0'), '000000', SPACE(205)) AS ds_registro
+  FROM tmp_febraban_conta2 t ORDER BY t.nr_banco;
+  SELECT LPAD(v_lote, 6, '0') AS nr_sequencial_arquivo;
+  UPDATE tb_febraban_240_lote SET fg_arquivo_gerado = 1 WHERE nr_lote = v_lote;
+  UPDATE tb_conta_receber_parcela p JOIN tb_febraban_240_lote_parcela lp ON lp.cd_conta_receber_parcela = p.cd_conta_receber_parcela
+  SET p.ind_arquivo = 2 WHERE lp.nr_lote = v_lote;
+END$$
+
 DELIMITER ;

@@ -220,3 +220,18 @@ CREATE TABLE tb_log_servico (
   ds_detalhe TEXT NULL,
   cd_item VARCHAR(100) NULL
 );
+
+-- FEBRABAN 240 lots: the receivable instalments sent in each (ind_conta_pagar_receber 1: receivables).
+DROP TABLE IF EXISTS tb_febraban_240_lote;
+CREATE TABLE tb_febraban_240_lote (
+  nr_lote INT AUTO_INCREMENT PRIMARY KEY,
+  ind_conta_pagar_receber INT NOT NULL,
+  dt_geracao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  fg_arquivo_gerado TINYINT(1) NOT NULL DEFAULT 0
+);
+DROP TABLE IF EXISTS tb_febraban_240_lote_parcela;
+CREATE TABLE tb_febraban_240_lote_parcela (
+  nr_lote INT NOT NULL,
+  cd_conta_receber_parcela INT NOT NULL,
+  PRIMARY KEY (nr_lote, cd_conta_receber_parcela)
+);
