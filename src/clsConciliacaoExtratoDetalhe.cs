@@ -124,13 +124,13 @@ namespace lormero.Negocio
 		}
 		public int CodigoContaReceberParcela
 		{
-			get { return v_cd_conta_pagar_parcela; }
-			set { v_cd_conta_pagar_parcela = value; }
+			get { return v_cd_conta_receber_parcela; }
+			set { v_cd_conta_receber_parcela = value; }
 		}
 		public int CodigoContaPagarParcela
 		{
-			get { return v_cd_conta_receber_parcela; }
-			set { v_cd_conta_receber_parcela = value; }
+			get { return v_cd_conta_pagar_parcela; }
+			set { v_cd_conta_pagar_parcela = value; }
 		}
 		public bool LancamentoConciliado
 		{

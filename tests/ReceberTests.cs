@@ -187,6 +187,51 @@ namespace lormero.Negocio.Tests
         }
 
         [Fact]
+        public void ExtratosCnab240EOfxImportadosEUmLancamentoConciliadoComAParcela()
+        {
+            Sessao.Executar(() => PtBr(() =>
+            {
+                // Itaú account 0057 / 12345-7: balance 1,000.00, one credit of 150.75 on 10/03/2025.
+                string pasta = Directory.CreateDirectory("/tmp/lormero/arquivos/extrato").FullName;
+                File.WriteAllLines(Path.Combine(pasta, "extrato.ret"), new[] {
+                    Registro(240, 0, "34100000", 52, "00057", 58, "000000012345", 142, "2"),
+                    Registro(240, 0, "34100011E04", 142, "01032025", 150, "000000000000100000CF"),
+                    Registro(240, 0, "3410001300001E", 108, "DPV00", 133, "S1003202510032025000000000000015075C2130001PAGTO BOLETO CR-500      000500 CR-500"),
+                    Registro(240, 0, "34100015", 142, "31032025", 150, "000000000000115075CF"),
+                    Registro(240, 0, "34199999") });
+                clsConciliacaoExtrato extrato = new clsConciliacaoExtrato();
+                Assert.Equal(string.Empty, extrato.ImportarArquivo(Path.Combine(pasta, "extrato.ret"), 1, 1));
+                File.WriteAllText(Path.Combine(pasta, "extrato.ofx"), "OFXHEADER:100\n<OFX><BANKMSGSRSV1><STMTTRNRS><STMTRS><BANKACCTFROM><BANKID>341</BANKACCTFROM>" +
+                    "<BANKTRANLIST><DTSTART>20250301<DTEND>20250331<STMTTRN><TRNTYPE>DEBIT<DTPOSTED>20250312<TRNAMT>-80.00<FITID>20250312001<MEMO>TARIFA</STMTTRN>" +
+                    "<STMTTRN><TRNTYPE>CREDIT<DTPOSTED>20250315<TRNAMT>320.10<FITID>20250315002<MEMO>PIX RECEBIDO</STMTTRN></BANKTRANLIST>" +
+                    "<LEDGERBAL><BALAMT>1390.85<DTASOF>20250331</LEDGERBAL></STMTRS></STMTTRNRS></BANKMSGSRSV1></OFX>");
+                Assert.Equal("Arquivo importado com sucesso!", extrato.ImportarArquivoOFX(Path.Combine(pasta, "extrato.ofx"), 1, 1));
+
+                DataTable pendentes = extrato.CarregarConciliacosPendentes(1).Tables[0];
+                Assert.Contains(pendentes.Rows.Cast<DataRow>(), r => r["ds_historico"].ToString() == "PIX RECEBIDO" && Convert.ToDecimal(r["vlr_lancamento"]) == 320.10m);
+                DataRow credito = pendentes.Rows.Cast<DataRow>().Last(r => r["nr_documento"].ToString() == "000500");
+                Assert.Equal(150.75m, Convert.ToDecimal(credito["vlr_lancamento"]));
+
+                // The credit settles the receivable's first instalment (150.75), offered among the instalments of its value.
+                clsContaReceber conta = NovaContaReceber(NovoCliente(), "CR-500", 1);
+                int detalhe = Convert.ToInt32(credito["cd_conciliacao_financeira_detalhe"]);
+                Assert.Contains(extrato.CarregarItensAConciliar(detalhe).Tables[1].Rows.Cast<DataRow>(),
+                    r => Convert.ToInt32(r["cd_conta_receber_parcela"]) == Parcela(conta, 0).CodigoContaReceberParcela);
+                clsConciliacaoExtrato conciliacao = new clsConciliacaoExtrato();
+                conciliacao.DetalheConciliacao.Add(new clsConciliacaoExtratoDetalhe { CodigoConciliacaoFinanceiraDetalhe = detalhe,
+                    CodigoContaReceberParcela = Parcela(conta, 0).CodigoContaReceberParcela });
+                conciliacao.GravarConciliacao(1);
+
+                clsContaReceberVencimento paga = Parcela(Recarregada(conta), 0);
+                Assert.True(paga.Recebido);
+                Assert.Equal(new DateTime(2025, 3, 10), paga.DataRecebimento);
+                Assert.Equal(detalhe, paga.CodigoConciliacaoExtratoDetalhe);
+                Assert.DoesNotContain(extrato.CarregarConciliacosPendentes(1).Tables[0].Rows.Cast<DataRow>(),
+                    r => Convert.ToInt32(r["cd_conciliacao_financeira_detalhe"]) == detalhe);
+            }));
+        }
+
+        [Fact]
         public void NotaDeServicoDaContaReceberEmitidaNoGatewayGravaSeuNumero()
         {
             Sessao.Executar(() =>

@@ -589,4 +589,111 @@ BEGIN
   SET p.ind_arquivo = 2 WHERE lp.nr_lote = v_lote;
 END$$
 
+-- ---------------------------------------------------------------------------------------------------------------
+-- Statement reconciliation
+-- ---------------------------------------------------------------------------------------------------------------
+
+-- A statement (/xml/dados_conciliacao_extrato/dado_conciliacao) and its entries (dado_conciliacao_detalhe).
+CREATE OR REPLACE PROCEDURE pr_conciliacao_extrato_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_conciliacao_extrato/dado_conciliacao/dado_conciliacao_detalhe)');
+  DECLARE v_item VARCHAR(200);
+  DECLARE v_cd INT;
+  INSERT INTO tb_conciliacao_extrato (cd_banco, dt_carga_arquivo, dt_saldo_inicial, vlr_saldo_inicial, ind_situacao_saldo_inicial, ind_posicao_saldo_inicial, dt_saldo_final, vlr_saldo_final, ind_situacao_saldo_final, ind_posicao_saldo_final, vlr_total_debitos, vlr_total_creditos, vlr_saldo_bloqueado_mais_24horas, vlr_saldo_bloqueado_menos_24horas, vlr_limite, dt_data_referencia, cd_usuario_inclusao)
+  SELECT fn_xml_valor(p_xml, '/xml/dados_conciliacao_extrato/dado_conciliacao/@cd_banco'),
+    fn_xml_valor(p_xml, '/xml/dados_conciliacao_extrato/dado_conciliacao/@dt_carga_arquivo'),
+    fn_xml_valor(p_xml, '/xml/dados_conciliacao_extrato/dado_conciliacao/@dt_saldo_inicial'),
+    fn_xml_valor(p_xml, '/xml/dados_conciliacao_extrato/dado_conciliacao/@vlr_saldo_inicial'),
+    fn_xml_valor(p_xml, '/xml/dados_conciliacao_extrato/dado_conciliacao/@ind_situacao_saldo_inicial'),
+    fn_xml_valor(p_xml, '/xml/dados_conciliacao_extrato/dado_conciliacao/@ind_posicao_saldo_inicial'),
+    fn_xml_valor(p_xml, '/xml/dados_conciliacao_extrato/dado_conciliacao/@dt_saldo_final'),
+    fn_xml_valor(p_xml, '/xml/dados_conciliacao_extrato/dado_conciliacao/@vlr_saldo_final'),
+    fn_xml_valor(p_xml, '/xml/dados_conciliacao_extrato/dado_conciliacao/@ind_situacao_saldo_final'),
+    fn_xml_valor(p_xml, '/xml/dados_conciliacao_extrato/dado_conciliacao/@ind_posicao_saldo_final'),
+    fn_xml_valor(p_xml, '/xml/dados_conciliacao_extrato/dado_conciliacao/@vlr_total_debitos'),
+    fn_xml_valor(p_xml, '/xml/dados_conciliacao_extrato/dado_conciliacao/@vlr_total_creditos'),
+    fn_xml_valor(p_xml, '/xml/dados_conciliacao_extrato/dado_conciliacao/@vlr_saldo_bloqueado_mais_24horas'),
+    fn_xml_valor(p_xml, '/xml/dados_conciliacao_extrato/dado_conciliacao/@vlr_saldo_bloqueado_menos_24horas'),
+    fn_xml_valor(p_xml, '/xml/dados_conciliacao_extrato/dado_conciliacao/@vlr_limite'),
+    fn_xml_valor(p_xml, '/xml/dados_conciliacao_extrato/dado_conciliacao/@dt_data_referencia'), p_cd_usuario;
+  SET v_cd = LAST_INSERT_ID();
+  WHILE i <= n DO
+    SET v_item = CONCAT('/xml/dados_conciliacao_extrato/dado_conciliacao/dado_conciliacao_detalhe[', i, ']');
+    INSERT INTO tb_conciliacao_financeira_detalhe (cd_conciliacao_extrato, ind_natureza_lancamento, ind_tipo_complemento, ind_isencao_cpmf, dt_contabil, dt_lancamento, vlr_lancamento, ind_tipo_lancamento, ind_categoria_lancamento, ds_codigo_historico, ds_historico, ds_complemento_historico, nr_documento, dt_conciliacao, cd_usuario_conciliacao, cd_conta_pagar_parcela, cd_conta_receber_parcela, fg_conciliado, ind_tipo_conciliacao)
+    SELECT v_cd, fn_xml_valor(p_xml, CONCAT(v_item, '/@ind_natureza_lancamento')),
+      fn_xml_valor(p_xml, CONCAT(v_item, '/@ind_tipo_complemento')),
+      fn_xml_valor(p_xml, CONCAT(v_item, '/@ind_isencao_cpmf')),
+      fn_xml_valor(p_xml, CONCAT(v_item, '/@dt_contabil')),
+      fn_xml_valor(p_xml, CONCAT(v_item, '/@dt_lancamento')),
+      fn_xml_valor(p_xml, CONCAT(v_item, '/@vlr_lancamento')),
+      fn_xml_valor(p_xml, CONCAT(v_item, '/@ind_tipo_lancamento')),
+      fn_xml_valor(p_xml, CONCAT(v_item, '/@ind_categoria_lancamento')),
+      fn_xml_valor(p_xml, CONCAT(v_item, '/@ds_codigo_historico')),
+      fn_xml_valor(p_xml, CONCAT(v_item, '/@ds_historico')),
+      fn_xml_valor(p_xml, CONCAT(v_item, '/@ds_complemento_historico')),
+      fn_xml_valor(p_xml, CONCAT(v_item, '/@nr_documento')),
+      fn_xml_valor(p_xml, CONCAT(v_item, '/@dt_conciliacao')),
+      fn_xml_valor(p_xml, CONCAT(v_item, '/@cd_usuario_conciliacao')),
+      fn_xml_valor(p_xml, CONCAT(v_item, '/@cd_conta_pagar_parcela')),
+      fn_xml_valor(p_xml, CONCAT(v_item, '/@cd_conta_receber_parcela')),
+      IFNULL(fn_xml_valor(p_xml, CONCAT(v_item, '/@fg_conciliado')), 0),
+      fn_xml_valor(p_xml, CONCAT(v_item, '/@ind_tipo_conciliacao'));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+-- The reconciliation of the entries sent (by their code): the instalment each is matched with (an entry matched
+-- with one is reconciled); a receivable instalment reconciled with a credit is received on the entry's date for
+-- the entry's value.
+CREATE OR REPLACE PROCEDURE pr_conciliacao_extrato_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_conciliacao_extrato/dado_conciliacao/dado_conciliacao_detalhe)');
+  DECLARE v_item VARCHAR(200);
+  DECLARE v_cd INT;
+  WHILE i <= n DO
+    SET v_item = CONCAT('/xml/dados_conciliacao_extrato/dado_conciliacao/dado_conciliacao_detalhe[', i, ']');
+    SET v_cd = fn_xml_valor(p_xml, CONCAT(v_item, '/@cd_conciliacao_financeira_detalhe'));
+    UPDATE tb_conciliacao_financeira_detalhe d SET
+      d.fg_conciliado = IF(fn_xml_valor(p_xml, CONCAT(v_item, '/@cd_conta_receber_parcela')) IS NOT NULL
+        OR fn_xml_valor(p_xml, CONCAT(v_item, '/@cd_conta_pagar_parcela')) IS NOT NULL, 1, IFNULL(fn_xml_valor(p_xml, CONCAT(v_item, '/@fg_conciliado')), 0)),
+      d.dt_conciliacao = IFNULL(fn_xml_valor(p_xml, CONCAT(v_item, '/@dt_conciliacao')), NOW()),
+      d.cd_usuario_conciliacao = IFNULL(fn_xml_valor(p_xml, CONCAT(v_item, '/@cd_usuario_conciliacao')), p_cd_usuario),
+      d.cd_conta_pagar_parcela = fn_xml_valor(p_xml, CONCAT(v_item, '/@cd_conta_pagar_parcela')),
+      d.cd_conta_receber_parcela = fn_xml_valor(p_xml, CONCAT(v_item, '/@cd_conta_receber_parcela')),
+      d.ind_tipo_conciliacao = fn_xml_valor(p_xml, CONCAT(v_item, '/@ind_tipo_conciliacao'))
+    WHERE d.cd_conciliacao_financeira_detalhe = v_cd;
+    UPDATE tb_conta_receber_parcela p JOIN tb_conciliacao_financeira_detalhe d ON d.cd_conta_receber_parcela = p.cd_conta_receber_parcela
+    SET p.cd_conciliacao_extrato_detalhe = d.cd_conciliacao_financeira_detalhe, p.ind_recebido = 1,
+      p.dt_recebimento = IFNULL(p.dt_recebimento, d.dt_lancamento), p.vlr_recebido = IFNULL(p.vlr_recebido, d.vlr_lancamento)
+    WHERE d.cd_conciliacao_financeira_detalhe = v_cd AND d.fg_conciliado = 1 AND d.ind_tipo_lancamento = 'C';
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+-- The bank's statement entries not reconciled yet, with their statement's dates.
+CREATE OR REPLACE PROCEDURE pr_conciliacao_extrato_consulta_pendentes(IN p_cd_banco INT)
+BEGIN
+  SELECT d.*, e.cd_banco, e.dt_data_referencia, e.dt_carga_arquivo
+  FROM tb_conciliacao_financeira_detalhe d JOIN tb_conciliacao_extrato e ON e.cd_conciliacao_extrato = d.cd_conciliacao_extrato
+  WHERE d.fg_conciliado = 0 AND (p_cd_banco IS NULL OR e.cd_banco = p_cd_banco)
+  ORDER BY d.dt_lancamento, d.cd_conciliacao_financeira_detalhe;
+END$$
+
+-- The entry, then the open receivable instalments of its value (for a credit) that it may settle, those of
+-- its bank first.
+CREATE OR REPLACE PROCEDURE pr_conciliacao_extrato_seleciona(IN p_cd_conciliacao_financeira_detalhe INT)
+BEGIN
+  SELECT d.*, e.cd_banco FROM tb_conciliacao_financeira_detalhe d JOIN tb_conciliacao_extrato e ON e.cd_conciliacao_extrato = d.cd_conciliacao_extrato
+  WHERE d.cd_conciliacao_financeira_detalhe = p_cd_conciliacao_financeira_detalhe;
+  SELECT p.cd_conta_receber_parcela, p.cd_conta_receber, cr.nr_documento, p.nr_numero, p.dt_parcela, p.vlr_parcela, p.nr_nosso_numero,
+    c.ds_razao_social
+  FROM tb_conciliacao_financeira_detalhe d JOIN tb_conciliacao_extrato e ON e.cd_conciliacao_extrato = d.cd_conciliacao_extrato
+  JOIN tb_conta_receber_parcela p ON p.vlr_parcela = d.vlr_lancamento AND p.ind_recebido = 0
+  JOIN tb_conta_receber cr ON cr.cd_conta_receber = p.cd_conta_receber LEFT JOIN tb_cliente c ON c.cd_cliente = cr.cd_cliente
+  WHERE d.cd_conciliacao_financeira_detalhe = p_cd_conciliacao_financeira_detalhe AND d.ind_tipo_lancamento = 'C'
+  ORDER BY (p.cd_banco = e.cd_banco) DESC, ABS(DATEDIFF(p.dt_parcela, d.dt_lancamento)), p.cd_conta_receber_parcela;
+END$$
+
 DELIMITER ;

@@ -235,3 +235,52 @@ CREATE TABLE tb_febraban_240_lote_parcela (
   cd_conta_receber_parcela INT NOT NULL,
   PRIMARY KEY (nr_lote, cd_conta_receber_parcela)
 );
+
+-- Bank statements (CNAB 240 segment E or OFX) and their entries, each reconciled with an instalment.
+DROP TABLE IF EXISTS tb_conciliacao_extrato;
+CREATE TABLE tb_conciliacao_extrato (
+  cd_conciliacao_extrato INT AUTO_INCREMENT PRIMARY KEY,
+  cd_banco INT NULL,
+  dt_carga_arquivo DATETIME NULL,
+  dt_data_referencia DATETIME NULL,
+  dt_saldo_inicial DATETIME NULL,
+  vlr_saldo_inicial DECIMAL(18,2) NULL,
+  ind_situacao_saldo_inicial VARCHAR(1) NULL,
+  ind_posicao_saldo_inicial VARCHAR(1) NULL,
+  dt_saldo_final DATETIME NULL,
+  vlr_saldo_final DECIMAL(18,2) NULL,
+  ind_situacao_saldo_final VARCHAR(1) NULL,
+  ind_posicao_saldo_final VARCHAR(1) NULL,
+  vlr_total_debitos DECIMAL(18,2) NULL,
+  vlr_total_creditos DECIMAL(18,2) NULL,
+  vlr_saldo_bloqueado_mais_24horas DECIMAL(18,2) NULL,
+  vlr_saldo_bloqueado_menos_24horas DECIMAL(18,2) NULL,
+  vlr_limite DECIMAL(18,2) NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+DROP TABLE IF EXISTS tb_conciliacao_financeira_detalhe;
+CREATE TABLE tb_conciliacao_financeira_detalhe (
+  cd_conciliacao_financeira_detalhe INT AUTO_INCREMENT PRIMARY KEY,
+  cd_conciliacao_extrato INT NOT NULL,
+  ind_natureza_lancamento VARCHAR(3) NULL,
+  ind_tipo_complemento VARCHAR(2) NULL,
+  ind_isencao_cpmf VARCHAR(1) NULL,
+  dt_contabil DATETIME NULL,
+  dt_lancamento DATETIME NULL,
+  vlr_lancamento DECIMAL(18,2) NULL,
+  ind_tipo_lancamento VARCHAR(1) NULL,
+  ind_categoria_lancamento INT NULL,
+  ds_codigo_historico VARCHAR(10) NULL,
+  ds_historico VARCHAR(200) NULL,
+  ds_complemento_historico VARCHAR(200) NULL,
+  nr_documento VARCHAR(20) NULL,
+  dt_conciliacao DATETIME NULL,
+  cd_usuario_conciliacao INT NULL,
+  cd_conta_pagar_parcela INT NULL,
+  cd_conta_receber_parcela INT NULL,
+  fg_conciliado TINYINT(1) NOT NULL DEFAULT 0,
+  ind_tipo_conciliacao INT NULL,
+  cd_empresa_admin INT NULL,
+  KEY (cd_conciliacao_extrato)
+);
