@@ -231,6 +231,62 @@ namespace lormero.Negocio.Tests
             }));
         }
 
+        /// <summary>Plain SQL on the company database, for the rows no class of this area writes.</summary>
+        private class Sql : clsBase
+        {
+            public DataTable Executar(string texto)
+            {
+                return lormero.AcessoDados.SqlHelper.ExecuteDataset(v_connectionstring, CommandType.Text, texto).Tables[0];
+            }
+        }
+
+        [Fact(Skip = "Needs the payables' tables (tb_conta_pagar, tb_conta_pagar_parcela) of issue 9")]
+        public void RemessaDePagamentoGravadaDadosDoItauGeradosERetornoLiquidaOTitulo()
+        {
+            Sessao.Executar(() => PtBr(() =>
+            {
+                // A supplier's slip to pay (document type 7), written as rows: the payables are another area's.
+                const string barras = "23791101600000320501234090000000123401234560";
+                DataRow titulo = new Sql().Executar(
+                    "INSERT INTO tb_fornecedor (ds_razao_social, nr_cnpj, nr_banco, nr_agencia, nr_conta) VALUES ('Papelaria Central Ltda', '44555666000177', '237', '1234', '98765-4');" +
+                    "INSERT INTO tb_conta_pagar (cd_fornecedor, nr_documento, cd_tipo_documento, vlr_total) SELECT MAX(cd_fornecedor), 'NF-9001', 7, 320.50 FROM tb_fornecedor WHERE nr_cnpj = '44555666000177';" +
+                    "INSERT INTO tb_conta_pagar_parcela (cd_conta_pagar, nr_numero, vlr_parcela, dt_parcela, ds_codigo_barras) SELECT MAX(cd_conta_pagar), '1/1', 320.50, '2025-03-20', '" + barras + "' FROM tb_conta_pagar WHERE nr_documento = 'NF-9001';" +
+                    "SELECT pa.cd_conta_pagar, pa.cd_conta_pagar_parcela FROM tb_conta_pagar_parcela pa JOIN tb_conta_pagar cp ON cp.cd_conta_pagar = pa.cd_conta_pagar WHERE cp.nr_documento = 'NF-9001' ORDER BY 2 DESC LIMIT 1").Rows[0];
+                int parcela = Convert.ToInt32(titulo["cd_conta_pagar_parcela"]);
+
+                // Itaú pays that document type as a slip of another bank (SISPAG form 31).
+                new clsBancoTipoDocumento().Inserir(1, 7, int.MinValue, 2, "20", "31", string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, 1);
+                DataTable documentos = new DataTable();
+                documentos.Columns.Add("cd_remessa_pagamento");
+                documentos.Columns.Add("cd_conta_pagar");
+                documentos.Columns.Add("cd_conta_pagar_parcela");
+                documentos.Rows.Add(DBNull.Value, titulo["cd_conta_pagar"], parcela);
+                clsRemessaPagamento remessa = new clsRemessaPagamento { DocumentosSelecionados = documentos };
+                int codigo = remessa.Inserir(1);
+
+                DataSet dados = remessa.GeraDadosRemessa(codigo, 1, "341");
+                Assert.Equal(codigo.ToString("000000"), dados.Tables[0].Rows[0]["nr_sequencial_arquivo"]);
+                DataRow detalhe = dados.Tables[1].Rows[0];
+                Assert.Equal("J", detalhe["cd_segmento_registro"]);
+                Assert.Equal("31", detalhe["nr_forma_lancamento"]);
+                Assert.Equal("000000000032050", detalhe["vlr_pagamento"]);
+
+                // The bank's return: the slip paid on 20/03/2025 (occurrence 00), with its authentication.
+                string pasta = Directory.CreateDirectory("/tmp/lormero/arquivos/pagamento").FullName;
+                File.WriteAllLines(Path.Combine(pasta, "sispag.ret"), new[] {
+                    Registro(240, 0, "34100000", 142, "2", 157, codigo.ToString("000000")), Registro(240, 0, "34100011C2031"),
+                    Registro(240, 0, "3410001300001J000", 17, barras, 144, "20032025000000000032050", 182, parcela.ToString().PadRight(20), 202, "NN-77001", 230, "00"),
+                    Registro(240, 0, "3410001300002Z", 14, "AUT7788990011", 78, "PROT-4455"),
+                    Registro(240, 0, "34100015"), Registro(240, 0, "34199999") });
+                Assert.Equal(string.Empty, remessa.ImportarArquivo(Path.Combine(pasta, "sispag.ret"), 1, 1));
+
+                DataRow pago = remessa.Carregar(codigo).Tables[1].Rows[0];
+                Assert.True(Convert.ToBoolean(pago["ind_recebido"]));
+                Assert.Equal(320.50m, Convert.ToDecimal(pago["vlr_pago"]));
+                Assert.Equal("AUT7788990011", pago["ds_autenticacao"]);
+            }));
+        }
+
         [Fact]
         public void NotaDeServicoDaContaReceberEmitidaNoGatewayGravaSeuNumero()
         {

@@ -696,4 +696,114 @@ BEGIN
   ORDER BY (p.cd_banco = e.cd_banco) DESC, ABS(DATEDIFF(p.dt_parcela, d.dt_lancamento)), p.cd_conta_receber_parcela;
 END$$
 
+-- ---------------------------------------------------------------------------------------------------------------
+-- Supplier payment remittances (the payable instalments are those of tb_conta_pagar_parcela)
+-- ---------------------------------------------------------------------------------------------------------------
+
+CREATE OR REPLACE PROCEDURE pr_banco_documento_pagamento_inclui(IN p_cd_banco INT, IN p_cd_tipo_documento INT, IN p_cd_remessa INT,
+  IN p_cd_usuario INT, IN p_ind_tipo_documento_pagamento INT, IN p_nr_tipo_servico VARCHAR(2), IN p_nr_forma_lancamento VARCHAR(2),
+  IN p_nr_finalidade_doc VARCHAR(2), IN p_nr_finalidade_ted VARCHAR(5), IN p_nr_finalidade_complementar VARCHAR(2),
+  IN p_cd_camara_compensacao VARCHAR(3), IN p_cd_historico_credito VARCHAR(4))
+BEGIN
+  REPLACE INTO tb_banco_documento_pagamento (cd_banco, cd_tipo_documento, cd_remessa, ind_tipo_documento_pagamento, nr_tipo_servico,
+    nr_forma_lancamento, nr_finalidade_doc, nr_finalidade_ted, nr_finalidade_complementar, cd_camara_compensacao, cd_historico_credito,
+    cd_usuario_inclusao)
+  VALUES (p_cd_banco, p_cd_tipo_documento, p_cd_remessa, p_ind_tipo_documento_pagamento, p_nr_tipo_servico, p_nr_forma_lancamento,
+    p_nr_finalidade_doc, p_nr_finalidade_ted, p_nr_finalidade_complementar, p_cd_camara_compensacao, p_cd_historico_credito, p_cd_usuario);
+END$$
+
+-- A remittance (/xml/dados_remessa_pagamento) and its documents (dado_documentos_selecionados); its code.
+CREATE OR REPLACE PROCEDURE pr_remessa_pagamento_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_remessa_pagamento/dado_documentos_selecionados)');
+  DECLARE v_cd INT;
+  INSERT INTO tb_remessa_pagamento (dt_criacao, dt_alteracao, dt_aprovacao_inicial, dt_aprovacao_final, fg_envia_aprovacao, cd_usuario_inclusao)
+  VALUES (IFNULL(fn_xml_valor(p_xml, '/xml/dados_remessa_pagamento/@dt_criacao'), NOW()), fn_xml_valor(p_xml, '/xml/dados_remessa_pagamento/@dt_alteracao'),
+    fn_xml_valor(p_xml, '/xml/dados_remessa_pagamento/@dt_aprovacao_inicial'), fn_xml_valor(p_xml, '/xml/dados_remessa_pagamento/@dt_aprovacao_final'),
+    IFNULL(fn_xml_valor(p_xml, '/xml/dados_remessa_pagamento/@fg_envia_aprovacao'), 0), p_cd_usuario);
+  SET v_cd = LAST_INSERT_ID();
+  WHILE i <= n DO
+    INSERT IGNORE INTO tb_remessa_pagamento_documento (cd_remessa_pagamento, cd_conta_pagar, cd_conta_pagar_parcela)
+    VALUES (v_cd, fn_xml_valor(p_xml, CONCAT('/xml/dados_remessa_pagamento/dado_documentos_selecionados[', i, ']/@cd_conta_pagar')),
+      fn_xml_valor(p_xml, CONCAT('/xml/dados_remessa_pagamento/dado_documentos_selecionados[', i, ']/@cd_conta_pagar_parcela')));
+    SET i = i + 1;
+  END WHILE;
+  SELECT v_cd AS cd_remessa_pagamento;
+END$$
+
+-- The remittance, then its documents with the payable instalments and their suppliers.
+CREATE OR REPLACE PROCEDURE pr_remessa_pagamento_seleciona(IN p_cd_remessa_pagamento INT)
+BEGIN
+  SELECT r.* FROM tb_remessa_pagamento r WHERE r.cd_remessa_pagamento = p_cd_remessa_pagamento;
+  SELECT d.*, cp.nr_documento, cp.cd_fornecedor, f.ds_razao_social, pa.vlr_parcela, pa.dt_parcela, pa.ind_recebido, pa.vlr_pago, pa.dt_pagamento
+  FROM tb_remessa_pagamento_documento d JOIN tb_conta_pagar_parcela pa ON pa.cd_conta_pagar_parcela = d.cd_conta_pagar_parcela
+  JOIN tb_conta_pagar cp ON cp.cd_conta_pagar = pa.cd_conta_pagar LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = cp.cd_fornecedor
+  WHERE d.cd_remessa_pagamento = p_cd_remessa_pagamento ORDER BY pa.dt_parcela, d.cd_conta_pagar_parcela;
+END$$
+
+-- The data of Itaú's payment file (SISPAG): the paying account and company (file and lot headers, the file's
+-- sequence being the remittance), then one row a document: a slip with a bar code is paid by segment J, any
+-- other by a credit to the supplier's account (segment A), each as its document type is mapped for the bank;
+-- the document number sent is the payable instalment.
+CREATE OR REPLACE PROCEDURE pr_dados_remessa_pagamento_itau(IN p_cd_remessa_pagamento INT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd_banco INT DEFAULT (SELECT b.cd_banco FROM tb_banco b WHERE b.nr_banco = '341' ORDER BY b.cd_banco LIMIT 1);
+  SELECT '341' AS nr_banco, '0000' AS nr_lote_servico_arquivo, '0' AS nr_tipo_registro, '2' AS nr_tipo_inscricao,
+    fn_cnab_numero((SELECT c.nr_cnpj FROM tb_configuracao c ORDER BY c.cd_configuracao LIMIT 1), 14) AS nr_inscricao,
+    fn_cnab_numero(b.nr_agencia, 5) AS nr_agencia, fn_cnab_numero(SUBSTRING_INDEX(b.nr_conta, '-', 1), 12) AS nr_conta,
+    IF(LOCATE('-', b.nr_conta) > 0, RIGHT(b.nr_conta, 1), ' ') AS nr_digito_agencia_conta,
+    fn_cnab_texto((SELECT c.ds_razao_social FROM tb_configuracao c ORDER BY c.cd_configuracao LIMIT 1), 30) AS ds_nome_empresa,
+    fn_cnab_texto(b.ds_banco, 30) AS ds_nome_banco, DATE_FORMAT(NOW(), '%d%m%Y') AS dt_geracao_arquivo,
+    DATE_FORMAT(NOW(), '%H%i%s') AS nr_hora_geracao_arquivo, LPAD(p_cd_remessa_pagamento, 6, '0') AS nr_sequencial_arquivo,
+    '080' AS nr_versao_layout, '00000' AS nr_densidade_geracao_arquivo
+  FROM tb_banco b WHERE b.cd_banco = v_cd_banco;
+  SELECT d.cd_conta_pagar_parcela, IF(IFNULL(pa.ds_codigo_barras, '') <> '', 'J', 'A') AS cd_segmento_registro, '000' AS nr_tipo_movimento,
+    IFNULL(bd.nr_tipo_servico, '20') AS nr_tipo_servico,
+    IFNULL(bd.nr_forma_lancamento, IF(IFNULL(pa.ds_codigo_barras, '') <> '', IF(LEFT(pa.ds_codigo_barras, 3) = '341', '30', '31'), '41')) AS nr_forma_lancamento,
+    IFNULL(bd.cd_camara_compensacao, IF(f.nr_banco = '341', '000', '018')) AS cd_camara_compensacao,
+    fn_cnab_numero(f.nr_banco, 3) AS nr_banco_favorecido, fn_cnab_numero(f.nr_agencia, 5) AS nr_agencia_favorecido,
+    fn_cnab_numero(SUBSTRING_INDEX(f.nr_conta, '-', 1), 12) AS nr_conta_favorecido,
+    IF(LOCATE('-', f.nr_conta) > 0, RIGHT(f.nr_conta, 1), ' ') AS nr_digito_conta_favorecido,
+    fn_cnab_texto(f.ds_razao_social, 30) AS ds_nome_favorecido, fn_cnab_numero(IFNULL(NULLIF(f.nr_cnpj, ''), f.nr_cpf), 14) AS nr_inscricao_favorecido,
+    fn_cnab_texto(d.cd_conta_pagar_parcela, 20) AS nr_documento, DATE_FORMAT(pa.dt_parcela, '%d%m%Y') AS dt_pagamento,
+    'REA' AS nr_tipo_moeda, fn_cnab_numero(ROUND(pa.vlr_parcela * 100), 15) AS vlr_pagamento, IFNULL(pa.ds_codigo_barras, '') AS ds_codigo_barras,
+    IFNULL(bd.nr_finalidade_doc, '') AS nr_finalidade_doc, IFNULL(bd.nr_finalidade_ted, '') AS nr_finalidade_ted,
+    IFNULL(bd.nr_finalidade_complementar, '') AS nr_finalidade_complementar
+  FROM tb_remessa_pagamento_documento d JOIN tb_conta_pagar_parcela pa ON pa.cd_conta_pagar_parcela = d.cd_conta_pagar_parcela
+  JOIN tb_conta_pagar cp ON cp.cd_conta_pagar = pa.cd_conta_pagar LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = cp.cd_fornecedor
+  LEFT JOIN tb_banco_documento_pagamento bd ON bd.cd_banco = v_cd_banco AND bd.cd_tipo_documento = cp.cd_tipo_documento
+  WHERE d.cd_remessa_pagamento = p_cd_remessa_pagamento ORDER BY cd_segmento_registro, pa.dt_parcela, d.cd_conta_pagar_parcela;
+  UPDATE tb_remessa_pagamento SET ind_status_remessa_pagamento = 2, dt_alteracao = NOW() WHERE cd_remessa_pagamento = p_cd_remessa_pagamento;
+END$$
+
+-- One document of the bank's return: what it said is kept with the remittance's document (the payable instalment
+-- sent as document number, or the one whose bar code was paid); an occurrence starting "00" (paid) settles the
+-- instalment with the date, value, authentication and protocol returned.
+CREATE OR REPLACE PROCEDURE pr_dados_remessa_pagamento_liquidacao(IN p_cd_remessa_pagamento INT, IN p_ds_segmento VARCHAR(1),
+  IN p_nr_inscricao_destinatario VARCHAR(20), IN p_nr_documento VARCHAR(30), IN p_nr_nosso_numero VARCHAR(30), IN p_dt_pagamento DATETIME,
+  IN p_vlr_pagamento DECIMAL(18,2), IN p_ds_codigo_barras VARCHAR(60), IN p_ds_autenticacao VARCHAR(100), IN p_ds_protocolo VARCHAR(50),
+  IN p_ds_ocorrencias VARCHAR(50), IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_parcela INT DEFAULT (SELECT d.cd_conta_pagar_parcela FROM tb_remessa_pagamento_documento d
+    JOIN tb_conta_pagar_parcela pa ON pa.cd_conta_pagar_parcela = d.cd_conta_pagar_parcela
+    WHERE d.cd_remessa_pagamento = p_cd_remessa_pagamento
+      AND (d.cd_conta_pagar_parcela = CAST(NULLIF(REGEXP_REPLACE(IFNULL(p_nr_documento, ''), '[^0-9]', ''), '') AS UNSIGNED)
+           OR (IFNULL(p_ds_codigo_barras, '') <> '' AND pa.ds_codigo_barras = p_ds_codigo_barras))
+    ORDER BY d.cd_conta_pagar_parcela LIMIT 1);
+  IF v_parcela IS NULL THEN
+    SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Documento do retorno não pertence à remessa.';
+  END IF;
+  UPDATE tb_remessa_pagamento_documento SET ds_segmento = p_ds_segmento, dt_liquidacao = p_dt_pagamento,
+    vlr_liquidacao = IF(p_vlr_pagamento < 0, NULL, p_vlr_pagamento), ds_autenticacao = p_ds_autenticacao, ds_protocolo = p_ds_protocolo,
+    ds_ocorrencias = p_ds_ocorrencias
+  WHERE cd_remessa_pagamento = p_cd_remessa_pagamento AND cd_conta_pagar_parcela = v_parcela;
+  IF LEFT(IFNULL(p_ds_ocorrencias, ''), 2) = '00' THEN
+    UPDATE tb_conta_pagar_parcela SET ind_recebido = 1, dt_pagamento = p_dt_pagamento,
+      vlr_pago = IF(p_vlr_pagamento < 0, vlr_parcela, p_vlr_pagamento), ds_autentificacao_pagamento = p_ds_autenticacao,
+      ds_protocolo_pagamento = p_ds_protocolo, nr_nosso_numero = IFNULL(NULLIF(p_nr_nosso_numero, ''), nr_nosso_numero)
+    WHERE cd_conta_pagar_parcela = v_parcela;
+  END IF;
+END$$
+
 DELIMITER ;

@@ -284,3 +284,48 @@ CREATE TABLE tb_conciliacao_financeira_detalhe (
   cd_empresa_admin INT NULL,
   KEY (cd_conciliacao_extrato)
 );
+
+-- Supplier payment remittances: the payable instalments each sends, and what the bank's return said of them.
+DROP TABLE IF EXISTS tb_remessa_pagamento;
+CREATE TABLE tb_remessa_pagamento (
+  cd_remessa_pagamento INT AUTO_INCREMENT PRIMARY KEY,
+  ind_status_remessa_pagamento INT NOT NULL DEFAULT 1,
+  dt_criacao DATETIME NULL,
+  dt_alteracao DATETIME NULL,
+  dt_aprovacao_inicial DATETIME NULL,
+  dt_aprovacao_final DATETIME NULL,
+  fg_envia_aprovacao TINYINT(1) NOT NULL DEFAULT 0,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+DROP TABLE IF EXISTS tb_remessa_pagamento_documento;
+CREATE TABLE tb_remessa_pagamento_documento (
+  cd_remessa_pagamento INT NOT NULL,
+  cd_conta_pagar INT NULL,
+  cd_conta_pagar_parcela INT NOT NULL,
+  ds_segmento VARCHAR(1) NULL,
+  dt_liquidacao DATETIME NULL,
+  vlr_liquidacao DECIMAL(18,2) NULL,
+  ds_autenticacao VARCHAR(100) NULL,
+  ds_protocolo VARCHAR(50) NULL,
+  ds_ocorrencias VARCHAR(50) NULL,
+  PRIMARY KEY (cd_remessa_pagamento, cd_conta_pagar_parcela)
+);
+
+-- How each bank pays each document type (SISPAG service, entry form, DOC/TED purposes).
+DROP TABLE IF EXISTS tb_banco_documento_pagamento;
+CREATE TABLE tb_banco_documento_pagamento (
+  cd_banco INT NOT NULL,
+  cd_tipo_documento INT NOT NULL,
+  cd_remessa INT NULL,
+  ind_tipo_documento_pagamento INT NULL,
+  nr_tipo_servico VARCHAR(2) NULL,
+  nr_forma_lancamento VARCHAR(2) NULL,
+  nr_finalidade_doc VARCHAR(2) NULL,
+  nr_finalidade_ted VARCHAR(5) NULL,
+  nr_finalidade_complementar VARCHAR(2) NULL,
+  cd_camara_compensacao VARCHAR(3) NULL,
+  cd_historico_credito VARCHAR(4) NULL,
+  cd_usuario_inclusao INT NULL,
+  PRIMARY KEY (cd_banco, cd_tipo_documento)
+);
