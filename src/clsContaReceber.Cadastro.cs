@@ -45,7 +45,6 @@ namespace lormero.Negocio
         private decimal v_vlr_total;
         private string v_nr_documento;
         private string v_ds_observacao;
-        private string v_ds_nome_cliente;
         private string v_ds_tid;
         private string v_ds_link_nfse_pdf;
         private string v_ds_link_nfse_xml;
@@ -68,7 +67,6 @@ namespace lormero.Negocio
         public decimal ValorTotal { get { return v_vlr_total; } set { v_vlr_total = value; } }
         public string NumeroDocumento { get { return v_nr_documento; } set { v_nr_documento = value; } }
         public string Observacao { get { return v_ds_observacao; } set { v_ds_observacao = value; } }
-        public string NomeCliente { get { return v_ds_nome_cliente; } }
         /// <summary>Identifier of the service invoice at the NFS-e gateway.</summary>
         public string TID { get { return v_ds_tid; } set { v_ds_tid = value; } }
         public string LinkNFSePdf { get { return v_ds_link_nfse_pdf; } set { v_ds_link_nfse_pdf = value; } }
@@ -99,7 +97,6 @@ namespace lormero.Negocio
             v_vlr_total = decimal.MinValue;
             v_nr_documento = string.Empty;
             v_ds_observacao = string.Empty;
-            v_ds_nome_cliente = string.Empty;
             v_ds_tid = string.Empty;
             v_ds_link_nfse_pdf = string.Empty;
             v_ds_link_nfse_xml = string.Empty;
@@ -182,7 +179,6 @@ namespace lormero.Negocio
             v_vlr_total = CarregaDataRowDecimal(dr, "vlr_total");
             v_nr_documento = CarregaDataRowString(dr, "nr_documento");
             v_ds_observacao = CarregaDataRowString(dr, "ds_observacao");
-            v_ds_nome_cliente = CarregaDataRowString(dr, "ds_razao_social");
             v_ds_tid = CarregaDataRowString(dr, "ds_tid");
             v_ds_link_nfse_pdf = CarregaDataRowString(dr, "ds_link_nfse_pdf");
             v_ds_link_nfse_xml = CarregaDataRowString(dr, "ds_link_nfse_xml");
