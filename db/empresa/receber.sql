@@ -88,13 +88,6 @@ BEGIN
   UPDATE tb_banco b SET b.nr_seguencia = nr_seguencia WHERE b.cd_banco = cd_codigo;
 END$$
 
-CREATE OR REPLACE PROCEDURE pr_banco_exclui(IN cd_codigo INT, IN cd_usuario_alteracao INT)
-BEGIN
-  DELETE FROM tb_banco_usuario WHERE tb_banco_usuario.cd_banco = cd_codigo;
-  DELETE FROM tb_endereco WHERE tb_endereco.ds_dono = 'banco' AND tb_endereco.cd_dono = cd_codigo;
-  DELETE FROM tb_banco WHERE tb_banco.cd_banco = cd_codigo;
-END$$
-
 -- Banks by code, description, bank number, agency and account (empty texts do not filter); a user sees the
 -- banks with no user listed and those that list him. Then their addresses and their users.
 CREATE OR REPLACE PROCEDURE pr_banco_seleciona(IN cd_codigo INT, IN ds_descricao VARCHAR(100), IN nr_banco VARCHAR(3),
@@ -277,17 +270,6 @@ BEGIN
     UPDATE tb_conta_receber_parcela SET ind_recebido = 1, dt_recebimento = IFNULL(dt_recebimento, NOW()),
       vlr_recebido = IFNULL(vlr_recebido, vlr_parcela)
     WHERE cd_conta_receber = v_cd;
-  END IF;
-END$$
-
--- One instalment, or the whole record when no instalment is given.
-CREATE OR REPLACE PROCEDURE pr_conta_receber_exclui(IN p_cd_conta_receber INT, IN p_cd_conta_receber_parcela INT, IN p_cd_usuario INT)
-BEGIN
-  IF p_cd_conta_receber_parcela IS NOT NULL THEN
-    DELETE FROM tb_conta_receber_parcela WHERE cd_conta_receber_parcela = p_cd_conta_receber_parcela;
-  ELSE
-    DELETE FROM tb_conta_receber_parcela WHERE cd_conta_receber = p_cd_conta_receber;
-    DELETE FROM tb_conta_receber WHERE cd_conta_receber = p_cd_conta_receber;
   END IF;
 END$$
 
