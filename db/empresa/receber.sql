@@ -476,13 +476,6 @@ BEGIN
     p_cd_usuario;
 END$$
 
-CREATE OR REPLACE PROCEDURE pr_grava_log_servico(IN p_ds_servico VARCHAR(100), IN p_ind_tipo INT, IN p_dt_registro DATETIME,
-  IN p_ds_titulo VARCHAR(500), IN p_cd_retorno VARCHAR(50), IN p_ds_retorno TEXT, IN p_ds_detalhe TEXT, IN p_cd_item VARCHAR(100))
-BEGIN
-  INSERT INTO tb_log_servico (ds_servico, ind_tipo, dt_registro, ds_titulo, cd_retorno, ds_retorno, ds_detalhe, cd_item)
-  VALUES (p_ds_servico, p_ind_tipo, IFNULL(p_dt_registro, NOW()), p_ds_titulo, p_cd_retorno, p_ds_retorno, p_ds_detalhe, p_cd_item);
-END$$
-
 -- ---------------------------------------------------------------------------------------------------------------
 -- FEBRABAN 240 (collection remittance, version 087 / lot 045)
 -- ---------------------------------------------------------------------------------------------------------------

@@ -207,20 +207,6 @@ CREATE TABLE tb_rastreamento (
   dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
--- Log of the calls to outside services (slip registration, NFS-e, ...).
-DROP TABLE IF EXISTS tb_log_servico;
-CREATE TABLE tb_log_servico (
-  cd_log_servico INT AUTO_INCREMENT PRIMARY KEY,
-  ds_servico VARCHAR(100) NULL,
-  ind_tipo INT NULL,
-  dt_registro DATETIME NULL,
-  ds_titulo VARCHAR(500) NULL,
-  cd_retorno VARCHAR(50) NULL,
-  ds_retorno TEXT NULL,
-  ds_detalhe TEXT NULL,
-  cd_item VARCHAR(100) NULL
-);
-
 -- FEBRABAN 240 lots: the receivable instalments sent in each (ind_conta_pagar_receber 1: receivables).
 DROP TABLE IF EXISTS tb_febraban_240_lote;
 CREATE TABLE tb_febraban_240_lote (
