@@ -1,7 +1,10 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Web;
+using System.Web.Configuration;
 using System.Web.Hosting;
 using System.Web.SessionState;
 using lormero.Negocio;
@@ -39,6 +42,10 @@ namespace lormero.Exemplo
             }
             SessionStateUtility.AddHttpSessionStateToContext(contexto, sessao);
             HttpContext.Current = contexto;
+            // The culture that web.config gives the requests, as the request pipeline sets it.
+            GlobalizationSection globalizacao = (GlobalizationSection)WebConfigurationManager.GetSection("system.web/globalization");
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(globalizacao.Culture);
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo(globalizacao.UICulture);
             try
             {
                 corpo();

@@ -118,18 +118,6 @@ namespace lormero.Negocio.Tests
 
         private const string Zeros = "0000000000000";
 
-        /// <summary>
-        /// Runs the body in pt-BR, the culture web.config gives the requests (the test host does not run the
-        /// request pipeline that applies it): the return files' amounts use a decimal comma.
-        /// </summary>
-        private static void PtBr(Action corpo)
-        {
-            System.Globalization.CultureInfo anterior = System.Threading.Thread.CurrentThread.CurrentCulture;
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
-            try { corpo(); }
-            finally { System.Threading.Thread.CurrentThread.CurrentCulture = anterior; }
-        }
-
         /// <summary>A fixed-width record: spaces, with each text at its (0-based) position.</summary>
         private static string Registro(int tamanho, params object[] campos)
         {
@@ -142,7 +130,7 @@ namespace lormero.Negocio.Tests
         [Fact]
         public void RetornoCnab400LidoELoteFebraban240GeradoEBaixadoPeloRetorno()
         {
-            Sessao.Executar(() => PtBr(() =>
+            Sessao.Executar(() =>
             {
                 // Itaú's CNAB 400 return: header, two paid slips, trailer with the record count.
                 string pasta = Directory.CreateDirectory("/tmp/lormero/arquivos/retorno").FullName;
@@ -183,13 +171,13 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(150.75m, Parcela(paga, 0).ValorRecebido);
                 Assert.Equal(new DateTime(2025, 3, 11), Parcela(paga, 0).DataRecebimento);
                 Assert.False(Parcela(paga, 1).Recebido);
-            }));
+            });
         }
 
         [Fact]
         public void ExtratosCnab240EOfxImportadosEUmLancamentoConciliadoComAParcela()
         {
-            Sessao.Executar(() => PtBr(() =>
+            Sessao.Executar(() =>
             {
                 // Itaú account 0057 / 12345-7: balance 1,000.00, one credit of 150.75 on 10/03/2025.
                 string pasta = Directory.CreateDirectory("/tmp/lormero/arquivos/extrato").FullName;
@@ -228,7 +216,7 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(detalhe, paga.CodigoConciliacaoExtratoDetalhe);
                 Assert.DoesNotContain(extrato.CarregarConciliacosPendentes(1).Tables[0].Rows.Cast<DataRow>(),
                     r => Convert.ToInt32(r["cd_conciliacao_financeira_detalhe"]) == detalhe);
-            }));
+            });
         }
 
         /// <summary>Plain SQL on the company database, for the rows no class of this area writes.</summary>
@@ -243,7 +231,7 @@ namespace lormero.Negocio.Tests
         [Fact(Skip = "Needs the payables' tables (tb_conta_pagar, tb_conta_pagar_parcela) of issue 9")]
         public void RemessaDePagamentoGravadaDadosDoItauGeradosERetornoLiquidaOTitulo()
         {
-            Sessao.Executar(() => PtBr(() =>
+            Sessao.Executar(() =>
             {
                 // A supplier's slip to pay (document type 7), written as rows: the payables are another area's.
                 const string barras = "23791101600000320501234090000000123401234560";
@@ -284,7 +272,7 @@ namespace lormero.Negocio.Tests
                 Assert.True(Convert.ToBoolean(pago["ind_recebido"]));
                 Assert.Equal(320.50m, Convert.ToDecimal(pago["vlr_pago"]));
                 Assert.Equal("AUT7788990011", pago["ds_autenticacao"]);
-            }));
+            });
         }
 
         [Fact]
