@@ -1,6 +1,5 @@
 using System;
 using Newtonsoft.Json;
-using lormero.Negocio.Helper;
 using lormero.Negocio.ConexaoNuvemShop;
 
 namespace lormero.Negocio

@@ -280,7 +280,7 @@ namespace lormero.Negocio
         /// </summary>
         public List<RootOrderNuvemShop> BuscaPedido(string urlAuth, string yourAppName, string token, int codigoPedidoVenda)
         {
-            AcessoDados.clsSystax log = new AcessoDados.clsSystax();
+            clsSystax log = new clsSystax();
 
             log.RegistraLog("NUVEM SHOP", 0, DateTime.Now, "Inicio da busca de pedido NUVEM SHOP", "OK", "Busca de Pedido",
             "Inicio do processo de buscar pedido na NUVEM SHOP.", "Código do Pedido NUVEM SHOP: " + codigoPedidoVenda.ToString());
@@ -338,7 +338,7 @@ namespace lormero.Negocio
         /// </summary>
         public bool AtualizaStatusPedido(string urlAuth, string yourAppName, string token, string codigoPedidoVenda)
         {
-            AcessoDados.clsSystax log = new AcessoDados.clsSystax();
+            clsSystax log = new clsSystax();
 
             log.RegistraLog("NUVEM SHOP", 0, DateTime.Now, "Inicio da atualização do status do pedido NUVEM SHOP", "OK", "Atualização do status pedido",
             "Inicio da atualização do status do pedido NUVEM SHOP.", "Código do Pedido NUVEM SHOP: " + codigoPedidoVenda.ToString());
