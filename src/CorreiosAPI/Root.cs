@@ -6,7 +6,7 @@ using System.Net;
 using System.Text;
 using System.Xml;
 using Newtonsoft.Json;
-using AutenticacaoJWT;
+using lormero.Paginas;
 using lormero.Negocio.Segmento.Terceirista;
 using System.Linq;
 using System.Web.UI;
