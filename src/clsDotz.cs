@@ -4,7 +4,6 @@ using System.Web.Security;
 using lormero.AcessoDados;
 using MySql.Data.MySqlClient;
 using lormero.Negocio;
-using lormero.Negocio.Helper;
 
 namespace lormero.Negocio
 {

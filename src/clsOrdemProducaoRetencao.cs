@@ -56,7 +56,7 @@ namespace lormero.Negocio
                 System.Web.UI.Page myPage = new System.Web.UI.Page();
                 if (myPage.Session["v_connectionstring"] != null)
                 {
-                    string conection = clsBase.Decrypt(myPage.Session["v_connectionstring"].ToString(), "CHAVE_CRIPTOGRAFIA", true);
+                    string conection = clsBase.Decrypt(myPage.Session["v_connectionstring"].ToString(), "<chave-secreta>", true);
                     return conection;
                 }
                 return "";

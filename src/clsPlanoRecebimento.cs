@@ -217,7 +217,7 @@ namespace lormero.Negocio
         public virtual int InserirRetorno(int codigoUsuario)
         {
             string v_xml = GerarXml();
-            return Convert.ToInt32(SqlHelper.ExecuteDataset(v_connectionstring, c_pr_inclui, MinValueToNull(v_xml, codigoUsuario)).Tables[0].Rows[0]["cd_produto"]);
+            return Convert.ToInt32(SqlHelper.ExecuteDataset(v_connectionstring, c_pr_inclui, MinValueToNull(v_xml, codigoUsuario)).Tables[0].Rows[0]["cd_plano_recebimento"]);
         }
 
         //Alterar Objeto

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Xml;
-using lormero.Negocio.Arquitetura;
 using lormero.Negocio.Interfaces;
 using lormero.AcessoDados;
 

@@ -1,5 +1,4 @@
 using System.Data;
-using lormero.Negocio.Class;
 using System.Collections;
 
 namespace lormero.Negocio.Interfaces

@@ -1,0 +1,1167 @@
+-- Company database procedures of the finance area (tables in tabelas.pagar.sql). Procedures called with
+-- SqlParameter arrays name their parameters as the C# does (without '@'); positional ones use p_ names.
+-- Paged selects return the page and then its total count.
+DELIMITER $$
+
+-- ===================================================================== chart of accounts (FIN9, clsContaContabil)
+
+-- Inserir: the parent may come by code or by number; the account takes the parent's type when it has none.
+CREATE OR REPLACE PROCEDURE pr_conta_contabil_inclui(ds_conta_contabil VARCHAR(200), cd_tipo_conta_contabil INT,
+  cd_conta_contabil_pai INT, cd_usuario_inclusao INT, fg_movimentacao_entre_contas TINYINT(1), nr_conta_reduzida INT,
+  nr_conta_contabil VARCHAR(50), nr_conta_contabil_pai VARCHAR(50), cd_grupo_dre INT)
+BEGIN
+  DECLARE v_pai INT DEFAULT cd_conta_contabil_pai;
+  IF v_pai IS NULL AND NULLIF(nr_conta_contabil_pai, '') IS NOT NULL THEN
+    SELECT MIN(c.cd_conta_contabil) INTO v_pai FROM tb_conta_contabil c WHERE c.nr_conta_contabil = nr_conta_contabil_pai;
+  END IF;
+  INSERT INTO tb_conta_contabil (ds_conta_contabil, cd_tipo_conta_contabil, cd_conta_contabil_pai, cd_usuario_inclusao,
+    fg_movimentacao_entre_contas, nr_conta_reduzida, nr_conta_contabil, cd_grupo_dre)
+  VALUES (ds_conta_contabil, IFNULL(cd_tipo_conta_contabil, (SELECT p.cd_tipo_conta_contabil FROM tb_conta_contabil p WHERE p.cd_conta_contabil = v_pai)),
+    v_pai, cd_usuario_inclusao, IFNULL(fg_movimentacao_entre_contas, 0), nr_conta_reduzida, NULLIF(nr_conta_contabil, ''), cd_grupo_dre);
+  SELECT LAST_INSERT_ID() AS cd_conta_contabil;
+END$$
+
+-- Alterar: the cost-centre split (xml_centro_custo, /xml/dados_centro_custo/dados_centro_custo) replaces the old one
+-- when sent.
+CREATE OR REPLACE PROCEDURE pr_conta_contabil_altera(cd_conta_contabil INT, ds_conta_contabil VARCHAR(200),
+  cd_usuario_alteracao INT, fg_movimentacao_entre_contas TINYINT(1), nr_conta_reduzida INT, xml_centro_custo LONGTEXT,
+  cd_conta_contabil_pai INT, cd_grupo_dre INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(ExtractValue(xml_centro_custo, 'count(/xml/dados_centro_custo/dados_centro_custo)'), 0);
+  DECLARE l VARCHAR(100);
+  UPDATE tb_conta_contabil c SET c.ds_conta_contabil = ds_conta_contabil, c.cd_usuario_alteracao = cd_usuario_alteracao,
+    c.dt_alteracao = NOW(), c.fg_movimentacao_entre_contas = IFNULL(fg_movimentacao_entre_contas, 0),
+    c.nr_conta_reduzida = nr_conta_reduzida, c.cd_conta_contabil_pai = cd_conta_contabil_pai, c.cd_grupo_dre = cd_grupo_dre
+  WHERE c.cd_conta_contabil = cd_conta_contabil;
+  IF NULLIF(xml_centro_custo, '') IS NOT NULL THEN
+    DELETE FROM tb_conta_contabil_centro_custo WHERE tb_conta_contabil_centro_custo.cd_conta_contabil = cd_conta_contabil;
+    WHILE i <= n DO
+      SET l = CONCAT('/xml/dados_centro_custo/dados_centro_custo[', i, ']/@');
+      INSERT INTO tb_conta_contabil_centro_custo (cd_conta_contabil, cd_centro_custo, nr_perc_rateio, vlr_rateio)
+      VALUES (cd_conta_contabil, fn_xml_valor(xml_centro_custo, CONCAT(l, 'cd_centro_custo')),
+        fn_xml_valor(xml_centro_custo, CONCAT(l, 'nr_perc_rateio')), fn_xml_valor(xml_centro_custo, CONCAT(l, 'vlr_rateio')));
+      SET i = i + 1;
+    END WHILE;
+  END IF;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_conta_contabil_exclui(cd_conta_contabil INT, cd_usuario_alteracao INT)
+BEGIN
+  DELETE FROM tb_conta_contabil_centro_custo WHERE tb_conta_contabil_centro_custo.cd_conta_contabil = cd_conta_contabil;
+  DELETE FROM tb_conta_contabil WHERE tb_conta_contabil.cd_conta_contabil = cd_conta_contabil;
+END$$
+
+-- Accounts matching the filters (number exact, description by part); with fg_apresenta_contas_pai = 0 only the
+-- accounts without children. Tables[1]: the cost-centre split of the accounts found.
+CREATE OR REPLACE PROCEDURE pr_conta_contabil_seleciona(cd_conta_contabil INT, nr_conta_contabil VARCHAR(50),
+  ds_conta_contabil VARCHAR(200), cd_tipo_conta_contabil INT, cd_conta_contabil_pai INT,
+  fg_movimentacao_entre_contas TINYINT(1), fg_apresenta_contas_pai TINYINT(1), cd_grupo_dre INT)
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_conta_contabil;
+  CREATE TEMPORARY TABLE tmp_conta_contabil AS
+    SELECT c.cd_conta_contabil FROM tb_conta_contabil c
+    WHERE (cd_conta_contabil IS NULL OR c.cd_conta_contabil = cd_conta_contabil)
+      AND (NULLIF(TRIM(nr_conta_contabil), '') IS NULL OR c.nr_conta_contabil = TRIM(nr_conta_contabil))
+      AND (NULLIF(ds_conta_contabil, '') IS NULL OR c.ds_conta_contabil LIKE CONCAT('%', ds_conta_contabil, '%'))
+      AND (cd_tipo_conta_contabil IS NULL OR c.cd_tipo_conta_contabil = cd_tipo_conta_contabil)
+      AND (cd_conta_contabil_pai IS NULL OR c.cd_conta_contabil_pai = cd_conta_contabil_pai)
+      AND (IFNULL(fg_movimentacao_entre_contas, 0) = 0 OR c.fg_movimentacao_entre_contas = 1)
+      AND (IFNULL(fg_apresenta_contas_pai, 1) = 1
+           OR NOT EXISTS (SELECT 1 FROM tb_conta_contabil f WHERE f.cd_conta_contabil_pai = c.cd_conta_contabil))
+      AND (cd_grupo_dre IS NULL OR c.cd_grupo_dre = cd_grupo_dre);
+  SELECT c.cd_conta_contabil, c.nr_conta_contabil, c.ds_conta_contabil, c.cd_tipo_conta_contabil, t.ds_tipo_conta_contabil,
+    c.cd_conta_contabil_pai, p.nr_conta_contabil AS nr_conta_contabil_pai, c.cd_grupo_dre, g.ds_grupo_dre, c.nr_conta_reduzida,
+    c.fg_movimentacao_entre_contas, CONCAT(IFNULL(c.nr_conta_contabil, ''), ' - ', c.ds_conta_contabil) AS ds_nome
+  FROM tmp_conta_contabil x JOIN tb_conta_contabil c ON c.cd_conta_contabil = x.cd_conta_contabil
+  LEFT JOIN tb_tipo_conta_contabil t ON t.cd_tipo_conta_contabil = c.cd_tipo_conta_contabil
+  LEFT JOIN tb_conta_contabil p ON p.cd_conta_contabil = c.cd_conta_contabil_pai
+  LEFT JOIN tb_grupo_dre g ON g.cd_grupo_dre = c.cd_grupo_dre
+  ORDER BY c.nr_conta_contabil, c.cd_conta_contabil;
+  SELECT r.cd_conta_contabil, r.cd_centro_custo, cc.ds_centro_custo, r.nr_perc_rateio, r.vlr_rateio
+  FROM tmp_conta_contabil x JOIN tb_conta_contabil_centro_custo r ON r.cd_conta_contabil = x.cd_conta_contabil
+  LEFT JOIN tb_centro_custo cc ON cc.cd_centro_custo = r.cd_centro_custo;
+END$$
+
+-- PesquisarOrcamento: the same accounts for the budget screens.
+CREATE OR REPLACE PROCEDURE pr_conta_contabil_seleciona_orcamento(cd_conta_contabil INT, nr_conta_contabil VARCHAR(50),
+  ds_conta_contabil VARCHAR(200), cd_tipo_conta_contabil INT, cd_conta_contabil_pai INT, fg_movimentacao_entre_contas TINYINT(1))
+BEGIN
+  CALL pr_conta_contabil_seleciona(cd_conta_contabil, nr_conta_contabil, ds_conta_contabil, cd_tipo_conta_contabil,
+    cd_conta_contabil_pai, fg_movimentacao_entre_contas, 1, NULL);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_conta_contabil_seleciona_paginada(IN p_nr_conta_contabil VARCHAR(50), IN p_ds_conta_contabil VARCHAR(200),
+  IN p_cd_tipo_conta_contabil INT, IN p_cd_conta_contabil_pai INT, IN p_page INT, IN p_pagecount INT, IN p_sortexpression VARCHAR(100),
+  IN p_fg_movimentacao_entre_contas TINYINT(1), IN p_nr_conta_reduzida INT, IN p_cd_grupo_dre INT)
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_conta_contabil_pagina;
+  CREATE TEMPORARY TABLE tmp_conta_contabil_pagina AS
+    SELECT c.cd_conta_contabil, c.nr_conta_contabil, c.ds_conta_contabil, c.cd_tipo_conta_contabil, t.ds_tipo_conta_contabil,
+      c.cd_conta_contabil_pai, c.cd_grupo_dre, c.nr_conta_reduzida, c.fg_movimentacao_entre_contas,
+      CONCAT(IFNULL(c.nr_conta_contabil, ''), ' - ', c.ds_conta_contabil) AS ds_nome
+    FROM tb_conta_contabil c LEFT JOIN tb_tipo_conta_contabil t ON t.cd_tipo_conta_contabil = c.cd_tipo_conta_contabil
+    WHERE (NULLIF(p_nr_conta_contabil, '') IS NULL OR c.nr_conta_contabil LIKE CONCAT(p_nr_conta_contabil, '%'))
+      AND (NULLIF(p_ds_conta_contabil, '') IS NULL OR c.ds_conta_contabil LIKE CONCAT('%', p_ds_conta_contabil, '%'))
+      AND (p_cd_tipo_conta_contabil IS NULL OR c.cd_tipo_conta_contabil = p_cd_tipo_conta_contabil)
+      AND (p_cd_conta_contabil_pai IS NULL OR c.cd_conta_contabil_pai = p_cd_conta_contabil_pai)
+      AND (IFNULL(p_fg_movimentacao_entre_contas, 0) = 0 OR c.fg_movimentacao_entre_contas = 1)
+      AND (p_nr_conta_reduzida IS NULL OR c.nr_conta_reduzida = p_nr_conta_reduzida)
+      AND (p_cd_grupo_dre IS NULL OR c.cd_grupo_dre = p_cd_grupo_dre);
+  SELECT * FROM tmp_conta_contabil_pagina ORDER BY nr_conta_contabil, cd_conta_contabil LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS SIGNED) AS nr_total FROM tmp_conta_contabil_pagina;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_grupo_dre_seleciona_paginada(IN p_page INT, IN p_pagecount INT, IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT g.cd_grupo_dre, g.ds_grupo_dre, g.nr_ordem FROM tb_grupo_dre g ORDER BY g.nr_ordem, g.cd_grupo_dre LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS SIGNED) AS nr_total FROM tb_grupo_dre;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_tipo_conta_contabil_seleciona_paginada()
+BEGIN
+  SELECT t.cd_tipo_conta_contabil, t.ds_tipo_conta_contabil FROM tb_tipo_conta_contabil t ORDER BY t.cd_tipo_conta_contabil;
+END$$
+
+-- ===================================================================== cost centres (FIN9, clsCentroCusto)
+
+CREATE OR REPLACE PROCEDURE pr_centro_custo_inclui(ds_centro_custo VARCHAR(200), cd_centro_custo_pai INT, cd_usuario_inclusao INT)
+BEGIN
+  INSERT INTO tb_centro_custo (ds_centro_custo, cd_centro_custo_pai, cd_usuario_inclusao)
+  VALUES (ds_centro_custo, cd_centro_custo_pai, cd_usuario_inclusao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_centro_custo_altera(cd_centro_custo INT, ds_centro_custo VARCHAR(200), cd_usuario_alteracao INT)
+BEGIN
+  UPDATE tb_centro_custo c SET c.ds_centro_custo = ds_centro_custo, c.cd_usuario_alteracao = cd_usuario_alteracao, c.dt_alteracao = NOW()
+  WHERE c.cd_centro_custo = cd_centro_custo;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_centro_custo_exclui(cd_centro_custo INT, cd_usuario_alteracao INT)
+BEGIN
+  DELETE FROM tb_centro_custo_conta_gerencial WHERE tb_centro_custo_conta_gerencial.cd_centro_custo = cd_centro_custo;
+  DELETE FROM tb_centro_custo WHERE tb_centro_custo.cd_centro_custo = cd_centro_custo;
+END$$
+
+-- Description matched by part.
+CREATE OR REPLACE PROCEDURE pr_centro_custo_seleciona(cd_centro_custo INT, ds_centro_custo VARCHAR(200), cd_centro_custo_pai INT)
+BEGIN
+  SELECT c.cd_centro_custo, c.ds_centro_custo, c.cd_centro_custo_pai, p.ds_centro_custo AS ds_centro_custo_pai
+  FROM tb_centro_custo c LEFT JOIN tb_centro_custo p ON p.cd_centro_custo = c.cd_centro_custo_pai
+  WHERE (cd_centro_custo IS NULL OR c.cd_centro_custo = cd_centro_custo)
+    AND (NULLIF(ds_centro_custo, '') IS NULL OR c.ds_centro_custo LIKE CONCAT('%', ds_centro_custo, '%'))
+    AND (cd_centro_custo_pai IS NULL OR c.cd_centro_custo_pai = cd_centro_custo_pai)
+  ORDER BY c.ds_centro_custo;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_centro_custo_seleciona_paginada(IN p_ds_centro_custo VARCHAR(200), IN p_cd_centro_custo_pai INT,
+  IN p_page INT, IN p_pagecount INT, IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT c.cd_centro_custo, c.ds_centro_custo, c.cd_centro_custo_pai FROM tb_centro_custo c
+  WHERE (NULLIF(p_ds_centro_custo, '') IS NULL OR c.ds_centro_custo LIKE CONCAT('%', p_ds_centro_custo, '%'))
+    AND (p_cd_centro_custo_pai IS NULL OR c.cd_centro_custo_pai = p_cd_centro_custo_pai)
+  ORDER BY c.ds_centro_custo LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS SIGNED) AS nr_total FROM tb_centro_custo c
+  WHERE (NULLIF(p_ds_centro_custo, '') IS NULL OR c.ds_centro_custo LIKE CONCAT('%', p_ds_centro_custo, '%'))
+    AND (p_cd_centro_custo_pai IS NULL OR c.cd_centro_custo_pai = p_cd_centro_custo_pai);
+END$$
+
+-- The cost centres without children.
+CREATE OR REPLACE PROCEDURE pr_centro_custo_seleciona_somente_menor_nivel()
+BEGIN
+  SELECT c.cd_centro_custo, c.ds_centro_custo, c.cd_centro_custo_pai FROM tb_centro_custo c
+  WHERE NOT EXISTS (SELECT 1 FROM tb_centro_custo f WHERE f.cd_centro_custo_pai = c.cd_centro_custo)
+  ORDER BY c.ds_centro_custo;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_centro_custo_conta_gerencial_seleciona(IN p_cd_centro_custo INT)
+BEGIN
+  SELECT a.cd_centro_custo, a.cd_conta_gerencial, g.nr_conta_gerencial, g.ds_conta_gerencial
+  FROM tb_centro_custo_conta_gerencial a JOIN tb_conta_gerencial g ON g.cd_conta_gerencial = a.cd_conta_gerencial
+  WHERE a.cd_centro_custo = p_cd_centro_custo ORDER BY g.nr_conta_gerencial;
+END$$
+
+-- GravaAssociacoes: the management accounts sent (/xml/dados/dado_associacao) replace those of the cost centre.
+CREATE OR REPLACE PROCEDURE pr_centro_custo_associa_conta_gerencial(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, 'count(/xml/dados/dado_associacao)'), 0);
+  DECLARE v_cc INT DEFAULT fn_xml_valor(p_xml, '/xml/dados/dado_associacao[1]/@cd_centro_custo');
+  DELETE FROM tb_centro_custo_conta_gerencial WHERE cd_centro_custo = v_cc;
+  WHILE i <= n DO
+    INSERT IGNORE INTO tb_centro_custo_conta_gerencial (cd_centro_custo, cd_conta_gerencial)
+    VALUES (fn_xml_valor(p_xml, CONCAT('/xml/dados/dado_associacao[', i, ']/@cd_centro_custo')),
+            fn_xml_valor(p_xml, CONCAT('/xml/dados/dado_associacao[', i, ']/@cd_conta_gerencial')));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+-- ===================================================================== management accounts (FIN9, clsContaGerencial)
+
+CREATE OR REPLACE PROCEDURE pr_conta_Gerencial_inclui(ds_conta_Gerencial VARCHAR(200), nr_conta_Gerencial INT,
+  cd_conta_gerencial_grupo INT, cd_conta_gerencial_tipo INT, cd_conta_gerencial_subtipo INT, cd_conta_gerencial_natureza INT,
+  cd_usuario_inclusao INT)
+BEGIN
+  INSERT INTO tb_conta_gerencial (ds_conta_gerencial, nr_conta_gerencial, cd_conta_gerencial_grupo, cd_conta_gerencial_tipo,
+    cd_conta_gerencial_subtipo, cd_conta_gerencial_natureza, cd_usuario_inclusao)
+  VALUES (ds_conta_Gerencial, nr_conta_Gerencial, cd_conta_gerencial_grupo, cd_conta_gerencial_tipo, cd_conta_gerencial_subtipo,
+    cd_conta_gerencial_natureza, cd_usuario_inclusao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_conta_Gerencial_altera(cd_conta_Gerencial INT, ds_conta_Gerencial VARCHAR(200), nr_conta_Gerencial INT,
+  cd_conta_gerencial_grupo INT, cd_conta_gerencial_tipo INT, cd_conta_gerencial_subtipo INT, cd_conta_gerencial_natureza INT,
+  cd_usuario_alteracao INT, fg_ativo TINYINT(1))
+BEGIN
+  UPDATE tb_conta_gerencial g SET g.ds_conta_gerencial = ds_conta_Gerencial, g.nr_conta_gerencial = nr_conta_Gerencial,
+    g.cd_conta_gerencial_grupo = cd_conta_gerencial_grupo, g.cd_conta_gerencial_tipo = cd_conta_gerencial_tipo,
+    g.cd_conta_gerencial_subtipo = cd_conta_gerencial_subtipo, g.cd_conta_gerencial_natureza = cd_conta_gerencial_natureza,
+    g.fg_ativo = IFNULL(fg_ativo, 1), g.cd_usuario_alteracao = cd_usuario_alteracao, g.dt_alteracao = NOW()
+  WHERE g.cd_conta_gerencial = cd_conta_Gerencial;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_conta_Gerencial_exclui(cd_conta_Gerencial INT, cd_usuario_alteracao INT)
+BEGIN
+  DELETE FROM tb_centro_custo_conta_gerencial WHERE tb_centro_custo_conta_gerencial.cd_conta_gerencial = cd_conta_Gerencial;
+  DELETE FROM tb_conta_gerencial WHERE tb_conta_gerencial.cd_conta_gerencial = cd_conta_Gerencial;
+END$$
+
+-- Pesquisar and Carregar: code and number exact, description by part.
+CREATE OR REPLACE PROCEDURE pr_conta_Gerencial_seleciona(cd_conta_Gerencial INT, ds_conta_Gerencial VARCHAR(200), nr_conta_Gerencial INT)
+BEGIN
+  SELECT g.cd_conta_gerencial, g.nr_conta_gerencial, g.ds_conta_gerencial, g.cd_conta_gerencial_grupo, gr.ds_conta_gerencial_grupo,
+    g.cd_conta_gerencial_tipo, t.ds_conta_gerencial_tipo, g.cd_conta_gerencial_subtipo, s.ds_conta_gerencial_subtipo,
+    g.cd_conta_gerencial_natureza, n.ds_conta_gerencial_natureza, g.fg_ativo
+  FROM tb_conta_gerencial g
+  LEFT JOIN tb_conta_gerencial_grupo gr ON gr.cd_conta_gerencial_grupo = g.cd_conta_gerencial_grupo
+  LEFT JOIN tb_conta_gerencial_tipo t ON t.cd_conta_gerencial_tipo = g.cd_conta_gerencial_tipo
+  LEFT JOIN tb_conta_gerencial_subtipo s ON s.cd_conta_gerencial_subtipo = g.cd_conta_gerencial_subtipo
+  LEFT JOIN tb_conta_gerencial_natureza n ON n.cd_conta_gerencial_natureza = g.cd_conta_gerencial_natureza
+  WHERE (cd_conta_Gerencial IS NULL OR g.cd_conta_gerencial = cd_conta_Gerencial)
+    AND (NULLIF(ds_conta_Gerencial, '') IS NULL OR g.ds_conta_gerencial LIKE CONCAT('%', ds_conta_Gerencial, '%'))
+    AND (nr_conta_Gerencial IS NULL OR g.nr_conta_gerencial = nr_conta_Gerencial)
+  ORDER BY g.nr_conta_gerencial;
+END$$
+
+-- p_fg_ativo: NULL every account, 1 active, 0 inactive; p_cd_centro_custo: the accounts associated with it.
+CREATE OR REPLACE PROCEDURE pr_conta_Gerencial_seleciona_paginada(IN p_cd_conta_gerencial INT, IN p_ds_conta_gerencial VARCHAR(200),
+  IN p_cd_grupo INT, IN p_cd_tipo INT, IN p_cd_subtipo INT, IN p_cd_natureza INT, IN p_fg_ativo INT, IN p_cd_centro_custo INT,
+  IN p_pagecount INT, IN p_page INT, IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_conta_gerencial;
+  CREATE TEMPORARY TABLE tmp_conta_gerencial AS
+    SELECT g.cd_conta_gerencial, g.nr_conta_gerencial, g.ds_conta_gerencial, g.cd_conta_gerencial_grupo, g.cd_conta_gerencial_tipo,
+      g.cd_conta_gerencial_subtipo, g.cd_conta_gerencial_natureza, g.fg_ativo
+    FROM tb_conta_gerencial g
+    WHERE (p_cd_conta_gerencial IS NULL OR g.cd_conta_gerencial = p_cd_conta_gerencial)
+      AND (NULLIF(p_ds_conta_gerencial, '') IS NULL OR g.ds_conta_gerencial LIKE CONCAT('%', p_ds_conta_gerencial, '%'))
+      AND (p_cd_grupo IS NULL OR g.cd_conta_gerencial_grupo = p_cd_grupo)
+      AND (p_cd_tipo IS NULL OR g.cd_conta_gerencial_tipo = p_cd_tipo)
+      AND (p_cd_subtipo IS NULL OR g.cd_conta_gerencial_subtipo = p_cd_subtipo)
+      AND (p_cd_natureza IS NULL OR g.cd_conta_gerencial_natureza = p_cd_natureza)
+      AND (p_fg_ativo IS NULL OR g.fg_ativo = p_fg_ativo)
+      AND (p_cd_centro_custo IS NULL OR EXISTS (SELECT 1 FROM tb_centro_custo_conta_gerencial a
+           WHERE a.cd_centro_custo = p_cd_centro_custo AND a.cd_conta_gerencial = g.cd_conta_gerencial));
+  SELECT * FROM tmp_conta_gerencial ORDER BY nr_conta_gerencial LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS SIGNED) AS nr_total FROM tmp_conta_gerencial;
+END$$
+
+-- RelatorioMatriz: the payable instalments due in the period summed by management account and cost centre, one
+-- column a month. Tipo 1 counts the amounts paid (by payment date), any other the amounts due.
+CREATE OR REPLACE PROCEDURE pr_relatorio_matriz(IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_cd_centro_custo INT,
+  IN p_cd_conta_contabil INT, IN p_cd_financeiro_funcao INT, IN p_cd_financeiro_natureza INT, IN p_cd_financeiro_empresa INT,
+  IN p_ind_tipo INT, IN p_ind_tipo_operacao INT, IN p_ind_tipo_receber INT)
+BEGIN
+  SELECT cp.cd_conta_gerencial, g.nr_conta_gerencial, g.ds_conta_gerencial, cp.cd_centro_custo, cc.ds_centro_custo,
+    DATE_FORMAT(IF(p_ind_tipo = 1, pa.dt_pagamento, pa.dt_parcela), '%Y-%m') AS ds_mes,
+    SUM(IF(p_ind_tipo = 1, IFNULL(pa.vlr_pago, 0), IFNULL(pa.vlr_parcela, 0))) AS vlr_total
+  FROM tb_conta_pagar cp JOIN tb_conta_pagar_parcela pa ON pa.cd_conta_pagar = cp.cd_conta_pagar
+  LEFT JOIN tb_conta_gerencial g ON g.cd_conta_gerencial = cp.cd_conta_gerencial
+  LEFT JOIN tb_centro_custo cc ON cc.cd_centro_custo = cp.cd_centro_custo
+  WHERE IF(p_ind_tipo = 1, pa.dt_pagamento, pa.dt_parcela) BETWEEN IFNULL(p_dt_inicial, '1900-01-01') AND IFNULL(p_dt_final, '2999-12-31')
+    AND (p_cd_centro_custo IS NULL OR cp.cd_centro_custo = p_cd_centro_custo)
+    AND (p_cd_conta_contabil IS NULL OR cp.cd_conta_contabil = p_cd_conta_contabil)
+    AND (p_cd_financeiro_funcao IS NULL OR cp.cd_financeiro_funcao = p_cd_financeiro_funcao)
+    AND (p_cd_financeiro_natureza IS NULL OR cp.cd_financeiro_natureza = p_cd_financeiro_natureza)
+    AND (p_cd_financeiro_empresa IS NULL OR cp.cd_financeiro_empresa = p_cd_financeiro_empresa)
+  GROUP BY cp.cd_conta_gerencial, g.nr_conta_gerencial, g.ds_conta_gerencial, cp.cd_centro_custo, cc.ds_centro_custo, ds_mes
+  ORDER BY g.nr_conta_gerencial, cc.ds_centro_custo, ds_mes;
+END$$
+
+-- ===================================================================== financial lookups (FIN10)
+
+-- clsTipoDocumento (named) and clsDominioBase(TipoDocumento) (positional: description, user) share these.
+CREATE OR REPLACE PROCEDURE pr_tipo_documento_inclui(ds_descricao VARCHAR(100), cd_usuario_inclusao INT, nr_float_bancario INT,
+  nr_cnpj_credenciadora VARCHAR(20), ds_bandeira_cartao VARCHAR(50), ind_tipo_documento_pagamento INT, nr_tipo_servico VARCHAR(10),
+  nr_forma_lancamento VARCHAR(10), nr_finalidade_doc VARCHAR(10), nr_finalidade_ted VARCHAR(10), nr_finalidade_complementar VARCHAR(10),
+  cd_camara_compensacao VARCHAR(10), cd_historico_credito VARCHAR(10), fg_considera_credito TINYINT(1), nr_codigo_tipo_pagamento_nf VARCHAR(10))
+BEGIN
+  INSERT INTO tb_tipo_documento (ds_tipo_documento, cd_usuario_inclusao, nr_float_bancario, nr_cnpj_credenciadora, ds_bandeira_cartao,
+    ind_tipo_documento_pagamento, nr_tipo_servico, nr_forma_lancamento, nr_finalidade_doc, nr_finalidade_ted, nr_finalidade_complementar,
+    cd_camara_compensacao, cd_historico_credito, fg_considera_credito, nr_codigo_tipo_pagamento_nf)
+  VALUES (ds_descricao, cd_usuario_inclusao, nr_float_bancario, NULLIF(nr_cnpj_credenciadora, ''), NULLIF(ds_bandeira_cartao, ''),
+    ind_tipo_documento_pagamento, NULLIF(nr_tipo_servico, ''), NULLIF(nr_forma_lancamento, ''), NULLIF(nr_finalidade_doc, ''),
+    NULLIF(nr_finalidade_ted, ''), NULLIF(nr_finalidade_complementar, ''), NULLIF(cd_camara_compensacao, ''),
+    NULLIF(cd_historico_credito, ''), IFNULL(fg_considera_credito, 0), NULLIF(nr_codigo_tipo_pagamento_nf, ''));
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_tipo_documento_altera(cd_codigo INT, ds_descricao VARCHAR(100), cd_usuario_alteracao INT,
+  nr_float_bancario INT, nr_cnpj_credenciadora VARCHAR(20), ds_bandeira_cartao VARCHAR(50), ind_tipo_documento_pagamento INT,
+  nr_tipo_servico VARCHAR(10), nr_forma_lancamento VARCHAR(10), nr_finalidade_doc VARCHAR(10), nr_finalidade_ted VARCHAR(10),
+  nr_finalidade_complementar VARCHAR(10), cd_camara_compensacao VARCHAR(10), cd_historico_credito VARCHAR(10),
+  fg_considera_credito TINYINT(1), nr_codigo_tipo_pagamento_nf VARCHAR(10))
+BEGIN
+  UPDATE tb_tipo_documento t SET t.ds_tipo_documento = ds_descricao, t.nr_float_bancario = nr_float_bancario,
+    t.nr_cnpj_credenciadora = NULLIF(nr_cnpj_credenciadora, ''), t.ds_bandeira_cartao = NULLIF(ds_bandeira_cartao, ''),
+    t.ind_tipo_documento_pagamento = ind_tipo_documento_pagamento, t.nr_tipo_servico = NULLIF(nr_tipo_servico, ''),
+    t.nr_forma_lancamento = NULLIF(nr_forma_lancamento, ''), t.nr_finalidade_doc = NULLIF(nr_finalidade_doc, ''),
+    t.nr_finalidade_ted = NULLIF(nr_finalidade_ted, ''), t.nr_finalidade_complementar = NULLIF(nr_finalidade_complementar, ''),
+    t.cd_camara_compensacao = NULLIF(cd_camara_compensacao, ''), t.cd_historico_credito = NULLIF(cd_historico_credito, ''),
+    t.fg_considera_credito = IFNULL(fg_considera_credito, 0), t.nr_codigo_tipo_pagamento_nf = NULLIF(nr_codigo_tipo_pagamento_nf, '')
+  WHERE t.cd_tipo_documento = cd_codigo;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_tipo_documento_exclui(IN p_codigo INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_tipo_documento WHERE cd_tipo_documento = p_codigo;
+END$$
+
+-- Description matched by prefix.
+CREATE OR REPLACE PROCEDURE pr_tipo_documento_seleciona(IN p_codigo INT, IN p_descricao VARCHAR(100))
+BEGIN
+  SELECT t.cd_tipo_documento, t.ds_tipo_documento, t.nr_float_bancario, t.nr_cnpj_credenciadora, t.ds_bandeira_cartao,
+    t.ind_tipo_documento_pagamento, t.nr_tipo_servico, t.nr_forma_lancamento, t.nr_finalidade_doc, t.nr_finalidade_ted,
+    t.nr_finalidade_complementar, t.cd_camara_compensacao, t.cd_historico_credito, t.fg_considera_credito, t.nr_codigo_tipo_pagamento_nf
+  FROM tb_tipo_documento t
+  WHERE (p_codigo IS NULL OR t.cd_tipo_documento = p_codigo)
+    AND (NULLIF(p_descricao, '') IS NULL OR t.ds_tipo_documento LIKE CONCAT(p_descricao, '%'))
+  ORDER BY t.ds_tipo_documento;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_tipo_documento_seleciona_paginada(IN p_codigo INT, IN p_descricao VARCHAR(100), IN p_page INT,
+  IN p_pagecount INT, IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT t.cd_tipo_documento, t.ds_tipo_documento, t.nr_float_bancario, t.ind_tipo_documento_pagamento FROM tb_tipo_documento t
+  WHERE (p_codigo IS NULL OR t.cd_tipo_documento = p_codigo)
+    AND (NULLIF(p_descricao, '') IS NULL OR t.ds_tipo_documento LIKE CONCAT(p_descricao, '%'))
+  ORDER BY t.ds_tipo_documento LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS SIGNED) AS nr_total FROM tb_tipo_documento t
+  WHERE (p_codigo IS NULL OR t.cd_tipo_documento = p_codigo)
+    AND (NULLIF(p_descricao, '') IS NULL OR t.ds_tipo_documento LIKE CONCAT(p_descricao, '%'));
+END$$
+
+-- clsDominioBase(FinanceiroFuncao / FinanceiroNatureza): description matched by prefix.
+CREATE OR REPLACE PROCEDURE pr_financeiro_funcao_seleciona(IN p_codigo INT, IN p_descricao VARCHAR(100))
+BEGIN
+  SELECT f.cd_financeiro_funcao, f.ds_financeiro_funcao FROM tb_financeiro_funcao f
+  WHERE (p_codigo IS NULL OR f.cd_financeiro_funcao = p_codigo)
+    AND (NULLIF(p_descricao, '') IS NULL OR f.ds_financeiro_funcao LIKE CONCAT(p_descricao, '%'))
+  ORDER BY f.ds_financeiro_funcao;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_financeiro_funcao_inclui(IN p_descricao VARCHAR(100), IN p_cd_usuario INT)
+BEGIN
+  INSERT INTO tb_financeiro_funcao (ds_financeiro_funcao, cd_usuario_inclusao) VALUES (p_descricao, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_financeiro_natureza_seleciona(IN p_codigo INT, IN p_descricao VARCHAR(100))
+BEGIN
+  SELECT n.cd_financeiro_natureza, n.ds_financeiro_natureza FROM tb_financeiro_natureza n
+  WHERE (p_codigo IS NULL OR n.cd_financeiro_natureza = p_codigo)
+    AND (NULLIF(p_descricao, '') IS NULL OR n.ds_financeiro_natureza LIKE CONCAT(p_descricao, '%'))
+  ORDER BY n.ds_financeiro_natureza;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_financeiro_natureza_inclui(IN p_descricao VARCHAR(100), IN p_cd_usuario INT)
+BEGIN
+  INSERT INTO tb_financeiro_natureza (ds_financeiro_natureza, cd_usuario_inclusao) VALUES (p_descricao, p_cd_usuario);
+END$$
+
+-- clsFinanceiroEmpresa.
+CREATE OR REPLACE PROCEDURE pr_financeiro_empresa_inclui(ds_descricao VARCHAR(100), cd_usuario_inclusao INT, nr_cnpj VARCHAR(20))
+BEGIN
+  INSERT INTO tb_financeiro_empresa (ds_financeiro_empresa, cd_usuario_inclusao, nr_cnpj) VALUES (ds_descricao, cd_usuario_inclusao, NULLIF(nr_cnpj, ''));
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_financeiro_empresa_altera(cd_codigo INT, ds_descricao VARCHAR(100), cd_usuario_alteracao INT, nr_cnpj VARCHAR(20))
+BEGIN
+  UPDATE tb_financeiro_empresa e SET e.ds_financeiro_empresa = ds_descricao, e.nr_cnpj = NULLIF(nr_cnpj, '')
+  WHERE e.cd_financeiro_empresa = cd_codigo;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_financeiro_empresa_exclui(IN p_codigo INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_financeiro_empresa WHERE cd_financeiro_empresa = p_codigo;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_financeiro_empresa_seleciona(IN p_codigo INT, IN p_descricao VARCHAR(100))
+BEGIN
+  SELECT e.cd_financeiro_empresa, e.ds_financeiro_empresa, e.nr_cnpj FROM tb_financeiro_empresa e
+  WHERE (p_codigo IS NULL OR e.cd_financeiro_empresa = p_codigo)
+    AND (NULLIF(p_descricao, '') IS NULL OR e.ds_financeiro_empresa LIKE CONCAT(p_descricao, '%'))
+  ORDER BY e.ds_financeiro_empresa;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_financeiro_empresa_seleciona_paginada(IN p_codigo INT, IN p_descricao VARCHAR(100), IN p_page INT,
+  IN p_pagecount INT, IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT e.cd_financeiro_empresa, e.ds_financeiro_empresa, e.nr_cnpj FROM tb_financeiro_empresa e
+  WHERE (p_codigo IS NULL OR e.cd_financeiro_empresa = p_codigo)
+    AND (NULLIF(p_descricao, '') IS NULL OR e.ds_financeiro_empresa LIKE CONCAT(p_descricao, '%'))
+  ORDER BY e.ds_financeiro_empresa LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS SIGNED) AS nr_total FROM tb_financeiro_empresa e
+  WHERE (p_codigo IS NULL OR e.cd_financeiro_empresa = p_codigo)
+    AND (NULLIF(p_descricao, '') IS NULL OR e.ds_financeiro_empresa LIKE CONCAT(p_descricao, '%'));
+END$$
+
+-- clsEuroMedio: one rate a day.
+CREATE OR REPLACE PROCEDURE pr_euro_inclui(dt_data DATETIME, vlr_euro_medio DOUBLE, cd_usuario_inclusao INT)
+BEGIN
+  INSERT INTO tb_euro_medio (dt_data, vlr_euro_medio, cd_usuario_inclusao) VALUES (DATE(dt_data), vlr_euro_medio, cd_usuario_inclusao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_euro_altera(dt_data DATETIME, vlr_euro_medio DOUBLE, cd_usuario_alteracao INT)
+BEGIN
+  UPDATE tb_euro_medio e SET e.vlr_euro_medio = vlr_euro_medio, e.cd_usuario_alteracao = cd_usuario_alteracao
+  WHERE e.dt_data = DATE(dt_data);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_euro_exclui(dt_data DATETIME, cd_usuario_alteracao INT)
+BEGIN
+  DELETE FROM tb_euro_medio WHERE tb_euro_medio.dt_data = DATE(dt_data);
+END$$
+
+-- Pesquisar: with ind_diario the rate of each day (of dt_data when given), otherwise the average of each month (of
+-- dt_data's month when given). cd_fornecedor is sent by the supplier screens; the rate is the same for every supplier.
+CREATE OR REPLACE PROCEDURE pr_euro_seleciona(dt_data DATETIME, ind_diario TINYINT(1), cd_fornecedor INT)
+BEGIN
+  IF IFNULL(ind_diario, 0) = 1 THEN
+    SELECT e.dt_data, e.vlr_euro_medio FROM tb_euro_medio e
+    WHERE dt_data IS NULL OR e.dt_data = DATE(dt_data) ORDER BY e.dt_data DESC;
+  ELSE
+    SELECT CAST(DATE_FORMAT(MIN(e.dt_data), '%Y-%m-01') AS DATETIME) AS dt_data, AVG(e.vlr_euro_medio) AS vlr_euro_medio
+    FROM tb_euro_medio e
+    WHERE dt_data IS NULL OR DATE_FORMAT(e.dt_data, '%Y%m') = DATE_FORMAT(dt_data, '%Y%m')
+    GROUP BY DATE_FORMAT(e.dt_data, '%Y%m') ORDER BY dt_data DESC;
+  END IF;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_euro_seleciona_paginada(IN p_dt_data DATETIME, IN p_page INT, IN p_pagecount INT, IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT e.dt_data, e.vlr_euro_medio FROM tb_euro_medio e WHERE p_dt_data IS NULL OR e.dt_data = DATE(p_dt_data)
+  ORDER BY e.dt_data DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS SIGNED) AS nr_total FROM tb_euro_medio e WHERE p_dt_data IS NULL OR e.dt_data = DATE(p_dt_data);
+END$$
+
+-- ===================================================================== receipt plans (FIN11, clsPlanoRecebimento)
+
+CREATE OR REPLACE PROCEDURE pr_plano_recebimento_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
+BEGIN
+  IF p_cd IS NULL THEN
+    INSERT INTO tb_plano_recebimento (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET p_cd = LAST_INSERT_ID();
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_plano_recebimento/dado_plano_recebimento', 'tb_plano_recebimento', 'cd_plano_recebimento', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_plano_recebimento/dado_plano_recebimento/juromultas/juromulta',
+    'tb_plano_recebimento_juro_multa', 'cd_plano_recebimento', p_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_plano_recebimento_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_plano_recebimento_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_plano_recebimento;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_plano_recebimento_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dados_plano_recebimento/dado_plano_recebimento/@cd_plano_recebimento');
+  CALL pr_plano_recebimento_grava(p_xml, p_cd_usuario, v_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_plano_recebimento_exclui(IN p_cd_plano_recebimento INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_plano_recebimento_juro_multa WHERE cd_plano_recebimento = p_cd_plano_recebimento;
+  DELETE FROM tb_plano_recebimento WHERE cd_plano_recebimento = p_cd_plano_recebimento;
+END$$
+
+-- Carregar: the plan (every plan when NULL) and, in Tables[1], its delay bands in order. No register of scopes
+-- exists, so the scope has no description.
+CREATE OR REPLACE PROCEDURE pr_plano_recebimento_seleciona(IN p_cd_plano_recebimento INT)
+BEGIN
+  SELECT p.*, CAST(NULL AS CHAR(100)) AS ds_abrangencia, t.ds_tipo_documento, c.ds_condicao_faturamento FROM tb_plano_recebimento p
+  LEFT JOIN tb_tipo_documento t ON t.cd_tipo_documento = p.cd_tipo_documento
+  LEFT JOIN tb_condicao_faturamento c ON c.cd_condicao_faturamento = p.cd_condicao_faturamento
+  WHERE p_cd_plano_recebimento IS NULL OR p.cd_plano_recebimento = p_cd_plano_recebimento ORDER BY p.cd_plano_recebimento;
+  SELECT j.cd_plano_recebimento, j.nr_ordem, j.nr_periodo_atraso_inicial, j.nr_periodo_atraso_final, j.nr_percentual_multa,
+    j.nr_percentual_juro
+  FROM tb_plano_recebimento_juro_multa j
+  WHERE p_cd_plano_recebimento IS NULL OR j.cd_plano_recebimento = p_cd_plano_recebimento ORDER BY j.cd_plano_recebimento, j.nr_ordem;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_plano_recebimento_seleciona_paginada(IN p_nr_codigo_plano_recebimento VARCHAR(50),
+  IN p_ds_plano_recebimento VARCHAR(200), IN p_cd_abrangencia INT, IN p_cd_tipo_documento INT, IN p_fg_ativo TINYINT(1),
+  IN p_page INT, IN p_pagecount INT, IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_plano_recebimento;
+  CREATE TEMPORARY TABLE tmp_plano_recebimento AS
+    SELECT p.cd_plano_recebimento, p.nr_codigo_plano_recebimento, p.ds_plano_recebimento, p.cd_abrangencia, p.cd_tipo_documento,
+      t.ds_tipo_documento, p.fg_ativo
+    FROM tb_plano_recebimento p LEFT JOIN tb_tipo_documento t ON t.cd_tipo_documento = p.cd_tipo_documento
+    WHERE (NULLIF(p_nr_codigo_plano_recebimento, '') IS NULL OR p.nr_codigo_plano_recebimento = p_nr_codigo_plano_recebimento)
+      AND (NULLIF(p_ds_plano_recebimento, '') IS NULL OR p.ds_plano_recebimento LIKE CONCAT('%', p_ds_plano_recebimento, '%'))
+      AND (p_cd_abrangencia IS NULL OR p.cd_abrangencia = p_cd_abrangencia)
+      AND (p_cd_tipo_documento IS NULL OR p.cd_tipo_documento = p_cd_tipo_documento)
+      AND (p_fg_ativo IS NULL OR p.fg_ativo = p_fg_ativo);
+  SELECT * FROM tmp_plano_recebimento ORDER BY ds_plano_recebimento LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS SIGNED) AS nr_total FROM tmp_plano_recebimento;
+END$$
+
+-- ===================================================================== cheques (FIN13, clsCheque, clsLancamentoCheque)
+
+CREATE OR REPLACE PROCEDURE pr_cheque_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
+BEGIN
+  IF p_cd IS NULL THEN
+    INSERT INTO tb_cheque (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET p_cd = LAST_INSERT_ID();
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_cheque/dado_cheque', 'tb_cheque', 'cd_cheque', p_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_cheque_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_cheque_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_cheque;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_cheque_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dados_cheque/dado_cheque/@cd_cheque');
+  CALL pr_cheque_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_cheque;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_cheque_seleciona(IN p_cd_cheque INT)
+BEGIN
+  SELECT c.* FROM tb_cheque c WHERE c.cd_cheque = p_cd_cheque;
+END$$
+
+-- Desvincular: the cheque leaves the orders and payable instalments it was posted on.
+CREATE OR REPLACE PROCEDURE pr_cheque_desvincula(IN p_cd_cheque INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_pedido_venda_lancamento_cheque WHERE cd_cheque = p_cd_cheque;
+  DELETE FROM tb_pedido_compra_lancamento_cheque WHERE cd_cheque = p_cd_cheque;
+  UPDATE tb_conta_pagar_parcela SET cd_cheque = NULL WHERE cd_cheque = p_cd_cheque;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_cheque_exclui(IN p_cd_cheque INT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_cheque_desvincula(p_cd_cheque, p_cd_usuario);
+  DELETE FROM tb_cheque WHERE cd_cheque = p_cd_cheque;
+END$$
+
+-- Pesquisar: cheque date in [de, ate]; days to clearing (from today to the cheque date) in [inicio, fim]; not yet
+-- posted on an order or instalment with p_fg_nao_utilizados. Consolidated: one row a date with the sum.
+CREATE OR REPLACE PROCEDURE pr_cheque_seleciona_paginada(IN p_cd_situacao_cheque INT, IN p_nr_cheque VARCHAR(30), IN p_dt_de DATETIME,
+  IN p_dt_ate DATETIME, IN p_nr_dias_inicio INT, IN p_nr_dias_fim INT, IN p_ind_tipo_cheque INT, IN p_fg_consolidado TINYINT(1),
+  IN p_fg_nao_utilizados TINYINT(1), IN p_pagecount INT, IN p_page INT, IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_cheque;
+  CREATE TEMPORARY TABLE tmp_cheque AS
+    SELECT c.cd_cheque, c.nr_cheque, c.nr_banco, c.nr_agencia, c.nr_conta, c.ds_emitente, c.vlr_cheque, c.dt_cheque,
+      c.cd_situacao_cheque, c.ind_tipo_cheque, c.ds_observacoes,
+      (SELECT MIN(l.cd_pedido_venda) FROM tb_pedido_venda_lancamento_cheque l WHERE l.cd_cheque = c.cd_cheque) AS cd_pedido_venda
+    FROM tb_cheque c
+    WHERE (p_cd_situacao_cheque IS NULL OR c.cd_situacao_cheque = p_cd_situacao_cheque)
+      AND (NULLIF(p_nr_cheque, '') IS NULL OR c.nr_cheque = p_nr_cheque)
+      AND (p_dt_de IS NULL OR c.dt_cheque >= p_dt_de) AND (p_dt_ate IS NULL OR c.dt_cheque <= p_dt_ate)
+      AND (p_nr_dias_inicio IS NULL OR DATEDIFF(c.dt_cheque, CURDATE()) >= p_nr_dias_inicio)
+      AND (p_nr_dias_fim IS NULL OR DATEDIFF(c.dt_cheque, CURDATE()) <= p_nr_dias_fim)
+      AND (p_ind_tipo_cheque IS NULL OR c.ind_tipo_cheque = p_ind_tipo_cheque)
+      AND (IFNULL(p_fg_nao_utilizados, 0) = 0 OR (
+           NOT EXISTS (SELECT 1 FROM tb_pedido_venda_lancamento_cheque l WHERE l.cd_cheque = c.cd_cheque)
+           AND NOT EXISTS (SELECT 1 FROM tb_pedido_compra_lancamento_cheque l WHERE l.cd_cheque = c.cd_cheque)
+           AND NOT EXISTS (SELECT 1 FROM tb_conta_pagar_parcela p WHERE p.cd_cheque = c.cd_cheque)));
+  IF IFNULL(p_fg_consolidado, 0) = 1 THEN
+    SELECT DATE(t.dt_cheque) AS dt_cheque, CAST(COUNT(*) AS SIGNED) AS nr_quantidade, SUM(t.vlr_cheque) AS vlr_cheque
+    FROM tmp_cheque t GROUP BY DATE(t.dt_cheque) ORDER BY DATE(t.dt_cheque) LIMIT v_inicio, v_tamanho;
+    SELECT CAST(COUNT(DISTINCT DATE(t.dt_cheque)) AS SIGNED) AS nr_total FROM tmp_cheque t;
+  ELSE
+    SELECT * FROM tmp_cheque ORDER BY dt_cheque, cd_cheque LIMIT v_inicio, v_tamanho;
+    SELECT CAST(COUNT(*) AS SIGNED) AS nr_total FROM tmp_cheque;
+  END IF;
+END$$
+
+-- The cheque row of one dados_lancamento_cheque element (p_item), new or the one p_cd names.
+CREATE OR REPLACE PROCEDURE pr_xml_cheque_lancamento_grava(IN p_xml LONGTEXT, IN p_item VARCHAR(200), IN p_cd_usuario INT, INOUT p_cd_cheque INT)
+BEGIN
+  IF p_cd_cheque IS NULL THEN
+    INSERT INTO tb_cheque (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET p_cd_cheque = LAST_INSERT_ID();
+  END IF;
+  UPDATE tb_cheque c SET c.nr_banco = fn_xml_valor(p_xml, CONCAT(p_item, '/@nr_banco')),
+    c.nr_agencia = fn_xml_valor(p_xml, CONCAT(p_item, '/@nr_agencia')), c.nr_conta = fn_xml_valor(p_xml, CONCAT(p_item, '/@nr_conta')),
+    c.nr_cheque = fn_xml_valor(p_xml, CONCAT(p_item, '/@nr_cheque')), c.dt_cheque = fn_xml_valor(p_xml, CONCAT(p_item, '/@dt_cheque')),
+    c.vlr_cheque = fn_xml_valor(p_xml, CONCAT(p_item, '/@vlr_cheque')), c.ds_emitente = fn_xml_valor(p_xml, CONCAT(p_item, '/@ds_emitente')),
+    c.nr_cpf = fn_xml_valor(p_xml, CONCAT(p_item, '/@nr_cpf')), c.nr_cnpj = fn_xml_valor(p_xml, CONCAT(p_item, '/@nr_cnpj')),
+    c.cd_banco = IFNULL(fn_xml_valor(p_xml, CONCAT(p_item, '/@cd_banco')), c.cd_banco)
+  WHERE c.cd_cheque = p_cd_cheque;
+END$$
+
+-- clsLancamentoCheque.Inserir(pedido, usuario): the cheques sent are the order's cheques (new ones are added, those
+-- left out are removed) and the card payments sent replace the order's. Returns the order and the last posting.
+CREATE OR REPLACE PROCEDURE pr_pedido_venda_lancamento_cheque(IN p_xml LONGTEXT, IN p_cd_pedido_venda INT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, 'count(/xml/dados_lancamento_cheque)'), 0);
+  DECLARE l VARCHAR(200);
+  DECLARE v_lanc INT;
+  DECLARE v_cheque INT;
+  DECLARE v_mantidos VARCHAR(4000) DEFAULT '';
+  WHILE i <= n DO
+    SET l = CONCAT('/xml/dados_lancamento_cheque[', i, ']');
+    SET v_lanc = NULLIF(fn_xml_valor(p_xml, CONCAT(l, '/@cd_pedido_venda_lancamento_cheque')), '-1');
+    SET v_cheque = (SELECT x.cd_cheque FROM tb_pedido_venda_lancamento_cheque x
+                    WHERE x.cd_pedido_venda_lancamento_cheque = v_lanc AND x.cd_pedido_venda = p_cd_pedido_venda);
+    IF v_cheque IS NULL THEN SET v_lanc = NULL; END IF;
+    CALL pr_xml_cheque_lancamento_grava(p_xml, l, p_cd_usuario, v_cheque);
+    IF v_lanc IS NULL THEN
+      INSERT INTO tb_pedido_venda_lancamento_cheque (cd_pedido_venda, cd_cheque, cd_usuario_inclusao) VALUES (p_cd_pedido_venda, v_cheque, p_cd_usuario);
+      SET v_lanc = LAST_INSERT_ID();
+    END IF;
+    UPDATE tb_pedido_venda_lancamento_cheque x SET x.ds_documento_utilizado = fn_xml_valor(p_xml, CONCAT(l, '/@ds_documento_utilizado')),
+      x.fg_antecipado = IFNULL(fn_xml_valor(p_xml, CONCAT(l, '/@fg_antecipado')), 0),
+      x.fg_valor_lancado_excede_pedido = IFNULL(fn_xml_valor(p_xml, CONCAT(l, '/@fg_valor_lancado_excede_pedido')), 0),
+      x.vlr_excedente_lancamento = fn_xml_valor(p_xml, CONCAT(l, '/@vlr_excedente_lancamento'))
+    WHERE x.cd_pedido_venda_lancamento_cheque = v_lanc;
+    SET v_mantidos = CONCAT(v_mantidos, ',', v_lanc);
+    SET i = i + 1;
+  END WHILE;
+  DELETE FROM tb_pedido_venda_lancamento_cheque
+  WHERE cd_pedido_venda = p_cd_pedido_venda AND FIND_IN_SET(cd_pedido_venda_lancamento_cheque, v_mantidos) = 0;
+  SET n = IFNULL(ExtractValue(p_xml, 'count(/xml/dados_lancamento_cartao)'), 0);
+  IF n > 0 OR IFNULL(fn_xml_valor(p_xml, '/xml/@fg_excluir_tudo_cartao'), 0) = 1 THEN
+    DELETE FROM tb_pedido_venda_lancamento_cartao WHERE cd_pedido_venda = p_cd_pedido_venda;
+  END IF;
+  SET i = 1;
+  WHILE i <= n DO
+    SET l = CONCAT('/xml/dados_lancamento_cartao[', i, ']/@');
+    INSERT INTO tb_pedido_venda_lancamento_cartao (cd_pedido_venda, nr_codigo_autorizacao, nr_tid, nr_nsu, cd_tipo_doc, cd_cond_fat,
+      dt_pagamento, vlr_pago, cd_conta_receber)
+    VALUES (p_cd_pedido_venda, fn_xml_valor(p_xml, CONCAT(l, 'nr_codigo_autorizacao')), fn_xml_valor(p_xml, CONCAT(l, 'nr_tid')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_nsu')), fn_xml_valor(p_xml, CONCAT(l, 'cd_tipo_doc')), fn_xml_valor(p_xml, CONCAT(l, 'cd_cond_fat')),
+      fn_xml_valor(p_xml, CONCAT(l, 'dt_pagamento')), fn_xml_valor(p_xml, CONCAT(l, 'vlr_pago')),
+      NULLIF(fn_xml_valor(p_xml, CONCAT(l, 'cd_conta_receber')), '-1'));
+    SET i = i + 1;
+  END WHILE;
+  SELECT p_cd_pedido_venda AS cd_pedido_venda, v_lanc AS cd_pedido_venda_lancamento_cheque;
+END$$
+
+-- The cheques (Tables[0]) and card payments (Tables[1]) posted on a sales order.
+CREATE OR REPLACE PROCEDURE pr_pedido_venda_lancamento_cheque_consulta(IN p_cd_pedido_venda INT)
+BEGIN
+  SELECT l.cd_pedido_venda_lancamento_cheque, l.cd_pedido_venda, l.cd_cheque, c.nr_banco, c.nr_agencia, c.nr_conta, c.nr_cheque,
+    c.dt_cheque, c.vlr_cheque, c.ds_emitente, l.ds_documento_utilizado, l.fg_antecipado, c.nr_cpf, c.nr_cnpj
+  FROM tb_pedido_venda_lancamento_cheque l JOIN tb_cheque c ON c.cd_cheque = l.cd_cheque
+  WHERE l.cd_pedido_venda = p_cd_pedido_venda ORDER BY l.cd_pedido_venda_lancamento_cheque;
+  SELECT k.cd_pedido_venda_lancamento_cartao AS cd_pedido_venda_lancamento_cheque, k.cd_pedido_venda, k.nr_codigo_autorizacao, k.nr_tid,
+    k.nr_nsu, k.cd_tipo_doc, k.cd_cond_fat, k.dt_pagamento, k.vlr_pago, k.cd_conta_receber
+  FROM tb_pedido_venda_lancamento_cartao k WHERE k.cd_pedido_venda = p_cd_pedido_venda ORDER BY k.cd_pedido_venda_lancamento_cartao;
+END$$
+
+-- The order's instalments cheques can be posted against, with what is already posted.
+CREATE OR REPLACE PROCEDURE pr_pedido_venda_documentos_lancamento_cheque(IN p_cd_pedido_venda INT)
+BEGIN
+  SELECT p.cd_pedido_venda, p.cd_pedido_venda_condicao_faturamento_parcela, p.dt_vencimento, p.vlr_parcela,
+    (SELECT SUM(c.vlr_cheque) FROM tb_pedido_venda_lancamento_cheque l JOIN tb_cheque c ON c.cd_cheque = l.cd_cheque
+     WHERE l.cd_pedido_venda = p.cd_pedido_venda) AS vlr_lancado
+  FROM tb_pedido_venda_condicao_faturamento_parcela p WHERE p.cd_pedido_venda = p_cd_pedido_venda ORDER BY p.dt_vencimento;
+END$$
+
+-- clsLancamentoCheque.Inserir(usuario) for a purchase order (dado_lancamento_cheque) with its cheques.
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_lancamento_cheque(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, 'count(/xml/dados_lancamento_cheque)'), 0);
+  DECLARE l VARCHAR(200);
+  DECLARE v_pedido INT DEFAULT fn_xml_valor(p_xml, '/xml/dado_lancamento_cheque/@cd_pedido_compra');
+  DECLARE v_lanc INT;
+  DECLARE v_cheque INT;
+  DECLARE v_mantidos VARCHAR(4000) DEFAULT '';
+  WHILE i <= n DO
+    SET l = CONCAT('/xml/dados_lancamento_cheque[', i, ']');
+    SET v_lanc = fn_xml_valor(p_xml, CONCAT(l, '/@cd_pedido_compra_lancamento_cheque'));
+    SET v_cheque = (SELECT x.cd_cheque FROM tb_pedido_compra_lancamento_cheque x
+                    WHERE x.cd_pedido_compra_lancamento_cheque = v_lanc AND x.cd_pedido_compra = v_pedido);
+    IF v_cheque IS NULL THEN SET v_lanc = NULL; END IF;
+    CALL pr_xml_cheque_lancamento_grava(p_xml, l, p_cd_usuario, v_cheque);
+    IF v_lanc IS NULL THEN
+      INSERT INTO tb_pedido_compra_lancamento_cheque (cd_pedido_compra, cd_cheque, cd_usuario_inclusao) VALUES (v_pedido, v_cheque, p_cd_usuario);
+      SET v_lanc = LAST_INSERT_ID();
+    END IF;
+    UPDATE tb_pedido_compra_lancamento_cheque x
+    SET x.ds_status_pedido_compra = fn_xml_valor(p_xml, '/xml/dado_lancamento_cheque/@ds_status_pedido_compra'),
+      x.vlr_excedente_lancamento = fn_xml_valor(p_xml, '/xml/dado_lancamento_cheque/@vlr_excedente_lancamento'),
+      x.cd_conta_contabil = fn_xml_valor(p_xml, '/xml/dado_lancamento_cheque/@cd_conta_contabil'),
+      x.cd_centro_custo = fn_xml_valor(p_xml, '/xml/dado_lancamento_cheque/@cd_centro_custo'),
+      x.cd_banco = fn_xml_valor(p_xml, '/xml/dado_lancamento_cheque/@cd_banco')
+    WHERE x.cd_pedido_compra_lancamento_cheque = v_lanc;
+    SET v_mantidos = CONCAT(v_mantidos, ',', v_lanc);
+    SET i = i + 1;
+  END WHILE;
+  DELETE FROM tb_pedido_compra_lancamento_cheque
+  WHERE cd_pedido_compra = v_pedido AND FIND_IN_SET(cd_pedido_compra_lancamento_cheque, v_mantidos) = 0;
+  SELECT v_pedido AS cd_pedido_compra, v_lanc AS cd_pedido_compra_lancamento_cheque;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_lancamento_cheque_consulta(IN p_cd_pedido_compra INT)
+BEGIN
+  SELECT l.cd_pedido_compra_lancamento_cheque, l.cd_pedido_compra, l.cd_cheque, c.nr_banco, c.nr_agencia, c.nr_conta, c.nr_cheque,
+    c.dt_cheque, c.vlr_cheque, c.ds_emitente, c.nr_cpf, c.nr_cnpj, l.cd_banco, l.cd_conta_contabil, l.cd_centro_custo
+  FROM tb_pedido_compra_lancamento_cheque l JOIN tb_cheque c ON c.cd_cheque = l.cd_cheque
+  WHERE l.cd_pedido_compra = p_cd_pedido_compra ORDER BY l.cd_pedido_compra_lancamento_cheque;
+END$$
+
+-- ===================================================================== expenses (FIN14)
+
+-- clsDespesa: the visit expenses (tb_followup_despesa) of an executive's visits dated in the period (dd/mm/yyyy),
+-- approved or not. With p_ind_lista = 0, Tables[1] holds the fuel totals (value, litres, km, km per litre).
+CREATE OR REPLACE PROCEDURE pr_despesa_seleciona(IN p_data_inicial VARCHAR(20), IN p_data_final VARCHAR(20), IN p_ind_aprovado TINYINT(1),
+  IN p_cd_executivo_conta INT, IN p_ind_lista INT)
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_despesa;
+  CREATE TEMPORARY TABLE tmp_despesa AS
+    SELECT d.cd_despesa_followup, f.cd_followup, f.dt_agendado, f.cd_responsavel AS cd_executivo_conta, f.cd_cliente,
+      c.ds_razao_social, d.cd_conta_contabil, d.ds_despesa, d.vlr_despesa, d.nr_litros, d.nr_km,
+      a.dt_aprovacao, a.ds_dados_pagamento
+    FROM tb_followup_despesa d JOIN tb_followup f ON f.cd_followup = d.cd_followup
+    LEFT JOIN tb_cliente c ON c.cd_cliente = f.cd_cliente
+    LEFT JOIN tb_despesa_aprovacao a ON a.cd_despesa_followup = d.cd_despesa_followup
+    WHERE (NULLIF(p_data_inicial, '') IS NULL OR f.dt_agendado >= STR_TO_DATE(p_data_inicial, '%d/%m/%Y'))
+      AND (NULLIF(p_data_final, '') IS NULL OR f.dt_agendado < STR_TO_DATE(p_data_final, '%d/%m/%Y') + INTERVAL 1 DAY)
+      AND (p_cd_executivo_conta IS NULL OR f.cd_responsavel = p_cd_executivo_conta)
+      AND (p_ind_aprovado IS NULL OR (a.cd_despesa_followup IS NOT NULL) = p_ind_aprovado);
+  SELECT * FROM tmp_despesa ORDER BY dt_agendado, cd_despesa_followup;
+  IF IFNULL(p_ind_lista, 1) = 0 THEN
+    SELECT SUM(IF(t.nr_litros IS NULL, NULL, t.vlr_despesa)) AS valor, SUM(t.nr_litros) AS litros, SUM(t.nr_km) AS kms,
+      SUM(t.nr_km) / NULLIF(SUM(t.nr_litros), 0) AS media
+    FROM tmp_despesa t;
+  END IF;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_despesa_seleciona_paginada(IN p_data_inicial VARCHAR(20), IN p_data_final VARCHAR(20),
+  IN p_ind_aprovado TINYINT(1), IN p_cd_executivo_conta INT, IN p_ind_lista INT, IN p_page INT, IN p_pagecount INT,
+  IN p_sortexpression VARCHAR(100))
+BEGIN
+  CALL pr_despesa_seleciona(p_data_inicial, p_data_final, p_ind_aprovado, p_cd_executivo_conta, 1);
+  SELECT CAST(COUNT(*) AS SIGNED) AS nr_total FROM tmp_despesa;
+END$$
+
+-- Aprova: every expense of the executive in the period not yet approved, with the payment details.
+CREATE OR REPLACE PROCEDURE pr_despesa_aprova(IN p_data_inicial VARCHAR(20), IN p_data_final VARCHAR(20), IN p_cd_executivo_conta INT,
+  IN p_dados_pagamento VARCHAR(1000), IN p_cd_usuario INT)
+BEGIN
+  CALL pr_despesa_seleciona(p_data_inicial, p_data_final, 0, p_cd_executivo_conta, 1);
+  INSERT INTO tb_despesa_aprovacao (cd_despesa_followup, ds_dados_pagamento, cd_usuario_aprovacao)
+  SELECT t.cd_despesa_followup, p_dados_pagamento, p_cd_usuario FROM tmp_despesa t;
+END$$
+
+-- clsDespesaTecnico: the header (dado_despesa_tecnico), its day rows (dado_despesa) and daily allowances (dado_diarias).
+CREATE OR REPLACE PROCEDURE pr_despesa_tecnico_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
+BEGIN
+  IF p_cd IS NULL THEN
+    INSERT INTO tb_despesa_tecnico (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET p_cd = LAST_INSERT_ID();
+  ELSE
+    UPDATE tb_despesa_tecnico SET cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW() WHERE cd_despesa_tecnico = p_cd;
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_despesa_tecnico/dado_despesa_tecnico', 'tb_despesa_tecnico', 'cd_despesa_tecnico', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_despesa_tecnico/dados_despesas/dado_despesa', 'tb_despesa_tecnico_dia', 'cd_despesa_tecnico', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_despesa_tecnico/dados_diarias/dado_diarias', 'tb_despesa_tecnico_diaria', 'cd_despesa_tecnico', p_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_despesa_tecnico_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_despesa_tecnico_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_despesa_tecnico;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_despesa_tecnico_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dados_despesa_tecnico/dado_despesa_tecnico/@cd_despesa_tecnico');
+  CALL pr_despesa_tecnico_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_despesa_tecnico;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_despesa_tecnico_exclui(IN p_cd_despesa_tecnico INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_despesa_tecnico_dia WHERE cd_despesa_tecnico = p_cd_despesa_tecnico;
+  DELETE FROM tb_despesa_tecnico_diaria WHERE cd_despesa_tecnico = p_cd_despesa_tecnico;
+  DELETE FROM tb_despesa_tecnico WHERE cd_despesa_tecnico = p_cd_despesa_tecnico;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_despesa_tecnico_grava_codigo_orcamento(IN p_cd_despesa_tecnico INT, IN p_cd_orcamento INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_despesa_tecnico SET cd_orcamento = p_cd_orcamento, cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW()
+  WHERE cd_despesa_tecnico = p_cd_despesa_tecnico;
+END$$
+
+-- Carregar: the header, the day rows under the grid's column names (times in minutes, as text for the class to
+-- turn into hh:mm) and the daily allowances.
+CREATE OR REPLACE PROCEDURE pr_despesa_tecnico_seleciona(IN p_cd_despesa_tecnico INT)
+BEGIN
+  SELECT d.* FROM tb_despesa_tecnico d WHERE d.cd_despesa_tecnico = p_cd_despesa_tecnico;
+  SELECT x.ds_dia_semana AS DiaSemana, x.ds_data_formatada AS DataFormatada,
+    CAST(x.ds_de1 AS CHAR) AS DE1, CAST(x.ds_para1 AS CHAR) AS PARA1, CAST(x.ds_de2 AS CHAR) AS DE2, CAST(x.ds_para2 AS CHAR) AS PARA2,
+    CAST(x.ds_de3 AS CHAR) AS DE3, CAST(x.ds_para3 AS CHAR) AS PARA3, CAST(x.ds_de4 AS CHAR) AS DE4, CAST(x.ds_para4 AS CHAR) AS PARA4,
+    CAST(x.ds_de5 AS CHAR) AS DE5, CAST(x.ds_para5 AS CHAR) AS PARA5, CAST(x.ds_de6 AS CHAR) AS DE6, CAST(x.ds_para6 AS CHAR) AS PARA6,
+    CAST(x.ds_de7 AS CHAR) AS DE7, CAST(x.ds_para7 AS CHAR) AS PARA7, CAST(x.ds_de8 AS CHAR) AS DE8, CAST(x.ds_para8 AS CHAR) AS PARA8,
+    CAST(x.ds_viagem AS CHAR) AS VIAGEM, CAST(x.ds_normal AS CHAR) AS NORMAL, CAST(x.ds_total AS CHAR) AS TOTAL,
+    CAST(x.ds_horasadicionais AS CHAR) AS HORASADICIONAIS, x.ds_cliente AS CLIENTE, x.ds_numerodeserie AS NUMERODESERIE,
+    x.ds_numerodaordemdeservico AS NUMERODAORDEMDESERVICO, x.ds_tipo AS TIPO, x.ds_localizacao AS LOCALIZACAO,
+    x.ds_comentarios AS COMENTARIOS, x.ds_diarias AS `DIARIAS(USD)`, x.ds_hotel AS HOTEL, x.ds_voo AS VOO, x.ds_onibus AS ONIBUS,
+    x.ds_taxi AS TAXI, x.ds_outros AS OUTROS, x.ds_kmrodado AS KMRODADO, x.ds_caminho AS CAMINHO, x.ds_variaveis AS VARIAVEIS
+  FROM tb_despesa_tecnico_dia x WHERE x.cd_despesa_tecnico = p_cd_despesa_tecnico ORDER BY x.id_linha;
+  SELECT y.cd_tipo_diaria, y.vlr_diaria FROM tb_despesa_tecnico_diaria y WHERE y.cd_despesa_tecnico = p_cd_despesa_tecnico ORDER BY y.id_linha;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_despesa_tecnico_seleciona_paginada(IN p_cd_cliente INT, IN p_cd_despesa_tecnico INT, IN p_ds_nome VARCHAR(200),
+  IN p_pagecount INT, IN p_page INT, IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT d.cd_despesa_tecnico, d.nr_ordem, d.ds_nome, d.cd_cliente, c.ds_razao_social, d.ds_solicitante, d.ds_tipo, d.cd_orcamento
+  FROM tb_despesa_tecnico d LEFT JOIN tb_cliente c ON c.cd_cliente = d.cd_cliente
+  WHERE (p_cd_cliente IS NULL OR d.cd_cliente = p_cd_cliente) AND (p_cd_despesa_tecnico IS NULL OR d.cd_despesa_tecnico = p_cd_despesa_tecnico)
+    AND (NULLIF(p_ds_nome, '') IS NULL OR d.ds_nome LIKE CONCAT('%', p_ds_nome, '%'))
+  ORDER BY d.cd_despesa_tecnico DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS SIGNED) AS nr_total FROM tb_despesa_tecnico d
+  WHERE (p_cd_cliente IS NULL OR d.cd_cliente = p_cd_cliente) AND (p_cd_despesa_tecnico IS NULL OR d.cd_despesa_tecnico = p_cd_despesa_tecnico)
+    AND (NULLIF(p_ds_nome, '') IS NULL OR d.ds_nome LIKE CONCAT('%', p_ds_nome, '%'));
+END$$
+
+-- clsPrevisaoDespesa: every account of the chart (of type p_tipo when given) with the budget of the year summed over
+-- the cost centres (or of one cost centre). ds_nome starts with the account number; ind_tem_filho marks parents.
+CREATE OR REPLACE PROCEDURE pr_previsao_despesa_seleciona(IN p_cd_conta_contabil INT, IN p_nr_ano INT, IN p_tipo INT, IN p_cd_centro_custo INT)
+BEGIN
+  SELECT c.cd_conta_contabil, c.cd_conta_contabil_pai, c.cd_tipo_conta_contabil, c.nr_conta_contabil,
+    CONCAT(IFNULL(c.nr_conta_contabil, c.cd_tipo_conta_contabil), ' - ', c.ds_conta_contabil) AS ds_nome,
+    CAST(EXISTS (SELECT 1 FROM tb_conta_contabil f WHERE f.cd_conta_contabil_pai = c.cd_conta_contabil) AS SIGNED) AS ind_tem_filho,
+    p_nr_ano AS nr_ano,
+    SUM(v.vlr_previsto_jan) AS vlr_previsto_jan, SUM(v.vlr_previsto_fev) AS vlr_previsto_fev, SUM(v.vlr_previsto_mar) AS vlr_previsto_mar,
+    SUM(v.vlr_previsto_abr) AS vlr_previsto_abr, SUM(v.vlr_previsto_mai) AS vlr_previsto_mai, SUM(v.vlr_previsto_jun) AS vlr_previsto_jun,
+    SUM(v.vlr_previsto_jul) AS vlr_previsto_jul, SUM(v.vlr_previsto_ago) AS vlr_previsto_ago, SUM(v.vlr_previsto_set) AS vlr_previsto_set,
+    SUM(v.vlr_previsto_out) AS vlr_previsto_out, SUM(v.vlr_previsto_nov) AS vlr_previsto_nov, SUM(v.vlr_previsto_dez) AS vlr_previsto_dez
+  FROM tb_conta_contabil c
+  LEFT JOIN tb_previsao_despesa v ON v.cd_conta_contabil = c.cd_conta_contabil AND v.nr_ano = p_nr_ano
+    AND (p_cd_centro_custo IS NULL OR v.cd_centro_custo = p_cd_centro_custo)
+  WHERE (p_cd_conta_contabil IS NULL OR c.cd_conta_contabil = p_cd_conta_contabil)
+    AND (p_tipo IS NULL OR c.cd_tipo_conta_contabil = p_tipo)
+  GROUP BY c.cd_conta_contabil, c.cd_conta_contabil_pai, c.cd_tipo_conta_contabil, c.nr_conta_contabil, c.ds_conta_contabil
+  ORDER BY c.nr_conta_contabil, c.cd_conta_contabil;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_previsao_despesa_seleciona_paginada(IN p_cd_conta_contabil INT, IN p_nr_ano INT, IN p_tipo INT,
+  IN p_page INT, IN p_pagecount INT, IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT v.*, c.nr_conta_contabil, c.ds_conta_contabil, cc.ds_centro_custo
+  FROM tb_previsao_despesa v JOIN tb_conta_contabil c ON c.cd_conta_contabil = v.cd_conta_contabil
+  LEFT JOIN tb_centro_custo cc ON cc.cd_centro_custo = v.cd_centro_custo
+  WHERE (p_cd_conta_contabil IS NULL OR v.cd_conta_contabil = p_cd_conta_contabil) AND (p_nr_ano IS NULL OR v.nr_ano = p_nr_ano)
+    AND (p_tipo IS NULL OR c.cd_tipo_conta_contabil = p_tipo)
+  ORDER BY c.nr_conta_contabil, cc.ds_centro_custo LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS SIGNED) AS nr_total FROM tb_previsao_despesa v JOIN tb_conta_contabil c ON c.cd_conta_contabil = v.cd_conta_contabil
+  WHERE (p_cd_conta_contabil IS NULL OR v.cd_conta_contabil = p_cd_conta_contabil) AND (p_nr_ano IS NULL OR v.nr_ano = p_nr_ano)
+    AND (p_tipo IS NULL OR c.cd_tipo_conta_contabil = p_tipo);
+END$$
+
+-- Grava: each dado_previsao updates the budget row of its account, year and cost centre, or adds it.
+CREATE OR REPLACE PROCEDURE pr_previsao_despesa_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(ExtractValue(IFNULL(p_xml, ''), 'count(/xml/dados_previsao_despesa/dado_previsao)'), 0);
+  DECLARE l VARCHAR(200);
+  DECLARE v_cd INT;
+  WHILE i <= n DO
+    SET l = CONCAT('/xml/dados_previsao_despesa/dado_previsao[', i, ']');
+    SET v_cd = (SELECT MIN(v.cd_previsao_despesa) FROM tb_previsao_despesa v
+                WHERE v.cd_conta_contabil = fn_xml_valor(p_xml, CONCAT(l, '/@cd_conta_contabil'))
+                  AND v.nr_ano = fn_xml_valor(p_xml, CONCAT(l, '/@nr_ano'))
+                  AND v.cd_centro_custo <=> fn_xml_valor(p_xml, CONCAT(l, '/@cd_centro_custo')));
+    IF v_cd IS NULL THEN
+      INSERT INTO tb_previsao_despesa (cd_conta_contabil, nr_ano) VALUES (fn_xml_valor(p_xml, CONCAT(l, '/@cd_conta_contabil')),
+        fn_xml_valor(p_xml, CONCAT(l, '/@nr_ano')));
+      SET v_cd = LAST_INSERT_ID();
+    END IF;
+    CALL pr_xml_linha_grava(p_xml, l, 'tb_previsao_despesa', 'cd_previsao_despesa', v_cd);
+    UPDATE tb_previsao_despesa SET cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW() WHERE cd_previsao_despesa = v_cd;
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+-- Reajusta: the budget of the year (of one account when given) from month p_mes on, raised by p_percentual %.
+CREATE OR REPLACE PROCEDURE pr_previsao_despesa_reajusta(IN p_nr_ano INT, IN p_percentual DECIMAL(18,4), IN p_cd_usuario INT,
+  IN p_cd_conta_contabil INT, IN p_mes INT)
+BEGIN
+  DECLARE f DECIMAL(18,8) DEFAULT 1 + IFNULL(p_percentual, 0) / 100;
+  DECLARE m INT DEFAULT IFNULL(p_mes, 1);
+  UPDATE tb_previsao_despesa SET
+    vlr_previsto_jan = IF(m <= 1, vlr_previsto_jan * f, vlr_previsto_jan), vlr_previsto_fev = IF(m <= 2, vlr_previsto_fev * f, vlr_previsto_fev),
+    vlr_previsto_mar = IF(m <= 3, vlr_previsto_mar * f, vlr_previsto_mar), vlr_previsto_abr = IF(m <= 4, vlr_previsto_abr * f, vlr_previsto_abr),
+    vlr_previsto_mai = IF(m <= 5, vlr_previsto_mai * f, vlr_previsto_mai), vlr_previsto_jun = IF(m <= 6, vlr_previsto_jun * f, vlr_previsto_jun),
+    vlr_previsto_jul = IF(m <= 7, vlr_previsto_jul * f, vlr_previsto_jul), vlr_previsto_ago = IF(m <= 8, vlr_previsto_ago * f, vlr_previsto_ago),
+    vlr_previsto_set = IF(m <= 9, vlr_previsto_set * f, vlr_previsto_set), vlr_previsto_out = IF(m <= 10, vlr_previsto_out * f, vlr_previsto_out),
+    vlr_previsto_nov = IF(m <= 11, vlr_previsto_nov * f, vlr_previsto_nov), vlr_previsto_dez = IF(m <= 12, vlr_previsto_dez * f, vlr_previsto_dez),
+    cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW()
+  WHERE nr_ano = p_nr_ano AND (p_cd_conta_contabil IS NULL OR cd_conta_contabil = p_cd_conta_contabil);
+END$$
+
+-- Copia: the budget of one year (accounts of type p_tipo when given) becomes the next one's, raised by p_reajuste %.
+CREATE OR REPLACE PROCEDURE pr_previsao_despesa_copia(IN p_ano_origem INT, IN p_ano_destino INT, IN p_reajuste DECIMAL(18,4), IN p_tipo INT,
+  IN p_cd_usuario INT)
+BEGIN
+  DECLARE f DECIMAL(18,8) DEFAULT 1 + IFNULL(p_reajuste, 0) / 100;
+  DELETE v FROM tb_previsao_despesa v JOIN tb_conta_contabil c ON c.cd_conta_contabil = v.cd_conta_contabil
+  WHERE v.nr_ano = p_ano_destino AND (p_tipo IS NULL OR c.cd_tipo_conta_contabil = p_tipo);
+  INSERT INTO tb_previsao_despesa (cd_conta_contabil, nr_ano, cd_centro_custo, vlr_previsto_jan, vlr_previsto_fev, vlr_previsto_mar,
+    vlr_previsto_abr, vlr_previsto_mai, vlr_previsto_jun, vlr_previsto_jul, vlr_previsto_ago, vlr_previsto_set, vlr_previsto_out,
+    vlr_previsto_nov, vlr_previsto_dez, cd_usuario_alteracao, dt_alteracao)
+  SELECT v.cd_conta_contabil, p_ano_destino, v.cd_centro_custo, v.vlr_previsto_jan * f, v.vlr_previsto_fev * f, v.vlr_previsto_mar * f,
+    v.vlr_previsto_abr * f, v.vlr_previsto_mai * f, v.vlr_previsto_jun * f, v.vlr_previsto_jul * f, v.vlr_previsto_ago * f,
+    v.vlr_previsto_set * f, v.vlr_previsto_out * f, v.vlr_previsto_nov * f, v.vlr_previsto_dez * f, p_cd_usuario, NOW()
+  FROM tb_previsao_despesa v JOIN tb_conta_contabil c ON c.cd_conta_contabil = v.cd_conta_contabil
+  WHERE v.nr_ano = p_ano_origem AND (p_tipo IS NULL OR c.cd_tipo_conta_contabil = p_tipo);
+END$$
+
+-- ===================================================================== accounting export (FIN15)
+
+-- The accounting entries of the payable instalments paid in the year/month (or in [p_dt_de, p_dt_ate] when given;
+-- p_fg_competencia dates them by the payable's expense date instead): one entry per ledger split of an instalment,
+-- or per instalment when it has none; debit the expense account, credit the supplier's account. Tables[0] and [2]:
+-- the text file lines; Tables[1]: the columns of the CSV file; Tables[3]: the same with the document number.
+CREATE OR REPLACE PROCEDURE pr_exportacao_lancamentos_contabeis(IN p_nr_ano INT, IN p_nr_mes INT, IN p_cd_usuario INT,
+  IN p_dt_de DATETIME, IN p_dt_ate DATETIME, IN p_fg_competencia TINYINT(1), IN p_dt_vencimento_de DATETIME,
+  IN p_dt_vencimento_ate DATETIME, IN p_dt_inclusao_de DATETIME, IN p_dt_inclusao_ate DATETIME, IN p_dt_alteracao_de DATETIME,
+  IN p_dt_alteracao_ate DATETIME)
+BEGIN
+  DECLARE v_de DATETIME DEFAULT IFNULL(p_dt_de, STR_TO_DATE(CONCAT(p_nr_ano, '-', p_nr_mes, '-01'), '%Y-%m-%d'));
+  DECLARE v_ate DATETIME DEFAULT IFNULL(p_dt_ate + INTERVAL 1 DAY, STR_TO_DATE(CONCAT(p_nr_ano, '-', p_nr_mes, '-01'), '%Y-%m-%d') + INTERVAL 1 MONTH);
+  DROP TEMPORARY TABLE IF EXISTS tmp_lancamento_contabil;
+  CREATE TEMPORARY TABLE tmp_lancamento_contabil AS
+    SELECT pa.cd_conta_pagar_parcela, cp.nr_documento, pa.dt_pagamento, cp.dt_despesa,
+      IFNULL(pc.cd_conta_contabil, cp.cd_conta_contabil) AS cd_conta_debito, f.cd_conta_contabil AS cd_conta_credito,
+      IF(pc.id_linha IS NULL, IFNULL(pa.vlr_pago, pa.vlr_parcela), pc.nr_valor_conta_contabil) AS vlr_valor,
+      CONCAT('PAGTO ', IFNULL(cp.nr_documento, ''), ' ', IFNULL(f.ds_razao_social, '')) AS ds_complemento, cc.ds_centro_custo
+    FROM tb_conta_pagar_parcela pa JOIN tb_conta_pagar cp ON cp.cd_conta_pagar = pa.cd_conta_pagar
+    LEFT JOIN tb_conta_pagar_parcela_conta_contabil pc ON pc.cd_conta_pagar_parcela = pa.cd_conta_pagar_parcela
+    LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = cp.cd_fornecedor
+    LEFT JOIN tb_centro_custo cc ON cc.cd_centro_custo = cp.cd_centro_custo
+    WHERE pa.ind_recebido = 1
+      AND IF(IFNULL(p_fg_competencia, 0) = 1, cp.dt_despesa, pa.dt_pagamento) >= v_de
+      AND IF(IFNULL(p_fg_competencia, 0) = 1, cp.dt_despesa, pa.dt_pagamento) < v_ate
+      AND (p_dt_vencimento_de IS NULL OR pa.dt_parcela >= p_dt_vencimento_de)
+      AND (p_dt_vencimento_ate IS NULL OR pa.dt_parcela < p_dt_vencimento_ate + INTERVAL 1 DAY)
+      AND (p_dt_inclusao_de IS NULL OR cp.dt_inclusao >= p_dt_inclusao_de)
+      AND (p_dt_inclusao_ate IS NULL OR cp.dt_inclusao < p_dt_inclusao_ate + INTERVAL 1 DAY)
+      AND (p_dt_alteracao_de IS NULL OR cp.dt_alteracao >= p_dt_alteracao_de)
+      AND (p_dt_alteracao_ate IS NULL OR cp.dt_alteracao < p_dt_alteracao_ate + INTERVAL 1 DAY);
+  DROP TEMPORARY TABLE IF EXISTS tmp_exportacao_contabil;
+  CREATE TEMPORARY TABLE tmp_exportacao_contabil AS
+    SELECT ROW_NUMBER() OVER (ORDER BY t.dt_pagamento, t.cd_conta_pagar_parcela, t.cd_conta_debito) AS nr_lancamento, t.nr_documento,
+      DATE_FORMAT(t.dt_pagamento, '%d/%m/%Y') AS dt_recebimento_pagamento, d.nr_conta_reduzida AS nr_conta_reduzida_debito,
+      c.nr_conta_reduzida AS nr_conta_reduzida_credito, t.vlr_valor, CAST(NULL AS SIGNED) AS nr_historico_padrao, t.ds_complemento,
+      t.ds_centro_custo AS ds_conta_centro_de_custo_debito, CAST(NULL AS CHAR(200)) AS ds_conta_centro_de_custo_credito
+    FROM tmp_lancamento_contabil t
+    LEFT JOIN tb_conta_contabil d ON d.cd_conta_contabil = t.cd_conta_debito
+    LEFT JOIN tb_conta_contabil c ON c.cd_conta_contabil = t.cd_conta_credito;
+  SELECT CONCAT_WS(';', nr_lancamento, dt_recebimento_pagamento, IFNULL(nr_conta_reduzida_debito, ''), IFNULL(nr_conta_reduzida_credito, ''),
+    REPLACE(FORMAT(vlr_valor, 2), ',', ''), ds_complemento) AS ds_linha
+  FROM tmp_exportacao_contabil ORDER BY nr_lancamento;
+  SELECT nr_lancamento, dt_recebimento_pagamento, nr_conta_reduzida_debito, nr_conta_reduzida_credito, vlr_valor, nr_historico_padrao,
+    ds_complemento, ds_conta_centro_de_custo_debito, ds_conta_centro_de_custo_credito
+  FROM tmp_exportacao_contabil ORDER BY nr_lancamento;
+  SELECT CONCAT_WS(';', nr_lancamento, dt_recebimento_pagamento, IFNULL(nr_conta_reduzida_debito, ''), IFNULL(nr_conta_reduzida_credito, ''),
+    REPLACE(FORMAT(vlr_valor, 2), ',', ''), ds_complemento) AS ds_linha
+  FROM tmp_exportacao_contabil ORDER BY nr_lancamento;
+  SELECT nr_documento, dt_recebimento_pagamento, nr_lancamento, nr_conta_reduzida_debito, nr_conta_reduzida_credito, vlr_valor,
+    nr_historico_padrao, ds_complemento
+  FROM tmp_exportacao_contabil ORDER BY nr_lancamento;
+END$$
+
+-- ===================================================================== Payzen log (FIN16)
+
+CREATE OR REPLACE PROCEDURE pr_log_payzen_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT;
+  INSERT INTO tb_log_payzen (cd_usuario_inclusao) VALUES (p_cd_usuario);
+  SET v_cd = LAST_INSERT_ID();
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_log/dado_log', 'tb_log_payzen', 'cd_log', v_cd);
+  SELECT v_cd AS cd_log;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_log_payzen_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_log/dado_log', 'tb_log_payzen', 'cd_log', fn_xml_valor(p_xml, '/xml/dados_log/dado_log/@cd_log'));
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_log_payzen_seleciona(IN p_cd_log INT)
+BEGIN
+  SELECT l.cd_log, l.ds_xml_resposta, l.ds_mensagem_erro, l.dt_inclusao FROM tb_log_payzen l WHERE l.cd_log = p_cd_log;
+END$$
+
+-- ===================================================================== cash advances, vouchers, Dotz, retentions (FIN17)
+
+CREATE OR REPLACE PROCEDURE pr_numerario_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
+BEGIN
+  IF p_cd IS NULL THEN
+    INSERT INTO tb_numerario (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET p_cd = LAST_INSERT_ID();
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_numerario/dado_numerario', 'tb_numerario', 'cd_numerario', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_numerario/pedidos_venda/pedido_venda', 'tb_numerario_pedido_venda', 'cd_numerario', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_numerario/numerario_itens/itens', 'tb_numerario_item', 'cd_numerario', p_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_numerario_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_numerario_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_numerario;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_numerario_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dados_numerario/dado_numerario/@cd_numerario');
+  CALL pr_numerario_grava(p_xml, p_cd_usuario, v_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_numerario_exclui(IN p_cd_numerario INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_numerario_pedido_venda WHERE cd_numerario = p_cd_numerario;
+  DELETE FROM tb_numerario_item WHERE cd_numerario = p_cd_numerario;
+  DELETE FROM tb_numerario WHERE cd_numerario = p_cd_numerario;
+END$$
+
+-- Carregar: the advance with the payable raised for it, its sales orders (Tables[1]) and items (Tables[2]).
+CREATE OR REPLACE PROCEDURE pr_numerario_seleciona(IN p_cd_numerario INT)
+BEGIN
+  SELECT n.*, (SELECT MIN(cp.cd_conta_pagar) FROM tb_conta_pagar cp WHERE cp.cd_numerario = n.cd_numerario) AS cd_conta_pagar
+  FROM tb_numerario n WHERE n.cd_numerario = p_cd_numerario;
+  SELECT p.cd_pedido_venda FROM tb_numerario_pedido_venda p WHERE p.cd_numerario = p_cd_numerario ORDER BY p.id_linha;
+  SELECT i.ds_descricao, i.nr_total_metro_quadrado, i.vlr_preco_metro_quadrado, i.vlr_taxa_cambio, i.vlr_preco_metro_quadrao_cambio,
+    i.vlr_total_nf, i.vlr_solicitado, i.nr_nota, i.vlr_final
+  FROM tb_numerario_item i WHERE i.cd_numerario = p_cd_numerario ORDER BY i.id_linha;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_numerario_seleciona_paginada(IN p_nr_numerario VARCHAR(50), IN p_ds_numerario VARCHAR(500), IN p_page INT,
+  IN p_pagecount INT, IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT n.cd_numerario, n.nr_numerario, n.ds_numerario, n.vlr_lancado, n.cd_fornecedor, f.ds_razao_social, n.dt_honorario, n.vlr_honorario
+  FROM tb_numerario n LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = n.cd_fornecedor
+  WHERE (NULLIF(p_nr_numerario, '') IS NULL OR n.nr_numerario = p_nr_numerario)
+    AND (NULLIF(p_ds_numerario, '') IS NULL OR n.ds_numerario LIKE CONCAT('%', p_ds_numerario, '%'))
+  ORDER BY n.cd_numerario DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS SIGNED) AS nr_total FROM tb_numerario n
+  WHERE (NULLIF(p_nr_numerario, '') IS NULL OR n.nr_numerario = p_nr_numerario)
+    AND (NULLIF(p_ds_numerario, '') IS NULL OR n.ds_numerario LIKE CONCAT('%', p_ds_numerario, '%'));
+END$$
+
+-- clsVoucher: one credit per dado_voucher.
+CREATE OR REPLACE PROCEDURE pr_voucher_inclui(IN p_xml LONGTEXT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, 'count(/xml/dados_voucher/dado_voucher)'), 0);
+  WHILE i <= n DO
+    INSERT INTO tb_voucher (nr_cpf, vlr_credito)
+    VALUES (fn_xml_valor(p_xml, CONCAT('/xml/dados_voucher/dado_voucher[', i, ']/@nr_cpf')),
+            fn_xml_valor(p_xml, CONCAT('/xml/dados_voucher/dado_voucher[', i, ']/@vlr_credito')));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_voucher_seleciona(IN p_nr_cpf VARCHAR(20), IN p_fg_utilizado TINYINT(1))
+BEGIN
+  SELECT v.cd_voucher, v.nr_cpf, v.vlr_credito, v.fg_utilizado, v.dt_inclusao FROM tb_voucher v
+  WHERE (NULLIF(p_nr_cpf, '') IS NULL OR v.nr_cpf = p_nr_cpf) AND (p_fg_utilizado IS NULL OR v.fg_utilizado = p_fg_utilizado)
+  ORDER BY v.cd_voucher;
+END$$
+
+-- clsDotz.Romaneio: the sales orders of the month with the customer's document and one Dotz point per real.
+CREATE OR REPLACE PROCEDURE pr_romaneio_dotz(IN p_nr_ano INT, IN p_nr_mes INT)
+BEGIN
+  SELECT p.cd_pedido_venda, p.dt_inclusao, c.cd_cliente, c.ds_razao_social, IFNULL(c.nr_cpf, c.nr_cnpj) AS nr_documento,
+    p.vlr_total, CAST(FLOOR(IFNULL(p.vlr_total, 0)) AS SIGNED) AS nr_pontos
+  FROM tb_pedido_venda p LEFT JOIN tb_cliente c ON c.cd_cliente = p.cd_cliente
+  WHERE YEAR(p.dt_inclusao) = p_nr_ano AND MONTH(p.dt_inclusao) = p_nr_mes
+  ORDER BY p.dt_inclusao, p.cd_pedido_venda;
+END$$
+
+-- clsOrdemProducaoRetencao.Inserir: each Retencao element changes the retention it names or adds one.
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_retencao_incluir(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, 'count(/xml/dados_retencao/Retencao)'), 0);
+  DECLARE v_cd INT;
+  WHILE i <= n DO
+    SET v_cd = (SELECT r.cd_retencao FROM tb_retencao r
+                WHERE r.cd_retencao = fn_xml_valor(p_xml, CONCAT('/xml/dados_retencao/Retencao[', i, ']/@cd_retencao')));
+    IF v_cd IS NULL THEN
+      INSERT INTO tb_retencao (cd_usuario_inclusao) VALUES (p_cd_usuario);
+      SET v_cd = LAST_INSERT_ID();
+    END IF;
+    CALL pr_xml_linha_grava(p_xml, CONCAT('/xml/dados_retencao/Retencao[', i, ']'), 'tb_retencao', 'cd_retencao', v_cd);
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_retencao_seleciona(cd_retencao INT)
+BEGIN
+  SELECT r.*, m.nr_codigo_materia_prima, m.ds_materia_prima FROM tb_retencao r
+  LEFT JOIN tb_materia_prima m ON m.cd_materia_prima = r.cd_materia_prima
+  WHERE r.cd_retencao = cd_retencao;
+END$$
+
+-- Search by raw-material code, purchase order and inclusion date.
+CREATE OR REPLACE PROCEDURE pr_retencao_seleciona_paginada(IN p_nr_codigo_materia_prima VARCHAR(50), IN p_nr_lote VARCHAR(50),
+  IN p_cd_ordem_producao INT, IN p_cd_pedido_compra INT, IN p_page INT, IN p_pagecount INT, IN p_sortexpression VARCHAR(100),
+  IN p_dt_entrada DATETIME, IN p_nr_nota_fiscal INT, IN p_dt_entrada_final DATETIME)
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_retencao;
+  CREATE TEMPORARY TABLE tmp_retencao AS
+    SELECT r.cd_retencao, r.cd_materia_prima, m.nr_codigo_materia_prima, m.ds_materia_prima, r.cd_pedido_compra, r.nr_volume,
+      r.nr_quantidade, r.ind_aprovado_retencao, r.fg_retencao, r.dt_inclusao
+    FROM tb_retencao r LEFT JOIN tb_materia_prima m ON m.cd_materia_prima = r.cd_materia_prima
+    WHERE (NULLIF(p_nr_codigo_materia_prima, '') IS NULL OR m.nr_codigo_materia_prima = p_nr_codigo_materia_prima)
+      AND (p_cd_pedido_compra IS NULL OR r.cd_pedido_compra = p_cd_pedido_compra)
+      AND (p_dt_entrada IS NULL OR r.dt_inclusao >= p_dt_entrada)
+      AND (p_dt_entrada_final IS NULL OR r.dt_inclusao < p_dt_entrada_final + INTERVAL 1 DAY);
+  SELECT * FROM tmp_retencao ORDER BY cd_retencao DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS SIGNED) AS nr_total FROM tmp_retencao;
+END$$
+
+DELIMITER ;

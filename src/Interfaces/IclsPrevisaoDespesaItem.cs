@@ -1,0 +1,7 @@
+namespace lormero.Negocio.Interfaces
+{
+    public interface IclsPrevisaoDespesaItem
+    {
+        void GerarXML(System.Xml.XmlWriter writer);
+    }
+}

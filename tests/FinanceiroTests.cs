@@ -1,0 +1,294 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using System.Xml;
+using Xunit;
+using Terceirista = lormero.Negocio.Segmento.Terceirista;
+
+namespace lormero.Negocio.Tests
+{
+    public class FinanceiroTests
+    {
+        private static string Sufixo()
+        {
+            return DateTime.Now.Ticks.ToString().Substring(9);
+        }
+
+        // FIN9: a parent account and its child (found under the parent, with the parent's type), a cost centre and a
+        // management account associated with it.
+        [Fact]
+        public void PlanoDeContasCentroDeCustoEContaGerencialGravamEPesquisam()
+        {
+            Sessao.Executar(() =>
+            {
+                string s = Sufixo();
+                int pai = Convert.ToInt32(new clsContaContabil { Codigo = "3." + s, Descricao = "Despesas gerais " + s, TipoContaContabil = 3, CodigoUsuario = 1 }
+                    .Inserir().Rows[0]["cd_conta_contabil"]);
+                new clsContaContabil { Codigo = "3." + s + ".01", CodigoPai = "3." + s, Descricao = "Viagens", NrContaReduzida = 301, CodigoUsuario = 1 }.Inserir();
+                DataRow filho = (DataRow)Assert.Single(new clsContaContabil { IDContaContabilPai = pai }.Pesquisar().Tables[0].Rows);
+                Assert.Equal("Viagens", filho["ds_conta_contabil"]);
+                Assert.Equal(3, Convert.ToInt32(filho["cd_tipo_conta_contabil"]));
+                Assert.Single(new clsContaContabil { Descricao = "Despesas gerais " + s }.Pesquisar(50, 1, "").Tables[0].Rows);
+
+                new clsCentroCusto { Descricao = "Comercial " + s, CodigoUsuario = 1 }.Inserir();
+                int centro = Convert.ToInt32(new clsCentroCusto { Descricao = "Comercial " + s }.Pesquisar().Tables[0].Rows[0]["cd_centro_custo"]);
+
+                new clsContaGerencial { Codigo = int.Parse(s.Substring(2)), Descricao = "Marketing " + s, CodigoUsuario = 1 }.Inserir();
+                clsContaGerencial gerencial = new clsContaGerencial();
+                gerencial.Carregar(int.MinValue, "Marketing " + s, int.MinValue);
+                Assert.True(gerencial.Ativa);
+                clsCentroCusto associacao = new clsCentroCusto { ID = centro, CodigoUsuario = 1 };
+                associacao.ContasGerenciais.Add(gerencial.ID);
+                associacao.GravaAssociacoes();
+                DataTable daCentro = new clsContaGerencial().Pesquisar(int.MinValue, string.Empty, int.MinValue, int.MinValue, int.MinValue,
+                    int.MinValue, 1, centro, 10, 1, string.Empty).Tables[0];
+                Assert.Equal(gerencial.ID, Convert.ToInt32(((DataRow)Assert.Single(daCentro.Rows))["cd_conta_gerencial"]));
+            });
+        }
+
+        // FIN10: a document type with its bank data, a company's finance data and two daily euro rates, read back
+        // day by day and as the month's average.
+        [Fact]
+        public void TipoDocumentoEmpresaFinanceiraEEuroMedioGravamELeem()
+        {
+            Sessao.Executar(() =>
+            {
+                string s = Sufixo();
+                new clsTipoDocumento { Descricao = "TED " + s, FloatBancario = 2, TipoDocumentoPagamento = clsTipoDocumento.eTipoDocumento.TED, ConsideraCredito = true, CodigoUsuario = 1 }.Inserir();
+                int codigo = Convert.ToInt32(new clsTipoDocumento().Pesquisar(int.MinValue, "TED " + s).Tables[0].Rows[0]["cd_tipo_documento"]);
+                clsTipoDocumento tipo = new clsTipoDocumento();
+                tipo.Pesquisar(codigo, "TED " + s);
+                Assert.Equal(2, tipo.FloatBancario);
+                Assert.Equal(clsTipoDocumento.eTipoDocumento.TED, tipo.TipoDocumentoPagamento);
+                Assert.True(tipo.ConsideraCredito);
+
+                new clsFinanceiroEmpresa { Descricao = "Filial " + s, CNPJ = "11222333000181", CodigoUsuario = 1 }.Inserir();
+                clsFinanceiroEmpresa empresa = new clsFinanceiroEmpresa();
+                empresa.Pesquisar(int.MinValue, "Filial " + s);
+                Assert.Equal("11222333000181", empresa.CNPJ);
+
+                DateTime dia = new DateTime(2040, 1, 1).AddMonths(int.Parse(s) % 600);
+                new clsEuroMedio { Data = dia, Cotacao = 5.5, CodigoUsuario = 1 }.Inserir();
+                new clsEuroMedio { Data = dia.AddDays(1), Cotacao = 6.5, CodigoUsuario = 1 }.Inserir();
+                Assert.Equal(5.5, Convert.ToDouble(new clsEuroMedio { Data = dia, MostraCotacaoDiaria = true }.Pesquisar().Tables[0].Rows[0]["vlr_euro_medio"]));
+                Assert.Equal(6.0, Convert.ToDouble(new clsEuroMedio { Data = dia }.Pesquisar().Tables[0].Rows[0]["vlr_euro_medio"]));
+            });
+        }
+
+        // FIN11: a receipt plan with two delay bands of interest and fine, saved and loaded back.
+        [Fact]
+        public void PlanoRecebimentoComJuroEMultaGravaECarrega()
+        {
+            Sessao.Executar(() =>
+            {
+                clsPlanoRecebimento plano = new clsPlanoRecebimento { NumeroCodigoPlanoRecebimento = "PR-" + Sufixo(), DescricaoPlanoRecebimento = "Boleto 30 dias", QuantidadeDiasValidadeBoleto = 30, ValorMinimoRecebimento = 50m };
+                plano.PlanoRecebimentoJuroMulta.Add(1, new clsPlanoRecebimentoJuroMulta { Ordem = 1, PeriodoAtrasoInicial = 1, PeriodoAtrasoFinal = 30, PercentualMulta = 2m, PercentualJuros = 1m });
+                plano.PlanoRecebimentoJuroMulta.Add(2, new clsPlanoRecebimentoJuroMulta { Ordem = 2, PeriodoAtrasoInicial = 31, PeriodoAtrasoFinal = 999, PercentualMulta = 2m, PercentualJuros = 3m });
+                int codigo = plano.InserirRetorno(1);
+
+                clsPlanoRecebimento lido = new clsPlanoRecebimento();
+                lido.Carregar(codigo);
+                Assert.Equal("Boleto 30 dias", lido.DescricaoPlanoRecebimento);
+                Assert.Equal(30, lido.QuantidadeDiasValidadeBoleto);
+                Assert.Equal(2, lido.PlanoRecebimentoJuroMulta.Count);
+                Assert.Equal(3m, lido.PlanoRecebimentoJuroMulta[2].PercentualJuros);
+                Assert.Equal(31, lido.PlanoRecebimentoJuroMulta[2].PeriodoAtrasoInicial);
+            });
+        }
+
+        // FIN13: a cheque saved on its own and one posted on a sales order; the search of unused cheques finds only
+        // the first, the order's postings the second.
+        [Fact]
+        public void ChequeGravadoLancadoNoPedidoEPesquisado()
+        {
+            Sessao.Executar(() =>
+            {
+                string numero = Sufixo();
+                DateTime data = new DateTime(2041, 1, 1).AddDays(int.Parse(numero) % 3000);
+                int avulso = new clsCheque { NumeroCheque = numero, NumeroBanco = "341", ValorCheque = 120m, DataCheque = data, Emitente = "João Cliente" }.Inserir(1);
+                clsCheque lido = new clsCheque();
+                lido.Carregar(avulso);
+                Assert.Equal("João Cliente", lido.Emitente);
+
+                int pedido = 900000 + int.Parse(numero) % 99999;
+                clsLancamentoCheque lancamento = new clsLancamentoCheque { DtLancamentoCartaoCredito = new DataTable() };
+                foreach (string coluna in new[] { "cd_pedido_venda_lancamento_cheque", "nr_banco", "nr_agencia", "nr_conta", "nr_cheque", "dt_cheque",
+                    "vlr_cheque", "ds_emitente", "ds_documento_utilizado", "fg_antecipado", "nr_cpf", "nr_cnpj" })
+                    lancamento.DtLancamentoCheque.Columns.Add(coluna, coluna.StartsWith("dt_") ? typeof(DateTime) : coluna.StartsWith("vlr_") ? typeof(decimal) : typeof(string));
+                lancamento.DtLancamentoCheque.Rows.Add(null, "237", "0001", "12345", numero + "9", data, 80m, "Maria Cliente", "NF 10", "0", "12345678909", null);
+                lancamento.Inserir(pedido, 1);
+
+                DataRow lancado = (DataRow)Assert.Single(lancamento.ConsultaChequesLancados(pedido).Tables[0].Rows);
+                Assert.Equal(80m, Convert.ToDecimal(lancado["vlr_cheque"]));
+                DataTable naoUtilizados = new clsCheque().Pesquisar(int.MinValue, string.Empty, data, data, int.MinValue, int.MinValue, int.MinValue,
+                    false, true, 50, 1, string.Empty).Tables[0];
+                Assert.Equal(avulso, Convert.ToInt32(((DataRow)Assert.Single(naoUtilizados.Rows))["cd_cheque"]));
+            });
+        }
+
+        // FIN14: a visit's expenses approved for the executive; a technician's expense with one day and a daily
+        // allowance; an expense budget of two items read back with its title row.
+        [Fact]
+        public void DespesaAprovadaDespesaTecnicoEPrevisaoDeDespesa()
+        {
+            Sessao.Executar(() =>
+            {
+                string s = Sufixo();
+                DateTime dia = new DateTime(2042, 1, 1).AddDays(int.Parse(s) % 3000);
+                int conta = Convert.ToInt32(new clsContaContabil { Codigo = "6." + s, Descricao = "Máquinas " + s, TipoContaContabil = 6, CodigoUsuario = 1 }.Inserir().Rows[0]["cd_conta_contabil"]);
+                clsFollowUp visita = new clsFollowUp { Data = dia.AddHours(9), Responsavel = 1, Descricao = "Visita com despesas" };
+                visita.Despesas.Columns.Add("cd_despesa_followup", typeof(int));
+                visita.Despesas.Columns.Add("cd_conta_contabil", typeof(int));
+                visita.Despesas.Columns.Add("ds_despesa");
+                visita.Despesas.Columns.Add("vlr_despesa", typeof(double));
+                visita.Despesas.Columns.Add("nr_litros", typeof(decimal));
+                visita.Despesas.Columns.Add("nr_km", typeof(decimal));
+                visita.Despesas.Rows.Add(0, conta, "Combustível", 100.0, 20m, 240m);
+                visita.InserirCompromissoApp(1);
+                string data = dia.ToString("dd/MM/yyyy");
+                clsDespesa despesa = new clsDespesa();
+                despesa.Carrega(data, data, false, 1);
+                Assert.Equal(12m, despesa.MediaKMs);
+                despesa.Aprova(data, data, 1, "Depósito em conta", 1);
+                Assert.Empty(despesa.Seleciona(data, data, false, 1).Rows);
+                Assert.Single(despesa.Seleciona(data, data, true, 1).Rows);
+
+                clsDespesaTecnico tecnico = new clsDespesaTecnico { Nome = "Técnico " + s, HorasJornada = "08:00", TipoMoeda = clsDespesaTecnico.TipoMoedaEnum.Reais, CodigoUsuario = 1 };
+                string[] colunas = { "DiaSemana", "DataFormatada", "DE1", "PARA1", "DE2", "PARA2", "DE3", "PARA3", "DE4", "PARA4", "DE5", "PARA5", "DE6", "PARA6",
+                    "DE7", "PARA7", "DE8", "PARA8", "VIAGEM", "NORMAL", "TOTAL", "HORASADICIONAIS", "CLIENTE", "NUMERODESERIE", "NUMERODAORDEMDESERVICO",
+                    "TIPO", "LOCALIZACAO", "COMENTARIOS", "DIARIAS(USD)", "HOTEL", "VOO", "ONIBUS", "TAXI", "OUTROS", "KMRODADO", "CAMINHO", "VARIAVEIS" };
+                foreach (string coluna in colunas)
+                    tecnico.Despesas.Columns.Add(coluna);
+                DataRow linha = tecnico.Despesas.NewRow();
+                linha["DiaSemana"] = "Segunda";
+                linha["DE1"] = "08:00";
+                linha["PARA1"] = "17:30";
+                linha["HOTEL"] = "250";
+                tecnico.Despesas.Rows.Add(linha);
+                tecnico.Diarias.Columns.Add("cd_tipo_diaria", typeof(int));
+                tecnico.Diarias.Columns.Add("vlr_diaria", typeof(decimal));
+                tecnico.Diarias.Rows.Add(1, 45m);
+                int codigo = tecnico.Inserir();
+                clsDespesaTecnico lido = new clsDespesaTecnico();
+                lido.Carregar(codigo);
+                Assert.Equal("08:00", lido.HorasJornada);
+                Assert.Equal("17:30", lido.Despesas.Rows[0]["PARA1"]);
+                Assert.Equal(45m, Convert.ToDecimal(lido.Diarias.Rows[0]["vlr_diaria"]));
+
+                new clsCentroCusto { Descricao = "Fábrica " + s, CodigoUsuario = 1 }.Inserir();
+                int centro = Convert.ToInt32(new clsCentroCusto { Descricao = "Fábrica " + s }.PesquisarCentroCusto().Tables[0].Rows[0]["cd_centro_custo"]);
+                clsPrevisaoDespesa previsao = new clsPrevisaoDespesa();
+                previsao.ItensPrevisao.Add(new clsPrevisaoDespesaItem { ContaContabil = conta, Ano = 2030, CentroCusto = centro, PrevisaoJaneiro = 1000m });
+                previsao.ItensPrevisao.Add(new clsPrevisaoDespesaItem { ContaContabil = conta, Ano = 2030, PrevisaoJaneiro = 500m, PrevisaoDezembro = 200m });
+                previsao.Grava(1);
+                DataTable lida = previsao.Pesquisa(conta, 2030, 6, int.MinValue);
+                Assert.Equal("6 - INVESTIMENTOS", lida.Rows[0]["ds_nome"]);
+                Assert.Equal(1500m, Convert.ToDecimal(lida.Rows[1]["vlr_previsto_jan"]));
+            });
+        }
+
+        private class PayzenRequisicao : clsPayzen
+        {
+            public XmlDocument Requisicao() { return GerarXML(); }
+        }
+
+        // FIN16: a payment request for a receivable built and signed with the shop's settings, refused when its
+        // capture date is too far, and the gateway's answer logged.
+        [Fact]
+        public void PayzenMontaEAssinaARequisicaoEGravaOLog()
+        {
+            Sessao.Executar(() =>
+            {
+                clsConfiguracaoSistema configuracao = new clsConfiguracaoSistema();
+                configuracao.Carregar();
+                configuracao.CodigoLojaPayzen = 12345678m;
+                configuracao.AmbientePayzen = "TEST";
+                configuracao.CertificadoPayzen = "1122334455667788";
+                configuracao.QuantidadeDiasCapturaPayzen = 10;
+                clsStaticConfiguracaoSistema.objConfig = configuracao;
+                try
+                {
+                    PayzenRequisicao payzen = new PayzenRequisicao { Referencia = "CR-1001", Email = "cliente@exemplo.example", AssuntoEmail = "Pagamento", CorpoEmail = "Link de pagamento", Valor = 1234.5m };
+                    XmlDocument requisicao = payzen.Requisicao();
+                    Assert.Equal("123450", requisicao.GetElementsByTagName("amount")[0].InnerText);
+                    string assinado = "12345678+CR-1001+TEST+123450+986+pt+Link de pagamento+[cliente@exemplo.example]+Pagamento+0+"
+                        + payzen.DataValidade.ToString("yyyyMMdd") + "+1+1122334455667788";
+                    string esperado = string.Concat(new SHA1Managed().ComputeHash(Encoding.Default.GetBytes(assinado)).Select(b => b.ToString("x2")));
+                    Assert.Equal(esperado, requisicao.GetElementsByTagName("signature")[0].InnerText);
+
+                    payzen.DataValidade = DateTime.Now.AddMonths(4);
+                    Assert.Contains("3 meses", Assert.ThrowsAny<Exception>(() => payzen.Requisicao()).Message);
+                }
+                finally
+                {
+                    clsStaticConfiguracaoSistema.objConfig = null;
+                }
+
+                int log = new clsPayzenLog { XmlResposta = "<createResponse><paymentURL>u</paymentURL></createResponse>", MensagemErro = "sem erro" }.Inserir(1);
+                clsPayzenLog lido = new clsPayzenLog();
+                lido.Carregar(log);
+                Assert.Equal("sem erro", lido.MensagemErro);
+            });
+        }
+
+        // FIN17: a cash advance with an item, a voucher and its CSV template, the Dotz report of a sales order's
+        // month and a raw-material retention, each saved and searched.
+        [Fact]
+        public void NumerarioVoucherDotzERetencaoGravamEPesquisam()
+        {
+            Sessao.Executar(() =>
+            {
+                string s = Sufixo();
+                clsNumerario numerario = new clsNumerario { NumeroNumerario = "N" + s, DescricaoNumerario = "Despacho aduaneiro", ValorLancado = 3000m };
+                foreach (string coluna in new[] { "ds_descricao", "nr_total_metro_quadrado", "vlr_preco_metro_quadrado", "vlr_taxa_cambio",
+                    "vlr_preco_metro_quadrao_cambio", "vlr_total_nf", "vlr_solicitado", "nr_nota", "vlr_final" })
+                    numerario.DtItens.Columns.Add(coluna);
+                numerario.DtItens.Rows.Add("Granito", "10", "100", "5", "500", "5000", "3000", "77", "2900");
+                int codigo = numerario.Inserir(1);
+                clsNumerario lido = new clsNumerario();
+                lido.Carregar(codigo);
+                Assert.Equal(3000m, lido.ValorLancado);
+                Assert.Equal("77", lido.DtItens.Rows[0]["nr_nota"]);
+                Assert.Single(new clsNumerario { NumeroNumerario = "N" + s }.Pesquisar(1, 10, string.Empty).Tables[0].Rows);
+
+                string cpf = "9" + s.PadLeft(10, '0');
+                clsVoucher voucher = new clsVoucher();
+                voucher.dtVoucher.Columns.Add("nr_cpf");
+                voucher.dtVoucher.Columns.Add("vlr_credito", typeof(decimal));
+                voucher.dtVoucher.Rows.Add(cpf, 25m);
+                voucher.Inserir();
+                Assert.Equal(25m, Convert.ToDecimal(((DataRow)Assert.Single(new clsVoucher().Pesquisar(cpf, false).Rows))["vlr_credito"]));
+                string pasta = Path.Combine(Path.GetTempPath(), "voucher" + s) + Path.DirectorySeparatorChar;
+                Directory.CreateDirectory(pasta);
+                voucher.Gerarcsv(pasta, "Loja", 1, 1);
+                Assert.Equal("CPF; valorCredito;", File.ReadAllLines(pasta + "Loja.csv")[0]);
+
+                Terceirista.clsPedidoVenda pedido = new Terceirista.clsPedidoVenda { CodigoCliente = 9, ValorTotal = 99.9m };
+                pedido.StatusPedidoVenda = clsPedidoVenda.eStatusPedidoVenda.Analise;
+                Terceirista.clsPedidoVendaProduto item = new Terceirista.clsPedidoVendaProduto();
+                item.Produto.CodigoProduto = 102;
+                item.Quantidade = 1;
+                item.ValorUnitario = 99.9m;
+                pedido.PedidoVendaProduto.Add(item);
+                int numeroPedido = pedido.Inserir(1);
+                DataRow dotz = new clsDotz().Romaneio(DateTime.Now.Year, DateTime.Now.Month).Tables[0].Select("cd_pedido_venda = " + numeroPedido).Single();
+                Assert.Equal(99L, Convert.ToInt64(dotz["nr_pontos"]));
+
+                clsOrdemProducaoRetencao retencao = new clsOrdemProducaoRetencao { Retencao = new DataTable() };
+                foreach (string coluna in new[] { "cd_retencao", "nr_volume", "nr_quantidade", "cd_pedido_compra", "cd_materia_prima", "ind_aprovado_retencao", "fg_retencao" })
+                    retencao.Retencao.Columns.Add(coluna);
+                int pedidoCompra = 800000 + int.Parse(s) % 99999;
+                retencao.Retencao.Rows.Add(null, "2", "15", pedidoCompra.ToString(), null, "1", "1");
+                retencao.Inserir(1);
+                DataRow achada = (DataRow)Assert.Single(retencao.Pesquisar(string.Empty, string.Empty, int.MinValue, pedidoCompra, 1, 10, string.Empty, null, int.MinValue, null).Tables[0].Rows);
+                clsOrdemProducaoRetencao lida = new clsOrdemProducaoRetencao();
+                lida.Carregar(Convert.ToInt32(achada["cd_retencao"]));
+                Assert.Equal(15m, lida.Quantidade);
+                Assert.Equal(clsOrdemProducaoRetencao.Aprovacao.Aprovado, lida.Aprovado);
+            });
+        }
+    }
+}
