@@ -17,6 +17,122 @@ namespace lormero.Negocio.Tests
             return DateTime.Now.Ticks.ToString().Substring(9);
         }
 
+        private static int NovoFornecedor(string razaoSocial, string cnpj)
+        {
+            new clsFornecedor { RazaoSocial = razaoSocial, CNPJ = cnpj }.Inserir(1);
+            return Convert.ToInt32(new clsFornecedor().Pesquisar(string.Empty, string.Empty, string.Empty, cnpj, string.Empty).Rows[0]["cd_fornecedor"]);
+        }
+
+        private static clsContaPagarVencimento Parcela(string numero, DateTime data, decimal valor)
+        {
+            return new clsContaPagarVencimento { NumeroParcela = numero, DataParcela = data, ValorParcela = valor };
+        }
+
+        // FIN1: a payable with two instalments saved, found by its document, loaded, one instalment paid (the paid
+        // search finds it alone); the same document again for the supplier is what ValidaInclusao refuses.
+        [Fact]
+        public void ContaPagarComDuasParcelasGravaCarregaEPagaUma()
+        {
+            Sessao.Executar(() =>
+            {
+                string s = Sufixo();
+                int fornecedor = NovoFornecedor("Locadora Predial Ltda", "7" + s.PadLeft(13, '0'));
+                clsContaPagar conta = new clsContaPagar { CodigoFornecedor = fornecedor, NumeroDocumento = "NF-" + s, DataEmissao = DateTime.Today,
+                    DataDespesa = DateTime.Today, ValorTotal = 300m, Observacao = "Aluguel do galpão" };
+                conta.ContaPagarVencimento.Add(Parcela("1/2", DateTime.Today.AddDays(30), 150m));
+                conta.ContaPagarVencimento.Add(Parcela("2/2", DateTime.Today.AddDays(60), 150m));
+                conta.Inserir(1);
+
+                DataRow achada = (DataRow)Assert.Single(new clsContaPagar().Pesquisar(fornecedor, int.MinValue, DateTime.MinValue, DateTime.MinValue,
+                    DateTime.MinValue, DateTime.MinValue, false, "NF-" + s, int.MinValue).Rows);
+                clsContaPagar lida = new clsContaPagar();
+                lida.Carregar(Convert.ToInt32(achada["cd_conta_pagar"]));
+                Assert.Equal("Locadora Predial Ltda", lida.NomeFornecedor);
+                Assert.Equal(2, lida.ContaPagarVencimento.Count);
+                clsContaPagarVencimento primeira = (clsContaPagarVencimento)lida.ContaPagarVencimento[0];
+                Assert.Equal("1/2", primeira.NumeroParcela);
+                primeira.Recebido = true;
+                primeira.ValorPago = 150m;
+                primeira.DataPagamento = DateTime.Today;
+                lida.Alterar(1);
+
+                DataTable pagas = new clsContaPagar().Pesquisar(int.MinValue, fornecedor, int.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue,
+                    DateTime.MinValue, true, "NF-" + s, decimal.MinValue, int.MinValue, string.Empty, string.Empty, string.Empty, 10, 1, string.Empty, false,
+                    string.Empty, string.Empty, string.Empty, int.MinValue, false, false, int.MinValue, int.MinValue, DateTime.MinValue, DateTime.MinValue, string.Empty).Tables[0];
+                Assert.Equal(primeira.CodigoContaPagarParcela, Convert.ToInt32(((DataRow)Assert.Single(pagas.Rows))["cd_conta_pagar_parcela"]));
+                Assert.Equal(1, Convert.ToInt32(new clsContaPagar().ValidaInclusao(fornecedor, "NF-" + s).Rows[0]["RESULTADO"]));
+            });
+        }
+
+        // FIN2: a 17-column CSV of two payables; the one of a registered supplier is imported with its account, cost
+        // centre and document type, the one of a supplier not registered is refused.
+        [Fact]
+        public void ImportacaoDeContasPagarPorArquivoCsv()
+        {
+            Sessao.Executar(() =>
+            {
+                string s = Sufixo();
+                string cnpj = "6" + s.PadLeft(13, '0');
+                int fornecedor = NovoFornecedor("Gráfica Rápida Ltda", cnpj);
+                new clsTipoDocumento { Descricao = "BOLETO " + s, CodigoUsuario = 1 }.Inserir();
+                new clsContaContabil { Codigo = "3." + s, Descricao = "Impressos", TipoContaContabil = 3, CodigoUsuario = 1 }.Inserir();
+                new clsCentroCusto { Descricao = "Marketing " + s, CodigoUsuario = 1 }.Inserir();
+                string[] linhas = {
+                    "CNPJ;Documento;Emissao;Vencimento;Valor;Conta;Funcao;Natureza;Tipo;Centro;Barras;;;;Observacao;Desconto;NF",
+                    cnpj + ";GR-" + s + ";05/03/2030;05/04/2030;R$ 250,00;3." + s + " - Impressos;;;BOLETO " + s + ";Marketing " + s + ";;;;;Folhetos;;123",
+                    "99.888.777/0001-66;X-" + s + ";05/03/2030;05/04/2030;100,00;3." + s + " - Impressos;;;BOLETO " + s + ";Marketing " + s + ";;;;;Cartazes;;124" };
+                string arquivo = Path.Combine(Path.GetTempPath(), "recibos" + s + ".csv");
+                File.WriteAllLines(arquivo, linhas);
+
+                string retorno;
+                Assert.True(new clsContaPagar().GeracaoReciboContaPagar(int.MinValue, 1, arquivo, out retorno));
+                Assert.Contains("Qtde Registrados: 1", retorno);
+                Assert.Contains("Qtde Rejeitados: 1", retorno);
+                Assert.Contains("Fornecedor não encontrado: 99888777000166", retorno);
+                DataRow importada = (DataRow)Assert.Single(new clsContaPagar().Pesquisar(fornecedor, int.MinValue, DateTime.MinValue, DateTime.MinValue,
+                    DateTime.MinValue, DateTime.MinValue, false, "GR-" + s, int.MinValue).Rows);
+                Assert.Equal(250m, Convert.ToDecimal(importada["vlr_total"]));
+                Assert.Equal("Marketing " + s, importada["ds_centro_custo"]);
+            });
+        }
+
+        // FIN15: two payables paid in a month give two accounting entries (debit the expense account, credit the
+        // supplier's), written to the CSV file and read back.
+        [Fact]
+        public void ExportacaoContabilDoMesComDoisLancamentos()
+        {
+            Sessao.Executar(() =>
+            {
+                string s = Sufixo();
+                DateTime mes = new DateTime(2043, 1, 1).AddMonths(int.Parse(s) % 500);
+                int despesa = Convert.ToInt32(new clsContaContabil { Codigo = "3.9." + s, Descricao = "Fretes", NrContaReduzida = 9001, TipoContaContabil = 3, CodigoUsuario = 1 }
+                    .Inserir().Rows[0]["cd_conta_contabil"]);
+                int fornecedor = NovoFornecedor("Transportes Leste Ltda", "5" + s.PadLeft(13, '0'));
+                foreach (decimal valor in new[] { 80m, 120m })
+                {
+                    clsContaPagar conta = new clsContaPagar { CodigoFornecedor = fornecedor, CodigoContaContabil = despesa, NumeroDocumento = "FR-" + valor + "-" + s, ValorTotal = valor };
+                    clsContaPagarVencimento parcela = Parcela("1/1", mes.AddDays(4), valor);
+                    parcela.Recebido = true;
+                    parcela.ValorPago = valor;
+                    parcela.DataPagamento = mes.AddDays(valor == 80m ? 5 : 9);
+                    conta.ContaPagarVencimento.Add(parcela);
+                    conta.Inserir(1);
+                }
+
+                string pasta = Path.Combine(Path.GetTempPath(), "contabil" + s) + Path.DirectorySeparatorChar;
+                Directory.CreateDirectory(pasta);
+                string arquivo = new clsExportacaoLancamentosContabeis().GeraArquivoExportacaoContabil(mes.Year, mes.Month, 1, pasta, ".CSV", DateTime.MinValue,
+                    DateTime.MinValue, false, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, "NORMAL");
+                Assert.Equal(mes.ToString("MM").PadLeft(3, '0') + ".M" + mes.ToString("yy") + ".CSV", arquivo);
+                string[] linhas = File.ReadAllLines(pasta + arquivo, Encoding.GetEncoding("ISO-8859-1"));
+                Assert.Equal(3, linhas.Length);
+                string[] primeira = linhas[1].Split(';');
+                Assert.Equal(mes.AddDays(5).ToString("dd/MM/yyyy"), primeira[1]);
+                Assert.Equal("9001", primeira[2]);
+                Assert.Equal(120m, decimal.Parse(linhas[2].Split(';')[4]));
+            });
+        }
+
         // FIN9: a parent account and its child (found under the parent, with the parent's type), a cost centre and a
         // management account associated with it.
         [Fact]

@@ -1164,4 +1164,250 @@ BEGIN
   SELECT CAST(COUNT(*) AS SIGNED) AS nr_total FROM tmp_retencao;
 END$$
 
+-- ===================================================================== payables (FIN1, FIN2, clsContaPagar)
+
+-- The payable (dado_conta_pagar), its instalments (dado_conta_pagar_parcela, each with its ledger split) and its
+-- cost-centre split. The instalments sent are the payable's: those left out are removed. An instalment's ledger
+-- rows are the ones naming it or no instalment (Carregar hands every row to every instalment).
+CREATE OR REPLACE PROCEDURE pr_conta_pagar_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
+BEGIN
+  DECLARE d VARCHAR(100) DEFAULT '/xml/dados_conta_pagar/dado_conta_pagar';
+  DECLARE i INT DEFAULT 1;
+  DECLARE j INT;
+  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, 'count(/xml/dados_conta_pagar/dado_conta_pagar/dado_conta_pagar_parcela)'), 0);
+  DECLARE m INT;
+  DECLARE l VARCHAR(200);
+  DECLARE c VARCHAR(300);
+  DECLARE v_parcela INT;
+  DECLARE v_mantidas VARCHAR(4000) DEFAULT '';
+  IF p_cd IS NULL THEN
+    INSERT INTO tb_conta_pagar (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET p_cd = LAST_INSERT_ID();
+  ELSE
+    UPDATE tb_conta_pagar SET cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW() WHERE cd_conta_pagar = p_cd;
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, d, 'tb_conta_pagar', 'cd_conta_pagar', p_cd);
+  WHILE i <= n DO
+    SET l = CONCAT(d, '/dado_conta_pagar_parcela[', i, ']');
+    SET v_parcela = (SELECT pa.cd_conta_pagar_parcela FROM tb_conta_pagar_parcela pa
+                     WHERE pa.cd_conta_pagar = p_cd AND pa.cd_conta_pagar_parcela = fn_xml_valor(p_xml, CONCAT(l, '/@cd_conta_pagar_parcela')));
+    IF v_parcela IS NULL THEN
+      INSERT INTO tb_conta_pagar_parcela (cd_conta_pagar) VALUES (p_cd);
+      SET v_parcela = LAST_INSERT_ID();
+    END IF;
+    CALL pr_xml_linha_grava(p_xml, l, 'tb_conta_pagar_parcela', 'cd_conta_pagar_parcela', v_parcela);
+    UPDATE tb_conta_pagar_parcela SET cd_conta_pagar = p_cd WHERE cd_conta_pagar_parcela = v_parcela;
+    DELETE FROM tb_conta_pagar_parcela_conta_contabil WHERE cd_conta_pagar_parcela = v_parcela;
+    SET m = IFNULL(ExtractValue(p_xml, CONCAT('count(', l, '/dado_conta_pagar_parcela_conta_contabil)')), 0);
+    SET j = 1;
+    WHILE j <= m DO
+      SET c = CONCAT(l, '/dado_conta_pagar_parcela_conta_contabil[', j, ']/@');
+      IF IFNULL(fn_xml_valor(p_xml, CONCAT(c, 'cd_conta_pagar_parcela')), v_parcela) = v_parcela
+         OR fn_xml_valor(p_xml, CONCAT(l, '/@cd_conta_pagar_parcela')) IS NULL THEN
+        INSERT INTO tb_conta_pagar_parcela_conta_contabil (cd_conta_pagar_parcela, cd_conta_contabil, nr_valor_conta_contabil, nr_parcela)
+        VALUES (v_parcela, fn_xml_valor(p_xml, CONCAT(c, 'cd_conta_contabil')), fn_xml_valor(p_xml, CONCAT(c, 'nr_valor_conta_contabil')),
+          fn_xml_valor(p_xml, CONCAT(c, 'nr_parcela')));
+      END IF;
+      SET j = j + 1;
+    END WHILE;
+    SET v_mantidas = CONCAT(v_mantidas, ',', v_parcela);
+    SET i = i + 1;
+  END WHILE;
+  DELETE x FROM tb_conta_pagar_parcela_conta_contabil x JOIN tb_conta_pagar_parcela pa ON pa.cd_conta_pagar_parcela = x.cd_conta_pagar_parcela
+  WHERE pa.cd_conta_pagar = p_cd AND FIND_IN_SET(pa.cd_conta_pagar_parcela, v_mantidas) = 0;
+  DELETE FROM tb_conta_pagar_parcela WHERE cd_conta_pagar = p_cd AND FIND_IN_SET(cd_conta_pagar_parcela, v_mantidas) = 0;
+  CALL pr_xml_linhas_grava(p_xml, CONCAT(d, '/dados_centro_custo/dados_centro_custo'), 'tb_conta_pagar_centro_custo', 'cd_conta_pagar', p_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_conta_pagar_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_conta_pagar_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_conta_pagar;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_conta_pagar_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dados_conta_pagar/dado_conta_pagar/@cd_conta_pagar');
+  CALL pr_conta_pagar_grava(p_xml, p_cd_usuario, v_cd);
+END$$
+
+-- Excluir: one instalment when its code is given (the payable goes with its last one), otherwise the payable.
+CREATE OR REPLACE PROCEDURE pr_conta_pagar_exclui(IN p_cd_conta_pagar INT, IN p_cd_conta_pagar_parcela INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE x FROM tb_conta_pagar_parcela_conta_contabil x JOIN tb_conta_pagar_parcela pa ON pa.cd_conta_pagar_parcela = x.cd_conta_pagar_parcela
+  WHERE pa.cd_conta_pagar = p_cd_conta_pagar AND (p_cd_conta_pagar_parcela IS NULL OR pa.cd_conta_pagar_parcela = p_cd_conta_pagar_parcela);
+  DELETE FROM tb_conta_pagar_parcela
+  WHERE cd_conta_pagar = p_cd_conta_pagar AND (p_cd_conta_pagar_parcela IS NULL OR cd_conta_pagar_parcela = p_cd_conta_pagar_parcela);
+  IF NOT EXISTS (SELECT 1 FROM tb_conta_pagar_parcela WHERE cd_conta_pagar = p_cd_conta_pagar) THEN
+    DELETE FROM tb_conta_pagar_centro_custo WHERE cd_conta_pagar = p_cd_conta_pagar;
+    DELETE FROM tb_conta_pagar WHERE cd_conta_pagar = p_cd_conta_pagar;
+  END IF;
+END$$
+
+-- Pesquisar and Carregar: the payables matching the filters (Tables[0], with the names of what they point at), their
+-- instalments (Tables[1]), the instalments' ledger split (Tables[2]) and the cost-centre split (Tables[3]).
+-- p_fg_contas_pagas: 1 the payables with a paid instalment, 0 those with an open one.
+CREATE OR REPLACE PROCEDURE pr_conta_pagar_seleciona(IN p_cd_fornecedor INT, IN p_cd_conta_contabil INT, IN p_dt_cadastro_de DATETIME,
+  IN p_dt_cadastro_ate DATETIME, IN p_dt_vencimento_de DATETIME, IN p_dt_vencimento_ate DATETIME, IN p_fg_contas_pagas TINYINT(1),
+  IN p_cd_conta_pagar INT, IN p_nr_documento VARCHAR(100), IN p_reservado VARCHAR(100), IN p_cd_nota_fiscal_lancamento INT)
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_conta_pagar;
+  CREATE TEMPORARY TABLE tmp_conta_pagar AS
+    SELECT cp.cd_conta_pagar FROM tb_conta_pagar cp
+    WHERE (p_cd_conta_pagar IS NULL OR cp.cd_conta_pagar = p_cd_conta_pagar)
+      AND (p_cd_fornecedor IS NULL OR cp.cd_fornecedor = p_cd_fornecedor)
+      AND (p_cd_conta_contabil IS NULL OR cp.cd_conta_contabil = p_cd_conta_contabil)
+      AND (p_dt_cadastro_de IS NULL OR cp.dt_inclusao >= p_dt_cadastro_de)
+      AND (p_dt_cadastro_ate IS NULL OR cp.dt_inclusao < p_dt_cadastro_ate + INTERVAL 1 DAY)
+      AND (NULLIF(p_nr_documento, '') IS NULL OR cp.nr_documento = p_nr_documento)
+      AND (p_cd_nota_fiscal_lancamento IS NULL OR cp.cd_nota_fiscal_lancamento = p_cd_nota_fiscal_lancamento)
+      AND (p_dt_vencimento_de IS NULL AND p_dt_vencimento_ate IS NULL AND p_fg_contas_pagas IS NULL
+           OR EXISTS (SELECT 1 FROM tb_conta_pagar_parcela pa WHERE pa.cd_conta_pagar = cp.cd_conta_pagar
+                      AND (p_dt_vencimento_de IS NULL OR pa.dt_parcela >= p_dt_vencimento_de)
+                      AND (p_dt_vencimento_ate IS NULL OR pa.dt_parcela < p_dt_vencimento_ate + INTERVAL 1 DAY)
+                      AND (p_fg_contas_pagas IS NULL OR pa.ind_recebido = p_fg_contas_pagas)));
+  SELECT cp.*, f.ds_razao_social, IFNULL(f.nr_cnpj, f.nr_cpf) AS cnpjcpf, t.ds_razao_social AS ds_razao_social_transportadora,
+    pe.ds_nome, g.ds_conta_gerencial, td.ds_tipo_documento, cc.ds_conta_contabil, ce.ds_centro_custo, b.ds_banco,
+    ff.ds_financeiro_funcao, fn.ds_financeiro_natureza, fe.ds_financeiro_empresa
+  FROM tmp_conta_pagar x JOIN tb_conta_pagar cp ON cp.cd_conta_pagar = x.cd_conta_pagar
+  LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = cp.cd_fornecedor
+  LEFT JOIN tb_transportadora t ON t.cd_transportadora = cp.cd_transportadora
+  LEFT JOIN tb_usuario u ON u.cd_usuario = cp.cd_usuario_responsavel LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = u.cd_pessoa
+  LEFT JOIN tb_conta_gerencial g ON g.cd_conta_gerencial = cp.cd_conta_gerencial
+  LEFT JOIN tb_tipo_documento td ON td.cd_tipo_documento = cp.cd_tipo_documento
+  LEFT JOIN tb_conta_contabil cc ON cc.cd_conta_contabil = cp.cd_conta_contabil
+  LEFT JOIN tb_centro_custo ce ON ce.cd_centro_custo = cp.cd_centro_custo
+  LEFT JOIN tb_banco b ON b.cd_banco = cp.cd_banco
+  LEFT JOIN tb_financeiro_funcao ff ON ff.cd_financeiro_funcao = cp.cd_financeiro_funcao
+  LEFT JOIN tb_financeiro_natureza fn ON fn.cd_financeiro_natureza = cp.cd_financeiro_natureza
+  LEFT JOIN tb_financeiro_empresa fe ON fe.cd_financeiro_empresa = cp.cd_financeiro_empresa
+  ORDER BY cp.cd_conta_pagar;
+  SELECT pa.*, pa.cd_conciliacao_financeira_detalhe AS cd_conciliacao_extrato_detalhe, b.ds_banco, td.ds_tipo_documento
+  FROM tmp_conta_pagar x JOIN tb_conta_pagar_parcela pa ON pa.cd_conta_pagar = x.cd_conta_pagar
+  LEFT JOIN tb_banco b ON b.cd_banco = pa.cd_banco
+  LEFT JOIN tb_tipo_documento td ON td.cd_tipo_documento = pa.cd_tipo_documento_parcela
+  ORDER BY pa.cd_conta_pagar, pa.dt_parcela, pa.cd_conta_pagar_parcela;
+  SELECT r.cd_conta_pagar_parcela, r.cd_conta_contabil, r.nr_valor_conta_contabil, r.nr_parcela
+  FROM tmp_conta_pagar x JOIN tb_conta_pagar_parcela pa ON pa.cd_conta_pagar = x.cd_conta_pagar
+  JOIN tb_conta_pagar_parcela_conta_contabil r ON r.cd_conta_pagar_parcela = pa.cd_conta_pagar_parcela ORDER BY r.id_linha;
+  SELECT r.cd_conta_contabil, r.cd_centro_custo, ce.ds_centro_custo, r.nr_perc_rateio, r.vlr_rateio, r.ds_observacao_rateio
+  FROM tmp_conta_pagar x JOIN tb_conta_pagar_centro_custo r ON r.cd_conta_pagar = x.cd_conta_pagar
+  LEFT JOIN tb_centro_custo ce ON ce.cd_centro_custo = r.cd_centro_custo ORDER BY r.id_linha;
+END$$
+
+-- Paged search: one row an instalment, newest first (RetornaUltimoCodigo reads the first). p_fg_contas_pagas: 1 paid,
+-- 0 open; p_ind_retorno names the key the screen works on (the instalment's is always returned).
+CREATE OR REPLACE PROCEDURE pr_conta_pagar_seleciona_paginada(IN p_cd_transportadora INT, IN p_cd_fornecedor INT,
+  IN p_cd_conta_contabil INT, IN p_dt_cadastro_de DATETIME, IN p_dt_cadastro_ate DATETIME, IN p_dt_vencimento_de DATETIME,
+  IN p_dt_vencimento_ate DATETIME, IN p_fg_contas_pagas TINYINT(1), IN p_nr_documento VARCHAR(100), IN p_vlr_parcela DECIMAL(18,4),
+  IN p_cd_filial INT, IN p_nr_documento_utilizado VARCHAR(100), IN p_cd_pedido_compra VARCHAR(50), IN p_ds_nome_obra VARCHAR(200),
+  IN p_page INT, IN p_pagecount INT, IN p_sortexpression VARCHAR(100), IN p_fg_restricao INT, IN p_nr_banco VARCHAR(10),
+  IN p_nr_pedido_compra VARCHAR(50), IN p_ds_observacao VARCHAR(1000), IN p_cd_tipo_documento INT, IN p_fg_antecipado TINYINT(1),
+  IN p_fg_remessa_pagamento TINYINT(1), IN p_cd_usuario_inclusao INT, IN p_fg_restrita_desconto_adicional TINYINT(1),
+  IN p_nr_nota_fiscal INT, IN p_cd_usuario_logado INT, IN p_cd_executivo_conta INT, IN p_dt_despesa_de DATETIME,
+  IN p_dt_despesa_ate DATETIME, IN p_ds_codigo_barras VARCHAR(100), IN p_ind_retorno INT)
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_conta_pagar_parcela;
+  CREATE TEMPORARY TABLE tmp_conta_pagar_parcela AS
+    SELECT pa.cd_conta_pagar_parcela, cp.cd_conta_pagar, cp.nr_documento, cp.cd_fornecedor, f.ds_razao_social, pa.nr_numero, pa.dt_parcela,
+      pa.vlr_parcela, pa.ind_recebido, pa.dt_pagamento, pa.vlr_pago, pa.ds_codigo_barras, cp.cd_conta_contabil, cp.ds_observacao,
+      td.ds_tipo_documento, b.nr_banco, b.ds_banco
+    FROM tb_conta_pagar_parcela pa JOIN tb_conta_pagar cp ON cp.cd_conta_pagar = pa.cd_conta_pagar
+    LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = cp.cd_fornecedor
+    LEFT JOIN tb_tipo_documento td ON td.cd_tipo_documento = cp.cd_tipo_documento
+    LEFT JOIN tb_banco b ON b.cd_banco = pa.cd_banco
+    WHERE (p_cd_transportadora IS NULL OR cp.cd_transportadora = p_cd_transportadora)
+      AND (p_cd_fornecedor IS NULL OR cp.cd_fornecedor = p_cd_fornecedor)
+      AND (p_cd_conta_contabil IS NULL OR cp.cd_conta_contabil = p_cd_conta_contabil)
+      AND (p_dt_cadastro_de IS NULL OR cp.dt_inclusao >= p_dt_cadastro_de)
+      AND (p_dt_cadastro_ate IS NULL OR cp.dt_inclusao < p_dt_cadastro_ate + INTERVAL 1 DAY)
+      AND (p_dt_vencimento_de IS NULL OR pa.dt_parcela >= p_dt_vencimento_de)
+      AND (p_dt_vencimento_ate IS NULL OR pa.dt_parcela < p_dt_vencimento_ate + INTERVAL 1 DAY)
+      AND (p_fg_contas_pagas IS NULL OR pa.ind_recebido = p_fg_contas_pagas)
+      AND (NULLIF(p_nr_documento, '') IS NULL OR cp.nr_documento LIKE CONCAT('%', p_nr_documento, '%'))
+      AND (p_vlr_parcela IS NULL OR pa.vlr_parcela = p_vlr_parcela)
+      AND (NULLIF(p_nr_documento_utilizado, '') IS NULL OR pa.nr_documento_utilizado = p_nr_documento_utilizado)
+      AND (NULLIF(p_cd_pedido_compra, '') IS NULL OR cp.cd_pedido_compra = p_cd_pedido_compra)
+      AND (NULLIF(p_ds_nome_obra, '') IS NULL OR cp.ds_nome_obra LIKE CONCAT('%', p_ds_nome_obra, '%'))
+      AND (NULLIF(p_nr_banco, '') IS NULL OR b.nr_banco = p_nr_banco)
+      AND (NULLIF(p_nr_pedido_compra, '') IS NULL OR cp.nr_pedido_compra = p_nr_pedido_compra)
+      AND (NULLIF(p_ds_observacao, '') IS NULL OR cp.ds_observacao LIKE CONCAT('%', p_ds_observacao, '%'))
+      AND (p_cd_tipo_documento IS NULL OR cp.cd_tipo_documento = p_cd_tipo_documento)
+      AND (IFNULL(p_fg_antecipado, 0) = 0 OR cp.fg_antecipado = 1)
+      AND (p_cd_usuario_inclusao IS NULL OR cp.cd_usuario_inclusao = p_cd_usuario_inclusao)
+      AND (p_nr_nota_fiscal IS NULL OR cp.nr_nota_fiscal = p_nr_nota_fiscal)
+      AND (p_dt_despesa_de IS NULL OR cp.dt_despesa >= p_dt_despesa_de)
+      AND (p_dt_despesa_ate IS NULL OR cp.dt_despesa < p_dt_despesa_ate + INTERVAL 1 DAY)
+      AND (NULLIF(p_ds_codigo_barras, '') IS NULL OR pa.ds_codigo_barras = p_ds_codigo_barras);
+  SELECT * FROM tmp_conta_pagar_parcela ORDER BY cd_conta_pagar_parcela DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS SIGNED) AS nr_total, SUM(vlr_parcela) AS vlr_total FROM tmp_conta_pagar_parcela;
+END$$
+
+-- ValidaInclusao: how many payables of the supplier already carry the document number.
+CREATE OR REPLACE PROCEDURE pr_conta_pagar_valida_inclusao(IN p_cd_fornecedor INT, IN p_nr_documento VARCHAR(100))
+BEGIN
+  SELECT CAST(COUNT(*) AS SIGNED) AS RESULTADO FROM tb_conta_pagar cp
+  WHERE cp.cd_fornecedor = p_cd_fornecedor AND cp.nr_documento = p_nr_documento;
+END$$
+
+-- FechamentoPendente: 1 while the date is after the last financial closing (of the bank, or of every bank).
+CREATE OR REPLACE PROCEDURE pr_financeiro_liberacao_campo_ate_fechamento(IN p_dt_fechamento DATETIME, IN p_cd_banco INT)
+BEGIN
+  SELECT CAST(p_dt_fechamento > IFNULL(MAX(f.dt_fechamento), '1900-01-01') AS SIGNED) AS fg_liberado
+  FROM tb_financeiro_fechamento f WHERE f.cd_banco IS NULL OR f.cd_banco <=> p_cd_banco;
+END$$
+
+-- The occurrences the bank returned for an instalment sent in a payment remittance.
+CREATE OR REPLACE PROCEDURE pr_conta_pagar_seleciona_ocorrencia(IN p_cd_conta_pagar_parcela INT, IN p_nr_parcela VARCHAR(20))
+BEGIN
+  SELECT d.cd_remessa_pagamento, d.cd_conta_pagar_parcela, d.ds_ocorrencias FROM tb_remessa_pagamento_documento d
+  WHERE d.cd_conta_pagar_parcela = p_cd_conta_pagar_parcela ORDER BY d.cd_remessa_pagamento;
+END$$
+
+-- VerificaCodigosDeBarras (p_ind_valor = 0): the instalments listed that have no bar code; VerificaValorCodigosDeBarras
+-- (1): those whose bar code's amount (positions 10-19 of a bank slip's 44 digits, in cents) differs from the instalment's.
+CREATE OR REPLACE PROCEDURE pr_conta_pagar_verifica_codigo_de_barras(IN p_xml LONGTEXT, IN p_ind_valor INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, 'count(/xml/dados_conta_pagar/dado_conta_pagar_parcela)'), 0);
+  DROP TEMPORARY TABLE IF EXISTS tmp_parcela_barras;
+  CREATE TEMPORARY TABLE tmp_parcela_barras (cd_conta_pagar_parcela INT);
+  WHILE i <= n DO
+    INSERT INTO tmp_parcela_barras VALUES (fn_xml_valor(p_xml, CONCAT('/xml/dados_conta_pagar/dado_conta_pagar_parcela[', i, ']/@cd_conta_pagar_parcela')));
+    SET i = i + 1;
+  END WHILE;
+  SELECT pa.cd_conta_pagar_parcela, pa.cd_conta_pagar, pa.nr_numero, pa.vlr_parcela, pa.ds_codigo_barras
+  FROM tmp_parcela_barras x JOIN tb_conta_pagar_parcela pa ON pa.cd_conta_pagar_parcela = x.cd_conta_pagar_parcela
+  WHERE IF(IFNULL(p_ind_valor, 0) = 0, IFNULL(pa.ds_codigo_barras, '') = '',
+           IFNULL(pa.ds_codigo_barras, '') <> '' AND CAST(SUBSTRING(pa.ds_codigo_barras, 10, 10) AS UNSIGNED) <> ROUND(pa.vlr_parcela * 100));
+END$$
+
+-- AlteraContaPagarCheque: tipo 1 pays the instalment with a received cheque (the receivable instalment's), any other
+-- tipo takes it off. Returns the rows changed.
+CREATE OR REPLACE PROCEDURE pr_conta_pagar_altera_cheque(IN p_cd_conta_pagar_parcela INT, IN p_cd_conta_receber_parcela INT, IN p_ind_tipo INT)
+BEGIN
+  UPDATE tb_conta_pagar_parcela SET cd_conta_receber_parcela_cheque = IF(p_ind_tipo = 1, p_cd_conta_receber_parcela, NULL)
+  WHERE cd_conta_pagar_parcela = p_cd_conta_pagar_parcela;
+  SELECT ROW_COUNT() AS nr_alterados;
+END$$
+
+-- The supplier's payables not yet linked to a received-invoice entry.
+CREATE OR REPLACE PROCEDURE pr_conta_pagar_seleciona_paginada_vinculo_nota_lancamento(IN p_cd_fornecedor INT, IN p_nr_documento VARCHAR(100),
+  IN p_pagecount INT, IN p_page INT, IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT cp.cd_conta_pagar, cp.nr_documento, cp.cd_fornecedor, f.ds_razao_social, cp.vlr_total, cp.dt_emissao
+  FROM tb_conta_pagar cp LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = cp.cd_fornecedor
+  WHERE cp.cd_nota_fiscal_lancamento IS NULL AND (p_cd_fornecedor IS NULL OR cp.cd_fornecedor = p_cd_fornecedor)
+    AND (NULLIF(p_nr_documento, '') IS NULL OR cp.nr_documento LIKE CONCAT('%', p_nr_documento, '%'))
+  ORDER BY cp.cd_conta_pagar DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS SIGNED) AS nr_total FROM tb_conta_pagar cp
+  WHERE cp.cd_nota_fiscal_lancamento IS NULL AND (p_cd_fornecedor IS NULL OR cp.cd_fornecedor = p_cd_fornecedor)
+    AND (NULLIF(p_nr_documento, '') IS NULL OR cp.nr_documento LIKE CONCAT('%', p_nr_documento, '%'));
+END$$
+
 DELIMITER ;

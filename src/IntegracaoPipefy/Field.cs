@@ -984,7 +984,7 @@ namespace lormero.Negocio.IntegracaoPipefy
                 }
 
                 clsPessoa objPessoa = new clsPessoa();
-                DataTable dtbPessoaCliente = objPessoa.Pesquisar(int.MinValue, int.MinValue, objPedido.CodigoCliente);
+                DataTable dtbPessoaCliente = objPessoa.Pesquisar(int.MinValue, int.MinValue, objPedido.CodigoCliente, int.MinValue);
                 if (dtbPessoaCliente.Rows.Count > 0)
                 {
                     objPedido.CodigoPessoa = Convert.ToInt32(dtbPessoaCliente.Rows[0]["cd_pessoa"]);

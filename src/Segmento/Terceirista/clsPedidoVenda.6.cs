@@ -312,6 +312,18 @@ namespace lormero.Negocio.Segmento.Terceirista
         }
 
         /// <summary>
+        /// The same search with its first twelve filters only, every order in one page (the Pipefy integration's form).
+        /// </summary>
+        public DataSet Pesquisar(int codigoCliente, string codigoOrdemCompraCliente, string codigoProposta, int codigoExecutivoConta,
+            eStatusPedidoVenda statusPedidoVenda, int codigoCategoriaProduto, int codigoPedidoVendaPesq, string codigoPedidoVendaSitePesq, DateTime dataInclusao, DateTime dataInclusaoFinal, int numeroNF, bool Liberado)
+        {
+            return Pesquisar(codigoCliente, codigoOrdemCompraCliente, codigoProposta, codigoExecutivoConta, statusPedidoVenda, codigoCategoriaProduto, codigoPedidoVendaPesq,
+                codigoPedidoVendaSitePesq, dataInclusao, dataInclusaoFinal, numeroNF, Liberado, eEcommerce.Nulo, false, int.MinValue, int.MinValue, int.MinValue, int.MinValue,
+                int.MinValue, int.MinValue, int.MinValue, int.MinValue, int.MinValue, int.MinValue, string.Empty, int.MinValue, false, int.MinValue, DateTime.MinValue,
+                DateTime.MinValue, int.MinValue, int.MinValue, false, int.MinValue, false, string.Empty, int.MinValue, int.MinValue);
+        }
+
+        /// <summary>
         /// Pesquisa
         /// </summary>
         public DataSet PesquisarAplicativo(int cd_usuario, string codigoOrdemCompraCliente, string codigoProposta, int codigoExecutivoConta,

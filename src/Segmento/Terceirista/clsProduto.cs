@@ -119,6 +119,16 @@ namespace lormero.Negocio.Segmento.Terceirista
         }
 
         /// <summary>
+        /// The same search with its first nine filters only, every product in one page (the Pipefy integration's form).
+        /// </summary>
+        public DataSet Pesquisar(string codigoNumeroProduto, string codigoNumeroProdutoCliente, string nomeProduto, decimal valorCusto,
+            int codigoCategoriaProduto, int codigoTipoProduto, int codigoCliente, int codigoExecutivoConta, bool statusProduto)
+        {
+            return Pesquisar(codigoNumeroProduto, codigoNumeroProdutoCliente, nomeProduto, valorCusto, codigoCategoriaProduto, codigoTipoProduto,
+                codigoCliente, codigoExecutivoConta, statusProduto, int.MinValue, false, int.MinValue, int.MinValue, string.Empty, int.MinValue, null, false);
+        }
+
+        /// <summary>
         /// Reads the product columns of the development formula's first table.
         /// </summary>
         public virtual void CarregarDesenvolvimento(DataSet dsDesenvolvimento)
