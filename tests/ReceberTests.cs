@@ -228,7 +228,7 @@ namespace lormero.Negocio.Tests
             }
         }
 
-        [Fact(Skip = "Needs the payables' tables (tb_conta_pagar, tb_conta_pagar_parcela) of issue 9")]
+        [Fact]
         public void RemessaDePagamentoGravadaDadosDoItauGeradosERetornoLiquidaOTitulo()
         {
             Sessao.Executar(() =>
