@@ -4,7 +4,6 @@ using System.Data;
 using Newtonsoft.Json;
 using System.Net;
 using System.IO;
-using lormero.Biblioteca;
 
 namespace lormero.Negocio.MercadoLivreAPI
 {
@@ -1068,7 +1067,7 @@ namespace lormero.Negocio.MercadoLivreAPI
         {
             DataTable dt = new DataTable();
             clsECommerce ecommerce = new clsECommerce();
-            Biblioteca.clsRelatorios relatorio = new clsRelatorios();
+            clsRelatorios relatorio = new clsRelatorios();
             clsParametrosEcommerce parameter = new clsParametrosEcommerce();
             clsSystax conexao = new clsSystax();
             lormero.Negocio.Segmento.Terceirista.clsProduto produto = new Segmento.Terceirista.clsProduto();
@@ -2555,7 +2554,7 @@ namespace lormero.Negocio.MercadoLivreAPI
 
             // The production or staging endpoint is chosen by the NF-e environment setting, where
             // 1 means production.
-            if (Biblioteca.clsParametrosSistema.AmbienteNFe == 1)
+            if (clsParametrosSistema.AmbienteNFe == 1)
             {
                 caminhoServico = "https://www.erp-portal.example/Integracao/api/RetornoMeli";
             }
@@ -2760,7 +2759,7 @@ namespace lormero.Negocio.MercadoLivreAPI
 
             conexao.RegistraLog("ECOMMERCE MELI", 0, DateTime.Now, "Replicar Publicacao", "OK", "Início da rotina de Replicacao de Publicacao", string.Empty, "");
 
-            if (Biblioteca.clsParametrosSistema.AmbienteNFe == 1)
+            if (clsParametrosSistema.AmbienteNFe == 1)
             {
                 caminhoServico = "https://www.erp-portal.example/Integracao/api/RetornoMeli";
             }

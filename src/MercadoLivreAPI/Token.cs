@@ -119,7 +119,7 @@ namespace lormero.Negocio.MercadoLivreAPI
                     // stays null.
                     DtDadosIntegracao.Rows.Add(codigoDadosIntegracaoEcommerce, redirectURI, resultado.accessToken, secretKey, appID, resultado.refreshToken, codigoPlataforma, DBNull.Value );
 
-                    lormero.clsECommerce.Incluir(DtDadosIntegracao, codigoUsuario);
+                    clsECommerce.Incluir(DtDadosIntegracao, codigoUsuario);
                 }
                 catch (Exception ex)
                 {
@@ -185,7 +185,7 @@ namespace lormero.Negocio.MercadoLivreAPI
                     DtDados.Rows.Add(codigoDadosIntegracaoEcommerce, ECommerce.DadosWebService.Rows[0]["ds_url_webservice"].ToString(), resultado.accessToken, secretKey, appId, resultado.refreshToken, codigoPlataforma, DBNull.Value);
 
                     //salva na base de dados
-                    lormero.clsECommerce.Incluir(DtDados, codigoUsuarioLogado);
+                    clsECommerce.Incluir(DtDados, codigoUsuarioLogado);
 
                     return resultado;
 
