@@ -3,7 +3,6 @@ using lormero.AcessoDados;
 using System.Data;
 using lormero.Negocio.Interfaces;
 using System.Data.SqlClient;
-using lormero.web;
 
 namespace lormero.Negocio
 {

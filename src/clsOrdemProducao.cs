@@ -111,7 +111,7 @@ namespace lormero.Negocio
             SqlHelper.ExecuteNonQuery(v_connectionstring, c_pr_altera, MinValueToNull(GerarXml(), codigoUsuario));
         }
 
-        protected string GerarXml()
+        protected virtual string GerarXml()
         {
             StringWriter sw = new StringWriter();
             XmlWriter xw = new XmlTextWriter(sw);
@@ -182,7 +182,7 @@ namespace lormero.Negocio
         /// Carrega uma determinada ordem de produção
         /// </summary>
         /// <param name="codigoOrdemProducao">Código da ordem de produção</param>
-        public void Carregar(int codigoOrdemProducao)
+        public virtual void Carregar(int codigoOrdemProducao)
         {
             // executa select e recupera todas informações da ordem de produção
             DataSet dt = SqlHelper.ExecuteDataset(v_connectionstring,

@@ -6,16 +6,11 @@ using System.Xml;
 using System.IO;
 using lormero.AcessoDados;
 using System.Data.Common;
-using lormero.Negocio.Comercial;
-using lormero.Negocio.Indices;
 using lormero.Web.Controls.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using lormero.Negocio.Interfaces;
-using lormero.Negocio.MateriaPrima;
-using lormero.Negocio.Segmento.Farmacia;
 using lormero.Negocio.Segmento.Terceirista;
-using lormero.Negocio.Producao;
 
 namespace lormero.Negocio.Segmento.Terceirista
 {

@@ -13,7 +13,7 @@ namespace lormero.Negocio.Segmento.Usinagem {
     /// order and batch. Int32.MinValue and DateTime.MinValue mark "not set" and are turned into
     /// NULL before reaching the database.
     /// </summary>
-    public class clsOrdemProducaoItemProcedimento : clsBase {
+    public partial class clsOrdemProducaoItemProcedimento : clsBase {
         #region "Constantes"
         private const string c_pr_inclui = "pr_segmento_usinagem_ordem_producao_item_procedimento_inclui";
         private const string c_pr_altera = "pr_segmento_usinagem_ordem_producao_item_procedimento_altera";
@@ -22,9 +22,6 @@ namespace lormero.Negocio.Segmento.Usinagem {
         #endregion
                 
         #region "Variáveis"
-        private int v_cd_ordem_producao_item;
-        private int v_cd_maquina;
-        private int v_nr_ordem;
         private DateTime v_dt_inicio;
         private DateTime v_dt_final;
         private int v_nr_quantidade_produzida;
@@ -33,31 +30,11 @@ namespace lormero.Negocio.Segmento.Usinagem {
         #endregion
 
         #region "Propriedades"
-        public int CodigoOrdemProducaoItem { get { return v_cd_ordem_producao_item; } set { v_cd_ordem_producao_item = value; } }
-        public int CodigoMaquina { get { return v_cd_maquina; } set { v_cd_maquina = value; } }
-        public int Ordem { get { return v_nr_ordem; } set { v_nr_ordem = value; } }
         public DateTime DataInicio { get { return v_dt_inicio; } set { v_dt_inicio = value; } }
         public DateTime DataFinal { get { return v_dt_final; } set { v_dt_final = value; } }
         public int QuantidadeProduzida { get { return v_nr_quantidade_produzida; } set { v_nr_quantidade_produzida = value; } }
         public bool Segmentacao { get { return v_fg_segmentacao; } set { v_fg_segmentacao = value; } }
         public int Lote { get { return v_nr_lote; } set { v_nr_lote = value; } }
-        #endregion
-
-        #region "Construtores"
-        /// <summary>
-        /// Every field starts at its "not set" value, so a fresh instance sends NULL for anything
-        /// the caller does not assign.
-        /// </summary>
-        public clsOrdemProducaoItemProcedimento() {
-            v_cd_ordem_producao_item = Int32.MinValue;
-            v_cd_maquina = Int32.MinValue;
-            v_nr_ordem = Int32.MinValue;
-            v_dt_inicio = DateTime.MinValue;
-            v_dt_final = DateTime.MinValue;
-            v_nr_quantidade_produzida = Int32.MinValue;
-            v_fg_segmentacao = false;
-            v_nr_lote = Int32.MinValue;            
-        }
         #endregion
 
         #region "Métodos"

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Data.SqlClient;
 using lormero.AcessoDados;
@@ -12,7 +13,7 @@ namespace lormero.Negocio.Segmento.Usinagem
     /// One machining step of a production-order item: the machine, its position in the sequence and
     /// the procedure text.
     /// </summary>
-    public class clsOrdemProducaoItemProcedimento : clsBase
+    public partial class clsOrdemProducaoItemProcedimento : clsBase
     {
         #region Propriedades
 
@@ -82,6 +83,11 @@ namespace lormero.Negocio.Segmento.Usinagem
             v_ds_maquina = string.Empty;
             v_ds_procedimento = string.Empty;
             v_cd_projeto_desenvolvimento = int.MinValue;
+            v_dt_inicio = DateTime.MinValue;
+            v_dt_final = DateTime.MinValue;
+            v_nr_quantidade_produzida = Int32.MinValue;
+            v_fg_segmentacao = false;
+            v_nr_lote = Int32.MinValue;
         }
 
         /// <summary>
@@ -89,6 +95,7 @@ namespace lormero.Negocio.Segmento.Usinagem
         /// helpers in clsBase.
         /// </summary>
         public clsOrdemProducaoItemProcedimento(DataRow drOrdemProducaoItemProcedimento)
+            : this()
         {
 
             v_cd_ordem_producao_item = CarregaDataRowInt(drOrdemProducaoItemProcedimento, "cd_ordem_producao_item");
@@ -105,11 +112,17 @@ namespace lormero.Negocio.Segmento.Usinagem
         #region GerarXml
 
         /// <summary>
-        /// Writes nothing, so these steps add no element to a parent XML built through this call.
+        /// Writes the step as one element of the parent XML.
         /// </summary>
         public void GerarXml(XmlWriter writer)
         {
-
+            writer.WriteStartElement("dado_ordem_producao_item_procedimento");
+            clsUtil.EscreverAtributo(writer, "cd_ordem_producao_item", v_cd_ordem_producao_item);
+            clsUtil.EscreverAtributo(writer, "cd_maquina", v_cd_maquina);
+            clsUtil.EscreverAtributo(writer, "nr_ordem", v_nr_ordem);
+            clsUtil.EscreverAtributo(writer, "ds_procedimento", v_ds_procedimento);
+            clsUtil.EscreverAtributo(writer, "cd_projeto_desenvolvimento", v_cd_projeto_desenvolvimento);
+            writer.WriteEndElement();
         }
         #endregion
 

@@ -1,0 +1,116 @@
+-- Production, stock, quality, WMS, machines, samples (PRD6-PRD11, PRD13-PRD15). Columns are named as the XML
+-- attributes the classes write (pr_xml_linha_grava copies an element's attributes into the columns of the same
+-- name); child tables carry an id_linha key.
+
+-- Stock (PRD7). One balance row per product or raw material and inventory; one row per movement, with every
+-- attribute the movement writers (clsEstoque and its segment overrides, purchase receipts) send.
+-- ind_movimentacao: 0 = entry, 1 = exit.
+DROP TABLE IF EXISTS tb_estoque;
+CREATE TABLE tb_estoque (
+  cd_estoque INT AUTO_INCREMENT PRIMARY KEY,
+  cd_produto INT NULL,
+  cd_materia_prima INT NULL,
+  cd_inventario INT NULL,
+  nr_quantidade_atual DECIMAL(18,4) NOT NULL DEFAULT 0,
+  dt_alteracao DATETIME NULL,
+  KEY (cd_produto), KEY (cd_materia_prima)
+);
+
+DROP TABLE IF EXISTS tb_estoque_movimentacao;
+CREATE TABLE tb_estoque_movimentacao (
+  cd_estoque_movimentacao INT AUTO_INCREMENT PRIMARY KEY,
+  cd_estoque INT NULL,
+  dt_movimentacao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  cd_usuario_inclusao INT NULL,
+  cd_produto INT NULL,
+  cd_materia_prima INT NULL,
+  ds_codigo_barras VARCHAR(50) NULL,
+  cd_pedido_compra INT NULL,
+  cd_pedido_venda INT NULL,
+  cd_requisicao_almoxarifado INT NULL,
+  ind_movimentacao INT NULL,
+  nr_quantidade DECIMAL(18,4) NULL,
+  nr_saldo DECIMAL(18,4) NULL,
+  vlr_valor_unitario DECIMAL(18,4) NULL,
+  vlr_custo_unitario DECIMAL(18,4) NULL,
+  ds_NF VARCHAR(50) NULL,
+  nr_lote VARCHAR(50) NULL,
+  nr_codigo_if VARCHAR(50) NULL,
+  ds_laudo VARCHAR(200) NULL,
+  dt_fabricacao DATETIME NULL,
+  dt_validade DATETIME NULL,
+  nr_analise_densidade_maxima DECIMAL(18,4) NULL,
+  nr_analise_densidade_minima DECIMAL(18,4) NULL,
+  nr_analise_densidade_resultado DECIMAL(18,4) NULL,
+  nr_analise_refracao_minima DECIMAL(18,4) NULL,
+  nr_analise_refracao_maxima DECIMAL(18,4) NULL,
+  nr_analise_refracao_resultado DECIMAL(18,4) NULL,
+  ds_analise_ctrl_olfativo_resultado VARCHAR(200) NULL,
+  nr_dureza_minima DECIMAL(18,4) NULL,
+  nr_dureza_maxima DECIMAL(18,4) NULL,
+  nr_dureza_resultado DECIMAL(18,4) NULL,
+  nr_condutividade_minima DECIMAL(18,4) NULL,
+  nr_condutividade_maxima DECIMAL(18,4) NULL,
+  nr_condutividade_resultado DECIMAL(18,4) NULL,
+  ds_dimensional_resultado VARCHAR(200) NULL,
+  ds_observacoes VARCHAR(1000) NULL,
+  cd_ingrediente INT NULL,
+  nr_codigo_materia_prima_fornecedor VARCHAR(50) NULL,
+  ds_materia_prima_fornecedor VARCHAR(200) NULL,
+  nr_classificacao_fiscal VARCHAR(20) NULL,
+  nr_situacao_tributaria VARCHAR(10) NULL,
+  cd_ordem_producao INT NULL,
+  cd_ordem_producao_item INT NULL,
+  cd_cores INT NULL,
+  cd_reserva_materia_prima INT NULL,
+  fg_amostra TINYINT(1) NOT NULL DEFAULT 0,
+  ind_movimentacao_quantidade_liberada_qualidade TINYINT(1) NOT NULL DEFAULT 0,
+  cd_pedido_compra_materia_prima INT NULL,
+  cd_pedido_compra_produto INT NULL,
+  vlr_frete DECIMAL(18,4) NULL,
+  fg_ecommerce TINYINT(1) NOT NULL DEFAULT 0,
+  fg_segregado TINYINT(1) NOT NULL DEFAULT 0,
+  ds_local VARCHAR(100) NULL,
+  cd_operacao_fiscal INT NULL,
+  cd_icms_origem_mercadoria INT NULL,
+  nr_icms DECIMAL(18,4) NULL,
+  nr_ipi DECIMAL(18,4) NULL,
+  vlr_ipi DECIMAL(18,4) NULL,
+  vlr_icms DECIMAL(18,4) NULL,
+  vlr_icms_st DECIMAL(18,4) NULL,
+  vlr_base_calculo_icms_st DECIMAL(18,4) NULL,
+  nr_perc_pis DECIMAL(18,4) NULL,
+  vlr_pis DECIMAL(18,4) NULL,
+  nr_perc_cofins DECIMAL(18,4) NULL,
+  vlr_cofins DECIMAL(18,4) NULL,
+  nr_fci VARCHAR(50) NULL,
+  ind_servico INT NULL,
+  cd_inventario_origem INT NULL,
+  cd_inventario_destino INT NULL,
+  cd_inventario INT NULL,
+  cd_empresa_destino INT NULL,
+  cd_motivo_ajuste_inventario INT NULL,
+  cd_cliente INT NULL,
+  cd_fornecedor INT NULL,
+  cd_ordem_servico INT NULL,
+  nr_posicao_ordem_producao INT NULL,
+  nr_codigo_certificado VARCHAR(50) NULL,
+  cd_unidade_medida INT NULL,
+  ds_unidade_medida VARCHAR(50) NULL,
+  ind_movimentacao_producao INT NULL,
+  cd_wms_endereco INT NULL,
+  KEY (cd_estoque), KEY (cd_produto), KEY (cd_materia_prima), KEY (nr_lote)
+);
+
+-- Transfers between inventories (clsEstoque.Transfere): one header, its movements carry the code.
+DROP TABLE IF EXISTS tb_transferencia;
+CREATE TABLE tb_transferencia (
+  cd_transferencia INT AUTO_INCREMENT PRIMARY KEY,
+  cd_inventario_origem INT NULL,
+  cd_inventario_destino INT NULL,
+  ds_segmento_empresa VARCHAR(50) NULL,
+  fg_materia_prima TINYINT(1) NOT NULL DEFAULT 0,
+  cd_ordem_producao INT NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
