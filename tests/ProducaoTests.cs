@@ -1,7 +1,9 @@
 using System;
 using System.Data;
 using Xunit;
+using Autopeca = lormero.Negocio.Segmento.Autopeca;
 using Terceirista = lormero.Negocio.Segmento.Terceirista;
+using TratamentoTermico = lormero.Negocio.Segmento.TratamentoTermico;
 using Tinta = lormero.Negocio.Segmento.Tinta;
 
 namespace lormero.Negocio.Tests
@@ -21,6 +23,144 @@ namespace lormero.Negocio.Tests
         private static decimal Saldo(DataTable saldos)
         {
             return Convert.ToDecimal(((DataRow)Assert.Single(saldos.Rows))["nr_quantidade_atual"]);
+        }
+
+        private static int NovoCliente(string razao)
+        {
+            return new clsCliente { RazaoSocial = razao, CNPJ = DateTime.Now.Ticks.ToString().Substring(4, 14), CodigoUsuario = 1 }.Inserir();
+        }
+
+        private static DataTable Produtos(params object[] produtoQuantidade)
+        {
+            DataTable produtos = new DataTable();
+            produtos.Columns.Add("cd_produto", typeof(int));
+            produtos.Columns.Add("nr_quantidade", typeof(decimal));
+            for (int i = 0; i < produtoQuantidade.Length; i += 2)
+                produtos.Rows.Add(produtoQuantidade[i], produtoQuantidade[i + 1]);
+            return produtos;
+        }
+
+        // PRD6: an order with two items built from a sales order is saved, loaded, searched and its quantities
+        // calculated; loaded as Terceirista, an item is weighed, its lots returned and it is split; an Autopeca item
+        // keeps the lots used of its raw materials.
+        [Fact]
+        public void OrdemProducaoDoPedidoComPesagemLoteEPartilha()
+        {
+            Sessao.Executar(() =>
+            {
+                int cliente = NovoCliente("Tintas do Vale Ltda");
+                int verniz = NovoProduto("Verniz Marítimo"), selador = NovoProduto("Selador Acrílico");
+                Terceirista.clsPedidoVenda pedido = new Terceirista.clsPedidoVenda { CodigoCliente = cliente, StatusPedidoVenda = clsPedidoVenda.eStatusPedidoVenda.Analise };
+                foreach (int produto in new[] { verniz, selador })
+                {
+                    Terceirista.clsPedidoVendaProduto linha = new Terceirista.clsPedidoVendaProduto { Quantidade = 5m, ValorUnitario = 20m };
+                    linha.Produto.CodigoProduto = produto;
+                    pedido.PedidoVendaProduto.Add(linha);
+                }
+                int pv = pedido.Inserir(1);
+                new clsEstoque { CodigoProduto = verniz, TipoMovimentacao = 0, Quantidade = 3m }.Movimenta(1);
+
+                DataTable calculo = new clsOrdemProducao().CalculaQuantidade(Produtos(verniz, 5m, selador, 2m), string.Empty);
+                Assert.Equal(2m, calculo.Rows[0]["nr_quantidade_produzir"]);
+                Assert.Equal(2m, calculo.Rows[1]["nr_quantidade_produzir"]);
+
+                clsOrdemProducao op = new clsOrdemProducao { DataSaida = new DateTime(2030, 2, 1) };
+                op.OrdemProducaoItem.Add(0, new clsOrdemProducaoItem { CodigoPedidoVenda = pv, CodigoProduto = verniz, Quantidade = 5m });
+                op.OrdemProducaoItem.Add(1, new clsOrdemProducaoItem { CodigoPedidoVenda = pv, CodigoProduto = selador, Quantidade = 2m });
+                int cdOp = op.Inserir(1, 0);
+                clsOrdemProducao lida = new clsOrdemProducao();
+                lida.Carregar(cdOp);
+                Assert.Equal(pv, lida.CodigoPedidoVenda);
+                Assert.Equal("Tintas do Vale Ltda", lida.RazaoSocialCliente);
+                Assert.Equal(2, lida.Produtos.Rows.Count);
+                Assert.Equal(cdOp, Convert.ToInt32(((DataRow)Assert.Single(new clsOrdemProducao().Pesquisar(cliente, int.MinValue, int.MinValue, true).Rows))["cd_ordem_producao"]));
+                // The order now makes what the stock lacked.
+                Assert.Equal(0m, new clsOrdemProducao().CalculaQuantidade(Produtos(verniz, 5m), string.Empty).Rows[0]["nr_quantidade_produzir"]);
+
+                Terceirista.clsOrdemProducao terceirista = new Terceirista.clsOrdemProducao();
+                terceirista.Carregar(cdOp);
+                Terceirista.clsOrdemProducaoItem item = terceirista.OrdemProducaoItem[0];
+                Assert.Equal(verniz, item.CodigoProduto);
+                DataTable pesos = item.dtPesagemEnvaseEmbalagem;
+                foreach (string coluna in new[] { "cd_ordem_producao_item_controle_pesagem_envase", "nr_peso_embalagem1", "nr_peso_embalagem2", "nr_peso_embalagem3" })
+                    pesos.Columns.Add(coluna);
+                pesos.Rows.Add("0", "1.02", "1.01", "1.03");
+                item.Tempo1 = "08:15";
+                item.AtualizarPesagem(1, item.CodigoOrdemProducaoItem);
+                Terceirista.clsOrdemProducaoItem pesado = new Terceirista.clsOrdemProducaoItem();
+                pesado.Carregar(item.CodigoOrdemProducaoItem);
+                Assert.Equal(1.02m, ((DataRow)Assert.Single(pesado.dtPesagemEnvaseEmbalagem.Rows))["nr_peso_embalagem1"]);
+                Assert.Equal("08:15", pesado.Tempo1);
+
+                int resina = NovaMateriaPrima("Resina de Poliuretano");
+                new clsEstoque { CodigoMateriaPrima = resina, TipoMovimentacao = 0, Quantidade = 10m, NumeroLote = "R-2", DataValidade = new DateTime(2031, 3, 1) }.Movimenta(1);
+                new clsEstoque { CodigoMateriaPrima = resina, TipoMovimentacao = 0, Quantidade = 4m, NumeroLote = "R-1", DataValidade = new DateTime(2030, 3, 1) }.Movimenta(1);
+                Assert.Equal("R-1**01/03/2030**4.0000#R-2**01/03/2031**2.0000", item.RetornaLote(int.MinValue, resina, int.MinValue, 6m, cdOp));
+
+                item.PartilharOrdemProducaoItem(item.CodigoOrdemProducaoItem, 2, 3m);
+                DataTable itens = terceirista.PesquisarPCP(cdOp, false, string.Empty, 10, 1, string.Empty, false, int.MinValue, int.MinValue, string.Empty, DateTime.MinValue, DateTime.MinValue).Tables[0];
+                Assert.Equal(new object[] { 3m, 2m, 2m }, new[] { itens.Rows[0]["nr_quantidade"], itens.Rows[1]["nr_quantidade"], itens.Rows[2]["nr_quantidade"] });
+                Assert.Equal(verniz, itens.Rows[2]["cd_produto"]);
+
+                // An Autopeca item with two raw materials: the lot used of the first is saved and read back.
+                DataTable ingredientes = new DataTable();
+                foreach (string coluna in new[] { "cd_materia_prima", "nr_quantidade", "nr_lote", "fg_pesado", "nr_perc_materia_prima", "cd_formulacao" })
+                    ingredientes.Columns.Add(coluna);
+                int pigmento = NovaMateriaPrima("Pigmento Azul");
+                ingredientes.Rows.Add(resina, "3", "", "0", "60", DBNull.Value);
+                ingredientes.Rows.Add(pigmento, "2", "", "0", "40", DBNull.Value);
+                clsOrdemProducao op2 = new clsOrdemProducao();
+                op2.OrdemProducaoItem.Add(0, new clsOrdemProducaoItem { CodigoProduto = verniz, Quantidade = 5m, Ingredientes = ingredientes });
+                int cdItem = Convert.ToInt32(new Terceirista.clsOrdemProducao().PesquisarOP(op2.Inserir(1, 0), int.MinValue).Tables[1].Rows[0]["cd_ordem_producao_item"]);
+                Autopeca.clsOrdemProducaoItem autopeca = new Autopeca.clsOrdemProducaoItem();
+                autopeca.Carregar(cdItem);
+                Assert.Equal(2, autopeca.OrdemProducaoItemMateriaPrima.Count);
+                autopeca.OrdemProducaoItemMateriaPrima[0].LoteUtilizado = "R-1";
+                autopeca.OrdemProducaoItemMateriaPrima[0].QuantidadeUtilizada = "3";
+                autopeca.Alterar(1, false);
+                Autopeca.clsOrdemProducaoItem relida = new Autopeca.clsOrdemProducaoItem();
+                relida.Carregar(cdItem);
+                Assert.Equal("R-1", relida.OrdemProducaoItemMateriaPrima[0].LoteUtilizado);
+                Assert.Equal("3", relida.OrdemProducaoItemMateriaPrima[0].QuantidadeUtilizada);
+                Assert.Equal(resina, relida.OrdemProducaoItemMateriaPrima[0].CodigoMateriaPrima);
+            });
+        }
+
+        // PRD6: a heat-treatment service order saved, loaded, found and cancelled once; an MRP of two products calculated
+        // against the stock and saved.
+        [Fact]
+        public void OrdemServicoTratamentoTermicoEMrp()
+        {
+            Sessao.Executar(() =>
+            {
+                int cliente = NovoCliente("Forjados Paulista Ltda");
+                int eixo = NovoProduto("Eixo Temperado"), bucha = NovoProduto("Bucha Cementada");
+                TratamentoTermico.clsOrdemServico os = new TratamentoTermico.clsOrdemServico { CodigoProduto = eixo, CodigoCliente = cliente, NFCliente = 4512, Quantidade = 100m, Peso = 25.5m };
+                int cdOs = os.Inserir(1, true);
+                TratamentoTermico.clsOrdemServico lida = new TratamentoTermico.clsOrdemServico();
+                lida.CarregarItem(cdOs);
+                Assert.Equal(100m, lida.Quantidade);
+                Assert.Equal(4512, lida.NFCliente);
+                Assert.Equal(os.NumeroOrdemProducao, lida.NumeroOrdemProducao);
+                lida.Carregar(cdOs);
+                Assert.Equal("Forjados Paulista Ltda", lida.RazaoSocialCliente);
+                Assert.Single(new TratamentoTermico.clsOrdemServico().Pesquisar(cliente, int.MinValue, false, os.NumeroOrdemProducao, int.MinValue, int.MinValue, int.MinValue, 1, 10, string.Empty).Tables[0].Rows);
+                Assert.Equal(1, lida.Cancela(os.NumeroOrdemProducao));
+                Assert.Equal(0, lida.Cancela(os.NumeroOrdemProducao));
+
+                new clsEstoque { CodigoProduto = eixo, TipoMovimentacao = 0, Quantidade = 4m }.Movimenta(1);
+                clsMRP2 mrp = new clsMRP2 { DescMRP2 = "Semana 12", TipoInclusao = clsMRP2.eTipoInclusaoMRP.Avulso };
+                mrp.MRPProduto.Add(new clsMRP2Produto { CodigoProduto = eixo, QuantidadeSolicitada = 10m });
+                mrp.MRPProduto.Add(new clsMRP2Produto { CodigoProduto = bucha, QuantidadeSolicitada = 3m });
+                DataTable calculo = mrp.Calcula(int.MinValue, 0, true, true, false, false, false, false).Tables[0];
+                Assert.Equal(6m, calculo.Rows[0]["nr_quantidade_produzir"]);
+                Assert.Equal(3m, calculo.Rows[1]["nr_quantidade_produzir"]);
+                int cdMrp = mrp.Inserir(1, true, false, false, true, true, false, false, false, false);
+                clsMRP2 lido = new clsMRP2();
+                lido.Carregar(cdMrp);
+                Assert.Equal("Semana 12", lido.DescMRP2);
+                Assert.Equal(2, lido.Pesquisar(cdMrp, string.Empty, 0, int.MinValue).Tables[1].Rows.Count);
+            });
         }
 
         // PRD7: a product and a raw material with lots moved in and out, their balances searched, a lot suggested

@@ -173,19 +173,10 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_retornar_estoque_movimentacao_sugestao_lotes(IN p_cd_produto INT, IN p_cd_materia_prima INT,
   IN p_nr_quantidade DECIMAL(18,4), IN p_cd_inventario INT, IN p_fg_relatorio TINYINT(1))
 BEGIN
-  DECLARE v_sep VARCHAR(2) DEFAULT IF((SELECT UPPER(ds_segmento_empresa) FROM tb_configuracao_2 LIMIT 1) = 'TERCEIRISTA', '**', '|');
-  SELECT IFNULL(GROUP_CONCAT(CONCAT(l.nr_lote, v_sep, IFNULL(DATE_FORMAT(l.dt_validade, '%d/%m/%Y'), ''), v_sep,
-           CAST(LEAST(l.nr_quantidade, p_nr_quantidade - l.anterior) AS DECIMAL(18,4)))
-           ORDER BY l.ordem SEPARATOR '#'), '') AS ds_lotes
-    FROM (SELECT s.*, IFNULL(SUM(s.nr_quantidade) OVER (ORDER BY s.ordem ROWS BETWEEN UNBOUNDED PRECEDING AND 1 PRECEDING), 0) AS anterior
-            FROM (SELECT m.nr_lote, MAX(m.dt_validade) AS dt_validade, SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade) AS nr_quantidade,
-                         ROW_NUMBER() OVER (ORDER BY MAX(m.dt_validade) IS NULL, MAX(m.dt_validade), MIN(m.cd_estoque_movimentacao)) AS ordem
-                    FROM tb_estoque_movimentacao m
-                   WHERE m.cd_produto <=> p_cd_produto AND m.cd_materia_prima <=> p_cd_materia_prima AND m.nr_lote IS NOT NULL
-                     AND (p_cd_inventario IS NULL OR m.cd_inventario = p_cd_inventario)
-                   GROUP BY m.nr_lote
-                  HAVING SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade) > 0) s) l
-   WHERE l.anterior < p_nr_quantidade;
+  DECLARE v_lotes LONGTEXT;
+  CALL pr_estoque_lotes_sugeridos(p_cd_produto, p_cd_materia_prima, p_nr_quantidade, p_cd_inventario,
+    IF((SELECT UPPER(ds_segmento_empresa) FROM tb_configuracao_2 LIMIT 1) = 'TERCEIRISTA', '**', '|'), v_lotes);
+  SELECT v_lotes AS ds_lotes;
 END$$
 
 -- clsEstoque.Transfere: each line leaves the origin inventory and enters the destination one.
@@ -230,6 +221,655 @@ BEGIN
     FROM tb_transferencia t
     JOIN tb_estoque_movimentacao m ON m.ds_observacoes = CONCAT('Transferência ', t.cd_transferencia) AND m.ind_movimentacao = 0
    WHERE t.cd_transferencia = p_cd_transferencia;
+END$$
+
+-- ===================================================================== production orders (PRD6)
+
+-- 'L1|L2' and '5|3' -> 'L1||5#L2||3' (ds_lotes of a raw-material line).
+CREATE OR REPLACE PROCEDURE pr_lotes_juntar(IN p_lotes VARCHAR(1000), IN p_quantidades VARCHAR(1000), OUT p_ds_lotes VARCHAR(1000))
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IF(IFNULL(p_lotes, '') = '', 0, LENGTH(p_lotes) - LENGTH(REPLACE(p_lotes, '|', '')) + 1);
+  SET p_ds_lotes = NULL;
+  WHILE i <= n DO
+    SET p_ds_lotes = CONCAT_WS('#', p_ds_lotes, CONCAT(SUBSTRING_INDEX(SUBSTRING_INDEX(p_lotes, '|', i), '|', -1), '||',
+      IFNULL(SUBSTRING_INDEX(SUBSTRING_INDEX(p_quantidades, '|', i), '|', -1), '')));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+-- Saves the raw-material lines of one item element (replacing the ones it had) when the element has any; the lots
+-- used (ds_lote_utilizado, ds_quantidade_utilizado) are kept in ds_lotes.
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_materia_prima_grava(IN p_xml LONGTEXT, IN p_item VARCHAR(300), IN p_cd_item INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, CONCAT('count(', p_item, '/dado_ordem_producao_item_materia_prima)'));
+  DECLARE v_caminho VARCHAR(400);
+  DECLARE v_lotes VARCHAR(1000);
+  DECLARE v_primeira INT;
+  IF n > 0 THEN
+    CALL pr_xml_linhas_grava(p_xml, CONCAT(p_item, '/dado_ordem_producao_item_materia_prima'), 'tb_ordem_producao_item_materia_prima',
+      'cd_ordem_producao_item', p_cd_item);
+    SELECT MIN(id_linha) INTO v_primeira FROM tb_ordem_producao_item_materia_prima WHERE cd_ordem_producao_item = p_cd_item;
+    WHILE i <= n DO
+      SET v_caminho = CONCAT(p_item, '/dado_ordem_producao_item_materia_prima[', i, ']');
+      IF ExtractValue(p_xml, CONCAT(v_caminho, '/@ds_lote_utilizado')) <> '' THEN
+        CALL pr_lotes_juntar(ExtractValue(p_xml, CONCAT(v_caminho, '/@ds_lote_utilizado')),
+          ExtractValue(p_xml, CONCAT(v_caminho, '/@ds_quantidade_utilizado')), v_lotes);
+        UPDATE tb_ordem_producao_item_materia_prima SET ds_lotes = v_lotes WHERE id_linha = v_primeira + i - 1;
+      END IF;
+      SET i = i + 1;
+    END WHILE;
+  END IF;
+END$$
+
+-- Saves one item element: updates the item it names (cd_ordem_producao_item) or adds it to the order.
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_grava(IN p_xml LONGTEXT, IN p_item VARCHAR(300), IN p_cd_ordem_producao INT,
+  IN p_cd_usuario INT, OUT p_cd_item INT)
+BEGIN
+  SET p_cd_item = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@cd_ordem_producao_item')), '');
+  IF p_cd_item IS NULL THEN
+    INSERT INTO tb_ordem_producao_item (cd_ordem_producao, cd_usuario_inclusao) VALUES (p_cd_ordem_producao, p_cd_usuario);
+    SET p_cd_item = LAST_INSERT_ID();
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, p_item, 'tb_ordem_producao_item', 'cd_ordem_producao_item', p_cd_item);
+  UPDATE tb_ordem_producao_item SET cd_ordem_producao = IFNULL(p_cd_ordem_producao, cd_ordem_producao)
+   WHERE cd_ordem_producao_item = p_cd_item;
+  CALL pr_ordem_producao_item_materia_prima_grava(p_xml, p_item, p_cd_item);
+  IF ExtractValue(p_xml, CONCAT('count(', p_item, '/dado_ordem_producao_item_volume)')) > 0 THEN
+    CALL pr_xml_linhas_grava(p_xml, CONCAT(p_item, '/dado_ordem_producao_item_volume'), 'tb_ordem_producao_item_volume',
+      'cd_ordem_producao_item', p_cd_item);
+  END IF;
+END$$
+
+-- Saves an order document of any segment: the header (dado_ordem_producao) and every dado_ordem_producao_item
+-- under it. A header without cd_ordem_producao is a new order; with p_fg_por_produto each item gets an order of
+-- its own. The order takes its sales order from the header or from its first item.
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_fg_por_produto INT,
+  OUT p_cd_ordem_producao INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/descendant::dado_ordem_producao_item)');
+  DECLARE v_cd_op, v_cd_item INT;
+  SET p_cd_ordem_producao = NULLIF(ExtractValue(p_xml, '/descendant::dado_ordem_producao[1]/@cd_ordem_producao'), '');
+  IF p_cd_ordem_producao IS NULL THEN
+    INSERT INTO tb_ordem_producao (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET p_cd_ordem_producao = LAST_INSERT_ID();
+  ELSE
+    UPDATE tb_ordem_producao SET cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW() WHERE cd_ordem_producao = p_cd_ordem_producao;
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, '/descendant::dado_ordem_producao[1]', 'tb_ordem_producao', 'cd_ordem_producao', p_cd_ordem_producao);
+  UPDATE tb_ordem_producao SET cd_pedido_venda = IFNULL(cd_pedido_venda,
+           NULLIF(ExtractValue(p_xml, '/descendant::dado_ordem_producao_item[1]/@cd_pedido_venda'), ''))
+   WHERE cd_ordem_producao = p_cd_ordem_producao;
+  SET v_cd_op = p_cd_ordem_producao;
+  WHILE i <= n DO
+    IF IFNULL(p_fg_por_produto, 0) = 1 AND i > 1 THEN
+      INSERT INTO tb_ordem_producao (cd_pedido_venda, dt_pedido, dt_saida, ds_observacao, cd_unidade_medida, nr_quantidade_embalagem, cd_usuario_inclusao)
+      SELECT cd_pedido_venda, dt_pedido, dt_saida, ds_observacao, cd_unidade_medida, nr_quantidade_embalagem, p_cd_usuario
+        FROM tb_ordem_producao WHERE cd_ordem_producao = p_cd_ordem_producao;
+      SET v_cd_op = LAST_INSERT_ID();
+    END IF;
+    CALL pr_ordem_producao_item_grava(p_xml, CONCAT('/descendant::dado_ordem_producao_item[', i, ']'), v_cd_op, p_cd_usuario, v_cd_item);
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_fg_por_produto INT)
+BEGIN
+  DECLARE v_cd INT;
+  CALL pr_ordem_producao_grava(p_xml, p_cd_usuario, p_fg_por_produto, v_cd);
+  SELECT v_cd AS cd_ordem_producao;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_ordem_producao_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_fg_por_produto INT)
+BEGIN
+  CALL pr_ordem_producao_inclui(p_xml, p_cd_usuario, p_fg_por_produto);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_ordem_producao_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_fg_por_produto INT)
+BEGIN
+  CALL pr_ordem_producao_inclui(p_xml, p_cd_usuario, p_fg_por_produto);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT;
+  CALL pr_ordem_producao_grava(p_xml, p_cd_usuario, 0, v_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_ordem_producao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_ordem_producao_altera(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_ordem_producao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_ordem_producao_altera(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_ordem_producao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_ordem_producao_altera(p_xml, p_cd_usuario);
+END$$
+
+-- Orders with their sales order, client and the count of items not finished.
+CREATE OR REPLACE VIEW vw_ordem_producao AS
+SELECT op.*, pv.cd_cliente, c.ds_razao_social AS ds_razao_social_cliente, pv.cd_executivo_conta,
+       CAST(NULL AS CHAR(200)) AS ds_razao_social_executivo_conta, CAST(NULL AS CHAR(50)) AS ds_unidade_medida, pv.dt_entrega,
+       CAST((SELECT COUNT(*) FROM tb_ordem_producao_item i WHERE i.cd_ordem_producao = op.cd_ordem_producao AND i.fg_finalizado <> 2) AS INT) AS nr_itens_abertos
+  FROM tb_ordem_producao op
+  LEFT JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = op.cd_pedido_venda
+  LEFT JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente$$
+
+-- clsOrdemProducao.Pesquisar (p_cd_ordem_producao null) and Carregar (only p_cd_ordem_producao): the orders, or the
+-- order and its products.
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_seleciona(IN p_cd_cliente INT, IN p_cd_executivo_conta INT, IN p_cd_ordem_producao_pesq INT,
+  IN p_fg_incompleta TINYINT(1), IN p_cd_ordem_producao INT)
+BEGIN
+  SELECT v.* FROM vw_ordem_producao v
+   WHERE v.fg_cancelado = 0
+     AND (p_cd_ordem_producao IS NULL OR v.cd_ordem_producao = p_cd_ordem_producao)
+     AND (p_cd_ordem_producao_pesq IS NULL OR v.cd_ordem_producao = p_cd_ordem_producao_pesq)
+     AND (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente)
+     AND (p_cd_executivo_conta IS NULL OR v.cd_executivo_conta = p_cd_executivo_conta)
+     AND (IFNULL(p_fg_incompleta, 0) = 0 OR v.nr_itens_abertos > 0)
+   ORDER BY v.cd_ordem_producao DESC;
+  IF p_cd_ordem_producao IS NOT NULL THEN
+    SELECT i.cd_ordem_producao_item, i.cd_produto, p.nr_codigo_produto, p.ds_produto, i.nr_quantidade, i.nr_quantidade_produzida,
+           i.nr_lote, i.fg_finalizado, i.cd_pedido_venda
+      FROM tb_ordem_producao_item i LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+     WHERE i.cd_ordem_producao = p_cd_ordem_producao ORDER BY i.cd_ordem_producao_item;
+  END IF;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_ordem_producao_seleciona(IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_cd_ordem_producao_pesq INT, IN p_fg_incompleta TINYINT(1), IN p_cd_ordem_producao INT)
+BEGIN
+  CALL pr_ordem_producao_seleciona(p_cd_cliente, p_cd_executivo_conta, p_cd_ordem_producao_pesq, p_fg_incompleta, p_cd_ordem_producao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_seleciona_paginada(IN p_cd_cliente INT, IN p_cd_executivo_conta INT, IN p_cd_ordem_producao_pesq INT,
+  IN p_fg_incompleta TINYINT(1), IN p_cd_ordem_producao INT, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT v.* FROM vw_ordem_producao v
+   WHERE v.fg_cancelado = 0
+     AND (p_cd_ordem_producao_pesq IS NULL OR v.cd_ordem_producao = p_cd_ordem_producao_pesq)
+     AND (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente)
+     AND (p_cd_executivo_conta IS NULL OR v.cd_executivo_conta = p_cd_executivo_conta)
+     AND (IFNULL(p_fg_incompleta, 0) = 0 OR v.nr_itens_abertos > 0)
+   ORDER BY v.cd_ordem_producao DESC LIMIT v_inicio, v_tamanho;
+END$$
+
+-- Paged search of the segments built on the paint order (order code as text, product code).
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_ordem_producao_seleciona_paginada(IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_cd_ordem_producao_pesq VARCHAR(20), IN p_fg_incompleta TINYINT(1), IN p_cd_ordem_producao INT, IN p_nr_codigo_produto VARCHAR(50),
+  IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT v.* FROM vw_ordem_producao v
+   WHERE v.fg_cancelado = 0
+     AND (p_cd_ordem_producao_pesq IS NULL OR v.cd_ordem_producao = p_cd_ordem_producao_pesq)
+     AND (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente)
+     AND (p_nr_codigo_produto IS NULL OR EXISTS (SELECT 1 FROM tb_ordem_producao_item i JOIN tb_produto p ON p.cd_produto = i.cd_produto
+                                                  WHERE i.cd_ordem_producao = v.cd_ordem_producao AND p.nr_codigo_produto = p_nr_codigo_produto))
+     AND (IFNULL(p_fg_incompleta, 0) = 0 OR v.nr_itens_abertos > 0)
+   ORDER BY v.cd_ordem_producao DESC LIMIT v_inicio, v_tamanho;
+END$$
+
+-- Orders of the segments built on the paint order: the header, then one row per item.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_ordem_producao_seleciona(IN p_cd_ordem_producao INT, IN p_cd_ordem_producao_item INT)
+BEGIN
+  SELECT v.* FROM vw_ordem_producao v WHERE v.cd_ordem_producao = p_cd_ordem_producao;
+  SELECT i.cd_ordem_producao_item, i.cd_produto, p.nr_codigo_produto, p.ds_produto, i.nr_quantidade, i.nr_lote, i.fg_finalizado
+    FROM tb_ordem_producao_item i LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+   WHERE i.cd_ordem_producao = p_cd_ordem_producao
+     AND (p_cd_ordem_producao_item IS NULL OR i.cd_ordem_producao_item = p_cd_ordem_producao_item)
+   ORDER BY i.cd_ordem_producao_item;
+END$$
+
+-- Paint/Autopeca order: header, items, the order's client, packaging (none kept apart).
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_ordem_producao_seleciona(IN p_cd_ordem_producao INT)
+BEGIN
+  CALL pr_segmento_terceirista_ordem_producao_seleciona(p_cd_ordem_producao, NULL);
+  SELECT pv.cd_cliente, c.ds_razao_social FROM tb_ordem_producao op
+    JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = op.cd_pedido_venda JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente
+   WHERE op.cd_ordem_producao = p_cd_ordem_producao;
+  SELECT CAST(NULL AS INT) AS cd_materia_prima, CAST(NULL AS DECIMAL(18,4)) AS nr_quantidade, CAST(NULL AS INT) AS nr_volume FROM DUAL WHERE FALSE;
+END$$
+
+-- Terceirista PCP search (PesquisarPCP): the items with their order, product and quantities.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_ordem_producao_seleciona_paginada(IN p_cd_ordem_producao INT, IN p_fg_incompleta INT,
+  IN p_nr_codigo_produto VARCHAR(50), IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100), IN p_fg_fracionado TINYINT(1),
+  IN p_cd_pedido_venda INT, IN p_cd_categoria_produto INT, IN p_nr_lote VARCHAR(50), IN p_dt_inclusao DATETIME, IN p_dt_inclusao_final DATETIME,
+  IN p_ds_produto VARCHAR(200))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT i.cd_ordem_producao_item, i.cd_ordem_producao, op.cd_pedido_venda, i.cd_produto, p.nr_codigo_produto, p.ds_produto,
+         i.nr_quantidade, i.nr_quantidade_produzida, i.nr_lote, i.fg_finalizado, op.dt_inclusao
+    FROM tb_ordem_producao_item i
+    JOIN tb_ordem_producao op ON op.cd_ordem_producao = i.cd_ordem_producao
+    LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+   WHERE op.fg_cancelado = 0
+     AND (p_cd_ordem_producao IS NULL OR i.cd_ordem_producao = p_cd_ordem_producao)
+     AND (IFNULL(p_fg_incompleta, 0) = 0 OR i.fg_finalizado <> 2)
+     AND (p_nr_codigo_produto IS NULL OR p.nr_codigo_produto = p_nr_codigo_produto)
+     AND (p_cd_pedido_venda IS NULL OR op.cd_pedido_venda = p_cd_pedido_venda)
+     AND (p_cd_categoria_produto IS NULL OR p.cd_categoria = p_cd_categoria_produto)
+     AND (p_nr_lote IS NULL OR i.nr_lote = p_nr_lote)
+     AND (p_dt_inclusao IS NULL OR op.dt_inclusao >= p_dt_inclusao)
+     AND (p_dt_inclusao_final IS NULL OR op.dt_inclusao < p_dt_inclusao_final + INTERVAL 1 DAY)
+     AND (p_ds_produto IS NULL OR p.ds_produto LIKE CONCAT('%', p_ds_produto, '%'))
+   ORDER BY i.cd_ordem_producao_item LIMIT v_inicio, v_tamanho;
+END$$
+
+-- Cancels an order (Tinta.clsOrdemProducao.Cancelar) unless one of its items is finished.
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_ordem_producao_cancela(IN p_cd_ordem_producao INT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_pode TINYINT(1) DEFAULT NOT EXISTS (SELECT 1 FROM tb_ordem_producao_item WHERE cd_ordem_producao = p_cd_ordem_producao AND fg_finalizado = 2);
+  UPDATE tb_ordem_producao SET fg_cancelado = 1, cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW()
+   WHERE cd_ordem_producao = p_cd_ordem_producao AND v_pode;
+  SELECT v_pode AND ROW_COUNT() > 0 AS fg_cancelado;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_ordem_producao_cancela(IN p_cd_ordem_producao INT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_segmento_tinta_ordem_producao_cancela(p_cd_ordem_producao, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_autopeca_ordem_producao_cancela(IN p_cd_ordem_producao INT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_segmento_tinta_ordem_producao_cancela(p_cd_ordem_producao, p_cd_usuario);
+END$$
+
+-- clsOrdemProducao.CalculaQuantidade: for each produto element, the stock (of the inventory when given), the
+-- quantity already in open production orders and what is left to produce.
+CREATE OR REPLACE PROCEDURE pr_calcula_estoque_PCP(IN p_xml LONGTEXT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/produtos/produto)');
+  CREATE OR REPLACE TEMPORARY TABLE tmp_calcula_pcp (nr_ordem INT, cd_produto INT, cd_inventario INT, cd_pedido_venda INT,
+    nr_quantidade DECIMAL(18,4), nr_quantidade_estoque DECIMAL(18,4), nr_quantidade_producao DECIMAL(18,4));
+  WHILE i <= n DO
+    INSERT INTO tmp_calcula_pcp (nr_ordem, cd_produto, cd_inventario, cd_pedido_venda, nr_quantidade) VALUES (i,
+      ExtractValue(p_xml, CONCAT('/xml/produtos/produto[', i, ']/@cd_produto')),
+      NULLIF(ExtractValue(p_xml, CONCAT('/xml/produtos/produto[', i, ']/@cd_inventario')), ''),
+      NULLIF(ExtractValue(p_xml, CONCAT('/xml/produtos/produto[', i, ']/@cd_pedido_venda')), ''),
+      ExtractValue(p_xml, CONCAT('/xml/produtos/produto[', i, ']/@nr_quantidade')));
+    SET i = i + 1;
+  END WHILE;
+  UPDATE tmp_calcula_pcp t
+     SET t.nr_quantidade_estoque = IFNULL((SELECT SUM(s.nr_quantidade_atual) FROM tb_estoque s
+                                            WHERE s.cd_produto = t.cd_produto AND (t.cd_inventario IS NULL OR s.cd_inventario = t.cd_inventario)), 0),
+         t.nr_quantidade_producao = IFNULL((SELECT SUM(oi.nr_quantidade - IFNULL(oi.nr_quantidade_produzida, 0)) FROM tb_ordem_producao_item oi
+                                            JOIN tb_ordem_producao op ON op.cd_ordem_producao = oi.cd_ordem_producao
+                                            WHERE oi.cd_produto = t.cd_produto AND op.fg_cancelado = 0 AND oi.fg_finalizado <> 2), 0);
+  SELECT t.cd_produto, p.nr_codigo_produto, p.ds_produto, t.cd_pedido_venda, t.nr_quantidade, t.nr_quantidade_estoque, t.nr_quantidade_producao,
+         CAST(GREATEST(t.nr_quantidade - t.nr_quantidade_estoque - t.nr_quantidade_producao, 0) AS DECIMAL(18,4)) AS nr_quantidade_produzir
+    FROM tmp_calcula_pcp t LEFT JOIN tb_produto p ON p.cd_produto = t.cd_produto
+   ORDER BY t.nr_ordem;
+  DROP TEMPORARY TABLE tmp_calcula_pcp;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_calcula_estoque_PCP(IN p_xml LONGTEXT)
+BEGIN
+  CALL pr_calcula_estoque_PCP(p_xml);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_calcula_estoque_PCP(IN p_xml LONGTEXT)
+BEGIN
+  CALL pr_calcula_estoque_PCP(p_xml);
+END$$
+
+-- Raw-material lines of an item, with the lots used ('lot||quantity#...').
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_materia_prima_seleciona(IN p_cd_ordem_producao_item INT)
+BEGIN
+  SELECT m.id_linha AS nr_indice, m.cd_ordem_producao_item, m.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima,
+         m.nr_quantidade, m.nr_perc_materia_prima, m.nr_lote, m.ds_lotes, m.ds_lotes_sugerido, m.ind_produto, m.ds_observacao,
+         m.correcao, m.fg_movimentacao, m.cd_inventario
+    FROM tb_ordem_producao_item_materia_prima m LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+   WHERE m.cd_ordem_producao_item = p_cd_ordem_producao_item ORDER BY m.id_linha;
+END$$
+
+CREATE OR REPLACE VIEW vw_ordem_producao_item AS
+SELECT i.*, p.nr_codigo_produto, p.ds_produto, op.dt_saida, op.cd_inventario_sugerido, pv.cd_cliente, c.ds_razao_social, pv.dt_entrega
+  FROM tb_ordem_producao_item i
+  JOIN tb_ordem_producao op ON op.cd_ordem_producao = i.cd_ordem_producao
+  LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+  LEFT JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = IFNULL(i.cd_pedido_venda, op.cd_pedido_venda)
+  LEFT JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente$$
+
+-- Paint item (Autopeca reads it too): the item, its raw materials, then operations, failures, occurrences,
+-- logbook and serial numbers (none kept here).
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_ordem_producao_item_seleciona(IN p_cd_ordem_producao_item INT)
+BEGIN
+  SELECT v.* FROM vw_ordem_producao_item v WHERE v.cd_ordem_producao_item = p_cd_ordem_producao_item;
+  CALL pr_ordem_producao_item_materia_prima_seleciona(p_cd_ordem_producao_item);
+  SELECT CAST(NULL AS INT) AS cd_ordem_producao_item, CAST(NULL AS INT) AS cd_usuario FROM DUAL WHERE FALSE;
+  SELECT CAST(NULL AS INT) AS cd_ordem_producao_item, CAST(NULL AS DATETIME) AS dt_data FROM DUAL WHERE FALSE;
+  SELECT CAST(NULL AS INT) AS cd_ordem_producao_item, CAST(NULL AS DATETIME) AS dt_data FROM DUAL WHERE FALSE;
+  SELECT CAST(NULL AS INT) AS cd_ordem_producao_item, CAST(NULL AS INT) AS cd_usuario FROM DUAL WHERE FALSE;
+  SELECT CAST(NULL AS INT) AS nr_item, CAST(NULL AS CHAR(50)) AS nr_serial_number FROM DUAL WHERE FALSE;
+END$$
+
+-- Saves a paint/Autopeca item document (Tinta.clsOrdemProducaoItem.Alterar).
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_ordem_producao_item_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_fg_modelo_envase TINYINT(1),
+  IN p_fg_fracionamento TINYINT(1), IN p_fg_finalizado_empenho INT)
+BEGIN
+  DECLARE v_cd INT;
+  CALL pr_ordem_producao_item_grava(p_xml, '/xml/dado_ordem_producao_item', NULL, p_cd_usuario, v_cd);
+END$$
+
+-- Terceirista item: the item, raw materials, volumes, procedures, quality, failures, occurrences, logbook, packing weights.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_ordem_producao_item_seleciona(IN p_cd_ordem_producao_item INT)
+BEGIN
+  SELECT v.* FROM vw_ordem_producao_item v WHERE v.cd_ordem_producao_item = p_cd_ordem_producao_item;
+  CALL pr_ordem_producao_item_materia_prima_seleciona(p_cd_ordem_producao_item);
+  SELECT v.cd_ordem_producao_item, v.nr_volume, v.cd_materia_prima, v.nr_peso, v.nr_tara, v.nr_lote, v.nr_quantidade
+    FROM tb_ordem_producao_item_volume v WHERE v.cd_ordem_producao_item = p_cd_ordem_producao_item ORDER BY v.id_linha;
+  SELECT CAST(NULL AS INT) AS cd_ordem_producao_item, CAST(NULL AS INT) AS cd_maquina, CAST(NULL AS INT) AS nr_ordem FROM DUAL WHERE FALSE;
+  SELECT CAST(NULL AS INT) AS cd_qualidade FROM DUAL WHERE FALSE;
+  SELECT CAST(NULL AS INT) AS cd_ordem_producao_item, CAST(NULL AS DATETIME) AS dt_data FROM DUAL WHERE FALSE;
+  SELECT CAST(NULL AS INT) AS cd_ordem_producao_item, CAST(NULL AS DATETIME) AS dt_data FROM DUAL WHERE FALSE;
+  SELECT CAST(NULL AS INT) AS cd_ordem_producao_item, CAST(NULL AS INT) AS cd_usuario FROM DUAL WHERE FALSE;
+  SELECT p.cd_ordem_producao_item_controle_pesagem_envase, p.cd_ordem_producao_item, p.nr_peso_embalagem1, p.nr_peso_embalagem2,
+         p.nr_peso_embalagem3, p.nr_peso_total1, p.nr_peso_total2, p.nr_peso_total3,
+         COALESCE(p.nr_peso_embalagem1, p.nr_peso_embalagem2, p.nr_peso_embalagem3) AS nr_peso_embalagem,
+         COALESCE(p.nr_peso_total1, p.nr_peso_total2, p.nr_peso_total3) AS nr_peso_total
+    FROM tb_ordem_producao_item_controle_pesagem_envase p
+   WHERE p.cd_ordem_producao_item = p_cd_ordem_producao_item ORDER BY p.cd_ordem_producao_item_controle_pesagem_envase;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_ordem_producao_item_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT,
+  IN p_fg_fracionamento TINYINT(1), IN p_fg_finalizado_empenho INT)
+BEGIN
+  DECLARE v_cd INT;
+  CALL pr_ordem_producao_item_grava(p_xml, '/xml/dado_ordem_producao_item', NULL, p_cd_usuario, v_cd);
+END$$
+
+-- Terceirista AtualizarPesagem: the new packing weights and the three weighing times of the item.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_atualiza_pesagem(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_cd_ordem_producao_item INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_pesagem_envase/dado_pesagem_envase_embalagem)');
+  DECLARE v_caminho VARCHAR(200);
+  WHILE i <= n DO
+    SET v_caminho = CONCAT('/xml/dados_pesagem_envase/dado_pesagem_envase_embalagem[', i, ']');
+    INSERT INTO tb_ordem_producao_item_controle_pesagem_envase (cd_ordem_producao_item, nr_peso_embalagem1, nr_peso_embalagem2, nr_peso_embalagem3, cd_usuario_inclusao)
+    VALUES (p_cd_ordem_producao_item, NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@nr_peso_embalagem1')), ''),
+            NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@nr_peso_embalagem2')), ''),
+            NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@nr_peso_embalagem3')), ''), p_cd_usuario);
+    SET i = i + 1;
+  END WHILE;
+  SET i = 1;
+  SET n = ExtractValue(p_xml, 'count(/xml/dados_pesagem_envase/dado_pesagem_envase_total)');
+  WHILE i <= n DO
+    SET v_caminho = CONCAT('/xml/dados_pesagem_envase/dado_pesagem_envase_total[', i, ']');
+    INSERT INTO tb_ordem_producao_item_controle_pesagem_envase (cd_ordem_producao_item, nr_peso_total1, nr_peso_total2, nr_peso_total3, cd_usuario_inclusao)
+    VALUES (p_cd_ordem_producao_item, NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@nr_peso_total1')), ''),
+            NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@nr_peso_total2')), ''),
+            NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@nr_peso_total3')), ''), p_cd_usuario);
+    SET i = i + 1;
+  END WHILE;
+  UPDATE tb_ordem_producao_item
+     SET ds_tempo1 = NULLIF(ExtractValue(p_xml, '/xml/dados_pesagem_envase/dado_pesagem_hora/@ds_tempo_1'), ''),
+         ds_tempo2 = NULLIF(ExtractValue(p_xml, '/xml/dados_pesagem_envase/dado_pesagem_hora/@ds_tempo_2'), ''),
+         ds_tempo3 = NULLIF(ExtractValue(p_xml, '/xml/dados_pesagem_envase/dado_pesagem_hora/@ds_tempo_3'), '')
+   WHERE cd_ordem_producao_item = p_cd_ordem_producao_item;
+END$$
+
+-- The lots of a product or raw material that cover a quantity, oldest validity first: 'lot<sep>validity<sep>quantity#...'.
+CREATE OR REPLACE PROCEDURE pr_estoque_lotes_sugeridos(IN p_cd_produto INT, IN p_cd_materia_prima INT, IN p_nr_quantidade DECIMAL(18,4),
+  IN p_cd_inventario INT, IN p_sep VARCHAR(2), OUT p_ds_lotes LONGTEXT)
+BEGIN
+  SELECT IFNULL(GROUP_CONCAT(CONCAT(l.nr_lote, p_sep, IFNULL(DATE_FORMAT(l.dt_validade, '%d/%m/%Y'), ''), p_sep,
+           CAST(LEAST(l.nr_quantidade, p_nr_quantidade - l.anterior) AS DECIMAL(18,4))) ORDER BY l.ordem SEPARATOR '#'), '')
+    INTO p_ds_lotes
+    FROM (SELECT s.*, IFNULL(SUM(s.nr_quantidade) OVER (ORDER BY s.ordem ROWS BETWEEN UNBOUNDED PRECEDING AND 1 PRECEDING), 0) AS anterior
+            FROM (SELECT m.nr_lote, MAX(m.dt_validade) AS dt_validade, SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade) AS nr_quantidade,
+                         ROW_NUMBER() OVER (ORDER BY MAX(m.dt_validade) IS NULL, MAX(m.dt_validade), MIN(m.cd_estoque_movimentacao)) AS ordem
+                    FROM tb_estoque_movimentacao m
+                   WHERE m.cd_produto <=> p_cd_produto AND m.cd_materia_prima <=> p_cd_materia_prima AND m.nr_lote IS NOT NULL
+                     AND (p_cd_inventario IS NULL OR m.cd_inventario = p_cd_inventario)
+                   GROUP BY m.nr_lote HAVING SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade) > 0) s) l
+   WHERE l.anterior < p_nr_quantidade;
+END$$
+
+-- Terceirista RetornaLote: the lots that cover the quantity used.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_sugestao_lotes_PCP(IN p_cd_produto INT, IN p_cd_materia_prima INT, IN p_cd_inventario INT,
+  IN p_nr_quantidade DECIMAL(18,4), IN p_cd_ordem_producao INT)
+BEGIN
+  DECLARE v_lotes LONGTEXT;
+  CALL pr_estoque_lotes_sugeridos(p_cd_produto, p_cd_materia_prima, p_nr_quantidade, p_cd_inventario, '**', v_lotes);
+  SELECT v_lotes AS ds_lote;
+END$$
+
+-- Terceirista PartilharOrdemProducaoItem: a copy of the item (with its raw materials) takes the split-off quantity
+-- and the item keeps the balance; raw-material quantities follow in proportion.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_ordem_producao_replica_PCP(IN p_cd_ordem_producao_item INT, IN p_nr_quantidade_partilhada INT,
+  IN p_nr_quantidade_saldo DECIMAL(18,4))
+BEGIN
+  DECLARE v_cd INT;
+  INSERT INTO tb_ordem_producao_item (cd_ordem_producao, cd_pedido_venda, cd_produto, nr_quantidade, dt_fabricacao, dt_validade, ds_observacao, cd_usuario_inclusao)
+  SELECT cd_ordem_producao, cd_pedido_venda, cd_produto, p_nr_quantidade_partilhada, dt_fabricacao, dt_validade, ds_observacao, cd_usuario_inclusao
+    FROM tb_ordem_producao_item WHERE cd_ordem_producao_item = p_cd_ordem_producao_item;
+  SET v_cd = LAST_INSERT_ID();
+  INSERT INTO tb_ordem_producao_item_materia_prima (cd_ordem_producao_item, cd_materia_prima, nr_quantidade, nr_perc_materia_prima, ind_produto, ds_observacao)
+  SELECT v_cd, m.cd_materia_prima, m.nr_quantidade * p_nr_quantidade_partilhada / NULLIF(i.nr_quantidade, 0), m.nr_perc_materia_prima, m.ind_produto, m.ds_observacao
+    FROM tb_ordem_producao_item_materia_prima m JOIN tb_ordem_producao_item i ON i.cd_ordem_producao_item = m.cd_ordem_producao_item
+   WHERE m.cd_ordem_producao_item = p_cd_ordem_producao_item;
+  UPDATE tb_ordem_producao_item_materia_prima m JOIN tb_ordem_producao_item i ON i.cd_ordem_producao_item = m.cd_ordem_producao_item
+     SET m.nr_quantidade = m.nr_quantidade * p_nr_quantidade_saldo / NULLIF(i.nr_quantidade, 0)
+   WHERE m.cd_ordem_producao_item = p_cd_ordem_producao_item;
+  UPDATE tb_ordem_producao_item SET nr_quantidade = p_nr_quantidade_saldo WHERE cd_ordem_producao_item = p_cd_ordem_producao_item;
+  SELECT v_cd AS cd_ordem_producao_item;
+END$$
+
+-- Base item (clsOrdemProducaoItem.Carregar): the items, (unused), their ingredients, their volumes.
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_seleciona(IN p_cd_ordem_producao INT, IN p_cd_pedido_venda INT, IN p_cd_produto INT,
+  IN p_cd_ordem_producao_item INT)
+BEGIN
+  CREATE OR REPLACE TEMPORARY TABLE tmp_op_item AS
+  SELECT v.cd_ordem_producao_item FROM vw_ordem_producao_item v
+   WHERE (p_cd_ordem_producao IS NULL OR v.cd_ordem_producao = p_cd_ordem_producao)
+     AND (p_cd_pedido_venda IS NULL OR v.cd_pedido_venda = p_cd_pedido_venda)
+     AND (p_cd_produto IS NULL OR v.cd_produto = p_cd_produto)
+     AND (p_cd_ordem_producao_item IS NULL OR v.cd_ordem_producao_item = p_cd_ordem_producao_item);
+  SELECT v.*, CAST(NULL AS INT) AS fg_laudo, mp.nr_codigo_materia_prima, mp.ds_materia_prima
+    FROM vw_ordem_producao_item v JOIN tmp_op_item t ON t.cd_ordem_producao_item = v.cd_ordem_producao_item
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = v.cd_materia_prima ORDER BY v.cd_ordem_producao_item;
+  SELECT NULL AS nada FROM DUAL WHERE FALSE;
+  SELECT m.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima, m.nr_quantidade, m.nr_perc_materia_prima,
+         IFNULL(m.nr_lote, '') AS nr_lote, '0' AS fg_pesado, CAST(NULL AS INT) AS cd_formulacao
+    FROM tb_ordem_producao_item_materia_prima m JOIN tmp_op_item t ON t.cd_ordem_producao_item = m.cd_ordem_producao_item
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima ORDER BY m.id_linha;
+  SELECT CONCAT('Volume ', v.nr_volume) AS nr_volume, v.cd_materia_prima, v.nr_peso, v.nr_tara, v.nr_lote, v.nr_quantidade
+    FROM tb_ordem_producao_item_volume v JOIN tmp_op_item t ON t.cd_ordem_producao_item = v.cd_ordem_producao_item ORDER BY v.id_linha;
+  DROP TEMPORARY TABLE tmp_op_item;
+END$$
+
+-- Base item insert (clsOrdemProducaoItem.Inserir): the document holds the item with its order code.
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT;
+  CALL pr_ordem_producao_item_grava(p_xml, '/descendant::dado_ordem_producao_item[1]',
+    NULLIF(ExtractValue(p_xml, '/descendant::dado_ordem_producao_item[1]/@cd_ordem_producao'), ''), p_cd_usuario, v_cd);
+END$$
+
+-- RetornaEtiqueta: the label data of one volume of an item.
+CREATE OR REPLACE PROCEDURE pr_relatorio_produto_etiqueta(IN p_cd_ordem_producao_item INT, IN p_nr_volume INT)
+BEGIN
+  SELECT v.cd_ordem_producao_item, v.cd_ordem_producao, v.nr_codigo_produto, v.ds_produto, v.nr_lote, v.dt_fabricacao, v.dt_validade,
+         v.nr_quantidade, p_nr_volume AS nr_volume, v.nr_quantidade_bombonas AS nr_volumes
+    FROM vw_ordem_producao_item v WHERE v.cd_ordem_producao_item = p_cd_ordem_producao_item;
+END$$
+
+-- ===================================================================== heat-treatment service orders (PRD6)
+
+-- TratamentoTermico.clsOrdemServico.Inserir: the order and its item in one row; the code shown is the year and number.
+CREATE OR REPLACE PROCEDURE pr_segmento_tratamentotermico_ordem_producao_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT;
+  INSERT INTO tb_ordem_producao_tratamento_termico (cd_usuario_inclusao) VALUES (p_cd_usuario);
+  SET v_cd = LAST_INSERT_ID();
+  CALL pr_xml_linha_grava(p_xml, '/xml/dado_ordem_producao', 'tb_ordem_producao_tratamento_termico', 'cd_ordem_producao', v_cd);
+  CALL pr_xml_linha_grava(p_xml, '/xml/dado_ordem_producao/dado_ordem_producao_item', 'tb_ordem_producao_tratamento_termico', 'cd_ordem_producao', v_cd);
+  UPDATE tb_ordem_producao_tratamento_termico SET nr_codigo_ordem_producao = CONCAT(YEAR(dt_inclusao), '/', LPAD(v_cd, 5, '0'))
+   WHERE cd_ordem_producao = v_cd;
+  SELECT cd_ordem_producao, nr_codigo_ordem_producao FROM tb_ordem_producao_tratamento_termico WHERE cd_ordem_producao = v_cd;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tratamentotermico_ordem_producao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT ExtractValue(p_xml, '/xml/dado_ordem_producao/@cd_ordem_producao');
+  CALL pr_xml_linha_grava(p_xml, '/xml/dado_ordem_producao', 'tb_ordem_producao_tratamento_termico', 'cd_ordem_producao', v_cd);
+  CALL pr_xml_linha_grava(p_xml, '/xml/dado_ordem_producao/dado_ordem_producao_item', 'tb_ordem_producao_tratamento_termico', 'cd_ordem_producao', v_cd);
+END$$
+
+CREATE OR REPLACE VIEW vw_ordem_producao_tratamento_termico AS
+SELECT t.*, t.cd_ordem_producao AS cd_ordem_producao_item, p.nr_codigo_produto, p.ds_produto, c.ds_razao_social, e.ds_embalagem, pe.ds_nome
+  FROM tb_ordem_producao_tratamento_termico t
+  LEFT JOIN tb_produto p ON p.cd_produto = t.cd_produto
+  LEFT JOIN tb_cliente c ON c.cd_cliente = t.cd_cliente
+  LEFT JOIN tb_embalagem e ON e.cd_embalagem = t.cd_embalagem
+  LEFT JOIN tb_usuario u ON u.cd_usuario = t.cd_usuario_inclusao
+  LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = u.cd_pessoa$$
+
+-- Carregar: the order, then its shipments (the movements of its product for the client's invoice).
+CREATE OR REPLACE PROCEDURE pr_segmento_tratamentotermico_ordem_producao_seleciona(IN p_cd_ordem_producao INT)
+BEGIN
+  SELECT v.* FROM vw_ordem_producao_tratamento_termico v WHERE v.cd_ordem_producao = p_cd_ordem_producao;
+  SELECT m.cd_estoque_movimentacao, m.dt_movimentacao, m.nr_quantidade, m.ds_NF
+    FROM tb_estoque_movimentacao m WHERE m.cd_ordem_servico = p_cd_ordem_producao AND m.ind_movimentacao = 1;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tratamentotermico_ordem_producao_item_seleciona(IN p_cd_ordem_producao_item INT)
+BEGIN
+  SELECT v.* FROM vw_ordem_producao_tratamento_termico v WHERE v.cd_ordem_producao_item = p_cd_ordem_producao_item;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tratamentotermico_ordem_producao_seleciona_paginada(IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_fg_incompleta INT, IN p_nr_codigo_ordem_producao VARCHAR(20), IN p_cd_produto INT, IN p_nr_nf_cliente INT, IN p_nr_nf_faturamento INT,
+  IN p_nr_tamanho_pagina INT, IN p_nr_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT v.* FROM vw_ordem_producao_tratamento_termico v
+   WHERE v.ind_status = 0
+     AND (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente)
+     AND (p_nr_codigo_ordem_producao IS NULL OR v.nr_codigo_ordem_producao = p_nr_codigo_ordem_producao)
+     AND (p_cd_produto IS NULL OR v.cd_produto = p_cd_produto)
+     AND (p_nr_nf_cliente IS NULL OR v.nr_nf_cliente = p_nr_nf_cliente)
+     AND (IFNULL(p_fg_incompleta, 0) = 0 OR IFNULL(v.nr_quantidade_produzida, 0) < v.nr_quantidade)
+   ORDER BY v.cd_ordem_producao DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM vw_ordem_producao_tratamento_termico v
+   WHERE v.ind_status = 0 AND (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente)
+     AND (p_nr_codigo_ordem_producao IS NULL OR v.nr_codigo_ordem_producao = p_nr_codigo_ordem_producao);
+END$$
+
+-- Cancela: ind_status 1 when cancelled, 0 when the order was not found or already cancelled.
+CREATE OR REPLACE PROCEDURE pr_segmento_tratamentotermico_ordem_producao_cancela(IN p_nr_codigo_ordem_producao VARCHAR(20))
+BEGIN
+  DECLARE v_status INT;
+  UPDATE tb_ordem_producao_tratamento_termico SET ind_status = 1 WHERE nr_codigo_ordem_producao = p_nr_codigo_ordem_producao AND ind_status = 0;
+  SET v_status = ROW_COUNT();
+  SELECT v_status AS ind_status;
+END$$
+
+-- ===================================================================== MRP (PRD6)
+
+CREATE OR REPLACE PROCEDURE pr_mrp2_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, OUT p_cd_mrp INT)
+BEGIN
+  SET p_cd_mrp = NULLIF(ExtractValue(p_xml, '/xml/dados_mrp/dado_mrp/@cd_mrp'), '');
+  IF p_cd_mrp IS NULL THEN
+    INSERT INTO tb_mrp (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET p_cd_mrp = LAST_INSERT_ID();
+  ELSE
+    UPDATE tb_mrp SET cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW() WHERE cd_mrp = p_cd_mrp;
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_mrp/dado_mrp', 'tb_mrp', 'cd_mrp', p_cd_mrp);
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_mrp/dado_mrp/dado_mrp_produto', 'tb_mrp_produto', 'cd_mrp', p_cd_mrp);
+END$$
+
+-- clsMRP2.Inserir/Alterar: saves the MRP and its products; p_fg_concluir closes it.
+CREATE OR REPLACE PROCEDURE pr_mrp2_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_fg_considera_estoque TINYINT(1), IN p_fg_considera_requisicao TINYINT(1),
+  IN p_fg_concluir TINYINT(1), IN p_fg_estoque_atual TINYINT(1), IN p_fg_reservado_op TINYINT(1), IN p_fg_reservado_mrp TINYINT(1),
+  IN p_fg_itens_requisicao_compra TINYINT(1), IN p_fg_itens_pedido_compra TINYINT(1), IN p_fg_itens_cq TINYINT(1))
+BEGIN
+  DECLARE v_cd INT;
+  CALL pr_mrp2_grava(p_xml, p_cd_usuario, v_cd);
+  UPDATE tb_mrp SET ind_status_mrp = IFNULL(p_fg_concluir, 0) WHERE cd_mrp = v_cd;
+  SELECT v_cd AS cd_mrp;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_mrp2_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_fg_considera_estoque TINYINT(1), IN p_fg_considera_requisicao TINYINT(1),
+  IN p_fg_concluir TINYINT(1), IN p_fg_estoque_atual TINYINT(1), IN p_fg_reservado_op TINYINT(1), IN p_fg_reservado_mrp TINYINT(1),
+  IN p_fg_itens_requisicao_compra TINYINT(1), IN p_fg_itens_pedido_compra TINYINT(1), IN p_fg_itens_cq TINYINT(1))
+BEGIN
+  CALL pr_mrp2_inclui(p_xml, p_cd_usuario, p_fg_considera_estoque, p_fg_considera_requisicao, p_fg_concluir, p_fg_estoque_atual,
+    p_fg_reservado_op, p_fg_reservado_mrp, p_fg_itens_requisicao_compra, p_fg_itens_pedido_compra, p_fg_itens_cq);
+END$$
+
+-- clsMRP2.Carregar / Pesquisar(cd, ...): the MRP, then its products.
+CREATE OR REPLACE PROCEDURE pr_mrp2_seleciona(IN p_cd_mrp INT, IN p_ds_materia_prima VARCHAR(200), IN p_cd_pedido_venda INT, IN p_cd_empresa INT)
+BEGIN
+  SELECT m.* FROM tb_mrp m WHERE m.cd_mrp = p_cd_mrp;
+  SELECT mp.*, p.nr_codigo_produto, p.ds_produto FROM tb_mrp_produto mp LEFT JOIN tb_produto p ON p.cd_produto = mp.cd_produto
+   WHERE mp.cd_mrp = p_cd_mrp AND (p_cd_pedido_venda IS NULL OR p_cd_pedido_venda = 0 OR mp.cd_pedido_venda = p_cd_pedido_venda)
+   ORDER BY mp.id_linha;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_mrp2_seleciona_paginada(IN p_cd_mrp INT, IN p_ds_mrp VARCHAR(200), IN p_dt_inicial DATETIME, IN p_dt_final DATETIME,
+  IN p_ind_tipo_mrp INT, IN p_ind_status INT, IN p_cd_produto INT, IN p_cd_materia_prima INT, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT)
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT m.* FROM tb_mrp m
+   WHERE (p_cd_mrp IS NULL OR m.cd_mrp = p_cd_mrp)
+     AND (p_ds_mrp IS NULL OR m.ds_mrp LIKE CONCAT('%', p_ds_mrp, '%'))
+     AND (p_dt_inicial IS NULL OR m.dt_inclusao >= p_dt_inicial)
+     AND (p_dt_final IS NULL OR m.dt_inclusao < p_dt_final + INTERVAL 1 DAY)
+     AND (p_ind_tipo_mrp IS NULL OR m.ind_tipo_mrp = p_ind_tipo_mrp)
+     AND (p_ind_status IS NULL OR m.ind_status_mrp = p_ind_status)
+     AND (p_cd_produto IS NULL OR EXISTS (SELECT 1 FROM tb_mrp_produto mp WHERE mp.cd_mrp = m.cd_mrp AND mp.cd_produto = p_cd_produto))
+   ORDER BY m.cd_mrp DESC LIMIT v_inicio, v_tamanho;
+END$$
+
+-- clsMRP2.Calcula: for each product of the document, the requested quantity, the net stock (when the current stock
+-- counts), what open production orders already make (when they count) and what is left to produce.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_calcula_mrp(IN p_xml LONGTEXT, IN p_cd_mrp INT, IN p_ind_tipo INT, IN p_fg_estoque_atual TINYINT(1),
+  IN p_fg_reservado_op TINYINT(1), IN p_fg_reservado_mrp TINYINT(1), IN p_fg_itens_requisicao_compra TINYINT(1), IN p_fg_itens_pedido_compra TINYINT(1),
+  IN p_fg_itens_cq TINYINT(1))
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_mrp/dado_mrp/dado_mrp_produto)');
+  CREATE OR REPLACE TEMPORARY TABLE tmp_calcula_mrp (nr_ordem INT, cd_produto INT, nr_quantidade_solicitada DECIMAL(18,4),
+    nr_quantidade_estoque_liquido DECIMAL(18,4), nr_quantidade_producao DECIMAL(18,4));
+  WHILE i <= n DO
+    INSERT INTO tmp_calcula_mrp (nr_ordem, cd_produto, nr_quantidade_solicitada) VALUES (i,
+      ExtractValue(p_xml, CONCAT('/xml/dados_mrp/dado_mrp/dado_mrp_produto[', i, ']/@cd_produto')),
+      ExtractValue(p_xml, CONCAT('/xml/dados_mrp/dado_mrp/dado_mrp_produto[', i, ']/@nr_quantidade_solicitada')));
+    SET i = i + 1;
+  END WHILE;
+  UPDATE tmp_calcula_mrp t
+     SET t.nr_quantidade_estoque_liquido = IF(IFNULL(p_fg_estoque_atual, 0), IFNULL((SELECT SUM(s.nr_quantidade_atual) FROM tb_estoque s WHERE s.cd_produto = t.cd_produto), 0), 0),
+         t.nr_quantidade_producao = IF(IFNULL(p_fg_reservado_op, 0), IFNULL((SELECT SUM(oi.nr_quantidade - IFNULL(oi.nr_quantidade_produzida, 0))
+                                          FROM tb_ordem_producao_item oi JOIN tb_ordem_producao op ON op.cd_ordem_producao = oi.cd_ordem_producao
+                                         WHERE oi.cd_produto = t.cd_produto AND op.fg_cancelado = 0 AND oi.fg_finalizado <> 2), 0), 0);
+  SELECT t.cd_produto, p.nr_codigo_produto, p.ds_produto, t.nr_quantidade_solicitada, t.nr_quantidade_estoque_liquido, t.nr_quantidade_producao,
+         CAST(GREATEST(t.nr_quantidade_solicitada - t.nr_quantidade_estoque_liquido - t.nr_quantidade_producao, 0) AS DECIMAL(18,4)) AS nr_quantidade_produzir
+    FROM tmp_calcula_mrp t LEFT JOIN tb_produto p ON p.cd_produto = t.cd_produto ORDER BY t.nr_ordem;
+  DROP TEMPORARY TABLE tmp_calcula_mrp;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_mrp2_exclui(IN p_cd_mrp INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_mrp_produto WHERE cd_mrp = p_cd_mrp;
+  DELETE FROM tb_mrp WHERE cd_mrp = p_cd_mrp;
 END$$
 
 DELIMITER ;

@@ -78,8 +78,13 @@ namespace lormero.Negocio.Segmento.Tinta
             v_nr_perc_materia_prima = CarregaDataRowDecimal(dr, "nr_perc_materia_prima");
             v_nr_codigo_materia_prima = CarregaDataRowString(dr, "nr_codigo_materia_prima");
             v_ds_lotes = CarregaDataRowString(dr, "ds_lotes");
-            v_ds_lote_utilizado = CarregaDataRowString(dr, "ds_lote_utilizado");
-            v_ds_quantidade_utilizado = CarregaDataRowString(dr, "ds_quantidade_utilizado");
+            // ds_lotes: 'lot|validity|quantity#...'; the lots and quantities used become '|'-separated lists.
+            foreach (string lote in v_ds_lotes.Split(new char[] { '#' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] campos = lote.Split('|');
+                v_ds_lote_utilizado += (v_ds_lote_utilizado == string.Empty ? "" : "|") + campos[0];
+                v_ds_quantidade_utilizado += (v_ds_quantidade_utilizado == string.Empty ? "" : "|") + (campos.Length > 2 ? campos[2] : string.Empty);
+            }
             v_ds_lotes_sugerido = CarregaDataRowString(dr, "ds_lotes_sugerido");
             v_bln_produto = CarregaDataRowInt(dr, "ind_produto") > 0;
             v_ds_observacao = CarregaDataRowString(dr, "ds_observacao");
