@@ -872,4 +872,384 @@ BEGIN
   DELETE FROM tb_mrp WHERE cd_mrp = p_cd_mrp;
 END$$
 
+-- ===================================================================== quality control (PRD8)
+-- Procedures called with SqlParameter arrays take the parameters' own names.
+
+-- clsEstoqueQualidade.Inserir: the analysis indicators of the movement and its analysis values.
+CREATE OR REPLACE PROCEDURE pr_estoque_movimentacao_qualidade_inclui(IN xml_dados_estoque_movimentacao_qualidade LONGTEXT, IN cd_usuario_inclusao INT)
+BEGIN
+  DECLARE v_xml LONGTEXT DEFAULT xml_dados_estoque_movimentacao_qualidade;
+  DECLARE v_cd INT DEFAULT ExtractValue(v_xml, '/xml/dados_estoque_movimentacao_qualidade/dado_estoque_movimentacao_qualidade/@cd_estoque_movimentacao');
+  INSERT INTO tb_estoque_movimentacao_qualidade (cd_estoque_movimentacao, cd_usuario_inclusao) VALUES (v_cd, cd_usuario_inclusao);
+  CALL pr_xml_linha_grava(v_xml, '/xml/dados_estoque_movimentacao_qualidade/dado_estoque_movimentacao_qualidade',
+    'tb_estoque_movimentacao_qualidade', 'cd_estoque_movimentacao_qualidade', LAST_INSERT_ID());
+  CALL pr_xml_linha_grava(v_xml, '/xml/dados_estoque_movimentacao/dado_estoque_movimentacao', 'tb_estoque_movimentacao',
+    'cd_estoque_movimentacao', v_cd);
+  UPDATE tb_estoque_movimentacao SET ind_movimentacao_quantidade_liberada_qualidade = 1 WHERE cd_estoque_movimentacao = v_cd;
+END$$
+
+-- pr_segmento_terceirista_estoque_movimentacao_somente_qualidade_inclui
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_estoque_movimentacao_somente_qu_8dacbc4c(IN xml_dados_estoque_movimentacao_qualidade LONGTEXT,
+  IN cd_usuario_inclusao INT)
+BEGIN
+  DECLARE v_xml LONGTEXT DEFAULT xml_dados_estoque_movimentacao_qualidade;
+  INSERT INTO tb_estoque_movimentacao_qualidade (cd_estoque_movimentacao, cd_usuario_inclusao)
+  VALUES (ExtractValue(v_xml, '/xml/dados_estoque_movimentacao_qualidade/dado_estoque_movimentacao_qualidade/@cd_estoque_movimentacao'), cd_usuario_inclusao);
+  CALL pr_xml_linha_grava(v_xml, '/xml/dados_estoque_movimentacao_qualidade/dado_estoque_movimentacao_qualidade',
+    'tb_estoque_movimentacao_qualidade', 'cd_estoque_movimentacao_qualidade', LAST_INSERT_ID());
+END$$
+
+-- clsEstoqueQualidade.Carregar: the latest analysis, the movement's analysis values, what kind of item it is.
+CREATE OR REPLACE PROCEDURE pr_estoque_movimentacao_qualidade_seleciona(IN cd_estoque_movimentacao INT)
+BEGIN
+  SELECT q.* FROM tb_estoque_movimentacao_qualidade q WHERE q.cd_estoque_movimentacao = cd_estoque_movimentacao
+   ORDER BY q.cd_estoque_movimentacao_qualidade DESC LIMIT 1;
+  SELECT m.cd_estoque_movimentacao, m.ds_quantidade_retida, m.nr_analise_densidade_maxima, m.nr_analise_densidade_minima,
+         m.nr_analise_densidade_resultado, m.nr_analise_refracao_minima, m.nr_analise_refracao_maxima, m.nr_analise_refracao_resultado,
+         m.ds_analise_ctrl_olfativo_resultado, m.cd_cores, m.fg_laudo, m.nr_lote, m.dt_fabricacao, m.dt_validade
+    FROM tb_estoque_movimentacao m WHERE m.cd_estoque_movimentacao = cd_estoque_movimentacao;
+  SELECT IF(m.cd_materia_prima IS NOT NULL, 1, IF(m.cd_ingrediente IS NOT NULL, 2, 0)) AS ind_tipo_produto,
+         NOT EXISTS (SELECT 1 FROM tb_estoque_movimentacao a WHERE a.cd_produto <=> m.cd_produto AND a.cd_materia_prima <=> m.cd_materia_prima
+                        AND a.cd_estoque_movimentacao < m.cd_estoque_movimentacao) AS fg_primeiro_produto
+    FROM tb_estoque_movimentacao m WHERE m.cd_estoque_movimentacao = cd_estoque_movimentacao;
+END$$
+
+-- Paged list of movements to analyse (by product or raw-material code, entry type, lot, analysed or not).
+CREATE OR REPLACE PROCEDURE pr_estoque_movimentacao_qualidade_seleciona_paginada(IN p_nr_codigo VARCHAR(50), IN p_ind_tipo_entrada INT, IN p_nr_lote VARCHAR(50),
+  IN p_fg_aferido TINYINT(1), IN p_cd_pedido INT, IN p_cd_ordem_producao INT, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT m.cd_estoque_movimentacao, m.dt_movimentacao, m.cd_produto, m.cd_materia_prima, COALESCE(p.nr_codigo_produto, mp.nr_codigo_materia_prima) AS nr_codigo,
+         COALESCE(p.ds_produto, mp.ds_materia_prima) AS ds_descricao, m.nr_lote, m.nr_quantidade, m.ind_movimentacao_quantidade_liberada_qualidade
+    FROM tb_estoque_movimentacao m
+    LEFT JOIN tb_produto p ON p.cd_produto = m.cd_produto
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+   WHERE m.ind_movimentacao = 0
+     AND (p_nr_codigo IS NULL OR p.nr_codigo_produto = p_nr_codigo OR mp.nr_codigo_materia_prima = p_nr_codigo)
+     AND (p_ind_tipo_entrada IS NULL OR (p_ind_tipo_entrada = 1) = (m.cd_materia_prima IS NOT NULL))
+     AND (p_nr_lote IS NULL OR m.nr_lote = p_nr_lote)
+     AND (p_fg_aferido IS NULL OR p_fg_aferido = EXISTS (SELECT 1 FROM tb_estoque_movimentacao_qualidade q WHERE q.cd_estoque_movimentacao = m.cd_estoque_movimentacao))
+     AND (p_cd_pedido IS NULL OR m.cd_pedido_compra = p_cd_pedido OR m.cd_pedido_venda = p_cd_pedido)
+     AND (p_cd_ordem_producao IS NULL OR m.cd_ordem_producao = p_cd_ordem_producao)
+   ORDER BY m.cd_estoque_movimentacao DESC LIMIT v_inicio, v_tamanho;
+END$$
+
+-- Quality table (clsTabelaQualidade).
+CREATE OR REPLACE PROCEDURE pr_qualidade_seleciona(IN p_cd_qualidade INT, IN p_ds_caracteristica VARCHAR(200), IN p_ds_metodo VARCHAR(200),
+  IN p_ds_referencia_farmacopeia VARCHAR(200))
+BEGIN
+  SELECT q.* FROM tb_qualidade q
+   WHERE q.fg_excluido = 0 AND (p_cd_qualidade IS NULL OR q.cd_qualidade = p_cd_qualidade)
+     AND (p_ds_caracteristica IS NULL OR q.ds_caracteristica LIKE CONCAT('%', p_ds_caracteristica, '%'))
+     AND (p_ds_metodo IS NULL OR q.ds_metodo LIKE CONCAT('%', p_ds_metodo, '%'))
+     AND (p_ds_referencia_farmacopeia IS NULL OR q.ds_referencia_farmacopeia = p_ds_referencia_farmacopeia)
+   ORDER BY q.ds_caracteristica;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_qualidade_inclui(IN p_ds_caracteristica VARCHAR(200), IN p_ds_metodo VARCHAR(200), IN p_ds_especificacao VARCHAR(200),
+  IN p_ds_unidade VARCHAR(50), IN p_ds_descricao_metodo VARCHAR(1000), IN p_ds_arquivo VARCHAR(200), IN p_ds_arquivo_identificador VARCHAR(200),
+  IN p_cd_usuario INT, IN p_fg_tipo_analise INT, IN p_ds_referencia_farmacopeia VARCHAR(200))
+BEGIN
+  INSERT INTO tb_qualidade (ds_caracteristica, ds_metodo, ds_especificacao, ds_unidade, ds_descricao_metodo, ds_arquivo, ds_arquivo_identificador,
+    cd_usuario_inclusao, fg_tipo_analise, ds_referencia_farmacopeia)
+  VALUES (p_ds_caracteristica, p_ds_metodo, p_ds_especificacao, p_ds_unidade, p_ds_descricao_metodo, p_ds_arquivo, p_ds_arquivo_identificador,
+    p_cd_usuario, p_fg_tipo_analise, p_ds_referencia_farmacopeia);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_qualidade_altera(IN p_cd_qualidade INT, IN p_ds_caracteristica VARCHAR(200), IN p_ds_metodo VARCHAR(200),
+  IN p_ds_especificacao VARCHAR(200), IN p_ds_unidade VARCHAR(50), IN p_ds_descricao_metodo VARCHAR(1000), IN p_ds_arquivo VARCHAR(200),
+  IN p_ds_arquivo_identificador VARCHAR(200), IN p_cd_usuario INT, IN p_fg_tipo_analise INT, IN p_ds_referencia_farmacopeia VARCHAR(200))
+BEGIN
+  UPDATE tb_qualidade SET ds_caracteristica = p_ds_caracteristica, ds_metodo = p_ds_metodo, ds_especificacao = p_ds_especificacao,
+         ds_unidade = p_ds_unidade, ds_descricao_metodo = p_ds_descricao_metodo, ds_arquivo = p_ds_arquivo,
+         ds_arquivo_identificador = p_ds_arquivo_identificador, fg_tipo_analise = p_fg_tipo_analise,
+         ds_referencia_farmacopeia = p_ds_referencia_farmacopeia
+   WHERE cd_qualidade = p_cd_qualidade;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_qualidade_exclui(IN p_cd_qualidade INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_qualidade SET fg_excluido = 1 WHERE cd_qualidade = p_cd_qualidade;
+END$$
+
+-- Analytical methods (clsMetodoAnalitico).
+CREATE OR REPLACE PROCEDURE pr_metodo_analitico_inclui(IN p_nr_codigo_metodo_analitico VARCHAR(20), IN p_ds_metodo_analitico VARCHAR(1000),
+  IN p_ds_titulo VARCHAR(1000), IN p_ds_fonte VARCHAR(1000), IN p_fg_ativo TINYINT(1), IN p_ds_materiais TEXT, IN p_ds_reagentes TEXT,
+  IN p_ds_procedimentos TEXT, IN p_ds_anvisa TEXT, IN p_cd_usuario INT)
+BEGIN
+  INSERT INTO tb_metodo_analitico (nr_codigo_metodo_analitico, ds_metodo_analitico, ds_titulo, ds_fonte, fg_ativo, ds_materiais, ds_reagentes,
+    ds_procedimentos, ds_anvisa, cd_usuario_inclusao)
+  VALUES (p_nr_codigo_metodo_analitico, p_ds_metodo_analitico, p_ds_titulo, p_ds_fonte, IFNULL(p_fg_ativo, 0), p_ds_materiais, p_ds_reagentes,
+    p_ds_procedimentos, p_ds_anvisa, p_cd_usuario);
+  SELECT LAST_INSERT_ID() AS cd_metodo_analitico;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_metodo_analitico_altera(IN cd_metodo_analitico INT, IN nr_codigo_metodo_analitico VARCHAR(20),
+  IN ds_metodo_analitico VARCHAR(1000), IN ds_titulo VARCHAR(1000), IN ds_fonte VARCHAR(1000), IN fg_ativo TINYINT(1), IN ds_materiais TEXT,
+  IN ds_reagentes TEXT, IN ds_procedimentos TEXT, IN ds_anvisa TEXT, IN cd_usuario_alteracao INT)
+BEGIN
+  UPDATE tb_metodo_analitico m SET m.nr_codigo_metodo_analitico = nr_codigo_metodo_analitico, m.ds_metodo_analitico = ds_metodo_analitico,
+         m.ds_titulo = ds_titulo, m.ds_fonte = ds_fonte, m.fg_ativo = IFNULL(fg_ativo, 0), m.ds_materiais = ds_materiais,
+         m.ds_reagentes = ds_reagentes, m.ds_procedimentos = ds_procedimentos, m.ds_anvisa = ds_anvisa,
+         m.cd_usuario_alteracao = cd_usuario_alteracao, m.dt_alteracao = NOW()
+   WHERE m.cd_metodo_analitico = cd_metodo_analitico;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_metodo_analitico_exclui(IN cd_metodo_analitico INT, IN cd_usuario_alteracao INT)
+BEGIN
+  UPDATE tb_metodo_analitico m SET m.fg_excluido = 1, m.cd_usuario_alteracao = cd_usuario_alteracao, m.dt_alteracao = NOW()
+   WHERE m.cd_metodo_analitico = cd_metodo_analitico;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_metodo_analitico_seleciona(IN cd_metodo_analitico INT, IN nr_codigo_metodo_analitico VARCHAR(300))
+BEGIN
+  SELECT m.* FROM tb_metodo_analitico m
+   WHERE m.fg_excluido = 0 AND (cd_metodo_analitico IS NULL OR m.cd_metodo_analitico = cd_metodo_analitico)
+     AND (nr_codigo_metodo_analitico IS NULL OR m.nr_codigo_metodo_analitico = nr_codigo_metodo_analitico);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_metodo_analitico_seleciona_paginada(IN nr_codigo_metodo_analitico VARCHAR(20), IN ds_metodo_analitico VARCHAR(1000),
+  IN ds_titulo VARCHAR(1000), IN PAGE INT, IN PAGECOUNT INT, IN SORTEXPRESSION VARCHAR(300))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(PAGECOUNT, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(PAGE, 1), 1) - 1) * v_tamanho;
+  SELECT m.* FROM tb_metodo_analitico m
+   WHERE m.fg_excluido = 0
+     AND (nr_codigo_metodo_analitico IS NULL OR m.nr_codigo_metodo_analitico = nr_codigo_metodo_analitico)
+     AND (ds_metodo_analitico IS NULL OR m.ds_metodo_analitico LIKE CONCAT('%', ds_metodo_analitico, '%'))
+     AND (ds_titulo IS NULL OR m.ds_titulo LIKE CONCAT('%', ds_titulo, '%'))
+   ORDER BY m.ds_metodo_analitico LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tb_metodo_analitico m
+   WHERE m.fg_excluido = 0 AND (nr_codigo_metodo_analitico IS NULL OR m.nr_codigo_metodo_analitico = nr_codigo_metodo_analitico)
+     AND (ds_metodo_analitico IS NULL OR m.ds_metodo_analitico LIKE CONCAT('%', ds_metodo_analitico, '%'))
+     AND (ds_titulo IS NULL OR m.ds_titulo LIKE CONCAT('%', ds_titulo, '%'));
+END$$
+
+-- Technical specs and sub-specs (clsEspecificacaoTecnica, clsSubEspecificacaoTecnica).
+CREATE OR REPLACE PROCEDURE pr_especificacao_tecnica_seleciona(IN p_cd_especificacao_tecnica INT, IN p_ds_especificacao_tecnica VARCHAR(200),
+  IN p_ds_valor_padrao VARCHAR(200))
+BEGIN
+  SELECT e.* FROM tb_especificacao_tecnica e
+   WHERE e.fg_excluido = 0 AND (p_cd_especificacao_tecnica IS NULL OR e.cd_especificacao_tecnica = p_cd_especificacao_tecnica)
+     AND (p_ds_especificacao_tecnica IS NULL OR e.ds_especificacao_tecnica LIKE CONCAT('%', p_ds_especificacao_tecnica, '%'))
+     AND (p_ds_valor_padrao IS NULL OR e.ds_valor_padrao = p_ds_valor_padrao)
+   ORDER BY e.nr_ordem, e.ds_especificacao_tecnica;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_especificacao_tecnica_inclui(IN p_ds_especificacao_tecnica VARCHAR(200), IN p_ds_valor_padrao VARCHAR(200),
+  IN p_cd_usuario INT, IN p_nr_ordem INT)
+BEGIN
+  INSERT INTO tb_especificacao_tecnica (ds_especificacao_tecnica, ds_valor_padrao, cd_usuario_inclusao, nr_ordem)
+  VALUES (p_ds_especificacao_tecnica, p_ds_valor_padrao, p_cd_usuario, p_nr_ordem);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_especificacao_tecnica_altera(IN p_cd_especificacao_tecnica INT, IN p_ds_especificacao_tecnica VARCHAR(200),
+  IN p_ds_valor_padrao VARCHAR(200), IN p_cd_usuario INT, IN p_nr_ordem INT)
+BEGIN
+  UPDATE tb_especificacao_tecnica SET ds_especificacao_tecnica = p_ds_especificacao_tecnica, ds_valor_padrao = p_ds_valor_padrao, nr_ordem = p_nr_ordem
+   WHERE cd_especificacao_tecnica = p_cd_especificacao_tecnica;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_especificacao_tecnica_exclui(IN p_cd_especificacao_tecnica INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_especificacao_tecnica SET fg_excluido = 1 WHERE cd_especificacao_tecnica = p_cd_especificacao_tecnica;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_sub_especificacao_tecnica_seleciona(IN p_cd_sub_especificacao_tecnica INT, IN p_cd_especificacao_tecnica INT,
+  IN p_ds_sub_especificacao_tecnica VARCHAR(200), IN p_ds_sub_valor_padrao VARCHAR(200))
+BEGIN
+  SELECT s.*, e.ds_especificacao_tecnica FROM tb_sub_especificacao_tecnica s
+    LEFT JOIN tb_especificacao_tecnica e ON e.cd_especificacao_tecnica = s.cd_especificacao_tecnica
+   WHERE s.fg_excluido = 0 AND (p_cd_sub_especificacao_tecnica IS NULL OR s.cd_sub_especificacao_tecnica = p_cd_sub_especificacao_tecnica)
+     AND (p_cd_especificacao_tecnica IS NULL OR s.cd_especificacao_tecnica = p_cd_especificacao_tecnica)
+     AND (p_ds_sub_especificacao_tecnica IS NULL OR s.ds_sub_especificacao_tecnica LIKE CONCAT('%', p_ds_sub_especificacao_tecnica, '%'))
+     AND (p_ds_sub_valor_padrao IS NULL OR s.ds_sub_valor_padrao = p_ds_sub_valor_padrao)
+   ORDER BY s.ds_sub_especificacao_tecnica;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_sub_especificacao_tecnica_seleciona_paginada(IN p_ds_sub_especificacao_tecnica VARCHAR(200),
+  IN p_ds_sub_valor_padrao VARCHAR(200), IN p_cd_especificacao_tecnica INT, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT s.*, e.ds_especificacao_tecnica FROM tb_sub_especificacao_tecnica s
+    LEFT JOIN tb_especificacao_tecnica e ON e.cd_especificacao_tecnica = s.cd_especificacao_tecnica
+   WHERE s.fg_excluido = 0 AND (p_cd_especificacao_tecnica IS NULL OR s.cd_especificacao_tecnica = p_cd_especificacao_tecnica)
+     AND (p_ds_sub_especificacao_tecnica IS NULL OR s.ds_sub_especificacao_tecnica LIKE CONCAT('%', p_ds_sub_especificacao_tecnica, '%'))
+     AND (p_ds_sub_valor_padrao IS NULL OR s.ds_sub_valor_padrao = p_ds_sub_valor_padrao)
+   ORDER BY s.ds_sub_especificacao_tecnica LIMIT v_inicio, v_tamanho;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_sub_especificacao_tecnica_inclui(IN p_ds_sub_especificacao_tecnica VARCHAR(200), IN p_ds_sub_valor_padrao VARCHAR(200),
+  IN p_cd_especificacao_tecnica INT, IN p_cd_usuario INT, IN p_ds_ingles VARCHAR(200), IN p_ds_espanhol VARCHAR(200))
+BEGIN
+  INSERT INTO tb_sub_especificacao_tecnica (ds_sub_especificacao_tecnica, ds_sub_valor_padrao, cd_especificacao_tecnica, cd_usuario_inclusao,
+    ds_sub_especificacao_tecnica_ingles, ds_sub_especificacao_tecnica_espanhol)
+  VALUES (p_ds_sub_especificacao_tecnica, p_ds_sub_valor_padrao, p_cd_especificacao_tecnica, p_cd_usuario, p_ds_ingles, p_ds_espanhol);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_sub_especificacao_tecnica_altera(IN p_cd_sub_especificacao_tecnica INT, IN p_cd_especificacao_tecnica INT,
+  IN p_ds_sub_especificacao_tecnica VARCHAR(200), IN p_ds_sub_valor_padrao VARCHAR(200), IN p_cd_usuario INT, IN p_ds_ingles VARCHAR(200),
+  IN p_ds_espanhol VARCHAR(200))
+BEGIN
+  UPDATE tb_sub_especificacao_tecnica SET cd_especificacao_tecnica = p_cd_especificacao_tecnica, ds_sub_especificacao_tecnica = p_ds_sub_especificacao_tecnica,
+         ds_sub_valor_padrao = p_ds_sub_valor_padrao, ds_sub_especificacao_tecnica_ingles = p_ds_ingles, ds_sub_especificacao_tecnica_espanhol = p_ds_espanhol
+   WHERE cd_sub_especificacao_tecnica = p_cd_sub_especificacao_tecnica;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_sub_especificacao_tecnica_exclui(IN p_cd_sub_especificacao_tecnica INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_sub_especificacao_tecnica SET fg_excluido = 1 WHERE cd_sub_especificacao_tecnica = p_cd_sub_especificacao_tecnica;
+END$$
+
+-- Hazard standards (clsTabelaNorma).
+CREATE OR REPLACE PROCEDURE pr_normas_seleciona(IN p_cd_normas INT, IN p_ds_norma VARCHAR(200))
+BEGIN
+  SELECT n.* FROM tb_normas n
+   WHERE n.fg_excluido = 0 AND (p_cd_normas IS NULL OR n.cd_normas = p_cd_normas)
+     AND (p_ds_norma IS NULL OR n.ds_norma LIKE CONCAT('%', p_ds_norma, '%'))
+   ORDER BY n.ds_norma;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_normas_inclui(IN p_ds_norma VARCHAR(200), IN p_ds_palavra_advertencia VARCHAR(200), IN p_ds_frase_perigo VARCHAR(1000),
+  IN p_ds_img_pictograma VARCHAR(200), IN p_cd_usuario INT)
+BEGIN
+  INSERT INTO tb_normas (ds_norma, ds_palavra_advertencia, ds_frase_perigo, ds_img_pictograma, cd_usuario_inclusao)
+  VALUES (p_ds_norma, p_ds_palavra_advertencia, p_ds_frase_perigo, p_ds_img_pictograma, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_normas_altera(IN p_cd_normas INT, IN p_ds_norma VARCHAR(200), IN p_ds_palavra_advertencia VARCHAR(200),
+  IN p_ds_frase_perigo VARCHAR(1000), IN p_ds_img_pictograma VARCHAR(200), IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_normas SET ds_norma = p_ds_norma, ds_palavra_advertencia = p_ds_palavra_advertencia, ds_frase_perigo = p_ds_frase_perigo,
+         ds_img_pictograma = p_ds_img_pictograma
+   WHERE cd_normas = p_cd_normas;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_normas_exclui(IN p_cd_normas INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_normas SET fg_excluido = 1 WHERE cd_normas = p_cd_normas;
+END$$
+
+-- Lot revalidations: the record, and the new validity on the movement (or the production-order item) it revalidates.
+CREATE OR REPLACE PROCEDURE pr_revalidacao_grava(IN p_xml LONGTEXT, IN p_caminho VARCHAR(200), IN p_ds_tipo VARCHAR(30), IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT;
+  INSERT INTO tb_revalidacao (ds_tipo, cd_usuario_inclusao) VALUES (p_ds_tipo, p_cd_usuario);
+  SET v_cd = LAST_INSERT_ID();
+  CALL pr_xml_linha_grava(p_xml, p_caminho, 'tb_revalidacao', 'cd_revalidacao', v_cd);
+  UPDATE tb_revalidacao r
+    LEFT JOIN tb_estoque_movimentacao m ON m.cd_estoque_movimentacao = r.cd_estoque_movimentacao
+    LEFT JOIN tb_ordem_producao_item i ON i.cd_ordem_producao_item = r.cd_ordem_producao_item
+     SET r.dt_validade_original = IFNULL(r.dt_validade_original, COALESCE(m.dt_validade, i.dt_validade)),
+         r.nr_lote = IFNULL(r.nr_lote, COALESCE(m.nr_lote, i.nr_lote)),
+         r.dt_revalidacao = IFNULL(r.dt_revalidacao, NOW())
+   WHERE r.cd_revalidacao = v_cd;
+  UPDATE tb_estoque_movimentacao m JOIN tb_revalidacao r ON r.cd_estoque_movimentacao = m.cd_estoque_movimentacao
+     SET m.dt_validade = r.dt_validade WHERE r.cd_revalidacao = v_cd AND r.dt_validade IS NOT NULL;
+  UPDATE tb_ordem_producao_item i JOIN tb_revalidacao r ON r.cd_ordem_producao_item = i.cd_ordem_producao_item
+     SET i.dt_validade = r.dt_validade WHERE r.cd_revalidacao = v_cd AND r.dt_validade IS NOT NULL;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_revalidacao_materia_prima_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_revalidacao_grava(p_xml, '/xml/dados_revalidacao_materia_prima/dado_revalidacao_materia_prima', 'MATERIA_PRIMA', p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_revalidacao_produto_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_revalidacao_grava(p_xml, '/xml/dados_revalidacao_produto/dado_revalidacao_produto', 'PRODUTO', p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_revalidacao_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_revalidacao_grava(p_xml, '/xml/dados_ordem_producao_item_revalidacao/dado_ordem_producao_item_revalidacao', 'ORDEM_PRODUCAO_ITEM', p_cd_usuario);
+END$$
+
+CREATE OR REPLACE VIEW vw_revalidacao AS
+SELECT r.*, COALESCE(m.cd_materia_prima, NULL) AS cd_materia_prima, COALESCE(m.cd_produto, i.cd_produto) AS cd_produto,
+       mp.nr_codigo_materia_prima, mp.ds_materia_prima, p.nr_codigo_produto, p.ds_produto, i.cd_ordem_producao, pv.cd_cliente, pv.cd_executivo_conta
+  FROM tb_revalidacao r
+  LEFT JOIN tb_estoque_movimentacao m ON m.cd_estoque_movimentacao = r.cd_estoque_movimentacao
+  LEFT JOIN tb_ordem_producao_item i ON i.cd_ordem_producao_item = r.cd_ordem_producao_item
+  LEFT JOIN tb_ordem_producao op ON op.cd_ordem_producao = i.cd_ordem_producao
+  LEFT JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = op.cd_pedido_venda
+  LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+  LEFT JOIN tb_produto p ON p.cd_produto = COALESCE(m.cd_produto, i.cd_produto)$$
+
+-- The lots that can be revalidated (by client, account executive, production order, lot).
+CREATE OR REPLACE PROCEDURE pr_revalidacao_lotes_seleciona(IN p_ds_tipo VARCHAR(30), IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_cd_ordem_producao INT, IN p_nr_lote VARCHAR(50))
+BEGIN
+  SELECT m.cd_estoque_movimentacao, m.cd_produto, m.cd_materia_prima, m.nr_lote, m.dt_fabricacao, m.dt_validade, m.cd_ordem_producao, m.nr_quantidade
+    FROM tb_estoque_movimentacao m
+   WHERE m.ind_movimentacao = 0 AND m.nr_lote IS NOT NULL
+     AND (p_ds_tipo <> 'MATERIA_PRIMA' OR m.cd_materia_prima IS NOT NULL)
+     AND (p_ds_tipo <> 'PRODUTO' OR m.cd_produto IS NOT NULL)
+     AND (p_cd_cliente IS NULL OR m.cd_cliente = p_cd_cliente)
+     AND (p_cd_ordem_producao IS NULL OR m.cd_ordem_producao = p_cd_ordem_producao)
+     AND (p_nr_lote IS NULL OR m.nr_lote = p_nr_lote)
+   ORDER BY m.dt_validade;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_revalidacao_materia_prima_seleciona(IN p_cd_cliente INT, IN p_cd_executivo_conta INT, IN p_cd_ordem_producao INT,
+  IN p_nr_lote VARCHAR(50))
+BEGIN
+  CALL pr_revalidacao_lotes_seleciona('MATERIA_PRIMA', p_cd_cliente, p_cd_executivo_conta, p_cd_ordem_producao, p_nr_lote);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_revalidacao_produto_seleciona(IN p_cd_cliente INT, IN p_cd_executivo_conta INT, IN p_cd_ordem_producao INT,
+  IN p_nr_lote VARCHAR(50))
+BEGIN
+  CALL pr_revalidacao_lotes_seleciona('PRODUTO', p_cd_cliente, p_cd_executivo_conta, p_cd_ordem_producao, p_nr_lote);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_revalidacao_seleciona(IN p_cd_cliente INT, IN p_cd_executivo_conta INT, IN p_cd_ordem_producao INT,
+  IN p_nr_lote VARCHAR(50))
+BEGIN
+  SELECT v.* FROM vw_ordem_producao_item v
+   WHERE (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente) AND (p_cd_ordem_producao IS NULL OR v.cd_ordem_producao = p_cd_ordem_producao)
+     AND (p_nr_lote IS NULL OR v.nr_lote = p_nr_lote)
+   ORDER BY v.cd_ordem_producao_item;
+END$$
+
+-- Revalidations done (paged).
+CREATE OR REPLACE PROCEDURE pr_revalidacao_seleciona_paginada(IN p_ds_tipo VARCHAR(30), IN p_cd_item INT, IN p_nr_lote VARCHAR(50), IN p_dt_de DATETIME,
+  IN p_dt_ate DATETIME, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT)
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT v.* FROM vw_revalidacao v
+   WHERE v.ds_tipo = p_ds_tipo
+     AND (p_cd_item IS NULL OR (p_ds_tipo = 'MATERIA_PRIMA' AND v.cd_materia_prima = p_cd_item) OR (p_ds_tipo = 'PRODUTO' AND v.cd_produto = p_cd_item))
+     AND (p_nr_lote IS NULL OR v.nr_lote = p_nr_lote)
+     AND (p_dt_de IS NULL OR v.dt_revalidacao >= p_dt_de)
+     AND (p_dt_ate IS NULL OR v.dt_revalidacao < p_dt_ate + INTERVAL 1 DAY)
+   ORDER BY v.cd_revalidacao DESC LIMIT v_inicio, v_tamanho;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_revalidacao_materia_prima_seleciona_paginada(IN p_cd_materia_prima INT, IN p_nr_lote VARCHAR(50), IN p_dt_de DATETIME,
+  IN p_dt_ate DATETIME, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  CALL pr_revalidacao_seleciona_paginada('MATERIA_PRIMA', p_cd_materia_prima, p_nr_lote, p_dt_de, p_dt_ate, p_nr_pagina, p_nr_tamanho_pagina);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_revalidacao_produto_seleciona_paginada(IN p_cd_produto INT, IN p_nr_lote VARCHAR(50), IN p_dt_de DATETIME,
+  IN p_dt_ate DATETIME, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  CALL pr_revalidacao_seleciona_paginada('PRODUTO', p_cd_produto, p_nr_lote, p_dt_de, p_dt_ate, p_nr_pagina, p_nr_tamanho_pagina);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_revalidacao_seleciona_paginada(IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_cd_ordem_producao INT, IN p_nr_lote VARCHAR(50), IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT v.* FROM vw_revalidacao v
+   WHERE v.ds_tipo = 'ORDEM_PRODUCAO_ITEM' AND (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente)
+     AND (p_cd_ordem_producao IS NULL OR v.cd_ordem_producao = p_cd_ordem_producao) AND (p_nr_lote IS NULL OR v.nr_lote = p_nr_lote)
+   ORDER BY v.cd_revalidacao DESC LIMIT v_inicio, v_tamanho;
+END$$
+
 DELIMITER ;

@@ -53,6 +53,8 @@ CREATE TABLE tb_estoque_movimentacao (
   nr_condutividade_maxima DECIMAL(18,4) NULL,
   nr_condutividade_resultado DECIMAL(18,4) NULL,
   ds_dimensional_resultado VARCHAR(200) NULL,
+  ds_quantidade_retida VARCHAR(50) NULL,
+  fg_laudo INT NULL,
   ds_observacoes VARCHAR(1000) NULL,
   cd_ingrediente INT NULL,
   nr_codigo_materia_prima_fornecedor VARCHAR(50) NULL,
@@ -451,4 +453,116 @@ CREATE TABLE tb_mrp_produto (
   cd_projeto_desenvolvimento INT NULL,
   fg_considera_estoque TINYINT(1) NOT NULL DEFAULT 0,
   KEY (cd_mrp)
+);
+
+-- Quality control (PRD8): the analysis of a stock movement, the quality table, analytical methods, technical specs
+-- and sub-specs, hazard standards, lot revalidations (of a raw material, a product or a production-order item).
+DROP TABLE IF EXISTS tb_estoque_movimentacao_qualidade;
+CREATE TABLE tb_estoque_movimentacao_qualidade (
+  cd_estoque_movimentacao_qualidade INT AUTO_INCREMENT PRIMARY KEY,
+  cd_estoque_movimentacao INT NOT NULL,
+  ind_cor_qualidade INT NULL,
+  ind_odor_qualidade INT NULL,
+  ind_densidade_qualidade INT NULL,
+  ind_refracao_qualidade INT NULL,
+  ds_observacoes VARCHAR(1000) NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  KEY (cd_estoque_movimentacao)
+);
+
+DROP TABLE IF EXISTS tb_qualidade;
+CREATE TABLE tb_qualidade (
+  cd_qualidade INT AUTO_INCREMENT PRIMARY KEY,
+  ds_caracteristica VARCHAR(200) NULL,
+  ds_metodo VARCHAR(200) NULL,
+  ds_especificacao VARCHAR(200) NULL,
+  ds_unidade VARCHAR(50) NULL,
+  ds_descricao_metodo VARCHAR(1000) NULL,
+  ds_arquivo VARCHAR(200) NULL,
+  ds_arquivo_identificador VARCHAR(200) NULL,
+  fg_tipo_analise INT NULL,
+  ds_referencia_farmacopeia VARCHAR(200) NULL,
+  fg_excluido TINYINT(1) NOT NULL DEFAULT 0,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_metodo_analitico;
+CREATE TABLE tb_metodo_analitico (
+  cd_metodo_analitico INT AUTO_INCREMENT PRIMARY KEY,
+  nr_codigo_metodo_analitico VARCHAR(20) NULL,
+  ds_metodo_analitico VARCHAR(1000) NULL,
+  ds_titulo VARCHAR(1000) NULL,
+  ds_fonte VARCHAR(1000) NULL,
+  fg_ativo TINYINT(1) NOT NULL DEFAULT 1,
+  ds_materiais TEXT NULL,
+  ds_reagentes TEXT NULL,
+  ds_procedimentos TEXT NULL,
+  ds_anvisa TEXT NULL,
+  fg_excluido TINYINT(1) NOT NULL DEFAULT 0,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  cd_usuario_alteracao INT NULL,
+  dt_alteracao DATETIME NULL
+);
+
+DROP TABLE IF EXISTS tb_especificacao_tecnica;
+CREATE TABLE tb_especificacao_tecnica (
+  cd_especificacao_tecnica INT AUTO_INCREMENT PRIMARY KEY,
+  ds_especificacao_tecnica VARCHAR(200) NULL,
+  ds_valor_padrao VARCHAR(200) NULL,
+  nr_ordem INT NULL,
+  fg_excluido TINYINT(1) NOT NULL DEFAULT 0,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_sub_especificacao_tecnica;
+CREATE TABLE tb_sub_especificacao_tecnica (
+  cd_sub_especificacao_tecnica INT AUTO_INCREMENT PRIMARY KEY,
+  cd_especificacao_tecnica INT NULL,
+  ds_sub_especificacao_tecnica VARCHAR(200) NULL,
+  ds_sub_valor_padrao VARCHAR(200) NULL,
+  ds_sub_especificacao_tecnica_ingles VARCHAR(200) NULL,
+  ds_sub_especificacao_tecnica_espanhol VARCHAR(200) NULL,
+  fg_excluido TINYINT(1) NOT NULL DEFAULT 0,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_normas;
+CREATE TABLE tb_normas (
+  cd_normas INT AUTO_INCREMENT PRIMARY KEY,
+  ds_norma VARCHAR(200) NULL,
+  ds_palavra_advertencia VARCHAR(200) NULL,
+  ds_frase_perigo VARCHAR(1000) NULL,
+  ds_img_pictograma VARCHAR(200) NULL,
+  fg_excluido TINYINT(1) NOT NULL DEFAULT 0,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- ds_tipo: 'MATERIA_PRIMA', 'PRODUTO' or 'ORDEM_PRODUCAO_ITEM'.
+DROP TABLE IF EXISTS tb_revalidacao;
+CREATE TABLE tb_revalidacao (
+  cd_revalidacao INT AUTO_INCREMENT PRIMARY KEY,
+  ds_tipo VARCHAR(30) NOT NULL,
+  cd_estoque_movimentacao INT NULL,
+  cd_ordem_producao_item INT NULL,
+  dt_revalidacao DATETIME NULL,
+  dt_validade DATETIME NULL,
+  dt_fabricacao DATETIME NULL,
+  dt_validade_original DATETIME NULL,
+  nr_lote VARCHAR(50) NULL,
+  nr_analise_densidade_maxima DECIMAL(18,4) NULL,
+  nr_analise_densidade_minima DECIMAL(18,4) NULL,
+  nr_analise_densidade_resultado DECIMAL(18,4) NULL,
+  nr_analise_refracao_minima DECIMAL(18,4) NULL,
+  nr_analise_refracao_maxima DECIMAL(18,4) NULL,
+  nr_analise_refracao_resultado DECIMAL(18,4) NULL,
+  ds_analise_ctrl_olfativo_resultado VARCHAR(200) NULL,
+  cd_cores INT NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
