@@ -163,6 +163,54 @@ namespace lormero.Negocio.Tests
             });
         }
 
+        // PRD8: a quality analysis of a raw-material entry; a quality table row, an analytical method, a technical spec with
+        // a sub-spec and a hazard standard; the lot revalidated to a new validity.
+        [Fact]
+        public void QualidadeAnaliseCadastrosERevalidacaoDeLote()
+        {
+            Sessao.Executar(() =>
+            {
+                int materia = NovaMateriaPrima("Óleo de Linhaça");
+                string lote = "Q-" + DateTime.Now.Ticks % 100000;
+                new clsEstoque { CodigoMateriaPrima = materia, TipoMovimentacao = 0, Quantidade = 20m, NumeroLote = lote, DataValidade = new DateTime(2026, 6, 30) }.Movimenta(1);
+                int movimento = Convert.ToInt32(new clsEstoque().PesquisarMovimentacao(int.MinValue, 0, DateTime.MinValue, DateTime.MinValue, lote, int.MinValue).Rows[0]["cd_estoque_movimentacao"]);
+
+                new clsEstoqueQualidade { CodigoEstoqueMovimentacao = movimento, IndicacaoCorQualidade = 1, IndicacaoOdorQualidade = 1, Observacoes = "Aprovado", DensidadeMinima = 0.92m, DensidadeMaxima = 0.94m, DensidadeResultado = 0.931m, CodigoUsuario = 1 }.Inserir();
+                clsEstoqueQualidade analise = new clsEstoqueQualidade();
+                analise.Carregar(movimento);
+                Assert.Equal("Aprovado", analise.Observacoes);
+                Assert.Equal(0.931m, analise.DensidadeResultado);
+                Assert.Equal(clsEstoqueQualidade.TiposProduto.MateriaPrima, analise.TipoProduto);
+
+                new clsTabelaQualidade { Caracteristica = "Índice de acidez", Metodo = "Titulação", Especificacao = "< 4 mg KOH/g", CodigoUsuario = 1 }.Inserir();
+                Assert.Single(new clsTabelaQualidade { Caracteristica = "Índice de acidez" }.Pesquisar().Tables[0].Rows);
+
+                string codigoMetodo = "MA-" + DateTime.Now.Ticks % 100000;
+                clsMetodoAnalitico metodo = new clsMetodoAnalitico { CodigoMetodoAnalitico = codigoMetodo, Descricao = "Densidade por picnômetro", Titulo = "Densidade", Ativo = true };
+                metodo.Codigo = metodo.Inserir(1);
+                metodo.Procedimentos = "Pesar o picnômetro vazio e cheio a 20 °C.";
+                metodo.Alterar(1);
+                clsMetodoAnalitico lido = new clsMetodoAnalitico();
+                lido.Carregar(metodo.Codigo);
+                Assert.Equal("Pesar o picnômetro vazio e cheio a 20 °C.", lido.Procedimentos);
+                Assert.Single(new clsMetodoAnalitico().Pesquisar(codigoMetodo, null, null, 1, 10, null).Tables[0].Rows);
+
+                string especificacao = "Viscosidade " + DateTime.Now.Ticks % 100000;
+                new clsEspecificacaoTecnica { EspecificacaoTecnica = especificacao, ValorPadrao = "80 KU", Ordem = 1, CodigoUsuario = 1 }.Inserir();
+                int cdEspecificacao = Convert.ToInt32(new clsEspecificacaoTecnica { EspecificacaoTecnica = especificacao }.Pesquisar().Tables[0].Rows[0]["cd_especificacao_tecnica"]);
+                new clsSubEspecificacaoTecnica { CodigoEspecificacaoTecnica = cdEspecificacao, EspecificacaoSubTecnica = "Copo Ford 4", SubValorPadrao = "60 s", CodigoUsuario = 1 }.Inserir();
+                Assert.Equal("Copo Ford 4", new clsSubEspecificacaoTecnica { CodigoEspecificacaoTecnica = cdEspecificacao }.Pesquisar().Tables[0].Rows[0]["ds_sub_especificacao_tecnica"]);
+
+                new clsTabelaNorma { Norma = "GHS Inflamável " + lote, PalavraAdvertencia = "Perigo", FrasePerigo = "H226" }.Inserir(1);
+                Assert.Equal("H226", new clsTabelaNorma { Norma = "GHS Inflamável " + lote }.Pesquisar().Tables[0].Rows[0]["ds_frase_perigo"]);
+
+                new clsRevalidacaoMateriaPrima { CodigoEstoqueMovimentacao = movimento, DataValidade = new DateTime(2027, 6, 30) }.Inserir(1);
+                DataRow revalidacao = (DataRow)Assert.Single(new clsRevalidacaoMateriaPrima().Pesquisar(materia, lote, DateTime.MinValue, DateTime.MinValue, 10, 1, string.Empty).Tables[0].Rows);
+                Assert.Equal(new DateTime(2026, 6, 30), revalidacao["dt_validade_original"]);
+                Assert.Equal(new DateTime(2027, 6, 30), new clsEstoque().PesquisarLote(int.MinValue, materia, lote).Rows[0]["dt_validade"]);
+            });
+        }
+
         // PRD7: a product and a raw material with lots moved in and out, their balances searched, a lot suggested
         // (oldest validity first), and a Tinta movement through its own procedure.
         [Fact]

@@ -902,15 +902,17 @@ END$$
 -- clsEstoqueQualidade.Carregar: the latest analysis, the movement's analysis values, what kind of item it is.
 CREATE OR REPLACE PROCEDURE pr_estoque_movimentacao_qualidade_seleciona(IN cd_estoque_movimentacao INT)
 BEGIN
+  DECLARE v_primeiro TINYINT(1);
   SELECT q.* FROM tb_estoque_movimentacao_qualidade q WHERE q.cd_estoque_movimentacao = cd_estoque_movimentacao
    ORDER BY q.cd_estoque_movimentacao_qualidade DESC LIMIT 1;
   SELECT m.cd_estoque_movimentacao, m.ds_quantidade_retida, m.nr_analise_densidade_maxima, m.nr_analise_densidade_minima,
          m.nr_analise_densidade_resultado, m.nr_analise_refracao_minima, m.nr_analise_refracao_maxima, m.nr_analise_refracao_resultado,
          m.ds_analise_ctrl_olfativo_resultado, m.cd_cores, m.fg_laudo, m.nr_lote, m.dt_fabricacao, m.dt_validade
     FROM tb_estoque_movimentacao m WHERE m.cd_estoque_movimentacao = cd_estoque_movimentacao;
-  SELECT IF(m.cd_materia_prima IS NOT NULL, 1, IF(m.cd_ingrediente IS NOT NULL, 2, 0)) AS ind_tipo_produto,
-         NOT EXISTS (SELECT 1 FROM tb_estoque_movimentacao a WHERE a.cd_produto <=> m.cd_produto AND a.cd_materia_prima <=> m.cd_materia_prima
-                        AND a.cd_estoque_movimentacao < m.cd_estoque_movimentacao) AS fg_primeiro_produto
+  SELECT NOT EXISTS (SELECT 1 FROM tb_estoque_movimentacao a WHERE a.cd_produto <=> m.cd_produto AND a.cd_materia_prima <=> m.cd_materia_prima
+                        AND a.cd_estoque_movimentacao < m.cd_estoque_movimentacao)
+    INTO v_primeiro FROM tb_estoque_movimentacao m WHERE m.cd_estoque_movimentacao = cd_estoque_movimentacao;
+  SELECT IF(m.cd_materia_prima IS NOT NULL, 1, IF(m.cd_ingrediente IS NOT NULL, 2, 0)) AS ind_tipo_produto, v_primeiro AS fg_primeiro_produto
     FROM tb_estoque_movimentacao m WHERE m.cd_estoque_movimentacao = cd_estoque_movimentacao;
 END$$
 
