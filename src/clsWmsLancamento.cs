@@ -355,7 +355,7 @@ namespace lormero.Negocio
             SqlHelper.ExecuteNonQuery
             (
                 this.v_connectionstring,
-                this.c_pr_inclui,
+                c_pr_saida,
                 MinValueToNull
                 (
                     //rua atual

@@ -30,6 +30,15 @@ namespace lormero.Negocio.Tests
             return new clsCliente { RazaoSocial = razao, CNPJ = DateTime.Now.Ticks.ToString().Substring(4, 14), CodigoUsuario = 1 }.Inserir();
         }
 
+        private static int NovoPedido(int cliente, int produto)
+        {
+            Terceirista.clsPedidoVenda pedido = new Terceirista.clsPedidoVenda { CodigoCliente = cliente, StatusPedidoVenda = clsPedidoVenda.eStatusPedidoVenda.Analise };
+            Terceirista.clsPedidoVendaProduto linha = new Terceirista.clsPedidoVendaProduto { Quantidade = 5m, ValorUnitario = 20m };
+            linha.Produto.CodigoProduto = produto;
+            pedido.PedidoVendaProduto.Add(linha);
+            return pedido.Inserir(1);
+        }
+
         private static DataTable Produtos(params object[] produtoQuantidade)
         {
             DataTable produtos = new DataTable();
@@ -208,6 +217,44 @@ namespace lormero.Negocio.Tests
                 DataRow revalidacao = (DataRow)Assert.Single(new clsRevalidacaoMateriaPrima().Pesquisar(materia, lote, DateTime.MinValue, DateTime.MinValue, 10, 1, string.Empty).Tables[0].Rows);
                 Assert.Equal(new DateTime(2026, 6, 30), revalidacao["dt_validade_original"]);
                 Assert.Equal(new DateTime(2027, 6, 30), new clsEstoque().PesquisarLote(int.MinValue, materia, lote).Rows[0]["dt_validade"]);
+            });
+        }
+
+        // PRD9: a fixed, a mobile and a transitional address saved; a put-away, a transfer to the cart, an exit and the
+        // picking finished into the transitional address; a fixed-to-transitional move refused; a pickup recorded.
+        [Fact]
+        public void WmsEnderecosLancamentosPickingEColeta()
+        {
+            Sessao.Executar(() =>
+            {
+                string rua = "R" + DateTime.Now.Ticks % 100000;
+                new clsWMSEndereco { DescricaoWMSEndereco = "Porta-palete", DescricaoRua = rua, DescricaoPredio = "01", DescricaoAndar = "1" }.Inserir(1);
+                new clsWMSEndereco { DescricaoWMSEndereco = "Carrinho", DescricaoRua = rua, DescricaoPredio = "C1", Movel = true }.Inserir(1);
+                new clsWMSEndereco { DescricaoWMSEndereco = "Expedição", DescricaoRua = rua, DescricaoPredio = "T1", Transitorio = true }.Inserir(1);
+                string fixo = rua + ".01.1", carrinho = rua + ".C1", transito = rua + ".T1";
+
+                int cliente = NovoCliente("Atacado Central Ltda");
+                int produto = NovoProduto("Massa Corrida");
+                int pedido = NovoPedido(cliente, produto);
+                new clsWmsLancamento(produto, "Massa Corrida", "M-1", 10m, string.Empty, true, string.Empty, string.Empty) { EnderecoDestino = fixo }.Inserir(1, true);
+                Assert.True(new clsWMSEndereco().ValidaEnderecosLancamento(fixo, carrinho));
+                new clsWmsLancamento(produto, "Massa Corrida", "M-1", 4m, fixo, true, string.Empty, string.Empty) { EnderecoDestino = carrinho }.Transferencia(1, true);
+                new clsWmsLancamento(produto, "Massa Corrida", "M-1", 2m, fixo, true, string.Empty, string.Empty).Saida(1, true);
+                new clsWmsLancamento().FinalizaPicking(carrinho, transito, pedido, 1);
+                new clsWmsLancamento().AtualizaStatusPicking(pedido, produto, 1, true);
+
+                DataTable saldos = new clsWMSEndereco().ConsultaSaldoEndereco(produto, int.MinValue, 1, int.MinValue);
+                Assert.Equal(2, saldos.Rows.Count);
+                Assert.Equal(4m, saldos.Select("ds_endereco_completo = '" + fixo + "'")[0]["nr_quantidade"]);
+                Assert.Equal(4m, saldos.Select("ds_endereco_completo = '" + transito + "'")[0]["nr_quantidade"]);
+                Exception recusa = Assert.ThrowsAny<Exception>(() => new clsWMSEndereco().ValidaEnderecosLancamento(fixo, transito));
+                Assert.StartsWith("Endereço de Destino não é um endereço Móvel", recusa.Message);
+                // An exit larger than what the address holds is refused.
+                Assert.ThrowsAny<Exception>(() => new clsWmsLancamento(produto, "Massa Corrida", "M-1", 5m, fixo, true, string.Empty, string.Empty).Saida(1, true));
+
+                new clsColeta().Atualiza(pedido, "COL-77", new DateTime(2030, 3, 2), "João Motorista", 1, new DateTime(2030, 3, 4));
+                DataRow coleta = (DataRow)Assert.Single(new clsColeta().Pesquisar(cliente, int.MinValue, string.Empty, true, DateTime.MinValue, DateTime.MinValue).Tables[0].Rows);
+                Assert.Equal("COL-77", coleta["ds_coleta"]);
             });
         }
 

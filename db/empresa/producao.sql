@@ -1254,4 +1254,325 @@ BEGIN
    ORDER BY v.cd_revalidacao DESC LIMIT v_inicio, v_tamanho;
 END$$
 
+-- ===================================================================== WMS and pickups (PRD9)
+
+-- clsWMSEndereco.Inserir/Alterar: the address and the product categories it takes.
+CREATE OR REPLACE PROCEDURE pr_wms_endereco_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_wms_endereco/dado_wms_endereco/@cd_wms_endereco'), '');
+  IF v_cd IS NULL THEN
+    INSERT INTO tb_wms_endereco (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET v_cd = LAST_INSERT_ID();
+  ELSE
+    UPDATE tb_wms_endereco SET cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW() WHERE cd_wms_endereco = v_cd;
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_wms_endereco/dado_wms_endereco', 'tb_wms_endereco', 'cd_wms_endereco', v_cd);
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_wms_endereco/dado_categoria_produto', 'tb_wms_endereco_categoria_produto', 'cd_wms_endereco', v_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_wms_endereco_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_wms_endereco_grava(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_wms_endereco_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_wms_endereco_grava(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_wms_endereco_exclui(IN p_cd_wms_endereco INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_wms_endereco SET fg_excluido = 1, cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW() WHERE cd_wms_endereco = p_cd_wms_endereco;
+END$$
+
+-- Address type: 1 fixed, 2 transitional, 3 mobile. The paged searches take the page before its size (the class's
+-- pageSize slot carries the page: ValidaEnderecosLancamento asks for page 1 of 10).
+CREATE OR REPLACE VIEW vw_wms_endereco AS
+SELECT e.*, CONCAT_WS('.', e.ds_rua, e.ds_predio, NULLIF(e.ds_andar, '')) AS ds_endereco_completo,
+       CAST(IF(e.fg_transitorio, 2, IF(e.fg_movel, 3, 1)) AS SIGNED) AS ind_tipo_endereco
+  FROM tb_wms_endereco e WHERE e.fg_excluido = 0$$
+
+CREATE OR REPLACE PROCEDURE pr_wms_endereco_seleciona(IN p_cd_wms_endereco INT, IN p_ind_tipo_endereco INT)
+BEGIN
+  SELECT v.* FROM vw_wms_endereco v
+   WHERE (p_cd_wms_endereco IS NULL OR v.cd_wms_endereco = p_cd_wms_endereco)
+     AND (p_ind_tipo_endereco IS NULL OR v.ind_tipo_endereco = p_ind_tipo_endereco)
+   ORDER BY v.ds_endereco_completo;
+  SELECT c.cd_categoria_produto, cp.ds_categoria_produto FROM tb_wms_endereco_categoria_produto c
+    LEFT JOIN tb_categoria_produto cp ON cp.cd_categoria_produto = c.cd_categoria_produto
+   WHERE c.cd_wms_endereco = p_cd_wms_endereco ORDER BY c.id_linha;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_wms_endereco_seleciona_paginada(IN p_ds_endereco VARCHAR(100), IN p_ds_rua VARCHAR(30), IN p_ds_predio VARCHAR(30),
+  IN p_ds_andar VARCHAR(30), IN p_ind_tipo_endereco INT, IN p_cd_categoria_produto INT, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT,
+  IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT v.* FROM vw_wms_endereco v
+   WHERE (p_ds_endereco IS NULL OR v.ds_endereco LIKE CONCAT('%', p_ds_endereco, '%'))
+     AND (p_ds_rua IS NULL OR v.ds_rua = p_ds_rua)
+     AND (p_ds_predio IS NULL OR v.ds_predio = p_ds_predio)
+     AND (p_ds_andar IS NULL OR v.ds_andar = p_ds_andar)
+     AND (p_ind_tipo_endereco IS NULL OR v.ind_tipo_endereco = p_ind_tipo_endereco)
+     AND (p_cd_categoria_produto IS NULL OR EXISTS (SELECT 1 FROM tb_wms_endereco_categoria_produto c
+                                                    WHERE c.cd_wms_endereco = v.cd_wms_endereco AND c.cd_categoria_produto = p_cd_categoria_produto))
+   ORDER BY v.ds_endereco_completo LIMIT v_inicio, v_tamanho;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_wms_seleciona_endereco_paginada(IN p_ds_endereco VARCHAR(100), IN p_ds_rua VARCHAR(30), IN p_ds_predio VARCHAR(30),
+  IN p_ds_andar VARCHAR(30), IN p_ind_tipo_endereco INT, IN p_cd_categoria_produto INT, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT,
+  IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  CALL pr_wms_endereco_seleciona_paginada(p_ds_endereco, p_ds_rua, p_ds_predio, p_ds_andar, p_ind_tipo_endereco, p_cd_categoria_produto,
+    p_nr_pagina, p_nr_tamanho_pagina, p_ds_ordenacao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_wms_endereco_seleciona_categoria_produto(IN p_cd_wms_endereco INT)
+BEGIN
+  SELECT c.cd_categoria_produto, cp.ds_categoria_produto FROM tb_wms_endereco_categoria_produto c
+    LEFT JOIN tb_categoria_produto cp ON cp.cd_categoria_produto = c.cd_categoria_produto
+   WHERE c.cd_wms_endereco = p_cd_wms_endereco ORDER BY c.id_linha;
+END$$
+
+-- The picking addresses (fixed ones) that hold a product.
+CREATE OR REPLACE PROCEDURE pr_wms_endereco_produto_consulta(IN p_cd_produto INT)
+BEGIN
+  SELECT v.cd_wms_endereco, v.ds_endereco_completo, ep.nr_lote, ep.nr_quantidade FROM tb_wms_endereco_produto ep
+    JOIN vw_wms_endereco v ON v.cd_wms_endereco = ep.cd_wms_endereco
+   WHERE ep.cd_produto = p_cd_produto AND ep.nr_quantidade > 0 AND v.ind_tipo_endereco = 1 ORDER BY v.ds_endereco_completo;
+END$$
+
+-- Finds an address by street, building and level (the level may be empty); an unknown one is an error.
+CREATE OR REPLACE PROCEDURE pr_wms_endereco_localiza(IN p_ds_rua VARCHAR(30), IN p_ds_predio VARCHAR(30), IN p_ds_andar VARCHAR(30), OUT p_cd INT)
+BEGIN
+  SET p_cd = NULL;
+  SELECT MIN(cd_wms_endereco) INTO p_cd FROM tb_wms_endereco
+   WHERE fg_excluido = 0 AND ds_rua = p_ds_rua AND ds_predio = p_ds_predio AND IFNULL(ds_andar, '') = IFNULL(p_ds_andar, '');
+  IF p_cd IS NULL THEN
+    SET @msg_wms = CONCAT('Endereço ', CONCAT_WS('.', p_ds_rua, p_ds_predio, NULLIF(p_ds_andar, '')), ' não encontrado');
+    SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = @msg_wms;
+  END IF;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_wms_endereco_completo_localiza(IN p_ds_endereco VARCHAR(100), OUT p_cd INT)
+BEGIN
+  CALL pr_wms_endereco_localiza(SUBSTRING_INDEX(p_ds_endereco, '.', 1), SUBSTRING_INDEX(SUBSTRING_INDEX(p_ds_endereco, '.', 2), '.', -1),
+    IF(LENGTH(p_ds_endereco) - LENGTH(REPLACE(p_ds_endereco, '.', '')) >= 2,
+       SUBSTRING(p_ds_endereco, LENGTH(SUBSTRING_INDEX(p_ds_endereco, '.', 2)) + 2), ''), p_cd);
+END$$
+
+-- Adds (or, with a negative quantity, takes) an item's lot at an address and records the entry; an exit cannot take
+-- more than the address holds.
+CREATE OR REPLACE PROCEDURE pr_wms_saldo_movimenta(IN p_ind_tipo CHAR(1), IN p_cd_endereco INT, IN p_cd_origem INT, IN p_cd_produto INT,
+  IN p_cd_materia_prima INT, IN p_nr_lote VARCHAR(50), IN p_nr_quantidade DECIMAL(18,4), IN p_cd_pedido_venda INT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  DECLARE v_saldo DECIMAL(18,4) DEFAULT 0;
+  SELECT MIN(cd_wms_endereco_produto), IFNULL(SUM(nr_quantidade), 0) INTO v_cd, v_saldo FROM tb_wms_endereco_produto
+   WHERE cd_wms_endereco = p_cd_endereco AND cd_produto <=> p_cd_produto AND cd_materia_prima <=> p_cd_materia_prima AND nr_lote <=> p_nr_lote;
+  IF v_saldo + p_nr_quantidade < 0 THEN
+    SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Quantidade maior que o saldo do endereço';
+  END IF;
+  IF v_cd IS NULL THEN
+    INSERT INTO tb_wms_endereco_produto (cd_wms_endereco, cd_produto, cd_materia_prima, nr_lote, nr_quantidade, cd_pedido_venda)
+    VALUES (p_cd_endereco, p_cd_produto, p_cd_materia_prima, p_nr_lote, p_nr_quantidade, p_cd_pedido_venda);
+  ELSE
+    UPDATE tb_wms_endereco_produto SET nr_quantidade = nr_quantidade + p_nr_quantidade, cd_pedido_venda = IFNULL(p_cd_pedido_venda, cd_pedido_venda)
+     WHERE cd_wms_endereco_produto = v_cd;
+  END IF;
+  IF p_nr_quantidade > 0 THEN
+    INSERT INTO tb_wms_lancamento (ind_tipo, cd_wms_endereco, cd_wms_endereco_origem, cd_produto, cd_materia_prima, nr_lote, nr_quantidade,
+      cd_pedido_venda, fg_retirada, cd_usuario_inclusao)
+    VALUES (p_ind_tipo, p_cd_endereco, p_cd_origem, p_cd_produto, p_cd_materia_prima, p_nr_lote, p_nr_quantidade, p_cd_pedido_venda, 0, p_cd_usuario);
+  ELSEIF p_ind_tipo = 'S' THEN
+    INSERT INTO tb_wms_lancamento (ind_tipo, cd_wms_endereco, cd_produto, cd_materia_prima, nr_lote, nr_quantidade, fg_retirada, cd_usuario_inclusao)
+    VALUES ('S', p_cd_endereco, p_cd_produto, p_cd_materia_prima, p_nr_lote, -p_nr_quantidade, 1, p_cd_usuario);
+  END IF;
+END$$
+
+-- The item of an entry: the product (by code or number) or, when p_fg_produto is off, the raw material.
+CREATE OR REPLACE PROCEDURE pr_wms_item(IN p_cd INT, IN p_nr_codigo VARCHAR(50), IN p_fg_produto TINYINT(1), OUT p_cd_produto INT, OUT p_cd_materia_prima INT)
+BEGIN
+  SET p_cd_produto = NULL, p_cd_materia_prima = NULL;
+  IF IFNULL(p_fg_produto, 1) THEN
+    SET p_cd_produto = IFNULL(p_cd, (SELECT MIN(cd_produto) FROM tb_produto WHERE nr_codigo_produto = p_nr_codigo));
+  ELSE
+    SET p_cd_materia_prima = IFNULL(p_cd, (SELECT MIN(cd_materia_prima) FROM tb_materia_prima WHERE nr_codigo_materia_prima = p_nr_codigo));
+  END IF;
+END$$
+
+-- clsWmsLancamento.Inserir: put-away at the destination address.
+CREATE OR REPLACE PROCEDURE pr_wms_lancamento_inclui(IN p_ds_rua VARCHAR(30), IN p_ds_predio VARCHAR(30), IN p_ds_andar VARCHAR(30), IN p_cd_produto INT,
+  IN p_nr_codigo_produto VARCHAR(50), IN p_nr_lote VARCHAR(50), IN p_nr_quantidade DECIMAL(18,4), IN p_cd_usuario INT, IN p_fg_produto TINYINT(1))
+BEGIN
+  DECLARE v_endereco, v_produto, v_materia INT;
+  CALL pr_wms_endereco_localiza(p_ds_rua, p_ds_predio, p_ds_andar, v_endereco);
+  CALL pr_wms_item(p_cd_produto, p_nr_codigo_produto, p_fg_produto, v_produto, v_materia);
+  CALL pr_wms_saldo_movimenta('E', v_endereco, NULL, v_produto, v_materia, p_nr_lote, p_nr_quantidade, NULL, p_cd_usuario);
+END$$
+
+-- clsWmsLancamento.Saida: takes the quantity out of the current address.
+CREATE OR REPLACE PROCEDURE pr_wms_lancamento_saida(IN p_ds_rua VARCHAR(30), IN p_ds_predio VARCHAR(30), IN p_ds_andar VARCHAR(30), IN p_cd_produto INT,
+  IN p_nr_codigo_produto VARCHAR(50), IN p_nr_lote VARCHAR(50), IN p_nr_quantidade DECIMAL(18,4), IN p_cd_usuario INT, IN p_fg_produto TINYINT(1))
+BEGIN
+  DECLARE v_endereco, v_produto, v_materia INT;
+  CALL pr_wms_endereco_localiza(p_ds_rua, p_ds_predio, p_ds_andar, v_endereco);
+  CALL pr_wms_item(p_cd_produto, p_nr_codigo_produto, p_fg_produto, v_produto, v_materia);
+  CALL pr_wms_saldo_movimenta('S', v_endereco, NULL, v_produto, v_materia, p_nr_lote, -p_nr_quantidade, NULL, p_cd_usuario);
+END$$
+
+-- clsWmsLancamento.Transferencia: the quantity of a lot from the current address to the destination.
+CREATE OR REPLACE PROCEDURE pr_wms_lancamento_tranferencia(IN p_ds_rua VARCHAR(30), IN p_ds_rua_atual VARCHAR(30), IN p_ds_predio VARCHAR(30),
+  IN p_ds_predio_atual VARCHAR(30), IN p_ds_andar VARCHAR(30), IN p_ds_andar_atual VARCHAR(30), IN p_cd_produto INT, IN p_nr_codigo_produto VARCHAR(50),
+  IN p_nr_lote VARCHAR(50), IN p_nr_quantidade DECIMAL(18,4), IN p_cd_usuario INT, IN p_fg_produto TINYINT(1))
+BEGIN
+  DECLARE v_destino, v_origem, v_produto, v_materia INT;
+  CALL pr_wms_endereco_localiza(p_ds_rua, p_ds_predio, p_ds_andar, v_destino);
+  CALL pr_wms_endereco_localiza(p_ds_rua_atual, p_ds_predio_atual, p_ds_andar_atual, v_origem);
+  CALL pr_wms_item(p_cd_produto, p_nr_codigo_produto, p_fg_produto, v_produto, v_materia);
+  CALL pr_wms_saldo_movimenta('T', v_origem, NULL, v_produto, v_materia, p_nr_lote, -p_nr_quantidade, NULL, p_cd_usuario);
+  CALL pr_wms_saldo_movimenta('T', v_destino, v_origem, v_produto, v_materia, p_nr_lote, p_nr_quantidade, NULL, p_cd_usuario);
+END$$
+
+-- Moves everything an address holds (of one sales order, when given) to another address.
+CREATE OR REPLACE PROCEDURE pr_wms_endereco_transfere_tudo(IN p_ds_atual VARCHAR(100), IN p_ds_destino VARCHAR(100), IN p_cd_pedido_venda INT,
+  IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_origem, v_destino INT;
+  CALL pr_wms_endereco_completo_localiza(p_ds_atual, v_origem);
+  CALL pr_wms_endereco_completo_localiza(p_ds_destino, v_destino);
+  INSERT INTO tb_wms_lancamento (ind_tipo, cd_wms_endereco, cd_wms_endereco_origem, cd_produto, cd_materia_prima, nr_lote, nr_quantidade,
+    cd_pedido_venda, cd_usuario_inclusao)
+  SELECT 'T', v_destino, v_origem, cd_produto, cd_materia_prima, nr_lote, nr_quantidade, IFNULL(p_cd_pedido_venda, cd_pedido_venda), p_cd_usuario
+    FROM tb_wms_endereco_produto WHERE cd_wms_endereco = v_origem AND nr_quantidade > 0;
+  UPDATE tb_wms_endereco_produto SET cd_wms_endereco = v_destino, cd_pedido_venda = IFNULL(p_cd_pedido_venda, cd_pedido_venda)
+   WHERE cd_wms_endereco = v_origem AND nr_quantidade > 0;
+END$$
+
+-- TransferiEnderecoCompleto and FinalizaPicking (destination first).
+CREATE OR REPLACE PROCEDURE pr_wms_lancamento_inclui_endereco_completo(IN p_ds_destino VARCHAR(100), IN p_ds_atual VARCHAR(100), IN p_cd_usuario INT)
+BEGIN
+  CALL pr_wms_endereco_transfere_tudo(p_ds_atual, p_ds_destino, NULL, p_cd_usuario);
+END$$
+
+-- TransferiEnderecoCompletoPicking: what the address holds goes to the picking address for the sales order.
+CREATE OR REPLACE PROCEDURE pr_wms_lancamento_inclui_endereco_completo_picking(IN p_ds_atual VARCHAR(100), IN p_ds_destino VARCHAR(100),
+  IN p_cd_pedido_venda INT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_wms_endereco_transfere_tudo(p_ds_atual, p_ds_destino, p_cd_pedido_venda, p_cd_usuario);
+END$$
+
+-- AtualizaStatusPicking: the order's picking state (1 picked at an address, 2 picked without one).
+CREATE OR REPLACE PROCEDURE pr_wms_atualiza_status_picking(IN p_cd_pedido_venda INT, IN p_cd_produto INT, IN p_cd_usuario INT, IN p_fg_contem_endereco TINYINT(1))
+BEGIN
+  UPDATE tb_pedido_venda SET ind_status_picking_wms = IF(p_fg_contem_endereco, 1, 2) WHERE cd_pedido_venda = p_cd_pedido_venda;
+END$$
+
+CREATE OR REPLACE VIEW vw_wms_lancamento AS
+SELECT l.*, l.cd_wms_endereco AS cd_endereco, e.ds_endereco_completo, o.ds_endereco_completo AS ds_endereco_origem,
+       p.nr_codigo_produto, p.ds_produto, mp.nr_codigo_materia_prima, mp.ds_materia_prima
+  FROM tb_wms_lancamento l
+  LEFT JOIN vw_wms_endereco e ON e.cd_wms_endereco = l.cd_wms_endereco
+  LEFT JOIN vw_wms_endereco o ON o.cd_wms_endereco = l.cd_wms_endereco_origem
+  LEFT JOIN tb_produto p ON p.cd_produto = l.cd_produto
+  LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = l.cd_materia_prima$$
+
+CREATE OR REPLACE PROCEDURE pr_wms_lancamento_seleciona(IN p_cd_wms_lancamento INT)
+BEGIN
+  SELECT v.* FROM vw_wms_lancamento v WHERE v.cd_wms_lancamento = p_cd_wms_lancamento;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_wms_lancamento_seleciona_paginada(IN p_ds_endereco VARCHAR(100), IN p_nr_codigo_produto VARCHAR(50), IN p_ind_tipo_pesquisa INT,
+  IN p_fg_movel INT, IN p_nr_tamanho_pagina INT, IN p_nr_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT v.* FROM vw_wms_lancamento v LEFT JOIN tb_wms_endereco e ON e.cd_wms_endereco = v.cd_wms_endereco
+   WHERE v.fg_excluido = 0 AND (p_ds_endereco IS NULL OR v.ds_endereco_completo = p_ds_endereco)
+     AND (p_nr_codigo_produto IS NULL OR v.nr_codigo_produto = p_nr_codigo_produto OR v.nr_codigo_materia_prima = p_nr_codigo_produto)
+     AND (p_fg_movel IS NULL OR e.fg_movel = p_fg_movel)
+   ORDER BY v.cd_wms_lancamento DESC LIMIT v_inicio, v_tamanho;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_wms_lancamento_altera(IN cd_wms_lancamento INT, IN cd_wms_endereco VARCHAR(20), IN cd_usuario_alteracao INT)
+BEGIN
+  UPDATE tb_wms_lancamento l SET l.cd_wms_endereco = cd_wms_endereco WHERE l.cd_wms_lancamento = cd_wms_lancamento;
+END$$
+
+-- Excluir: the lot's quantity leaves the address balance.
+CREATE OR REPLACE PROCEDURE pr_wms_lancamento_exclui(IN p_cd_wms_endereco_produto INT, IN p_nr_lote VARCHAR(50), IN p_nr_quantidade DECIMAL(18,4), IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_wms_endereco_produto SET nr_quantidade = nr_quantidade - IFNULL(p_nr_quantidade, nr_quantidade)
+   WHERE cd_wms_endereco_produto = p_cd_wms_endereco_produto AND (p_nr_lote IS NULL OR nr_lote = p_nr_lote);
+END$$
+
+-- ConsultaEnderecosDisponiveis: the addresses that can take the entry's item (its category's, or any without one).
+CREATE OR REPLACE PROCEDURE pr_wms_carrega_endereco(IN p_cd_wms_lancamento INT)
+BEGIN
+  SELECT v.cd_wms_endereco, v.ds_endereco_completo, v.ind_tipo_endereco FROM vw_wms_endereco v
+   WHERE NOT EXISTS (SELECT 1 FROM tb_wms_endereco_categoria_produto c WHERE c.cd_wms_endereco = v.cd_wms_endereco)
+      OR EXISTS (SELECT 1 FROM tb_wms_endereco_categoria_produto c JOIN tb_produto p ON p.cd_categoria = c.cd_categoria_produto
+                  JOIN tb_wms_lancamento l ON l.cd_produto = p.cd_produto
+                 WHERE c.cd_wms_endereco = v.cd_wms_endereco AND l.cd_wms_lancamento = p_cd_wms_lancamento)
+   ORDER BY v.ds_endereco_completo;
+END$$
+
+-- ConsultaSaldoEndereco: the balance at each address (p_filtro 1: products only, 2: raw materials only).
+CREATE OR REPLACE PROCEDURE pr_relatorio_WMS_saldo_endereco(IN p_cd_produto INT, IN p_cd_materia_prima INT, IN p_filtro INT, IN p_cd_wms_endereco INT)
+BEGIN
+  SELECT ep.cd_wms_endereco_produto, ep.cd_wms_endereco, v.ds_endereco_completo, v.ind_tipo_endereco, ep.cd_produto, p.nr_codigo_produto, p.ds_produto,
+         ep.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima, ep.nr_lote, ep.nr_quantidade, ep.cd_pedido_venda
+    FROM tb_wms_endereco_produto ep
+    JOIN vw_wms_endereco v ON v.cd_wms_endereco = ep.cd_wms_endereco
+    LEFT JOIN tb_produto p ON p.cd_produto = ep.cd_produto
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = ep.cd_materia_prima
+   WHERE ep.nr_quantidade <> 0
+     AND (p_cd_produto IS NULL OR ep.cd_produto = p_cd_produto)
+     AND (p_cd_materia_prima IS NULL OR ep.cd_materia_prima = p_cd_materia_prima)
+     AND (p_filtro IS NULL OR p_filtro = 0 OR (p_filtro = 1 AND ep.cd_produto IS NOT NULL) OR (p_filtro = 2 AND ep.cd_materia_prima IS NOT NULL))
+     AND (p_cd_wms_endereco IS NULL OR ep.cd_wms_endereco = p_cd_wms_endereco)
+   ORDER BY v.ds_endereco_completo, ep.nr_lote;
+END$$
+
+-- ConsultaMovimentacoes: the entries, exits and transfers (paged).
+CREATE OR REPLACE PROCEDURE pr_relatorio_WMS_movimentacoes(IN p_cd_produto INT, IN p_cd_materia_prima INT, IN p_filtro INT, IN p_cd_wms_endereco INT,
+  IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_nr_tamanho_pagina INT, IN p_nr_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT v.* FROM vw_wms_lancamento v
+   WHERE (p_cd_produto IS NULL OR v.cd_produto = p_cd_produto) AND (p_cd_materia_prima IS NULL OR v.cd_materia_prima = p_cd_materia_prima)
+     AND (p_cd_wms_endereco IS NULL OR v.cd_wms_endereco = p_cd_wms_endereco OR v.cd_wms_endereco_origem = p_cd_wms_endereco)
+     AND (p_dt_inicial IS NULL OR v.dt_inclusao >= p_dt_inicial) AND (p_dt_final IS NULL OR v.dt_inclusao < p_dt_final + INTERVAL 1 DAY)
+   ORDER BY v.cd_wms_lancamento LIMIT v_inicio, v_tamanho;
+END$$
+
+-- clsColeta.Atualiza: the pickup of a sales order (one record an order).
+CREATE OR REPLACE PROCEDURE pr_coleta_atualiza(IN p_cd_pedido_venda INT, IN p_ds_coleta VARCHAR(50), IN p_dt_coleta DATETIME, IN p_ds_responsavel VARCHAR(100),
+  IN p_cd_usuario INT, IN p_dt_entrega DATETIME)
+BEGIN
+  INSERT INTO tb_coleta (cd_pedido_venda, ds_coleta, dt_coleta, ds_responsavel, dt_entrega, cd_usuario_alteracao, dt_alteracao)
+  VALUES (p_cd_pedido_venda, p_ds_coleta, p_dt_coleta, p_ds_responsavel, p_dt_entrega, p_cd_usuario, NOW())
+  ON DUPLICATE KEY UPDATE ds_coleta = p_ds_coleta, dt_coleta = p_dt_coleta, ds_responsavel = p_ds_responsavel, dt_entrega = p_dt_entrega,
+    cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW();
+END$$
+
+-- clsColeta.Pesquisar: the orders with their pickup (collected or not, pickup date between the two dates).
+CREATE OR REPLACE PROCEDURE pr_coleta_seleciona(IN p_cd_cliente INT, IN p_cd_pedido_venda INT, IN p_nr_nota_fiscal VARCHAR(50), IN p_fg_coletado TINYINT(1),
+  IN p_dt_de DATETIME, IN p_dt_ate DATETIME)
+BEGIN
+  SELECT pv.cd_pedido_venda, pv.cd_cliente, c.ds_razao_social, pv.dt_entrega AS dt_entrega_pedido, co.ds_coleta, co.dt_coleta, co.ds_responsavel,
+         co.dt_entrega, co.ds_coleta IS NOT NULL AS fg_coletado
+    FROM tb_pedido_venda pv
+    LEFT JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente
+    LEFT JOIN tb_coleta co ON co.cd_pedido_venda = pv.cd_pedido_venda
+   WHERE (p_cd_cliente IS NULL OR pv.cd_cliente = p_cd_cliente)
+     AND (p_cd_pedido_venda IS NULL OR pv.cd_pedido_venda = p_cd_pedido_venda)
+     AND (p_fg_coletado IS NULL OR p_fg_coletado = (co.ds_coleta IS NOT NULL))
+     AND (p_dt_de IS NULL OR co.dt_coleta >= p_dt_de)
+     AND (p_dt_ate IS NULL OR co.dt_coleta < p_dt_ate + INTERVAL 1 DAY)
+   ORDER BY pv.cd_pedido_venda;
+END$$
+
 DELIMITER ;

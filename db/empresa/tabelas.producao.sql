@@ -566,3 +566,74 @@ CREATE TABLE tb_revalidacao (
   cd_usuario_inclusao INT NULL,
   dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
+
+-- Warehouse (PRD9): addresses (street.building.level; fixed, transitional or mobile), the categories an address
+-- takes, the balance of each item and lot at each address, and every put-away, exit and transfer.
+DROP TABLE IF EXISTS tb_wms_endereco;
+CREATE TABLE tb_wms_endereco (
+  cd_wms_endereco INT AUTO_INCREMENT PRIMARY KEY,
+  ds_endereco VARCHAR(100) NULL,
+  ds_rua VARCHAR(30) NULL,
+  ds_predio VARCHAR(30) NULL,
+  ds_andar VARCHAR(30) NULL,
+  nr_cubagem_altura INT NULL,
+  nr_cubagem_comprimento INT NULL,
+  nr_cubagem_largura INT NULL,
+  fg_transitorio TINYINT(1) NOT NULL DEFAULT 0,
+  fg_movel TINYINT(1) NOT NULL DEFAULT 0,
+  fg_excluido TINYINT(1) NOT NULL DEFAULT 0,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  cd_usuario_alteracao INT NULL,
+  dt_alteracao DATETIME NULL
+);
+
+DROP TABLE IF EXISTS tb_wms_endereco_categoria_produto;
+CREATE TABLE tb_wms_endereco_categoria_produto (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_wms_endereco INT NOT NULL,
+  cd_categoria_produto INT NULL,
+  KEY (cd_wms_endereco)
+);
+
+DROP TABLE IF EXISTS tb_wms_endereco_produto;
+CREATE TABLE tb_wms_endereco_produto (
+  cd_wms_endereco_produto INT AUTO_INCREMENT PRIMARY KEY,
+  cd_wms_endereco INT NOT NULL,
+  cd_produto INT NULL,
+  cd_materia_prima INT NULL,
+  nr_lote VARCHAR(50) NULL,
+  nr_quantidade DECIMAL(18,4) NOT NULL DEFAULT 0,
+  cd_pedido_venda INT NULL,
+  KEY (cd_wms_endereco)
+);
+
+-- ind_tipo: 'E' put-away, 'S' exit, 'T' transfer (cd_wms_endereco_origem -> cd_wms_endereco).
+DROP TABLE IF EXISTS tb_wms_lancamento;
+CREATE TABLE tb_wms_lancamento (
+  cd_wms_lancamento INT AUTO_INCREMENT PRIMARY KEY,
+  ind_tipo CHAR(1) NOT NULL,
+  cd_wms_endereco INT NULL,
+  cd_wms_endereco_origem INT NULL,
+  cd_produto INT NULL,
+  cd_materia_prima INT NULL,
+  nr_lote VARCHAR(50) NULL,
+  nr_quantidade DECIMAL(18,4) NULL,
+  cd_pedido_venda INT NULL,
+  fg_excluido TINYINT(1) NOT NULL DEFAULT 0,
+  fg_retirada TINYINT(1) NOT NULL DEFAULT 0,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- Shipment pickups of sales orders (clsColeta).
+DROP TABLE IF EXISTS tb_coleta;
+CREATE TABLE tb_coleta (
+  cd_pedido_venda INT NOT NULL PRIMARY KEY,
+  ds_coleta VARCHAR(50) NULL,
+  dt_coleta DATETIME NULL,
+  ds_responsavel VARCHAR(100) NULL,
+  dt_entrega DATETIME NULL,
+  cd_usuario_alteracao INT NULL,
+  dt_alteracao DATETIME NULL
+);
