@@ -4,6 +4,7 @@ using Xunit;
 using Autopeca = lormero.Negocio.Segmento.Autopeca;
 using Terceirista = lormero.Negocio.Segmento.Terceirista;
 using TratamentoTermico = lormero.Negocio.Segmento.TratamentoTermico;
+using Usinagem = lormero.Negocio.Segmento.Usinagem;
 using Tinta = lormero.Negocio.Segmento.Tinta;
 
 namespace lormero.Negocio.Tests
@@ -255,6 +256,36 @@ namespace lormero.Negocio.Tests
                 new clsColeta().Atualiza(pedido, "COL-77", new DateTime(2030, 3, 2), "João Motorista", 1, new DateTime(2030, 3, 4));
                 DataRow coleta = (DataRow)Assert.Single(new clsColeta().Pesquisar(cliente, int.MinValue, string.Empty, true, DateTime.MinValue, DateTime.MinValue).Tables[0].Rows);
                 Assert.Equal("COL-77", coleta["ds_coleta"]);
+            });
+        }
+
+        // PRD10: a machine saved and found, two maintenance items and one maintenance entry recorded, all loaded back.
+        [Fact]
+        public void MaquinaComItensEApontamentoDeManutencao()
+        {
+            Sessao.Executar(() =>
+            {
+                string nome = "Torno CNC " + DateTime.Now.Ticks % 100000;
+                new Usinagem.clsMaquina { Nome = nome, Descricao = "Torno de 2 eixos", CustoHora = 180m, PerdaPartidade = 1.5m, Operacao = true, QtdeOperadores = 2 }.Inserir(1);
+                int maquina = Convert.ToInt32(((DataRow)Assert.Single(new Usinagem.clsMaquina().Pesquisar(int.MinValue, nome, string.Empty, int.MinValue, int.MinValue, 10, 1, string.Empty).Tables[0].Rows))["cd_segmento_usinagem_maquina"]);
+
+                Usinagem.clsMaquina itens = new Usinagem.clsMaquina();
+                itens.MaquinaItensManutencao.Add(1, new Usinagem.clsMaquinaItensManutencao { SegmentoUsinagemMaquina = maquina, TipoManutencaoItem = 3, TipoManutencaoAcao = 1, TipoManutencaoFrequencia = 30 });
+                itens.MaquinaItensManutencao.Add(2, new Usinagem.clsMaquinaItensManutencao { SegmentoUsinagemMaquina = maquina, TipoManutencaoItem = 4, TipoManutencaoAcao = 2, TipoManutencaoFrequencia = 90 });
+                itens.InserirItensManutencaoEquipamento(1);
+                Usinagem.clsMaquina lida = new Usinagem.clsMaquina();
+                lida.Carregar(maquina);
+                Assert.Equal(2, lida.MaquinaItensManutencao.Count);
+                Assert.Equal(1.5m, lida.PerdaPartidade);
+                Assert.Equal(2, lida.QtdeOperadores);
+
+                Usinagem.clsMaquina apontamento = new Usinagem.clsMaquina();
+                apontamento.MaquinaApontarManutencao.Add(1, new Usinagem.clsMaquinaApontarManutencao { SegmentoUsinagemMaquinaItem = lida.MaquinaItensManutencao[1].SegmentoUsinagemMaquinaManutencaoItem, DataManutencao = new DateTime(2030, 1, 10), ProximaDataManutencao = new DateTime(2030, 2, 9), UsuarioResponsavelManutencao = 1 });
+                apontamento.InserirApontamentoManutencaoEquipamento(1);
+                lida.Carregar(maquina);
+                Usinagem.clsMaquinaApontarManutencao feita = Assert.Single(lida.MaquinaApontarManutencao).Value;
+                Assert.Equal(new DateTime(2030, 2, 9), feita.ProximaDataManutencao);
+                Assert.Equal(lida.MaquinaItensManutencao[1].SegmentoUsinagemMaquinaManutencaoItem, feita.SegmentoUsinagemMaquinaItem);
             });
         }
 

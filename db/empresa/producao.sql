@@ -1575,4 +1575,116 @@ BEGIN
    ORDER BY pv.cd_pedido_venda;
 END$$
 
+-- ===================================================================== machines and maintenance (PRD10)
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_maquina_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_segmento_usinagem_maquina/dado_segmento_usinagem_maquina/@cd_segmento_usinagem_maquina'), '');
+  IF v_cd IS NULL THEN
+    INSERT INTO tb_segmento_usinagem_maquina (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET v_cd = LAST_INSERT_ID();
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_segmento_usinagem_maquina/dado_segmento_usinagem_maquina', 'tb_segmento_usinagem_maquina',
+    'cd_segmento_usinagem_maquina', v_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_maquina_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_segmento_usinagem_maquina_grava(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_maquina_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_segmento_usinagem_maquina_grava(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_maquina_exclui(IN p_cd_segmento_usinagem_maquina INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_segmento_usinagem_maquina SET fg_excluido = 1 WHERE cd_segmento_usinagem_maquina = p_cd_segmento_usinagem_maquina;
+END$$
+
+-- Maintenance items: each element is saved (a new one when it has no code).
+CREATE OR REPLACE PROCEDURE pr_itens_manutencao_equipamento_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/itens_manutencao_equipamento/iten_manutencao_equipamento)');
+  DECLARE v_caminho VARCHAR(200);
+  DECLARE v_cd INT;
+  WHILE i <= n DO
+    SET v_caminho = CONCAT('/xml/itens_manutencao_equipamento/iten_manutencao_equipamento[', i, ']');
+    SET v_cd = NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@cd_segmento_usinagem_maquina_manutencao_item')), '');
+    IF v_cd IS NULL THEN
+      INSERT INTO tb_segmento_usinagem_maquina_manutencao_item (cd_segmento_usinagem_maquina)
+      VALUES (ExtractValue(p_xml, CONCAT(v_caminho, '/@cd_segmento_usinagem_maquina')));
+      SET v_cd = LAST_INSERT_ID();
+    END IF;
+    CALL pr_xml_linha_grava(p_xml, v_caminho, 'tb_segmento_usinagem_maquina_manutencao_item', 'cd_segmento_usinagem_maquina_manutencao_item', v_cd);
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_itens_manutencao_equipamento_exclui(IN p_cd_segmento_usinagem_maquina_manutencao_item INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_segmento_usinagem_maquina_manutencao_item SET fg_excluido = 1
+   WHERE cd_segmento_usinagem_maquina_manutencao_item = p_cd_segmento_usinagem_maquina_manutencao_item;
+END$$
+
+-- Maintenance done: one record per element.
+CREATE OR REPLACE PROCEDURE pr_aponta_manutencao_equipamento_historico_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/apontar_manutencao_equipamento/aponta_manutencao_equipamento)');
+  DECLARE v_caminho VARCHAR(200);
+  WHILE i <= n DO
+    SET v_caminho = CONCAT('/xml/apontar_manutencao_equipamento/aponta_manutencao_equipamento[', i, ']');
+    INSERT INTO tb_segmento_usinagem_maquina_manutencao_item_historico (cd_segmento_usinagem_maquina_manutencao_item, cd_usuario_inclusao)
+    VALUES (ExtractValue(p_xml, CONCAT(v_caminho, '/@cd_segmento_usinagem_maquina_manutencao_item')), p_cd_usuario);
+    CALL pr_xml_linha_grava(p_xml, v_caminho, 'tb_segmento_usinagem_maquina_manutencao_item_historico',
+      'cd_segmento_usinagem_maquina_manutencao_item_historico', LAST_INSERT_ID());
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_aponta_manutencao_equipamento_historico_exclui(IN p_cd_historico INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_segmento_usinagem_maquina_manutencao_item_historico SET fg_excluido = 1
+   WHERE cd_segmento_usinagem_maquina_manutencao_item_historico = p_cd_historico;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_itens_manutencao_equipamento_seleciona(IN p_cd_segmento_usinagem_maquina INT)
+BEGIN
+  SELECT i.*, CAST(NULL AS CHAR(100)) AS ds_tipo_manutencao_item, CAST(NULL AS CHAR(100)) AS ds_tipo_manutencao_acao,
+         CAST(NULL AS CHAR(100)) AS ds_tipo_manutencao_frequencia
+    FROM tb_segmento_usinagem_maquina_manutencao_item i
+   WHERE i.fg_excluido = 0 AND i.cd_segmento_usinagem_maquina = p_cd_segmento_usinagem_maquina
+   ORDER BY i.cd_segmento_usinagem_maquina_manutencao_item;
+END$$
+
+-- Carregar: the machine, its maintenance items, the maintenance done on them.
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_maquina_seleciona(IN p_cd_segmento_usinagem_maquina INT)
+BEGIN
+  SELECT m.* FROM tb_segmento_usinagem_maquina m WHERE m.cd_segmento_usinagem_maquina = p_cd_segmento_usinagem_maquina;
+  CALL pr_itens_manutencao_equipamento_seleciona(p_cd_segmento_usinagem_maquina);
+  SELECT h.*, CAST(NULL AS CHAR(100)) AS ds_segmento_usinagem_maquina_manutencao_item, f.ds_nome_fantasia
+    FROM tb_segmento_usinagem_maquina_manutencao_item_historico h
+    JOIN tb_segmento_usinagem_maquina_manutencao_item i ON i.cd_segmento_usinagem_maquina_manutencao_item = h.cd_segmento_usinagem_maquina_manutencao_item
+    LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = h.cd_fornecedor
+   WHERE h.fg_excluido = 0 AND i.cd_segmento_usinagem_maquina = p_cd_segmento_usinagem_maquina
+   ORDER BY h.dt_data_manutencao;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_maquina_seleciona_paginada(IN p_cd_segmento_usinagem_maquina INT, IN p_ds_nome VARCHAR(100),
+  IN p_ds_maquina VARCHAR(200), IN p_cd_centro_custo INT, IN p_fg_operacao INT, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT m.* FROM tb_segmento_usinagem_maquina m
+   WHERE m.fg_excluido = 0 AND (p_cd_segmento_usinagem_maquina IS NULL OR m.cd_segmento_usinagem_maquina = p_cd_segmento_usinagem_maquina)
+     AND (p_ds_nome IS NULL OR m.ds_nome LIKE CONCAT('%', p_ds_nome, '%'))
+     AND (p_ds_maquina IS NULL OR m.ds_maquina LIKE CONCAT('%', p_ds_maquina, '%'))
+     AND (p_cd_centro_custo IS NULL OR m.cd_centro_custo = p_cd_centro_custo)
+     AND (p_fg_operacao IS NULL OR p_fg_operacao < 0 OR m.fg_operacao = p_fg_operacao)
+   ORDER BY m.ds_nome LIMIT v_inicio, v_tamanho;
+END$$
+
 DELIMITER ;

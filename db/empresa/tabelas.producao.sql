@@ -637,3 +637,59 @@ CREATE TABLE tb_coleta (
   cd_usuario_alteracao INT NULL,
   dt_alteracao DATETIME NULL
 );
+
+-- Machines and their maintenance (PRD10): the machine, its maintenance items (what, which action, how often) and the
+-- maintenance done on each item.
+DROP TABLE IF EXISTS tb_segmento_usinagem_maquina;
+CREATE TABLE tb_segmento_usinagem_maquina (
+  cd_segmento_usinagem_maquina INT AUTO_INCREMENT PRIMARY KEY,
+  ds_nome VARCHAR(100) NULL,
+  ds_maquina VARCHAR(200) NULL,
+  cd_centro_custo INT NULL,
+  cd_tipo_rastreamento INT NULL,
+  cd_fase INT NULL,
+  nr_custo_setup DECIMAL(18,4) NULL,
+  dt_tempo_setup INT NULL,
+  nr_custo_hora DECIMAL(18,4) NULL,
+  fg_operacao TINYINT(1) NOT NULL DEFAULT 0,
+  nr_custo_hora_externo DECIMAL(18,4) NULL,
+  nr_perda_partida DECIMAL(18,4) NULL,
+  nr_capacidade DECIMAL(18,4) NULL,
+  nr_capacidade_minima DECIMAL(18,4) NULL,
+  nr_fileiras INT NULL,
+  nr_cavidades INT NULL,
+  nr_bomba INT NULL,
+  nr_faca_box INT NULL,
+  nr_engrenagens INT NULL,
+  fg_contabiliza_producao TINYINT(1) NOT NULL DEFAULT 0,
+  nr_minimo_operadores INT NULL,
+  nr_operadores INT NULL,
+  fg_utiliza_envase TINYINT(1) NOT NULL DEFAULT 0,
+  fg_excluido TINYINT(1) NOT NULL DEFAULT 0,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_segmento_usinagem_maquina_manutencao_item;
+CREATE TABLE tb_segmento_usinagem_maquina_manutencao_item (
+  cd_segmento_usinagem_maquina_manutencao_item INT AUTO_INCREMENT PRIMARY KEY,
+  cd_segmento_usinagem_maquina INT NOT NULL,
+  cd_tipo_manutencao_item INT NULL,
+  cd_tipo_manutencao_acao INT NULL,
+  cd_tipo_manutencao_frequencia INT NULL,
+  fg_excluido TINYINT(1) NOT NULL DEFAULT 0,
+  KEY (cd_segmento_usinagem_maquina)
+);
+
+DROP TABLE IF EXISTS tb_segmento_usinagem_maquina_manutencao_item_historico;
+CREATE TABLE tb_segmento_usinagem_maquina_manutencao_item_historico (
+  cd_segmento_usinagem_maquina_manutencao_item_historico INT AUTO_INCREMENT PRIMARY KEY,
+  cd_segmento_usinagem_maquina_manutencao_item INT NOT NULL,
+  dt_data_manutencao DATETIME NULL,
+  dt_proxima_data_manutencao DATETIME NULL,
+  cd_usuario_responsavel_manutencao INT NULL,
+  cd_fornecedor INT NULL,
+  fg_excluido TINYINT(1) NOT NULL DEFAULT 0,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
