@@ -289,6 +289,53 @@ namespace lormero.Negocio.Tests
             });
         }
 
+        // PRD11: a sample request saved and loaded; a sample order saved as delivered takes its samples out of the stock
+        // once; a sample box saved and found.
+        [Fact]
+        public void AmostrasSolicitacaoPedidoEntregueECaixa()
+        {
+            Sessao.Executar(() =>
+            {
+                int cliente = NovoCliente("Perfumaria Aroma Ltda");
+                int essencia = NovaMateriaPrima("Essência de Bergamota");
+                int produto = NovoProduto("Colônia Bergamota");
+                new clsEstoque { CodigoMateriaPrima = essencia, TipoMovimentacao = 0, Quantidade = 10m }.Movimenta(1);
+
+                clsSolicitacaoAmostra solicitacao = new clsSolicitacaoAmostra { Cliente = cliente, TipoSolicitacao = 1, DataSolicitacao = new DateTime(2030, 4, 1), Observacoes = "Para o briefing de verão" };
+                foreach (string coluna in new[] { "cd_solicitacao_amostra_materia_prima", "cd_materia_prima", "nr_quantidade", "ind_prioridade", "ds_comentarios", "ds_base", "nr_dosagem" })
+                    solicitacao.MateriaPrima.Columns.Add(coluna);
+                solicitacao.MateriaPrima.Rows.Add(DBNull.Value, essencia, 0.25m, 1, "Nota cítrica", "Álcool", 2.5);
+                solicitacao.Inserir(1);
+                int cdSolicitacao = Convert.ToInt32(((DataRow)Assert.Single(new clsSolicitacaoAmostra().Pesquisar(cliente, int.MinValue, int.MinValue, int.MinValue, DateTime.MinValue, DateTime.MinValue, int.MinValue, int.MinValue, false).Rows))["cd_solicitacao_amostra"]);
+                clsSolicitacaoAmostra lida = new clsSolicitacaoAmostra();
+                lida.Carregar(cdSolicitacao);
+                Assert.Equal("Para o briefing de verão", lida.Observacoes);
+                Assert.Equal("Nota cítrica", ((DataRow)Assert.Single(lida.MateriaPrima.Rows))["ds_comentarios"]);
+
+                clsPedidoAmostra pedido = new clsPedidoAmostra { CodigoCliente = cliente, DataSolicitacao = new DateTime(2030, 4, 2), Entregue = true, DataEntrega = new DateTime(2030, 4, 3), CodigoUsuario = 1 };
+                foreach (string coluna in new[] { "cd_pedido_amostra_materia_prima", "cd_materia_prima", "nr_quantidade" })
+                    pedido.MateriaPrima.Columns.Add(coluna);
+                foreach (string coluna in new[] { "cd_pedido_amostra_produto", "cd_produto", "nr_quantidade" })
+                    pedido.Produto.Columns.Add(coluna);
+                pedido.MateriaPrima.Rows.Add(DBNull.Value, essencia, 0.5m);
+                pedido.Produto.Rows.Add(DBNull.Value, produto, 1m);
+                pedido.Inserir(1);
+                int cdPedido = Convert.ToInt32(((DataRow)Assert.Single(new clsPedidoAmostra().Pesquisar(cliente, int.MinValue, true, DateTime.MinValue, DateTime.MinValue).Rows))["cd_pedido_amostra"]);
+                clsPedidoAmostra entregue = new clsPedidoAmostra();
+                entregue.Carregar(cdPedido);
+                Assert.Equal("Perfumaria Aroma Ltda", entregue.NomeCliente);
+                Assert.Equal(produto, Convert.ToInt32(((DataRow)Assert.Single(entregue.Produto.Rows))["cd_produto"]));
+                entregue.CodigoUsuario = 1;
+                entregue.Alterar(1);
+                // Delivered once: the sample left the stock once, though the order was saved twice.
+                Assert.Equal(9.5m, Saldo(new clsEstoque().Pesquisar(string.Empty, int.MinValue, essencia, int.MinValue, false, int.MinValue, false, false)));
+
+                int numero = (int)(DateTime.Now.Ticks % 100000);
+                new clsCaixaAmostra { Tipo = "Fragrância", Numeroi = numero, Observacao = "Prateleira 3", CodigoUsuario = 1 }.Inserir();
+                Assert.Equal("Prateleira 3", ((DataRow)Assert.Single(new clsCaixaAmostra { Numeroi = numero }.Pesquisar().Tables[0].Rows))["ds_observacao"]);
+            });
+        }
+
         // PRD7: a product and a raw material with lots moved in and out, their balances searched, a lot suggested
         // (oldest validity first), and a Tinta movement through its own procedure.
         [Fact]

@@ -29,6 +29,12 @@ END$$
 -- and updates the balances. Shared by every procedure that moves stock (stock, samples, purchase receipts).
 CREATE OR REPLACE PROCEDURE pr_estoque_movimenta_xml(IN p_xml LONGTEXT, IN p_caminho VARCHAR(300), IN p_cd_usuario INT)
 BEGIN
+  CALL pr_estoque_movimenta_xml_como(p_xml, p_caminho, p_cd_usuario, NULL);
+END$$
+
+-- The same, every movement taken as p_ind_movimentacao (0 entry, 1 exit) when it is given.
+CREATE OR REPLACE PROCEDURE pr_estoque_movimenta_xml_como(IN p_xml LONGTEXT, IN p_caminho VARCHAR(300), IN p_cd_usuario INT, IN p_ind_movimentacao INT)
+BEGIN
   DECLARE i INT DEFAULT 1;
   DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, CONCAT('count(', p_caminho, ')')), 0);
   DECLARE v_cd INT;
@@ -36,6 +42,7 @@ BEGIN
     INSERT INTO tb_estoque_movimentacao (cd_usuario_inclusao) VALUES (p_cd_usuario);
     SET v_cd = LAST_INSERT_ID();
     CALL pr_xml_linha_grava(p_xml, CONCAT(p_caminho, '[', i, ']'), 'tb_estoque_movimentacao', 'cd_estoque_movimentacao', v_cd);
+    UPDATE tb_estoque_movimentacao SET ind_movimentacao = IFNULL(p_ind_movimentacao, ind_movimentacao) WHERE cd_estoque_movimentacao = v_cd;
     CALL pr_estoque_saldo_atualiza(v_cd);
     SET i = i + 1;
   END WHILE;
@@ -1685,6 +1692,229 @@ BEGIN
      AND (p_cd_centro_custo IS NULL OR m.cd_centro_custo = p_cd_centro_custo)
      AND (p_fg_operacao IS NULL OR p_fg_operacao < 0 OR m.fg_operacao = p_fg_operacao)
    ORDER BY m.ds_nome LIMIT v_inicio, v_tamanho;
+END$$
+
+-- ===================================================================== samples (PRD11)
+
+-- Sample request (clsSolicitacaoAmostra.Inserir/Alterar): the request, its raw materials (replaced), and, the first time
+-- it is saved as delivered, the samples leave the stock (p_xml_movimentacao, exits).
+CREATE OR REPLACE PROCEDURE pr_solicitacao_amostra_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_xml_movimentacao LONGTEXT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_solicitacao_amostra/dado_solicitacao_amostra/@cd_solicitacao_amostra'), '');
+  DECLARE v_entregue TINYINT(1) DEFAULT 0;
+  IF v_cd IS NULL THEN
+    INSERT INTO tb_solicitacao_amostra (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET v_cd = LAST_INSERT_ID();
+  ELSE
+    SELECT ind_entregue INTO v_entregue FROM tb_solicitacao_amostra WHERE cd_solicitacao_amostra = v_cd;
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_solicitacao_amostra/dado_solicitacao_amostra', 'tb_solicitacao_amostra', 'cd_solicitacao_amostra', v_cd);
+  DELETE FROM tb_solicitacao_amostra_materia_prima WHERE cd_solicitacao_amostra = v_cd;
+  CALL pr_amostra_linhas_grava(p_xml, '/xml/dados_solicitacao_amostra/materia_prima', 'tb_solicitacao_amostra_materia_prima',
+    'cd_solicitacao_amostra_materia_prima', 'cd_solicitacao_amostra', v_cd);
+  IF p_xml_movimentacao IS NOT NULL AND NOT v_entregue THEN
+    CALL pr_estoque_movimenta_xml_como(p_xml_movimentacao, '/xml/dados_estoque_movimentacao/dado_estoque_movimentacao', p_cd_usuario, 1);
+  END IF;
+END$$
+
+-- One row per element at p_caminho, under the parent p_chave_pai = p_codigo_pai (with a new key of its own).
+CREATE OR REPLACE PROCEDURE pr_amostra_linhas_grava(IN p_xml LONGTEXT, IN p_caminho VARCHAR(200), IN p_tabela VARCHAR(64), IN p_chave VARCHAR(64),
+  IN p_chave_pai VARCHAR(64), IN p_codigo_pai INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, CONCAT('count(', p_caminho, ')'));
+  WHILE i <= n DO
+    SET @sql_amostra = CONCAT('INSERT INTO `', p_tabela, '` (`', p_chave_pai, '`) VALUES (', p_codigo_pai, ')');
+    PREPARE s_amostra FROM @sql_amostra;
+    EXECUTE s_amostra;
+    DEALLOCATE PREPARE s_amostra;
+    SET @cd_amostra = LAST_INSERT_ID();
+    CALL pr_xml_linha_grava(p_xml, CONCAT(p_caminho, '[', i, ']'), p_tabela, p_chave, @cd_amostra);
+    SET @sql_amostra = CONCAT('UPDATE `', p_tabela, '` SET `', p_chave_pai, '` = ', p_codigo_pai, ' WHERE `', p_chave, '` = ', @cd_amostra);
+    PREPARE s_amostra FROM @sql_amostra;
+    EXECUTE s_amostra;
+    DEALLOCATE PREPARE s_amostra;
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_solicitacao_amostra_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_xml_movimentacao LONGTEXT)
+BEGIN
+  CALL pr_solicitacao_amostra_grava(p_xml, p_cd_usuario, p_xml_movimentacao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_solicitacao_amostra_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_xml_movimentacao LONGTEXT)
+BEGIN
+  CALL pr_solicitacao_amostra_grava(p_xml, p_cd_usuario, p_xml_movimentacao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_solicitacao_amostra_exclui(IN p_cd_solicitacao_amostra INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_solicitacao_amostra SET fg_excluido = 1 WHERE cd_solicitacao_amostra = p_cd_solicitacao_amostra;
+END$$
+
+CREATE OR REPLACE VIEW vw_solicitacao_amostra AS
+SELECT s.*, s.cd_projeto AS cd_projeto_solicitacao, CAST(NULL AS CHAR(200)) AS ds_projeto, c.ds_razao_social,
+       pe.ds_nome AS nome_executivo, pr.ds_nome AS nome_responsavel
+  FROM tb_solicitacao_amostra s
+  LEFT JOIN tb_cliente c ON c.cd_cliente = s.cd_cliente
+  LEFT JOIN tb_usuario ue ON ue.cd_usuario = s.cd_executivo_conta
+  LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = ue.cd_pessoa
+  LEFT JOIN tb_usuario ur ON ur.cd_usuario = s.cd_usuario_inclusao
+  LEFT JOIN tb_pessoa pr ON pr.cd_pessoa = ur.cd_pessoa
+ WHERE s.fg_excluido = 0$$
+
+-- Pesquisar (first value null) and Carregar (only the code): the requests; with the code also the raw materials.
+CREATE OR REPLACE PROCEDURE pr_solicitacao_amostra_seleciona(IN p_cd_solicitacao_amostra INT, IN p_cd_cliente INT, IN p_cd_projeto INT,
+  IN p_cd_executivo_conta INT, IN p_cd_responsavel INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_ind_tipo_solicitacao INT,
+  IN p_ind_tipo_necessidade INT, IN p_ind_entregue TINYINT(1))
+BEGIN
+  SELECT v.* FROM vw_solicitacao_amostra v
+   WHERE (p_cd_solicitacao_amostra IS NULL OR v.cd_solicitacao_amostra = p_cd_solicitacao_amostra)
+     AND (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente) AND (p_cd_projeto IS NULL OR v.cd_projeto = p_cd_projeto)
+     AND (p_cd_executivo_conta IS NULL OR v.cd_executivo_conta = p_cd_executivo_conta)
+     AND (p_cd_responsavel IS NULL OR v.cd_usuario_inclusao = p_cd_responsavel)
+     AND (p_dt_inicial IS NULL OR v.dt_solicitacao >= p_dt_inicial) AND (p_dt_final IS NULL OR v.dt_solicitacao < p_dt_final + INTERVAL 1 DAY)
+     AND (p_ind_tipo_solicitacao IS NULL OR v.ind_tipo_solicitacao = p_ind_tipo_solicitacao)
+     AND (p_ind_tipo_necessidade IS NULL OR v.ind_tipo_necessidade = p_ind_tipo_necessidade)
+     AND (p_cd_solicitacao_amostra IS NOT NULL OR p_ind_entregue IS NULL OR v.ind_entregue = p_ind_entregue)
+   ORDER BY v.cd_solicitacao_amostra DESC;
+  IF p_cd_solicitacao_amostra IS NOT NULL THEN
+    SELECT m.*, mp.nr_codigo_materia_prima, mp.ds_materia_prima FROM tb_solicitacao_amostra_materia_prima m
+      LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+     WHERE m.cd_solicitacao_amostra = p_cd_solicitacao_amostra ORDER BY m.cd_solicitacao_amostra_materia_prima;
+  END IF;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_solicitacao_amostra_seleciona_paginada(IN p_cd_solicitacao_amostra INT, IN p_cd_cliente INT, IN p_cd_projeto INT,
+  IN p_cd_executivo_conta INT, IN p_cd_responsavel INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_ind_tipo_solicitacao INT,
+  IN p_ind_tipo_necessidade INT, IN p_ind_entregue TINYINT(1), IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT v.* FROM vw_solicitacao_amostra v
+   WHERE (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente) AND (p_cd_projeto IS NULL OR v.cd_projeto = p_cd_projeto)
+     AND (p_cd_executivo_conta IS NULL OR v.cd_executivo_conta = p_cd_executivo_conta)
+     AND (p_dt_inicial IS NULL OR v.dt_solicitacao >= p_dt_inicial) AND (p_dt_final IS NULL OR v.dt_solicitacao < p_dt_final + INTERVAL 1 DAY)
+     AND (p_ind_entregue IS NULL OR v.ind_entregue = p_ind_entregue)
+   ORDER BY v.cd_solicitacao_amostra DESC LIMIT v_inicio, v_tamanho;
+END$$
+
+-- Sample order (clsPedidoAmostra): the order, its raw materials and products (replaced), and, the first time it is
+-- saved as delivered, what is sent leaves the stock.
+CREATE OR REPLACE PROCEDURE pr_pedido_amostra_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_xml_movimentacao LONGTEXT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_amostra/dado_pedido_amostra/@cd_pedido_amostra'), '');
+  DECLARE v_entregue TINYINT(1) DEFAULT 0;
+  IF v_cd IS NULL THEN
+    INSERT INTO tb_pedido_amostra (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET v_cd = LAST_INSERT_ID();
+  ELSE
+    SELECT ind_entregue INTO v_entregue FROM tb_pedido_amostra WHERE cd_pedido_amostra = v_cd;
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_pedido_amostra/dado_pedido_amostra', 'tb_pedido_amostra', 'cd_pedido_amostra', v_cd);
+  DELETE FROM tb_pedido_amostra_materia_prima WHERE cd_pedido_amostra = v_cd;
+  DELETE FROM tb_pedido_amostra_produto WHERE cd_pedido_amostra = v_cd;
+  CALL pr_amostra_linhas_grava(p_xml, '/xml/dados_pedido_amostra/materia_prima', 'tb_pedido_amostra_materia_prima',
+    'cd_pedido_amostra_materia_prima', 'cd_pedido_amostra', v_cd);
+  CALL pr_amostra_linhas_grava(p_xml, '/xml/dados_pedido_amostra/produto', 'tb_pedido_amostra_produto',
+    'cd_pedido_amostra_produto', 'cd_pedido_amostra', v_cd);
+  IF p_xml_movimentacao IS NOT NULL AND NOT v_entregue THEN
+    CALL pr_estoque_movimenta_xml_como(p_xml_movimentacao, '/xml/dados_estoque_movimentacao/dado_estoque_movimentacao', p_cd_usuario, 1);
+  END IF;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_pedido_amostra_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_xml_movimentacao LONGTEXT)
+BEGIN
+  CALL pr_pedido_amostra_grava(p_xml, p_cd_usuario, p_xml_movimentacao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_pedido_amostra_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_xml_movimentacao LONGTEXT)
+BEGIN
+  CALL pr_pedido_amostra_grava(p_xml, p_cd_usuario, p_xml_movimentacao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_pedido_amostra_exclui(IN p_cd_pedido_amostra INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_pedido_amostra SET fg_excluido = 1 WHERE cd_pedido_amostra = p_cd_pedido_amostra;
+END$$
+
+CREATE OR REPLACE VIEW vw_pedido_amostra AS
+SELECT a.*, c.ds_razao_social, pe.ds_nome AS ds_executivo_conta
+  FROM tb_pedido_amostra a
+  LEFT JOIN tb_cliente c ON c.cd_cliente = a.cd_cliente
+  LEFT JOIN tb_usuario u ON u.cd_usuario = a.cd_executivo_conta
+  LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = u.cd_pessoa
+ WHERE a.fg_excluido = 0$$
+
+-- Pesquisar (first value null) and Carregar (only the code): the orders; with the code also raw materials and products.
+CREATE OR REPLACE PROCEDURE pr_pedido_amostra_seleciona(IN p_cd_pedido_amostra INT, IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_ind_entregue TINYINT(1), IN p_dt_inicial DATETIME, IN p_dt_final DATETIME)
+BEGIN
+  SELECT v.* FROM vw_pedido_amostra v
+   WHERE (p_cd_pedido_amostra IS NULL OR v.cd_pedido_amostra = p_cd_pedido_amostra)
+     AND (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente) AND (p_cd_executivo_conta IS NULL OR v.cd_executivo_conta = p_cd_executivo_conta)
+     AND (p_ind_entregue IS NULL OR v.ind_entregue = p_ind_entregue)
+     AND (p_dt_inicial IS NULL OR v.dt_solicitacao >= p_dt_inicial) AND (p_dt_final IS NULL OR v.dt_solicitacao < p_dt_final + INTERVAL 1 DAY)
+   ORDER BY v.cd_pedido_amostra DESC;
+  IF p_cd_pedido_amostra IS NOT NULL THEN
+    SELECT m.*, mp.nr_codigo_materia_prima, mp.ds_materia_prima FROM tb_pedido_amostra_materia_prima m
+      LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+     WHERE m.cd_pedido_amostra = p_cd_pedido_amostra ORDER BY m.cd_pedido_amostra_materia_prima;
+    SELECT l.*, p.nr_codigo_produto, p.ds_produto FROM tb_pedido_amostra_produto l LEFT JOIN tb_produto p ON p.cd_produto = l.cd_produto
+     WHERE l.cd_pedido_amostra = p_cd_pedido_amostra ORDER BY l.cd_pedido_amostra_produto;
+  END IF;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_pedido_amostra_seleciona_paginada(IN p_cd_pedido_amostra INT, IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_ind_entregue TINYINT(1), IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT,
+  IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT v.* FROM vw_pedido_amostra v
+   WHERE (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente) AND (p_cd_executivo_conta IS NULL OR v.cd_executivo_conta = p_cd_executivo_conta)
+     AND (p_ind_entregue IS NULL OR v.ind_entregue = p_ind_entregue)
+     AND (p_dt_inicial IS NULL OR v.dt_solicitacao >= p_dt_inicial) AND (p_dt_final IS NULL OR v.dt_solicitacao < p_dt_final + INTERVAL 1 DAY)
+   ORDER BY v.cd_pedido_amostra DESC LIMIT v_inicio, v_tamanho;
+END$$
+
+-- Sample boxes (clsCaixaAmostra, parameters by name).
+CREATE OR REPLACE PROCEDURE pr_caixa_amostra_seleciona(IN ds_tipo VARCHAR(50), IN nr_caixa_amostra INT, IN ds_observacao VARCHAR(1000),
+  IN cd_projeto_desenvolvimento INT, IN cd_ordem_producao INT, IN cd_cliente INT)
+BEGIN
+  SELECT c.*, c.cd_caixa_amostra AS cd_codigo, pv.cd_cliente, cl.ds_razao_social FROM tb_caixa_amostra c
+    LEFT JOIN tb_ordem_producao op ON op.cd_ordem_producao = c.cd_ordem_producao
+    LEFT JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = op.cd_pedido_venda
+    LEFT JOIN tb_cliente cl ON cl.cd_cliente = pv.cd_cliente
+   WHERE c.fg_excluido = 0 AND (ds_tipo IS NULL OR c.ds_tipo = ds_tipo) AND (nr_caixa_amostra IS NULL OR c.nr_caixa_amostra = nr_caixa_amostra)
+     AND (ds_observacao IS NULL OR c.ds_observacao LIKE CONCAT('%', ds_observacao, '%'))
+     AND (cd_projeto_desenvolvimento IS NULL OR c.cd_projeto_desenvolvimento = cd_projeto_desenvolvimento)
+     AND (cd_ordem_producao IS NULL OR c.cd_ordem_producao = cd_ordem_producao)
+     AND (cd_cliente IS NULL OR pv.cd_cliente = cd_cliente)
+   ORDER BY c.nr_caixa_amostra;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_caixa_amostra_inclui(IN ds_tipo VARCHAR(50), IN nr_caixa_amostra INT, IN cd_ordem_producao INT,
+  IN cd_projeto_desenvolvimento INT, IN ds_observacao VARCHAR(1000), IN cd_usuario_inclusao INT)
+BEGIN
+  INSERT INTO tb_caixa_amostra (ds_tipo, nr_caixa_amostra, cd_ordem_producao, cd_projeto_desenvolvimento, ds_observacao, cd_usuario_inclusao)
+  VALUES (ds_tipo, nr_caixa_amostra, cd_ordem_producao, cd_projeto_desenvolvimento, ds_observacao, cd_usuario_inclusao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_caixa_amostra_altera(IN cd_codigo INT, IN nr_caixa_amostra INT, IN cd_ordem_producao INT,
+  IN cd_projeto_desenvolvimento INT, IN ds_observacao VARCHAR(1000), IN cd_usuario_alteracao INT)
+BEGIN
+  UPDATE tb_caixa_amostra c SET c.nr_caixa_amostra = nr_caixa_amostra, c.cd_ordem_producao = cd_ordem_producao,
+         c.cd_projeto_desenvolvimento = cd_projeto_desenvolvimento, c.ds_observacao = ds_observacao,
+         c.cd_usuario_alteracao = cd_usuario_alteracao, c.dt_alteracao = NOW()
+   WHERE c.cd_caixa_amostra = cd_codigo;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_caixa_amostra_exclui(IN cd_codigo INT, IN cd_usuario_alteracao INT)
+BEGIN
+  UPDATE tb_caixa_amostra c SET c.fg_excluido = 1, c.cd_usuario_alteracao = cd_usuario_alteracao, c.dt_alteracao = NOW()
+   WHERE c.cd_caixa_amostra = cd_codigo;
 END$$
 
 DELIMITER ;

@@ -693,3 +693,83 @@ CREATE TABLE tb_segmento_usinagem_maquina_manutencao_item_historico (
   cd_usuario_inclusao INT NULL,
   dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
+
+-- Samples (PRD11): sample requests (raw materials for a client's project), sample orders (raw materials and
+-- products sent to a client) and sample boxes.
+DROP TABLE IF EXISTS tb_solicitacao_amostra;
+CREATE TABLE tb_solicitacao_amostra (
+  cd_solicitacao_amostra INT AUTO_INCREMENT PRIMARY KEY,
+  ind_tipo_solicitacao INT NULL,
+  ind_tipo_necessidade INT NULL,
+  cd_executivo_conta INT NULL,
+  dt_solicitacao DATETIME NULL,
+  ind_entregue TINYINT(1) NOT NULL DEFAULT 0,
+  dt_entrega DATETIME NULL,
+  ds_observacoes VARCHAR(1000) NULL,
+  cd_cliente INT NULL,
+  cd_projeto INT NULL,
+  ind_prioridade INT NULL,
+  fg_excluido TINYINT(1) NOT NULL DEFAULT 0,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_solicitacao_amostra_materia_prima;
+CREATE TABLE tb_solicitacao_amostra_materia_prima (
+  cd_solicitacao_amostra_materia_prima INT AUTO_INCREMENT PRIMARY KEY,
+  cd_solicitacao_amostra INT NOT NULL,
+  cd_materia_prima INT NULL,
+  nr_quantidade DECIMAL(18,4) NULL,
+  ind_prioridade INT NULL,
+  ds_comentarios VARCHAR(1000) NULL,
+  ds_base VARCHAR(200) NULL,
+  nr_dosagem DOUBLE NULL,
+  KEY (cd_solicitacao_amostra)
+);
+
+DROP TABLE IF EXISTS tb_pedido_amostra;
+CREATE TABLE tb_pedido_amostra (
+  cd_pedido_amostra INT AUTO_INCREMENT PRIMARY KEY,
+  cd_executivo_conta INT NULL,
+  cd_cliente INT NULL,
+  dt_solicitacao DATETIME NULL,
+  ind_entregue TINYINT(1) NOT NULL DEFAULT 0,
+  ds_observacoes VARCHAR(1000) NULL,
+  dt_entrega DATETIME NULL,
+  fg_excluido TINYINT(1) NOT NULL DEFAULT 0,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_pedido_amostra_materia_prima;
+CREATE TABLE tb_pedido_amostra_materia_prima (
+  cd_pedido_amostra_materia_prima INT AUTO_INCREMENT PRIMARY KEY,
+  cd_pedido_amostra INT NOT NULL,
+  cd_materia_prima INT NULL,
+  nr_quantidade DECIMAL(18,4) NULL,
+  KEY (cd_pedido_amostra)
+);
+
+DROP TABLE IF EXISTS tb_pedido_amostra_produto;
+CREATE TABLE tb_pedido_amostra_produto (
+  cd_pedido_amostra_produto INT AUTO_INCREMENT PRIMARY KEY,
+  cd_pedido_amostra INT NOT NULL,
+  cd_produto INT NULL,
+  nr_quantidade DECIMAL(18,4) NULL,
+  KEY (cd_pedido_amostra)
+);
+
+DROP TABLE IF EXISTS tb_caixa_amostra;
+CREATE TABLE tb_caixa_amostra (
+  cd_caixa_amostra INT AUTO_INCREMENT PRIMARY KEY,
+  ds_tipo VARCHAR(50) NULL,
+  nr_caixa_amostra INT NULL,
+  cd_ordem_producao INT NULL,
+  cd_projeto_desenvolvimento INT NULL,
+  ds_observacao VARCHAR(1000) NULL,
+  fg_excluido TINYINT(1) NOT NULL DEFAULT 0,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  cd_usuario_alteracao INT NULL,
+  dt_alteracao DATETIME NULL
+);
