@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using Xunit;
 using Autopeca = lormero.Negocio.Segmento.Autopeca;
+using Bebida = lormero.Negocio.Segmento.Bebida;
 using Terceirista = lormero.Negocio.Segmento.Terceirista;
 using TratamentoTermico = lormero.Negocio.Segmento.TratamentoTermico;
 using Usinagem = lormero.Negocio.Segmento.Usinagem;
@@ -333,6 +334,36 @@ namespace lormero.Negocio.Tests
                 int numero = (int)(DateTime.Now.Ticks % 100000);
                 new clsCaixaAmostra { Tipo = "Fragrância", Numeroi = numero, Observacao = "Prateleira 3", CodigoUsuario = 1 }.Inserir();
                 Assert.Equal("Prateleira 3", ((DataRow)Assert.Single(new clsCaixaAmostra { Numeroi = numero }.Pesquisar().Tables[0].Rows))["ds_observacao"]);
+            });
+        }
+
+        // PRD13 and SIS6: the stock movement report (also as SQL Server's "exec" text), the Terceirista quality-control
+        // report and the Bebida restocking report return what was saved.
+        [Fact]
+        public void RelatoriosMovimentacaoControleQualidadeEReposicao()
+        {
+            Sessao.Executar(() =>
+            {
+                string lote = "REL-" + DateTime.Now.Ticks % 100000;
+                int materia = NovaMateriaPrima("Solvente Aguarrás");
+                new clsEstoque { CodigoMateriaPrima = materia, TipoMovimentacao = 0, Quantidade = 30m, NumeroLote = lote }.Movimenta(1);
+                new clsEstoque { CodigoMateriaPrima = materia, TipoMovimentacao = 1, Quantidade = 12m, NumeroLote = lote }.Movimenta(1);
+
+                DataTable movimentos = new clsRelatorios().MovimentacaoEstoque(int.MinValue, DateTime.Today, DateTime.Today, lote, materia, 1).Tables[0];
+                Assert.Equal(2, movimentos.Rows.Count);
+                Assert.Equal(18m, movimentos.Rows[1]["nr_saldo"]);
+                Assert.Equal(2, new clsRelatorios().ExecutarComandoString("pr_relatorio_estoque_movimentacao NULL, NULL, NULL, N'" + lote + "'").Rows.Count);
+
+                int entrada = Convert.ToInt32(movimentos.Rows[0]["cd_estoque_movimentacao"]);
+                new clsEstoqueQualidade { CodigoEstoqueMovimentacao = entrada, Observacoes = "Dentro da especificação", CodigoUsuario = 1 }.Inserir();
+                DataRow analise = (DataRow)Assert.Single(new Terceirista.clsRelatorios().PesquisarControleQualidade(1, lote, int.MinValue, int.MinValue, int.MinValue, int.MinValue, int.MinValue, string.Empty, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue).Tables[0].Rows);
+                Assert.Equal("Dentro da especificação", analise["ds_observacoes"]);
+
+                string codigo = "BEB-" + DateTime.Now.Ticks;
+                int refrigerante = new Bebida.clsProduto { NumeroCodigoProduto = codigo, NomeProduto = "Refrigerante Guaraná 2L", NumeroEstoqueMinimo = 50m }.Inserir(1, true);
+                new clsEstoque { CodigoProduto = refrigerante, TipoMovimentacao = 0, Quantidade = 20m }.Movimenta(1);
+                DataRow repor = (DataRow)Assert.Single(new Bebida.clsRelatorios().PesquisarEstoqueReposicao(codigo, int.MinValue).Tables[0].Rows);
+                Assert.Equal(30m, repor["nr_quantidade_repor"]);
             });
         }
 

@@ -1917,4 +1917,74 @@ BEGIN
    WHERE c.cd_caixa_amostra = cd_codigo;
 END$$
 
+-- ===================================================================== report data (PRD13, SIS6)
+
+-- clsRelatorios.MovimentacaoEstoque: the stock movements (p_ind_tipo 0 entries, 1 exits; p_cd_codigo the product, or
+-- the raw material when p_ind_tipo_material is 1) with the item's code and name.
+CREATE OR REPLACE PROCEDURE pr_relatorio_estoque_movimentacao(IN p_ind_tipo INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME,
+  IN p_nr_lote VARCHAR(50), IN p_cd_codigo INT, IN p_ind_tipo_material INT)
+BEGIN
+  SELECT m.cd_estoque_movimentacao, m.dt_movimentacao, m.ind_movimentacao, IF(m.cd_materia_prima IS NULL, 0, 1) AS ind_tipo_material,
+         COALESCE(p.nr_codigo_produto, mp.nr_codigo_materia_prima) AS nr_codigo, COALESCE(p.ds_produto, mp.ds_materia_prima) AS ds_descricao,
+         m.nr_lote, m.nr_quantidade, m.nr_saldo, m.vlr_valor_unitario, m.ds_NF, m.cd_inventario, m.ds_observacoes
+    FROM tb_estoque_movimentacao m
+    LEFT JOIN tb_produto p ON p.cd_produto = m.cd_produto
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+   WHERE (p_ind_tipo IS NULL OR m.ind_movimentacao = p_ind_tipo)
+     AND (p_dt_inicial IS NULL OR m.dt_movimentacao >= p_dt_inicial) AND (p_dt_final IS NULL OR m.dt_movimentacao < p_dt_final + INTERVAL 1 DAY)
+     AND (p_nr_lote IS NULL OR m.nr_lote = p_nr_lote)
+     AND (p_cd_codigo IS NULL OR (IFNULL(p_ind_tipo_material, 0) = 0 AND m.cd_produto = p_cd_codigo)
+                              OR (p_ind_tipo_material = 1 AND m.cd_materia_prima = p_cd_codigo))
+   ORDER BY m.cd_estoque_movimentacao;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_relatorio_estoque_movimentacao(IN p_ind_tipo INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME,
+  IN p_nr_lote VARCHAR(50), IN p_cd_codigo INT, IN p_ind_tipo_material INT, IN p_cd_cliente INT, IN p_cd_inventario INT, IN p_nr_nota INT)
+BEGIN
+  CALL pr_relatorio_estoque_movimentacao(p_ind_tipo, p_dt_inicial, p_dt_final, p_nr_lote, p_cd_codigo, p_ind_tipo_material);
+END$$
+
+-- Terceirista PesquisarControleQualidade: the analyses of the movements (p_ind_tipo 0 products, 1 raw materials).
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_relatorio_controle_qualidade(IN p_ind_tipo INT, IN p_nr_lote VARCHAR(50), IN p_cd_pedido_compra INT,
+  IN p_cd_fornecedor INT, IN p_cd_pedido_venda INT, IN p_cd_ordem_producao INT, IN p_cd_cliente INT, IN p_nr_codigo VARCHAR(50),
+  IN p_dt_inicial_qualidade DATETIME, IN p_dt_final_qualidade DATETIME, IN p_dt_inicial_producao DATETIME, IN p_dt_final_producao DATETIME)
+BEGIN
+  SELECT q.cd_estoque_movimentacao_qualidade, q.dt_inclusao AS dt_qualidade, q.ind_cor_qualidade, q.ind_odor_qualidade, q.ind_densidade_qualidade,
+         q.ind_refracao_qualidade, q.ds_observacoes, m.cd_estoque_movimentacao, m.dt_movimentacao, m.nr_lote, m.nr_quantidade,
+         m.nr_analise_densidade_minima, m.nr_analise_densidade_maxima, m.nr_analise_densidade_resultado,
+         COALESCE(p.nr_codigo_produto, mp.nr_codigo_materia_prima) AS nr_codigo, COALESCE(p.ds_produto, mp.ds_materia_prima) AS ds_descricao
+    FROM tb_estoque_movimentacao_qualidade q
+    JOIN tb_estoque_movimentacao m ON m.cd_estoque_movimentacao = q.cd_estoque_movimentacao
+    LEFT JOIN tb_produto p ON p.cd_produto = m.cd_produto
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+   WHERE (p_ind_tipo IS NULL OR (p_ind_tipo = 1) = (m.cd_materia_prima IS NOT NULL))
+     AND (p_nr_lote IS NULL OR m.nr_lote = p_nr_lote)
+     AND (p_cd_pedido_compra IS NULL OR m.cd_pedido_compra = p_cd_pedido_compra)
+     AND (p_cd_fornecedor IS NULL OR m.cd_fornecedor = p_cd_fornecedor)
+     AND (p_cd_pedido_venda IS NULL OR m.cd_pedido_venda = p_cd_pedido_venda)
+     AND (p_cd_ordem_producao IS NULL OR m.cd_ordem_producao = p_cd_ordem_producao)
+     AND (p_cd_cliente IS NULL OR m.cd_cliente = p_cd_cliente)
+     AND (p_nr_codigo IS NULL OR p.nr_codigo_produto = p_nr_codigo OR mp.nr_codigo_materia_prima = p_nr_codigo)
+     AND (p_dt_inicial_qualidade IS NULL OR q.dt_inclusao >= p_dt_inicial_qualidade)
+     AND (p_dt_final_qualidade IS NULL OR q.dt_inclusao < p_dt_final_qualidade + INTERVAL 1 DAY)
+     AND (p_dt_inicial_producao IS NULL OR m.dt_fabricacao >= p_dt_inicial_producao)
+     AND (p_dt_final_producao IS NULL OR m.dt_fabricacao < p_dt_final_producao + INTERVAL 1 DAY)
+   ORDER BY q.cd_estoque_movimentacao_qualidade;
+END$$
+
+-- Bebida PesquisarEstoqueReposicao: the products (by code or name, of a supplier) whose stock is below their minimum,
+-- with what is missing.
+CREATE OR REPLACE PROCEDURE pr_segmento_bebida_relatorio_estoque_reposicao(IN p_ds_produto VARCHAR(200), IN p_cd_fornecedor INT)
+BEGIN
+  SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto, p.nr_estoque_minimo, e.nr_quantidade_atual,
+         CAST(p.nr_estoque_minimo - e.nr_quantidade_atual AS DECIMAL(18,4)) AS nr_quantidade_repor
+    FROM tb_produto p
+    JOIN (SELECT p2.cd_produto, CAST(IFNULL(SUM(s.nr_quantidade_atual), 0) AS DECIMAL(18,4)) AS nr_quantidade_atual
+            FROM tb_produto p2 LEFT JOIN tb_estoque s ON s.cd_produto = p2.cd_produto GROUP BY p2.cd_produto) e ON e.cd_produto = p.cd_produto
+   WHERE p.nr_estoque_minimo IS NOT NULL AND e.nr_quantidade_atual < p.nr_estoque_minimo
+     AND (p_ds_produto IS NULL OR p.nr_codigo_produto = p_ds_produto OR p.ds_produto LIKE CONCAT('%', p_ds_produto, '%'))
+     AND (p_cd_fornecedor IS NULL OR EXISTS (SELECT 1 FROM tb_produto_fornecedor f WHERE f.cd_produto = p.cd_produto AND f.cd_fornecedor = p_cd_fornecedor))
+   ORDER BY p.ds_produto;
+END$$
+
 DELIMITER ;

@@ -3,6 +3,8 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Text;
+using System.Text.RegularExpressions;
 using MySql.Data.MySqlClient;
 
 namespace lormero.AcessoDados
@@ -80,6 +82,7 @@ namespace lormero.AcessoDados
                         }
                     }
                     conexao.Open();
+                    comando.CommandText = Exec(conexao, commandText);
                     return acao(comando);
                 }
             }
@@ -142,6 +145,51 @@ namespace lormero.AcessoDados
             if (valor is Enum)
                 return Convert.ToInt32(valor);
             return valor;
+        }
+
+        /// <summary>
+        /// SQL Server's "exec procedure value, ..." runs as MariaDB's "CALL procedure(value, ...)": values given by name
+        /// (@name = value) take their place in the procedure's parameter list, and the parameters left out get NULL,
+        /// as their SQL Server defaults would. Any other text runs as given.
+        /// </summary>
+        private static string Exec(MySqlConnection conexao, string texto)
+        {
+            Match exec = Regex.Match(texto, @"^\s*exec(ute)?\s+([\w\.\[\]]+)(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            if (!exec.Success)
+                return texto;
+            string nome = NomeProcedure(exec.Groups[2].Value.Replace("[", "").Replace("]", ""));
+            List<string> valores = new List<string>();
+            StringBuilder atual = new StringBuilder();
+            bool aspas = false;
+            foreach (char c in exec.Groups[3].Value)
+            {
+                if (c == '\'')
+                    aspas = !aspas;
+                if (c == ',' && !aspas)
+                {
+                    valores.Add(atual.ToString().Trim());
+                    atual.Clear();
+                }
+                else
+                    atual.Append(c);
+            }
+            if (atual.ToString().Trim().Length > 0 || valores.Count > 0)
+                valores.Add(atual.ToString().Trim());
+            string[] nomes = Parametros(conexao, nome);
+            string[] argumentos = new string[nomes.Length];
+            for (int i = 0; i < valores.Count; i++)
+            {
+                Match nomeado = Regex.Match(valores[i], @"^@(\w+)\s*=\s*(.*)$", RegexOptions.Singleline);
+                int posicao = nomeado.Success ? Array.FindIndex(nomes, n => n.Equals(nomeado.Groups[1].Value, StringComparison.OrdinalIgnoreCase)) : i;
+                if (posicao >= 0 && posicao < argumentos.Length)
+                    argumentos[posicao] = Regex.Replace(nomeado.Success ? nomeado.Groups[2].Value : valores[i], @"^N'", "'");
+            }
+            for (int i = 0; i < argumentos.Length; i++)
+            {
+                if (string.IsNullOrEmpty(argumentos[i]))
+                    argumentos[i] = "NULL";
+            }
+            return "CALL " + nome + "(" + string.Join(", ", argumentos) + ")";
         }
 
         private static string NomeProcedure(string spName)
