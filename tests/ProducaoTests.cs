@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using Xunit;
 using Autopeca = lormero.Negocio.Segmento.Autopeca;
 using Bebida = lormero.Negocio.Segmento.Bebida;
@@ -364,6 +365,57 @@ namespace lormero.Negocio.Tests
                 new clsEstoque { CodigoProduto = refrigerante, TipoMovimentacao = 0, Quantidade = 20m }.Movimenta(1);
                 DataRow repor = (DataRow)Assert.Single(new Bebida.clsRelatorios().PesquisarEstoqueReposicao(codigo, int.MinValue).Tables[0].Rows);
                 Assert.Equal(30m, repor["nr_quantidade_repor"]);
+            });
+        }
+
+        // PRD14: the point-of-sale and selective price tables written to CSV (a missing folder refused), the supplier's
+        // products and stock text files, and the month's map of controlled chemicals.
+        [Fact]
+        public void TabelasDePrecoArquivosDoFornecedorEMapaControlados()
+        {
+            Sessao.Executar(() =>
+            {
+                string codigo = "PDV-" + DateTime.Now.Ticks % 1000000000;
+                int produto = new clsProduto { NumeroCodigoProduto = codigo, NomeProduto = "Tinta Acrílica 18L" }.Inserir(1, true);
+                string pasta = Path.Combine(Path.GetTempPath(), "prd14-" + DateTime.Now.Ticks) + Path.DirectorySeparatorChar;
+                Directory.CreateDirectory(pasta);
+
+                Terceirista.clsTabelaPrecoPDV pdv = new Terceirista.clsTabelaPrecoPDV();
+                pdv.Produtos.Columns.Add("cd_produto", typeof(int));
+                pdv.Produtos.Columns.Add("vlr_preco", typeof(decimal));
+                pdv.Produtos.Rows.Add(produto, 189.9m);
+                pdv.Atualizar(1);
+                pdv.Gerarcsv(pasta, "pdv", 1, 1);
+                Assert.Contains(codigo + ";Tinta Acrílica 18L;" + 189.9m.ToString("0.0000") + ";", File.ReadAllLines(pasta + "pdv.csv"));
+                Exception semPasta = Assert.ThrowsAny<Exception>(() => pdv.Gerarcsv(pasta + "nao-existe" + Path.DirectorySeparatorChar, "pdv", 1, 1));
+                Assert.Equal("Diretório de saída não encontrado.", semPasta.Message);
+
+                Terceirista.clsTabelaSeletiva seletiva = new Terceirista.clsTabelaSeletiva();
+                foreach (string coluna in new[] { "cd_produto", "vlr_preco", "nr_quantidade" })
+                    seletiva.Produtos.Columns.Add(coluna, typeof(decimal));
+                seletiva.Produtos.Rows.Add(produto, 175m, 12m);
+                seletiva.Atualizar(1);
+                seletiva.Gerarcsv(pasta, "seletiva", 1, 1);
+                Assert.Contains(codigo + ";Tinta Acrílica 18L;" + 175m.ToString("0.0000") + ";" + 12m.ToString("0.0000") + ";", File.ReadAllLines(pasta + "seletiva.csv"));
+
+                new clsEstoque { CodigoProduto = produto, TipoMovimentacao = 0, Quantidade = 7m }.Movimenta(1);
+                foreach (int tipo in new[] { 3, 5 })
+                {
+                    string pastaFornecedor = pasta + "fornecedor" + tipo + Path.DirectorySeparatorChar;
+                    new Bebida.clsArquivoFornecedor().GeraArquivo(int.MinValue, tipo, DateTime.MinValue, DateTime.MinValue, pastaFornecedor, "ARQ" + tipo + ".TXT");
+                    string[] linhas = File.ReadAllLines(pastaFornecedor + "ARQ" + tipo + ".TXT");
+                    Assert.StartsWith(tipo == 3 ? "HESTOQU" : "HPRODUT", linhas[0]);
+                    Assert.Contains(linhas, l => l.StartsWith("D" + codigo.PadRight(20)) && (tipo == 5 || l.EndsWith("000000000700")));
+                }
+
+                int controlado = NovaMateriaPrima("Ácido Sulfúrico");
+                new clsEstoque { CodigoMateriaPrima = controlado, TipoMovimentacao = 0, Quantidade = 2.5m }.Movimenta(1);
+                string mes = DateTime.Today.Month.ToString("00"), ano = DateTime.Today.Year.ToString();
+                clsMapaProdutoQuimicoControladoPoliciaFederal mapa = new clsMapaProdutoQuimicoControladoPoliciaFederal();
+                mapa.GerarArquivoProdutoControlado(mes, ano, string.Empty, string.Empty, string.Empty, string.Empty, pasta, "empresa");
+                string[] registros = File.ReadAllLines(pasta + "M" + ano + mes + mapa.NumeroCNPJ + ".TXT");
+                Assert.StartsWith("EM", registros[0]);
+                Assert.Contains(registros, l => l.StartsWith("MM") && l.Contains("Acido Sulfurico") && l.EndsWith("00000000002500"));
             });
         }
 

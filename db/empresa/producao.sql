@@ -1987,4 +1987,182 @@ BEGIN
    ORDER BY p.ds_produto;
 END$$
 
+-- ===================================================================== price tables and export files (PRD14)
+
+-- Point-of-sale price table (Terceirista clsTabelaPrecoPDV): every active product with its price.
+CREATE OR REPLACE PROCEDURE pr_tabela_preco_pdv_seleciona()
+BEGIN
+  SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto, t.vlr_preco FROM tb_produto p
+    LEFT JOIN tb_tabela_preco_pdv t ON t.cd_produto = p.cd_produto
+   WHERE IFNULL(p.fg_ativo, 1) = 1 ORDER BY p.ds_produto;
+END$$
+
+-- Atualizar: the prices of the items sent (an empty price takes the product out of the table).
+CREATE OR REPLACE PROCEDURE pr_tabela_preco_pdv_atualiza(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/tabela_preco_pdv/item)');
+  DECLARE v_produto INT;
+  DECLARE v_preco VARCHAR(30);
+  WHILE i <= n DO
+    SET v_produto = ExtractValue(p_xml, CONCAT('/xml/tabela_preco_pdv/item[', i, ']/@cd_produto'));
+    SET v_preco = NULLIF(ExtractValue(p_xml, CONCAT('/xml/tabela_preco_pdv/item[', i, ']/@vlr_preco')), '');
+    IF v_preco IS NULL THEN
+      DELETE FROM tb_tabela_preco_pdv WHERE cd_produto = v_produto;
+    ELSE
+      INSERT INTO tb_tabela_preco_pdv (cd_produto, vlr_preco, cd_usuario_alteracao, dt_alteracao) VALUES (v_produto, v_preco, p_cd_usuario, NOW())
+      ON DUPLICATE KEY UPDATE vlr_preco = v_preco, cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW();
+    END IF;
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+-- Gerarcsv: the products that have a point-of-sale price.
+CREATE OR REPLACE PROCEDURE pr_tabela_preco_pdv_gera_arquivo_seleciona()
+BEGIN
+  SELECT p.nr_codigo_produto AS cd_produto, p.ds_produto, t.vlr_preco FROM tb_tabela_preco_pdv t
+    JOIN tb_produto p ON p.cd_produto = t.cd_produto ORDER BY p.ds_produto;
+END$$
+
+-- CarregaTabelaPrecoPdv: the products (by code, name, cost) with their point-of-sale price.
+CREATE OR REPLACE PROCEDURE pr_pedido_venda_consulta_tabela_preco_pdv(IN p_nr_codigo_produto VARCHAR(50), IN p_ds_produto VARCHAR(200),
+  IN p_vlr_custo DECIMAL(18,4), IN p_fg_tipo_produto TINYINT(1), IN p_fg_ativo TINYINT(1))
+BEGIN
+  SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto, p.vlr_custo_total, t.vlr_preco FROM tb_produto p
+    JOIN tb_tabela_preco_pdv t ON t.cd_produto = p.cd_produto
+   WHERE (p_nr_codigo_produto IS NULL OR p.nr_codigo_produto = p_nr_codigo_produto)
+     AND (p_ds_produto IS NULL OR p.ds_produto LIKE CONCAT('%', p_ds_produto, '%'))
+     AND (p_vlr_custo IS NULL OR p.vlr_custo_total <= p_vlr_custo)
+     AND (NOT IFNULL(p_fg_ativo, 0) OR IFNULL(p.fg_ativo, 1) = 1)
+   ORDER BY p.ds_produto;
+END$$
+
+-- Selective table (Terceirista clsTabelaSeletiva): price and quantity of a product.
+CREATE OR REPLACE PROCEDURE pr_tabela_seletiva_seleciona()
+BEGIN
+  SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto, t.vlr_preco, t.nr_quantidade FROM tb_produto p
+    LEFT JOIN tb_tabela_seletiva t ON t.cd_produto = p.cd_produto
+   WHERE IFNULL(p.fg_ativo, 1) = 1 ORDER BY p.ds_produto;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_tabela_seletiva_atualiza(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/tabela_seletiva/item)');
+  DECLARE v_produto INT;
+  DECLARE v_preco, v_quantidade VARCHAR(30);
+  WHILE i <= n DO
+    SET v_produto = ExtractValue(p_xml, CONCAT('/xml/tabela_seletiva/item[', i, ']/@cd_produto'));
+    SET v_preco = NULLIF(ExtractValue(p_xml, CONCAT('/xml/tabela_seletiva/item[', i, ']/@vlr_preco')), '');
+    SET v_quantidade = NULLIF(ExtractValue(p_xml, CONCAT('/xml/tabela_seletiva/item[', i, ']/@nr_quantidade')), '');
+    IF v_preco IS NULL AND v_quantidade IS NULL THEN
+      DELETE FROM tb_tabela_seletiva WHERE cd_produto = v_produto;
+    ELSE
+      INSERT INTO tb_tabela_seletiva (cd_produto, vlr_preco, nr_quantidade, cd_usuario_alteracao, dt_alteracao)
+      VALUES (v_produto, v_preco, v_quantidade, p_cd_usuario, NOW())
+      ON DUPLICATE KEY UPDATE vlr_preco = v_preco, nr_quantidade = v_quantidade, cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW();
+    END IF;
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_tabela_seletiva_gera_arquivo_seleciona()
+BEGIN
+  SELECT p.nr_codigo_produto AS cd_produto, p.ds_produto, t.vlr_preco, t.nr_quantidade FROM tb_tabela_seletiva t
+    JOIN tb_produto p ON p.cd_produto = t.cd_produto ORDER BY p.ds_produto;
+END$$
+
+-- Text files for a supplier (Bebida clsArquivoFornecedor): fixed-width lines, a header record ('H', the supplier's
+-- CNPJ, the period) then one detail record per row ('D'); the products file ends with a trailer ('T', the count).
+CREATE OR REPLACE PROCEDURE pr_gerar_arquivo_cabecalho(IN p_tipo VARCHAR(6), IN p_cd_fornecedor INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME)
+BEGIN
+  SELECT 'H' AS ds_registro, RPAD(p_tipo, 6, ' ') AS ds_tipo, LPAD(IFNULL(REGEXP_REPLACE(f.nr_cnpj, '[^0-9]', ''), ''), 14, '0') AS nr_cnpj,
+         DATE_FORMAT(IFNULL(p_dt_inicial, CURDATE()), '%Y%m%d') AS dt_inicial, DATE_FORMAT(IFNULL(p_dt_final, CURDATE()), '%Y%m%d') AS dt_final
+    FROM (SELECT 1) x LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = p_cd_fornecedor;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_gerar_arquivo_vendas(IN p_cd_fornecedor INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME)
+BEGIN
+  CALL pr_gerar_arquivo_cabecalho('VENDAS', p_cd_fornecedor, p_dt_inicial, p_dt_final);
+  SELECT 'D' AS ds_registro, LPAD(pv.cd_pedido_venda, 10, '0') AS nr_pedido, DATE_FORMAT(pv.dt_inclusao, '%Y%m%d') AS dt_pedido,
+         LPAD(IFNULL(REGEXP_REPLACE(c.nr_cnpj, '[^0-9]', ''), ''), 14, '0') AS nr_cnpj_cliente, RPAD(IFNULL(p.nr_codigo_produto, ''), 20, ' ') AS nr_codigo_produto,
+         LPAD(ROUND(IFNULL(i.nr_quantidade, 0) * 100), 12, '0') AS nr_quantidade, LPAD(ROUND(IFNULL(i.vlr_unitario, 0) * 100), 12, '0') AS vlr_unitario
+    FROM tb_pedido_venda pv
+    JOIN tb_pedido_venda_produto i ON i.cd_pedido_venda = pv.cd_pedido_venda
+    JOIN tb_produto p ON p.cd_produto = i.cd_produto
+    LEFT JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente
+   WHERE (p_cd_fornecedor IS NULL OR p.cd_fornecedor = p_cd_fornecedor)
+     AND (p_dt_inicial IS NULL OR pv.dt_inclusao >= p_dt_inicial) AND (p_dt_final IS NULL OR pv.dt_inclusao < p_dt_final + INTERVAL 1 DAY)
+   ORDER BY pv.cd_pedido_venda, i.cd_pedido_venda_produto;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_gerar_arquivo_clientes(IN p_cd_fornecedor INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME)
+BEGIN
+  CALL pr_gerar_arquivo_cabecalho('CLIENT', p_cd_fornecedor, p_dt_inicial, p_dt_final);
+  SELECT DISTINCT 'D' AS ds_registro, LPAD(IFNULL(REGEXP_REPLACE(c.nr_cnpj, '[^0-9]', ''), ''), 14, '0') AS nr_cnpj,
+         RPAD(LEFT(IFNULL(c.ds_razao_social, ''), 60), 60, ' ') AS ds_razao_social
+    FROM tb_pedido_venda pv
+    JOIN tb_pedido_venda_produto i ON i.cd_pedido_venda = pv.cd_pedido_venda
+    JOIN tb_produto p ON p.cd_produto = i.cd_produto
+    JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente
+   WHERE (p_cd_fornecedor IS NULL OR p.cd_fornecedor = p_cd_fornecedor)
+     AND (p_dt_inicial IS NULL OR pv.dt_inclusao >= p_dt_inicial) AND (p_dt_final IS NULL OR pv.dt_inclusao < p_dt_final + INTERVAL 1 DAY);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_gerar_arquivo_estoque(IN p_cd_fornecedor INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME)
+BEGIN
+  CALL pr_gerar_arquivo_cabecalho('ESTOQU', p_cd_fornecedor, p_dt_inicial, p_dt_final);
+  SELECT 'D' AS ds_registro, RPAD(IFNULL(p.nr_codigo_produto, ''), 20, ' ') AS nr_codigo_produto,
+         LPAD(ROUND(IFNULL(SUM(e.nr_quantidade_atual), 0) * 100), 12, '0') AS nr_quantidade
+    FROM tb_produto p JOIN tb_estoque e ON e.cd_produto = p.cd_produto
+   WHERE (p_cd_fornecedor IS NULL OR p.cd_fornecedor = p_cd_fornecedor)
+   GROUP BY p.cd_produto, p.nr_codigo_produto ORDER BY p.nr_codigo_produto;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_gerar_arquivo_forca_vendas(IN p_cd_fornecedor INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME)
+BEGIN
+  CALL pr_gerar_arquivo_cabecalho('FORCAV', p_cd_fornecedor, p_dt_inicial, p_dt_final);
+  SELECT DISTINCT 'D' AS ds_registro, LPAD(pv.cd_executivo_conta, 10, '0') AS cd_executivo_conta,
+         RPAD(LEFT(IFNULL(pe.ds_nome, ''), 60), 60, ' ') AS ds_nome
+    FROM tb_pedido_venda pv
+    JOIN tb_pedido_venda_produto i ON i.cd_pedido_venda = pv.cd_pedido_venda
+    JOIN tb_produto p ON p.cd_produto = i.cd_produto
+    LEFT JOIN tb_usuario u ON u.cd_usuario = pv.cd_executivo_conta
+    LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = u.cd_pessoa
+   WHERE pv.cd_executivo_conta IS NOT NULL AND (p_cd_fornecedor IS NULL OR p.cd_fornecedor = p_cd_fornecedor)
+     AND (p_dt_inicial IS NULL OR pv.dt_inclusao >= p_dt_inicial) AND (p_dt_final IS NULL OR pv.dt_inclusao < p_dt_final + INTERVAL 1 DAY);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_gerar_arquivo_produtos(IN p_cd_fornecedor INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME)
+BEGIN
+  CALL pr_gerar_arquivo_cabecalho('PRODUT', p_cd_fornecedor, p_dt_inicial, p_dt_final);
+  SELECT 'D' AS ds_registro, RPAD(IFNULL(p.nr_codigo_produto, ''), 20, ' ') AS nr_codigo_produto, RPAD(LEFT(IFNULL(p.ds_produto, ''), 60), 60, ' ') AS ds_produto
+    FROM tb_produto p WHERE p_cd_fornecedor IS NULL OR p.cd_fornecedor = p_cd_fornecedor ORDER BY p.nr_codigo_produto;
+  SELECT 'T' AS ds_registro, LPAD(COUNT(*), 10, '0') AS nr_registros FROM tb_produto p WHERE p_cd_fornecedor IS NULL OR p.cd_fornecedor = p_cd_fornecedor;
+END$$
+
+-- Monthly map of controlled chemicals (clsMapaProdutoQuimicoControladoPoliciaFederal): the identification record (its
+-- second field is the company's CNPJ, which names the file), then for each controlled raw material (those of the
+-- configured controlled category, or every raw material moved when none is configured) the opening balance, entries,
+-- exits and closing balance of the month.
+CREATE OR REPLACE PROCEDURE pr_gera_arquivo_mapa_produtos_controlados(IN p_mes VARCHAR(2), IN p_ano VARCHAR(4), IN p_dt_inicio_mes_anterior VARCHAR(30),
+  IN p_dt_fim_mes_anterior VARCHAR(30), IN p_dt_inicio_mes_anterior_ao_anterior VARCHAR(30), IN p_dt_fim_mes_anterior_ao_anterior VARCHAR(30))
+BEGIN
+  DECLARE v_inicio DATETIME DEFAULT STR_TO_DATE(CONCAT(p_ano, '-', LPAD(p_mes, 2, '0'), '-01'), '%Y-%m-%d');
+  DECLARE v_categoria INT DEFAULT (SELECT cd_categoria_controlado FROM tb_configuracao LIMIT 1);
+  SELECT 'EM' AS ds_registro, LPAD(IFNULL(REGEXP_REPLACE(c.nr_cnpj, '[^0-9]', ''), ''), 14, '0') AS nr_cnpj, LPAD(p_mes, 2, '0') AS nr_mes, p_ano AS nr_ano
+    FROM (SELECT 1) x LEFT JOIN tb_configuracao c ON TRUE LIMIT 1;
+  SELECT 'MM' AS ds_registro, RPAD(IFNULL(mp.nr_codigo_materia_prima, ''), 20, ' ') AS nr_codigo, RPAD(LEFT(IFNULL(mp.ds_materia_prima, ''), 60), 60, ' ') AS ds_materia_prima,
+         LPAD(ROUND(SUM(IF(m.dt_movimentacao < v_inicio, IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade, 0)) * 1000), 14, '0') AS nr_saldo_anterior,
+         LPAD(ROUND(SUM(IF(m.dt_movimentacao >= v_inicio AND m.ind_movimentacao <> 1, m.nr_quantidade, 0)) * 1000), 14, '0') AS nr_entradas,
+         LPAD(ROUND(SUM(IF(m.dt_movimentacao >= v_inicio AND m.ind_movimentacao = 1, m.nr_quantidade, 0)) * 1000), 14, '0') AS nr_saidas,
+         LPAD(ROUND(SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade) * 1000), 14, '0') AS nr_saldo_final
+    FROM tb_estoque_movimentacao m JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+   WHERE m.dt_movimentacao < v_inicio + INTERVAL 1 MONTH
+     AND (v_categoria IS NULL OR EXISTS (SELECT 1 FROM tb_materia_prima_categoria c WHERE c.cd_materia_prima = mp.cd_materia_prima AND c.cd_categoria_produto = v_categoria))
+   GROUP BY mp.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima
+  HAVING SUM(m.dt_movimentacao >= v_inicio) > 0
+   ORDER BY mp.nr_codigo_materia_prima;
+END$$
+
 DELIMITER ;

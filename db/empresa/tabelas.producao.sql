@@ -773,3 +773,21 @@ CREATE TABLE tb_caixa_amostra (
   cd_usuario_alteracao INT NULL,
   dt_alteracao DATETIME NULL
 );
+
+-- Price tables (PRD14): the point-of-sale price of a product and the selective table (price and quantity).
+DROP TABLE IF EXISTS tb_tabela_preco_pdv;
+CREATE TABLE tb_tabela_preco_pdv (
+  cd_produto INT NOT NULL PRIMARY KEY,
+  vlr_preco DECIMAL(18,4) NULL,
+  cd_usuario_alteracao INT NULL,
+  dt_alteracao DATETIME NULL
+);
+
+DROP TABLE IF EXISTS tb_tabela_seletiva;
+CREATE TABLE tb_tabela_seletiva (
+  cd_produto INT NOT NULL PRIMARY KEY,
+  vlr_preco DECIMAL(18,4) NULL,
+  nr_quantidade DECIMAL(18,4) NULL,
+  cd_usuario_alteracao INT NULL,
+  dt_alteracao DATETIME NULL
+);
