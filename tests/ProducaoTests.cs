@@ -4,6 +4,7 @@ using System.IO;
 using Xunit;
 using Autopeca = lormero.Negocio.Segmento.Autopeca;
 using Bebida = lormero.Negocio.Segmento.Bebida;
+using Distribuicao = lormero.Negocio.Segmento.Distribuicao;
 using Terceirista = lormero.Negocio.Segmento.Terceirista;
 using TratamentoTermico = lormero.Negocio.Segmento.TratamentoTermico;
 using Usinagem = lormero.Negocio.Segmento.Usinagem;
@@ -416,6 +417,37 @@ namespace lormero.Negocio.Tests
                 string[] registros = File.ReadAllLines(pasta + "M" + ano + mes + mapa.NumeroCNPJ + ".TXT");
                 Assert.StartsWith("EM", registros[0]);
                 Assert.Contains(registros, l => l.StartsWith("MM") && l.Contains("Acido Sulfurico") && l.EndsWith("00000000002500"));
+            });
+        }
+
+        // PRD15: a Distribuicao commercial forecast with one product saved, searched (plain and paged) and loaded.
+        [Fact]
+        public void ForecastComercialDistribuicaoPesquisaECarrega()
+        {
+            Sessao.Executar(() =>
+            {
+                int cliente = NovoCliente("Distribuidora Litoral Ltda");
+                int produto = NovoProduto("Verniz Marítimo 900ml");
+                DateTime dia = new DateTime(2031, 7, 15);
+                Distribuicao.clsForecastComercial forecast = new Distribuicao.clsForecastComercial { CodigoCliente = cliente, CodigoExecutivoConta = 1, DataForecast = dia, ValorTotal = 4800m, Observacoes = "Campanha de inverno" };
+                forecast.produtos.Columns.Add("cd_produto", typeof(int));
+                forecast.produtos.Columns.Add("nr_quantidade", typeof(decimal));
+                foreach (string coluna in new[] { "dt_desejada", "dt_previsao_faturamento", "dt_pcp" })
+                    forecast.produtos.Columns.Add(coluna, typeof(DateTime));
+                forecast.produtos.Columns.Add("nr_codigo_requisicao_compra", typeof(string));
+                forecast.produtos.Columns.Add("fg_pedido_gerado", typeof(bool));
+                forecast.produtos.Rows.Add(produto, 120m, dia.AddDays(10), dia.AddDays(20), dia.AddDays(5), "RC-9", false);
+                int codigo = forecast.Inserir(1);
+
+                DataRow achado = (DataRow)Assert.Single(new Distribuicao.clsForecastComercial().Pesquisar(dia, dia, 1, false).Rows);
+                Assert.Equal(codigo, Convert.ToInt32(achado["cd_forecast"]));
+                Assert.Single(new Distribuicao.clsForecastComercial().Pesquisar(dia, dia, 1, false, 10, 1, string.Empty).Tables[0].Rows);
+                Distribuicao.clsForecastComercial lido = new Distribuicao.clsForecastComercial();
+                lido.Carregar(codigo);
+                Assert.Equal("Campanha de inverno", lido.Observacoes);
+                Assert.Equal(4800m, lido.ValorTotal);
+                Assert.Equal("Administrador", lido.NomeExecutivo);
+                Assert.Equal(120m, ((DataRow)Assert.Single(lido.produtos.Rows))["nr_quantidade"]);
             });
         }
 

@@ -2165,4 +2165,94 @@ BEGIN
    ORDER BY mp.nr_codigo_materia_prima;
 END$$
 
+-- ===================================================================== commercial forecast (PRD15)
+
+-- clsForecastComercial.Inserir/Alterar: the forecast and its products (replaced); returns the code.
+CREATE OR REPLACE PROCEDURE pr_forecast_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_forecast/dado_forecast/@cd_forecast'), '');
+  IF v_cd IS NULL THEN
+    INSERT INTO tb_forecast (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET v_cd = LAST_INSERT_ID();
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_forecast/dado_forecast', 'tb_forecast', 'cd_forecast', v_cd);
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_forecast/produto', 'tb_forecast_produto', 'cd_forecast', v_cd);
+  SELECT v_cd AS cd_forecast;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_forecast_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_forecast_inclui(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_forecast_exclui(IN p_cd_forecast INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_forecast SET fg_excluido = 1 WHERE cd_forecast = p_cd_forecast;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_distribuicao_forecast_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_forecast_inclui(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_distribuicao_forecast_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_forecast_inclui(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE VIEW vw_forecast AS
+SELECT f.*, c.ds_razao_social, c.ds_nome_fantasia, pe.ds_nome AS executivo_conta, co.ds_nome AS ds_nome_contato,
+       CONCAT_WS(' ', t.nr_ddd, t.nr_telefone) AS ds_telefone
+  FROM tb_forecast f
+  LEFT JOIN tb_cliente c ON c.cd_cliente = f.cd_cliente
+  LEFT JOIN tb_usuario u ON u.cd_usuario = f.cd_executivo_conta
+  LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = u.cd_pessoa
+  LEFT JOIN tb_pessoa co ON co.cd_pessoa = f.cd_pessoa
+  LEFT JOIN tb_telefone t ON t.cd_telefone = f.cd_telefone
+ WHERE f.fg_excluido = 0$$
+
+-- The forecasts of a period (by executive, client, new business); with p_cd_forecast that one and its products.
+CREATE OR REPLACE PROCEDURE pr_forecast_filtra(IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_cd_executivo_conta INT, IN p_cd_cliente INT,
+  IN p_fg_novo_negocio TINYINT(1), IN p_cd_forecast INT, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT)
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT v.* FROM vw_forecast v
+   WHERE (p_cd_forecast IS NULL OR v.cd_forecast = p_cd_forecast)
+     AND (p_dt_inicial IS NULL OR v.dt_forecast >= p_dt_inicial) AND (p_dt_final IS NULL OR v.dt_forecast < p_dt_final + INTERVAL 1 DAY)
+     AND (p_cd_executivo_conta IS NULL OR v.cd_executivo_conta = p_cd_executivo_conta)
+     AND (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente)
+     AND (p_cd_forecast IS NOT NULL OR p_fg_novo_negocio IS NULL OR v.fg_novo_negocio = p_fg_novo_negocio)
+   ORDER BY v.dt_forecast DESC, v.cd_forecast DESC LIMIT v_inicio, v_tamanho;
+  IF p_cd_forecast IS NOT NULL THEN
+    SELECT fp.*, p.nr_codigo_produto, p.ds_produto FROM tb_forecast_produto fp LEFT JOIN tb_produto p ON p.cd_produto = fp.cd_produto
+     WHERE fp.cd_forecast = p_cd_forecast ORDER BY fp.id_linha;
+  END IF;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_forecast_seleciona(IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_cd_executivo_conta INT, IN p_cd_cliente INT,
+  IN p_fg_novo_negocio TINYINT(1), IN p_cd_forecast INT)
+BEGIN
+  CALL pr_forecast_filtra(p_dt_inicial, p_dt_final, p_cd_executivo_conta, p_cd_cliente, p_fg_novo_negocio, p_cd_forecast, NULL, NULL);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_forecast_seleciona_paginada(IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_cd_executivo_conta INT, IN p_cd_cliente INT,
+  IN p_fg_novo_negocio TINYINT(1), IN p_cd_forecast INT, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  CALL pr_forecast_filtra(p_dt_inicial, p_dt_final, p_cd_executivo_conta, p_cd_cliente, p_fg_novo_negocio, p_cd_forecast, p_nr_pagina, p_nr_tamanho_pagina);
+END$$
+
+-- Distribuicao: no client filter.
+CREATE OR REPLACE PROCEDURE pr_segmento_distribuicao_forecast_seleciona(IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_cd_executivo_conta INT,
+  IN p_fg_novo_negocio TINYINT(1), IN p_cd_forecast INT)
+BEGIN
+  CALL pr_forecast_filtra(p_dt_inicial, p_dt_final, p_cd_executivo_conta, NULL, p_fg_novo_negocio, p_cd_forecast, NULL, NULL);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_distribuicao_forecast_seleciona_paginada(IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_cd_executivo_conta INT,
+  IN p_fg_novo_negocio TINYINT(1), IN p_cd_forecast INT, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  CALL pr_forecast_filtra(p_dt_inicial, p_dt_final, p_cd_executivo_conta, NULL, p_fg_novo_negocio, p_cd_forecast, p_nr_pagina, p_nr_tamanho_pagina);
+END$$
+
 DELIMITER ;

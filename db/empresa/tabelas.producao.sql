@@ -791,3 +791,36 @@ CREATE TABLE tb_tabela_seletiva (
   cd_usuario_alteracao INT NULL,
   dt_alteracao DATETIME NULL
 );
+
+-- Commercial forecast (PRD15): a forecast of a client (or a new business) by an account executive, with its products.
+DROP TABLE IF EXISTS tb_forecast;
+CREATE TABLE tb_forecast (
+  cd_forecast INT AUTO_INCREMENT PRIMARY KEY,
+  cd_cliente INT NULL,
+  vlr_total DECIMAL(18,4) NULL,
+  cd_executivo_conta INT NULL,
+  cd_pessoa INT NULL,
+  cd_telefone INT NULL,
+  ds_observacoes VARCHAR(1000) NULL,
+  fg_novo_negocio TINYINT(1) NOT NULL DEFAULT 0,
+  dt_forecast DATETIME NULL,
+  fg_repetir_final_ano TINYINT(1) NOT NULL DEFAULT 0,
+  fg_utiliza_indexacao_cambial TINYINT(1) NOT NULL DEFAULT 0,
+  fg_excluido TINYINT(1) NOT NULL DEFAULT 0,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_forecast_produto;
+CREATE TABLE tb_forecast_produto (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_forecast INT NOT NULL,
+  cd_produto INT NULL,
+  nr_quantidade DECIMAL(18,4) NULL,
+  dt_desejada DATETIME NULL,
+  dt_previsao_faturamento DATETIME NULL,
+  nr_codigo_requisicao_compra VARCHAR(50) NULL,
+  dt_pcp DATETIME NULL,
+  fg_pedido_gerado TINYINT(1) NOT NULL DEFAULT 0,
+  KEY (cd_forecast)
+);
