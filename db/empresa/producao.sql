@@ -2255,4 +2255,86 @@ BEGIN
   CALL pr_forecast_filtra(p_dt_inicial, p_dt_final, p_cd_executivo_conta, NULL, p_fg_novo_negocio, p_cd_forecast, p_nr_pagina, p_nr_tamanho_pagina);
 END$$
 
+-- ===================================================================== production targets and machining steps (PRD6)
+
+-- clsOrdemProducaoMetas (parameters by name): one target a month.
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_metas_inclui(IN nr_quantidade INT, IN dt_meta_mensal DATETIME, IN cd_usuario_inclusao INT)
+BEGIN
+  INSERT INTO tb_ordem_producao_metas (nr_quantidade, dt_meta_mensal, cd_usuario_inclusao) VALUES (nr_quantidade, dt_meta_mensal, cd_usuario_inclusao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_metas_altera(IN cd_codigo INT, IN nr_quantidade VARCHAR(20), IN dt_meta_mensal DATETIME, IN cd_usuario_alteracao INT)
+BEGIN
+  UPDATE tb_ordem_producao_metas m SET m.nr_quantidade = nr_quantidade, m.dt_meta_mensal = dt_meta_mensal,
+         m.cd_usuario_alteracao = cd_usuario_alteracao, m.dt_alteracao = NOW()
+   WHERE m.cd_ordem_producao_metas = cd_codigo;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_metas_exclui(IN cd_codigo INT, IN cd_usuario_alteracao INT)
+BEGIN
+  UPDATE tb_ordem_producao_metas m SET m.fg_excluido = 1, m.cd_usuario_alteracao = cd_usuario_alteracao, m.dt_alteracao = NOW()
+   WHERE m.cd_ordem_producao_metas = cd_codigo;
+END$$
+
+-- The targets of a year (dt_meta_anual), or the one of a month (dt_meta_mensal, Exists), with the quantity produced.
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_metas_seleciona_paginada(IN dt_meta_anual DATETIME, IN dt_meta_mensal DATETIME, IN PAGE INT, IN PAGECOUNT INT,
+  IN SORTEXPRESSION VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(PAGECOUNT, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(PAGE, 1), 1) - 1) * v_tamanho;
+  SELECT m.cd_ordem_producao_metas AS cd_codigo, m.nr_quantidade, m.dt_meta_mensal,
+         CAST(IFNULL((SELECT SUM(i.nr_quantidade_produzida) FROM tb_ordem_producao_item i
+                       WHERE i.dt_termino_producao >= m.dt_meta_mensal AND i.dt_termino_producao < m.dt_meta_mensal + INTERVAL 1 MONTH), 0) AS DECIMAL(18,4)) AS nr_quantidade_produzida
+    FROM tb_ordem_producao_metas m
+   WHERE m.fg_excluido = 0
+     AND (dt_meta_anual IS NULL OR YEAR(m.dt_meta_mensal) = YEAR(dt_meta_anual))
+     AND (dt_meta_mensal IS NULL OR (YEAR(m.dt_meta_mensal) = YEAR(dt_meta_mensal) AND MONTH(m.dt_meta_mensal) = MONTH(dt_meta_mensal)))
+   ORDER BY m.dt_meta_mensal LIMIT v_inicio, v_tamanho;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_metas_seleciona(IN cd_codigo INT)
+BEGIN
+  SELECT m.cd_ordem_producao_metas AS cd_codigo, m.nr_quantidade, m.dt_meta_mensal FROM tb_ordem_producao_metas m
+   WHERE m.fg_excluido = 0 AND (cd_codigo IS NULL OR m.cd_ordem_producao_metas = cd_codigo);
+END$$
+
+-- Usinagem item steps: Inserir adds the step's batch; Alterar updates it and says whether it found it.
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_ordem_producao_item_procedimento_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  INSERT INTO tb_segmento_usinagem_ordem_producao_item_procedimento (cd_ordem_producao_item, cd_usuario_inclusao)
+  VALUES (ExtractValue(p_xml, '/xml/dado_ordem_producao_item_procedimento/@cd_ordem_producao_item'), p_cd_usuario);
+  CALL pr_xml_linha_grava(p_xml, '/xml/dado_ordem_producao_item_procedimento', 'tb_segmento_usinagem_ordem_producao_item_procedimento',
+    'id_linha', LAST_INSERT_ID());
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_ordem_producao_item_procedimento_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_linha INT;
+  SELECT MIN(id_linha) INTO v_linha FROM tb_segmento_usinagem_ordem_producao_item_procedimento
+   WHERE cd_ordem_producao_item = ExtractValue(p_xml, '/xml/dado_ordem_producao_item_procedimento/@cd_ordem_producao_item')
+     AND cd_maquina <=> NULLIF(ExtractValue(p_xml, '/xml/dado_ordem_producao_item_procedimento/@cd_maquina'), '')
+     AND nr_ordem <=> NULLIF(ExtractValue(p_xml, '/xml/dado_ordem_producao_item_procedimento/@nr_ordem'), '')
+     AND nr_lote <=> NULLIF(ExtractValue(p_xml, '/xml/dado_ordem_producao_item_procedimento/@nr_lote'), '');
+  IF v_linha IS NOT NULL THEN
+    CALL pr_xml_linha_grava(p_xml, '/xml/dado_ordem_producao_item_procedimento', 'tb_segmento_usinagem_ordem_producao_item_procedimento', 'id_linha', v_linha);
+  END IF;
+  SELECT v_linha IS NOT NULL AS fg_alterado;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_ordem_producao_item_procedimento_seleciona(IN p_cd_ordem_producao_item INT, IN p_cd_maquina INT,
+  IN p_nr_ordem INT, IN p_nr_lote INT)
+BEGIN
+  SELECT p.* FROM tb_segmento_usinagem_ordem_producao_item_procedimento p
+   WHERE p.cd_ordem_producao_item = p_cd_ordem_producao_item AND (p_cd_maquina IS NULL OR p.cd_maquina = p_cd_maquina)
+     AND (p_nr_ordem IS NULL OR p.nr_ordem = p_nr_ordem) AND (p_nr_lote IS NULL OR p.nr_lote = p_nr_lote)
+   ORDER BY p.nr_ordem, p.nr_lote;
+END$$
+
+-- pr_segmento_usinagem_ordem_producao_item_procedimento_proximo_lote: the item's next batch number.
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_ordem_producao_item_procedimento_p_6ebc5a65(IN p_cd_ordem_producao_item INT)
+BEGIN
+  SELECT CAST(IFNULL(MAX(nr_lote), 0) + 1 AS INT) AS nr_lote FROM tb_segmento_usinagem_ordem_producao_item_procedimento
+   WHERE cd_ordem_producao_item = p_cd_ordem_producao_item;
+END$$
+
 DELIMITER ;

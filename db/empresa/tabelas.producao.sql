@@ -824,3 +824,32 @@ CREATE TABLE tb_forecast_produto (
   fg_pedido_gerado TINYINT(1) NOT NULL DEFAULT 0,
   KEY (cd_forecast)
 );
+
+-- Monthly production targets (clsOrdemProducaoMetas) and the machining steps done on an item (Usinagem
+-- clsOrdemProducaoItemProcedimento: item, machine, step order and batch).
+DROP TABLE IF EXISTS tb_ordem_producao_metas;
+CREATE TABLE tb_ordem_producao_metas (
+  cd_ordem_producao_metas INT AUTO_INCREMENT PRIMARY KEY,
+  nr_quantidade INT NULL,
+  dt_meta_mensal DATETIME NULL,
+  fg_excluido TINYINT(1) NOT NULL DEFAULT 0,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  cd_usuario_alteracao INT NULL,
+  dt_alteracao DATETIME NULL
+);
+
+DROP TABLE IF EXISTS tb_segmento_usinagem_ordem_producao_item_procedimento;
+CREATE TABLE tb_segmento_usinagem_ordem_producao_item_procedimento (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_ordem_producao_item INT NOT NULL,
+  cd_maquina INT NULL,
+  nr_ordem INT NULL,
+  nr_lote INT NULL,
+  dt_inicio DATETIME NULL,
+  dt_final DATETIME NULL,
+  nr_quantidade_produzida INT NULL,
+  fg_segmentacao TINYINT(1) NOT NULL DEFAULT 0,
+  cd_usuario_inclusao INT NULL,
+  KEY (cd_ordem_producao_item)
+);
