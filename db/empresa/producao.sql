@@ -67,7 +67,8 @@ BEGIN
   CALL pr_estoque_movimenta_xml(p_xml, '/xml/dados_estoque_movimentacao/dado_estoque_movimentacao', p_cd_usuario);
 END$$
 
--- Segment overrides of Movimenta.
+-- Segment overrides of Movimenta (Distribuicao sends no first value). The segments' balance and movement searches
+-- below are the base ones.
 CREATE OR REPLACE PROCEDURE pr_segmento_tinta_estoque_movimentacao(IN p_cd_estoque_movimentacao INT, IN p_xml LONGTEXT, IN p_cd_usuario INT,
   IN p_cd_requisicao INT)
 BEGIN
@@ -129,6 +130,30 @@ BEGIN
     IF(p_cd_inventario_consulta IS NULL, p_cd_inventario, p_cd_inventario_consulta), 'TINTA');
 END$$
 
+-- Distribuicao: the 9th value is the e-commerce flag.
+CREATE OR REPLACE PROCEDURE pr_segmento_distribuicao_estoque_consulta(IN p_cd_produto INT, IN p_cd_materia_prima INT, IN p_cd_fornecedor INT,
+  IN p_ds_codigo_barras VARCHAR(50), IN p_fg_amostra INT, IN p_cd_ingrediente INT, IN p_fg_formula_produto TINYINT(1),
+  IN p_fg_apresentar_lotes TINYINT(1), IN p_fg_ecommerce INT)
+BEGIN
+  CALL pr_estoque_saldo_seleciona(p_cd_produto, p_cd_materia_prima, p_ds_codigo_barras, p_fg_amostra, IFNULL(p_fg_apresentar_lotes, 0), NULL, 'DISTRIBUICAO');
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_estoque_consulta(IN p_cd_produto INT, IN p_cd_materia_prima INT, IN p_cd_fornecedor INT,
+  IN p_ds_codigo_barras VARCHAR(50), IN p_fg_amostra INT, IN p_cd_ingrediente INT, IN p_fg_formula_produto TINYINT(1),
+  IN p_fg_apresentar_lotes TINYINT(1), IN p_cd_inventario INT, IN p_cd_cliente_consulta INT, IN p_cd_inventario_consulta INT)
+BEGIN
+  CALL pr_estoque_saldo_seleciona(p_cd_produto, p_cd_materia_prima, p_ds_codigo_barras, p_fg_amostra, IFNULL(p_fg_apresentar_lotes, 0),
+    IF(p_cd_inventario_consulta IS NULL, p_cd_inventario, p_cd_inventario_consulta), 'USINAGEM');
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_cosmetico_estoque_consulta(IN p_cd_produto INT, IN p_cd_materia_prima INT, IN p_cd_fornecedor INT,
+  IN p_ds_codigo_barras VARCHAR(50), IN p_fg_amostra INT, IN p_cd_ingrediente INT, IN p_fg_formula_produto TINYINT(1),
+  IN p_fg_apresentar_lotes TINYINT(1), IN p_cd_inventario INT, IN p_cd_cliente_consulta INT, IN p_cd_inventario_consulta INT)
+BEGIN
+  CALL pr_estoque_saldo_seleciona(p_cd_produto, p_cd_materia_prima, p_ds_codigo_barras, p_fg_amostra, IFNULL(p_fg_apresentar_lotes, 0),
+    IF(p_cd_inventario_consulta IS NULL, p_cd_inventario, p_cd_inventario_consulta), 'COSMETICO');
+END$$
+
 -- clsEstoque.PesquisarMovimentacao (p_cd_estoque: the balance row; p_ind_movimentacao: entries or exits only).
 CREATE OR REPLACE PROCEDURE pr_estoque_movimentacao_consulta(IN p_cd_estoque INT, IN p_ind_movimentacao INT, IN p_dt_inicial DATETIME,
   IN p_dt_final DATETIME, IN p_nr_lote VARCHAR(50), IN p_cd_inventario INT)
@@ -147,6 +172,24 @@ BEGIN
 END$$
 
 CREATE OR REPLACE PROCEDURE pr_segmento_tinta_estoque_movimentacao_consulta(IN p_cd_estoque INT, IN p_ind_movimentacao INT,
+  IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_nr_lote VARCHAR(50), IN p_cd_inventario INT)
+BEGIN
+  CALL pr_estoque_movimentacao_consulta(p_cd_estoque, p_ind_movimentacao, p_dt_inicial, p_dt_final, p_nr_lote, p_cd_inventario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_distribuicao_estoque_movimentacao_consulta(IN p_cd_estoque INT, IN p_ind_movimentacao INT,
+  IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_nr_lote VARCHAR(50), IN p_cd_inventario INT)
+BEGIN
+  CALL pr_estoque_movimentacao_consulta(p_cd_estoque, p_ind_movimentacao, p_dt_inicial, p_dt_final, p_nr_lote, p_cd_inventario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_estoque_movimentacao_consulta(IN p_cd_estoque INT, IN p_ind_movimentacao INT,
+  IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_nr_lote VARCHAR(50), IN p_cd_inventario INT)
+BEGIN
+  CALL pr_estoque_movimentacao_consulta(p_cd_estoque, p_ind_movimentacao, p_dt_inicial, p_dt_final, p_nr_lote, p_cd_inventario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_cosmetico_estoque_movimentacao_consulta(IN p_cd_estoque INT, IN p_ind_movimentacao INT,
   IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_nr_lote VARCHAR(50), IN p_cd_inventario INT)
 BEGIN
   CALL pr_estoque_movimentacao_consulta(p_cd_estoque, p_ind_movimentacao, p_dt_inicial, p_dt_final, p_nr_lote, p_cd_inventario);
