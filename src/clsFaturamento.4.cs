@@ -263,7 +263,7 @@ namespace lormero.Negocio
                                typeof(string)).ToString() + page.Session["v_admin_empresa_nome"].ToString().Replace(" ", "") + "\\CERTIFICADO.pfx";
 
                     System.Security.Cryptography.X509Certificates.X509Certificate2 x509 =
-                       new System.Security.Cryptography.X509Certificates.X509Certificate2(caminhoArquCert, Decrypt(vs_sis_chave_certificado, "CHAVE_DESCRIPTOGRAFIA", true));
+                       new System.Security.Cryptography.X509Certificates.X509Certificate2(caminhoArquCert, Decrypt(vs_sis_chave_certificado, "<chave-secreta>", true));
 
                     AssinaturaDigital assinaturaDigital = new AssinaturaDigital();
                     // The document is signed on the "infNFe" reference before being sent. The

@@ -20,6 +20,13 @@ namespace lormero.Negocio
     /// </summary>
     public class clsFaturamentoCartaCorrecao : clsBase, IclsFaturamentoCartaCorrecao
     {
+        /// <summary>Status of a correction letter (cd_status in tb_carta_correcao_eletronica), as SEFAZ answered its event.</summary>
+        public enum Status
+        {
+            CartaCorrecaoAutorizada = 2,
+            CartaCorrecaoRejeitada = 3
+        }
+
         #region MemberVariables
 
         #region StoredProcedures

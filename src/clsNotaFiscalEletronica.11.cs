@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EDI;
 
 using System.Linq;
 using MySql.Data.MySqlClient;

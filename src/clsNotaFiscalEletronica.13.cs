@@ -14,18 +14,11 @@ using lormero.AcessoDados;
 using lormero.Paginas;
 using lormero.Negocio.consultaCadastro;
 using lormero.Negocio.ConexaoNova;
-using lormero.Negocio.FormatacaoCertificado;
-using lormero.Negocio.NFeCancelamento;
-using lormero.Negocio.NFeCCe;
-using lormero.Negocio.NFeAssinaturaDigital;
-using lormero.Negocio.NFeRetRecepcao;
 using System.Security.Cryptography;
 using System.Xml.Serialization.Advanced;
 using System.Web;
 using System.Net;
 using Newtonsoft.Json.Linq;
-using lormero.Negocio.ReferenciaPAF;
-using ActiveReports;
 namespace lormero.Negocio {
     public partial class clsNotaFiscalEletronica : clsBase, IclsNotaFiscalEletronica {
         public void EnvioNFeServico(int codigoEmpresaAdmin, string ProtocoloEspecifico, int tpAmb, int codigoUsuario) {
@@ -267,7 +260,7 @@ namespace lormero.Negocio {
                 throw new Exception("Senha do certificado digital não encontrada. Favor verificar para continuar com a consulta no SINTEGRA.");
             }
             //Inicialização do Objeto que será responsável pelo Certificado
-            x509 = new X509Certificate2(nomePastaDaEmpresa + "\\" + "CERTIFICADO.pfx", clsBase.Decrypt(passwd, "CHAVE_DECRIPTACAO_PLACEHOLDER", true));
+            x509 = new X509Certificate2(nomePastaDaEmpresa + "\\" + "CERTIFICADO.pfx", clsBase.Decrypt(passwd, "<chave-secreta>", true));
             // The expiry check parses the certificate's date string with the current culture and
             // rejects expired certificates up front.
             if (Convert.ToDateTime(x509.GetExpirationDateString()) < DateTime.Now) {

@@ -13,13 +13,8 @@ using System.Configuration;
 using System.Xml.XPath;
 
 using lormero.AcessoDados;
-using lormero.Negocio.enums;
 using lormero.Paginas;
-using lormero.Negocio.BaseDados;
-using lormero.Negocio.dtos;
-using lormero.Negocio.extension;
 using lormero.Negocio.Interfaces;
-using lormero.Negocio.Auxiliar;
 using Newtonsoft.Json;
 
 namespace lormero.Negocio
@@ -158,6 +153,7 @@ namespace lormero.Negocio
             Enviado = 4,
             PendenteDPEC = 5,
             UsoDenegado = 6,
+            Cancelado = 7,
         }
 
         #endregion
@@ -180,7 +176,14 @@ namespace lormero.Negocio
             /// member changes how existing rows are read.
             /// </summary>
             CancelamentoCTe = 15,
-            CCeCTe = 16
+            CCeCTe = 16,
+            // Other names the parts use for the same stored codes.
+            NotaFiscal = Normal,
+            NFSV1 = NFServico,
+            NFSCancelamento = CancelamentoNFS,
+            CCE = CCe,
+            EventoCCe = CCe,
+            EventoCTe = CCeCTe
         }
 
         #endregion

@@ -435,7 +435,7 @@ namespace lormero.Negocio
             var AppR = new AppSettingsReader();
             // The certificate is read from the company folder taken from the session, below the
             // physical path in appSettings. A missing file or wrong password throws to the caller.
-            var x509cert = new X509Certificate2(AppR.GetValue("lormero.caminho.fisico", typeof(String)).ToString() + page.Session["v_admin_empresa_pasta"].ToString() + "\\CERTIFICADO.pfx", Decrypt(modSenhaCert, "<CHAVE_CRIPTOGRAFIA>", true));
+            var x509cert = new X509Certificate2(AppR.GetValue("lormero.caminho.fisico", typeof(String)).ToString() + page.Session["v_admin_empresa_pasta"].ToString() + "\\CERTIFICADO.pfx", Decrypt(modSenhaCert, "<chave-secreta>", true));
 
             XmlDocument assinarXML = new XmlDocument();
             string resultAssinatura = string.Empty;

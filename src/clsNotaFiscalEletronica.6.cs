@@ -20,9 +20,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using lormero.Negocio.Segmento.Terceirista;
-using lormero.Negocio.Extensions;
-using lormero.Negocio.Systax;
-using lormero.Negocio.Shopee;
 using lormero.Paginas;
 using lormero.Negocio.MercadoLivreAPI;
 using lormero.Negocio.TrayAPI;
@@ -30,8 +27,6 @@ using lormero.Negocio.VtexAPI;
 using lormero.Negocio.JetAPI;
 using lormero.Negocio.ShopeeAPI;
 using System.Linq;
-using lormero.Negocio.Sieg;
-using lormero.Negocio.Sieg.Model;
 using Newtonsoft.Json;
 
 
@@ -487,7 +482,7 @@ namespace lormero.Negocio
                                                             //Mercado Livre
                                                             if (clsparametrosEcommerce.plataformaEcommerce.Equals(11))
                                                             {
-                                                                Order pedido = new Order();
+                                                                MercadoLivreAPI.Order pedido = new MercadoLivreAPI.Order();
                                                                 OrderRoot pedidosRoot = new OrderRoot();
                                                                 Shipment Ship = new Shipment();
                                                                 string statusEnviarac;

@@ -6,7 +6,6 @@ using System.Xml.Schema;
 using System.Configuration;
 using System.IO;
 using System.Security.Cryptography.X509Certificates;
-using Interop.CobreBemX;
 using System.Xml.XPath;
 using System.Linq;
 

@@ -667,7 +667,7 @@ namespace lormero.Negocio
                                         // physical path plus the company folder, and the password
                                         // is decrypted before use.
                                         caminhoCertificadoSCE = reader.GetValue("lormero.caminho.fisico", typeof(string)).ToString() + ConfiguracaoSistema.PastaEmpresa + "\\CERTIFICADO.pfx";
-                                        xmlDocLote.LoadXml(cbt.EnviaEventoCTE("SEU_TOKEN_DE_ACESSO", xmlDocLote.DocumentElement, caminhoCertificadoSCE, clsBase.Decrypt(ConfiguracaoSistema.senhaCertificadoDigital, "SUA_CHAVE_DE_CRIPTOGRAFIA", true), ConfiguracaoSistema.WSCTeSefazCteEvento, (ConfiguracaoSistema.UtilizandoHomologacao ? "2" : "1")).OuterXml);
+                                        xmlDocLote.LoadXml(cbt.EnviaEventoCTE("SEU_TOKEN_DE_ACESSO", xmlDocLote.DocumentElement, caminhoCertificadoSCE, clsBase.Decrypt(ConfiguracaoSistema.senhaCertificadoDigital, "<chave-secreta>", true), ConfiguracaoSistema.WSCTeSefazCteEvento, (ConfiguracaoSistema.UtilizandoHomologacao ? "2" : "1")).OuterXml);
                                         XmlNamespaceManager nsMgr = new XmlNamespaceManager(xmlDocLote.NameTable);
                                         nsMgr.AddNamespace("cte", "http://www.portalfiscal.inf.br/cte");
                                         var nodeCstat = xmlDocLote.SelectSingleNode("//cte:infEvento/cte:cStat", nsMgr);

@@ -17,10 +17,6 @@ using lormero.Negocio.MercadoLivreAPI;
 using Newtonsoft.Json;
 using lormero.Negocio.TrayAPI;
 using lormero.Negocio.VtexAPI;
-using lormero.Negocio.VtexAPI.Invoice;
-using lormero.Negocio.VtexAPI.Authorization;
-using lormero.Negocio.VtexAPI.Cancel;
-using lormero.Negocio.VtexAPI.Retry;
 
 namespace lormero.Negocio
 {
@@ -725,7 +721,7 @@ namespace lormero.Negocio
 
                                                 if (objClsParametros.plataformaEcommerce.Equals(ePlataformaEcommerce.Jet))
                                                 {
-                                                    objClsEcommerce.CarregaDadosWebService((ePlataformaEcommerce)int.MinValue);
+                                                    objClsEcommerce.CarregaDadosWebService(int.MinValue);
                                                     foreach (DataRow item in objClsEcommerce.DadosWebService.Rows)
                                                     {
                                                         if (Convert.ToInt32(item["cd_plataforma_ecommerce"]) == (int)ePlataformaEcommerce.Jet)

@@ -17,7 +17,6 @@ using lormero.Negocio.lormeRoLog;
 using System.Xml.XPath;
 
 using lormero.AcessoDados;
-using lormero.Negocio.ConfigServicoWS;
 
 
 namespace lormero.Negocio

@@ -6,7 +6,7 @@ namespace lormero.Negocio.Interfaces
 	/// <summary>
 	/// Billing: creates invoices from orders, searches them, and cancels them.
 	/// </summary>
-	public interface IclsFaturamento
+	public partial interface IclsFaturamento
 	{
 		int Faturar(int codigoUsuario);
         /// <summary>

@@ -6,7 +6,7 @@ namespace lormero.Negocio.Interfaces
     /// Billing contract: customer code, query of the sales orders linked to a billing,
     /// customer-group registration and outsourced electronic invoice generation.
     /// </summary>
-    public interface IclsFaturamento
+    public partial interface IclsFaturamento
     {
 
         #region Membros de dados

@@ -53,6 +53,8 @@ namespace DataDynamics.ActiveReports
         public string Text { get; set; }
         public string HyperLink { get; set; }
         public TextAlignment Alignment { get; set; }
+        public Color ForeColor { get; set; }
+        public Color BackColor { get; set; }
         internal override string Texto { get { return Text; } }
         internal override void Vincular(string valor) { Text = valor; }
     }

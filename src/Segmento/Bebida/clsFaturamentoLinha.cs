@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using lormero.Negocio.Basico;
 
 namespace lormero.Negocio.Segmento.Bebida
 {
