@@ -527,7 +527,7 @@ namespace lormero.Negocio
             // parameter order.
             return SqlHelper.ExecuteDataset(v_connectionstring, this.c_pr_seleciona_paginada, MinValueToNull(codigoCliente,
                 dataParcelaDe, dataParcelaAte, bContasFaturadas, null, executivo, numeroNF,
-                codigoPedidoVenda,CNPJ,CPF,indNfe,null,null,null,pageNumber,pageSize,strSortExpression, Int32.MinValue));
+                codigoPedidoVenda,CNPJ,CPF,indNfe,null,null,null,null,pageNumber,pageSize,strSortExpression, Int32.MinValue));
         }
 
         public DataSet PesquisarTratamentoTermico(int codigoCliente, DateTime dataParcelaDe,
