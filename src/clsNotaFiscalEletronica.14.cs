@@ -358,7 +358,7 @@ namespace lormero.Negocio
                 string strId = "";
 
                 // RefUri picks the parent element. "infCanc" is read under the first cancNFe,
-                // "infInut" under the first inutNFe, and any other name under the first NFe. A
+                // "infInut" under the first inutNFe, a PedidoEnvioRPS whole, any other name under the first NFe. A
                 // missing parent, child or Id attribute throws and is rethrown below.
                 if (RefUri == "infCanc")
                 {
@@ -367,6 +367,11 @@ namespace lormero.Negocio
                 else if (RefUri == "infInut")
                 {
                     strId = "#" + oDoc.GetElementsByTagName("inutNFe").Item(0)[RefUri].Attributes["Id"].Value;
+                }
+                else if (oDoc.DocumentElement.LocalName == "PedidoEnvioRPS")
+                {
+                    // São Paulo's RPS request has no Id: its signature covers the whole document.
+                    strId = "";
                 }
                 else
                 {

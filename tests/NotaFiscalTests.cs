@@ -93,6 +93,38 @@ namespace lormero.Negocio.Tests
             });
         }
 
+        /// <summary>An order billed and its NF-e issued (EnviaNFe: built, signed, queued, sent and its return read).</summary>
+        public static clsNotaFiscalEletronica NotaAutorizada()
+        {
+            int cliente;
+            int notaFiscal;
+            int codigo = Faturar(new clsFaturamento(), PedidoDeDoisItens(out cliente), out notaFiscal);
+            new clsFaturamento().EnviaNFe(codigo, 1, 1, true, true, string.Empty);
+            clsNotaFiscalEletronica nota = new clsNotaFiscalEletronica();
+            nota.Carregar(1, notaFiscal, true);
+            return nota;
+        }
+
+        // FIS2: the billing's NF-e is queued signed, sent as a lot to the relay and authorised with its protocol; the key
+        // is consulted at SEFAZ; an NF-e that fails the schema is refused by the queue.
+        [Fact]
+        public void NFeDoFaturamentoAutorizadaEConsultada()
+        {
+            Sessao.Executar(() =>
+            {
+                clsNotaFiscalEletronica nota = NotaAutorizada();
+                Assert.Equal(clsNotaFiscalEletronica.Situacao.Processado, nota.CodigoNotaFiscalEletronicaSituacao);
+                Assert.Equal(100, nota.CodigoResposta);
+                Assert.Matches("^[0-9]{15}$", nota.ProtocoloAutorizacao);
+                Assert.Equal(100, new clsNotaFiscalEletronica().consultaNFeSefaz(nota.ChaveAcesso, 1, 1));
+
+                string semEmitente = nota.Xml.Substring(0, nota.Xml.IndexOf("<emit>")) + nota.Xml.Substring(nota.Xml.IndexOf("</emit>") + 7);
+                NFe.lormeRoNFe servico = new NFe.lormeRoNFe();
+                servico.Url = new System.Configuration.AppSettingsReader().GetValue("lormero.WebService", typeof(string)).ToString();
+                Assert.Contains("emit", servico.IncluirNotaFiscalEletronicaNaoAssinada(1, semEmitente, string.Empty, false, string.Empty));
+            });
+        }
+
         /// <summary>A supplier's authorised NF-e (nfeProc) of one item and one instalment.</summary>
         public static string NotaDeFornecedor(string chave)
         {

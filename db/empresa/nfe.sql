@@ -219,7 +219,10 @@ BEGIN
   CREATE OR REPLACE TEMPORARY TABLE tmp_faturamento_pesquisa AS
   SELECT f.cd_faturamento, f.nr_nota_fiscal, f.nr_serie, f.nr_rps, f.nr_chave, f.ind_status_nfe, f.dt_emissao, f.cd_cliente,
     IFNULL(c.ds_razao_social, f.ds_cliente) AS ds_razao_social_cliente, c.nr_cnpj, c.nr_cpf, f.vlr_total_prod, f.vlr_total_nf,
-    f.fg_faturado, f.fg_cancelado, f.ind_movimentacao
+    f.fg_faturado, f.fg_cancelado, f.ind_movimentacao,
+    (SELECT MIN(x.cd_pedido_venda) FROM tb_faturamento_pedido_venda x WHERE x.cd_faturamento = f.cd_faturamento) AS cd_pedido_venda,
+    (SELECT MIN(pv.cd_pedido_venda_site) FROM tb_faturamento_pedido_venda x JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = x.cd_pedido_venda
+     WHERE x.cd_faturamento = f.cd_faturamento) AS cd_pedido_venda_site
   FROM tb_faturamento f
   LEFT JOIN tb_cliente c ON c.cd_cliente = f.cd_cliente
   WHERE (p_cd_cliente IS NULL OR f.cd_cliente = p_cd_cliente)
@@ -256,8 +259,8 @@ CREATE OR REPLACE PROCEDURE pr_faturamento_atualiza_nfe(IN p_nr_nota_fiscal INT,
 BEGIN
   UPDATE tb_faturamento SET ind_status_nfe = p_ind_status_nfe, nr_chave = IFNULL(NULLIF(p_nr_chave, ''), nr_chave),
     cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW()
-  WHERE nr_nota_fiscal = p_nr_nota_fiscal AND ind_movimentacao = 1 AND fg_nfc = IFNULL(p_fg_nfc, 0)
-    AND (IFNULL(p_nr_chave, '') = '' OR nr_chave IS NULL OR nr_chave = p_nr_chave OR SUBSTRING(p_nr_chave, 23, 3) = LPAD(nr_serie, 3, '0'));
+  WHERE nr_nota_fiscal = p_nr_nota_fiscal AND ind_movimentacao = 1 AND fg_cancelado = 0
+    AND (IFNULL(p_nr_chave, '') = '' OR SUBSTRING(p_nr_chave, 23, 3) = LPAD(nr_serie, 3, '0'));
 END$$
 
 -- clsFaturamento.AtualizarStatusNFSe: the NFS-e number and status on the billing of that RPS.
@@ -378,6 +381,145 @@ BEGIN
   SELECT CAST(NULL AS CHAR) AS ds_site FROM DUAL WHERE 1 = 0;
   SELECT cd_faturamento_parcela, dt_parcela, vlr_parcela, nr_nota_fiscal FROM tb_faturamento_parcela
   WHERE cd_faturamento = v_cd ORDER BY dt_parcela, cd_faturamento_parcela;
+END$$
+
+
+-- clsNotaFiscalEletronica.Inserir: a document for the queue (NF-e, event, voiding, RPS, inbound NF-e/CT-e).
+CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_inclui(IN cd_empresa_admin INT, IN ds_xml LONGBLOB, IN cd_usuario_inclusao INT,
+  IN fg_xml_assinado TINYINT(1), IN cd_nota_fiscal_eletronica_tipo INT, IN nr_chave VARCHAR(60), IN nr_nota_fiscal_eletronica INT,
+  IN ds_email_destinatario VARCHAR(500), IN fg_entrada TINYINT(1), IN nr_tpemissao INT, IN fg_cancela_contingenciado TINYINT(1),
+  IN cd_nota_fiscal_eletronica_contingenciada INT, IN cd_nota_fiscal_eletronica_situacao INT, IN nr_rps INT)
+BEGIN
+  INSERT INTO tb_nota_fiscal_eletronica (cd_empresa_admin, ds_xml, cd_usuario_inclusao, fg_xml_assinado, cd_nota_fiscal_eletronica_tipo,
+    nr_chave, nr_nota_fiscal_eletronica, ds_email_destinatario, fg_entrada, nr_tpemissao, fg_cancela_contingenciado,
+    cd_nota_fiscal_eletronica_contingenciada, cd_nota_fiscal_eletronica_situacao, nr_rps, dt_emissao)
+  VALUES (cd_empresa_admin, ds_xml, cd_usuario_inclusao, IFNULL(fg_xml_assinado, 0), cd_nota_fiscal_eletronica_tipo, TRIM(nr_chave),
+    nr_nota_fiscal_eletronica, ds_email_destinatario, IFNULL(fg_entrada, 0), nr_tpemissao, IFNULL(fg_cancela_contingenciado, 0),
+    cd_nota_fiscal_eletronica_contingenciada, IFNULL(cd_nota_fiscal_eletronica_situacao, 1), nr_rps, NOW());
+  SELECT LAST_INSERT_ID();
+END$$
+
+-- clsNotaFiscalEletronica.Alterar: the document with SEFAZ's answer.
+CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_altera(IN cd_nota_fiscal_eletronica INT, IN cd_nota_fiscal_eletronica_lote INT,
+  IN ds_xml LONGBLOB, IN ds_xml_resposta LONGBLOB, IN cd_nota_fiscal_eletronica_tipo INT, IN fg_xml_assinado TINYINT(1), IN dt_emissao DATETIME,
+  IN dt_resposta DATETIME, IN cd_nota_fiscal_eletronica_situacao INT, IN fg_danf_gerada TINYINT(1), IN cd_usuario_alteracao INT,
+  IN nr_protocolo VARCHAR(20), IN nr_codigo_retorno INT, IN ds_retorno VARCHAR(3000), IN nr_chave VARCHAR(60),
+  IN nr_protocolo_autorizacao VARCHAR(20), IN fg_email_enviado TINYINT(1), IN fg_entrada TINYINT(1), IN nr_tpemissao INT,
+  IN fg_cancela_contingenciado TINYINT(1), IN cd_nota_fiscal_eletronica_contingenciada INT, IN nr_rps INT,
+  IN nr_nota_fiscal_eletronica INT, IN fg_selecionado TINYINT(1))
+BEGIN
+  UPDATE tb_nota_fiscal_eletronica n SET n.cd_nota_fiscal_eletronica_lote = cd_nota_fiscal_eletronica_lote, n.ds_xml = ds_xml,
+    n.ds_xml_resposta = NULLIF(ds_xml_resposta, ''), n.cd_nota_fiscal_eletronica_tipo = cd_nota_fiscal_eletronica_tipo,
+    n.fg_xml_assinado = IFNULL(fg_xml_assinado, 0), n.dt_emissao = dt_emissao, n.dt_resposta = dt_resposta,
+    n.cd_nota_fiscal_eletronica_situacao = cd_nota_fiscal_eletronica_situacao, n.fg_danf_gerada = IFNULL(fg_danf_gerada, 0),
+    n.cd_usuario_alteracao = cd_usuario_alteracao, n.dt_alteracao = NOW(), n.nr_protocolo = IFNULL(nr_protocolo, n.nr_protocolo),
+    n.nr_codigo_retorno = nr_codigo_retorno, n.ds_retorno = ds_retorno, n.nr_chave = TRIM(nr_chave),
+    n.nr_protocolo_autorizacao = nr_protocolo_autorizacao, n.fg_email_enviado = IFNULL(fg_email_enviado, 0),
+    n.fg_entrada = IFNULL(fg_entrada, 0), n.nr_tpemissao = nr_tpemissao, n.fg_cancela_contingenciado = IFNULL(fg_cancela_contingenciado, 0),
+    n.cd_nota_fiscal_eletronica_contingenciada = cd_nota_fiscal_eletronica_contingenciada, n.nr_rps = nr_rps,
+    n.nr_nota_fiscal_eletronica = nr_nota_fiscal_eletronica, n.fg_selecionado = IFNULL(fg_selecionado, 0)
+  WHERE n.cd_nota_fiscal_eletronica = cd_nota_fiscal_eletronica;
+END$$
+
+-- clsNotaFiscalEletronica.AlterarLote: a lot's receipt and answer, on the lot and on its documents still sent.
+CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_altera_lote(IN nr_protocolo VARCHAR(20), IN cd_nota_fiscal_eletronica_situacao INT,
+  IN dt_resposta DATETIME, IN nr_codigo_retorno INT, IN ds_retorno VARCHAR(3000), IN ds_xml_resposta LONGBLOB, IN cd_usuario_alteracao INT,
+  IN nr_rps INT, IN cd_empresa_admin INT)
+BEGIN
+  UPDATE tb_nota_fiscal_eletronica_lote l SET l.cd_nota_fiscal_eletronica_situacao = cd_nota_fiscal_eletronica_situacao,
+    l.dt_resposta = dt_resposta, l.nr_codigo_retorno = nr_codigo_retorno, l.ds_retorno = ds_retorno, l.ds_xml_resposta = ds_xml_resposta
+  WHERE l.nr_protocolo = nr_protocolo;
+  UPDATE tb_nota_fiscal_eletronica n SET n.cd_nota_fiscal_eletronica_situacao = cd_nota_fiscal_eletronica_situacao,
+    n.dt_resposta = dt_resposta, n.nr_codigo_retorno = nr_codigo_retorno, n.ds_retorno = ds_retorno,
+    n.cd_usuario_alteracao = cd_usuario_alteracao, n.dt_alteracao = NOW()
+  WHERE n.nr_protocolo = nr_protocolo AND n.cd_nota_fiscal_eletronica_situacao = 4
+    AND (cd_empresa_admin IS NULL OR n.cd_empresa_admin = cd_empresa_admin);
+END$$
+
+-- clsNotaFiscalEletronica.Excluir
+CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_exclui(IN p_cd_nota_fiscal_eletronica INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_nota_fiscal_eletronica WHERE cd_nota_fiscal_eletronica = p_cd_nota_fiscal_eletronica;
+END$$
+
+-- clsNotaFiscalEletronica.Carregar (all forms): by code, key, invoice number (of the series), RPS; only pending ones
+-- when asked.
+CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_seleciona(IN p_cd_empresa_admin INT, IN p_cd_nota_fiscal_eletronica INT,
+  IN p_nr_chave VARCHAR(60), IN p_nr_nota_fiscal_eletronica INT, IN p_fg_somente_pendente INT, IN p_nr_serie INT, IN p_nr_rps INT)
+BEGIN
+  SELECT n.cd_nota_fiscal_eletronica, n.cd_empresa_admin, n.cd_nota_fiscal_eletronica_lote, n.cd_nota_fiscal_eletronica_tipo,
+    n.cd_nota_fiscal_eletronica_situacao, n.cd_nota_fiscal_eletronica_contingenciada, n.ds_xml, n.ds_xml_resposta, n.fg_xml_assinado,
+    n.fg_danf_gerada, n.fg_email_enviado, n.fg_entrada, n.fg_cancela_contingenciado, n.fg_selecionado, n.nr_chave,
+    n.nr_nota_fiscal_eletronica, n.nr_rps, n.nr_tpemissao, n.nr_protocolo, n.nr_protocolo_autorizacao, n.nr_codigo_retorno, n.ds_retorno,
+    n.ds_email_destinatario, n.cd_status_cancelamento, n.dt_emissao, n.dt_resposta, n.dt_inclusao
+  FROM tb_nota_fiscal_eletronica n
+  WHERE (p_cd_empresa_admin IS NULL OR n.cd_empresa_admin = p_cd_empresa_admin)
+    AND (p_cd_nota_fiscal_eletronica IS NULL OR n.cd_nota_fiscal_eletronica = p_cd_nota_fiscal_eletronica)
+    AND (IFNULL(p_nr_chave, '') = '' OR n.nr_chave = p_nr_chave OR n.nr_chave = CONCAT('NFe', p_nr_chave))
+    AND (p_nr_nota_fiscal_eletronica IS NULL OR (n.nr_nota_fiscal_eletronica = p_nr_nota_fiscal_eletronica AND n.cd_nota_fiscal_eletronica_tipo = 1))
+    AND (p_nr_serie IS NULL OR SUBSTRING(n.nr_chave, 23, 3) = LPAD(p_nr_serie, 3, '0'))
+    AND (p_nr_rps IS NULL OR n.nr_rps = p_nr_rps)
+    AND (IFNULL(p_fg_somente_pendente, 0) = 0 OR p_nr_rps IS NOT NULL OR n.cd_nota_fiscal_eletronica_situacao IN (1, 4))
+  ORDER BY n.fg_entrada, n.cd_nota_fiscal_eletronica DESC;
+END$$
+
+-- clsNotaFiscalEletronica.Pesquisar: the queue page by company, protocol, issue dates, number, situation, direction,
+-- name and type.
+CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_seleciona_paginada(IN p_cd_empresa_admin INT, IN p_nr_protocolo VARCHAR(20),
+  IN p_dt_emissao_de DATETIME, IN p_dt_emissao_ate DATETIME, IN p_nr_nota_fiscal INT, IN p_cd_situacao INT, IN p_fg_entrada INT,
+  IN p_ds_razao_social VARCHAR(200), IN p_cd_tipo INT, IN p_page_number INT, IN p_page_size INT, IN p_sort VARCHAR(100), IN p_tipo_req INT)
+BEGIN
+  SELECT n.cd_nota_fiscal_eletronica, n.cd_nota_fiscal_eletronica_tipo, n.cd_nota_fiscal_eletronica_situacao, n.nr_chave,
+    n.nr_nota_fiscal_eletronica, n.nr_protocolo_autorizacao, n.nr_codigo_retorno, n.ds_retorno, n.dt_emissao, n.dt_resposta, n.fg_entrada
+  FROM tb_nota_fiscal_eletronica n
+  WHERE (p_cd_empresa_admin IS NULL OR n.cd_empresa_admin = p_cd_empresa_admin)
+    AND (IFNULL(p_nr_protocolo, '') = '' OR n.nr_protocolo_autorizacao = p_nr_protocolo)
+    AND (p_dt_emissao_de IS NULL OR n.dt_emissao >= p_dt_emissao_de) AND (p_dt_emissao_ate IS NULL OR n.dt_emissao <= p_dt_emissao_ate)
+    AND (p_nr_nota_fiscal IS NULL OR n.nr_nota_fiscal_eletronica = p_nr_nota_fiscal)
+    AND (p_cd_situacao IS NULL OR n.cd_nota_fiscal_eletronica_situacao = p_cd_situacao)
+    AND n.fg_entrada = IFNULL(p_fg_entrada, 0)
+    AND (p_cd_tipo IS NULL OR p_cd_tipo <= 0 OR n.cd_nota_fiscal_eletronica_tipo = p_cd_tipo)
+  ORDER BY n.cd_nota_fiscal_eletronica DESC
+  LIMIT 1000000;
+END$$
+
+-- clsNotaFiscalEletronica.RetornaLote: a new lot number.
+CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_retorna_lote(IN cd_empresa_admin INT, IN cd_usuario_inclusao INT)
+BEGIN
+  INSERT INTO tb_nota_fiscal_eletronica_lote (cd_empresa_admin, cd_usuario_inclusao) VALUES (cd_empresa_admin, cd_usuario_inclusao);
+  SELECT LAST_INSERT_ID();
+END$$
+
+-- clsNotaFiscalEletronica.PesquisarNotasNaoAssinadas: what waits for its signature (NF-e family, or service ones).
+CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_nao_assinada_seleciona(IN p_cd_empresa_admin INT, IN p_cd_tipo INT)
+BEGIN
+  SELECT n.cd_nota_fiscal_eletronica, n.cd_nota_fiscal_eletronica_tipo, n.nr_chave, n.nr_tpemissao,
+    CONVERT(n.ds_xml USING utf8mb4) AS ds_xml
+  FROM tb_nota_fiscal_eletronica n
+  WHERE n.cd_empresa_admin = p_cd_empresa_admin AND n.fg_xml_assinado = 0 AND n.fg_entrada = 0 AND n.cd_nota_fiscal_eletronica_situacao = 1
+    AND (CASE WHEN n.cd_nota_fiscal_eletronica_tipo IN (5, 6) THEN 5 ELSE 1 END) = CASE WHEN p_cd_tipo IN (5, 6) THEN 5 ELSE 1 END
+  ORDER BY n.cd_nota_fiscal_eletronica;
+END$$
+
+-- EnviarLote / EnvioNFeServico: the signed documents waiting for their lot (NF-e family, or service ones).
+CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_assinada_lote_seleciona(IN p_cd_empresa_admin INT, IN p_cd_tipo INT)
+BEGIN
+  SELECT n.cd_nota_fiscal_eletronica, n.cd_nota_fiscal_eletronica_tipo, n.nr_chave, n.nr_tpemissao, n.nr_nota_fiscal_eletronica,
+    n.nr_rps, SUBSTRING(n.nr_chave, 21, 2) AS nr_modelo_nf, CONVERT(n.ds_xml USING utf8mb4) AS ds_xml
+  FROM tb_nota_fiscal_eletronica n
+  WHERE n.cd_empresa_admin = p_cd_empresa_admin AND n.fg_xml_assinado = 1 AND n.fg_entrada = 0 AND n.cd_nota_fiscal_eletronica_situacao = 1
+    AND (CASE WHEN n.cd_nota_fiscal_eletronica_tipo IN (5, 6) THEN 5 ELSE 1 END) = CASE WHEN p_cd_tipo IN (5, 6) THEN 5 ELSE 1 END
+  ORDER BY n.cd_nota_fiscal_eletronica;
+END$$
+
+-- RetornoResultadoLote: the NF-e sent in a lot (asynchronous) whose return is still to be read.
+CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_lote_pendente_seleciona(IN p_cd_empresa_admin INT, IN p_nr_protocolo VARCHAR(20))
+BEGIN
+  SELECT n.cd_nota_fiscal_eletronica, n.nr_chave, n.nr_protocolo, n.nr_tpemissao
+  FROM tb_nota_fiscal_eletronica n
+  WHERE n.cd_empresa_admin = p_cd_empresa_admin AND n.cd_nota_fiscal_eletronica_situacao = 4 AND n.cd_nota_fiscal_eletronica_tipo = 1
+    AND n.fg_entrada = 0 AND IFNULL(n.nr_protocolo, '') <> '' AND (IFNULL(p_nr_protocolo, '') = '' OR n.nr_protocolo = p_nr_protocolo)
+  ORDER BY n.cd_nota_fiscal_eletronica;
 END$$
 
 DELIMITER ;
