@@ -2,6 +2,8 @@ using System;
 using System.Data;
 using System.Globalization;
 using System.Threading;
+using System.Xml;
+using System.Security.Cryptography.X509Certificates;
 using Xunit;
 using Terceirista = lormero.Negocio.Segmento.Terceirista;
 using Tinta = lormero.Negocio.Segmento.Tinta;
@@ -122,6 +124,61 @@ namespace lormero.Negocio.Tests
                 NFe.lormeRoNFe servico = new NFe.lormeRoNFe();
                 servico.Url = new System.Configuration.AppSettingsReader().GetValue("lormero.WebService", typeof(string)).ToString();
                 Assert.Contains("emit", servico.IncluirNotaFiscalEletronicaNaoAssinada(1, semEmitente, string.Empty, false, string.Empty));
+            });
+        }
+
+        /// <summary>What the NF-e panel does before a lot: signs the events and voidings waiting in the queue.</summary>
+        public static void AssinarPendentes()
+        {
+            clsConfiguracaoSistema config = new clsConfiguracaoSistema();
+            config.Carregar();
+            X509Certificate2 certificado = new X509Certificate2(new System.Configuration.AppSettingsReader().GetValue("lormero.caminho.fisico", typeof(string))
+                + config.PastaEmpresa + "/CERTIFICADO.pfx", clsBase.Decrypt(config.senhaCertificadoDigital, "<chave-secreta>", true));
+            foreach (DataRow pendente in new clsNotaFiscalEletronica().PesquisarNotasNaoAssinadas(1, 1).Tables[0].Rows)
+            {
+                string xml = pendente["ds_xml"].ToString(), assinado, mensagem;
+                XmlDocument documento;
+                if (xml.Contains("<inutNFe"))
+                    assinado = new AssinaturaDigital().Assinar(xml, "infInut", certificado);
+                else
+                    clsNotaFiscalEletronica.Assinatura(xml, "infEvento", certificado, out mensagem, out assinado, out documento);
+                new clsNotaFiscalEletronica().AlterarAssinada(1, 1, Convert.ToInt32(pendente["cd_nota_fiscal_eletronica"]), assinado);
+            }
+        }
+
+        // FIS3: an authorised NF-e gets a correction letter (recorded by clsFaturamentoCartaCorrecao) and is then
+        // cancelled, and a range of numbers is voided: each event queued, signed, sent in the lot and registered.
+        [Fact]
+        public void CartaDeCorrecaoCancelamentoEInutilizacao()
+        {
+            Sessao.Executar(() =>
+            {
+                clsNotaFiscalEletronica nota = NotaAutorizada();
+                DataTable faturamento = new clsFaturamento().Pesquisar(int.MinValue, DateTime.MinValue, DateTime.MinValue, false, int.MinValue, nota.NumeroNF,
+                    int.MinValue, null, null, int.MinValue, 10, 1, string.Empty).Tables[0];
+                int codigoFaturamento = Convert.ToInt32(faturamento.Rows[0]["cd_faturamento"]);
+                new clsFaturamentoCartaCorrecao { CodigoFaturamento = codigoFaturamento, Retificacoes = "Peso bruto correto: 12,5 kg" }.Inserir(1);
+                clsFaturamentoCartaCorrecao carta = new clsFaturamentoCartaCorrecao();
+                carta.CarregarDadosCCe(codigoFaturamento, true);
+                new clsNotaFiscalEletronica().GerarCartaCorrecaoEletronica("1", carta.QuantidadeCorrecao, carta.NumeroChave, carta.Retificacoes, 1, 1, carta.NumeroNotaFiscal, null);
+                AssinarPendentes();
+                new clsNotaFiscalEletronica().EnviarLote(1, 1);
+                carta = new clsFaturamentoCartaCorrecao();
+                carta.CarregarDadosCCe(codigoFaturamento, true);
+                Assert.Equal((int)clsFaturamentoCartaCorrecao.Status.CartaCorrecaoAutorizada, carta.SituacaoCCe);
+
+                new clsFaturamento().Cancelar(1, codigoFaturamento, 1, true, "Cancelamento por erro no pedido do cliente", nota.NumeroNF, 2);
+                string inicio = (100000 + DateTime.Now.Ticks / 10000000 % 800000).ToString();
+                new clsNotaFiscalEletronica().InutilizarNota(DateTime.Now.ToString("yy"), "11222333000181", "55", "1", inicio, inicio, "Numeracao pulada por falha do sistema", 1, 1);
+                AssinarPendentes();
+                new clsNotaFiscalEletronica().EnviarLote(1, 1);
+                Assert.Contains("<cStat>101</cStat>", new clsNotaFiscalEletronica().consultaNFeSefazXML(nota.ChaveAcesso, 1, 1));
+                faturamento = new clsFaturamento().Pesquisar(int.MinValue, DateTime.MinValue, DateTime.MinValue, false, int.MinValue, nota.NumeroNF,
+                    int.MinValue, null, null, int.MinValue, 10, 1, string.Empty).Tables[0];
+                Assert.Equal((int)clsNotaFiscalEletronica.Situacao.Cancelado, Convert.ToInt32(faturamento.Rows[0]["ind_status_nfe"]));
+                DataTable inutilizacoes = new clsNotaFiscalEletronica().Pesquisar(1, null, DateTime.MinValue, DateTime.MinValue, int.MinValue,
+                    (int)clsNotaFiscalEletronica.Situacao.Processado, false, null, (int)clsNotaFiscalEletronica.Tipo.Inutilizacao, 10, 1, string.Empty, 0).Tables[0];
+                Assert.Equal(102, Convert.ToInt32(inutilizacoes.Rows[0]["nr_codigo_retorno"]));
             });
         }
 

@@ -259,7 +259,7 @@ CREATE OR REPLACE PROCEDURE pr_faturamento_atualiza_nfe(IN p_nr_nota_fiscal INT,
 BEGIN
   UPDATE tb_faturamento SET ind_status_nfe = p_ind_status_nfe, nr_chave = IFNULL(NULLIF(p_nr_chave, ''), nr_chave),
     cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW()
-  WHERE nr_nota_fiscal = p_nr_nota_fiscal AND ind_movimentacao = 1 AND fg_cancelado = 0
+  WHERE nr_nota_fiscal = p_nr_nota_fiscal AND ind_movimentacao = 1
     AND (IFNULL(p_nr_chave, '') = '' OR SUBSTRING(p_nr_chave, 23, 3) = LPAD(nr_serie, 3, '0'));
 END$$
 
@@ -460,7 +460,7 @@ BEGIN
     AND (p_nr_serie IS NULL OR SUBSTRING(n.nr_chave, 23, 3) = LPAD(p_nr_serie, 3, '0'))
     AND (p_nr_rps IS NULL OR n.nr_rps = p_nr_rps)
     AND (IFNULL(p_fg_somente_pendente, 0) = 0 OR p_nr_rps IS NOT NULL OR n.cd_nota_fiscal_eletronica_situacao IN (1, 4))
-  ORDER BY n.fg_entrada, n.cd_nota_fiscal_eletronica DESC;
+  ORDER BY n.fg_entrada, n.cd_nota_fiscal_eletronica_tipo <> 1, n.cd_nota_fiscal_eletronica DESC;
 END$$
 
 -- clsNotaFiscalEletronica.Pesquisar: the queue page by company, protocol, issue dates, number, situation, direction,
@@ -501,11 +501,12 @@ BEGIN
   ORDER BY n.cd_nota_fiscal_eletronica;
 END$$
 
--- EnviarLote / EnvioNFeServico: the signed documents waiting for their lot (NF-e family, or service ones).
+-- EnviarLote / EnvioNFeServico: the signed documents waiting for their lot (NF-e family, or service ones), each without
+-- its XML declaration, as the lot embeds it.
 CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_assinada_lote_seleciona(IN p_cd_empresa_admin INT, IN p_cd_tipo INT)
 BEGIN
   SELECT n.cd_nota_fiscal_eletronica, n.cd_nota_fiscal_eletronica_tipo, n.nr_chave, n.nr_tpemissao, n.nr_nota_fiscal_eletronica,
-    n.nr_rps, SUBSTRING(n.nr_chave, 21, 2) AS nr_modelo_nf, CONVERT(n.ds_xml USING utf8mb4) AS ds_xml
+    n.nr_rps, SUBSTRING(n.nr_chave, 21, 2) AS nr_modelo_nf, REGEXP_REPLACE(CONVERT(n.ds_xml USING utf8mb4), '^<\\?xml[^>]*\\?>', '') AS ds_xml
   FROM tb_nota_fiscal_eletronica n
   WHERE n.cd_empresa_admin = p_cd_empresa_admin AND n.fg_xml_assinado = 1 AND n.fg_entrada = 0 AND n.cd_nota_fiscal_eletronica_situacao = 1
     AND (CASE WHEN n.cd_nota_fiscal_eletronica_tipo IN (5, 6) THEN 5 ELSE 1 END) = CASE WHEN p_cd_tipo IN (5, 6) THEN 5 ELSE 1 END
@@ -520,6 +521,45 @@ BEGIN
   WHERE n.cd_empresa_admin = p_cd_empresa_admin AND n.cd_nota_fiscal_eletronica_situacao = 4 AND n.cd_nota_fiscal_eletronica_tipo = 1
     AND n.fg_entrada = 0 AND IFNULL(n.nr_protocolo, '') <> '' AND (IFNULL(p_nr_protocolo, '') = '' OR n.nr_protocolo = p_nr_protocolo)
   ORDER BY n.cd_nota_fiscal_eletronica;
+END$$
+
+
+-- clsFaturamentoCartaCorrecao.Inserir: a correction letter of a billing's NF-e, pending until SEFAZ registers it.
+CREATE OR REPLACE PROCEDURE pr_carta_correcao_eletronica_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  INSERT INTO tb_carta_correcao_eletronica (cd_faturamento, nr_chave, ds_correcao, cd_status, cd_usuario_inclusao)
+  VALUES (NULLIF(ExtractValue(p_xml, '/xml/dados_carta_correcao_eletronica/dado_carta_correcao_eletronica/@cd_faturamento'), ''),
+    IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_carta_correcao_eletronica/dado_carta_correcao_eletronica/@nr_chave_nfe'), ''),
+      (SELECT f.nr_chave FROM tb_faturamento f WHERE f.cd_faturamento = ExtractValue(p_xml, '/xml/dados_carta_correcao_eletronica/dado_carta_correcao_eletronica/@cd_faturamento'))),
+    NULLIF(ExtractValue(p_xml, '/xml/dados_carta_correcao_eletronica/dado_carta_correcao_eletronica/@ds_retificacoes'), ''),
+    1, p_cd_usuario);
+  SELECT LAST_INSERT_ID();
+END$$
+
+-- clsFaturamentoCartaCorrecao.CarregarDadosCCe: the billing's invoice with its latest correction letter and how many
+-- letters SEFAZ has registered for it.
+CREATE OR REPLACE PROCEDURE pr_carta_correcao_eletronica_seleciona(IN p_cd_faturamento INT, IN p_fg_nfe TINYINT(1))
+BEGIN
+  SELECT f.nr_nota_fiscal, f.dt_emissao, c.ds_razao_social AS ds_cliente_razao_social, IFNULL(c.nr_cnpj, c.nr_cpf) AS ds_cliente_cnpj,
+    IFNULL(f.nr_chave, cc.nr_chave) AS nr_chave, cc.ds_correcao AS ds_retificacoes, IFNULL(cc.cd_status, 0) AS ind_cce,
+    cc.cd_carta_correcao_eletronica AS nr_carta_correcao_eletronica, cc.nr_protocolo,
+    (SELECT CAST(COUNT(*) AS INT) FROM tb_carta_correcao_eletronica x WHERE x.cd_faturamento = f.cd_faturamento AND x.cd_status = 2
+       AND x.cd_carta_correcao_eletronica <> IFNULL(cc.cd_carta_correcao_eletronica, 0)) AS nr_quantidade_correcao
+  FROM tb_faturamento f
+  LEFT JOIN tb_cliente c ON c.cd_cliente = f.cd_cliente
+  LEFT JOIN tb_carta_correcao_eletronica cc ON cc.cd_carta_correcao_eletronica =
+    (SELECT MAX(x.cd_carta_correcao_eletronica) FROM tb_carta_correcao_eletronica x WHERE x.cd_faturamento = f.cd_faturamento)
+  WHERE f.cd_faturamento = p_cd_faturamento;
+END$$
+
+-- clsFaturamentoCartaCorrecao.AtualizarStatusCCe: SEFAZ's answer on the key's pending correction letter.
+CREATE OR REPLACE PROCEDURE pr_atualiza_status_carta_correcao_eletronica(IN p_nr_chave VARCHAR(60), IN p_cd_status INT,
+  IN p_nr_protocolo VARCHAR(20), IN p_cd_usuario INT, IN p_dt_registro DATETIME)
+BEGIN
+  UPDATE tb_carta_correcao_eletronica SET cd_status = p_cd_status, nr_protocolo = p_nr_protocolo, dt_registro_sefaz = p_dt_registro,
+    cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW()
+  WHERE cd_carta_correcao_eletronica = (SELECT x.cd FROM (SELECT MAX(cd_carta_correcao_eletronica) AS cd FROM tb_carta_correcao_eletronica
+    WHERE nr_chave = p_nr_chave AND cd_status = 1) x);
 END$$
 
 DELIMITER ;

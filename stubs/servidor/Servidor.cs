@@ -15,21 +15,8 @@ public class Servidor : MarshalByRefObject
     public static void Main(string[] args)
     {
         string raiz = Path.GetFullPath(args[0]);
-        while (true)
-        {
-            try
-            {
-                Servidor s = (Servidor)ApplicationHost.CreateApplicationHost(typeof(Servidor), "/", raiz);
-                s.Ouvir("http://127.0.0.1:" + args[1] + "/");
-            }
-            catch (Exception e)
-            {
-                // ASP.NET recycled the site (its bin or web.config changed) and closed its listener: serve it again
-                // from a new domain.
-                if (e is System.Threading.ThreadAbortException) System.Threading.Thread.ResetAbort();
-                else if (!(e is AppDomainUnloadedException) && !(e is HttpListenerException)) throw;
-            }
-        }
+        Servidor s = (Servidor)ApplicationHost.CreateApplicationHost(typeof(Servidor), "/", raiz);
+        s.Ouvir("http://127.0.0.1:" + args[1] + "/");
     }
 
     public override object InitializeLifetimeService() { return null; }
@@ -39,7 +26,6 @@ public class Servidor : MarshalByRefObject
         HttpListener ouvinte = new HttpListener();
         ouvinte.Prefixes.Add(prefixo);
         ouvinte.Start();
-        AppDomain.CurrentDomain.DomainUnload += delegate { ouvinte.Close(); };
         Console.WriteLine("listening on " + prefixo);
         while (true)
         {

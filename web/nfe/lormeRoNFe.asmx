@@ -98,10 +98,13 @@ public class lormeRoNFe : WebService
     public bool CancelarNotaFiscalEletronicaNaoAssinada(int codigoEmpresaAdmin, int NumeroNFe, string justificativa, int codigoUsuario, int serie, string Token)
     {
         Conectar(codigoEmpresaAdmin);
+        clsNotaFiscalEletronica nota = new clsNotaFiscalEletronica();
         if (serie > 0)
-            new clsNotaFiscalEletronica().CancelarNota(codigoEmpresaAdmin, NumeroNFe, justificativa, codigoUsuario, serie);
+            nota.Carregar(codigoEmpresaAdmin, NumeroNFe, true, serie);
         else
-            new clsNotaFiscalEletronica().CancelarNota(codigoEmpresaAdmin, NumeroNFe, justificativa, codigoUsuario);
+            nota.Carregar(codigoEmpresaAdmin, NumeroNFe, true);
+        // Layout 4.00 cancels an NF-e by an event (110111).
+        new clsNotaFiscalEletronica().CancelarNfeComoEvento(codigoEmpresaAdmin, nota.CodigoNotaFiscalEletronica, codigoUsuario, justificativa);
         return true;
     }
 
