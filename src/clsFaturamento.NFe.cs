@@ -50,10 +50,11 @@ namespace lormero.Negocio
 
             System.IO.StringWriter XmlWriter = new System.IO.StringWriter();
             System.Xml.XmlWriter xml = new System.Xml.XmlTextWriter(XmlWriter);
+            xml.WriteProcessingInstruction("xml", "version=\"1.0\" encoding=\"utf-8\"");
             xml.WriteStartElement("NFe", "http://www.portalfiscal.inf.br/nfe");
             xml.WriteStartElement("infNFe");
-            xml.WriteAttributeString("versao", "4.00");
             xml.WriteAttributeString("Id", "NFe" + chave);
+            xml.WriteAttributeString("versao", "4.00");
 
             string ufDestinatario = nota["ds_cliente_UF"].ToString();
             xml.WriteStartElement("ide");

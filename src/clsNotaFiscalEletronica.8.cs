@@ -395,9 +395,8 @@ namespace lormero.Negocio
                 }
                 #endregion
 
-                // These rows are the same tipo 4 rows that the DPEC block above already processed.
-                // Each of them is also batched and sent here.
-                var emissoesContingenciaSVC = emissaoDPEC;
+                // The NF-e reissued in SVC (tpEmis 6 or 7) by ContingenciaSCAN, batched and sent here.
+                var emissoesContingenciaSVC = XMLNotasFiscais.Tables[0].Select("cd_nota_fiscal_eletronica_tipo = 1 AND nr_tpemissao IN (6, 7)");
 
                 if (emissoesContingenciaSVC.Length > 0)
                 {
@@ -457,16 +456,9 @@ namespace lormero.Negocio
                             xmlEnvioTMP.Append("<idLote>" + intNumeroLote.ToString() + "</idLote>");
                             if (ConfiguracaoSistema.Versao310 != string.Empty)
                             {
-                                // indSinc is written only when Versao310 is configured. In that
-                                // case it is 1 (synchronous) for tipoNF 4 and 0 otherwise.
-                                if (tipoNF == 4)
-                                {
-                                    xmlEnvioTMP.Append("<indSinc>1</indSinc>");
-                                }
-                                else
-                                {
-                                    xmlEnvioTMP.Append("<indSinc>0</indSinc>");
-                                }
+                                // indSinc is written only when Versao310 is configured: 1 (synchronous),
+                                // the answer (protNFe) DisparaLote reads.
+                                xmlEnvioTMP.Append("<indSinc>1</indSinc>");
                             }
                         }
 

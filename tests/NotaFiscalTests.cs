@@ -127,7 +127,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>What the NF-e panel does before a lot: signs the events and voidings waiting in the queue.</summary>
+        /// <summary>What the NF-e panel does before a lot: signs the NF-e, events and voidings waiting in the queue.</summary>
         public static void AssinarPendentes()
         {
             clsConfiguracaoSistema config = new clsConfiguracaoSistema();
@@ -140,6 +140,8 @@ namespace lormero.Negocio.Tests
                 XmlDocument documento;
                 if (xml.Contains("<inutNFe"))
                     assinado = new AssinaturaDigital().Assinar(xml, "infInut", certificado);
+                else if (xml.Contains("<infNFe"))
+                    assinado = new AssinaturaDigital().Assinar(xml, "infNFe", certificado);
                 else
                     clsNotaFiscalEletronica.Assinatura(xml, "infEvento", certificado, out mensagem, out assinado, out documento);
                 new clsNotaFiscalEletronica().AlterarAssinada(1, 1, Convert.ToInt32(pendente["cd_nota_fiscal_eletronica"]), assinado);
@@ -179,6 +181,38 @@ namespace lormero.Negocio.Tests
                 DataTable inutilizacoes = new clsNotaFiscalEletronica().Pesquisar(1, null, DateTime.MinValue, DateTime.MinValue, int.MinValue,
                     (int)clsNotaFiscalEletronica.Situacao.Processado, false, null, (int)clsNotaFiscalEletronica.Tipo.Inutilizacao, 10, 1, string.Empty, 0).Tables[0];
                 Assert.Equal(102, Convert.ToInt32(inutilizacoes.Rows[0]["nr_codigo_retorno"]));
+            });
+        }
+
+        // FIS4: an NF-e waiting in the queue while its SEFAZ is out is issued again in the virtual contingency SEFAZ (SVC,
+        // the contingency of layout 4.00): new key with tpEmis 6, authorised there; the number's situation then
+        // reports the issue in contingency and the billing carries the contingency key.
+        [Fact]
+        public void NFeEmitidaEmContingenciaSvcEConciliada()
+        {
+            Sessao.Executar(() =>
+            {
+                int cliente;
+                int notaFiscal;
+                int codigo = Faturar(new clsFaturamento(), PedidoDeDoisItens(out cliente), out notaFiscal);
+                new clsFaturamento().EnviaNFe(codigo, 1, 1, true, false, string.Empty);
+                clsNotaFiscalEletronica original = new clsNotaFiscalEletronica();
+                original.Carregar(1, notaFiscal, true);
+                new clsNotaFiscalEletronica().ContingenciaSCAN(1, original.CodigoNotaFiscalEletronica, 1);
+                AssinarPendentes();
+                new clsNotaFiscalEletronica().EnviarLote(1, 1);
+
+                clsNotaFiscalEletronica contingencia = new clsNotaFiscalEletronica();
+                contingencia.Carregar(1, notaFiscal, true);
+                Assert.Equal(6, contingencia.TipoEmissao);
+                Assert.NotEqual(original.ChaveAcesso, contingencia.ChaveAcesso);
+                Assert.Equal("6", contingencia.ChaveAcesso.Substring(34, 1));
+                Assert.Equal(clsNotaFiscalEletronica.Situacao.Processado, contingencia.CodigoNotaFiscalEletronicaSituacao);
+                Assert.Contains("<tpEmis>6</tpEmis>", contingencia.Xml);
+                Assert.Equal("False|0|False|2|" + notaFiscal + "|" + notaFiscal + "|1", new clsNotaFiscalEletronica().RetornaSituacaoNFe(1, notaFiscal, false, 1));
+                DataTable faturamento = new clsFaturamento().Pesquisar(int.MinValue, DateTime.MinValue, DateTime.MinValue, false, int.MinValue, notaFiscal,
+                    int.MinValue, null, null, int.MinValue, 10, 1, string.Empty).Tables[0];
+                Assert.Equal(contingencia.ChaveAcesso, faturamento.Rows[0]["nr_chave"].ToString());
             });
         }
 

@@ -562,4 +562,27 @@ BEGIN
     WHERE nr_chave = p_nr_chave AND cd_status = 1) x);
 END$$
 
+
+-- clsNotaFiscalEletronica.RetornaSituacaoNFe: the situation of the NF-e of a number (and series): its direction,
+-- whether it was cancelled, whether it is to be cancelled for having been issued again in contingency, and the
+-- number and series of its issue in contingency, if any.
+CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_retorno_seleciona(IN p_cd_empresa_admin INT, IN p_nr_nota_fiscal INT,
+  IN p_fg_entrada INT, IN p_nr_serie INT, IN p_nr_chave VARCHAR(60), IN p_fg_ultima INT)
+BEGIN
+  SELECT n.fg_entrada, n.fg_cancela_contingenciado, n.cd_nota_fiscal_eletronica_situacao, n.nr_nota_fiscal_eletronica,
+    CAST(EXISTS (SELECT 1 FROM tb_nota_fiscal_eletronica e WHERE e.nr_chave = n.nr_chave AND e.cd_nota_fiscal_eletronica_tipo = 3
+      AND e.cd_nota_fiscal_eletronica_situacao = 2) AS INT) AS cancelado,
+    (SELECT c.nr_nota_fiscal_eletronica FROM tb_nota_fiscal_eletronica c WHERE c.cd_empresa_admin = n.cd_empresa_admin
+      AND c.cd_nota_fiscal_eletronica_tipo = 1 AND c.nr_nota_fiscal_eletronica = n.nr_nota_fiscal_eletronica AND c.nr_tpemissao <> 1
+      ORDER BY c.cd_nota_fiscal_eletronica DESC LIMIT 1) AS numerocontingencia,
+    (SELECT CAST(SUBSTRING(c.nr_chave, 23, 3) AS INT) FROM tb_nota_fiscal_eletronica c WHERE c.cd_empresa_admin = n.cd_empresa_admin
+      AND c.cd_nota_fiscal_eletronica_tipo = 1 AND c.nr_nota_fiscal_eletronica = n.nr_nota_fiscal_eletronica AND c.nr_tpemissao <> 1
+      ORDER BY c.cd_nota_fiscal_eletronica DESC LIMIT 1) AS seriecontingencia
+  FROM tb_nota_fiscal_eletronica n
+  WHERE n.cd_empresa_admin = p_cd_empresa_admin AND n.nr_nota_fiscal_eletronica = p_nr_nota_fiscal AND n.cd_nota_fiscal_eletronica_tipo = 1
+    AND n.fg_entrada = IFNULL(p_fg_entrada, 0) AND (p_nr_serie IS NULL OR SUBSTRING(n.nr_chave, 23, 3) = LPAD(p_nr_serie, 3, '0'))
+  ORDER BY n.cd_nota_fiscal_eletronica DESC
+  LIMIT 1;
+END$$
+
 DELIMITER ;
