@@ -13,7 +13,7 @@ namespace lormero.Negocio.Tests
     public class NotaFiscalTests
     {
         /// <summary>A customer in Campinas (SP) with a contact e-mail, and an order of two products for it.</summary>
-        public static int PedidoDeDoisItens(out int cliente)
+        public static int PedidoDeDoisItens(out int cliente, int codigoServico = int.MinValue)
         {
             clsPessoa contato = new clsPessoa { Nome = "Ana Compras", email = "compras@cliente.example" };
             clsEndereco endereco = new clsEndereco { Endereco = "Avenida Brasil", Numero = "500", Bairro = "Jardim", CEP = "13010-000", Cidade = "Campinas", UF = "SP", CodigoMunicipio = 3509502 };
@@ -25,7 +25,7 @@ namespace lormero.Negocio.Tests
             string[] nomes = { "Parafuso sextavado", "Porca sextavada" };
             for (int i = 0; i < 2; i++)
             {
-                clsProduto produto = new clsProduto { NumeroCodigoProduto = "NF-" + i + "-" + DateTime.Now.Ticks, NomeProduto = nomes[i], ClassificacaoFiscal = "73181500" };
+                clsProduto produto = new clsProduto { NumeroCodigoProduto = "NF-" + i + "-" + DateTime.Now.Ticks, NomeProduto = nomes[i], ClassificacaoFiscal = "73181500", CodigoServico = codigoServico };
                 Terceirista.clsPedidoVendaProduto item = new Terceirista.clsPedidoVendaProduto();
                 item.Produto.CodigoProduto = produto.Inserir(1, true);
                 item.Quantidade = 2 + i;
@@ -213,6 +213,29 @@ namespace lormero.Negocio.Tests
                 DataTable faturamento = new clsFaturamento().Pesquisar(int.MinValue, DateTime.MinValue, DateTime.MinValue, false, int.MinValue, notaFiscal,
                     int.MinValue, null, null, int.MinValue, 10, 1, string.Empty).Tables[0];
                 Assert.Equal(contingencia.ChaveAcesso, faturamento.Rows[0]["nr_chave"].ToString());
+            });
+        }
+
+        // FIS5: the RPS of a service billing is built and signed by EnviaNFeServico, queued, sent to São Paulo by
+        // EnvioNFeServico, and the NFS-e number and verification code the prefecture gives are recorded.
+        [Fact]
+        public void RpsAssinadoEnviadoERegistradoComNumeroDaNfse()
+        {
+            Sessao.Executar(() =>
+            {
+                int cliente;
+                clsFaturamento servico = new clsFaturamento { NumeroRPS = 0, AliquotaIss = 5m };
+                int rps;
+                int codigo = Faturar(servico, PedidoDeDoisItens(out cliente, 1401), out rps);
+                Assert.True(new clsFaturamento().EnviaNFeServico(codigo, 1, 1, true, false, string.Empty));
+                new clsNotaFiscalEletronica().EnvioNFeServico(1, string.Empty, 2, 1);
+
+                clsNotaFiscalEletronica nfse = new clsNotaFiscalEletronica();
+                nfse.Carregar(1, rps, 1);
+                Assert.Equal(clsNotaFiscalEletronica.Situacao.Processado, nfse.CodigoNotaFiscalEletronicaSituacao);
+                Assert.True(nfse.NumeroNF > 0);
+                Assert.Matches("^[0-9A-F]{8}$", nfse.ProtocoloAutorizacao);
+                Assert.Contains("<Signature", nfse.Xml);
             });
         }
 

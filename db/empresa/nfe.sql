@@ -585,4 +585,11 @@ BEGIN
   LIMIT 1;
 END$$
 
+
+-- clsConfiguracaoSistema.AtualizaNumeroNFS: the last NFS-e number the prefecture gave the company.
+CREATE OR REPLACE PROCEDURE pr_configuracao_atualiza_numero_nfs(IN p_nr_nota_fiscal_servico INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_configuracao SET nr_nota_fiscal_servico = p_nr_nota_fiscal_servico WHERE cd_configuracao = 1;
+END$$
+
 DELIMITER ;
