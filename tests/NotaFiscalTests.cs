@@ -239,6 +239,76 @@ namespace lormero.Negocio.Tests
             });
         }
 
+        /// <summary>The test certificate (made by .ci/servicos) with which "another company" signs what it authorises.</summary>
+        static X509Certificate2 CertificadoTeste()
+        {
+            return new X509Certificate2(new System.Configuration.AppSettingsReader().GetValue("lormero.caminho.fisico", typeof(string)) + "empresa/CERTIFICADO.pfx", "lormero-nfe");
+        }
+
+        /// <summary>A key of cUF 35 and this month for a CNPJ, model, number and code, with its check digit.</summary>
+        static string Chave(string cnpj, string modelo, int numero, string codigo)
+        {
+            string chave = "35" + DateTime.Now.ToString("yyMM") + cnpj + modelo + "001" + numero.ToString("000000000") + "1" + codigo;
+            return chave + new clsFaturamento().RetornaDV(chave);
+        }
+
+        // FIS6: documents the national environment holds for the company are downloaded by NSU: a supplier's NF-e first as
+        // a summary, which the recipient's manifest (ciência da operação) turns into the whole NF-e, then stored; and a
+        // carrier's CT-e that names the company, stored as an inbound CT-e.
+        [Fact]
+        public void DocumentosDistribuidosPorNsuComManifestoDoDestinatario()
+        {
+            Sessao.Executar(() =>
+            {
+                int numero = (int)(DateTime.Now.Ticks / 10000000 % 900000000);
+                string chaveNFe = Chave("99888777000166", "55", numero, "12345678");
+                string nfe = NotaDeFornecedor(chaveNFe);
+                nfe = nfe.Substring(nfe.IndexOf("<NFe>"), nfe.IndexOf("</NFe>") + 6 - nfe.IndexOf("<NFe>")).Replace("<NFe>", "<NFe xmlns=\"http://www.portalfiscal.inf.br/nfe\">")
+                    .Replace("<nNF>4321</nNF>", "<nNF>" + numero + "</nNF>").Replace("<cNF>23456789</cNF>", "<cNF>12345678</cNF>")
+                    .Replace("<dhEmi>2025-01-10T10:00:00-03:00</dhEmi>", "<dhEmi>" + DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:sszzz") + "</dhEmi>")
+                    .Replace("<cDV>0</cDV>", "<cDV>" + chaveNFe.Substring(43) + "</cDV>");
+                XmlDocument lote = new XmlDocument();
+                lote.LoadXml("<enviNFe xmlns=\"http://www.portalfiscal.inf.br/nfe\" versao=\"4.00\"><idLote>1</idLote><indSinc>1</indSinc>"
+                    + new AssinaturaDigital().Assinar(nfe, "infNFe", CertificadoTeste()) + "</enviNFe>");
+                ConexaoNova.Conexao relay = new ConexaoNova.Conexao();
+                Assert.Contains("<cStat>100</cStat>", relay.AutorizacaoParam(string.Empty, string.Empty, lote.DocumentElement));
+
+                string chaveCTe = Chave("55444333000122", "57", numero, "87654321");
+                XmlDocument cte = new XmlDocument();
+                cte.LoadXml("<CTe xmlns=\"http://www.portalfiscal.inf.br/cte\"><infCte versao=\"4.00\" Id=\"CTe" + chaveCTe + "\"><ide><cUF>35</cUF><cCT>87654321</cCT>"
+                    + "<CFOP>5353</CFOP><natOp>Prestacao de servico de transporte</natOp><mod>57</mod><serie>1</serie><nCT>" + numero + "</nCT><dhEmi>"
+                    + DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:sszzz") + "</dhEmi><tpImp>1</tpImp><tpEmis>1</tpEmis><cDV>" + chaveCTe.Substring(43) + "</cDV><tpAmb>2</tpAmb>"
+                    + "<tpCTe>0</tpCTe><modal>01</modal><tpServ>0</tpServ><toma3><toma>3</toma></toma3></ide>"
+                    + "<emit><CNPJ>55444333000122</CNPJ><IE>222222222222</IE><xNome>Transportadora Rapida Ltda</xNome><enderEmit><xLgr>Rua da Carga</xLgr><nro>9</nro>"
+                    + "<xBairro>Porto</xBairro><cMun>3548500</cMun><xMun>Santos</xMun><CEP>11010000</CEP><UF>SP</UF></enderEmit></emit>"
+                    + "<rem><CNPJ>99888777000166</CNPJ><xNome>Fornecedor de Aco Ltda</xNome></rem><dest><CNPJ>11222333000181</CNPJ><xNome>Empresa Exemplo Ltda</xNome></dest>"
+                    + "<vPrest><vTPrest>80.00</vTPrest><vRec>80.00</vRec></vPrest></infCte></CTe>");
+                // AssinaturaDigital signs an element under an NFe: the CT-e is signed under that name, then named back.
+                cte.LoadXml(new AssinaturaDigital().Assinar(cte.OuterXml.Replace("<CTe ", "<NFe ").Replace("</CTe>", "</NFe>"), "infCte", CertificadoTeste())
+                    .Replace("<NFe ", "<CTe ").Replace("</NFe>", "</CTe>"));
+                Assert.Contains("<cStat>100</cStat>", relay.CTE(string.Empty, cte.DocumentElement, string.Empty).OuterXml);
+
+                new clsNotaFiscalEletronica().SearchNFeSefaz();
+                NotaFiscalBusca.clsNotaFiscalEletronicaBusca resumo = new NotaFiscalBusca.clsNotaFiscalEletronicaBusca();
+                resumo.Carregar(chaveNFe);
+                Assert.Equal(NotaFiscalBusca.clsNotaFiscalEletronicaBusca.StatusManifestacao.NF_Pendente_Manifestacao, resumo.StatusDaManifestacao);
+                string mensagem;
+                Assert.True(clsNotaFiscalEletronica.WebServiceManifestoDestinatario(chaveNFe,
+                    NotaFiscalBusca.clsNotaFiscalEletronicaBusca.ManifestacaoDestinatario.CienciaDaOperacao, string.Empty, out mensagem));
+                new clsNotaFiscalEletronica().SearchNFeSefaz();
+                clsNotaFiscalEletronica entrada = new clsNotaFiscalEletronica();
+                entrada.Carregar(chaveNFe);
+                Assert.True(entrada.NFEntrada);
+                Assert.Contains("Chapa de aco", entrada.Xml);
+
+                new clsNotaFiscalEletronica().SearchCTeSefaz();
+                clsNotaFiscalEletronica conhecimento = new clsNotaFiscalEletronica();
+                conhecimento.Carregar(chaveCTe);
+                Assert.Equal(clsNotaFiscalEletronica.Tipo.CTe, conhecimento.CodigoNotaFiscalEletronicaTipo);
+                Assert.Contains("Transportadora Rapida", conhecimento.XmlResposta);
+            });
+        }
+
         /// <summary>A supplier's authorised NF-e (nfeProc) of one item and one instalment.</summary>
         public static string NotaDeFornecedor(string chave)
         {

@@ -592,4 +592,68 @@ BEGIN
   UPDATE tb_configuracao SET nr_nota_fiscal_servico = p_nr_nota_fiscal_servico WHERE cd_configuracao = 1;
 END$$
 
+
+-- clsNotaFiscalEletronicaBusca.Inserir: a document found in the national environment (its XML as bytes, when given).
+CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_busca_inclui(IN p_xml LONGTEXT, IN p_ds_xml LONGBLOB)
+BEGIN
+  INSERT INTO tb_nota_fiscal_eletronica_busca (nr_chave, nr_cnpj, nr_inscricao_estadual_emitente, nr_protocolo, nr_nota_fiscal_eletronica, nr_serie, ds_emitente, ds_uf_origem, nr_valor_total_nf, dt_emissao, dt_autorizacao, ind_status_manifestacao, dt_realizacao_ciencia, fg_manifestacao_conclusiva, tipo_xml, fg_xml_completo, ds_xml)
+  VALUES (NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_chave'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_cnpj'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_inscricao_estadual_emitente'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_protocolo'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_nota_fiscal_eletronica'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_serie'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@ds_emitente'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@ds_uf_origem'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_valor_total_nf'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@dt_emissao'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@dt_autorizacao'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@ind_status_manifestacao'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@dt_realizacao_ciencia'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@fg_manifestacao_conclusiva'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@tipo'), ''),
+    IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@fg_completo'), ''), 0), p_ds_xml)
+  ON DUPLICATE KEY UPDATE cd_nota_fiscal_eletronica_busca = LAST_INSERT_ID(cd_nota_fiscal_eletronica_busca);
+  SELECT LAST_INSERT_ID();
+END$$
+
+-- clsNotaFiscalEletronicaBusca.Alterar: the document of that key with its new data (and XML, when given).
+CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_busca_altera(IN p_xml LONGTEXT, IN p_ds_xml LONGBLOB, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_nota_fiscal_eletronica_busca b SET b.nr_cnpj = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_cnpj'), ''), b.nr_inscricao_estadual_emitente = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_inscricao_estadual_emitente'), ''), b.nr_protocolo = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_protocolo'), ''), b.nr_nota_fiscal_eletronica = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_nota_fiscal_eletronica'), ''), b.nr_serie = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_serie'), ''), b.ds_emitente = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@ds_emitente'), ''), b.ds_uf_origem = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@ds_uf_origem'), ''), b.nr_valor_total_nf = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_valor_total_nf'), ''), b.dt_emissao = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@dt_emissao'), ''), b.dt_autorizacao = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@dt_autorizacao'), ''), b.ind_status_manifestacao = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@ind_status_manifestacao'), ''), b.dt_realizacao_ciencia = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@dt_realizacao_ciencia'), ''), b.fg_manifestacao_conclusiva = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@fg_manifestacao_conclusiva'), ''),
+    b.tipo_xml = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@tipo'), ''), b.fg_xml_completo = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@fg_completo'), ''), 0), b.ds_xml = IFNULL(p_ds_xml, b.ds_xml),
+    b.cd_usuario_alteracao = p_cd_usuario
+  WHERE b.nr_chave = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_chave'), '');
+  SELECT cd_nota_fiscal_eletronica_busca FROM tb_nota_fiscal_eletronica_busca WHERE nr_chave = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_chave'), '');
+END$$
+
+-- clsNotaFiscalEletronicaBusca.Carregar
+CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_busca_seleciona(IN p_nr_chave VARCHAR(60))
+BEGIN
+  SELECT * FROM tb_nota_fiscal_eletronica_busca WHERE nr_chave = p_nr_chave;
+END$$
+
+-- clsNSU: each NSU read from the national environment; the gaps between them are read one by one later.
+CREATE OR REPLACE PROCEDURE pr_nsu_inclui(IN p_nr_nsu VARCHAR(20))
+BEGIN
+  INSERT IGNORE INTO tb_nsu (nr_nsu, fg_processado) VALUES (LPAD(p_nr_nsu, 15, '0'), 1);
+  SELECT CAST(COUNT(*) AS INT) FROM tb_nsu;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_nsu_altera(IN p_nr_nsu VARCHAR(20))
+BEGIN
+  INSERT INTO tb_nsu (nr_nsu, fg_processado) VALUES (LPAD(p_nr_nsu, 15, '0'), 1) ON DUPLICATE KEY UPDATE fg_processado = 1;
+END$$
+
+-- The NSUs missing between the lowest and the highest one read (a gap the national environment may fill later).
+CREATE OR REPLACE PROCEDURE pr_nsu_seleciona_lacuna()
+BEGIN
+  WITH RECURSIVE seq AS (
+    SELECT CAST(MIN(nr_nsu) AS UNSIGNED) + 1 AS n, CAST(MAX(nr_nsu) AS UNSIGNED) AS ultimo FROM tb_nsu
+    UNION ALL SELECT n + 1, ultimo FROM seq WHERE n < ultimo)
+  SELECT LPAD(n, 15, '0') AS nr_nsu FROM seq
+  WHERE n < ultimo AND NOT EXISTS (SELECT 1 FROM tb_nsu x WHERE CAST(x.nr_nsu AS UNSIGNED) = seq.n)
+  ORDER BY n;
+END$$
+
+-- clsConhecimentoTraspEletronico.GravaXMLCTE(CargaAutomatica): an inbound CT-e (the XML its reader builds).
+CREATE OR REPLACE PROCEDURE pr_cte_inclui(IN xml_dados_cte LONGTEXT)
+BEGIN
+  DECLARE p_xml LONGTEXT DEFAULT xml_dados_cte;
+  IF NOT EXISTS (SELECT 1 FROM tb_cte WHERE nr_chave = ExtractValue(p_xml, '/xml/dados_CTE/@Chave_do_Cte')) THEN
+    INSERT INTO tb_cte (nr_chave, nr_cte, nr_serie, nr_cnpj_emitente, ds_emitente, vlr_total, dt_emissao, ds_xml)
+    VALUES (NULLIF(ExtractValue(p_xml, '/xml/dados_CTE/@Chave_do_Cte'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_CTE/@Numero_Nct'), ''),
+      NULLIF(ExtractValue(p_xml, '/xml/dados_CTE/@Serie'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_CTE/@Numero_Cnpj'), ''),
+      NULLIF(ExtractValue(p_xml, '/xml/dados_CTE/@Razao_Social_Nome_Emitente'), ''),
+      NULLIF(ExtractValue(p_xml, '/xml/dados_CTE/@Valor_Prestacao_Servico'), ''),
+      NULLIF(LEFT(ExtractValue(p_xml, '/xml/dados_CTE/@Data_dhEmitente'), 19), ''), p_xml);
+  END IF;
+END$$
+
 DELIMITER ;

@@ -193,25 +193,27 @@ CREATE TABLE tb_nsu (
   dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
--- Documents found for the company in the national environment (summaries and whole NF-e/CT-e).
+-- Documents found for the company in the national environment (summaries and whole NF-e/CT-e), with the recipient's
+-- manifest.
 CREATE TABLE tb_nota_fiscal_eletronica_busca (
   cd_nota_fiscal_eletronica_busca INT AUTO_INCREMENT PRIMARY KEY,
   nr_chave VARCHAR(60) NOT NULL,
   nr_cnpj VARCHAR(20) NULL,
-  ds_emitente VARCHAR(200) NULL,
-  nr_ie VARCHAR(20) NULL,
-  nr_nota_fiscal VARCHAR(20) NULL,
+  nr_inscricao_estadual_emitente VARCHAR(20) NULL,
   nr_protocolo VARCHAR(20) NULL,
+  nr_nota_fiscal_eletronica INT NULL,
+  nr_serie INT NULL,
+  ds_emitente VARCHAR(200) NULL,
   ds_uf_origem VARCHAR(2) NULL,
-  vlr_total DECIMAL(18,4) NULL,
+  nr_valor_total_nf DECIMAL(18,4) NULL,
   dt_emissao DATETIME NULL,
   dt_autorizacao DATETIME NULL,
-  ind_tipo_xml INT NULL,
+  dt_realizacao_ciencia DATETIME NULL,
   ind_status_manifestacao INT NULL,
-  ind_situacao INT NULL,
+  tipo_xml INT NULL,
   fg_xml_completo TINYINT(1) NOT NULL DEFAULT 0,
   fg_manifestacao_conclusiva TINYINT(1) NOT NULL DEFAULT 0,
-  ds_xml LONGTEXT NULL,
+  ds_xml LONGBLOB NULL,
   cd_usuario_alteracao INT NULL,
   dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
   UNIQUE KEY (nr_chave)
