@@ -309,6 +309,29 @@ namespace lormero.Negocio.Tests
             });
         }
 
+        // FIS7: the DANFE (PDF) and the XML of an authorised NF-e are e-mailed to the recipient; the SMTP server receives
+        // the message with both attached.
+        [Fact]
+        public void DanfeEXmlDaNotaAutorizadaPorEmail()
+        {
+            Sessao.Executar(() =>
+            {
+                clsNotaFiscalEletronica nota = NotaAutorizada();
+                string destinatario = "danfe-" + nota.NumeroNF + "@cliente.example";
+                Assert.True(new clsNotaFiscalEletronica().DisparaEmail(nota.CodigoNotaFiscalEletronica, false, 1, destinatario, string.Empty, string.Empty));
+
+                string recebidos = System.IO.File.ReadAllText("/tmp/lormero-smtp.log");
+                string mensagem = recebidos.Substring(recebidos.LastIndexOf("---------- MESSAGE FOLLOWS ----------"));
+                Assert.Contains("To: " + destinatario, mensagem);
+                Assert.Contains("filename=Distribuicao_" + nota.ChaveAcesso + "-nfe.xml", mensagem);
+                string pdf = mensagem.Substring(mensagem.IndexOf("filename=DANFe_" + nota.ChaveAcesso + "-nfe.pdf"));
+                pdf = pdf.Substring(pdf.IndexOf("\n\n") + 2);
+                pdf = System.Text.Encoding.GetEncoding(28591).GetString(Convert.FromBase64String(pdf.Substring(0, pdf.IndexOf("\n\n")).Replace("\n", "")));
+                Assert.StartsWith("%PDF", pdf);
+                Assert.Contains("Parafuso sextavado", pdf);
+            });
+        }
+
         /// <summary>A supplier's authorised NF-e (nfeProc) of one item and one instalment.</summary>
         public static string NotaDeFornecedor(string chave)
         {
