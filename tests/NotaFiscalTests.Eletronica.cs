@@ -1,0 +1,250 @@
+using System;
+using System.Data;
+using System.Security.Cryptography.X509Certificates;
+using System.Xml;
+using Xunit;
+
+namespace lormero.Negocio.Tests
+{
+    // The NF-e jobs (FIS2-FIS7). They build once clsNotaFiscalEletronica does: tests/lormero.Negocio.Tests.csproj
+    // leaves this file out until then (see src/Pendentes.props).
+    public partial class NotaFiscalTests
+    {
+        /// <summary>An order billed and its NF-e issued (EnviaNFe: built, signed, queued, sent and its return read).</summary>
+        static clsNotaFiscalEletronica NotaAutorizada()
+        {
+            int cliente;
+            int notaFiscal;
+            int codigo = Faturar(new clsFaturamento(), PedidoDeDoisItens(out cliente), out notaFiscal);
+            new clsFaturamento().EnviaNFe(codigo, 1, 1, true, true, string.Empty);
+            clsNotaFiscalEletronica nota = new clsNotaFiscalEletronica();
+            nota.Carregar(1, notaFiscal, true);
+            return nota;
+        }
+
+        // FIS2: the billing's NF-e is queued signed, sent as a lot to the relay and authorised with its protocol; the key
+        // is consulted at SEFAZ; an NF-e that fails the schema is refused by the queue.
+        [Fact]
+        public void NFeDoFaturamentoAutorizadaEConsultada()
+        {
+            Sessao.Executar(() =>
+            {
+                clsNotaFiscalEletronica nota = NotaAutorizada();
+                Assert.Equal(clsNotaFiscalEletronica.Situacao.Processado, nota.CodigoNotaFiscalEletronicaSituacao);
+                Assert.Equal(100, nota.CodigoResposta);
+                Assert.Matches("^[0-9]{15}$", nota.ProtocoloAutorizacao);
+                Assert.Equal(100, new clsNotaFiscalEletronica().consultaNFeSefaz(nota.ChaveAcesso, 1, 1));
+
+                string semEmitente = nota.Xml.Substring(0, nota.Xml.IndexOf("<emit>")) + nota.Xml.Substring(nota.Xml.IndexOf("</emit>") + 7);
+                NFe.lormeRoNFe servico = new NFe.lormeRoNFe();
+                servico.Url = new System.Configuration.AppSettingsReader().GetValue("lormero.WebService", typeof(string)).ToString();
+                Assert.Contains("emit", servico.IncluirNotaFiscalEletronicaNaoAssinada(1, semEmitente, string.Empty, false, string.Empty));
+            });
+        }
+
+        /// <summary>What the NF-e panel does before a lot: signs the NF-e, events and voidings waiting in the queue.</summary>
+        static void AssinarPendentes()
+        {
+            clsConfiguracaoSistema config = new clsConfiguracaoSistema();
+            config.Carregar();
+            X509Certificate2 certificado = new X509Certificate2(new System.Configuration.AppSettingsReader().GetValue("lormero.caminho.fisico", typeof(string))
+                + config.PastaEmpresa + "/CERTIFICADO.pfx", clsBase.Decrypt(config.senhaCertificadoDigital, "<chave-secreta>", true));
+            foreach (DataRow pendente in new clsNotaFiscalEletronica().PesquisarNotasNaoAssinadas(1, 1).Tables[0].Rows)
+            {
+                string xml = pendente["ds_xml"].ToString(), assinado, mensagem;
+                XmlDocument documento;
+                if (xml.Contains("<inutNFe"))
+                    assinado = new AssinaturaDigital().Assinar(xml, "infInut", certificado);
+                else if (xml.Contains("<infNFe"))
+                    assinado = new AssinaturaDigital().Assinar(xml, "infNFe", certificado);
+                else
+                    clsNotaFiscalEletronica.Assinatura(xml, "infEvento", certificado, out mensagem, out assinado, out documento);
+                new clsNotaFiscalEletronica().AlterarAssinada(1, 1, Convert.ToInt32(pendente["cd_nota_fiscal_eletronica"]), assinado);
+            }
+        }
+
+        // FIS3: an authorised NF-e gets a correction letter (recorded by clsFaturamentoCartaCorrecao) and is then
+        // cancelled, and a range of numbers is voided: each event queued, signed, sent in the lot and registered.
+        [Fact]
+        public void CartaDeCorrecaoCancelamentoEInutilizacao()
+        {
+            Sessao.Executar(() =>
+            {
+                clsNotaFiscalEletronica nota = NotaAutorizada();
+                DataTable faturamento = new clsFaturamento().Pesquisar(int.MinValue, DateTime.MinValue, DateTime.MinValue, false, int.MinValue, nota.NumeroNF,
+                    int.MinValue, null, null, int.MinValue, 10, 1, string.Empty).Tables[0];
+                int codigoFaturamento = Convert.ToInt32(faturamento.Rows[0]["cd_faturamento"]);
+                new clsFaturamentoCartaCorrecao { CodigoFaturamento = codigoFaturamento, Retificacoes = "Peso bruto correto: 12,5 kg" }.Inserir(1);
+                clsFaturamentoCartaCorrecao carta = new clsFaturamentoCartaCorrecao();
+                carta.CarregarDadosCCe(codigoFaturamento, true);
+                new clsNotaFiscalEletronica().GerarCartaCorrecaoEletronica("1", carta.QuantidadeCorrecao, carta.NumeroChave, carta.Retificacoes, 1, 1, carta.NumeroNotaFiscal, null);
+                AssinarPendentes();
+                new clsNotaFiscalEletronica().EnviarLote(1, 1);
+                carta = new clsFaturamentoCartaCorrecao();
+                carta.CarregarDadosCCe(codigoFaturamento, true);
+                Assert.Equal((int)clsFaturamentoCartaCorrecao.Status.CartaCorrecaoAutorizada, carta.SituacaoCCe);
+
+                new clsFaturamento().Cancelar(1, codigoFaturamento, 1, true, "Cancelamento por erro no pedido do cliente", nota.NumeroNF, 2);
+                string inicio = (100000 + DateTime.Now.Ticks / 10000000 % 800000).ToString();
+                new clsNotaFiscalEletronica().InutilizarNota(DateTime.Now.ToString("yy"), "11222333000181", "55", "1", inicio, inicio, "Numeracao pulada por falha do sistema", 1, 1);
+                AssinarPendentes();
+                new clsNotaFiscalEletronica().EnviarLote(1, 1);
+                Assert.Contains("<cStat>101</cStat>", new clsNotaFiscalEletronica().consultaNFeSefazXML(nota.ChaveAcesso, 1, 1));
+                faturamento = new clsFaturamento().Pesquisar(int.MinValue, DateTime.MinValue, DateTime.MinValue, false, int.MinValue, nota.NumeroNF,
+                    int.MinValue, null, null, int.MinValue, 10, 1, string.Empty).Tables[0];
+                Assert.Equal((int)clsNotaFiscalEletronica.Situacao.Cancelado, Convert.ToInt32(faturamento.Rows[0]["ind_status_nfe"]));
+                DataTable inutilizacoes = new clsNotaFiscalEletronica().Pesquisar(1, null, DateTime.MinValue, DateTime.MinValue, int.MinValue,
+                    (int)clsNotaFiscalEletronica.Situacao.Processado, false, null, (int)clsNotaFiscalEletronica.Tipo.Inutilizacao, 10, 1, string.Empty, 0).Tables[0];
+                Assert.Equal(102, Convert.ToInt32(inutilizacoes.Rows[0]["nr_codigo_retorno"]));
+            });
+        }
+
+        // FIS4: an NF-e waiting in the queue while its SEFAZ is out is issued again in the virtual contingency SEFAZ (SVC,
+        // the contingency of layout 4.00): new key with tpEmis 6, authorised there; the number's situation then
+        // reports the issue in contingency and the billing carries the contingency key.
+        [Fact]
+        public void NFeEmitidaEmContingenciaSvcEConciliada()
+        {
+            Sessao.Executar(() =>
+            {
+                int cliente;
+                int notaFiscal;
+                int codigo = Faturar(new clsFaturamento(), PedidoDeDoisItens(out cliente), out notaFiscal);
+                new clsFaturamento().EnviaNFe(codigo, 1, 1, true, false, string.Empty);
+                clsNotaFiscalEletronica original = new clsNotaFiscalEletronica();
+                original.Carregar(1, notaFiscal, true);
+                new clsNotaFiscalEletronica().ContingenciaSCAN(1, original.CodigoNotaFiscalEletronica, 1);
+                AssinarPendentes();
+                new clsNotaFiscalEletronica().EnviarLote(1, 1);
+
+                clsNotaFiscalEletronica contingencia = new clsNotaFiscalEletronica();
+                contingencia.Carregar(1, notaFiscal, true);
+                Assert.Equal(6, contingencia.TipoEmissao);
+                Assert.NotEqual(original.ChaveAcesso, contingencia.ChaveAcesso);
+                Assert.Equal("6", contingencia.ChaveAcesso.Substring(34, 1));
+                Assert.Equal(clsNotaFiscalEletronica.Situacao.Processado, contingencia.CodigoNotaFiscalEletronicaSituacao);
+                Assert.Contains("<tpEmis>6</tpEmis>", contingencia.Xml);
+                Assert.Equal("False|0|False|2|" + notaFiscal + "|" + notaFiscal + "|1", new clsNotaFiscalEletronica().RetornaSituacaoNFe(1, notaFiscal, false, 1));
+                DataTable faturamento = new clsFaturamento().Pesquisar(int.MinValue, DateTime.MinValue, DateTime.MinValue, false, int.MinValue, notaFiscal,
+                    int.MinValue, null, null, int.MinValue, 10, 1, string.Empty).Tables[0];
+                Assert.Equal(contingencia.ChaveAcesso, faturamento.Rows[0]["nr_chave"].ToString());
+            });
+        }
+
+        // FIS5: the RPS of a service billing is built and signed by EnviaNFeServico, queued, sent to São Paulo by
+        // EnvioNFeServico, and the NFS-e number and verification code the prefecture gives are recorded.
+        [Fact]
+        public void RpsAssinadoEnviadoERegistradoComNumeroDaNfse()
+        {
+            Sessao.Executar(() =>
+            {
+                int cliente;
+                clsFaturamento servico = new clsFaturamento { NumeroRPS = 0, AliquotaIss = 5m };
+                int rps;
+                int codigo = Faturar(servico, PedidoDeDoisItens(out cliente, 1401), out rps);
+                Assert.True(new clsFaturamento().EnviaNFeServico(codigo, 1, 1, true, false, string.Empty));
+                new clsNotaFiscalEletronica().EnvioNFeServico(1, string.Empty, 2, 1);
+
+                clsNotaFiscalEletronica nfse = new clsNotaFiscalEletronica();
+                nfse.Carregar(1, rps, 1);
+                Assert.Equal(clsNotaFiscalEletronica.Situacao.Processado, nfse.CodigoNotaFiscalEletronicaSituacao);
+                Assert.True(nfse.NumeroNF > 0);
+                Assert.Matches("^[0-9A-F]{8}$", nfse.ProtocoloAutorizacao);
+                Assert.Contains("<Signature", nfse.Xml);
+            });
+        }
+
+        /// <summary>The test certificate (made by .ci/servicos) with which "another company" signs what it authorises.</summary>
+        static X509Certificate2 CertificadoTeste()
+        {
+            return new X509Certificate2(new System.Configuration.AppSettingsReader().GetValue("lormero.caminho.fisico", typeof(string)) + "empresa/CERTIFICADO.pfx", "lormero-nfe");
+        }
+
+        /// <summary>A key of cUF 35 and this month for a CNPJ, model, number and code, with its check digit.</summary>
+        static string Chave(string cnpj, string modelo, int numero, string codigo)
+        {
+            string chave = "35" + DateTime.Now.ToString("yyMM") + cnpj + modelo + "001" + numero.ToString("000000000") + "1" + codigo;
+            return chave + new clsFaturamento().RetornaDV(chave);
+        }
+
+        // FIS6: documents the national environment holds for the company are downloaded by NSU: a supplier's NF-e first as
+        // a summary, which the recipient's manifest (ciência da operação) turns into the whole NF-e, then stored; and a
+        // carrier's CT-e that names the company, stored as an inbound CT-e.
+        [Fact]
+        public void DocumentosDistribuidosPorNsuComManifestoDoDestinatario()
+        {
+            Sessao.Executar(() =>
+            {
+                int numero = (int)(DateTime.Now.Ticks / 10000000 % 900000000);
+                string chaveNFe = Chave("99888777000166", "55", numero, "12345678");
+                string nfe = NotaDeFornecedor(chaveNFe);
+                nfe = nfe.Substring(nfe.IndexOf("<NFe>"), nfe.IndexOf("</NFe>") + 6 - nfe.IndexOf("<NFe>")).Replace("<NFe>", "<NFe xmlns=\"http://www.portalfiscal.inf.br/nfe\">")
+                    .Replace("<nNF>4321</nNF>", "<nNF>" + numero + "</nNF>").Replace("<cNF>23456789</cNF>", "<cNF>12345678</cNF>")
+                    .Replace("<dhEmi>2025-01-10T10:00:00-03:00</dhEmi>", "<dhEmi>" + DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:sszzz") + "</dhEmi>")
+                    .Replace("<cDV>0</cDV>", "<cDV>" + chaveNFe.Substring(43) + "</cDV>");
+                XmlDocument lote = new XmlDocument();
+                lote.LoadXml("<enviNFe xmlns=\"http://www.portalfiscal.inf.br/nfe\" versao=\"4.00\"><idLote>1</idLote><indSinc>1</indSinc>"
+                    + new AssinaturaDigital().Assinar(nfe, "infNFe", CertificadoTeste()) + "</enviNFe>");
+                ConexaoNova.Conexao relay = new ConexaoNova.Conexao();
+                Assert.Contains("<cStat>100</cStat>", relay.AutorizacaoParam(string.Empty, string.Empty, lote.DocumentElement));
+
+                string chaveCTe = Chave("55444333000122", "57", numero, "87654321");
+                XmlDocument cte = new XmlDocument();
+                cte.LoadXml("<CTe xmlns=\"http://www.portalfiscal.inf.br/cte\"><infCte versao=\"4.00\" Id=\"CTe" + chaveCTe + "\"><ide><cUF>35</cUF><cCT>87654321</cCT>"
+                    + "<CFOP>5353</CFOP><natOp>Prestacao de servico de transporte</natOp><mod>57</mod><serie>1</serie><nCT>" + numero + "</nCT><dhEmi>"
+                    + DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:sszzz") + "</dhEmi><tpImp>1</tpImp><tpEmis>1</tpEmis><cDV>" + chaveCTe.Substring(43) + "</cDV><tpAmb>2</tpAmb>"
+                    + "<tpCTe>0</tpCTe><modal>01</modal><tpServ>0</tpServ><toma3><toma>3</toma></toma3></ide>"
+                    + "<emit><CNPJ>55444333000122</CNPJ><IE>222222222222</IE><xNome>Transportadora Rapida Ltda</xNome><enderEmit><xLgr>Rua da Carga</xLgr><nro>9</nro>"
+                    + "<xBairro>Porto</xBairro><cMun>3548500</cMun><xMun>Santos</xMun><CEP>11010000</CEP><UF>SP</UF></enderEmit></emit>"
+                    + "<rem><CNPJ>99888777000166</CNPJ><xNome>Fornecedor de Aco Ltda</xNome></rem><dest><CNPJ>11222333000181</CNPJ><xNome>Empresa Exemplo Ltda</xNome></dest>"
+                    + "<vPrest><vTPrest>80.00</vTPrest><vRec>80.00</vRec></vPrest></infCte></CTe>");
+                // AssinaturaDigital signs an element under an NFe: the CT-e is signed under that name, then named back.
+                cte.LoadXml(new AssinaturaDigital().Assinar(cte.OuterXml.Replace("<CTe ", "<NFe ").Replace("</CTe>", "</NFe>"), "infCte", CertificadoTeste())
+                    .Replace("<NFe ", "<CTe ").Replace("</NFe>", "</CTe>"));
+                Assert.Contains("<cStat>100</cStat>", relay.CTE(string.Empty, cte.DocumentElement, string.Empty).OuterXml);
+
+                new clsNotaFiscalEletronica().SearchNFeSefaz();
+                NotaFiscalBusca.clsNotaFiscalEletronicaBusca resumo = new NotaFiscalBusca.clsNotaFiscalEletronicaBusca();
+                resumo.Carregar(chaveNFe);
+                Assert.Equal(NotaFiscalBusca.clsNotaFiscalEletronicaBusca.StatusManifestacao.NF_Pendente_Manifestacao, resumo.StatusDaManifestacao);
+                string mensagem;
+                Assert.True(clsNotaFiscalEletronica.WebServiceManifestoDestinatario(chaveNFe,
+                    NotaFiscalBusca.clsNotaFiscalEletronicaBusca.ManifestacaoDestinatario.CienciaDaOperacao, string.Empty, out mensagem));
+                new clsNotaFiscalEletronica().SearchNFeSefaz();
+                clsNotaFiscalEletronica entrada = new clsNotaFiscalEletronica();
+                entrada.Carregar(chaveNFe);
+                Assert.True(entrada.NFEntrada);
+                Assert.Contains("Chapa de aco", entrada.Xml);
+
+                new clsNotaFiscalEletronica().SearchCTeSefaz();
+                clsNotaFiscalEletronica conhecimento = new clsNotaFiscalEletronica();
+                conhecimento.Carregar(chaveCTe);
+                Assert.Equal(clsNotaFiscalEletronica.Tipo.CTe, conhecimento.CodigoNotaFiscalEletronicaTipo);
+                Assert.Contains("Transportadora Rapida", conhecimento.XmlResposta);
+            });
+        }
+
+        // FIS7: the DANFE (PDF) and the XML of an authorised NF-e are e-mailed to the recipient; the SMTP server receives
+        // the message with both attached.
+        [Fact]
+        public void DanfeEXmlDaNotaAutorizadaPorEmail()
+        {
+            Sessao.Executar(() =>
+            {
+                clsNotaFiscalEletronica nota = NotaAutorizada();
+                string destinatario = "danfe-" + nota.NumeroNF + "@cliente.example";
+                Assert.True(new clsNotaFiscalEletronica().DisparaEmail(nota.CodigoNotaFiscalEletronica, false, 1, destinatario, string.Empty, string.Empty));
+
+                string recebidos = System.IO.File.ReadAllText("/tmp/lormero-smtp.log");
+                string mensagem = recebidos.Substring(recebidos.LastIndexOf("---------- MESSAGE FOLLOWS ----------"));
+                Assert.Contains("To: " + destinatario, mensagem);
+                Assert.Contains("filename=Distribuicao_" + nota.ChaveAcesso + "-nfe.xml", mensagem);
+                string pdf = mensagem.Substring(mensagem.IndexOf("filename=DANFe_" + nota.ChaveAcesso + "-nfe.pdf"));
+                pdf = pdf.Substring(pdf.IndexOf("\n\n") + 2);
+                pdf = System.Text.Encoding.GetEncoding(28591).GetString(Convert.FromBase64String(pdf.Substring(0, pdf.IndexOf("\n\n")).Replace("\n", "")));
+                Assert.StartsWith("%PDF", pdf);
+                Assert.Contains("Parafuso sextavado", pdf);
+            });
+        }
+    }
+}
