@@ -365,7 +365,7 @@ namespace lormero.Negocio
             Campo = Campo.Replace("“", "");
             return Campo;
         }
-    
+
         /// <summary>The "not set" marker for decimal fields (see EscreverAtributo).</summary>
         public const decimal c_Dec_MinValue = Decimal.MinValue;
     }
