@@ -351,7 +351,7 @@ namespace lormero.Negocio.Tests
         }
 
         // FIN17: a cash advance with an item, a voucher and its CSV template, the Dotz report of a sales order's
-        // month and a raw-material retention, each saved and searched.
+        // month and a raw-material retention, each saved and searched; a client's retained lot quantity listed and deleted.
         [Fact]
         public void NumerarioVoucherDotzERetencaoGravamEPesquisam()
         {
@@ -404,6 +404,17 @@ namespace lormero.Negocio.Tests
                 lida.Carregar(Convert.ToInt32(achada["cd_retencao"]));
                 Assert.Equal(15m, lida.Quantidade);
                 Assert.Equal(clsOrdemProducaoRetencao.Aprovacao.Aprovado, lida.Aprovado);
+
+                string lote = "RET-" + s;
+                new clsEstoque { CodigoProduto = 102, CodigoCliente = 9, TipoMovimentacao = 0, Quantidade = 40m, NumeroLote = lote }.Movimenta(1);
+                int movimento = Convert.ToInt32(new clsEstoque().PesquisarMovimentacao(int.MinValue, 0, DateTime.MinValue, DateTime.MinValue, lote, int.MinValue).Rows[0]["cd_estoque_movimentacao"]);
+                new clsEstoqueQualidade { CodigoEstoqueMovimentacao = movimento, QuantidadeRetida = "2", CodigoUsuario = 1 }.Inserir();
+                clsRetencao retida = new clsRetencao();
+                Assert.Equal("2", retida.Pesquisar(9).Select("cd_estoque_movimentacao = " + movimento).Single()["ds_quantidade_retida"]);
+                Assert.Single(retida.Pesquisar(9, 102, 10, 1, string.Empty).Tables[0].Select("cd_estoque_movimentacao = " + movimento));
+                retida.ItensRetidos.Add(movimento);
+                retida.Excluir();
+                Assert.Empty(retida.Pesquisar(9).Select("cd_estoque_movimentacao = " + movimento));
             });
         }
     }

@@ -1164,6 +1164,42 @@ BEGIN
   SELECT CAST(COUNT(*) AS SIGNED) AS nr_total FROM tmp_retencao;
 END$$
 
+-- clsRetencao: a retention is the quantity a stock movement of a client's lot keeps aside (ds_quantidade_retida,
+-- written by the quality analysis). Listed by client (and product, paged); deleting one clears that quantity.
+CREATE OR REPLACE PROCEDURE pr_retencoes_seleciona(IN p_cd_cliente INT)
+BEGIN
+  CALL pr_retencoes_seleciona_paginada(p_cd_cliente, NULL, NULL, NULL, NULL);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_retencoes_seleciona_paginada(IN p_cd_cliente INT, IN p_cd_produto INT, IN p_page INT, IN p_pagecount INT,
+  IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_retencoes;
+  CREATE TEMPORARY TABLE tmp_retencoes AS
+    SELECT m.cd_estoque_movimentacao, m.dt_movimentacao, m.cd_cliente, c.ds_razao_social, m.cd_produto, p.nr_codigo_produto, p.ds_produto,
+      m.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima, m.nr_lote, m.nr_quantidade, m.ds_quantidade_retida,
+      m.dt_fabricacao, m.dt_validade
+    FROM tb_estoque_movimentacao m LEFT JOIN tb_cliente c ON c.cd_cliente = m.cd_cliente
+    LEFT JOIN tb_produto p ON p.cd_produto = m.cd_produto LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+    WHERE NULLIF(m.ds_quantidade_retida, '') IS NOT NULL AND (p_cd_cliente IS NULL OR m.cd_cliente = p_cd_cliente)
+      AND (p_cd_produto IS NULL OR m.cd_produto = p_cd_produto);
+  SELECT * FROM tmp_retencoes ORDER BY cd_estoque_movimentacao DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS SIGNED) AS nr_total FROM tmp_retencoes;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_retencoes_exclui(IN p_xml LONGTEXT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, 'count(/xml/dados_retencao/dado_retencao)'), 0);
+  WHILE i <= n DO
+    UPDATE tb_estoque_movimentacao SET ds_quantidade_retida = NULL
+    WHERE cd_estoque_movimentacao = fn_xml_valor(p_xml, CONCAT('/xml/dados_retencao/dado_retencao[', i, ']/@cd_estoque_movimentacao'));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
 -- ===================================================================== payables (FIN1, FIN2, clsContaPagar)
 
 -- The payable (dado_conta_pagar), its instalments (dado_conta_pagar_parcela, each with its ledger split) and its
