@@ -27,6 +27,17 @@ namespace lormero.Negocio
         private const string c_pr_grafico_rendimento_producao = "pr_grafico_rendimento_producao";
         private const string c_pr_grafico_ano_previsao_despesa = "pr_grafico_ano_previsao_despesa";
 
+        /// <summary>
+        /// Shape of pr_grafico_forca_vendas's answer. The region chart's pop-up link asks for 1 with a region:
+        /// the representatives of that region.
+        /// </summary>
+        public enum EnumTipoRequisicao
+        {
+            QtdeClientesPorRepresentante = 1,
+            ClientesPorRegiao = 2,
+            ClientesPorExecutivo = 3
+        }
+
         public clsGrafico()
         {
         }
