@@ -1,0 +1,2383 @@
+DELIMITER $$
+
+-- ===================================================================== stock (PRD7)
+
+-- Applies one movement row to the balance of its product or raw material in its inventory (entry adds, exit,
+-- ind_movimentacao = 1, takes away) and links the movement to that balance row.
+CREATE OR REPLACE PROCEDURE pr_estoque_saldo_atualiza(IN p_cd_estoque_movimentacao INT)
+BEGIN
+  DECLARE v_cd_produto, v_cd_materia_prima, v_cd_inventario, v_cd_estoque INT DEFAULT NULL;
+  DECLARE v_quantidade DECIMAL(18,4) DEFAULT 0;
+  SELECT m.cd_produto, m.cd_materia_prima, COALESCE(m.cd_inventario, m.cd_inventario_destino),
+         IF(m.ind_movimentacao = 1, -1, 1) * IFNULL(m.nr_quantidade, 0)
+    INTO v_cd_produto, v_cd_materia_prima, v_cd_inventario, v_quantidade
+    FROM tb_estoque_movimentacao m WHERE m.cd_estoque_movimentacao = p_cd_estoque_movimentacao;
+  SELECT MIN(e.cd_estoque) INTO v_cd_estoque FROM tb_estoque e
+   WHERE e.cd_produto <=> v_cd_produto AND e.cd_materia_prima <=> v_cd_materia_prima AND e.cd_inventario <=> v_cd_inventario;
+  IF v_cd_estoque IS NULL THEN
+    INSERT INTO tb_estoque (cd_produto, cd_materia_prima, cd_inventario) VALUES (v_cd_produto, v_cd_materia_prima, v_cd_inventario);
+    SET v_cd_estoque = LAST_INSERT_ID();
+  END IF;
+  UPDATE tb_estoque SET nr_quantidade_atual = nr_quantidade_atual + v_quantidade, dt_alteracao = NOW()
+   WHERE cd_estoque = v_cd_estoque;
+  UPDATE tb_estoque_movimentacao m JOIN tb_estoque e ON e.cd_estoque = v_cd_estoque
+     SET m.cd_estoque = v_cd_estoque, m.nr_saldo = e.nr_quantidade_atual
+   WHERE m.cd_estoque_movimentacao = p_cd_estoque_movimentacao;
+END$$
+
+-- Records one movement per element at p_caminho (e.g. '/xml/dados_estoque_movimentacao/dado_estoque_movimentacao')
+-- and updates the balances. Shared by every procedure that moves stock (stock, samples, purchase receipts).
+CREATE OR REPLACE PROCEDURE pr_estoque_movimenta_xml(IN p_xml LONGTEXT, IN p_caminho VARCHAR(300), IN p_cd_usuario INT)
+BEGIN
+  CALL pr_estoque_movimenta_xml_como(p_xml, p_caminho, p_cd_usuario, NULL);
+END$$
+
+-- The same, every movement taken as p_ind_movimentacao (0 entry, 1 exit) when it is given.
+CREATE OR REPLACE PROCEDURE pr_estoque_movimenta_xml_como(IN p_xml LONGTEXT, IN p_caminho VARCHAR(300), IN p_cd_usuario INT, IN p_ind_movimentacao INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, CONCAT('count(', p_caminho, ')')), 0);
+  DECLARE v_cd INT;
+  WHILE i <= n DO
+    INSERT INTO tb_estoque_movimentacao (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET v_cd = LAST_INSERT_ID();
+    CALL pr_xml_linha_grava(p_xml, CONCAT(p_caminho, '[', i, ']'), 'tb_estoque_movimentacao', 'cd_estoque_movimentacao', v_cd);
+    UPDATE tb_estoque_movimentacao SET ind_movimentacao = IFNULL(p_ind_movimentacao, ind_movimentacao) WHERE cd_estoque_movimentacao = v_cd;
+    CALL pr_estoque_saldo_atualiza(v_cd);
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+-- clsEstoque.Movimenta, and the Bebida/Usinagem overrides (same name).
+CREATE OR REPLACE PROCEDURE pr_estoque_movimentacao(IN p_cd_estoque_movimentacao INT, IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_estoque_movimenta_xml(p_xml, '/xml/dados_estoque_movimentacao/dado_estoque_movimentacao', p_cd_usuario);
+END$$
+
+-- clsEstoque.MovimentaNovo
+CREATE OR REPLACE PROCEDURE pr_estoque_movimentacao_novo(IN p_cd_estoque_movimentacao INT, IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_estoque_movimenta_xml(p_xml, '/xml/dados_estoque_movimentacao/dado_estoque_movimentacao', p_cd_usuario);
+END$$
+
+-- clsEstoque.MovimentaEstoque: the document of GerarXmlEstoque (many rows); p_fg_utiliza_lote is the company setting.
+CREATE OR REPLACE PROCEDURE pr_estoque_movimentacao_multipla(IN p_cd_estoque_movimentacao INT, IN p_xml LONGTEXT, IN p_cd_usuario INT,
+  IN p_fg_utiliza_lote INT)
+BEGIN
+  CALL pr_estoque_movimenta_xml(p_xml, '/xml/dados_estoque_movimentacao/dado_estoque_movimentacao', p_cd_usuario);
+END$$
+
+-- Segment overrides of Movimenta (Distribuicao sends no first value). The segments' balance and movement searches
+-- below are the base ones.
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_estoque_movimentacao(IN p_cd_estoque_movimentacao INT, IN p_xml LONGTEXT, IN p_cd_usuario INT,
+  IN p_cd_requisicao INT)
+BEGIN
+  CALL pr_estoque_movimenta_xml(p_xml, '/xml/dados_estoque_movimentacao/dado_estoque_movimentacao', p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_cosmetico_estoque_movimentacao(IN p_cd_estoque_movimentacao INT, IN p_xml LONGTEXT, IN p_cd_usuario INT,
+  IN p_cd_requisicao INT)
+BEGIN
+  CALL pr_estoque_movimenta_xml(p_xml, '/xml/dados_estoque_movimentacao/dado_estoque_movimentacao', p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_distribuicao_estoque_movimentacao(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_estoque_movimenta_xml(p_xml, '/xml/dados_estoque_movimentacao/dado_estoque_movimentacao', p_cd_usuario);
+END$$
+
+-- Balances by product or raw material, with the lot balances from the movements when p_fg_apresentar_lotes is set.
+-- The overloads send 8 to 11 values: the inventory is the 9th, or the 11th when the supplier and client filters come.
+CREATE OR REPLACE PROCEDURE pr_estoque_saldo_seleciona(IN p_cd_produto INT, IN p_cd_materia_prima INT, IN p_ds_codigo_barras VARCHAR(50),
+  IN p_fg_amostra INT, IN p_fg_apresentar_lotes TINYINT(1), IN p_cd_inventario INT, IN p_ds_segmento VARCHAR(30))
+BEGIN
+  SELECT e.cd_estoque, e.cd_produto, e.cd_materia_prima, e.cd_inventario,
+         COALESCE(p.nr_codigo_produto, mp.nr_codigo_materia_prima) AS nr_codigo,
+         p.nr_codigo_produto, p.ds_produto, mp.nr_codigo_materia_prima, mp.ds_materia_prima,
+         COALESCE(p.ds_produto, mp.ds_materia_prima) AS ds_descricao,
+         IF(p_fg_apresentar_lotes, l.nr_lote, NULL) AS nr_lote,
+         l.dt_validade,
+         IF(p_fg_apresentar_lotes, l.nr_quantidade, e.nr_quantidade_atual) AS nr_quantidade_atual,
+         IF(p_fg_apresentar_lotes, l.nr_quantidade, e.nr_quantidade_atual) AS nr_quantidade
+    FROM tb_estoque e
+    LEFT JOIN tb_produto p ON p.cd_produto = e.cd_produto
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = e.cd_materia_prima
+    LEFT JOIN (SELECT m.cd_estoque, m.nr_lote, MAX(m.dt_validade) AS dt_validade,
+                      CAST(SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade) AS DECIMAL(18,4)) AS nr_quantidade
+                 FROM tb_estoque_movimentacao m GROUP BY m.cd_estoque, m.nr_lote) l
+      ON l.cd_estoque = e.cd_estoque AND p_fg_apresentar_lotes
+   WHERE (p_cd_produto IS NULL OR e.cd_produto = p_cd_produto)
+     AND (p_cd_materia_prima IS NULL OR e.cd_materia_prima = p_cd_materia_prima)
+     AND (p_cd_inventario IS NULL OR e.cd_inventario = p_cd_inventario)
+     AND (p_ds_codigo_barras IS NULL OR p.ds_codigo_barra = p_ds_codigo_barras OR mp.ds_codigo_barras = p_ds_codigo_barras)
+     AND (NOT p_fg_apresentar_lotes OR l.nr_quantidade <> 0)
+   ORDER BY ds_descricao, l.nr_lote;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_estoque_consulta(IN p_cd_produto INT, IN p_cd_materia_prima INT, IN p_cd_fornecedor INT,
+  IN p_ds_codigo_barras VARCHAR(50), IN p_fg_amostra INT, IN p_cd_ingrediente INT, IN p_fg_formula_produto TINYINT(1),
+  IN p_fg_apresentar_lotes TINYINT(1), IN p_cd_inventario INT, IN p_cd_cliente_consulta INT, IN p_cd_inventario_consulta INT)
+BEGIN
+  CALL pr_estoque_saldo_seleciona(p_cd_produto, p_cd_materia_prima, p_ds_codigo_barras, p_fg_amostra, IFNULL(p_fg_apresentar_lotes, 0),
+    IF(p_cd_inventario_consulta IS NULL, p_cd_inventario, p_cd_inventario_consulta), NULL);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_estoque_consulta(IN p_cd_produto INT, IN p_cd_materia_prima INT, IN p_cd_fornecedor INT,
+  IN p_ds_codigo_barras VARCHAR(50), IN p_fg_amostra INT, IN p_cd_ingrediente INT, IN p_fg_formula_produto TINYINT(1),
+  IN p_fg_apresentar_lotes TINYINT(1), IN p_cd_inventario INT, IN p_cd_cliente_consulta INT, IN p_cd_inventario_consulta INT)
+BEGIN
+  CALL pr_estoque_saldo_seleciona(p_cd_produto, p_cd_materia_prima, p_ds_codigo_barras, p_fg_amostra, IFNULL(p_fg_apresentar_lotes, 0),
+    IF(p_cd_inventario_consulta IS NULL, p_cd_inventario, p_cd_inventario_consulta), 'TINTA');
+END$$
+
+-- Distribuicao: the 9th value is the e-commerce flag.
+CREATE OR REPLACE PROCEDURE pr_segmento_distribuicao_estoque_consulta(IN p_cd_produto INT, IN p_cd_materia_prima INT, IN p_cd_fornecedor INT,
+  IN p_ds_codigo_barras VARCHAR(50), IN p_fg_amostra INT, IN p_cd_ingrediente INT, IN p_fg_formula_produto TINYINT(1),
+  IN p_fg_apresentar_lotes TINYINT(1), IN p_fg_ecommerce INT)
+BEGIN
+  CALL pr_estoque_saldo_seleciona(p_cd_produto, p_cd_materia_prima, p_ds_codigo_barras, p_fg_amostra, IFNULL(p_fg_apresentar_lotes, 0), NULL, 'DISTRIBUICAO');
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_estoque_consulta(IN p_cd_produto INT, IN p_cd_materia_prima INT, IN p_cd_fornecedor INT,
+  IN p_ds_codigo_barras VARCHAR(50), IN p_fg_amostra INT, IN p_cd_ingrediente INT, IN p_fg_formula_produto TINYINT(1),
+  IN p_fg_apresentar_lotes TINYINT(1), IN p_cd_inventario INT, IN p_cd_cliente_consulta INT, IN p_cd_inventario_consulta INT)
+BEGIN
+  CALL pr_estoque_saldo_seleciona(p_cd_produto, p_cd_materia_prima, p_ds_codigo_barras, p_fg_amostra, IFNULL(p_fg_apresentar_lotes, 0),
+    IF(p_cd_inventario_consulta IS NULL, p_cd_inventario, p_cd_inventario_consulta), 'USINAGEM');
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_cosmetico_estoque_consulta(IN p_cd_produto INT, IN p_cd_materia_prima INT, IN p_cd_fornecedor INT,
+  IN p_ds_codigo_barras VARCHAR(50), IN p_fg_amostra INT, IN p_cd_ingrediente INT, IN p_fg_formula_produto TINYINT(1),
+  IN p_fg_apresentar_lotes TINYINT(1), IN p_cd_inventario INT, IN p_cd_cliente_consulta INT, IN p_cd_inventario_consulta INT)
+BEGIN
+  CALL pr_estoque_saldo_seleciona(p_cd_produto, p_cd_materia_prima, p_ds_codigo_barras, p_fg_amostra, IFNULL(p_fg_apresentar_lotes, 0),
+    IF(p_cd_inventario_consulta IS NULL, p_cd_inventario, p_cd_inventario_consulta), 'COSMETICO');
+END$$
+
+-- clsEstoque.PesquisarMovimentacao (p_cd_estoque: the balance row; p_ind_movimentacao: entries or exits only).
+CREATE OR REPLACE PROCEDURE pr_estoque_movimentacao_consulta(IN p_cd_estoque INT, IN p_ind_movimentacao INT, IN p_dt_inicial DATETIME,
+  IN p_dt_final DATETIME, IN p_nr_lote VARCHAR(50), IN p_cd_inventario INT)
+BEGIN
+  SELECT m.cd_estoque_movimentacao, m.cd_estoque, m.dt_movimentacao, m.cd_produto, m.cd_materia_prima, m.ind_movimentacao,
+         m.nr_quantidade, m.nr_saldo, m.vlr_valor_unitario, m.nr_lote, m.dt_fabricacao, m.dt_validade, m.ds_observacoes,
+         m.cd_inventario, m.fg_amostra, m.cd_pedido_venda, m.cd_pedido_compra, m.cd_ordem_producao, m.cd_usuario_inclusao
+    FROM tb_estoque_movimentacao m
+   WHERE (p_cd_estoque IS NULL OR m.cd_estoque = p_cd_estoque)
+     AND (p_ind_movimentacao IS NULL OR m.ind_movimentacao = p_ind_movimentacao)
+     AND (p_dt_inicial IS NULL OR m.dt_movimentacao >= p_dt_inicial)
+     AND (p_dt_final IS NULL OR m.dt_movimentacao < p_dt_final + INTERVAL 1 DAY)
+     AND (p_nr_lote IS NULL OR m.nr_lote = p_nr_lote)
+     AND (p_cd_inventario IS NULL OR m.cd_inventario = p_cd_inventario)
+   ORDER BY m.cd_estoque_movimentacao;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_estoque_movimentacao_consulta(IN p_cd_estoque INT, IN p_ind_movimentacao INT,
+  IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_nr_lote VARCHAR(50), IN p_cd_inventario INT)
+BEGIN
+  CALL pr_estoque_movimentacao_consulta(p_cd_estoque, p_ind_movimentacao, p_dt_inicial, p_dt_final, p_nr_lote, p_cd_inventario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_distribuicao_estoque_movimentacao_consulta(IN p_cd_estoque INT, IN p_ind_movimentacao INT,
+  IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_nr_lote VARCHAR(50), IN p_cd_inventario INT)
+BEGIN
+  CALL pr_estoque_movimentacao_consulta(p_cd_estoque, p_ind_movimentacao, p_dt_inicial, p_dt_final, p_nr_lote, p_cd_inventario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_estoque_movimentacao_consulta(IN p_cd_estoque INT, IN p_ind_movimentacao INT,
+  IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_nr_lote VARCHAR(50), IN p_cd_inventario INT)
+BEGIN
+  CALL pr_estoque_movimentacao_consulta(p_cd_estoque, p_ind_movimentacao, p_dt_inicial, p_dt_final, p_nr_lote, p_cd_inventario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_cosmetico_estoque_movimentacao_consulta(IN p_cd_estoque INT, IN p_ind_movimentacao INT,
+  IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_nr_lote VARCHAR(50), IN p_cd_inventario INT)
+BEGIN
+  CALL pr_estoque_movimentacao_consulta(p_cd_estoque, p_ind_movimentacao, p_dt_inicial, p_dt_final, p_nr_lote, p_cd_inventario);
+END$$
+
+-- clsEstoque.PesquisarLote: the balance of each lot of a product or raw material.
+CREATE OR REPLACE PROCEDURE pr_segmento_autopeca_lote_seleciona(IN p_cd_produto INT, IN p_cd_materia_prima INT, IN p_nr_lote VARCHAR(50))
+BEGIN
+  SELECT m.nr_lote, MAX(m.dt_validade) AS dt_validade,
+         CAST(SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade) AS DECIMAL(18,4)) AS nr_quantidade
+    FROM tb_estoque_movimentacao m
+   WHERE m.cd_produto <=> p_cd_produto AND m.cd_materia_prima <=> p_cd_materia_prima
+     AND (p_nr_lote IS NULL OR m.nr_lote = p_nr_lote)
+   GROUP BY m.nr_lote ORDER BY m.nr_lote;
+END$$
+
+-- clsEstoque.EstoqueValidaLoteQuantidade: the lot's balance and whether it covers the quantity.
+CREATE OR REPLACE PROCEDURE pr_estoque_valida_lote_quantidade(IN p_cd_produto INT, IN p_nr_lote VARCHAR(50), IN p_fg_utiliza_lote INT,
+  IN p_nr_quantidade INT, IN p_cd_inventario INT, IN p_cd_materia_prima INT)
+BEGIN
+  SELECT CAST(IFNULL(SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade), 0) AS DECIMAL(18,4)) AS nr_quantidade_atual,
+         IFNULL(SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade), 0) >= p_nr_quantidade AS fg_valido
+    FROM tb_estoque_movimentacao m
+   WHERE m.cd_produto <=> p_cd_produto AND m.cd_materia_prima <=> p_cd_materia_prima
+     AND (IFNULL(p_fg_utiliza_lote, 0) = 0 OR m.nr_lote <=> p_nr_lote)
+     AND (p_cd_inventario IS NULL OR m.cd_inventario = p_cd_inventario);
+END$$
+
+-- clsEstoque.consultaDisponibilidadeEstoque / SugereLote: the lots that cover the quantity, oldest validity first,
+-- as one string 'lot<sep>validity<sep>quantity#...'; <sep> is '**' in the Terceirista segment and '|' otherwise.
+CREATE OR REPLACE PROCEDURE pr_retornar_estoque_movimentacao_sugestao_lotes(IN p_cd_produto INT, IN p_cd_materia_prima INT,
+  IN p_nr_quantidade DECIMAL(18,4), IN p_cd_inventario INT, IN p_fg_relatorio TINYINT(1))
+BEGIN
+  DECLARE v_lotes LONGTEXT;
+  CALL pr_estoque_lotes_sugeridos(p_cd_produto, p_cd_materia_prima, p_nr_quantidade, p_cd_inventario,
+    IF((SELECT UPPER(ds_segmento_empresa) FROM tb_configuracao_2 LIMIT 1) = 'TERCEIRISTA', '**', '|'), v_lotes);
+  SELECT v_lotes AS ds_lotes;
+END$$
+
+-- clsEstoque.Transfere: each line leaves the origin inventory and enters the destination one.
+CREATE OR REPLACE PROCEDURE pr_estoque_transferencia(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_ds_segmento_empresa VARCHAR(50),
+  IN p_fg_materia_prima TINYINT(1), IN p_cd_ordem_producao INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_transferencia/dado_transferencia)');
+  DECLARE v_cd_transferencia, v_item, v_origem, v_destino, v_cd INT;
+  DECLARE v_lote VARCHAR(50);
+  DECLARE v_qtd DECIMAL(18,4);
+  INSERT INTO tb_transferencia (cd_inventario_origem, cd_inventario_destino, ds_segmento_empresa, fg_materia_prima, cd_ordem_producao, cd_usuario_inclusao)
+  VALUES (NULLIF(ExtractValue(p_xml, '/xml/dados_transferencia/dado_transferencia[1]/@cd_inventario_origem'), ''),
+          NULLIF(ExtractValue(p_xml, '/xml/dados_transferencia/dado_transferencia[1]/@cd_inventario_destino'), ''),
+          p_ds_segmento_empresa, IFNULL(p_fg_materia_prima, 0), p_cd_ordem_producao, p_cd_usuario);
+  SET v_cd_transferencia = LAST_INSERT_ID();
+  WHILE i <= n DO
+    SET v_item = ExtractValue(p_xml, CONCAT('/xml/dados_transferencia/dado_transferencia[', i, ']/@cd_produto'));
+    SET v_origem = NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transferencia/dado_transferencia[', i, ']/@cd_inventario_origem')), '');
+    SET v_destino = NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transferencia/dado_transferencia[', i, ']/@cd_inventario_destino')), '');
+    SET v_lote = NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transferencia/dado_transferencia[', i, ']/@nr_lote')), '');
+    SET v_qtd = ExtractValue(p_xml, CONCAT('/xml/dados_transferencia/dado_transferencia[', i, ']/@nr_quantidade'));
+    INSERT INTO tb_estoque_movimentacao (cd_usuario_inclusao, cd_produto, cd_materia_prima, ind_movimentacao, nr_quantidade, nr_lote,
+      cd_inventario, cd_inventario_origem, cd_inventario_destino, cd_ordem_producao, ds_observacoes)
+    VALUES (p_cd_usuario, IF(p_fg_materia_prima, NULL, v_item), IF(p_fg_materia_prima, v_item, NULL), 1, v_qtd, v_lote,
+      v_origem, v_origem, v_destino, p_cd_ordem_producao, CONCAT('Transferência ', v_cd_transferencia));
+    CALL pr_estoque_saldo_atualiza(LAST_INSERT_ID());
+    INSERT INTO tb_estoque_movimentacao (cd_usuario_inclusao, cd_produto, cd_materia_prima, ind_movimentacao, nr_quantidade, nr_lote,
+      cd_inventario, cd_inventario_origem, cd_inventario_destino, cd_ordem_producao, ds_observacoes)
+    VALUES (p_cd_usuario, IF(p_fg_materia_prima, NULL, v_item), IF(p_fg_materia_prima, v_item, NULL), 0, v_qtd, v_lote,
+      v_destino, v_origem, v_destino, p_cd_ordem_producao, CONCAT('Transferência ', v_cd_transferencia));
+    CALL pr_estoque_saldo_atualiza(LAST_INSERT_ID());
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+-- clsEstoque.consultaTransferencia: the movements of one transfer.
+CREATE OR REPLACE PROCEDURE pr_transferencia_seleciona(IN p_cd_transferencia INT)
+BEGIN
+  SELECT t.cd_transferencia, t.cd_inventario_origem, t.cd_inventario_destino, t.dt_inclusao, m.cd_produto, m.cd_materia_prima,
+         m.nr_lote, m.nr_quantidade
+    FROM tb_transferencia t
+    JOIN tb_estoque_movimentacao m ON m.ds_observacoes = CONCAT('Transferência ', t.cd_transferencia) AND m.ind_movimentacao = 0
+   WHERE t.cd_transferencia = p_cd_transferencia;
+END$$
+
+-- ===================================================================== production orders (PRD6)
+
+-- 'L1|L2' and '5|3' -> 'L1||5#L2||3' (ds_lotes of a raw-material line).
+CREATE OR REPLACE PROCEDURE pr_lotes_juntar(IN p_lotes VARCHAR(1000), IN p_quantidades VARCHAR(1000), OUT p_ds_lotes VARCHAR(1000))
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IF(IFNULL(p_lotes, '') = '', 0, LENGTH(p_lotes) - LENGTH(REPLACE(p_lotes, '|', '')) + 1);
+  SET p_ds_lotes = NULL;
+  WHILE i <= n DO
+    SET p_ds_lotes = CONCAT_WS('#', p_ds_lotes, CONCAT(SUBSTRING_INDEX(SUBSTRING_INDEX(p_lotes, '|', i), '|', -1), '||',
+      IFNULL(SUBSTRING_INDEX(SUBSTRING_INDEX(p_quantidades, '|', i), '|', -1), '')));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+-- Saves the raw-material lines of one item element (replacing the ones it had) when the element has any; the lots
+-- used (ds_lote_utilizado, ds_quantidade_utilizado) are kept in ds_lotes.
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_materia_prima_grava(IN p_xml LONGTEXT, IN p_item VARCHAR(300), IN p_cd_item INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, CONCAT('count(', p_item, '/dado_ordem_producao_item_materia_prima)'));
+  DECLARE v_caminho VARCHAR(400);
+  DECLARE v_lotes VARCHAR(1000);
+  DECLARE v_primeira INT;
+  IF n > 0 THEN
+    CALL pr_xml_linhas_grava(p_xml, CONCAT(p_item, '/dado_ordem_producao_item_materia_prima'), 'tb_ordem_producao_item_materia_prima',
+      'cd_ordem_producao_item', p_cd_item);
+    SELECT MIN(id_linha) INTO v_primeira FROM tb_ordem_producao_item_materia_prima WHERE cd_ordem_producao_item = p_cd_item;
+    WHILE i <= n DO
+      SET v_caminho = CONCAT(p_item, '/dado_ordem_producao_item_materia_prima[', i, ']');
+      IF ExtractValue(p_xml, CONCAT(v_caminho, '/@ds_lote_utilizado')) <> '' THEN
+        CALL pr_lotes_juntar(ExtractValue(p_xml, CONCAT(v_caminho, '/@ds_lote_utilizado')),
+          ExtractValue(p_xml, CONCAT(v_caminho, '/@ds_quantidade_utilizado')), v_lotes);
+        UPDATE tb_ordem_producao_item_materia_prima SET ds_lotes = v_lotes WHERE id_linha = v_primeira + i - 1;
+      END IF;
+      SET i = i + 1;
+    END WHILE;
+  END IF;
+END$$
+
+-- Saves one item element: updates the item it names (cd_ordem_producao_item) or adds it to the order.
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_grava(IN p_xml LONGTEXT, IN p_item VARCHAR(300), IN p_cd_ordem_producao INT,
+  IN p_cd_usuario INT, OUT p_cd_item INT)
+BEGIN
+  SET p_cd_item = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@cd_ordem_producao_item')), '');
+  IF p_cd_item IS NULL THEN
+    INSERT INTO tb_ordem_producao_item (cd_ordem_producao, cd_usuario_inclusao) VALUES (p_cd_ordem_producao, p_cd_usuario);
+    SET p_cd_item = LAST_INSERT_ID();
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, p_item, 'tb_ordem_producao_item', 'cd_ordem_producao_item', p_cd_item);
+  UPDATE tb_ordem_producao_item SET cd_ordem_producao = IFNULL(p_cd_ordem_producao, cd_ordem_producao)
+   WHERE cd_ordem_producao_item = p_cd_item;
+  CALL pr_ordem_producao_item_materia_prima_grava(p_xml, p_item, p_cd_item);
+  IF ExtractValue(p_xml, CONCAT('count(', p_item, '/dado_ordem_producao_item_volume)')) > 0 THEN
+    CALL pr_xml_linhas_grava(p_xml, CONCAT(p_item, '/dado_ordem_producao_item_volume'), 'tb_ordem_producao_item_volume',
+      'cd_ordem_producao_item', p_cd_item);
+  END IF;
+END$$
+
+-- Saves an order document of any segment: the header (dado_ordem_producao) and every dado_ordem_producao_item
+-- under it. A header without cd_ordem_producao is a new order; with p_fg_por_produto each item gets an order of
+-- its own. The order takes its sales order from the header or from its first item.
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_fg_por_produto INT,
+  OUT p_cd_ordem_producao INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/descendant::dado_ordem_producao_item)');
+  DECLARE v_cd_op, v_cd_item INT;
+  SET p_cd_ordem_producao = NULLIF(ExtractValue(p_xml, '/descendant::dado_ordem_producao[1]/@cd_ordem_producao'), '');
+  IF p_cd_ordem_producao IS NULL THEN
+    INSERT INTO tb_ordem_producao (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET p_cd_ordem_producao = LAST_INSERT_ID();
+  ELSE
+    UPDATE tb_ordem_producao SET cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW() WHERE cd_ordem_producao = p_cd_ordem_producao;
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, '/descendant::dado_ordem_producao[1]', 'tb_ordem_producao', 'cd_ordem_producao', p_cd_ordem_producao);
+  UPDATE tb_ordem_producao SET cd_pedido_venda = IFNULL(cd_pedido_venda,
+           NULLIF(ExtractValue(p_xml, '/descendant::dado_ordem_producao_item[1]/@cd_pedido_venda'), ''))
+   WHERE cd_ordem_producao = p_cd_ordem_producao;
+  SET v_cd_op = p_cd_ordem_producao;
+  WHILE i <= n DO
+    IF IFNULL(p_fg_por_produto, 0) = 1 AND i > 1 THEN
+      INSERT INTO tb_ordem_producao (cd_pedido_venda, dt_pedido, dt_saida, ds_observacao, cd_unidade_medida, nr_quantidade_embalagem, cd_usuario_inclusao)
+      SELECT cd_pedido_venda, dt_pedido, dt_saida, ds_observacao, cd_unidade_medida, nr_quantidade_embalagem, p_cd_usuario
+        FROM tb_ordem_producao WHERE cd_ordem_producao = p_cd_ordem_producao;
+      SET v_cd_op = LAST_INSERT_ID();
+    END IF;
+    CALL pr_ordem_producao_item_grava(p_xml, CONCAT('/descendant::dado_ordem_producao_item[', i, ']'), v_cd_op, p_cd_usuario, v_cd_item);
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_fg_por_produto INT)
+BEGIN
+  DECLARE v_cd INT;
+  CALL pr_ordem_producao_grava(p_xml, p_cd_usuario, p_fg_por_produto, v_cd);
+  SELECT v_cd AS cd_ordem_producao;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_ordem_producao_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_fg_por_produto INT)
+BEGIN
+  CALL pr_ordem_producao_inclui(p_xml, p_cd_usuario, p_fg_por_produto);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_ordem_producao_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_fg_por_produto INT)
+BEGIN
+  CALL pr_ordem_producao_inclui(p_xml, p_cd_usuario, p_fg_por_produto);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT;
+  CALL pr_ordem_producao_grava(p_xml, p_cd_usuario, 0, v_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_ordem_producao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_ordem_producao_altera(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_ordem_producao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_ordem_producao_altera(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_ordem_producao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_ordem_producao_altera(p_xml, p_cd_usuario);
+END$$
+
+-- Orders with their sales order, client and the count of items not finished.
+CREATE OR REPLACE VIEW vw_ordem_producao AS
+SELECT op.*, pv.cd_cliente, c.ds_razao_social AS ds_razao_social_cliente, pv.cd_executivo_conta,
+       CAST(NULL AS CHAR(200)) AS ds_razao_social_executivo_conta, CAST(NULL AS CHAR(50)) AS ds_unidade_medida, pv.dt_entrega,
+       CAST((SELECT COUNT(*) FROM tb_ordem_producao_item i WHERE i.cd_ordem_producao = op.cd_ordem_producao AND i.fg_finalizado <> 2) AS INT) AS nr_itens_abertos
+  FROM tb_ordem_producao op
+  LEFT JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = op.cd_pedido_venda
+  LEFT JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente$$
+
+-- clsOrdemProducao.Pesquisar (p_cd_ordem_producao null) and Carregar (only p_cd_ordem_producao): the orders, or the
+-- order and its products.
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_seleciona(IN p_cd_cliente INT, IN p_cd_executivo_conta INT, IN p_cd_ordem_producao_pesq INT,
+  IN p_fg_incompleta TINYINT(1), IN p_cd_ordem_producao INT)
+BEGIN
+  SELECT v.* FROM vw_ordem_producao v
+   WHERE v.fg_cancelado = 0
+     AND (p_cd_ordem_producao IS NULL OR v.cd_ordem_producao = p_cd_ordem_producao)
+     AND (p_cd_ordem_producao_pesq IS NULL OR v.cd_ordem_producao = p_cd_ordem_producao_pesq)
+     AND (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente)
+     AND (p_cd_executivo_conta IS NULL OR v.cd_executivo_conta = p_cd_executivo_conta)
+     AND (IFNULL(p_fg_incompleta, 0) = 0 OR v.nr_itens_abertos > 0)
+   ORDER BY v.cd_ordem_producao DESC;
+  IF p_cd_ordem_producao IS NOT NULL THEN
+    SELECT i.cd_ordem_producao_item, i.cd_produto, p.nr_codigo_produto, p.ds_produto, i.nr_quantidade, i.nr_quantidade_produzida,
+           i.nr_lote, i.fg_finalizado, i.cd_pedido_venda
+      FROM tb_ordem_producao_item i LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+     WHERE i.cd_ordem_producao = p_cd_ordem_producao ORDER BY i.cd_ordem_producao_item;
+  END IF;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_ordem_producao_seleciona(IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_cd_ordem_producao_pesq INT, IN p_fg_incompleta TINYINT(1), IN p_cd_ordem_producao INT)
+BEGIN
+  CALL pr_ordem_producao_seleciona(p_cd_cliente, p_cd_executivo_conta, p_cd_ordem_producao_pesq, p_fg_incompleta, p_cd_ordem_producao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_seleciona_paginada(IN p_cd_cliente INT, IN p_cd_executivo_conta INT, IN p_cd_ordem_producao_pesq INT,
+  IN p_fg_incompleta TINYINT(1), IN p_cd_ordem_producao INT, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT v.* FROM vw_ordem_producao v
+   WHERE v.fg_cancelado = 0
+     AND (p_cd_ordem_producao_pesq IS NULL OR v.cd_ordem_producao = p_cd_ordem_producao_pesq)
+     AND (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente)
+     AND (p_cd_executivo_conta IS NULL OR v.cd_executivo_conta = p_cd_executivo_conta)
+     AND (IFNULL(p_fg_incompleta, 0) = 0 OR v.nr_itens_abertos > 0)
+   ORDER BY v.cd_ordem_producao DESC LIMIT v_inicio, v_tamanho;
+END$$
+
+-- Paged search of the segments built on the paint order (order code as text, product code).
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_ordem_producao_seleciona_paginada(IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_cd_ordem_producao_pesq VARCHAR(20), IN p_fg_incompleta TINYINT(1), IN p_cd_ordem_producao INT, IN p_nr_codigo_produto VARCHAR(50),
+  IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT v.* FROM vw_ordem_producao v
+   WHERE v.fg_cancelado = 0
+     AND (p_cd_ordem_producao_pesq IS NULL OR v.cd_ordem_producao = p_cd_ordem_producao_pesq)
+     AND (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente)
+     AND (p_nr_codigo_produto IS NULL OR EXISTS (SELECT 1 FROM tb_ordem_producao_item i JOIN tb_produto p ON p.cd_produto = i.cd_produto
+                                                  WHERE i.cd_ordem_producao = v.cd_ordem_producao AND p.nr_codigo_produto = p_nr_codigo_produto))
+     AND (IFNULL(p_fg_incompleta, 0) = 0 OR v.nr_itens_abertos > 0)
+   ORDER BY v.cd_ordem_producao DESC LIMIT v_inicio, v_tamanho;
+END$$
+
+-- Orders of the segments built on the paint order: the header, then one row per item.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_ordem_producao_seleciona(IN p_cd_ordem_producao INT, IN p_cd_ordem_producao_item INT)
+BEGIN
+  SELECT v.* FROM vw_ordem_producao v WHERE v.cd_ordem_producao = p_cd_ordem_producao;
+  SELECT i.cd_ordem_producao_item, i.cd_produto, p.nr_codigo_produto, p.ds_produto, i.nr_quantidade, i.nr_lote, i.fg_finalizado
+    FROM tb_ordem_producao_item i LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+   WHERE i.cd_ordem_producao = p_cd_ordem_producao
+     AND (p_cd_ordem_producao_item IS NULL OR i.cd_ordem_producao_item = p_cd_ordem_producao_item)
+   ORDER BY i.cd_ordem_producao_item;
+END$$
+
+-- Paint/Autopeca order: header, items, the order's client, packaging (none kept apart).
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_ordem_producao_seleciona(IN p_cd_ordem_producao INT)
+BEGIN
+  CALL pr_segmento_terceirista_ordem_producao_seleciona(p_cd_ordem_producao, NULL);
+  SELECT pv.cd_cliente, c.ds_razao_social FROM tb_ordem_producao op
+    JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = op.cd_pedido_venda JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente
+   WHERE op.cd_ordem_producao = p_cd_ordem_producao;
+  SELECT CAST(NULL AS INT) AS cd_materia_prima, CAST(NULL AS DECIMAL(18,4)) AS nr_quantidade, CAST(NULL AS INT) AS nr_volume FROM DUAL WHERE FALSE;
+END$$
+
+-- Terceirista PCP search (PesquisarPCP): the items with their order, product and quantities.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_ordem_producao_seleciona_paginada(IN p_cd_ordem_producao INT, IN p_fg_incompleta INT,
+  IN p_nr_codigo_produto VARCHAR(50), IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100), IN p_fg_fracionado TINYINT(1),
+  IN p_cd_pedido_venda INT, IN p_cd_categoria_produto INT, IN p_nr_lote VARCHAR(50), IN p_dt_inclusao DATETIME, IN p_dt_inclusao_final DATETIME,
+  IN p_ds_produto VARCHAR(200))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT i.cd_ordem_producao_item, i.cd_ordem_producao, op.cd_pedido_venda, i.cd_produto, p.nr_codigo_produto, p.ds_produto,
+         i.nr_quantidade, i.nr_quantidade_produzida, i.nr_lote, i.fg_finalizado, op.dt_inclusao
+    FROM tb_ordem_producao_item i
+    JOIN tb_ordem_producao op ON op.cd_ordem_producao = i.cd_ordem_producao
+    LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+   WHERE op.fg_cancelado = 0
+     AND (p_cd_ordem_producao IS NULL OR i.cd_ordem_producao = p_cd_ordem_producao)
+     AND (IFNULL(p_fg_incompleta, 0) = 0 OR i.fg_finalizado <> 2)
+     AND (p_nr_codigo_produto IS NULL OR p.nr_codigo_produto = p_nr_codigo_produto)
+     AND (p_cd_pedido_venda IS NULL OR op.cd_pedido_venda = p_cd_pedido_venda)
+     AND (p_cd_categoria_produto IS NULL OR p.cd_categoria = p_cd_categoria_produto)
+     AND (p_nr_lote IS NULL OR i.nr_lote = p_nr_lote)
+     AND (p_dt_inclusao IS NULL OR op.dt_inclusao >= p_dt_inclusao)
+     AND (p_dt_inclusao_final IS NULL OR op.dt_inclusao < p_dt_inclusao_final + INTERVAL 1 DAY)
+     AND (p_ds_produto IS NULL OR p.ds_produto LIKE CONCAT('%', p_ds_produto, '%'))
+   ORDER BY i.cd_ordem_producao_item LIMIT v_inicio, v_tamanho;
+END$$
+
+-- Cancels an order (Tinta.clsOrdemProducao.Cancelar) unless one of its items is finished.
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_ordem_producao_cancela(IN p_cd_ordem_producao INT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_pode TINYINT(1) DEFAULT NOT EXISTS (SELECT 1 FROM tb_ordem_producao_item WHERE cd_ordem_producao = p_cd_ordem_producao AND fg_finalizado = 2);
+  UPDATE tb_ordem_producao SET fg_cancelado = 1, cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW()
+   WHERE cd_ordem_producao = p_cd_ordem_producao AND v_pode;
+  SELECT v_pode AND ROW_COUNT() > 0 AS fg_cancelado;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_ordem_producao_cancela(IN p_cd_ordem_producao INT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_segmento_tinta_ordem_producao_cancela(p_cd_ordem_producao, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_autopeca_ordem_producao_cancela(IN p_cd_ordem_producao INT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_segmento_tinta_ordem_producao_cancela(p_cd_ordem_producao, p_cd_usuario);
+END$$
+
+-- clsOrdemProducao.CalculaQuantidade: for each produto element, the stock (of the inventory when given), the
+-- quantity already in open production orders and what is left to produce.
+CREATE OR REPLACE PROCEDURE pr_calcula_estoque_PCP(IN p_xml LONGTEXT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/produtos/produto)');
+  CREATE OR REPLACE TEMPORARY TABLE tmp_calcula_pcp (nr_ordem INT, cd_produto INT, cd_inventario INT, cd_pedido_venda INT,
+    nr_quantidade DECIMAL(18,4), nr_quantidade_estoque DECIMAL(18,4), nr_quantidade_producao DECIMAL(18,4));
+  WHILE i <= n DO
+    INSERT INTO tmp_calcula_pcp (nr_ordem, cd_produto, cd_inventario, cd_pedido_venda, nr_quantidade) VALUES (i,
+      ExtractValue(p_xml, CONCAT('/xml/produtos/produto[', i, ']/@cd_produto')),
+      NULLIF(ExtractValue(p_xml, CONCAT('/xml/produtos/produto[', i, ']/@cd_inventario')), ''),
+      NULLIF(ExtractValue(p_xml, CONCAT('/xml/produtos/produto[', i, ']/@cd_pedido_venda')), ''),
+      ExtractValue(p_xml, CONCAT('/xml/produtos/produto[', i, ']/@nr_quantidade')));
+    SET i = i + 1;
+  END WHILE;
+  UPDATE tmp_calcula_pcp t
+     SET t.nr_quantidade_estoque = IFNULL((SELECT SUM(s.nr_quantidade_atual) FROM tb_estoque s
+                                            WHERE s.cd_produto = t.cd_produto AND (t.cd_inventario IS NULL OR s.cd_inventario = t.cd_inventario)), 0),
+         t.nr_quantidade_producao = IFNULL((SELECT SUM(oi.nr_quantidade - IFNULL(oi.nr_quantidade_produzida, 0)) FROM tb_ordem_producao_item oi
+                                            JOIN tb_ordem_producao op ON op.cd_ordem_producao = oi.cd_ordem_producao
+                                            WHERE oi.cd_produto = t.cd_produto AND op.fg_cancelado = 0 AND oi.fg_finalizado <> 2), 0);
+  SELECT t.cd_produto, p.nr_codigo_produto, p.ds_produto, t.cd_pedido_venda, t.nr_quantidade, t.nr_quantidade_estoque, t.nr_quantidade_producao,
+         CAST(GREATEST(t.nr_quantidade - t.nr_quantidade_estoque - t.nr_quantidade_producao, 0) AS DECIMAL(18,4)) AS nr_quantidade_produzir
+    FROM tmp_calcula_pcp t LEFT JOIN tb_produto p ON p.cd_produto = t.cd_produto
+   ORDER BY t.nr_ordem;
+  DROP TEMPORARY TABLE tmp_calcula_pcp;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_calcula_estoque_PCP(IN p_xml LONGTEXT)
+BEGIN
+  CALL pr_calcula_estoque_PCP(p_xml);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_calcula_estoque_PCP(IN p_xml LONGTEXT)
+BEGIN
+  CALL pr_calcula_estoque_PCP(p_xml);
+END$$
+
+-- Raw-material lines of an item, with the lots used ('lot||quantity#...').
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_materia_prima_seleciona(IN p_cd_ordem_producao_item INT)
+BEGIN
+  SELECT m.id_linha AS nr_indice, m.cd_ordem_producao_item, m.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima,
+         m.nr_quantidade, m.nr_perc_materia_prima, m.nr_lote, m.ds_lotes, m.ds_lotes_sugerido, m.ind_produto, m.ds_observacao,
+         m.correcao, m.fg_movimentacao, m.cd_inventario
+    FROM tb_ordem_producao_item_materia_prima m LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+   WHERE m.cd_ordem_producao_item = p_cd_ordem_producao_item ORDER BY m.id_linha;
+END$$
+
+CREATE OR REPLACE VIEW vw_ordem_producao_item AS
+SELECT i.*, p.nr_codigo_produto, p.ds_produto, op.dt_saida, op.cd_inventario_sugerido, pv.cd_cliente, c.ds_razao_social, pv.dt_entrega
+  FROM tb_ordem_producao_item i
+  JOIN tb_ordem_producao op ON op.cd_ordem_producao = i.cd_ordem_producao
+  LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+  LEFT JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = IFNULL(i.cd_pedido_venda, op.cd_pedido_venda)
+  LEFT JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente$$
+
+-- Paint item (Autopeca reads it too): the item, its raw materials, then operations, failures, occurrences,
+-- logbook and serial numbers (none kept here).
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_ordem_producao_item_seleciona(IN p_cd_ordem_producao_item INT)
+BEGIN
+  SELECT v.* FROM vw_ordem_producao_item v WHERE v.cd_ordem_producao_item = p_cd_ordem_producao_item;
+  CALL pr_ordem_producao_item_materia_prima_seleciona(p_cd_ordem_producao_item);
+  SELECT CAST(NULL AS INT) AS cd_ordem_producao_item, CAST(NULL AS INT) AS cd_usuario FROM DUAL WHERE FALSE;
+  SELECT CAST(NULL AS INT) AS cd_ordem_producao_item, CAST(NULL AS DATETIME) AS dt_data FROM DUAL WHERE FALSE;
+  SELECT CAST(NULL AS INT) AS cd_ordem_producao_item, CAST(NULL AS DATETIME) AS dt_data FROM DUAL WHERE FALSE;
+  SELECT CAST(NULL AS INT) AS cd_ordem_producao_item, CAST(NULL AS INT) AS cd_usuario FROM DUAL WHERE FALSE;
+  SELECT CAST(NULL AS INT) AS nr_item, CAST(NULL AS CHAR(50)) AS nr_serial_number FROM DUAL WHERE FALSE;
+END$$
+
+-- Saves a paint/Autopeca item document (Tinta.clsOrdemProducaoItem.Alterar).
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_ordem_producao_item_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_fg_modelo_envase TINYINT(1),
+  IN p_fg_fracionamento TINYINT(1), IN p_fg_finalizado_empenho INT)
+BEGIN
+  DECLARE v_cd INT;
+  CALL pr_ordem_producao_item_grava(p_xml, '/xml/dado_ordem_producao_item', NULL, p_cd_usuario, v_cd);
+END$$
+
+-- Terceirista item: the item, raw materials, volumes, procedures, quality, failures, occurrences, logbook, packing weights.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_ordem_producao_item_seleciona(IN p_cd_ordem_producao_item INT)
+BEGIN
+  SELECT v.* FROM vw_ordem_producao_item v WHERE v.cd_ordem_producao_item = p_cd_ordem_producao_item;
+  CALL pr_ordem_producao_item_materia_prima_seleciona(p_cd_ordem_producao_item);
+  SELECT v.cd_ordem_producao_item, v.nr_volume, v.cd_materia_prima, v.nr_peso, v.nr_tara, v.nr_lote, v.nr_quantidade
+    FROM tb_ordem_producao_item_volume v WHERE v.cd_ordem_producao_item = p_cd_ordem_producao_item ORDER BY v.id_linha;
+  SELECT CAST(NULL AS INT) AS cd_ordem_producao_item, CAST(NULL AS INT) AS cd_maquina, CAST(NULL AS INT) AS nr_ordem FROM DUAL WHERE FALSE;
+  SELECT CAST(NULL AS INT) AS cd_qualidade FROM DUAL WHERE FALSE;
+  SELECT CAST(NULL AS INT) AS cd_ordem_producao_item, CAST(NULL AS DATETIME) AS dt_data FROM DUAL WHERE FALSE;
+  SELECT CAST(NULL AS INT) AS cd_ordem_producao_item, CAST(NULL AS DATETIME) AS dt_data FROM DUAL WHERE FALSE;
+  SELECT CAST(NULL AS INT) AS cd_ordem_producao_item, CAST(NULL AS INT) AS cd_usuario FROM DUAL WHERE FALSE;
+  SELECT p.cd_ordem_producao_item_controle_pesagem_envase, p.cd_ordem_producao_item, p.nr_peso_embalagem1, p.nr_peso_embalagem2,
+         p.nr_peso_embalagem3, p.nr_peso_total1, p.nr_peso_total2, p.nr_peso_total3,
+         COALESCE(p.nr_peso_embalagem1, p.nr_peso_embalagem2, p.nr_peso_embalagem3) AS nr_peso_embalagem,
+         COALESCE(p.nr_peso_total1, p.nr_peso_total2, p.nr_peso_total3) AS nr_peso_total
+    FROM tb_ordem_producao_item_controle_pesagem_envase p
+   WHERE p.cd_ordem_producao_item = p_cd_ordem_producao_item ORDER BY p.cd_ordem_producao_item_controle_pesagem_envase;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_ordem_producao_item_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT,
+  IN p_fg_fracionamento TINYINT(1), IN p_fg_finalizado_empenho INT)
+BEGIN
+  DECLARE v_cd INT;
+  CALL pr_ordem_producao_item_grava(p_xml, '/xml/dado_ordem_producao_item', NULL, p_cd_usuario, v_cd);
+END$$
+
+-- Terceirista AtualizarPesagem: the new packing weights and the three weighing times of the item.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_atualiza_pesagem(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_cd_ordem_producao_item INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_pesagem_envase/dado_pesagem_envase_embalagem)');
+  DECLARE v_caminho VARCHAR(200);
+  WHILE i <= n DO
+    SET v_caminho = CONCAT('/xml/dados_pesagem_envase/dado_pesagem_envase_embalagem[', i, ']');
+    INSERT INTO tb_ordem_producao_item_controle_pesagem_envase (cd_ordem_producao_item, nr_peso_embalagem1, nr_peso_embalagem2, nr_peso_embalagem3, cd_usuario_inclusao)
+    VALUES (p_cd_ordem_producao_item, NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@nr_peso_embalagem1')), ''),
+            NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@nr_peso_embalagem2')), ''),
+            NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@nr_peso_embalagem3')), ''), p_cd_usuario);
+    SET i = i + 1;
+  END WHILE;
+  SET i = 1;
+  SET n = ExtractValue(p_xml, 'count(/xml/dados_pesagem_envase/dado_pesagem_envase_total)');
+  WHILE i <= n DO
+    SET v_caminho = CONCAT('/xml/dados_pesagem_envase/dado_pesagem_envase_total[', i, ']');
+    INSERT INTO tb_ordem_producao_item_controle_pesagem_envase (cd_ordem_producao_item, nr_peso_total1, nr_peso_total2, nr_peso_total3, cd_usuario_inclusao)
+    VALUES (p_cd_ordem_producao_item, NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@nr_peso_total1')), ''),
+            NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@nr_peso_total2')), ''),
+            NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@nr_peso_total3')), ''), p_cd_usuario);
+    SET i = i + 1;
+  END WHILE;
+  UPDATE tb_ordem_producao_item
+     SET ds_tempo1 = NULLIF(ExtractValue(p_xml, '/xml/dados_pesagem_envase/dado_pesagem_hora/@ds_tempo_1'), ''),
+         ds_tempo2 = NULLIF(ExtractValue(p_xml, '/xml/dados_pesagem_envase/dado_pesagem_hora/@ds_tempo_2'), ''),
+         ds_tempo3 = NULLIF(ExtractValue(p_xml, '/xml/dados_pesagem_envase/dado_pesagem_hora/@ds_tempo_3'), '')
+   WHERE cd_ordem_producao_item = p_cd_ordem_producao_item;
+END$$
+
+-- The lots of a product or raw material that cover a quantity, oldest validity first: 'lot<sep>validity<sep>quantity#...'.
+CREATE OR REPLACE PROCEDURE pr_estoque_lotes_sugeridos(IN p_cd_produto INT, IN p_cd_materia_prima INT, IN p_nr_quantidade DECIMAL(18,4),
+  IN p_cd_inventario INT, IN p_sep VARCHAR(2), OUT p_ds_lotes LONGTEXT)
+BEGIN
+  SELECT IFNULL(GROUP_CONCAT(CONCAT(l.nr_lote, p_sep, IFNULL(DATE_FORMAT(l.dt_validade, '%d/%m/%Y'), ''), p_sep,
+           CAST(LEAST(l.nr_quantidade, p_nr_quantidade - l.anterior) AS DECIMAL(18,4))) ORDER BY l.ordem SEPARATOR '#'), '')
+    INTO p_ds_lotes
+    FROM (SELECT s.*, IFNULL(SUM(s.nr_quantidade) OVER (ORDER BY s.ordem ROWS BETWEEN UNBOUNDED PRECEDING AND 1 PRECEDING), 0) AS anterior
+            FROM (SELECT m.nr_lote, MAX(m.dt_validade) AS dt_validade, SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade) AS nr_quantidade,
+                         ROW_NUMBER() OVER (ORDER BY MAX(m.dt_validade) IS NULL, MAX(m.dt_validade), MIN(m.cd_estoque_movimentacao)) AS ordem
+                    FROM tb_estoque_movimentacao m
+                   WHERE m.cd_produto <=> p_cd_produto AND m.cd_materia_prima <=> p_cd_materia_prima AND m.nr_lote IS NOT NULL
+                     AND (p_cd_inventario IS NULL OR m.cd_inventario = p_cd_inventario)
+                   GROUP BY m.nr_lote HAVING SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade) > 0) s) l
+   WHERE l.anterior < p_nr_quantidade;
+END$$
+
+-- Terceirista RetornaLote: the lots that cover the quantity used.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_sugestao_lotes_PCP(IN p_cd_produto INT, IN p_cd_materia_prima INT, IN p_cd_inventario INT,
+  IN p_nr_quantidade DECIMAL(18,4), IN p_cd_ordem_producao INT)
+BEGIN
+  DECLARE v_lotes LONGTEXT;
+  CALL pr_estoque_lotes_sugeridos(p_cd_produto, p_cd_materia_prima, p_nr_quantidade, p_cd_inventario, '**', v_lotes);
+  SELECT v_lotes AS ds_lote;
+END$$
+
+-- Terceirista PartilharOrdemProducaoItem: a copy of the item (with its raw materials) takes the split-off quantity
+-- and the item keeps the balance; raw-material quantities follow in proportion.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_ordem_producao_replica_PCP(IN p_cd_ordem_producao_item INT, IN p_nr_quantidade_partilhada INT,
+  IN p_nr_quantidade_saldo DECIMAL(18,4))
+BEGIN
+  DECLARE v_cd INT;
+  INSERT INTO tb_ordem_producao_item (cd_ordem_producao, cd_pedido_venda, cd_produto, nr_quantidade, dt_fabricacao, dt_validade, ds_observacao, cd_usuario_inclusao)
+  SELECT cd_ordem_producao, cd_pedido_venda, cd_produto, p_nr_quantidade_partilhada, dt_fabricacao, dt_validade, ds_observacao, cd_usuario_inclusao
+    FROM tb_ordem_producao_item WHERE cd_ordem_producao_item = p_cd_ordem_producao_item;
+  SET v_cd = LAST_INSERT_ID();
+  INSERT INTO tb_ordem_producao_item_materia_prima (cd_ordem_producao_item, cd_materia_prima, nr_quantidade, nr_perc_materia_prima, ind_produto, ds_observacao)
+  SELECT v_cd, m.cd_materia_prima, m.nr_quantidade * p_nr_quantidade_partilhada / NULLIF(i.nr_quantidade, 0), m.nr_perc_materia_prima, m.ind_produto, m.ds_observacao
+    FROM tb_ordem_producao_item_materia_prima m JOIN tb_ordem_producao_item i ON i.cd_ordem_producao_item = m.cd_ordem_producao_item
+   WHERE m.cd_ordem_producao_item = p_cd_ordem_producao_item;
+  UPDATE tb_ordem_producao_item_materia_prima m JOIN tb_ordem_producao_item i ON i.cd_ordem_producao_item = m.cd_ordem_producao_item
+     SET m.nr_quantidade = m.nr_quantidade * p_nr_quantidade_saldo / NULLIF(i.nr_quantidade, 0)
+   WHERE m.cd_ordem_producao_item = p_cd_ordem_producao_item;
+  UPDATE tb_ordem_producao_item SET nr_quantidade = p_nr_quantidade_saldo WHERE cd_ordem_producao_item = p_cd_ordem_producao_item;
+  SELECT v_cd AS cd_ordem_producao_item;
+END$$
+
+-- Base item (clsOrdemProducaoItem.Carregar): the items, (unused), their ingredients, their volumes.
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_seleciona(IN p_cd_ordem_producao INT, IN p_cd_pedido_venda INT, IN p_cd_produto INT,
+  IN p_cd_ordem_producao_item INT)
+BEGIN
+  CREATE OR REPLACE TEMPORARY TABLE tmp_op_item AS
+  SELECT v.cd_ordem_producao_item FROM vw_ordem_producao_item v
+   WHERE (p_cd_ordem_producao IS NULL OR v.cd_ordem_producao = p_cd_ordem_producao)
+     AND (p_cd_pedido_venda IS NULL OR v.cd_pedido_venda = p_cd_pedido_venda)
+     AND (p_cd_produto IS NULL OR v.cd_produto = p_cd_produto)
+     AND (p_cd_ordem_producao_item IS NULL OR v.cd_ordem_producao_item = p_cd_ordem_producao_item);
+  SELECT v.*, CAST(NULL AS INT) AS fg_laudo, mp.nr_codigo_materia_prima, mp.ds_materia_prima
+    FROM vw_ordem_producao_item v JOIN tmp_op_item t ON t.cd_ordem_producao_item = v.cd_ordem_producao_item
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = v.cd_materia_prima ORDER BY v.cd_ordem_producao_item;
+  SELECT NULL AS nada FROM DUAL WHERE FALSE;
+  SELECT m.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima, m.nr_quantidade, m.nr_perc_materia_prima,
+         IFNULL(m.nr_lote, '') AS nr_lote, '0' AS fg_pesado, CAST(NULL AS INT) AS cd_formulacao
+    FROM tb_ordem_producao_item_materia_prima m JOIN tmp_op_item t ON t.cd_ordem_producao_item = m.cd_ordem_producao_item
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima ORDER BY m.id_linha;
+  SELECT CONCAT('Volume ', v.nr_volume) AS nr_volume, v.cd_materia_prima, v.nr_peso, v.nr_tara, v.nr_lote, v.nr_quantidade
+    FROM tb_ordem_producao_item_volume v JOIN tmp_op_item t ON t.cd_ordem_producao_item = v.cd_ordem_producao_item ORDER BY v.id_linha;
+  DROP TEMPORARY TABLE tmp_op_item;
+END$$
+
+-- Base item insert (clsOrdemProducaoItem.Inserir): the document holds the item with its order code.
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT;
+  CALL pr_ordem_producao_item_grava(p_xml, '/descendant::dado_ordem_producao_item[1]',
+    NULLIF(ExtractValue(p_xml, '/descendant::dado_ordem_producao_item[1]/@cd_ordem_producao'), ''), p_cd_usuario, v_cd);
+END$$
+
+-- RetornaEtiqueta: the label data of one volume of an item.
+CREATE OR REPLACE PROCEDURE pr_relatorio_produto_etiqueta(IN p_cd_ordem_producao_item INT, IN p_nr_volume INT)
+BEGIN
+  SELECT v.cd_ordem_producao_item, v.cd_ordem_producao, v.nr_codigo_produto, v.ds_produto, v.nr_lote, v.dt_fabricacao, v.dt_validade,
+         v.nr_quantidade, p_nr_volume AS nr_volume, v.nr_quantidade_bombonas AS nr_volumes
+    FROM vw_ordem_producao_item v WHERE v.cd_ordem_producao_item = p_cd_ordem_producao_item;
+END$$
+
+-- ===================================================================== heat-treatment service orders (PRD6)
+
+-- TratamentoTermico.clsOrdemServico.Inserir: the order and its item in one row; the code shown is the year and number.
+CREATE OR REPLACE PROCEDURE pr_segmento_tratamentotermico_ordem_producao_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT;
+  INSERT INTO tb_ordem_producao_tratamento_termico (cd_usuario_inclusao) VALUES (p_cd_usuario);
+  SET v_cd = LAST_INSERT_ID();
+  CALL pr_xml_linha_grava(p_xml, '/xml/dado_ordem_producao', 'tb_ordem_producao_tratamento_termico', 'cd_ordem_producao', v_cd);
+  CALL pr_xml_linha_grava(p_xml, '/xml/dado_ordem_producao/dado_ordem_producao_item', 'tb_ordem_producao_tratamento_termico', 'cd_ordem_producao', v_cd);
+  UPDATE tb_ordem_producao_tratamento_termico SET nr_codigo_ordem_producao = CONCAT(YEAR(dt_inclusao), '/', LPAD(v_cd, 5, '0'))
+   WHERE cd_ordem_producao = v_cd;
+  SELECT cd_ordem_producao, nr_codigo_ordem_producao FROM tb_ordem_producao_tratamento_termico WHERE cd_ordem_producao = v_cd;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tratamentotermico_ordem_producao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT ExtractValue(p_xml, '/xml/dado_ordem_producao/@cd_ordem_producao');
+  CALL pr_xml_linha_grava(p_xml, '/xml/dado_ordem_producao', 'tb_ordem_producao_tratamento_termico', 'cd_ordem_producao', v_cd);
+  CALL pr_xml_linha_grava(p_xml, '/xml/dado_ordem_producao/dado_ordem_producao_item', 'tb_ordem_producao_tratamento_termico', 'cd_ordem_producao', v_cd);
+END$$
+
+CREATE OR REPLACE VIEW vw_ordem_producao_tratamento_termico AS
+SELECT t.*, t.cd_ordem_producao AS cd_ordem_producao_item, p.nr_codigo_produto, p.ds_produto, c.ds_razao_social, e.ds_embalagem, pe.ds_nome
+  FROM tb_ordem_producao_tratamento_termico t
+  LEFT JOIN tb_produto p ON p.cd_produto = t.cd_produto
+  LEFT JOIN tb_cliente c ON c.cd_cliente = t.cd_cliente
+  LEFT JOIN tb_embalagem e ON e.cd_embalagem = t.cd_embalagem
+  LEFT JOIN tb_usuario u ON u.cd_usuario = t.cd_usuario_inclusao
+  LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = u.cd_pessoa$$
+
+-- Carregar: the order, then its shipments (the movements of its product for the client's invoice).
+CREATE OR REPLACE PROCEDURE pr_segmento_tratamentotermico_ordem_producao_seleciona(IN p_cd_ordem_producao INT)
+BEGIN
+  SELECT v.* FROM vw_ordem_producao_tratamento_termico v WHERE v.cd_ordem_producao = p_cd_ordem_producao;
+  SELECT m.cd_estoque_movimentacao, m.dt_movimentacao, m.nr_quantidade, m.ds_NF
+    FROM tb_estoque_movimentacao m WHERE m.cd_ordem_servico = p_cd_ordem_producao AND m.ind_movimentacao = 1;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tratamentotermico_ordem_producao_item_seleciona(IN p_cd_ordem_producao_item INT)
+BEGIN
+  SELECT v.* FROM vw_ordem_producao_tratamento_termico v WHERE v.cd_ordem_producao_item = p_cd_ordem_producao_item;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tratamentotermico_ordem_producao_seleciona_paginada(IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_fg_incompleta INT, IN p_nr_codigo_ordem_producao VARCHAR(20), IN p_cd_produto INT, IN p_nr_nf_cliente INT, IN p_nr_nf_faturamento INT,
+  IN p_nr_tamanho_pagina INT, IN p_nr_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT v.* FROM vw_ordem_producao_tratamento_termico v
+   WHERE v.ind_status = 0
+     AND (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente)
+     AND (p_nr_codigo_ordem_producao IS NULL OR v.nr_codigo_ordem_producao = p_nr_codigo_ordem_producao)
+     AND (p_cd_produto IS NULL OR v.cd_produto = p_cd_produto)
+     AND (p_nr_nf_cliente IS NULL OR v.nr_nf_cliente = p_nr_nf_cliente)
+     AND (IFNULL(p_fg_incompleta, 0) = 0 OR IFNULL(v.nr_quantidade_produzida, 0) < v.nr_quantidade)
+   ORDER BY v.cd_ordem_producao DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM vw_ordem_producao_tratamento_termico v
+   WHERE v.ind_status = 0 AND (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente)
+     AND (p_nr_codigo_ordem_producao IS NULL OR v.nr_codigo_ordem_producao = p_nr_codigo_ordem_producao);
+END$$
+
+-- Cancela: ind_status 1 when cancelled, 0 when the order was not found or already cancelled.
+CREATE OR REPLACE PROCEDURE pr_segmento_tratamentotermico_ordem_producao_cancela(IN p_nr_codigo_ordem_producao VARCHAR(20))
+BEGIN
+  DECLARE v_status INT;
+  UPDATE tb_ordem_producao_tratamento_termico SET ind_status = 1 WHERE nr_codigo_ordem_producao = p_nr_codigo_ordem_producao AND ind_status = 0;
+  SET v_status = ROW_COUNT();
+  SELECT v_status AS ind_status;
+END$$
+
+-- ===================================================================== MRP (PRD6)
+
+CREATE OR REPLACE PROCEDURE pr_mrp2_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, OUT p_cd_mrp INT)
+BEGIN
+  SET p_cd_mrp = NULLIF(ExtractValue(p_xml, '/xml/dados_mrp/dado_mrp/@cd_mrp'), '');
+  IF p_cd_mrp IS NULL THEN
+    INSERT INTO tb_mrp (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET p_cd_mrp = LAST_INSERT_ID();
+  ELSE
+    UPDATE tb_mrp SET cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW() WHERE cd_mrp = p_cd_mrp;
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_mrp/dado_mrp', 'tb_mrp', 'cd_mrp', p_cd_mrp);
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_mrp/dado_mrp/dado_mrp_produto', 'tb_mrp_produto', 'cd_mrp', p_cd_mrp);
+END$$
+
+-- clsMRP2.Inserir/Alterar: saves the MRP and its products; p_fg_concluir closes it.
+CREATE OR REPLACE PROCEDURE pr_mrp2_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_fg_considera_estoque TINYINT(1), IN p_fg_considera_requisicao TINYINT(1),
+  IN p_fg_concluir TINYINT(1), IN p_fg_estoque_atual TINYINT(1), IN p_fg_reservado_op TINYINT(1), IN p_fg_reservado_mrp TINYINT(1),
+  IN p_fg_itens_requisicao_compra TINYINT(1), IN p_fg_itens_pedido_compra TINYINT(1), IN p_fg_itens_cq TINYINT(1))
+BEGIN
+  DECLARE v_cd INT;
+  CALL pr_mrp2_grava(p_xml, p_cd_usuario, v_cd);
+  UPDATE tb_mrp SET ind_status_mrp = IFNULL(p_fg_concluir, 0) WHERE cd_mrp = v_cd;
+  SELECT v_cd AS cd_mrp;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_mrp2_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_fg_considera_estoque TINYINT(1), IN p_fg_considera_requisicao TINYINT(1),
+  IN p_fg_concluir TINYINT(1), IN p_fg_estoque_atual TINYINT(1), IN p_fg_reservado_op TINYINT(1), IN p_fg_reservado_mrp TINYINT(1),
+  IN p_fg_itens_requisicao_compra TINYINT(1), IN p_fg_itens_pedido_compra TINYINT(1), IN p_fg_itens_cq TINYINT(1))
+BEGIN
+  CALL pr_mrp2_inclui(p_xml, p_cd_usuario, p_fg_considera_estoque, p_fg_considera_requisicao, p_fg_concluir, p_fg_estoque_atual,
+    p_fg_reservado_op, p_fg_reservado_mrp, p_fg_itens_requisicao_compra, p_fg_itens_pedido_compra, p_fg_itens_cq);
+END$$
+
+-- clsMRP2.Carregar / Pesquisar(cd, ...): the MRP, then its products.
+CREATE OR REPLACE PROCEDURE pr_mrp2_seleciona(IN p_cd_mrp INT, IN p_ds_materia_prima VARCHAR(200), IN p_cd_pedido_venda INT, IN p_cd_empresa INT)
+BEGIN
+  SELECT m.* FROM tb_mrp m WHERE m.cd_mrp = p_cd_mrp;
+  SELECT mp.*, p.nr_codigo_produto, p.ds_produto FROM tb_mrp_produto mp LEFT JOIN tb_produto p ON p.cd_produto = mp.cd_produto
+   WHERE mp.cd_mrp = p_cd_mrp AND (p_cd_pedido_venda IS NULL OR p_cd_pedido_venda = 0 OR mp.cd_pedido_venda = p_cd_pedido_venda)
+   ORDER BY mp.id_linha;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_mrp2_seleciona_paginada(IN p_cd_mrp INT, IN p_ds_mrp VARCHAR(200), IN p_dt_inicial DATETIME, IN p_dt_final DATETIME,
+  IN p_ind_tipo_mrp INT, IN p_ind_status INT, IN p_cd_produto INT, IN p_cd_materia_prima INT, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT)
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT m.* FROM tb_mrp m
+   WHERE (p_cd_mrp IS NULL OR m.cd_mrp = p_cd_mrp)
+     AND (p_ds_mrp IS NULL OR m.ds_mrp LIKE CONCAT('%', p_ds_mrp, '%'))
+     AND (p_dt_inicial IS NULL OR m.dt_inclusao >= p_dt_inicial)
+     AND (p_dt_final IS NULL OR m.dt_inclusao < p_dt_final + INTERVAL 1 DAY)
+     AND (p_ind_tipo_mrp IS NULL OR m.ind_tipo_mrp = p_ind_tipo_mrp)
+     AND (p_ind_status IS NULL OR m.ind_status_mrp = p_ind_status)
+     AND (p_cd_produto IS NULL OR EXISTS (SELECT 1 FROM tb_mrp_produto mp WHERE mp.cd_mrp = m.cd_mrp AND mp.cd_produto = p_cd_produto))
+   ORDER BY m.cd_mrp DESC LIMIT v_inicio, v_tamanho;
+END$$
+
+-- clsMRP2.Calcula: for each product of the document, the requested quantity, the net stock (when the current stock
+-- counts), what open production orders already make (when they count) and what is left to produce.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_calcula_mrp(IN p_xml LONGTEXT, IN p_cd_mrp INT, IN p_ind_tipo INT, IN p_fg_estoque_atual TINYINT(1),
+  IN p_fg_reservado_op TINYINT(1), IN p_fg_reservado_mrp TINYINT(1), IN p_fg_itens_requisicao_compra TINYINT(1), IN p_fg_itens_pedido_compra TINYINT(1),
+  IN p_fg_itens_cq TINYINT(1))
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_mrp/dado_mrp/dado_mrp_produto)');
+  CREATE OR REPLACE TEMPORARY TABLE tmp_calcula_mrp (nr_ordem INT, cd_produto INT, nr_quantidade_solicitada DECIMAL(18,4),
+    nr_quantidade_estoque_liquido DECIMAL(18,4), nr_quantidade_producao DECIMAL(18,4));
+  WHILE i <= n DO
+    INSERT INTO tmp_calcula_mrp (nr_ordem, cd_produto, nr_quantidade_solicitada) VALUES (i,
+      ExtractValue(p_xml, CONCAT('/xml/dados_mrp/dado_mrp/dado_mrp_produto[', i, ']/@cd_produto')),
+      ExtractValue(p_xml, CONCAT('/xml/dados_mrp/dado_mrp/dado_mrp_produto[', i, ']/@nr_quantidade_solicitada')));
+    SET i = i + 1;
+  END WHILE;
+  UPDATE tmp_calcula_mrp t
+     SET t.nr_quantidade_estoque_liquido = IF(IFNULL(p_fg_estoque_atual, 0), IFNULL((SELECT SUM(s.nr_quantidade_atual) FROM tb_estoque s WHERE s.cd_produto = t.cd_produto), 0), 0),
+         t.nr_quantidade_producao = IF(IFNULL(p_fg_reservado_op, 0), IFNULL((SELECT SUM(oi.nr_quantidade - IFNULL(oi.nr_quantidade_produzida, 0))
+                                          FROM tb_ordem_producao_item oi JOIN tb_ordem_producao op ON op.cd_ordem_producao = oi.cd_ordem_producao
+                                         WHERE oi.cd_produto = t.cd_produto AND op.fg_cancelado = 0 AND oi.fg_finalizado <> 2), 0), 0);
+  SELECT t.cd_produto, p.nr_codigo_produto, p.ds_produto, t.nr_quantidade_solicitada, t.nr_quantidade_estoque_liquido, t.nr_quantidade_producao,
+         CAST(GREATEST(t.nr_quantidade_solicitada - t.nr_quantidade_estoque_liquido - t.nr_quantidade_producao, 0) AS DECIMAL(18,4)) AS nr_quantidade_produzir
+    FROM tmp_calcula_mrp t LEFT JOIN tb_produto p ON p.cd_produto = t.cd_produto ORDER BY t.nr_ordem;
+  DROP TEMPORARY TABLE tmp_calcula_mrp;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_mrp2_exclui(IN p_cd_mrp INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_mrp_produto WHERE cd_mrp = p_cd_mrp;
+  DELETE FROM tb_mrp WHERE cd_mrp = p_cd_mrp;
+END$$
+
+-- ===================================================================== quality control (PRD8)
+-- Procedures called with SqlParameter arrays take the parameters' own names.
+
+-- clsEstoqueQualidade.Inserir: the analysis indicators of the movement and its analysis values.
+CREATE OR REPLACE PROCEDURE pr_estoque_movimentacao_qualidade_inclui(IN xml_dados_estoque_movimentacao_qualidade LONGTEXT, IN cd_usuario_inclusao INT)
+BEGIN
+  DECLARE v_xml LONGTEXT DEFAULT xml_dados_estoque_movimentacao_qualidade;
+  DECLARE v_cd INT DEFAULT ExtractValue(v_xml, '/xml/dados_estoque_movimentacao_qualidade/dado_estoque_movimentacao_qualidade/@cd_estoque_movimentacao');
+  INSERT INTO tb_estoque_movimentacao_qualidade (cd_estoque_movimentacao, cd_usuario_inclusao) VALUES (v_cd, cd_usuario_inclusao);
+  CALL pr_xml_linha_grava(v_xml, '/xml/dados_estoque_movimentacao_qualidade/dado_estoque_movimentacao_qualidade',
+    'tb_estoque_movimentacao_qualidade', 'cd_estoque_movimentacao_qualidade', LAST_INSERT_ID());
+  CALL pr_xml_linha_grava(v_xml, '/xml/dados_estoque_movimentacao/dado_estoque_movimentacao', 'tb_estoque_movimentacao',
+    'cd_estoque_movimentacao', v_cd);
+  UPDATE tb_estoque_movimentacao SET ind_movimentacao_quantidade_liberada_qualidade = 1 WHERE cd_estoque_movimentacao = v_cd;
+END$$
+
+-- pr_segmento_terceirista_estoque_movimentacao_somente_qualidade_inclui
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_estoque_movimentacao_somente_qu_8dacbc4c(IN xml_dados_estoque_movimentacao_qualidade LONGTEXT,
+  IN cd_usuario_inclusao INT)
+BEGIN
+  DECLARE v_xml LONGTEXT DEFAULT xml_dados_estoque_movimentacao_qualidade;
+  INSERT INTO tb_estoque_movimentacao_qualidade (cd_estoque_movimentacao, cd_usuario_inclusao)
+  VALUES (ExtractValue(v_xml, '/xml/dados_estoque_movimentacao_qualidade/dado_estoque_movimentacao_qualidade/@cd_estoque_movimentacao'), cd_usuario_inclusao);
+  CALL pr_xml_linha_grava(v_xml, '/xml/dados_estoque_movimentacao_qualidade/dado_estoque_movimentacao_qualidade',
+    'tb_estoque_movimentacao_qualidade', 'cd_estoque_movimentacao_qualidade', LAST_INSERT_ID());
+END$$
+
+-- clsEstoqueQualidade.Carregar: the latest analysis, the movement's analysis values, what kind of item it is.
+CREATE OR REPLACE PROCEDURE pr_estoque_movimentacao_qualidade_seleciona(IN cd_estoque_movimentacao INT)
+BEGIN
+  DECLARE v_primeiro TINYINT(1);
+  SELECT q.* FROM tb_estoque_movimentacao_qualidade q WHERE q.cd_estoque_movimentacao = cd_estoque_movimentacao
+   ORDER BY q.cd_estoque_movimentacao_qualidade DESC LIMIT 1;
+  SELECT m.cd_estoque_movimentacao, m.ds_quantidade_retida, m.nr_analise_densidade_maxima, m.nr_analise_densidade_minima,
+         m.nr_analise_densidade_resultado, m.nr_analise_refracao_minima, m.nr_analise_refracao_maxima, m.nr_analise_refracao_resultado,
+         m.ds_analise_ctrl_olfativo_resultado, m.cd_cores, m.fg_laudo, m.nr_lote, m.dt_fabricacao, m.dt_validade
+    FROM tb_estoque_movimentacao m WHERE m.cd_estoque_movimentacao = cd_estoque_movimentacao;
+  SELECT NOT EXISTS (SELECT 1 FROM tb_estoque_movimentacao a WHERE a.cd_produto <=> m.cd_produto AND a.cd_materia_prima <=> m.cd_materia_prima
+                        AND a.cd_estoque_movimentacao < m.cd_estoque_movimentacao)
+    INTO v_primeiro FROM tb_estoque_movimentacao m WHERE m.cd_estoque_movimentacao = cd_estoque_movimentacao;
+  SELECT IF(m.cd_materia_prima IS NOT NULL, 1, IF(m.cd_ingrediente IS NOT NULL, 2, 0)) AS ind_tipo_produto, v_primeiro AS fg_primeiro_produto
+    FROM tb_estoque_movimentacao m WHERE m.cd_estoque_movimentacao = cd_estoque_movimentacao;
+END$$
+
+-- Paged list of movements to analyse (by product or raw-material code, entry type, lot, analysed or not).
+CREATE OR REPLACE PROCEDURE pr_estoque_movimentacao_qualidade_seleciona_paginada(IN p_nr_codigo VARCHAR(50), IN p_ind_tipo_entrada INT, IN p_nr_lote VARCHAR(50),
+  IN p_fg_aferido TINYINT(1), IN p_cd_pedido INT, IN p_cd_ordem_producao INT, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT m.cd_estoque_movimentacao, m.dt_movimentacao, m.cd_produto, m.cd_materia_prima, COALESCE(p.nr_codigo_produto, mp.nr_codigo_materia_prima) AS nr_codigo,
+         COALESCE(p.ds_produto, mp.ds_materia_prima) AS ds_descricao, m.nr_lote, m.nr_quantidade, m.ind_movimentacao_quantidade_liberada_qualidade
+    FROM tb_estoque_movimentacao m
+    LEFT JOIN tb_produto p ON p.cd_produto = m.cd_produto
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+   WHERE m.ind_movimentacao = 0
+     AND (p_nr_codigo IS NULL OR p.nr_codigo_produto = p_nr_codigo OR mp.nr_codigo_materia_prima = p_nr_codigo)
+     AND (p_ind_tipo_entrada IS NULL OR (p_ind_tipo_entrada = 1) = (m.cd_materia_prima IS NOT NULL))
+     AND (p_nr_lote IS NULL OR m.nr_lote = p_nr_lote)
+     AND (p_fg_aferido IS NULL OR p_fg_aferido = EXISTS (SELECT 1 FROM tb_estoque_movimentacao_qualidade q WHERE q.cd_estoque_movimentacao = m.cd_estoque_movimentacao))
+     AND (p_cd_pedido IS NULL OR m.cd_pedido_compra = p_cd_pedido OR m.cd_pedido_venda = p_cd_pedido)
+     AND (p_cd_ordem_producao IS NULL OR m.cd_ordem_producao = p_cd_ordem_producao)
+   ORDER BY m.cd_estoque_movimentacao DESC LIMIT v_inicio, v_tamanho;
+END$$
+
+-- Quality table (clsTabelaQualidade).
+CREATE OR REPLACE PROCEDURE pr_qualidade_seleciona(IN p_cd_qualidade INT, IN p_ds_caracteristica VARCHAR(200), IN p_ds_metodo VARCHAR(200),
+  IN p_ds_referencia_farmacopeia VARCHAR(200))
+BEGIN
+  SELECT q.* FROM tb_qualidade q
+   WHERE q.fg_excluido = 0 AND (p_cd_qualidade IS NULL OR q.cd_qualidade = p_cd_qualidade)
+     AND (p_ds_caracteristica IS NULL OR q.ds_caracteristica LIKE CONCAT('%', p_ds_caracteristica, '%'))
+     AND (p_ds_metodo IS NULL OR q.ds_metodo LIKE CONCAT('%', p_ds_metodo, '%'))
+     AND (p_ds_referencia_farmacopeia IS NULL OR q.ds_referencia_farmacopeia = p_ds_referencia_farmacopeia)
+   ORDER BY q.ds_caracteristica;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_qualidade_inclui(IN p_ds_caracteristica VARCHAR(200), IN p_ds_metodo VARCHAR(200), IN p_ds_especificacao VARCHAR(200),
+  IN p_ds_unidade VARCHAR(50), IN p_ds_descricao_metodo VARCHAR(1000), IN p_ds_arquivo VARCHAR(200), IN p_ds_arquivo_identificador VARCHAR(200),
+  IN p_cd_usuario INT, IN p_fg_tipo_analise INT, IN p_ds_referencia_farmacopeia VARCHAR(200))
+BEGIN
+  INSERT INTO tb_qualidade (ds_caracteristica, ds_metodo, ds_especificacao, ds_unidade, ds_descricao_metodo, ds_arquivo, ds_arquivo_identificador,
+    cd_usuario_inclusao, fg_tipo_analise, ds_referencia_farmacopeia)
+  VALUES (p_ds_caracteristica, p_ds_metodo, p_ds_especificacao, p_ds_unidade, p_ds_descricao_metodo, p_ds_arquivo, p_ds_arquivo_identificador,
+    p_cd_usuario, p_fg_tipo_analise, p_ds_referencia_farmacopeia);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_qualidade_altera(IN p_cd_qualidade INT, IN p_ds_caracteristica VARCHAR(200), IN p_ds_metodo VARCHAR(200),
+  IN p_ds_especificacao VARCHAR(200), IN p_ds_unidade VARCHAR(50), IN p_ds_descricao_metodo VARCHAR(1000), IN p_ds_arquivo VARCHAR(200),
+  IN p_ds_arquivo_identificador VARCHAR(200), IN p_cd_usuario INT, IN p_fg_tipo_analise INT, IN p_ds_referencia_farmacopeia VARCHAR(200))
+BEGIN
+  UPDATE tb_qualidade SET ds_caracteristica = p_ds_caracteristica, ds_metodo = p_ds_metodo, ds_especificacao = p_ds_especificacao,
+         ds_unidade = p_ds_unidade, ds_descricao_metodo = p_ds_descricao_metodo, ds_arquivo = p_ds_arquivo,
+         ds_arquivo_identificador = p_ds_arquivo_identificador, fg_tipo_analise = p_fg_tipo_analise,
+         ds_referencia_farmacopeia = p_ds_referencia_farmacopeia
+   WHERE cd_qualidade = p_cd_qualidade;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_qualidade_exclui(IN p_cd_qualidade INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_qualidade SET fg_excluido = 1 WHERE cd_qualidade = p_cd_qualidade;
+END$$
+
+-- Analytical methods (clsMetodoAnalitico).
+CREATE OR REPLACE PROCEDURE pr_metodo_analitico_inclui(IN p_nr_codigo_metodo_analitico VARCHAR(20), IN p_ds_metodo_analitico VARCHAR(1000),
+  IN p_ds_titulo VARCHAR(1000), IN p_ds_fonte VARCHAR(1000), IN p_fg_ativo TINYINT(1), IN p_ds_materiais TEXT, IN p_ds_reagentes TEXT,
+  IN p_ds_procedimentos TEXT, IN p_ds_anvisa TEXT, IN p_cd_usuario INT)
+BEGIN
+  INSERT INTO tb_metodo_analitico (nr_codigo_metodo_analitico, ds_metodo_analitico, ds_titulo, ds_fonte, fg_ativo, ds_materiais, ds_reagentes,
+    ds_procedimentos, ds_anvisa, cd_usuario_inclusao)
+  VALUES (p_nr_codigo_metodo_analitico, p_ds_metodo_analitico, p_ds_titulo, p_ds_fonte, IFNULL(p_fg_ativo, 0), p_ds_materiais, p_ds_reagentes,
+    p_ds_procedimentos, p_ds_anvisa, p_cd_usuario);
+  SELECT LAST_INSERT_ID() AS cd_metodo_analitico;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_metodo_analitico_altera(IN cd_metodo_analitico INT, IN nr_codigo_metodo_analitico VARCHAR(20),
+  IN ds_metodo_analitico VARCHAR(1000), IN ds_titulo VARCHAR(1000), IN ds_fonte VARCHAR(1000), IN fg_ativo TINYINT(1), IN ds_materiais TEXT,
+  IN ds_reagentes TEXT, IN ds_procedimentos TEXT, IN ds_anvisa TEXT, IN cd_usuario_alteracao INT)
+BEGIN
+  UPDATE tb_metodo_analitico m SET m.nr_codigo_metodo_analitico = nr_codigo_metodo_analitico, m.ds_metodo_analitico = ds_metodo_analitico,
+         m.ds_titulo = ds_titulo, m.ds_fonte = ds_fonte, m.fg_ativo = IFNULL(fg_ativo, 0), m.ds_materiais = ds_materiais,
+         m.ds_reagentes = ds_reagentes, m.ds_procedimentos = ds_procedimentos, m.ds_anvisa = ds_anvisa,
+         m.cd_usuario_alteracao = cd_usuario_alteracao, m.dt_alteracao = NOW()
+   WHERE m.cd_metodo_analitico = cd_metodo_analitico;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_metodo_analitico_exclui(IN cd_metodo_analitico INT, IN cd_usuario_alteracao INT)
+BEGIN
+  UPDATE tb_metodo_analitico m SET m.fg_excluido = 1, m.cd_usuario_alteracao = cd_usuario_alteracao, m.dt_alteracao = NOW()
+   WHERE m.cd_metodo_analitico = cd_metodo_analitico;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_metodo_analitico_seleciona(IN cd_metodo_analitico INT, IN nr_codigo_metodo_analitico VARCHAR(300))
+BEGIN
+  SELECT m.* FROM tb_metodo_analitico m
+   WHERE m.fg_excluido = 0 AND (cd_metodo_analitico IS NULL OR m.cd_metodo_analitico = cd_metodo_analitico)
+     AND (nr_codigo_metodo_analitico IS NULL OR m.nr_codigo_metodo_analitico = nr_codigo_metodo_analitico);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_metodo_analitico_seleciona_paginada(IN nr_codigo_metodo_analitico VARCHAR(20), IN ds_metodo_analitico VARCHAR(1000),
+  IN ds_titulo VARCHAR(1000), IN PAGE INT, IN PAGECOUNT INT, IN SORTEXPRESSION VARCHAR(300))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(PAGECOUNT, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(PAGE, 1), 1) - 1) * v_tamanho;
+  SELECT m.* FROM tb_metodo_analitico m
+   WHERE m.fg_excluido = 0
+     AND (nr_codigo_metodo_analitico IS NULL OR m.nr_codigo_metodo_analitico = nr_codigo_metodo_analitico)
+     AND (ds_metodo_analitico IS NULL OR m.ds_metodo_analitico LIKE CONCAT('%', ds_metodo_analitico, '%'))
+     AND (ds_titulo IS NULL OR m.ds_titulo LIKE CONCAT('%', ds_titulo, '%'))
+   ORDER BY m.ds_metodo_analitico LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tb_metodo_analitico m
+   WHERE m.fg_excluido = 0 AND (nr_codigo_metodo_analitico IS NULL OR m.nr_codigo_metodo_analitico = nr_codigo_metodo_analitico)
+     AND (ds_metodo_analitico IS NULL OR m.ds_metodo_analitico LIKE CONCAT('%', ds_metodo_analitico, '%'))
+     AND (ds_titulo IS NULL OR m.ds_titulo LIKE CONCAT('%', ds_titulo, '%'));
+END$$
+
+-- Technical specs and sub-specs (clsEspecificacaoTecnica, clsSubEspecificacaoTecnica).
+CREATE OR REPLACE PROCEDURE pr_especificacao_tecnica_seleciona(IN p_cd_especificacao_tecnica INT, IN p_ds_especificacao_tecnica VARCHAR(200),
+  IN p_ds_valor_padrao VARCHAR(200))
+BEGIN
+  SELECT e.* FROM tb_especificacao_tecnica e
+   WHERE e.fg_excluido = 0 AND (p_cd_especificacao_tecnica IS NULL OR e.cd_especificacao_tecnica = p_cd_especificacao_tecnica)
+     AND (p_ds_especificacao_tecnica IS NULL OR e.ds_especificacao_tecnica LIKE CONCAT('%', p_ds_especificacao_tecnica, '%'))
+     AND (p_ds_valor_padrao IS NULL OR e.ds_valor_padrao = p_ds_valor_padrao)
+   ORDER BY e.nr_ordem, e.ds_especificacao_tecnica;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_especificacao_tecnica_inclui(IN p_ds_especificacao_tecnica VARCHAR(200), IN p_ds_valor_padrao VARCHAR(200),
+  IN p_cd_usuario INT, IN p_nr_ordem INT)
+BEGIN
+  INSERT INTO tb_especificacao_tecnica (ds_especificacao_tecnica, ds_valor_padrao, cd_usuario_inclusao, nr_ordem)
+  VALUES (p_ds_especificacao_tecnica, p_ds_valor_padrao, p_cd_usuario, p_nr_ordem);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_especificacao_tecnica_altera(IN p_cd_especificacao_tecnica INT, IN p_ds_especificacao_tecnica VARCHAR(200),
+  IN p_ds_valor_padrao VARCHAR(200), IN p_cd_usuario INT, IN p_nr_ordem INT)
+BEGIN
+  UPDATE tb_especificacao_tecnica SET ds_especificacao_tecnica = p_ds_especificacao_tecnica, ds_valor_padrao = p_ds_valor_padrao, nr_ordem = p_nr_ordem
+   WHERE cd_especificacao_tecnica = p_cd_especificacao_tecnica;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_especificacao_tecnica_exclui(IN p_cd_especificacao_tecnica INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_especificacao_tecnica SET fg_excluido = 1 WHERE cd_especificacao_tecnica = p_cd_especificacao_tecnica;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_sub_especificacao_tecnica_seleciona(IN p_cd_sub_especificacao_tecnica INT, IN p_cd_especificacao_tecnica INT,
+  IN p_ds_sub_especificacao_tecnica VARCHAR(200), IN p_ds_sub_valor_padrao VARCHAR(200))
+BEGIN
+  SELECT s.*, e.ds_especificacao_tecnica FROM tb_sub_especificacao_tecnica s
+    LEFT JOIN tb_especificacao_tecnica e ON e.cd_especificacao_tecnica = s.cd_especificacao_tecnica
+   WHERE s.fg_excluido = 0 AND (p_cd_sub_especificacao_tecnica IS NULL OR s.cd_sub_especificacao_tecnica = p_cd_sub_especificacao_tecnica)
+     AND (p_cd_especificacao_tecnica IS NULL OR s.cd_especificacao_tecnica = p_cd_especificacao_tecnica)
+     AND (p_ds_sub_especificacao_tecnica IS NULL OR s.ds_sub_especificacao_tecnica LIKE CONCAT('%', p_ds_sub_especificacao_tecnica, '%'))
+     AND (p_ds_sub_valor_padrao IS NULL OR s.ds_sub_valor_padrao = p_ds_sub_valor_padrao)
+   ORDER BY s.ds_sub_especificacao_tecnica;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_sub_especificacao_tecnica_seleciona_paginada(IN p_ds_sub_especificacao_tecnica VARCHAR(200),
+  IN p_ds_sub_valor_padrao VARCHAR(200), IN p_cd_especificacao_tecnica INT, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT s.*, e.ds_especificacao_tecnica FROM tb_sub_especificacao_tecnica s
+    LEFT JOIN tb_especificacao_tecnica e ON e.cd_especificacao_tecnica = s.cd_especificacao_tecnica
+   WHERE s.fg_excluido = 0 AND (p_cd_especificacao_tecnica IS NULL OR s.cd_especificacao_tecnica = p_cd_especificacao_tecnica)
+     AND (p_ds_sub_especificacao_tecnica IS NULL OR s.ds_sub_especificacao_tecnica LIKE CONCAT('%', p_ds_sub_especificacao_tecnica, '%'))
+     AND (p_ds_sub_valor_padrao IS NULL OR s.ds_sub_valor_padrao = p_ds_sub_valor_padrao)
+   ORDER BY s.ds_sub_especificacao_tecnica LIMIT v_inicio, v_tamanho;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_sub_especificacao_tecnica_inclui(IN p_ds_sub_especificacao_tecnica VARCHAR(200), IN p_ds_sub_valor_padrao VARCHAR(200),
+  IN p_cd_especificacao_tecnica INT, IN p_cd_usuario INT, IN p_ds_ingles VARCHAR(200), IN p_ds_espanhol VARCHAR(200))
+BEGIN
+  INSERT INTO tb_sub_especificacao_tecnica (ds_sub_especificacao_tecnica, ds_sub_valor_padrao, cd_especificacao_tecnica, cd_usuario_inclusao,
+    ds_sub_especificacao_tecnica_ingles, ds_sub_especificacao_tecnica_espanhol)
+  VALUES (p_ds_sub_especificacao_tecnica, p_ds_sub_valor_padrao, p_cd_especificacao_tecnica, p_cd_usuario, p_ds_ingles, p_ds_espanhol);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_sub_especificacao_tecnica_altera(IN p_cd_sub_especificacao_tecnica INT, IN p_cd_especificacao_tecnica INT,
+  IN p_ds_sub_especificacao_tecnica VARCHAR(200), IN p_ds_sub_valor_padrao VARCHAR(200), IN p_cd_usuario INT, IN p_ds_ingles VARCHAR(200),
+  IN p_ds_espanhol VARCHAR(200))
+BEGIN
+  UPDATE tb_sub_especificacao_tecnica SET cd_especificacao_tecnica = p_cd_especificacao_tecnica, ds_sub_especificacao_tecnica = p_ds_sub_especificacao_tecnica,
+         ds_sub_valor_padrao = p_ds_sub_valor_padrao, ds_sub_especificacao_tecnica_ingles = p_ds_ingles, ds_sub_especificacao_tecnica_espanhol = p_ds_espanhol
+   WHERE cd_sub_especificacao_tecnica = p_cd_sub_especificacao_tecnica;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_sub_especificacao_tecnica_exclui(IN p_cd_sub_especificacao_tecnica INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_sub_especificacao_tecnica SET fg_excluido = 1 WHERE cd_sub_especificacao_tecnica = p_cd_sub_especificacao_tecnica;
+END$$
+
+-- Hazard standards (clsTabelaNorma).
+CREATE OR REPLACE PROCEDURE pr_normas_seleciona(IN p_cd_normas INT, IN p_ds_norma VARCHAR(200))
+BEGIN
+  SELECT n.* FROM tb_normas n
+   WHERE n.fg_excluido = 0 AND (p_cd_normas IS NULL OR n.cd_normas = p_cd_normas)
+     AND (p_ds_norma IS NULL OR n.ds_norma LIKE CONCAT('%', p_ds_norma, '%'))
+   ORDER BY n.ds_norma;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_normas_inclui(IN p_ds_norma VARCHAR(200), IN p_ds_palavra_advertencia VARCHAR(200), IN p_ds_frase_perigo VARCHAR(1000),
+  IN p_ds_img_pictograma VARCHAR(200), IN p_cd_usuario INT)
+BEGIN
+  INSERT INTO tb_normas (ds_norma, ds_palavra_advertencia, ds_frase_perigo, ds_img_pictograma, cd_usuario_inclusao)
+  VALUES (p_ds_norma, p_ds_palavra_advertencia, p_ds_frase_perigo, p_ds_img_pictograma, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_normas_altera(IN p_cd_normas INT, IN p_ds_norma VARCHAR(200), IN p_ds_palavra_advertencia VARCHAR(200),
+  IN p_ds_frase_perigo VARCHAR(1000), IN p_ds_img_pictograma VARCHAR(200), IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_normas SET ds_norma = p_ds_norma, ds_palavra_advertencia = p_ds_palavra_advertencia, ds_frase_perigo = p_ds_frase_perigo,
+         ds_img_pictograma = p_ds_img_pictograma
+   WHERE cd_normas = p_cd_normas;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_normas_exclui(IN p_cd_normas INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_normas SET fg_excluido = 1 WHERE cd_normas = p_cd_normas;
+END$$
+
+-- Lot revalidations: the record, and the new validity on the movement (or the production-order item) it revalidates.
+CREATE OR REPLACE PROCEDURE pr_revalidacao_grava(IN p_xml LONGTEXT, IN p_caminho VARCHAR(200), IN p_ds_tipo VARCHAR(30), IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT;
+  INSERT INTO tb_revalidacao (ds_tipo, cd_usuario_inclusao) VALUES (p_ds_tipo, p_cd_usuario);
+  SET v_cd = LAST_INSERT_ID();
+  CALL pr_xml_linha_grava(p_xml, p_caminho, 'tb_revalidacao', 'cd_revalidacao', v_cd);
+  UPDATE tb_revalidacao r
+    LEFT JOIN tb_estoque_movimentacao m ON m.cd_estoque_movimentacao = r.cd_estoque_movimentacao
+    LEFT JOIN tb_ordem_producao_item i ON i.cd_ordem_producao_item = r.cd_ordem_producao_item
+     SET r.dt_validade_original = IFNULL(r.dt_validade_original, COALESCE(m.dt_validade, i.dt_validade)),
+         r.nr_lote = IFNULL(r.nr_lote, COALESCE(m.nr_lote, i.nr_lote)),
+         r.dt_revalidacao = IFNULL(r.dt_revalidacao, NOW())
+   WHERE r.cd_revalidacao = v_cd;
+  UPDATE tb_estoque_movimentacao m JOIN tb_revalidacao r ON r.cd_estoque_movimentacao = m.cd_estoque_movimentacao
+     SET m.dt_validade = r.dt_validade WHERE r.cd_revalidacao = v_cd AND r.dt_validade IS NOT NULL;
+  UPDATE tb_ordem_producao_item i JOIN tb_revalidacao r ON r.cd_ordem_producao_item = i.cd_ordem_producao_item
+     SET i.dt_validade = r.dt_validade WHERE r.cd_revalidacao = v_cd AND r.dt_validade IS NOT NULL;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_revalidacao_materia_prima_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_revalidacao_grava(p_xml, '/xml/dados_revalidacao_materia_prima/dado_revalidacao_materia_prima', 'MATERIA_PRIMA', p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_revalidacao_produto_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_revalidacao_grava(p_xml, '/xml/dados_revalidacao_produto/dado_revalidacao_produto', 'PRODUTO', p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_revalidacao_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_revalidacao_grava(p_xml, '/xml/dados_ordem_producao_item_revalidacao/dado_ordem_producao_item_revalidacao', 'ORDEM_PRODUCAO_ITEM', p_cd_usuario);
+END$$
+
+CREATE OR REPLACE VIEW vw_revalidacao AS
+SELECT r.*, COALESCE(m.cd_materia_prima, NULL) AS cd_materia_prima, COALESCE(m.cd_produto, i.cd_produto) AS cd_produto,
+       mp.nr_codigo_materia_prima, mp.ds_materia_prima, p.nr_codigo_produto, p.ds_produto, i.cd_ordem_producao, pv.cd_cliente, pv.cd_executivo_conta
+  FROM tb_revalidacao r
+  LEFT JOIN tb_estoque_movimentacao m ON m.cd_estoque_movimentacao = r.cd_estoque_movimentacao
+  LEFT JOIN tb_ordem_producao_item i ON i.cd_ordem_producao_item = r.cd_ordem_producao_item
+  LEFT JOIN tb_ordem_producao op ON op.cd_ordem_producao = i.cd_ordem_producao
+  LEFT JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = op.cd_pedido_venda
+  LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+  LEFT JOIN tb_produto p ON p.cd_produto = COALESCE(m.cd_produto, i.cd_produto)$$
+
+-- The lots that can be revalidated (by client, account executive, production order, lot).
+CREATE OR REPLACE PROCEDURE pr_revalidacao_lotes_seleciona(IN p_ds_tipo VARCHAR(30), IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_cd_ordem_producao INT, IN p_nr_lote VARCHAR(50))
+BEGIN
+  SELECT m.cd_estoque_movimentacao, m.cd_produto, m.cd_materia_prima, m.nr_lote, m.dt_fabricacao, m.dt_validade, m.cd_ordem_producao, m.nr_quantidade
+    FROM tb_estoque_movimentacao m
+   WHERE m.ind_movimentacao = 0 AND m.nr_lote IS NOT NULL
+     AND (p_ds_tipo <> 'MATERIA_PRIMA' OR m.cd_materia_prima IS NOT NULL)
+     AND (p_ds_tipo <> 'PRODUTO' OR m.cd_produto IS NOT NULL)
+     AND (p_cd_cliente IS NULL OR m.cd_cliente = p_cd_cliente)
+     AND (p_cd_ordem_producao IS NULL OR m.cd_ordem_producao = p_cd_ordem_producao)
+     AND (p_nr_lote IS NULL OR m.nr_lote = p_nr_lote)
+   ORDER BY m.dt_validade;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_revalidacao_materia_prima_seleciona(IN p_cd_cliente INT, IN p_cd_executivo_conta INT, IN p_cd_ordem_producao INT,
+  IN p_nr_lote VARCHAR(50))
+BEGIN
+  CALL pr_revalidacao_lotes_seleciona('MATERIA_PRIMA', p_cd_cliente, p_cd_executivo_conta, p_cd_ordem_producao, p_nr_lote);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_revalidacao_produto_seleciona(IN p_cd_cliente INT, IN p_cd_executivo_conta INT, IN p_cd_ordem_producao INT,
+  IN p_nr_lote VARCHAR(50))
+BEGIN
+  CALL pr_revalidacao_lotes_seleciona('PRODUTO', p_cd_cliente, p_cd_executivo_conta, p_cd_ordem_producao, p_nr_lote);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_revalidacao_seleciona(IN p_cd_cliente INT, IN p_cd_executivo_conta INT, IN p_cd_ordem_producao INT,
+  IN p_nr_lote VARCHAR(50))
+BEGIN
+  SELECT v.* FROM vw_ordem_producao_item v
+   WHERE (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente) AND (p_cd_ordem_producao IS NULL OR v.cd_ordem_producao = p_cd_ordem_producao)
+     AND (p_nr_lote IS NULL OR v.nr_lote = p_nr_lote)
+   ORDER BY v.cd_ordem_producao_item;
+END$$
+
+-- Revalidations done (paged).
+CREATE OR REPLACE PROCEDURE pr_revalidacao_seleciona_paginada(IN p_ds_tipo VARCHAR(30), IN p_cd_item INT, IN p_nr_lote VARCHAR(50), IN p_dt_de DATETIME,
+  IN p_dt_ate DATETIME, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT)
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT v.* FROM vw_revalidacao v
+   WHERE v.ds_tipo = p_ds_tipo
+     AND (p_cd_item IS NULL OR (p_ds_tipo = 'MATERIA_PRIMA' AND v.cd_materia_prima = p_cd_item) OR (p_ds_tipo = 'PRODUTO' AND v.cd_produto = p_cd_item))
+     AND (p_nr_lote IS NULL OR v.nr_lote = p_nr_lote)
+     AND (p_dt_de IS NULL OR v.dt_revalidacao >= p_dt_de)
+     AND (p_dt_ate IS NULL OR v.dt_revalidacao < p_dt_ate + INTERVAL 1 DAY)
+   ORDER BY v.cd_revalidacao DESC LIMIT v_inicio, v_tamanho;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_revalidacao_materia_prima_seleciona_paginada(IN p_cd_materia_prima INT, IN p_nr_lote VARCHAR(50), IN p_dt_de DATETIME,
+  IN p_dt_ate DATETIME, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  CALL pr_revalidacao_seleciona_paginada('MATERIA_PRIMA', p_cd_materia_prima, p_nr_lote, p_dt_de, p_dt_ate, p_nr_pagina, p_nr_tamanho_pagina);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_revalidacao_produto_seleciona_paginada(IN p_cd_produto INT, IN p_nr_lote VARCHAR(50), IN p_dt_de DATETIME,
+  IN p_dt_ate DATETIME, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  CALL pr_revalidacao_seleciona_paginada('PRODUTO', p_cd_produto, p_nr_lote, p_dt_de, p_dt_ate, p_nr_pagina, p_nr_tamanho_pagina);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_revalidacao_seleciona_paginada(IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_cd_ordem_producao INT, IN p_nr_lote VARCHAR(50), IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT v.* FROM vw_revalidacao v
+   WHERE v.ds_tipo = 'ORDEM_PRODUCAO_ITEM' AND (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente)
+     AND (p_cd_ordem_producao IS NULL OR v.cd_ordem_producao = p_cd_ordem_producao) AND (p_nr_lote IS NULL OR v.nr_lote = p_nr_lote)
+   ORDER BY v.cd_revalidacao DESC LIMIT v_inicio, v_tamanho;
+END$$
+
+-- ===================================================================== WMS and pickups (PRD9)
+
+-- clsWMSEndereco.Inserir/Alterar: the address and the product categories it takes.
+CREATE OR REPLACE PROCEDURE pr_wms_endereco_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_wms_endereco/dado_wms_endereco/@cd_wms_endereco'), '');
+  IF v_cd IS NULL THEN
+    INSERT INTO tb_wms_endereco (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET v_cd = LAST_INSERT_ID();
+  ELSE
+    UPDATE tb_wms_endereco SET cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW() WHERE cd_wms_endereco = v_cd;
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_wms_endereco/dado_wms_endereco', 'tb_wms_endereco', 'cd_wms_endereco', v_cd);
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_wms_endereco/dado_categoria_produto', 'tb_wms_endereco_categoria_produto', 'cd_wms_endereco', v_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_wms_endereco_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_wms_endereco_grava(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_wms_endereco_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_wms_endereco_grava(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_wms_endereco_exclui(IN p_cd_wms_endereco INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_wms_endereco SET fg_excluido = 1, cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW() WHERE cd_wms_endereco = p_cd_wms_endereco;
+END$$
+
+-- Address type: 1 fixed, 2 transitional, 3 mobile. The paged searches take the page before its size (the class's
+-- pageSize slot carries the page: ValidaEnderecosLancamento asks for page 1 of 10).
+CREATE OR REPLACE VIEW vw_wms_endereco AS
+SELECT e.*, CONCAT_WS('.', e.ds_rua, e.ds_predio, NULLIF(e.ds_andar, '')) AS ds_endereco_completo,
+       CAST(IF(e.fg_transitorio, 2, IF(e.fg_movel, 3, 1)) AS SIGNED) AS ind_tipo_endereco
+  FROM tb_wms_endereco e WHERE e.fg_excluido = 0$$
+
+CREATE OR REPLACE PROCEDURE pr_wms_endereco_seleciona(IN p_cd_wms_endereco INT, IN p_ind_tipo_endereco INT)
+BEGIN
+  SELECT v.* FROM vw_wms_endereco v
+   WHERE (p_cd_wms_endereco IS NULL OR v.cd_wms_endereco = p_cd_wms_endereco)
+     AND (p_ind_tipo_endereco IS NULL OR v.ind_tipo_endereco = p_ind_tipo_endereco)
+   ORDER BY v.ds_endereco_completo;
+  SELECT c.cd_categoria_produto, cp.ds_categoria_produto FROM tb_wms_endereco_categoria_produto c
+    LEFT JOIN tb_categoria_produto cp ON cp.cd_categoria_produto = c.cd_categoria_produto
+   WHERE c.cd_wms_endereco = p_cd_wms_endereco ORDER BY c.id_linha;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_wms_endereco_seleciona_paginada(IN p_ds_endereco VARCHAR(100), IN p_ds_rua VARCHAR(30), IN p_ds_predio VARCHAR(30),
+  IN p_ds_andar VARCHAR(30), IN p_ind_tipo_endereco INT, IN p_cd_categoria_produto INT, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT,
+  IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT v.* FROM vw_wms_endereco v
+   WHERE (p_ds_endereco IS NULL OR v.ds_endereco LIKE CONCAT('%', p_ds_endereco, '%'))
+     AND (p_ds_rua IS NULL OR v.ds_rua = p_ds_rua)
+     AND (p_ds_predio IS NULL OR v.ds_predio = p_ds_predio)
+     AND (p_ds_andar IS NULL OR v.ds_andar = p_ds_andar)
+     AND (p_ind_tipo_endereco IS NULL OR v.ind_tipo_endereco = p_ind_tipo_endereco)
+     AND (p_cd_categoria_produto IS NULL OR EXISTS (SELECT 1 FROM tb_wms_endereco_categoria_produto c
+                                                    WHERE c.cd_wms_endereco = v.cd_wms_endereco AND c.cd_categoria_produto = p_cd_categoria_produto))
+   ORDER BY v.ds_endereco_completo LIMIT v_inicio, v_tamanho;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_wms_seleciona_endereco_paginada(IN p_ds_endereco VARCHAR(100), IN p_ds_rua VARCHAR(30), IN p_ds_predio VARCHAR(30),
+  IN p_ds_andar VARCHAR(30), IN p_ind_tipo_endereco INT, IN p_cd_categoria_produto INT, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT,
+  IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  CALL pr_wms_endereco_seleciona_paginada(p_ds_endereco, p_ds_rua, p_ds_predio, p_ds_andar, p_ind_tipo_endereco, p_cd_categoria_produto,
+    p_nr_pagina, p_nr_tamanho_pagina, p_ds_ordenacao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_wms_endereco_seleciona_categoria_produto(IN p_cd_wms_endereco INT)
+BEGIN
+  SELECT c.cd_categoria_produto, cp.ds_categoria_produto FROM tb_wms_endereco_categoria_produto c
+    LEFT JOIN tb_categoria_produto cp ON cp.cd_categoria_produto = c.cd_categoria_produto
+   WHERE c.cd_wms_endereco = p_cd_wms_endereco ORDER BY c.id_linha;
+END$$
+
+-- The picking addresses (fixed ones) that hold a product.
+CREATE OR REPLACE PROCEDURE pr_wms_endereco_produto_consulta(IN p_cd_produto INT)
+BEGIN
+  SELECT v.cd_wms_endereco, v.ds_endereco_completo, ep.nr_lote, ep.nr_quantidade FROM tb_wms_endereco_produto ep
+    JOIN vw_wms_endereco v ON v.cd_wms_endereco = ep.cd_wms_endereco
+   WHERE ep.cd_produto = p_cd_produto AND ep.nr_quantidade > 0 AND v.ind_tipo_endereco = 1 ORDER BY v.ds_endereco_completo;
+END$$
+
+-- Finds an address by street, building and level (the level may be empty); an unknown one is an error.
+CREATE OR REPLACE PROCEDURE pr_wms_endereco_localiza(IN p_ds_rua VARCHAR(30), IN p_ds_predio VARCHAR(30), IN p_ds_andar VARCHAR(30), OUT p_cd INT)
+BEGIN
+  SET p_cd = NULL;
+  SELECT MIN(cd_wms_endereco) INTO p_cd FROM tb_wms_endereco
+   WHERE fg_excluido = 0 AND ds_rua = p_ds_rua AND ds_predio = p_ds_predio AND IFNULL(ds_andar, '') = IFNULL(p_ds_andar, '');
+  IF p_cd IS NULL THEN
+    SET @msg_wms = CONCAT('Endereço ', CONCAT_WS('.', p_ds_rua, p_ds_predio, NULLIF(p_ds_andar, '')), ' não encontrado');
+    SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = @msg_wms;
+  END IF;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_wms_endereco_completo_localiza(IN p_ds_endereco VARCHAR(100), OUT p_cd INT)
+BEGIN
+  CALL pr_wms_endereco_localiza(SUBSTRING_INDEX(p_ds_endereco, '.', 1), SUBSTRING_INDEX(SUBSTRING_INDEX(p_ds_endereco, '.', 2), '.', -1),
+    IF(LENGTH(p_ds_endereco) - LENGTH(REPLACE(p_ds_endereco, '.', '')) >= 2,
+       SUBSTRING(p_ds_endereco, LENGTH(SUBSTRING_INDEX(p_ds_endereco, '.', 2)) + 2), ''), p_cd);
+END$$
+
+-- Adds (or, with a negative quantity, takes) an item's lot at an address and records the entry; an exit cannot take
+-- more than the address holds.
+CREATE OR REPLACE PROCEDURE pr_wms_saldo_movimenta(IN p_ind_tipo CHAR(1), IN p_cd_endereco INT, IN p_cd_origem INT, IN p_cd_produto INT,
+  IN p_cd_materia_prima INT, IN p_nr_lote VARCHAR(50), IN p_nr_quantidade DECIMAL(18,4), IN p_cd_pedido_venda INT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  DECLARE v_saldo DECIMAL(18,4) DEFAULT 0;
+  SELECT MIN(cd_wms_endereco_produto), IFNULL(SUM(nr_quantidade), 0) INTO v_cd, v_saldo FROM tb_wms_endereco_produto
+   WHERE cd_wms_endereco = p_cd_endereco AND cd_produto <=> p_cd_produto AND cd_materia_prima <=> p_cd_materia_prima AND nr_lote <=> p_nr_lote;
+  IF v_saldo + p_nr_quantidade < 0 THEN
+    SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Quantidade maior que o saldo do endereço';
+  END IF;
+  IF v_cd IS NULL THEN
+    INSERT INTO tb_wms_endereco_produto (cd_wms_endereco, cd_produto, cd_materia_prima, nr_lote, nr_quantidade, cd_pedido_venda)
+    VALUES (p_cd_endereco, p_cd_produto, p_cd_materia_prima, p_nr_lote, p_nr_quantidade, p_cd_pedido_venda);
+  ELSE
+    UPDATE tb_wms_endereco_produto SET nr_quantidade = nr_quantidade + p_nr_quantidade, cd_pedido_venda = IFNULL(p_cd_pedido_venda, cd_pedido_venda)
+     WHERE cd_wms_endereco_produto = v_cd;
+  END IF;
+  IF p_nr_quantidade > 0 THEN
+    INSERT INTO tb_wms_lancamento (ind_tipo, cd_wms_endereco, cd_wms_endereco_origem, cd_produto, cd_materia_prima, nr_lote, nr_quantidade,
+      cd_pedido_venda, fg_retirada, cd_usuario_inclusao)
+    VALUES (p_ind_tipo, p_cd_endereco, p_cd_origem, p_cd_produto, p_cd_materia_prima, p_nr_lote, p_nr_quantidade, p_cd_pedido_venda, 0, p_cd_usuario);
+  ELSEIF p_ind_tipo = 'S' THEN
+    INSERT INTO tb_wms_lancamento (ind_tipo, cd_wms_endereco, cd_produto, cd_materia_prima, nr_lote, nr_quantidade, fg_retirada, cd_usuario_inclusao)
+    VALUES ('S', p_cd_endereco, p_cd_produto, p_cd_materia_prima, p_nr_lote, -p_nr_quantidade, 1, p_cd_usuario);
+  END IF;
+END$$
+
+-- The item of an entry: the product (by code or number) or, when p_fg_produto is off, the raw material.
+CREATE OR REPLACE PROCEDURE pr_wms_item(IN p_cd INT, IN p_nr_codigo VARCHAR(50), IN p_fg_produto TINYINT(1), OUT p_cd_produto INT, OUT p_cd_materia_prima INT)
+BEGIN
+  SET p_cd_produto = NULL, p_cd_materia_prima = NULL;
+  IF IFNULL(p_fg_produto, 1) THEN
+    SET p_cd_produto = IFNULL(p_cd, (SELECT MIN(cd_produto) FROM tb_produto WHERE nr_codigo_produto = p_nr_codigo));
+  ELSE
+    SET p_cd_materia_prima = IFNULL(p_cd, (SELECT MIN(cd_materia_prima) FROM tb_materia_prima WHERE nr_codigo_materia_prima = p_nr_codigo));
+  END IF;
+END$$
+
+-- clsWmsLancamento.Inserir: put-away at the destination address.
+CREATE OR REPLACE PROCEDURE pr_wms_lancamento_inclui(IN p_ds_rua VARCHAR(30), IN p_ds_predio VARCHAR(30), IN p_ds_andar VARCHAR(30), IN p_cd_produto INT,
+  IN p_nr_codigo_produto VARCHAR(50), IN p_nr_lote VARCHAR(50), IN p_nr_quantidade DECIMAL(18,4), IN p_cd_usuario INT, IN p_fg_produto TINYINT(1))
+BEGIN
+  DECLARE v_endereco, v_produto, v_materia INT;
+  CALL pr_wms_endereco_localiza(p_ds_rua, p_ds_predio, p_ds_andar, v_endereco);
+  CALL pr_wms_item(p_cd_produto, p_nr_codigo_produto, p_fg_produto, v_produto, v_materia);
+  CALL pr_wms_saldo_movimenta('E', v_endereco, NULL, v_produto, v_materia, p_nr_lote, p_nr_quantidade, NULL, p_cd_usuario);
+END$$
+
+-- clsWmsLancamento.Saida: takes the quantity out of the current address.
+CREATE OR REPLACE PROCEDURE pr_wms_lancamento_saida(IN p_ds_rua VARCHAR(30), IN p_ds_predio VARCHAR(30), IN p_ds_andar VARCHAR(30), IN p_cd_produto INT,
+  IN p_nr_codigo_produto VARCHAR(50), IN p_nr_lote VARCHAR(50), IN p_nr_quantidade DECIMAL(18,4), IN p_cd_usuario INT, IN p_fg_produto TINYINT(1))
+BEGIN
+  DECLARE v_endereco, v_produto, v_materia INT;
+  CALL pr_wms_endereco_localiza(p_ds_rua, p_ds_predio, p_ds_andar, v_endereco);
+  CALL pr_wms_item(p_cd_produto, p_nr_codigo_produto, p_fg_produto, v_produto, v_materia);
+  CALL pr_wms_saldo_movimenta('S', v_endereco, NULL, v_produto, v_materia, p_nr_lote, -p_nr_quantidade, NULL, p_cd_usuario);
+END$$
+
+-- clsWmsLancamento.Transferencia: the quantity of a lot from the current address to the destination.
+CREATE OR REPLACE PROCEDURE pr_wms_lancamento_tranferencia(IN p_ds_rua VARCHAR(30), IN p_ds_rua_atual VARCHAR(30), IN p_ds_predio VARCHAR(30),
+  IN p_ds_predio_atual VARCHAR(30), IN p_ds_andar VARCHAR(30), IN p_ds_andar_atual VARCHAR(30), IN p_cd_produto INT, IN p_nr_codigo_produto VARCHAR(50),
+  IN p_nr_lote VARCHAR(50), IN p_nr_quantidade DECIMAL(18,4), IN p_cd_usuario INT, IN p_fg_produto TINYINT(1))
+BEGIN
+  DECLARE v_destino, v_origem, v_produto, v_materia INT;
+  CALL pr_wms_endereco_localiza(p_ds_rua, p_ds_predio, p_ds_andar, v_destino);
+  CALL pr_wms_endereco_localiza(p_ds_rua_atual, p_ds_predio_atual, p_ds_andar_atual, v_origem);
+  CALL pr_wms_item(p_cd_produto, p_nr_codigo_produto, p_fg_produto, v_produto, v_materia);
+  CALL pr_wms_saldo_movimenta('T', v_origem, NULL, v_produto, v_materia, p_nr_lote, -p_nr_quantidade, NULL, p_cd_usuario);
+  CALL pr_wms_saldo_movimenta('T', v_destino, v_origem, v_produto, v_materia, p_nr_lote, p_nr_quantidade, NULL, p_cd_usuario);
+END$$
+
+-- Moves everything an address holds (of one sales order, when given) to another address.
+CREATE OR REPLACE PROCEDURE pr_wms_endereco_transfere_tudo(IN p_ds_atual VARCHAR(100), IN p_ds_destino VARCHAR(100), IN p_cd_pedido_venda INT,
+  IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_origem, v_destino INT;
+  CALL pr_wms_endereco_completo_localiza(p_ds_atual, v_origem);
+  CALL pr_wms_endereco_completo_localiza(p_ds_destino, v_destino);
+  INSERT INTO tb_wms_lancamento (ind_tipo, cd_wms_endereco, cd_wms_endereco_origem, cd_produto, cd_materia_prima, nr_lote, nr_quantidade,
+    cd_pedido_venda, cd_usuario_inclusao)
+  SELECT 'T', v_destino, v_origem, cd_produto, cd_materia_prima, nr_lote, nr_quantidade, IFNULL(p_cd_pedido_venda, cd_pedido_venda), p_cd_usuario
+    FROM tb_wms_endereco_produto WHERE cd_wms_endereco = v_origem AND nr_quantidade > 0;
+  UPDATE tb_wms_endereco_produto SET cd_wms_endereco = v_destino, cd_pedido_venda = IFNULL(p_cd_pedido_venda, cd_pedido_venda)
+   WHERE cd_wms_endereco = v_origem AND nr_quantidade > 0;
+END$$
+
+-- TransferiEnderecoCompleto and FinalizaPicking (destination first).
+CREATE OR REPLACE PROCEDURE pr_wms_lancamento_inclui_endereco_completo(IN p_ds_destino VARCHAR(100), IN p_ds_atual VARCHAR(100), IN p_cd_usuario INT)
+BEGIN
+  CALL pr_wms_endereco_transfere_tudo(p_ds_atual, p_ds_destino, NULL, p_cd_usuario);
+END$$
+
+-- TransferiEnderecoCompletoPicking: what the address holds goes to the picking address for the sales order.
+CREATE OR REPLACE PROCEDURE pr_wms_lancamento_inclui_endereco_completo_picking(IN p_ds_atual VARCHAR(100), IN p_ds_destino VARCHAR(100),
+  IN p_cd_pedido_venda INT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_wms_endereco_transfere_tudo(p_ds_atual, p_ds_destino, p_cd_pedido_venda, p_cd_usuario);
+END$$
+
+-- AtualizaStatusPicking: the order's picking state (1 picked at an address, 2 picked without one).
+CREATE OR REPLACE PROCEDURE pr_wms_atualiza_status_picking(IN p_cd_pedido_venda INT, IN p_cd_produto INT, IN p_cd_usuario INT, IN p_fg_contem_endereco TINYINT(1))
+BEGIN
+  UPDATE tb_pedido_venda SET ind_status_picking_wms = IF(p_fg_contem_endereco, 1, 2) WHERE cd_pedido_venda = p_cd_pedido_venda;
+END$$
+
+CREATE OR REPLACE VIEW vw_wms_lancamento AS
+SELECT l.*, l.cd_wms_endereco AS cd_endereco, e.ds_endereco_completo, o.ds_endereco_completo AS ds_endereco_origem,
+       p.nr_codigo_produto, p.ds_produto, mp.nr_codigo_materia_prima, mp.ds_materia_prima
+  FROM tb_wms_lancamento l
+  LEFT JOIN vw_wms_endereco e ON e.cd_wms_endereco = l.cd_wms_endereco
+  LEFT JOIN vw_wms_endereco o ON o.cd_wms_endereco = l.cd_wms_endereco_origem
+  LEFT JOIN tb_produto p ON p.cd_produto = l.cd_produto
+  LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = l.cd_materia_prima$$
+
+CREATE OR REPLACE PROCEDURE pr_wms_lancamento_seleciona(IN p_cd_wms_lancamento INT)
+BEGIN
+  SELECT v.* FROM vw_wms_lancamento v WHERE v.cd_wms_lancamento = p_cd_wms_lancamento;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_wms_lancamento_seleciona_paginada(IN p_ds_endereco VARCHAR(100), IN p_nr_codigo_produto VARCHAR(50), IN p_ind_tipo_pesquisa INT,
+  IN p_fg_movel INT, IN p_nr_tamanho_pagina INT, IN p_nr_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT v.* FROM vw_wms_lancamento v LEFT JOIN tb_wms_endereco e ON e.cd_wms_endereco = v.cd_wms_endereco
+   WHERE v.fg_excluido = 0 AND (p_ds_endereco IS NULL OR v.ds_endereco_completo = p_ds_endereco)
+     AND (p_nr_codigo_produto IS NULL OR v.nr_codigo_produto = p_nr_codigo_produto OR v.nr_codigo_materia_prima = p_nr_codigo_produto)
+     AND (p_fg_movel IS NULL OR e.fg_movel = p_fg_movel)
+   ORDER BY v.cd_wms_lancamento DESC LIMIT v_inicio, v_tamanho;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_wms_lancamento_altera(IN cd_wms_lancamento INT, IN cd_wms_endereco VARCHAR(20), IN cd_usuario_alteracao INT)
+BEGIN
+  UPDATE tb_wms_lancamento l SET l.cd_wms_endereco = cd_wms_endereco WHERE l.cd_wms_lancamento = cd_wms_lancamento;
+END$$
+
+-- Excluir: the lot's quantity leaves the address balance.
+CREATE OR REPLACE PROCEDURE pr_wms_lancamento_exclui(IN p_cd_wms_endereco_produto INT, IN p_nr_lote VARCHAR(50), IN p_nr_quantidade DECIMAL(18,4), IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_wms_endereco_produto SET nr_quantidade = nr_quantidade - IFNULL(p_nr_quantidade, nr_quantidade)
+   WHERE cd_wms_endereco_produto = p_cd_wms_endereco_produto AND (p_nr_lote IS NULL OR nr_lote = p_nr_lote);
+END$$
+
+-- ConsultaEnderecosDisponiveis: the addresses that can take the entry's item (its category's, or any without one).
+CREATE OR REPLACE PROCEDURE pr_wms_carrega_endereco(IN p_cd_wms_lancamento INT)
+BEGIN
+  SELECT v.cd_wms_endereco, v.ds_endereco_completo, v.ind_tipo_endereco FROM vw_wms_endereco v
+   WHERE NOT EXISTS (SELECT 1 FROM tb_wms_endereco_categoria_produto c WHERE c.cd_wms_endereco = v.cd_wms_endereco)
+      OR EXISTS (SELECT 1 FROM tb_wms_endereco_categoria_produto c JOIN tb_produto p ON p.cd_categoria = c.cd_categoria_produto
+                  JOIN tb_wms_lancamento l ON l.cd_produto = p.cd_produto
+                 WHERE c.cd_wms_endereco = v.cd_wms_endereco AND l.cd_wms_lancamento = p_cd_wms_lancamento)
+   ORDER BY v.ds_endereco_completo;
+END$$
+
+-- ConsultaSaldoEndereco: the balance at each address (p_filtro 1: products only, 2: raw materials only).
+CREATE OR REPLACE PROCEDURE pr_relatorio_WMS_saldo_endereco(IN p_cd_produto INT, IN p_cd_materia_prima INT, IN p_filtro INT, IN p_cd_wms_endereco INT)
+BEGIN
+  SELECT ep.cd_wms_endereco_produto, ep.cd_wms_endereco, v.ds_endereco_completo, v.ind_tipo_endereco, ep.cd_produto, p.nr_codigo_produto, p.ds_produto,
+         ep.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima, ep.nr_lote, ep.nr_quantidade, ep.cd_pedido_venda
+    FROM tb_wms_endereco_produto ep
+    JOIN vw_wms_endereco v ON v.cd_wms_endereco = ep.cd_wms_endereco
+    LEFT JOIN tb_produto p ON p.cd_produto = ep.cd_produto
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = ep.cd_materia_prima
+   WHERE ep.nr_quantidade <> 0
+     AND (p_cd_produto IS NULL OR ep.cd_produto = p_cd_produto)
+     AND (p_cd_materia_prima IS NULL OR ep.cd_materia_prima = p_cd_materia_prima)
+     AND (p_filtro IS NULL OR p_filtro = 0 OR (p_filtro = 1 AND ep.cd_produto IS NOT NULL) OR (p_filtro = 2 AND ep.cd_materia_prima IS NOT NULL))
+     AND (p_cd_wms_endereco IS NULL OR ep.cd_wms_endereco = p_cd_wms_endereco)
+   ORDER BY v.ds_endereco_completo, ep.nr_lote;
+END$$
+
+-- ConsultaMovimentacoes: the entries, exits and transfers (paged).
+CREATE OR REPLACE PROCEDURE pr_relatorio_WMS_movimentacoes(IN p_cd_produto INT, IN p_cd_materia_prima INT, IN p_filtro INT, IN p_cd_wms_endereco INT,
+  IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_nr_tamanho_pagina INT, IN p_nr_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT v.* FROM vw_wms_lancamento v
+   WHERE (p_cd_produto IS NULL OR v.cd_produto = p_cd_produto) AND (p_cd_materia_prima IS NULL OR v.cd_materia_prima = p_cd_materia_prima)
+     AND (p_cd_wms_endereco IS NULL OR v.cd_wms_endereco = p_cd_wms_endereco OR v.cd_wms_endereco_origem = p_cd_wms_endereco)
+     AND (p_dt_inicial IS NULL OR v.dt_inclusao >= p_dt_inicial) AND (p_dt_final IS NULL OR v.dt_inclusao < p_dt_final + INTERVAL 1 DAY)
+   ORDER BY v.cd_wms_lancamento LIMIT v_inicio, v_tamanho;
+END$$
+
+-- clsColeta.Atualiza: the pickup of a sales order (one record an order).
+CREATE OR REPLACE PROCEDURE pr_coleta_atualiza(IN p_cd_pedido_venda INT, IN p_ds_coleta VARCHAR(50), IN p_dt_coleta DATETIME, IN p_ds_responsavel VARCHAR(100),
+  IN p_cd_usuario INT, IN p_dt_entrega DATETIME)
+BEGIN
+  INSERT INTO tb_coleta (cd_pedido_venda, ds_coleta, dt_coleta, ds_responsavel, dt_entrega, cd_usuario_alteracao, dt_alteracao)
+  VALUES (p_cd_pedido_venda, p_ds_coleta, p_dt_coleta, p_ds_responsavel, p_dt_entrega, p_cd_usuario, NOW())
+  ON DUPLICATE KEY UPDATE ds_coleta = p_ds_coleta, dt_coleta = p_dt_coleta, ds_responsavel = p_ds_responsavel, dt_entrega = p_dt_entrega,
+    cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW();
+END$$
+
+-- clsColeta.Pesquisar: the orders with their pickup (collected or not, pickup date between the two dates).
+CREATE OR REPLACE PROCEDURE pr_coleta_seleciona(IN p_cd_cliente INT, IN p_cd_pedido_venda INT, IN p_nr_nota_fiscal VARCHAR(50), IN p_fg_coletado TINYINT(1),
+  IN p_dt_de DATETIME, IN p_dt_ate DATETIME)
+BEGIN
+  SELECT pv.cd_pedido_venda, pv.cd_cliente, c.ds_razao_social, pv.dt_entrega AS dt_entrega_pedido, co.ds_coleta, co.dt_coleta, co.ds_responsavel,
+         co.dt_entrega, co.ds_coleta IS NOT NULL AS fg_coletado
+    FROM tb_pedido_venda pv
+    LEFT JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente
+    LEFT JOIN tb_coleta co ON co.cd_pedido_venda = pv.cd_pedido_venda
+   WHERE (p_cd_cliente IS NULL OR pv.cd_cliente = p_cd_cliente)
+     AND (p_cd_pedido_venda IS NULL OR pv.cd_pedido_venda = p_cd_pedido_venda)
+     AND (p_fg_coletado IS NULL OR p_fg_coletado = (co.ds_coleta IS NOT NULL))
+     AND (p_dt_de IS NULL OR co.dt_coleta >= p_dt_de)
+     AND (p_dt_ate IS NULL OR co.dt_coleta < p_dt_ate + INTERVAL 1 DAY)
+   ORDER BY pv.cd_pedido_venda;
+END$$
+
+-- ===================================================================== machines and maintenance (PRD10)
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_maquina_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_segmento_usinagem_maquina/dado_segmento_usinagem_maquina/@cd_segmento_usinagem_maquina'), '');
+  IF v_cd IS NULL THEN
+    INSERT INTO tb_segmento_usinagem_maquina (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET v_cd = LAST_INSERT_ID();
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_segmento_usinagem_maquina/dado_segmento_usinagem_maquina', 'tb_segmento_usinagem_maquina',
+    'cd_segmento_usinagem_maquina', v_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_maquina_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_segmento_usinagem_maquina_grava(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_maquina_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_segmento_usinagem_maquina_grava(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_maquina_exclui(IN p_cd_segmento_usinagem_maquina INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_segmento_usinagem_maquina SET fg_excluido = 1 WHERE cd_segmento_usinagem_maquina = p_cd_segmento_usinagem_maquina;
+END$$
+
+-- Maintenance items: each element is saved (a new one when it has no code).
+CREATE OR REPLACE PROCEDURE pr_itens_manutencao_equipamento_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/itens_manutencao_equipamento/iten_manutencao_equipamento)');
+  DECLARE v_caminho VARCHAR(200);
+  DECLARE v_cd INT;
+  WHILE i <= n DO
+    SET v_caminho = CONCAT('/xml/itens_manutencao_equipamento/iten_manutencao_equipamento[', i, ']');
+    SET v_cd = NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@cd_segmento_usinagem_maquina_manutencao_item')), '');
+    IF v_cd IS NULL THEN
+      INSERT INTO tb_segmento_usinagem_maquina_manutencao_item (cd_segmento_usinagem_maquina)
+      VALUES (ExtractValue(p_xml, CONCAT(v_caminho, '/@cd_segmento_usinagem_maquina')));
+      SET v_cd = LAST_INSERT_ID();
+    END IF;
+    CALL pr_xml_linha_grava(p_xml, v_caminho, 'tb_segmento_usinagem_maquina_manutencao_item', 'cd_segmento_usinagem_maquina_manutencao_item', v_cd);
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_itens_manutencao_equipamento_exclui(IN p_cd_segmento_usinagem_maquina_manutencao_item INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_segmento_usinagem_maquina_manutencao_item SET fg_excluido = 1
+   WHERE cd_segmento_usinagem_maquina_manutencao_item = p_cd_segmento_usinagem_maquina_manutencao_item;
+END$$
+
+-- Maintenance done: one record per element.
+CREATE OR REPLACE PROCEDURE pr_aponta_manutencao_equipamento_historico_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/apontar_manutencao_equipamento/aponta_manutencao_equipamento)');
+  DECLARE v_caminho VARCHAR(200);
+  WHILE i <= n DO
+    SET v_caminho = CONCAT('/xml/apontar_manutencao_equipamento/aponta_manutencao_equipamento[', i, ']');
+    INSERT INTO tb_segmento_usinagem_maquina_manutencao_item_historico (cd_segmento_usinagem_maquina_manutencao_item, cd_usuario_inclusao)
+    VALUES (ExtractValue(p_xml, CONCAT(v_caminho, '/@cd_segmento_usinagem_maquina_manutencao_item')), p_cd_usuario);
+    CALL pr_xml_linha_grava(p_xml, v_caminho, 'tb_segmento_usinagem_maquina_manutencao_item_historico',
+      'cd_segmento_usinagem_maquina_manutencao_item_historico', LAST_INSERT_ID());
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_aponta_manutencao_equipamento_historico_exclui(IN p_cd_historico INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_segmento_usinagem_maquina_manutencao_item_historico SET fg_excluido = 1
+   WHERE cd_segmento_usinagem_maquina_manutencao_item_historico = p_cd_historico;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_itens_manutencao_equipamento_seleciona(IN p_cd_segmento_usinagem_maquina INT)
+BEGIN
+  SELECT i.*, CAST(NULL AS CHAR(100)) AS ds_tipo_manutencao_item, CAST(NULL AS CHAR(100)) AS ds_tipo_manutencao_acao,
+         CAST(NULL AS CHAR(100)) AS ds_tipo_manutencao_frequencia
+    FROM tb_segmento_usinagem_maquina_manutencao_item i
+   WHERE i.fg_excluido = 0 AND i.cd_segmento_usinagem_maquina = p_cd_segmento_usinagem_maquina
+   ORDER BY i.cd_segmento_usinagem_maquina_manutencao_item;
+END$$
+
+-- Carregar: the machine, its maintenance items, the maintenance done on them.
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_maquina_seleciona(IN p_cd_segmento_usinagem_maquina INT)
+BEGIN
+  SELECT m.* FROM tb_segmento_usinagem_maquina m WHERE m.cd_segmento_usinagem_maquina = p_cd_segmento_usinagem_maquina;
+  CALL pr_itens_manutencao_equipamento_seleciona(p_cd_segmento_usinagem_maquina);
+  SELECT h.*, CAST(NULL AS CHAR(100)) AS ds_segmento_usinagem_maquina_manutencao_item, f.ds_nome_fantasia
+    FROM tb_segmento_usinagem_maquina_manutencao_item_historico h
+    JOIN tb_segmento_usinagem_maquina_manutencao_item i ON i.cd_segmento_usinagem_maquina_manutencao_item = h.cd_segmento_usinagem_maquina_manutencao_item
+    LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = h.cd_fornecedor
+   WHERE h.fg_excluido = 0 AND i.cd_segmento_usinagem_maquina = p_cd_segmento_usinagem_maquina
+   ORDER BY h.dt_data_manutencao;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_maquina_seleciona_paginada(IN p_cd_segmento_usinagem_maquina INT, IN p_ds_nome VARCHAR(100),
+  IN p_ds_maquina VARCHAR(200), IN p_cd_centro_custo INT, IN p_fg_operacao INT, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT m.* FROM tb_segmento_usinagem_maquina m
+   WHERE m.fg_excluido = 0 AND (p_cd_segmento_usinagem_maquina IS NULL OR m.cd_segmento_usinagem_maquina = p_cd_segmento_usinagem_maquina)
+     AND (p_ds_nome IS NULL OR m.ds_nome LIKE CONCAT('%', p_ds_nome, '%'))
+     AND (p_ds_maquina IS NULL OR m.ds_maquina LIKE CONCAT('%', p_ds_maquina, '%'))
+     AND (p_cd_centro_custo IS NULL OR m.cd_centro_custo = p_cd_centro_custo)
+     AND (p_fg_operacao IS NULL OR p_fg_operacao < 0 OR m.fg_operacao = p_fg_operacao)
+   ORDER BY m.ds_nome LIMIT v_inicio, v_tamanho;
+END$$
+
+-- ===================================================================== samples (PRD11)
+
+-- Sample request (clsSolicitacaoAmostra.Inserir/Alterar): the request, its raw materials (replaced), and, the first time
+-- it is saved as delivered, the samples leave the stock (p_xml_movimentacao, exits).
+CREATE OR REPLACE PROCEDURE pr_solicitacao_amostra_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_xml_movimentacao LONGTEXT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_solicitacao_amostra/dado_solicitacao_amostra/@cd_solicitacao_amostra'), '');
+  DECLARE v_entregue TINYINT(1) DEFAULT 0;
+  IF v_cd IS NULL THEN
+    INSERT INTO tb_solicitacao_amostra (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET v_cd = LAST_INSERT_ID();
+  ELSE
+    SELECT ind_entregue INTO v_entregue FROM tb_solicitacao_amostra WHERE cd_solicitacao_amostra = v_cd;
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_solicitacao_amostra/dado_solicitacao_amostra', 'tb_solicitacao_amostra', 'cd_solicitacao_amostra', v_cd);
+  DELETE FROM tb_solicitacao_amostra_materia_prima WHERE cd_solicitacao_amostra = v_cd;
+  CALL pr_amostra_linhas_grava(p_xml, '/xml/dados_solicitacao_amostra/materia_prima', 'tb_solicitacao_amostra_materia_prima',
+    'cd_solicitacao_amostra_materia_prima', 'cd_solicitacao_amostra', v_cd);
+  IF p_xml_movimentacao IS NOT NULL AND NOT v_entregue THEN
+    CALL pr_estoque_movimenta_xml_como(p_xml_movimentacao, '/xml/dados_estoque_movimentacao/dado_estoque_movimentacao', p_cd_usuario, 1);
+  END IF;
+END$$
+
+-- One row per element at p_caminho, under the parent p_chave_pai = p_codigo_pai (with a new key of its own).
+CREATE OR REPLACE PROCEDURE pr_amostra_linhas_grava(IN p_xml LONGTEXT, IN p_caminho VARCHAR(200), IN p_tabela VARCHAR(64), IN p_chave VARCHAR(64),
+  IN p_chave_pai VARCHAR(64), IN p_codigo_pai INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, CONCAT('count(', p_caminho, ')'));
+  WHILE i <= n DO
+    SET @sql_amostra = CONCAT('INSERT INTO `', p_tabela, '` (`', p_chave_pai, '`) VALUES (', p_codigo_pai, ')');
+    PREPARE s_amostra FROM @sql_amostra;
+    EXECUTE s_amostra;
+    DEALLOCATE PREPARE s_amostra;
+    SET @cd_amostra = LAST_INSERT_ID();
+    CALL pr_xml_linha_grava(p_xml, CONCAT(p_caminho, '[', i, ']'), p_tabela, p_chave, @cd_amostra);
+    SET @sql_amostra = CONCAT('UPDATE `', p_tabela, '` SET `', p_chave_pai, '` = ', p_codigo_pai, ' WHERE `', p_chave, '` = ', @cd_amostra);
+    PREPARE s_amostra FROM @sql_amostra;
+    EXECUTE s_amostra;
+    DEALLOCATE PREPARE s_amostra;
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_solicitacao_amostra_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_xml_movimentacao LONGTEXT)
+BEGIN
+  CALL pr_solicitacao_amostra_grava(p_xml, p_cd_usuario, p_xml_movimentacao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_solicitacao_amostra_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_xml_movimentacao LONGTEXT)
+BEGIN
+  CALL pr_solicitacao_amostra_grava(p_xml, p_cd_usuario, p_xml_movimentacao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_solicitacao_amostra_exclui(IN p_cd_solicitacao_amostra INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_solicitacao_amostra SET fg_excluido = 1 WHERE cd_solicitacao_amostra = p_cd_solicitacao_amostra;
+END$$
+
+CREATE OR REPLACE VIEW vw_solicitacao_amostra AS
+SELECT s.*, s.cd_projeto AS cd_projeto_solicitacao, CAST(NULL AS CHAR(200)) AS ds_projeto, c.ds_razao_social,
+       pe.ds_nome AS nome_executivo, pr.ds_nome AS nome_responsavel
+  FROM tb_solicitacao_amostra s
+  LEFT JOIN tb_cliente c ON c.cd_cliente = s.cd_cliente
+  LEFT JOIN tb_usuario ue ON ue.cd_usuario = s.cd_executivo_conta
+  LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = ue.cd_pessoa
+  LEFT JOIN tb_usuario ur ON ur.cd_usuario = s.cd_usuario_inclusao
+  LEFT JOIN tb_pessoa pr ON pr.cd_pessoa = ur.cd_pessoa
+ WHERE s.fg_excluido = 0$$
+
+-- Pesquisar (first value null) and Carregar (only the code): the requests; with the code also the raw materials.
+CREATE OR REPLACE PROCEDURE pr_solicitacao_amostra_seleciona(IN p_cd_solicitacao_amostra INT, IN p_cd_cliente INT, IN p_cd_projeto INT,
+  IN p_cd_executivo_conta INT, IN p_cd_responsavel INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_ind_tipo_solicitacao INT,
+  IN p_ind_tipo_necessidade INT, IN p_ind_entregue TINYINT(1))
+BEGIN
+  SELECT v.* FROM vw_solicitacao_amostra v
+   WHERE (p_cd_solicitacao_amostra IS NULL OR v.cd_solicitacao_amostra = p_cd_solicitacao_amostra)
+     AND (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente) AND (p_cd_projeto IS NULL OR v.cd_projeto = p_cd_projeto)
+     AND (p_cd_executivo_conta IS NULL OR v.cd_executivo_conta = p_cd_executivo_conta)
+     AND (p_cd_responsavel IS NULL OR v.cd_usuario_inclusao = p_cd_responsavel)
+     AND (p_dt_inicial IS NULL OR v.dt_solicitacao >= p_dt_inicial) AND (p_dt_final IS NULL OR v.dt_solicitacao < p_dt_final + INTERVAL 1 DAY)
+     AND (p_ind_tipo_solicitacao IS NULL OR v.ind_tipo_solicitacao = p_ind_tipo_solicitacao)
+     AND (p_ind_tipo_necessidade IS NULL OR v.ind_tipo_necessidade = p_ind_tipo_necessidade)
+     AND (p_cd_solicitacao_amostra IS NOT NULL OR p_ind_entregue IS NULL OR v.ind_entregue = p_ind_entregue)
+   ORDER BY v.cd_solicitacao_amostra DESC;
+  IF p_cd_solicitacao_amostra IS NOT NULL THEN
+    SELECT m.*, mp.nr_codigo_materia_prima, mp.ds_materia_prima FROM tb_solicitacao_amostra_materia_prima m
+      LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+     WHERE m.cd_solicitacao_amostra = p_cd_solicitacao_amostra ORDER BY m.cd_solicitacao_amostra_materia_prima;
+  END IF;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_solicitacao_amostra_seleciona_paginada(IN p_cd_solicitacao_amostra INT, IN p_cd_cliente INT, IN p_cd_projeto INT,
+  IN p_cd_executivo_conta INT, IN p_cd_responsavel INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_ind_tipo_solicitacao INT,
+  IN p_ind_tipo_necessidade INT, IN p_ind_entregue TINYINT(1), IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT v.* FROM vw_solicitacao_amostra v
+   WHERE (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente) AND (p_cd_projeto IS NULL OR v.cd_projeto = p_cd_projeto)
+     AND (p_cd_executivo_conta IS NULL OR v.cd_executivo_conta = p_cd_executivo_conta)
+     AND (p_dt_inicial IS NULL OR v.dt_solicitacao >= p_dt_inicial) AND (p_dt_final IS NULL OR v.dt_solicitacao < p_dt_final + INTERVAL 1 DAY)
+     AND (p_ind_entregue IS NULL OR v.ind_entregue = p_ind_entregue)
+   ORDER BY v.cd_solicitacao_amostra DESC LIMIT v_inicio, v_tamanho;
+END$$
+
+-- Sample order (clsPedidoAmostra): the order, its raw materials and products (replaced), and, the first time it is
+-- saved as delivered, what is sent leaves the stock.
+CREATE OR REPLACE PROCEDURE pr_pedido_amostra_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_xml_movimentacao LONGTEXT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_amostra/dado_pedido_amostra/@cd_pedido_amostra'), '');
+  DECLARE v_entregue TINYINT(1) DEFAULT 0;
+  IF v_cd IS NULL THEN
+    INSERT INTO tb_pedido_amostra (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET v_cd = LAST_INSERT_ID();
+  ELSE
+    SELECT ind_entregue INTO v_entregue FROM tb_pedido_amostra WHERE cd_pedido_amostra = v_cd;
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_pedido_amostra/dado_pedido_amostra', 'tb_pedido_amostra', 'cd_pedido_amostra', v_cd);
+  DELETE FROM tb_pedido_amostra_materia_prima WHERE cd_pedido_amostra = v_cd;
+  DELETE FROM tb_pedido_amostra_produto WHERE cd_pedido_amostra = v_cd;
+  CALL pr_amostra_linhas_grava(p_xml, '/xml/dados_pedido_amostra/materia_prima', 'tb_pedido_amostra_materia_prima',
+    'cd_pedido_amostra_materia_prima', 'cd_pedido_amostra', v_cd);
+  CALL pr_amostra_linhas_grava(p_xml, '/xml/dados_pedido_amostra/produto', 'tb_pedido_amostra_produto',
+    'cd_pedido_amostra_produto', 'cd_pedido_amostra', v_cd);
+  IF p_xml_movimentacao IS NOT NULL AND NOT v_entregue THEN
+    CALL pr_estoque_movimenta_xml_como(p_xml_movimentacao, '/xml/dados_estoque_movimentacao/dado_estoque_movimentacao', p_cd_usuario, 1);
+  END IF;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_pedido_amostra_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_xml_movimentacao LONGTEXT)
+BEGIN
+  CALL pr_pedido_amostra_grava(p_xml, p_cd_usuario, p_xml_movimentacao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_pedido_amostra_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_xml_movimentacao LONGTEXT)
+BEGIN
+  CALL pr_pedido_amostra_grava(p_xml, p_cd_usuario, p_xml_movimentacao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_pedido_amostra_exclui(IN p_cd_pedido_amostra INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_pedido_amostra SET fg_excluido = 1 WHERE cd_pedido_amostra = p_cd_pedido_amostra;
+END$$
+
+CREATE OR REPLACE VIEW vw_pedido_amostra AS
+SELECT a.*, c.ds_razao_social, pe.ds_nome AS ds_executivo_conta
+  FROM tb_pedido_amostra a
+  LEFT JOIN tb_cliente c ON c.cd_cliente = a.cd_cliente
+  LEFT JOIN tb_usuario u ON u.cd_usuario = a.cd_executivo_conta
+  LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = u.cd_pessoa
+ WHERE a.fg_excluido = 0$$
+
+-- Pesquisar (first value null) and Carregar (only the code): the orders; with the code also raw materials and products.
+CREATE OR REPLACE PROCEDURE pr_pedido_amostra_seleciona(IN p_cd_pedido_amostra INT, IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_ind_entregue TINYINT(1), IN p_dt_inicial DATETIME, IN p_dt_final DATETIME)
+BEGIN
+  SELECT v.* FROM vw_pedido_amostra v
+   WHERE (p_cd_pedido_amostra IS NULL OR v.cd_pedido_amostra = p_cd_pedido_amostra)
+     AND (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente) AND (p_cd_executivo_conta IS NULL OR v.cd_executivo_conta = p_cd_executivo_conta)
+     AND (p_ind_entregue IS NULL OR v.ind_entregue = p_ind_entregue)
+     AND (p_dt_inicial IS NULL OR v.dt_solicitacao >= p_dt_inicial) AND (p_dt_final IS NULL OR v.dt_solicitacao < p_dt_final + INTERVAL 1 DAY)
+   ORDER BY v.cd_pedido_amostra DESC;
+  IF p_cd_pedido_amostra IS NOT NULL THEN
+    SELECT m.*, mp.nr_codigo_materia_prima, mp.ds_materia_prima FROM tb_pedido_amostra_materia_prima m
+      LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+     WHERE m.cd_pedido_amostra = p_cd_pedido_amostra ORDER BY m.cd_pedido_amostra_materia_prima;
+    SELECT l.*, p.nr_codigo_produto, p.ds_produto FROM tb_pedido_amostra_produto l LEFT JOIN tb_produto p ON p.cd_produto = l.cd_produto
+     WHERE l.cd_pedido_amostra = p_cd_pedido_amostra ORDER BY l.cd_pedido_amostra_produto;
+  END IF;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_pedido_amostra_seleciona_paginada(IN p_cd_pedido_amostra INT, IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_ind_entregue TINYINT(1), IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT,
+  IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT v.* FROM vw_pedido_amostra v
+   WHERE (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente) AND (p_cd_executivo_conta IS NULL OR v.cd_executivo_conta = p_cd_executivo_conta)
+     AND (p_ind_entregue IS NULL OR v.ind_entregue = p_ind_entregue)
+     AND (p_dt_inicial IS NULL OR v.dt_solicitacao >= p_dt_inicial) AND (p_dt_final IS NULL OR v.dt_solicitacao < p_dt_final + INTERVAL 1 DAY)
+   ORDER BY v.cd_pedido_amostra DESC LIMIT v_inicio, v_tamanho;
+END$$
+
+-- Sample boxes (clsCaixaAmostra, parameters by name).
+CREATE OR REPLACE PROCEDURE pr_caixa_amostra_seleciona(IN ds_tipo VARCHAR(50), IN nr_caixa_amostra INT, IN ds_observacao VARCHAR(1000),
+  IN cd_projeto_desenvolvimento INT, IN cd_ordem_producao INT, IN cd_cliente INT)
+BEGIN
+  SELECT c.*, c.cd_caixa_amostra AS cd_codigo, pv.cd_cliente, cl.ds_razao_social FROM tb_caixa_amostra c
+    LEFT JOIN tb_ordem_producao op ON op.cd_ordem_producao = c.cd_ordem_producao
+    LEFT JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = op.cd_pedido_venda
+    LEFT JOIN tb_cliente cl ON cl.cd_cliente = pv.cd_cliente
+   WHERE c.fg_excluido = 0 AND (ds_tipo IS NULL OR c.ds_tipo = ds_tipo) AND (nr_caixa_amostra IS NULL OR c.nr_caixa_amostra = nr_caixa_amostra)
+     AND (ds_observacao IS NULL OR c.ds_observacao LIKE CONCAT('%', ds_observacao, '%'))
+     AND (cd_projeto_desenvolvimento IS NULL OR c.cd_projeto_desenvolvimento = cd_projeto_desenvolvimento)
+     AND (cd_ordem_producao IS NULL OR c.cd_ordem_producao = cd_ordem_producao)
+     AND (cd_cliente IS NULL OR pv.cd_cliente = cd_cliente)
+   ORDER BY c.nr_caixa_amostra;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_caixa_amostra_inclui(IN ds_tipo VARCHAR(50), IN nr_caixa_amostra INT, IN cd_ordem_producao INT,
+  IN cd_projeto_desenvolvimento INT, IN ds_observacao VARCHAR(1000), IN cd_usuario_inclusao INT)
+BEGIN
+  INSERT INTO tb_caixa_amostra (ds_tipo, nr_caixa_amostra, cd_ordem_producao, cd_projeto_desenvolvimento, ds_observacao, cd_usuario_inclusao)
+  VALUES (ds_tipo, nr_caixa_amostra, cd_ordem_producao, cd_projeto_desenvolvimento, ds_observacao, cd_usuario_inclusao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_caixa_amostra_altera(IN cd_codigo INT, IN nr_caixa_amostra INT, IN cd_ordem_producao INT,
+  IN cd_projeto_desenvolvimento INT, IN ds_observacao VARCHAR(1000), IN cd_usuario_alteracao INT)
+BEGIN
+  UPDATE tb_caixa_amostra c SET c.nr_caixa_amostra = nr_caixa_amostra, c.cd_ordem_producao = cd_ordem_producao,
+         c.cd_projeto_desenvolvimento = cd_projeto_desenvolvimento, c.ds_observacao = ds_observacao,
+         c.cd_usuario_alteracao = cd_usuario_alteracao, c.dt_alteracao = NOW()
+   WHERE c.cd_caixa_amostra = cd_codigo;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_caixa_amostra_exclui(IN cd_codigo INT, IN cd_usuario_alteracao INT)
+BEGIN
+  UPDATE tb_caixa_amostra c SET c.fg_excluido = 1, c.cd_usuario_alteracao = cd_usuario_alteracao, c.dt_alteracao = NOW()
+   WHERE c.cd_caixa_amostra = cd_codigo;
+END$$
+
+-- ===================================================================== report data (PRD13, SIS6)
+
+-- clsRelatorios.MovimentacaoEstoque: the stock movements (p_ind_tipo 0 entries, 1 exits; p_cd_codigo the product, or
+-- the raw material when p_ind_tipo_material is 1) with the item's code and name.
+CREATE OR REPLACE PROCEDURE pr_relatorio_estoque_movimentacao(IN p_ind_tipo INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME,
+  IN p_nr_lote VARCHAR(50), IN p_cd_codigo INT, IN p_ind_tipo_material INT)
+BEGIN
+  SELECT m.cd_estoque_movimentacao, m.dt_movimentacao, m.ind_movimentacao, IF(m.cd_materia_prima IS NULL, 0, 1) AS ind_tipo_material,
+         COALESCE(p.nr_codigo_produto, mp.nr_codigo_materia_prima) AS nr_codigo, COALESCE(p.ds_produto, mp.ds_materia_prima) AS ds_descricao,
+         m.nr_lote, m.nr_quantidade, m.nr_saldo, m.vlr_valor_unitario, m.ds_NF, m.cd_inventario, m.ds_observacoes
+    FROM tb_estoque_movimentacao m
+    LEFT JOIN tb_produto p ON p.cd_produto = m.cd_produto
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+   WHERE (p_ind_tipo IS NULL OR m.ind_movimentacao = p_ind_tipo)
+     AND (p_dt_inicial IS NULL OR m.dt_movimentacao >= p_dt_inicial) AND (p_dt_final IS NULL OR m.dt_movimentacao < p_dt_final + INTERVAL 1 DAY)
+     AND (p_nr_lote IS NULL OR m.nr_lote = p_nr_lote)
+     AND (p_cd_codigo IS NULL OR (IFNULL(p_ind_tipo_material, 0) = 0 AND m.cd_produto = p_cd_codigo)
+                              OR (p_ind_tipo_material = 1 AND m.cd_materia_prima = p_cd_codigo))
+   ORDER BY m.cd_estoque_movimentacao;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_relatorio_estoque_movimentacao(IN p_ind_tipo INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME,
+  IN p_nr_lote VARCHAR(50), IN p_cd_codigo INT, IN p_ind_tipo_material INT, IN p_cd_cliente INT, IN p_cd_inventario INT, IN p_nr_nota INT)
+BEGIN
+  CALL pr_relatorio_estoque_movimentacao(p_ind_tipo, p_dt_inicial, p_dt_final, p_nr_lote, p_cd_codigo, p_ind_tipo_material);
+END$$
+
+-- Terceirista PesquisarControleQualidade: the analyses of the movements (p_ind_tipo 0 products, 1 raw materials).
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_relatorio_controle_qualidade(IN p_ind_tipo INT, IN p_nr_lote VARCHAR(50), IN p_cd_pedido_compra INT,
+  IN p_cd_fornecedor INT, IN p_cd_pedido_venda INT, IN p_cd_ordem_producao INT, IN p_cd_cliente INT, IN p_nr_codigo VARCHAR(50),
+  IN p_dt_inicial_qualidade DATETIME, IN p_dt_final_qualidade DATETIME, IN p_dt_inicial_producao DATETIME, IN p_dt_final_producao DATETIME)
+BEGIN
+  SELECT q.cd_estoque_movimentacao_qualidade, q.dt_inclusao AS dt_qualidade, q.ind_cor_qualidade, q.ind_odor_qualidade, q.ind_densidade_qualidade,
+         q.ind_refracao_qualidade, q.ds_observacoes, m.cd_estoque_movimentacao, m.dt_movimentacao, m.nr_lote, m.nr_quantidade,
+         m.nr_analise_densidade_minima, m.nr_analise_densidade_maxima, m.nr_analise_densidade_resultado,
+         COALESCE(p.nr_codigo_produto, mp.nr_codigo_materia_prima) AS nr_codigo, COALESCE(p.ds_produto, mp.ds_materia_prima) AS ds_descricao
+    FROM tb_estoque_movimentacao_qualidade q
+    JOIN tb_estoque_movimentacao m ON m.cd_estoque_movimentacao = q.cd_estoque_movimentacao
+    LEFT JOIN tb_produto p ON p.cd_produto = m.cd_produto
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+   WHERE (p_ind_tipo IS NULL OR (p_ind_tipo = 1) = (m.cd_materia_prima IS NOT NULL))
+     AND (p_nr_lote IS NULL OR m.nr_lote = p_nr_lote)
+     AND (p_cd_pedido_compra IS NULL OR m.cd_pedido_compra = p_cd_pedido_compra)
+     AND (p_cd_fornecedor IS NULL OR m.cd_fornecedor = p_cd_fornecedor)
+     AND (p_cd_pedido_venda IS NULL OR m.cd_pedido_venda = p_cd_pedido_venda)
+     AND (p_cd_ordem_producao IS NULL OR m.cd_ordem_producao = p_cd_ordem_producao)
+     AND (p_cd_cliente IS NULL OR m.cd_cliente = p_cd_cliente)
+     AND (p_nr_codigo IS NULL OR p.nr_codigo_produto = p_nr_codigo OR mp.nr_codigo_materia_prima = p_nr_codigo)
+     AND (p_dt_inicial_qualidade IS NULL OR q.dt_inclusao >= p_dt_inicial_qualidade)
+     AND (p_dt_final_qualidade IS NULL OR q.dt_inclusao < p_dt_final_qualidade + INTERVAL 1 DAY)
+     AND (p_dt_inicial_producao IS NULL OR m.dt_fabricacao >= p_dt_inicial_producao)
+     AND (p_dt_final_producao IS NULL OR m.dt_fabricacao < p_dt_final_producao + INTERVAL 1 DAY)
+   ORDER BY q.cd_estoque_movimentacao_qualidade;
+END$$
+
+-- Bebida PesquisarEstoqueReposicao: the products (by code or name, of a supplier) whose stock is below their minimum,
+-- with what is missing.
+CREATE OR REPLACE PROCEDURE pr_segmento_bebida_relatorio_estoque_reposicao(IN p_ds_produto VARCHAR(200), IN p_cd_fornecedor INT)
+BEGIN
+  SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto, p.nr_estoque_minimo, e.nr_quantidade_atual,
+         CAST(p.nr_estoque_minimo - e.nr_quantidade_atual AS DECIMAL(18,4)) AS nr_quantidade_repor
+    FROM tb_produto p
+    JOIN (SELECT p2.cd_produto, CAST(IFNULL(SUM(s.nr_quantidade_atual), 0) AS DECIMAL(18,4)) AS nr_quantidade_atual
+            FROM tb_produto p2 LEFT JOIN tb_estoque s ON s.cd_produto = p2.cd_produto GROUP BY p2.cd_produto) e ON e.cd_produto = p.cd_produto
+   WHERE p.nr_estoque_minimo IS NOT NULL AND e.nr_quantidade_atual < p.nr_estoque_minimo
+     AND (p_ds_produto IS NULL OR p.nr_codigo_produto = p_ds_produto OR p.ds_produto LIKE CONCAT('%', p_ds_produto, '%'))
+     AND (p_cd_fornecedor IS NULL OR EXISTS (SELECT 1 FROM tb_produto_fornecedor f WHERE f.cd_produto = p.cd_produto AND f.cd_fornecedor = p_cd_fornecedor))
+   ORDER BY p.ds_produto;
+END$$
+
+-- ===================================================================== price tables and export files (PRD14)
+
+-- Point-of-sale price table (Terceirista clsTabelaPrecoPDV): every active product with its price.
+CREATE OR REPLACE PROCEDURE pr_tabela_preco_pdv_seleciona()
+BEGIN
+  SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto, t.vlr_preco FROM tb_produto p
+    LEFT JOIN tb_tabela_preco_pdv t ON t.cd_produto = p.cd_produto
+   WHERE IFNULL(p.fg_ativo, 1) = 1 ORDER BY p.ds_produto;
+END$$
+
+-- Atualizar: the prices of the items sent (an empty price takes the product out of the table).
+CREATE OR REPLACE PROCEDURE pr_tabela_preco_pdv_atualiza(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/tabela_preco_pdv/item)');
+  DECLARE v_produto INT;
+  DECLARE v_preco VARCHAR(30);
+  WHILE i <= n DO
+    SET v_produto = ExtractValue(p_xml, CONCAT('/xml/tabela_preco_pdv/item[', i, ']/@cd_produto'));
+    SET v_preco = NULLIF(ExtractValue(p_xml, CONCAT('/xml/tabela_preco_pdv/item[', i, ']/@vlr_preco')), '');
+    IF v_preco IS NULL THEN
+      DELETE FROM tb_tabela_preco_pdv WHERE cd_produto = v_produto;
+    ELSE
+      INSERT INTO tb_tabela_preco_pdv (cd_produto, vlr_preco, cd_usuario_alteracao, dt_alteracao) VALUES (v_produto, v_preco, p_cd_usuario, NOW())
+      ON DUPLICATE KEY UPDATE vlr_preco = v_preco, cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW();
+    END IF;
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+-- Gerarcsv: the products that have a point-of-sale price.
+CREATE OR REPLACE PROCEDURE pr_tabela_preco_pdv_gera_arquivo_seleciona()
+BEGIN
+  SELECT p.nr_codigo_produto AS cd_produto, p.ds_produto, t.vlr_preco FROM tb_tabela_preco_pdv t
+    JOIN tb_produto p ON p.cd_produto = t.cd_produto ORDER BY p.ds_produto;
+END$$
+
+-- CarregaTabelaPrecoPdv: the products (by code, name, cost) with their point-of-sale price.
+CREATE OR REPLACE PROCEDURE pr_pedido_venda_consulta_tabela_preco_pdv(IN p_nr_codigo_produto VARCHAR(50), IN p_ds_produto VARCHAR(200),
+  IN p_vlr_custo DECIMAL(18,4), IN p_fg_tipo_produto TINYINT(1), IN p_fg_ativo TINYINT(1))
+BEGIN
+  SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto, p.vlr_custo_total, t.vlr_preco FROM tb_produto p
+    JOIN tb_tabela_preco_pdv t ON t.cd_produto = p.cd_produto
+   WHERE (p_nr_codigo_produto IS NULL OR p.nr_codigo_produto = p_nr_codigo_produto)
+     AND (p_ds_produto IS NULL OR p.ds_produto LIKE CONCAT('%', p_ds_produto, '%'))
+     AND (p_vlr_custo IS NULL OR p.vlr_custo_total <= p_vlr_custo)
+     AND (NOT IFNULL(p_fg_ativo, 0) OR IFNULL(p.fg_ativo, 1) = 1)
+   ORDER BY p.ds_produto;
+END$$
+
+-- Selective table (Terceirista clsTabelaSeletiva): price and quantity of a product.
+CREATE OR REPLACE PROCEDURE pr_tabela_seletiva_seleciona()
+BEGIN
+  SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto, t.vlr_preco, t.nr_quantidade FROM tb_produto p
+    LEFT JOIN tb_tabela_seletiva t ON t.cd_produto = p.cd_produto
+   WHERE IFNULL(p.fg_ativo, 1) = 1 ORDER BY p.ds_produto;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_tabela_seletiva_atualiza(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/tabela_seletiva/item)');
+  DECLARE v_produto INT;
+  DECLARE v_preco, v_quantidade VARCHAR(30);
+  WHILE i <= n DO
+    SET v_produto = ExtractValue(p_xml, CONCAT('/xml/tabela_seletiva/item[', i, ']/@cd_produto'));
+    SET v_preco = NULLIF(ExtractValue(p_xml, CONCAT('/xml/tabela_seletiva/item[', i, ']/@vlr_preco')), '');
+    SET v_quantidade = NULLIF(ExtractValue(p_xml, CONCAT('/xml/tabela_seletiva/item[', i, ']/@nr_quantidade')), '');
+    IF v_preco IS NULL AND v_quantidade IS NULL THEN
+      DELETE FROM tb_tabela_seletiva WHERE cd_produto = v_produto;
+    ELSE
+      INSERT INTO tb_tabela_seletiva (cd_produto, vlr_preco, nr_quantidade, cd_usuario_alteracao, dt_alteracao)
+      VALUES (v_produto, v_preco, v_quantidade, p_cd_usuario, NOW())
+      ON DUPLICATE KEY UPDATE vlr_preco = v_preco, nr_quantidade = v_quantidade, cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW();
+    END IF;
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_tabela_seletiva_gera_arquivo_seleciona()
+BEGIN
+  SELECT p.nr_codigo_produto AS cd_produto, p.ds_produto, t.vlr_preco, t.nr_quantidade FROM tb_tabela_seletiva t
+    JOIN tb_produto p ON p.cd_produto = t.cd_produto ORDER BY p.ds_produto;
+END$$
+
+-- Text files for a supplier (Bebida clsArquivoFornecedor): fixed-width lines, a header record ('H', the supplier's
+-- CNPJ, the period) then one detail record per row ('D'); the products file ends with a trailer ('T', the count).
+CREATE OR REPLACE PROCEDURE pr_gerar_arquivo_cabecalho(IN p_tipo VARCHAR(6), IN p_cd_fornecedor INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME)
+BEGIN
+  SELECT 'H' AS ds_registro, RPAD(p_tipo, 6, ' ') AS ds_tipo, LPAD(IFNULL(REGEXP_REPLACE(f.nr_cnpj, '[^0-9]', ''), ''), 14, '0') AS nr_cnpj,
+         DATE_FORMAT(IFNULL(p_dt_inicial, CURDATE()), '%Y%m%d') AS dt_inicial, DATE_FORMAT(IFNULL(p_dt_final, CURDATE()), '%Y%m%d') AS dt_final
+    FROM (SELECT 1) x LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = p_cd_fornecedor;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_gerar_arquivo_vendas(IN p_cd_fornecedor INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME)
+BEGIN
+  CALL pr_gerar_arquivo_cabecalho('VENDAS', p_cd_fornecedor, p_dt_inicial, p_dt_final);
+  SELECT 'D' AS ds_registro, LPAD(pv.cd_pedido_venda, 10, '0') AS nr_pedido, DATE_FORMAT(pv.dt_inclusao, '%Y%m%d') AS dt_pedido,
+         LPAD(IFNULL(REGEXP_REPLACE(c.nr_cnpj, '[^0-9]', ''), ''), 14, '0') AS nr_cnpj_cliente, RPAD(IFNULL(p.nr_codigo_produto, ''), 20, ' ') AS nr_codigo_produto,
+         LPAD(ROUND(IFNULL(i.nr_quantidade, 0) * 100), 12, '0') AS nr_quantidade, LPAD(ROUND(IFNULL(i.vlr_unitario, 0) * 100), 12, '0') AS vlr_unitario
+    FROM tb_pedido_venda pv
+    JOIN tb_pedido_venda_produto i ON i.cd_pedido_venda = pv.cd_pedido_venda
+    JOIN tb_produto p ON p.cd_produto = i.cd_produto
+    LEFT JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente
+   WHERE (p_cd_fornecedor IS NULL OR p.cd_fornecedor = p_cd_fornecedor)
+     AND (p_dt_inicial IS NULL OR pv.dt_inclusao >= p_dt_inicial) AND (p_dt_final IS NULL OR pv.dt_inclusao < p_dt_final + INTERVAL 1 DAY)
+   ORDER BY pv.cd_pedido_venda, i.cd_pedido_venda_produto;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_gerar_arquivo_clientes(IN p_cd_fornecedor INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME)
+BEGIN
+  CALL pr_gerar_arquivo_cabecalho('CLIENT', p_cd_fornecedor, p_dt_inicial, p_dt_final);
+  SELECT DISTINCT 'D' AS ds_registro, LPAD(IFNULL(REGEXP_REPLACE(c.nr_cnpj, '[^0-9]', ''), ''), 14, '0') AS nr_cnpj,
+         RPAD(LEFT(IFNULL(c.ds_razao_social, ''), 60), 60, ' ') AS ds_razao_social
+    FROM tb_pedido_venda pv
+    JOIN tb_pedido_venda_produto i ON i.cd_pedido_venda = pv.cd_pedido_venda
+    JOIN tb_produto p ON p.cd_produto = i.cd_produto
+    JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente
+   WHERE (p_cd_fornecedor IS NULL OR p.cd_fornecedor = p_cd_fornecedor)
+     AND (p_dt_inicial IS NULL OR pv.dt_inclusao >= p_dt_inicial) AND (p_dt_final IS NULL OR pv.dt_inclusao < p_dt_final + INTERVAL 1 DAY);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_gerar_arquivo_estoque(IN p_cd_fornecedor INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME)
+BEGIN
+  CALL pr_gerar_arquivo_cabecalho('ESTOQU', p_cd_fornecedor, p_dt_inicial, p_dt_final);
+  SELECT 'D' AS ds_registro, RPAD(IFNULL(p.nr_codigo_produto, ''), 20, ' ') AS nr_codigo_produto,
+         LPAD(ROUND(IFNULL(SUM(e.nr_quantidade_atual), 0) * 100), 12, '0') AS nr_quantidade
+    FROM tb_produto p JOIN tb_estoque e ON e.cd_produto = p.cd_produto
+   WHERE (p_cd_fornecedor IS NULL OR p.cd_fornecedor = p_cd_fornecedor)
+   GROUP BY p.cd_produto, p.nr_codigo_produto ORDER BY p.nr_codigo_produto;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_gerar_arquivo_forca_vendas(IN p_cd_fornecedor INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME)
+BEGIN
+  CALL pr_gerar_arquivo_cabecalho('FORCAV', p_cd_fornecedor, p_dt_inicial, p_dt_final);
+  SELECT DISTINCT 'D' AS ds_registro, LPAD(pv.cd_executivo_conta, 10, '0') AS cd_executivo_conta,
+         RPAD(LEFT(IFNULL(pe.ds_nome, ''), 60), 60, ' ') AS ds_nome
+    FROM tb_pedido_venda pv
+    JOIN tb_pedido_venda_produto i ON i.cd_pedido_venda = pv.cd_pedido_venda
+    JOIN tb_produto p ON p.cd_produto = i.cd_produto
+    LEFT JOIN tb_usuario u ON u.cd_usuario = pv.cd_executivo_conta
+    LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = u.cd_pessoa
+   WHERE pv.cd_executivo_conta IS NOT NULL AND (p_cd_fornecedor IS NULL OR p.cd_fornecedor = p_cd_fornecedor)
+     AND (p_dt_inicial IS NULL OR pv.dt_inclusao >= p_dt_inicial) AND (p_dt_final IS NULL OR pv.dt_inclusao < p_dt_final + INTERVAL 1 DAY);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_gerar_arquivo_produtos(IN p_cd_fornecedor INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME)
+BEGIN
+  CALL pr_gerar_arquivo_cabecalho('PRODUT', p_cd_fornecedor, p_dt_inicial, p_dt_final);
+  SELECT 'D' AS ds_registro, RPAD(IFNULL(p.nr_codigo_produto, ''), 20, ' ') AS nr_codigo_produto, RPAD(LEFT(IFNULL(p.ds_produto, ''), 60), 60, ' ') AS ds_produto
+    FROM tb_produto p WHERE p_cd_fornecedor IS NULL OR p.cd_fornecedor = p_cd_fornecedor ORDER BY p.nr_codigo_produto;
+  SELECT 'T' AS ds_registro, LPAD(COUNT(*), 10, '0') AS nr_registros FROM tb_produto p WHERE p_cd_fornecedor IS NULL OR p.cd_fornecedor = p_cd_fornecedor;
+END$$
+
+-- Monthly map of controlled chemicals (clsMapaProdutoQuimicoControladoPoliciaFederal): the identification record (its
+-- second field is the company's CNPJ, which names the file), then for each controlled raw material (those of the
+-- configured controlled category, or every raw material moved when none is configured) the opening balance, entries,
+-- exits and closing balance of the month.
+CREATE OR REPLACE PROCEDURE pr_gera_arquivo_mapa_produtos_controlados(IN p_mes VARCHAR(2), IN p_ano VARCHAR(4), IN p_dt_inicio_mes_anterior VARCHAR(30),
+  IN p_dt_fim_mes_anterior VARCHAR(30), IN p_dt_inicio_mes_anterior_ao_anterior VARCHAR(30), IN p_dt_fim_mes_anterior_ao_anterior VARCHAR(30))
+BEGIN
+  DECLARE v_inicio DATETIME DEFAULT STR_TO_DATE(CONCAT(p_ano, '-', LPAD(p_mes, 2, '0'), '-01'), '%Y-%m-%d');
+  DECLARE v_categoria INT DEFAULT (SELECT cd_categoria_controlado FROM tb_configuracao LIMIT 1);
+  SELECT 'EM' AS ds_registro, LPAD(IFNULL(REGEXP_REPLACE(c.nr_cnpj, '[^0-9]', ''), ''), 14, '0') AS nr_cnpj, LPAD(p_mes, 2, '0') AS nr_mes, p_ano AS nr_ano
+    FROM (SELECT 1) x LEFT JOIN tb_configuracao c ON TRUE LIMIT 1;
+  SELECT 'MM' AS ds_registro, RPAD(IFNULL(mp.nr_codigo_materia_prima, ''), 20, ' ') AS nr_codigo, RPAD(LEFT(IFNULL(mp.ds_materia_prima, ''), 60), 60, ' ') AS ds_materia_prima,
+         LPAD(ROUND(SUM(IF(m.dt_movimentacao < v_inicio, IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade, 0)) * 1000), 14, '0') AS nr_saldo_anterior,
+         LPAD(ROUND(SUM(IF(m.dt_movimentacao >= v_inicio AND m.ind_movimentacao <> 1, m.nr_quantidade, 0)) * 1000), 14, '0') AS nr_entradas,
+         LPAD(ROUND(SUM(IF(m.dt_movimentacao >= v_inicio AND m.ind_movimentacao = 1, m.nr_quantidade, 0)) * 1000), 14, '0') AS nr_saidas,
+         LPAD(ROUND(SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade) * 1000), 14, '0') AS nr_saldo_final
+    FROM tb_estoque_movimentacao m JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+   WHERE m.dt_movimentacao < v_inicio + INTERVAL 1 MONTH
+     AND (v_categoria IS NULL OR EXISTS (SELECT 1 FROM tb_materia_prima_categoria c WHERE c.cd_materia_prima = mp.cd_materia_prima AND c.cd_categoria_produto = v_categoria))
+   GROUP BY mp.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima
+  HAVING SUM(m.dt_movimentacao >= v_inicio) > 0
+   ORDER BY mp.nr_codigo_materia_prima;
+END$$
+
+-- ===================================================================== commercial forecast (PRD15)
+
+-- clsForecastComercial.Inserir/Alterar: the forecast and its products (replaced); returns the code.
+CREATE OR REPLACE PROCEDURE pr_forecast_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_forecast/dado_forecast/@cd_forecast'), '');
+  IF v_cd IS NULL THEN
+    INSERT INTO tb_forecast (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET v_cd = LAST_INSERT_ID();
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_forecast/dado_forecast', 'tb_forecast', 'cd_forecast', v_cd);
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_forecast/produto', 'tb_forecast_produto', 'cd_forecast', v_cd);
+  SELECT v_cd AS cd_forecast;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_forecast_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_forecast_inclui(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_forecast_exclui(IN p_cd_forecast INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_forecast SET fg_excluido = 1 WHERE cd_forecast = p_cd_forecast;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_distribuicao_forecast_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_forecast_inclui(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_distribuicao_forecast_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_forecast_inclui(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE VIEW vw_forecast AS
+SELECT f.*, c.ds_razao_social, c.ds_nome_fantasia, pe.ds_nome AS executivo_conta, co.ds_nome AS ds_nome_contato,
+       CONCAT_WS(' ', t.nr_ddd, t.nr_telefone) AS ds_telefone
+  FROM tb_forecast f
+  LEFT JOIN tb_cliente c ON c.cd_cliente = f.cd_cliente
+  LEFT JOIN tb_usuario u ON u.cd_usuario = f.cd_executivo_conta
+  LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = u.cd_pessoa
+  LEFT JOIN tb_pessoa co ON co.cd_pessoa = f.cd_pessoa
+  LEFT JOIN tb_telefone t ON t.cd_telefone = f.cd_telefone
+ WHERE f.fg_excluido = 0$$
+
+-- The forecasts of a period (by executive, client, new business); with p_cd_forecast that one and its products.
+CREATE OR REPLACE PROCEDURE pr_forecast_filtra(IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_cd_executivo_conta INT, IN p_cd_cliente INT,
+  IN p_fg_novo_negocio TINYINT(1), IN p_cd_forecast INT, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT)
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  SELECT v.* FROM vw_forecast v
+   WHERE (p_cd_forecast IS NULL OR v.cd_forecast = p_cd_forecast)
+     AND (p_dt_inicial IS NULL OR v.dt_forecast >= p_dt_inicial) AND (p_dt_final IS NULL OR v.dt_forecast < p_dt_final + INTERVAL 1 DAY)
+     AND (p_cd_executivo_conta IS NULL OR v.cd_executivo_conta = p_cd_executivo_conta)
+     AND (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente)
+     AND (p_cd_forecast IS NOT NULL OR p_fg_novo_negocio IS NULL OR v.fg_novo_negocio = p_fg_novo_negocio)
+   ORDER BY v.dt_forecast DESC, v.cd_forecast DESC LIMIT v_inicio, v_tamanho;
+  IF p_cd_forecast IS NOT NULL THEN
+    SELECT fp.*, p.nr_codigo_produto, p.ds_produto FROM tb_forecast_produto fp LEFT JOIN tb_produto p ON p.cd_produto = fp.cd_produto
+     WHERE fp.cd_forecast = p_cd_forecast ORDER BY fp.id_linha;
+  END IF;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_forecast_seleciona(IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_cd_executivo_conta INT, IN p_cd_cliente INT,
+  IN p_fg_novo_negocio TINYINT(1), IN p_cd_forecast INT)
+BEGIN
+  CALL pr_forecast_filtra(p_dt_inicial, p_dt_final, p_cd_executivo_conta, p_cd_cliente, p_fg_novo_negocio, p_cd_forecast, NULL, NULL);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_forecast_seleciona_paginada(IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_cd_executivo_conta INT, IN p_cd_cliente INT,
+  IN p_fg_novo_negocio TINYINT(1), IN p_cd_forecast INT, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  CALL pr_forecast_filtra(p_dt_inicial, p_dt_final, p_cd_executivo_conta, p_cd_cliente, p_fg_novo_negocio, p_cd_forecast, p_nr_pagina, p_nr_tamanho_pagina);
+END$$
+
+-- Distribuicao: no client filter.
+CREATE OR REPLACE PROCEDURE pr_segmento_distribuicao_forecast_seleciona(IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_cd_executivo_conta INT,
+  IN p_fg_novo_negocio TINYINT(1), IN p_cd_forecast INT)
+BEGIN
+  CALL pr_forecast_filtra(p_dt_inicial, p_dt_final, p_cd_executivo_conta, NULL, p_fg_novo_negocio, p_cd_forecast, NULL, NULL);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_distribuicao_forecast_seleciona_paginada(IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_cd_executivo_conta INT,
+  IN p_fg_novo_negocio TINYINT(1), IN p_cd_forecast INT, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100))
+BEGIN
+  CALL pr_forecast_filtra(p_dt_inicial, p_dt_final, p_cd_executivo_conta, NULL, p_fg_novo_negocio, p_cd_forecast, p_nr_pagina, p_nr_tamanho_pagina);
+END$$
+
+-- ===================================================================== production targets and machining steps (PRD6)
+
+-- clsOrdemProducaoMetas (parameters by name): one target a month.
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_metas_inclui(IN nr_quantidade INT, IN dt_meta_mensal DATETIME, IN cd_usuario_inclusao INT)
+BEGIN
+  INSERT INTO tb_ordem_producao_metas (nr_quantidade, dt_meta_mensal, cd_usuario_inclusao) VALUES (nr_quantidade, dt_meta_mensal, cd_usuario_inclusao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_metas_altera(IN cd_codigo INT, IN nr_quantidade VARCHAR(20), IN dt_meta_mensal DATETIME, IN cd_usuario_alteracao INT)
+BEGIN
+  UPDATE tb_ordem_producao_metas m SET m.nr_quantidade = nr_quantidade, m.dt_meta_mensal = dt_meta_mensal,
+         m.cd_usuario_alteracao = cd_usuario_alteracao, m.dt_alteracao = NOW()
+   WHERE m.cd_ordem_producao_metas = cd_codigo;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_metas_exclui(IN cd_codigo INT, IN cd_usuario_alteracao INT)
+BEGIN
+  UPDATE tb_ordem_producao_metas m SET m.fg_excluido = 1, m.cd_usuario_alteracao = cd_usuario_alteracao, m.dt_alteracao = NOW()
+   WHERE m.cd_ordem_producao_metas = cd_codigo;
+END$$
+
+-- The targets of a year (dt_meta_anual), or the one of a month (dt_meta_mensal, Exists), with the quantity produced.
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_metas_seleciona_paginada(IN dt_meta_anual DATETIME, IN dt_meta_mensal DATETIME, IN PAGE INT, IN PAGECOUNT INT,
+  IN SORTEXPRESSION VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(PAGECOUNT, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(PAGE, 1), 1) - 1) * v_tamanho;
+  SELECT m.cd_ordem_producao_metas AS cd_codigo, m.nr_quantidade, m.dt_meta_mensal,
+         CAST(IFNULL((SELECT SUM(i.nr_quantidade_produzida) FROM tb_ordem_producao_item i
+                       WHERE i.dt_termino_producao >= m.dt_meta_mensal AND i.dt_termino_producao < m.dt_meta_mensal + INTERVAL 1 MONTH), 0) AS DECIMAL(18,4)) AS nr_quantidade_produzida
+    FROM tb_ordem_producao_metas m
+   WHERE m.fg_excluido = 0
+     AND (dt_meta_anual IS NULL OR YEAR(m.dt_meta_mensal) = YEAR(dt_meta_anual))
+     AND (dt_meta_mensal IS NULL OR (YEAR(m.dt_meta_mensal) = YEAR(dt_meta_mensal) AND MONTH(m.dt_meta_mensal) = MONTH(dt_meta_mensal)))
+   ORDER BY m.dt_meta_mensal LIMIT v_inicio, v_tamanho;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_metas_seleciona(IN cd_codigo INT)
+BEGIN
+  SELECT m.cd_ordem_producao_metas AS cd_codigo, m.nr_quantidade, m.dt_meta_mensal FROM tb_ordem_producao_metas m
+   WHERE m.fg_excluido = 0 AND (cd_codigo IS NULL OR m.cd_ordem_producao_metas = cd_codigo);
+END$$
+
+-- Usinagem item steps: Inserir adds the step's batch; Alterar updates it and says whether it found it.
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_ordem_producao_item_procedimento_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  INSERT INTO tb_segmento_usinagem_ordem_producao_item_procedimento (cd_ordem_producao_item, cd_usuario_inclusao)
+  VALUES (ExtractValue(p_xml, '/xml/dado_ordem_producao_item_procedimento/@cd_ordem_producao_item'), p_cd_usuario);
+  CALL pr_xml_linha_grava(p_xml, '/xml/dado_ordem_producao_item_procedimento', 'tb_segmento_usinagem_ordem_producao_item_procedimento',
+    'id_linha', LAST_INSERT_ID());
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_ordem_producao_item_procedimento_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_linha INT;
+  SELECT MIN(id_linha) INTO v_linha FROM tb_segmento_usinagem_ordem_producao_item_procedimento
+   WHERE cd_ordem_producao_item = ExtractValue(p_xml, '/xml/dado_ordem_producao_item_procedimento/@cd_ordem_producao_item')
+     AND cd_maquina <=> NULLIF(ExtractValue(p_xml, '/xml/dado_ordem_producao_item_procedimento/@cd_maquina'), '')
+     AND nr_ordem <=> NULLIF(ExtractValue(p_xml, '/xml/dado_ordem_producao_item_procedimento/@nr_ordem'), '')
+     AND nr_lote <=> NULLIF(ExtractValue(p_xml, '/xml/dado_ordem_producao_item_procedimento/@nr_lote'), '');
+  IF v_linha IS NOT NULL THEN
+    CALL pr_xml_linha_grava(p_xml, '/xml/dado_ordem_producao_item_procedimento', 'tb_segmento_usinagem_ordem_producao_item_procedimento', 'id_linha', v_linha);
+  END IF;
+  SELECT v_linha IS NOT NULL AS fg_alterado;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_ordem_producao_item_procedimento_seleciona(IN p_cd_ordem_producao_item INT, IN p_cd_maquina INT,
+  IN p_nr_ordem INT, IN p_nr_lote INT)
+BEGIN
+  SELECT p.* FROM tb_segmento_usinagem_ordem_producao_item_procedimento p
+   WHERE p.cd_ordem_producao_item = p_cd_ordem_producao_item AND (p_cd_maquina IS NULL OR p.cd_maquina = p_cd_maquina)
+     AND (p_nr_ordem IS NULL OR p.nr_ordem = p_nr_ordem) AND (p_nr_lote IS NULL OR p.nr_lote = p_nr_lote)
+   ORDER BY p.nr_ordem, p.nr_lote;
+END$$
+
+-- pr_segmento_usinagem_ordem_producao_item_procedimento_proximo_lote: the item's next batch number.
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_ordem_producao_item_procedimento_p_6ebc5a65(IN p_cd_ordem_producao_item INT)
+BEGIN
+  SELECT CAST(IFNULL(MAX(nr_lote), 0) + 1 AS INT) AS nr_lote FROM tb_segmento_usinagem_ordem_producao_item_procedimento
+   WHERE cd_ordem_producao_item = p_cd_ordem_producao_item;
+END$$
+
+DELIMITER ;
