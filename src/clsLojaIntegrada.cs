@@ -9,6 +9,7 @@ using Newtonsoft;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System.Data;
+using lormero.Paginas;
 
 namespace lormero.Negocio
 {
@@ -28,7 +29,7 @@ namespace lormero.Negocio
         {
             
 
-            clsStaticConfiguracaoSistema objConfig = clsStaticConfiguracaoSistema.objConfig;
+            clsConfiguracaoSistema objConfig = clsStaticConfiguracaoSistema.objConfig;
 
             String chave_api = objConfig.ChaveApiLojaIntegrada;
 

@@ -385,4 +385,57 @@ BEGIN
   ORDER BY pv.cd_pedido_venda;
 END$$
 
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsProdutoLojaIntegrada: /xml/dados_produto/dado_produto
+-- ---------------------------------------------------------------------------------------------------------------
+-- A store product as an ERP product: the one of its id_externo (the ERP code), else the one of its SKU, else a new
+-- one; name, price, weight, active flag and category (found or created by name) brought from the store; the store's
+-- id kept with it. Its code.
+CREATE OR REPLACE PROCEDURE pr_importar_produtos_loja_integrada(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT;
+  DECLARE v_categoria INT;
+  DECLARE v_sku VARCHAR(50) DEFAULT fn_xml_valor(p_xml, '/xml/dados_produto/dado_produto/@sku');
+  DECLARE v_nome_categoria VARCHAR(100) DEFAULT fn_xml_valor(p_xml, '/xml/dados_produto/dado_produto/@categoria');
+  SELECT MIN(cd_produto) INTO v_cd FROM tb_produto WHERE cd_produto = fn_xml_valor(p_xml, '/xml/dados_produto/dado_produto/@id_externo');
+  IF v_cd IS NULL THEN
+    SELECT MIN(cd_produto) INTO v_cd FROM tb_produto WHERE v_sku IS NOT NULL AND nr_codigo_produto = v_sku;
+  END IF;
+  IF v_cd IS NULL THEN
+    INSERT INTO tb_produto (nr_codigo_produto, cd_usuario_inclusao) VALUES (v_sku, p_cd_usuario);
+    SET v_cd = LAST_INSERT_ID();
+  END IF;
+  IF v_nome_categoria IS NOT NULL THEN
+    SELECT MIN(cd_categoria_produto) INTO v_categoria FROM tb_categoria_produto WHERE ds_categoria_produto = v_nome_categoria;
+    IF v_categoria IS NULL THEN
+      INSERT INTO tb_categoria_produto (ds_categoria_produto, cd_usuario_inclusao) VALUES (v_nome_categoria, p_cd_usuario);
+      SET v_categoria = LAST_INSERT_ID();
+    END IF;
+  END IF;
+  UPDATE tb_produto SET ds_produto = IFNULL(fn_xml_valor(p_xml, '/xml/dados_produto/dado_produto/@nome'), ds_produto),
+    vlr_preco_venda = IFNULL(fn_xml_valor(p_xml, '/xml/dados_produto/dado_produto/@cheio'), vlr_preco_venda),
+    nr_peso_bruto = IFNULL(fn_xml_valor(p_xml, '/xml/dados_produto/dado_produto/@peso'), nr_peso_bruto),
+    fg_ativo = IFNULL(fn_xml_valor(p_xml, '/xml/dados_produto/dado_produto/@ativo'), fg_ativo),
+    cd_categoria = IFNULL(v_categoria, cd_categoria)
+  WHERE cd_produto = v_cd;
+  IF fn_xml_valor(p_xml, '/xml/dados_produto/dado_produto/@id') IS NOT NULL THEN
+    INSERT INTO tb_produto_loja_integrada (cd_produto, id_loja_integrada, cd_usuario_alteracao, dt_alteracao)
+    VALUES (v_cd, fn_xml_valor(p_xml, '/xml/dados_produto/dado_produto/@id'), p_cd_usuario, NOW())
+    ON DUPLICATE KEY UPDATE id_loja_integrada = VALUES(id_loja_integrada), cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW();
+  END IF;
+  SELECT v_cd AS cd_produto;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_exportacao_produtos_loja_integrada(IN p_cd_usuario INT)
+BEGIN
+  SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto, p.nr_peso_bruto
+  FROM tb_produto p WHERE IFNULL(p.fg_ativo, 1) = 1 AND p.nr_codigo_produto IS NOT NULL ORDER BY p.cd_produto;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_exportacao_preco_loja_integrada()
+BEGIN
+  SELECT IFNULL(p.vlr_preco_venda, 0) AS vlr_preco_venda, li.id_loja_integrada
+  FROM tb_produto_loja_integrada li JOIN tb_produto p ON p.cd_produto = li.cd_produto ORDER BY li.cd_produto;
+END$$
+
 DELIMITER ;

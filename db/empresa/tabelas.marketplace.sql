@@ -135,3 +135,12 @@ CREATE TABLE lormero_loja.jos_vm_order_history (
   date_added DATETIME NULL,
   comments TEXT NULL
 );
+
+-- The Loja Integrada store's id of each ERP product imported from it (clsProdutoLojaIntegrada).
+DROP TABLE IF EXISTS tb_produto_loja_integrada;
+CREATE TABLE tb_produto_loja_integrada (
+  cd_produto INT NOT NULL PRIMARY KEY,
+  id_loja_integrada INT NOT NULL,
+  cd_usuario_alteracao INT NULL,
+  dt_alteracao DATETIME NULL
+);
