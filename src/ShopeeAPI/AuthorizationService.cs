@@ -1,11 +1,8 @@
-using lormero.Negocio.__ShopeeAPI.models.response;
 using Newtonsoft.Json;
 using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Diagnostics;
-using lormero.Negocio.__ShopeeAPI;
-using lormero.Negocio.ShopeeAPI.models.response;
 using System.Data;
 using lormero.Negocio.ShopeeAPI;
 

@@ -7,6 +7,7 @@ using System.Net;
 using System.Text;
 
 using Newtonsoft.Json;
+using lormero.Paginas;
 
 namespace lormero.Negocio.ShopeeAPI
 {

@@ -10,15 +10,8 @@ using System.Data;
 using lormero.Negocio.Segmento;
 using Newtonsoft.Json.Linq;
 using lormero.Negocio.Segmento.Terceirista;
-using lormero.Model.Segmento.Terceirista;
-using lormero.Model;
 using lormero.Negocio;
 using Newtonsoft.Json;
-using RestSharp;
-using lormero.Paginas.administracao;
-using lormero.Negocio.Model;
-using lormero.Paginas.administracao.AuthenticationTray;
-using lormero.Negocio.EPedido;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Web.Script.Serialization;
@@ -44,7 +37,7 @@ public class OrderControllerShopee
             clsConfiguracaoSistema config = new clsConfiguracaoSistema();
             config.Carregar();
             Int32 cdTransportadora = Int32.MinValue;
-            var cei = new lormero.Negocio.EPedido.clsParametrosEcommerce();
+            var cei = new lormero.Negocio.clsParametrosEcommerce();
             cei.Carregar(cdIntegracao);
             var codigoFornecedor = cei.codigoFornecedor;
 
