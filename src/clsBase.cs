@@ -817,6 +817,16 @@ namespace lormero.Negocio
             }
         }
 
+        protected static HttpWebResponse SendHttpRequest(string url, string method)
+        {
+            return SendHttpRequest(url, method, null, null);
+        }
+
+        protected static HttpWebResponse SendHttpRequest(string url, string method, object body)
+        {
+            return SendHttpRequest(url, method, body, null);
+        }
+
         protected static clsRequestResponse<T> SendHttpRequest<T>(string url, string method, object body)
         {
             HttpWebResponse response = null;
@@ -851,6 +861,11 @@ namespace lormero.Negocio
 
 
 
+
+        public HttpWebResponse httpUploadFile(string url, string method, string file, string contentType)
+        {
+            return httpUploadFile(url, method, file, contentType, null);
+        }
 
         public HttpWebResponse httpUploadFile(string url, string method, string file, string contentType, string token)
         {

@@ -12,8 +12,7 @@ namespace lormero.Negocio
   /// case sets, or whose column was null, holds int.MinValue, DateTime.MinValue or string.Empty.
   /// That is the same sentinel that MinValueToNull turns into a database null on the way back in.
   /// </summary>
-  [Serializable()]
-  public class clsECommerce : clsBase
+  public partial class clsECommerce : clsBase
   {
     #region Métodos Virtuais Protegidos
     /// <summary>

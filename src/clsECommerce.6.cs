@@ -505,7 +505,7 @@ namespace lormero.Negocio
             v[0] = XMLWebService;
             v[1] = codigoUsuario;
 
-            return SqlHelper.ExecuteDataset(v_connectionstring, c_pr_empresa_meltatra_ecommerce_pedido_venda_webservice_inclui
+            return SqlHelper.ExecuteDataset(v_connectionstring, c_pr_empresa_pnr_ecommerce_pedido_venda_webservice_inclui
                                                                         , MinValueToNull(v)).Tables[0];
         }
 

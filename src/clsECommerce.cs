@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Xml;
 using System.IO;
-using lormero.Dados;
 using System.Runtime.CompilerServices;
 using System.Web;
 

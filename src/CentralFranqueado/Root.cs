@@ -9,6 +9,7 @@ using lormero.Negocio;
 using Newtonsoft.Json;
 using System.Data;
 using lormero.Negocio.Interfaces;
+using lormero.Paginas;
 using System.Data.SqlClient;
 
 namespace lormero.Negocio.CentralFranqueado

@@ -14,7 +14,7 @@ namespace lormero.Negocio.JetAPI
         /// </summary>
         public string Atualiza(int codigoInventario, string codigoProduto, int codigoProdutoJet)
         {
-            lormero.Negocio.ECommerce.clsECommerce roParametrosPlat = new lormero.Negocio.ECommerce.clsECommerce();
+            lormero.Negocio.clsECommerce roParametrosPlat = new lormero.Negocio.clsECommerce();
             lormero.Negocio.clsRelatorios roRelatorio = new lormero.Negocio.clsRelatorios();
             lormero.Negocio.clsSystax roSistax = new lormero.Negocio.clsSystax();
             lormero.Negocio.clsConfiguracaoSistema roConfigSistema = new lormero.Negocio.clsConfiguracaoSistema();

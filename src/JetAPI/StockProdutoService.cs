@@ -2,7 +2,6 @@ using System.Web;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using lormero.Negocio.ConexaoJet;
-using lormero.componentes.Negocio;
 
 namespace lormero.Negocio.JetAPI
 {

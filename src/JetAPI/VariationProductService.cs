@@ -1,7 +1,6 @@
 using System.Web;
 using Newtonsoft.Json;
 using lormero.Negocio.ConexaoJet;
-using lormero.componentes.Negocio;
 
 namespace lormero.Negocio.JetAPI
 {

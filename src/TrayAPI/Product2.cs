@@ -582,12 +582,12 @@ namespace lormero.Negocio.TrayAPI
             try
             {
 
-                lormero.Negocio.Segmento.Terceirista.clsAtributoEcommerce objAtributoEcommerce = new lormero.Negocio.Segmento.Terceirista.clsAtributoEcommerce();
-                lormero.Negocio.Segmento.Terceirista.clsProduto objProd = new clsProduto();
+                lormero.Negocio.clsAtributoEcommerce objAtributoEcommerce = new lormero.Negocio.clsAtributoEcommerce();
+                lormero.Negocio.Segmento.Terceirista.clsProduto objProd = new lormero.Negocio.Segmento.Terceirista.clsProduto();
 				// Loaded only for NumeroCodigoProduto, which is sent below as the product
 				// reference.
 				objProd.Carregar(Convert.ToInt32(codigoProduto));
-                lormero.Negocio.Segmento.Terceirista.clsECommerce objECommerce = new lormero.Negocio.Segmento.Terceirista.clsECommerce();
+                lormero.Negocio.clsECommerce objECommerce = new lormero.Negocio.clsECommerce();
                 // Four attribute groups are read with the selectors 1, 0, 5 and 3. Each group is
                 // written to the payload by its own loop with its own formatting rules, so a group
                 // cannot be moved to another selector without moving its loop too.
@@ -934,7 +934,7 @@ namespace lormero.Negocio.TrayAPI
         /// </summary>
         public Product2 BuscaPublicacaoIndividual(string token, string urlAuth, string codigoProdutoTray)
         {
-            lormero.Negocio.Sistema.clsSystax objSystax = new lormero.Negocio.Sistema.clsSystax();
+            lormero.Negocio.clsSystax objSystax = new lormero.Negocio.clsSystax();
             try
             {
                 string caminhoProduto = string.Empty;
@@ -980,7 +980,7 @@ namespace lormero.Negocio.TrayAPI
         public Variant BuscaVariacao(string token, string urlAuth, string codigoVariacaoTray)
         {
             Variant variantRetorno = new Variant();
-            lormero.Negocio.Sistema.clsSystax objSystax = new lormero.Negocio.Sistema.clsSystax();
+            lormero.Negocio.clsSystax objSystax = new lormero.Negocio.clsSystax();
             RootVariation rootVariacao = new RootVariation();
             try
             {
@@ -1026,7 +1026,7 @@ namespace lormero.Negocio.TrayAPI
         /// </summary>
         public bool ExcluirPublicacao(string token, string urlAuth, string codigoProdutoTray)
         {
-            lormero.Negocio.Sistema.clsSystax objSystax = new lormero.Negocio.Sistema.clsSystax();
+            lormero.Negocio.clsSystax objSystax = new lormero.Negocio.clsSystax();
             try
             {
                 string caminhoProduto = string.Empty;
@@ -1068,7 +1068,7 @@ namespace lormero.Negocio.TrayAPI
         /// </summary>
         public bool PausarPublicação(string token, string urlAuth, string codigoProdutoTray)
         {
-            lormero.Negocio.Sistema.clsSystax objSystax = new lormero.Negocio.Sistema.clsSystax();
+            lormero.Negocio.clsSystax objSystax = new lormero.Negocio.clsSystax();
             try
             {
                 string caminhoProduto = string.Empty;
@@ -1148,7 +1148,7 @@ namespace lormero.Negocio.TrayAPI
             try
             {
                 lormero.Negocio.MercadoLivreAPI.VariationRoot rootVariacao = new lormero.Negocio.MercadoLivreAPI.VariationRoot();
-                lormero.Negocio.Sistema.clsSystax objSystax = new lormero.Negocio.Sistema.clsSystax();
+                lormero.Negocio.clsSystax objSystax = new lormero.Negocio.clsSystax();
                 lormero.Negocio.Segmento.Terceirista.clsProduto objProduto = new lormero.Negocio.Segmento.Terceirista.clsProduto();
                 DataTable dtResult = new DataTable();
 
@@ -1330,8 +1330,8 @@ namespace lormero.Negocio.TrayAPI
             try
             {
 
-                lormero.Negocio.Sistema.clsSystax objSystax = new lormero.Negocio.Sistema.clsSystax();
-                lormero.Negocio.Segmento.Terceirista.clsAtributoEcommerce objAtributoEcommerce = new lormero.Negocio.Segmento.Terceirista.clsAtributoEcommerce();
+                lormero.Negocio.clsSystax objSystax = new lormero.Negocio.clsSystax();
+                lormero.Negocio.clsAtributoEcommerce objAtributoEcommerce = new lormero.Negocio.clsAtributoEcommerce();
 
                 DataTable dtCamposMemoria = new DataTable();
                 DataTable dtVariacaoAtributos = new DataTable();
@@ -1473,8 +1473,8 @@ namespace lormero.Negocio.TrayAPI
         {
             try
             {
-                lormero.Negocio.Sistema.clsSystax objSystax = new lormero.Negocio.Sistema.clsSystax();
-                lormero.Negocio.Segmento.Terceirista.clsAtributoEcommerce objAtributoEcommerce = new lormero.Negocio.Segmento.Terceirista.clsAtributoEcommerce();
+                lormero.Negocio.clsSystax objSystax = new lormero.Negocio.clsSystax();
+                lormero.Negocio.clsAtributoEcommerce objAtributoEcommerce = new lormero.Negocio.clsAtributoEcommerce();
 
                 DataTable dtCamposMemoria = new DataTable();
                 DataTable dtVariacaoAtributos = new DataTable();
@@ -1600,8 +1600,8 @@ namespace lormero.Negocio.TrayAPI
             try
             {
 
-                lormero.Negocio.Sistema.clsSystax objSystax = new lormero.Negocio.Sistema.clsSystax();
-                lormero.Negocio.Segmento.Terceirista.clsAtributoEcommerce objAtributoEcommerce = new lormero.Negocio.Segmento.Terceirista.clsAtributoEcommerce();
+                lormero.Negocio.clsSystax objSystax = new lormero.Negocio.clsSystax();
+                lormero.Negocio.clsAtributoEcommerce objAtributoEcommerce = new lormero.Negocio.clsAtributoEcommerce();
 
                 retorno = string.Empty;
 
@@ -1702,7 +1702,7 @@ namespace lormero.Negocio.TrayAPI
         /// </summary>
         public List<ProductKit> BuscaPublicacaoProdutoKit(string token, string urlAuth, string codigoProdutoKitTray)
         {
-            lormero.Negocio.Sistema.clsSystax objSystax = new lormero.Negocio.Sistema.clsSystax();
+            lormero.Negocio.clsSystax objSystax = new lormero.Negocio.clsSystax();
             try
             {
                 string caminhoProduto = string.Empty;

@@ -8,6 +8,7 @@ using System.Data;
 using System.Net;
 using System.Web;
 using System.Web.UI;
+using lormero.Paginas;
 
 namespace lormero.Negocio.TrayAPI
 {

@@ -7,8 +7,6 @@ using System.Xml.Serialization;
 using System.IO;
 using System.Data;
 using Newtonsoft.Json.Linq;
-using Negocio.Contabil;
-using WSObjCentralEntregas;
 using Newtonsoft.Json;
 using System.Web;
 

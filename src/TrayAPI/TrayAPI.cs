@@ -1,7 +1,5 @@
 namespace lormero.Negocio.TrayAPI
 {
-    using lormero.AcessoBancoDados;
-    using lormero.Web.Controls.Crud;
     using System;
     using System.Collections.Generic;
     using System.Web;

@@ -1,6 +1,5 @@
 using lormero.Negocio;
 using lormero.Negocio.ConexaovTex;
-using lormero.Negocio.tabelas;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -10,8 +10,6 @@ namespace lormero.Negocio.VtexAPI
     using System.Net.Http.Headers;
     using lormero.Negocio.Segmento.Terceirista;
     using System.Xml.Serialization;
-    using lormero.Negocio.InterageXML;
-    using lormero.Negocio.Segmento.Terceirista.InterageXML;
 
 
     /// <summary>

@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Data;
+using lormero.Paginas;
 
 namespace lormero.Negocio.VtexAPI
 {

@@ -58,7 +58,7 @@ namespace lormero.Negocio.VtexAPI
         /// </summary>
         public string Atualiza(int codigoInventario, string codigoProduto, string codigoProdutoVtex)
         {
-            lormero.Negocio.ConexaovTex.clsECommerce oCommerce = new lormero.Negocio.ConexaovTex.clsECommerce();
+            lormero.Negocio.clsECommerce oCommerce = new lormero.Negocio.clsECommerce();
             lormero.Negocio.clsRelatorios oRelatorio = new lormero.Negocio.clsRelatorios();
             lormero.Negocio.clsSystax oSystax = new lormero.Negocio.clsSystax();
             lormero.Negocio.clsConfiguracaoSistema oConfiguracao = new lormero.Negocio.clsConfiguracaoSistema();

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Web;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
-using DescricaoWebService;
 using lormero.Negocio.ConexaovTex;
 using Newtonsoft.Json.Linq;
 

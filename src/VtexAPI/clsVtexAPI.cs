@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using MySql.Data.MySqlClient;
 using lormero.AcessoDados;
-using lormero.AcessoDados.Dominios;
+using lormero.Paginas;
 using lormero.Negocio.Interfaces;
 using Newtonsoft.Json;
 
