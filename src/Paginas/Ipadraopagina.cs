@@ -21,6 +21,12 @@ namespace lormero.Paginas
             }
         }
 
+        /// <summary>The date itself, or the next working day when it falls on a weekend or a holiday.</summary>
+        public DateTime ProximaDataPagamento(DateTime data)
+        {
+            return new lormero.Negocio.clsUtil().RetornaDiaUtil(data, true, false);
+        }
+
         /// <summary>Code of the user logged in to this Session (the login page keeps it under "CodigoUsuario").</summary>
         public int CodigoUsuarioLogado
         {
