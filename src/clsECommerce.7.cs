@@ -123,7 +123,7 @@ namespace lormero.Negocio
                                 // order is imported only when no sales order carries that id yet;
                                 // otherwise the else branch below just removes it from the store
                                 // queue, so re-running the import does not create duplicates.
-                                var dtPedidosJetec = objPedidoVenda.Pesquisar(Int32.MinValue, String.Empty, String.Empty, Int32.MinValue, clsPedidoVenda.eStatusPedidoVenda.TODOS, Int32.MinValue, Int32.MinValue, JetOrders.Response[i].Pedido.IdOrder.ToString(), DateTime.MinValue, DateTime.MinValue, Int32.MinValue, false, clsPedidoVenda.eEcommerce.Nulo, false).Tables[0];
+                                var dtPedidosJetec = objPedidoVenda.Pesquisar(Int32.MinValue, String.Empty, String.Empty, Int32.MinValue, clsPedidoVenda.eStatusPedidoVenda.TODOS, Int32.MinValue, Int32.MinValue, JetOrders.Response[i].Pedido.IdOrder.ToString(), DateTime.MinValue, DateTime.MinValue, Int32.MinValue, false, clsPedidoVenda.eEcommerce.Nulo, false, Int32.MinValue, Int32.MinValue, Int32.MinValue, Int32.MinValue, Int32.MinValue, Int32.MinValue, Int32.MinValue, Int32.MinValue, Int32.MinValue, Int32.MinValue, String.Empty, Int32.MinValue, false, Int32.MinValue, DateTime.MinValue, DateTime.MinValue, Int32.MinValue, Int32.MinValue, false, Int32.MinValue, false, String.Empty, Int32.MinValue, Int32.MinValue).Tables[0];
 
                                 if (dtPedidosJetec.Rows.Count == 0)
                                 {
@@ -210,7 +210,7 @@ namespace lormero.Negocio
                                                         // Second lookup for a code the default search did
                                                         // not find. The steps after it mirror the first
                                                         // branch.
-                                                        dsProduto = objProduto.Pesquisar(JetOrders.Response[i].Pedido.OrderItems[j].ProductCode, String.Empty, String.Empty, Decimal.MinValue, Int32.MinValue, Int32.MinValue, Int32.MinValue, Int32.MinValue, true, 0, true);
+                                                        dsProduto = objProduto.Pesquisar(JetOrders.Response[i].Pedido.OrderItems[j].ProductCode, String.Empty, String.Empty, Decimal.MinValue, Int32.MinValue, Int32.MinValue, Int32.MinValue, Int32.MinValue, true, 0, true, Int32.MinValue, Int32.MinValue, String.Empty, Int32.MinValue, null, false);
 
                                                         if (dsProduto.Tables.Count > 0)
                                                         {
@@ -1437,7 +1437,7 @@ namespace lormero.Negocio
                                                             systax.RegistraLog("ECOMMERCE Jet", 1, DateTime.Now, "Remoção de pedido da fila", "NOK", "Problema ao efetuar remoção do pedido", e.Message, JetOrders.Response[i].Pedido.IdOrder.ToString());
                                                         }
 
-                                                        pedidoService.updateOrderStatus(Status);
+                                                        pedidoService.updateOrderStatus(Status, false, false, false);
 
                                                         systax.RegistraLog("ECOMMERCE", 0, DateTime.Now, "Atualização de status na integração do Pedido de Venda", "OK", "Atualização de status do pedido de venda realizada com sucesso", String.Empty, "Código do pedido no e-Commerce: " + objPedidoVenda.CodigoPedidoVenda);
                                                     }

@@ -427,11 +427,12 @@ namespace lormero.Negocio
         #region Métodos
 
         /// <summary>
-        /// Inclui o pedido e devolve o código gerado.
+        /// Inclui o pedido, guarda o código gerado em CodigoPedidoVenda e o devolve.
         /// </summary>
         public int Inserir(int codigoUsuario)
         {
-            return Convert.ToInt32(SqlHelper.ExecuteScalar(v_connectionstring, c_pr_inclui, MinValueToNull(GerarXml(), codigoUsuario)));
+            v_cd_pedido_venda = Convert.ToInt32(SqlHelper.ExecuteScalar(v_connectionstring, c_pr_inclui, MinValueToNull(GerarXml(), codigoUsuario)));
+            return v_cd_pedido_venda;
         }
 
         public void Alterar(int codigoUsuario)

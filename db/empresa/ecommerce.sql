@@ -209,4 +209,17 @@ BEGIN
   ORDER BY pd.cd_produto_dado_integracao_ecommerce;
 END$$
 
+-- clsBancoTipoDocumento.Pesquisar: the document types (one or all) with how the banks pay them, for one remittance form
+-- or all (the franchise-portal import reads the type's description from it).
+CREATE OR REPLACE PROCEDURE pr_banco_documento_pagamento_documento(IN p_cd_tipo_documento INT, IN p_cd_remessa INT)
+BEGIN
+  SELECT td.cd_tipo_documento, td.ds_tipo_documento, b.cd_banco, b.cd_remessa, b.ind_tipo_documento_pagamento, b.nr_tipo_servico,
+         b.nr_forma_lancamento, b.nr_finalidade_doc, b.nr_finalidade_ted, b.nr_finalidade_complementar, b.cd_camara_compensacao,
+         b.cd_historico_credito
+  FROM tb_tipo_documento td
+  LEFT JOIN tb_banco_documento_pagamento b ON b.cd_tipo_documento = td.cd_tipo_documento AND (p_cd_remessa IS NULL OR b.cd_remessa = p_cd_remessa)
+  WHERE (p_cd_tipo_documento IS NULL OR td.cd_tipo_documento = p_cd_tipo_documento)
+  ORDER BY td.ds_tipo_documento;
+END$$
+
 DELIMITER ;

@@ -306,7 +306,7 @@ namespace lormero.Negocio.TrayAPI
                                     #region [Cria pedido primeiro]
                                     try
                                     {
-                                        clsPedidoVenda objPedidoVenda = new clsPedidoVenda();
+                                        Segmento.Terceirista.clsPedidoVenda objPedidoVenda = new Segmento.Terceirista.clsPedidoVenda();
                                         // Looks for an existing ERP sales order carrying this
                                         // store order code. If one exists, the order is skipped
                                         // without inserting it or touching its status, so

@@ -285,13 +285,13 @@ namespace lormero.Negocio.TrayAPI
             // neither CPF nor CNPJ also falls into the Simples branch.
             if (!string.IsNullOrEmpty(Order.Customer.Cpf))
             {
-                objCliente.ModeloApuracaoFiscal = Negocio.Comum.clsCliente.ApuracaoFiscal.PessoFisica;
+                objCliente.ModeloApuracaoFiscal = lormero.Negocio.clsCliente.ApuracaoFiscal.PessoFisica;
                 objCliente.VendaConsumo = true;
                 objCliente.NaoContribuinteICMS = true;
             }
             else
             {
-                objCliente.ModeloApuracaoFiscal = Negocio.Comum.clsCliente.ApuracaoFiscal.Simples;
+                objCliente.ModeloApuracaoFiscal = lormero.Negocio.clsCliente.ApuracaoFiscal.Simples;
             }
 
 
@@ -403,7 +403,7 @@ namespace lormero.Negocio.TrayAPI
                                     // clsDominioBase so the search starts from fresh state.
                                     while (true)
                                     {
-                                        objRegiao = new clsDominioBase(Negocio.Comum.clsDominioBase.Tipodominio.Regiao);
+                                        objRegiao = new clsDominioBase(lormero.Negocio.clsDominioBase.Tipodominio.Regiao);
                                         // Empresas que consideram cidade em vez de estado.
                                         if (page.Session["v_admin_empresa_codigo"].ToString() == "395" || page.Session["v_admin_empresa_codigo"].ToString() == "414")
                                         {
@@ -467,7 +467,7 @@ namespace lormero.Negocio.TrayAPI
                                         bool bolAddRegiao = false;
                                         while (true)
                                         {
-                                            objRegiao = new clsDominioBase(Negocio.Comum.clsDominioBase.Tipodominio.Regiao);
+                                            objRegiao = new clsDominioBase(lormero.Negocio.clsDominioBase.Tipodominio.Regiao);
                                             // Empresas que consideram cidade em vez de estado.
                                             if (page.Session["v_admin_empresa_codigo"].ToString() == "395" || page.Session["v_admin_empresa_codigo"].ToString() == "413")
                                             {
@@ -1699,14 +1699,14 @@ namespace lormero.Negocio.TrayAPI
             // approval flags set. Otherwise they wait in analysis.
             if (objParametros.liberaPedidoIntegracaoFlag == true)
             {
-                objPedidoVenda.StatusPedidoVenda = Negocio.Comum.clsPedidoVenda.eStatusPedidoVenda.DisponivelExpedicao;
+                objPedidoVenda.StatusPedidoVenda = lormero.Negocio.clsPedidoVenda.eStatusPedidoVenda.DisponivelExpedicao;
                 objPedidoVenda.Liberado = true;
                 objPedidoVenda.LiberadoComercial = true;
                 objPedidoVenda.LiberadoFinanceiro = true;
             }
             else
             {
-                objPedidoVenda.StatusPedidoVenda = Negocio.Comum.clsPedidoVenda.eStatusPedidoVenda.Analise;
+                objPedidoVenda.StatusPedidoVenda = lormero.Negocio.clsPedidoVenda.eStatusPedidoVenda.Analise;
                 objPedidoVenda.Liberado = false;
                 objPedidoVenda.LiberadoComercial = false;
                 objPedidoVenda.LiberadoFinanceiro = false;
