@@ -57,13 +57,6 @@ public class Servidor : MarshalByRefObject
         public override string GetRemoteAddress() { return c.Request.RemoteEndPoint.Address.ToString(); }
         public override string GetKnownRequestHeader(int index) { return c.Request.Headers[GetKnownRequestHeaderName(index)]; }
         public override string GetUnknownRequestHeader(string name) { return c.Request.Headers[name]; }
-        public override string[][] GetUnknownRequestHeaders()
-        {
-            System.Collections.Generic.List<string[]> outros = new System.Collections.Generic.List<string[]>();
-            foreach (string nome in c.Request.Headers.AllKeys)
-                if (GetKnownRequestHeaderIndex(nome) < 0) outros.Add(new[] { nome, c.Request.Headers[nome] });
-            return outros.ToArray();
-        }
         public override byte[] GetPreloadedEntityBody() { return corpo; }
         public override bool IsEntireEntityBodyIsPreloaded() { return true; }
         public override void SendStatus(int statusCode, string statusDescription) { c.Response.StatusCode = statusCode; }

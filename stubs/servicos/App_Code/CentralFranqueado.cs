@@ -18,7 +18,9 @@ public class CentralFranqueadoApi : IHttpHandler
     {
         string[] partes = contexto.Request.Path.Trim('/').Split('/');
         string conta = partes.Length > 1 ? partes[1] : string.Empty;
-        string chave = contexto.Request.Headers["x-api-key"], periodo = contexto.Request.QueryString["periodo"];
+        // The stand-in host hands custom headers only one by one, through its worker request.
+        HttpWorkerRequest trabalho = (HttpWorkerRequest)((IServiceProvider)contexto).GetService(typeof(HttpWorkerRequest));
+        string chave = trabalho.GetUnknownRequestHeader("x-api-key"), periodo = contexto.Request.QueryString["periodo"];
         int codigo = 200;
         string resposta = Lojas.Usar("CentralFranqueado", conta, portal =>
         {
