@@ -1,0 +1,302 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Web.Configuration;
+using Xunit;
+
+namespace lormero.Negocio.Tests
+{
+    public class ECommerceTests
+    {
+        /// <summary>ECO1: the store listing of one query type, one element per row of its procedure.</summary>
+        [Fact]
+        public void ListagemXmlPorTipoConsulta()
+        {
+            Sessao.Executar(() =>
+            {
+                string xml = new clsECommerce { TipoConsulta = "unidade_medida" }.GerarXml();
+                Assert.StartsWith("<unidades_medida><unidade_medida><unidade_medida cd_unidade_medida=\"3\" ds_unidade_medida=\"CX\" />", xml);
+                Assert.Contains("<unidade_medida cd_unidade_medida=\"1\" ds_unidade_medida=\"UN\" />", xml);
+            });
+        }
+
+        /// <summary>ECO1: a customer (address, contact, phone) and then its order, each imported from the store's XML.</summary>
+        [Fact]
+        public void ClienteEPedidoImportadosDeXml()
+        {
+            Sessao.Executar(() =>
+            {
+                string cnpj = DateTime.Now.Ticks.ToString().Substring(4, 14);
+                clsECommerce ecommerce = new clsECommerce();
+                ecommerce.InsereCliente(1, "<clientes><cliente ds_razao_social=\"Loja Virtual Aurora Ltda\" nr_cnpj=\"" + cnpj + "\" />"
+                    + "<endereco ds_endereco=\"Rua do Porto\" nr_numero=\"55\" ds_cidade=\"Santos\" ds_uf=\"SP\" nr_cep=\"11010000\">"
+                    + "<pessoa ds_nome=\"Aurora Lima\" ds_email=\"aurora@loja.example\"><telefone nr_ddd=\"13\" nr_telefone=\"32223333\" /></pessoa>"
+                    + "</endereco></clientes>", 1);
+
+                DataTable achados = new clsCliente().Pesquisar(int.MinValue, string.Empty, string.Empty, string.Empty, string.Empty, cnpj, int.MinValue, false).Tables[0];
+                Assert.Single(achados.Rows);
+                int cliente = Convert.ToInt32(achados.Rows[0][0]);
+                clsCliente lido = new clsCliente();
+                lido.carregar(cliente);
+                clsEndereco endereco = (clsEndereco)lido.Endereco[0];
+                Assert.Equal("Santos", endereco.Cidade);
+                Assert.Equal("32223333", ((clsTelefone)((clsPessoa)endereco.Pessoas[0]).Telefones[0]).Telefone);
+
+                int produto = new clsProduto { NumeroCodigoProduto = "EC-" + DateTime.Now.Ticks, NomeProduto = "Vela Aromática" }.Inserir(1, true);
+                ecommerce.InserePedidoVenda(1, "<pedidos><pedido_venda cd_cliente=\"" + cliente + "\" vlr_total=\"90\" fg_ecommerce=\"1\">"
+                    + "<item vlr_unitario=\"30\" nr_quantidade=\"3\" vlr_produto=\"90\"><produto cd_produto=\"" + produto + "\" /></item>"
+                    + "</pedido_venda></pedidos>", 1);
+
+                DataSet pedidos = new clsPedidoVenda().PesquisarProd(cliente, int.MinValue, clsPedidoVenda.eStatusPedidoVenda.Nulo, int.MinValue, int.MinValue, int.MinValue);
+                Assert.Single(pedidos.Tables[0].Rows);
+                Assert.Equal(90m, Convert.ToDecimal(pedidos.Tables[0].Rows[0]["vlr_total"]));
+                Assert.Single(pedidos.Tables[1].Rows);
+                Assert.Equal(produto, Convert.ToInt32(pedidos.Tables[1].Rows[0]["cd_produto"]));
+                Assert.Equal(3m, Convert.ToDecimal(pedidos.Tables[1].Rows[0]["nr_quantidade"]));
+            });
+        }
+
+        /// <summary>ECO1: the stock file for the store: each product's code, SKU and balance.</summary>
+        [Fact]
+        public void ArquivoDeEstoqueDaLoja()
+        {
+            Sessao.Executar(() =>
+            {
+                string sku = "EST-" + DateTime.Now.Ticks;
+                int produto = new clsProduto { NumeroCodigoProduto = sku, NomeProduto = "Sabonete Flor de Laranjeira" }.Inserir(1, true);
+                new clsEstoque { CodigoProduto = produto, TipoMovimentacao = 0, Quantidade = 6m }.Movimenta(1);
+
+                string xml = new clsECommerce().GeraXmlEstoqueWebservice();
+                Assert.Contains("<saldo_estoque><id>" + produto + "</id><cd_sku>" + sku + "</cd_sku><nr_quantidade>" + 6m.ToString("0.0000") + "</nr_quantidade>", xml);
+            });
+        }
+
+        /// <summary>ECO1: a store's credentials saved with Incluir and read back per platform; a second save changes the same row.</summary>
+        [Fact]
+        public void CredenciaisDaLojaGravadasELidas()
+        {
+            Sessao.Executar(() =>
+            {
+                string login = "integrador" + DateTime.Now.Ticks;
+                clsECommerce ecommerce = new clsECommerce();
+                ecommerce.CarregaDadosWebService(7);
+                int antes = ecommerce.DadosWebService.Rows.Count;
+                DataTable dados = ecommerce.DadosWebService.Clone();
+                dados.Rows.Add(0, 7, "Woocommerce", "http://loja.example/wp-json", login, "ck_123", "cs_456", DBNull.Value, DBNull.Value);
+                clsECommerce.Incluir(dados, 1);
+
+                ecommerce.CarregaDadosWebService(7);
+                DataRow[] linhas = ecommerce.DadosWebService.Select("ds_login_webservice = '" + login + "'");
+                Assert.Single(linhas);
+                Assert.Equal("cs_456", linhas[0]["ds_indentificador_webservice"]);
+
+                dados.Rows[0]["cd_dados_integracao_ecommerce"] = linhas[0]["cd_dados_integracao_ecommerce"];
+                dados.Rows[0]["ds_refresh_token"] = "renovado";
+                clsECommerce.Incluir(dados, 1);
+                ecommerce.CarregaDadosWebService(7);
+                Assert.Equal(antes + 1, ecommerce.DadosWebService.Rows.Count);
+                Assert.Equal("renovado", ecommerce.DadosWebService.Select("ds_login_webservice = '" + login + "'")[0]["ds_refresh_token"]);
+            });
+        }
+
+        /// <summary>ECO1: a product linked to an integration gets its publication status and store code, read back by platform.</summary>
+        [Fact]
+        public void SituacaoDaPublicacaoGravadaELida()
+        {
+            Sessao.Executar(() =>
+            {
+                DataTable dados = new DataTable();
+                foreach (string coluna in new[] { "cd_dados_integracao_ecommerce", "ds_url_webservice", "ds_login_webservice", "ds_chave_webservice", "ds_indentificador_webservice", "cd_plataforma_ecommerce", "cd_centro_custo", "ds_refresh_token" })
+                    dados.Columns.Add(coluna);
+                dados.Rows.Add(0, "http://loja.example", "publicador", "chave", "id", 2, null, null);
+                clsECommerce.Incluir(dados, 1);
+                clsECommerce ecommerce = new clsECommerce();
+                ecommerce.CarregaDadosWebService(2);
+                int integracao = Convert.ToInt32(ecommerce.DadosWebService.Rows[ecommerce.DadosWebService.Rows.Count - 1]["cd_dados_integracao_ecommerce"]);
+
+                int produto = new clsProduto { NumeroCodigoProduto = "PB-" + DateTime.Now.Ticks, NomeProduto = "Difusor de Bambu" }.Inserir(1, true);
+                int vinculo = new Segmento.Terceirista.clsProdutoEcommerce { codigoProduto = produto, codigoDadosIntegracaoEcommerce = integracao, flagHabilitado = true }.Gravar(1);
+                ecommerce.AtualizacaoSituacaoPublicacao(produto, 1, 2, "MAG-7781", vinculo);
+
+                DataTable publicacoes = ecommerce.SelecionaPublicacoes(produto, 2, int.MinValue);
+                Assert.Single(publicacoes.Rows);
+                Assert.Equal(2, Convert.ToInt32(publicacoes.Rows[0]["cd_status_publicacao"]));
+                Assert.Equal("MAG-7781", publicacoes.Rows[0]["cd_codigo_produto_plataforma"]);
+                Assert.Empty(ecommerce.SelecionaPublicacoes(produto, 3, int.MinValue).Rows);
+            });
+        }
+
+        /// <summary>ECO2: an integration's parameters saved and loaded back; the notice e-mail reaches the SMTP server.</summary>
+        [Fact]
+        public void ParametrosDaIntegracaoGravadosEAvisoPorEmail()
+        {
+            Sessao.Executar(() =>
+            {
+                clsParametrosEcommerce parametros = new clsParametrosEcommerce();
+                parametros.integracaoEcommerce = 9001;
+                parametros.plataformaEcommerce = 10;
+                parametros.quantidadeDiasConsultaPedidos = 5;
+                parametros.statusIntegracaoCodigo = 4;
+                parametros.statusIntegracaoDescricao = "A ENVIAR";
+                parametros.atualizaStatusIntegracaoFlag = true;
+                parametros.emailDisparoDescricao = "vendas@empresa.example";
+                parametros.Gravar(1);
+                parametros.quantidadeDiasConsultaPedidos = 7;
+                parametros.Gravar(1);
+
+                clsParametrosEcommerce lido = new clsParametrosEcommerce();
+                lido.Carregar(9001);
+                Assert.Equal(10, lido.plataformaEcommerce);
+                Assert.Equal(7, lido.quantidadeDiasConsultaPedidos);
+                Assert.Equal("A ENVIAR", lido.statusIntegracaoDescricao);
+                Assert.True(lido.atualizaStatusIntegracaoFlag);
+                Assert.False(lido.controlaEstoqueERPFlag);
+
+                string assunto = "Pedidos importados " + DateTime.Now.Ticks;
+                lido.envioEmail("aviso@notificacoes.example", lido.emailDisparoDescricao, assunto, "<b>2 pedidos</b>", true);
+                Assert.Contains("Subject: " + assunto, File.ReadAllText("/tmp/lormero-smtp.log"));
+            });
+        }
+
+        /// <summary>ECO4: the VTEX app token obtained through the relay and kept in the platform's integration row.</summary>
+        [Fact]
+        public void VtexTokenObtidoEGuardado()
+        {
+            Sessao.Executar(() =>
+            {
+                string loja = "http://aurora" + DateTime.Now.Ticks + ".vtexcommercestable.example";
+                IntegracaoVtex(loja);
+                string token = new VtexAPI.Token().MontaRequest("vtexappkey-aurora", "SEGREDO-APP", loja);
+                Assert.Matches("^[0-9a-f]{40}$", token);
+
+                clsECommerce ecommerce = new clsECommerce();
+                ecommerce.CarregaDadosWebService(3);
+                Assert.Equal(token, ecommerce.DadosWebService.Rows[0]["ds_refresh_token"]);
+                Assert.Equal("vtexappkey-aurora", ecommerce.DadosWebService.Rows[0]["ds_chave_webservice"]);
+            });
+        }
+
+        /// <summary>ECO4: the orders ready for handling in the configured days are read; one goes to handling and leaves the list.</summary>
+        [Fact]
+        public void VtexPedidosProntosEManuseio()
+        {
+            Sessao.Executar(() =>
+            {
+                string loja = "http://aurora" + DateTime.Now.Ticks + ".vtexcommercestable.example";
+                int integracao = IntegracaoVtex(loja);
+                clsParametrosEcommerce parametros = new clsParametrosEcommerce { integracaoEcommerce = integracao, plataformaEcommerce = 3, quantidadeDiasConsultaPedidos = 7 };
+                parametros.Gravar(1);
+
+                VtexAPI.Root pedidos = new VtexAPI.Root().BuscaListaPedidos(loja, "vtexappkey-aurora", "SEGREDO-APP", integracao);
+                Assert.Equal(new[] { "1310601-01", "1310602-01" }, pedidos.List.ConvertAll(p => p.OrderId).ToArray());
+                Assert.Equal("Joana Prado", pedidos.List[0].ClientName);
+
+                Assert.True(new VtexAPI.OrderStatus().AtualizaStatusPedidoManuseio(loja, "vtexappkey-aurora", "SEGREDO-APP", "1310601-01"));
+                Assert.Equal("handling", new VtexAPI.OrderData().BuscaPedido(loja, "vtexappkey-aurora", "SEGREDO-APP", "1310601-01").Status);
+                Assert.Single(new VtexAPI.Root().BuscaListaPedidos(loja, "vtexappkey-aurora", "SEGREDO-APP", integracao).List);
+                // An order already in handling is refused by the store.
+                Assert.ThrowsAny<Exception>(() => new VtexAPI.OrderStatus().AtualizaStatusPedidoManuseio(loja, "vtexappkey-aurora", "SEGREDO-APP", "1310601-01"));
+            });
+        }
+
+        /// <summary>ECO4: a SKU's stock set in a warehouse of the store and read back; an unknown SKU is refused.</summary>
+        [Fact]
+        public void VtexEstoqueDoSkuAtualizado()
+        {
+            Sessao.Executar(() =>
+            {
+                string loja = "http://aurora" + DateTime.Now.Ticks + ".vtexcommercestable.example";
+                VtexAPI.SkuStock estoque = new VtexAPI.SkuStock { Quantity = 9 };
+                string json = Newtonsoft.Json.JsonConvert.SerializeObject(estoque);
+                Assert.True(estoque.AlteraEstoqueProduto(loja, "vtexappkey-aurora", "SEGREDO-APP", "101", "1_1", json));
+
+                VtexAPI.ProductBalanceData saldo = new VtexAPI.ProductBalanceData().BuscaEstoqueSKU(loja, "vtexappkey-aurora", "SEGREDO-APP", "101");
+                Assert.Single(saldo.Balance);
+                Assert.Equal(9, saldo.Balance[0].TotalQuantity);
+                Assert.Equal("1_1", saldo.Balance[0].WarehouseId);
+                Assert.ThrowsAny<Exception>(() => estoque.AlteraEstoqueProduto(loja, "vtexappkey-aurora", "SEGREDO-APP", "999", "1_1", json));
+            });
+        }
+
+        /// <summary>ECO3: Tray's category tree, whole and under one category, for the mapping screens; a bad token is refused.</summary>
+        [Fact]
+        public void TrayCategoriasConsultadas()
+        {
+            Sessao.Executar(() =>
+            {
+                string loja = "http://127.0.0.1:8090/Tray/aurora" + DateTime.Now.Ticks + "/web_api";
+                string token;
+                using (System.Net.WebClient cliente = new System.Net.WebClient())
+                {
+                    System.Collections.Specialized.NameValueCollection app = new System.Collections.Specialized.NameValueCollection();
+                    app.Add("consumer_key", "ck-lormero-erp");
+                    app.Add("consumer_secret", "cs-lormero-erp");
+                    app.Add("code", "loja-aurora-001");
+                    token = Newtonsoft.Json.Linq.JObject.Parse(System.Text.Encoding.UTF8.GetString(cliente.UploadValues(loja + "/auth/", app)))["access_token"].ToString();
+                }
+
+                TrayAPI.CategoryTree arvore = new TrayAPI.Tray().BuscaInfo(loja, token, int.MinValue);
+                Assert.Equal(2, arvore.Category.Count);
+                Assert.Equal("Casa", arvore.Category[0].Category.name);
+                Assert.Equal("Difusores", arvore.Category[0].Category.children[1].Category.name);
+
+                TrayAPI.CategoryTree velas = new TrayAPI.RootCategory().BuscaCategorias(loja, token, 3);
+                Assert.Single(velas.Category);
+                Assert.Equal("Velas", velas.Category[0].Category.name);
+                Assert.ThrowsAny<Exception>(() => new TrayAPI.Tray().BuscaInfo(loja, "token-vencido", int.MinValue));
+            });
+        }
+
+        /// <summary>
+        /// ECO6: the Jet import finds its integration row and stops at Jet's own sign-in address (written into the code,
+        /// unreachable here) without importing; the order queue it reads through the relay comes back into the code's
+        /// queue types, and an order's status built as the import builds it is taken by the relay.
+        /// </summary>
+        [Fact]
+        public void JetFilaDePedidosEStatusPelaRetransmissora()
+        {
+            Sessao.Executar(() =>
+            {
+                string s = DateTime.Now.Ticks.ToString();
+                DataTable dados = new DataTable();
+                foreach (string coluna in new[] { "cd_dados_integracao_ecommerce", "ds_url_webservice", "ds_login_webservice", "ds_chave_webservice", "ds_indentificador_webservice", "cd_plataforma_ecommerce", "cd_centro_custo", "ds_refresh_token" })
+                    dados.Columns.Add(coluna);
+                dados.Rows.Add(0, "loja-jet-" + s, "integrador@jet", "senha-jet", "loja-aurora", 13, null, null);
+                clsECommerce.Incluir(dados, 1);
+                Assert.Empty(new clsECommerce().ImportacaoPedidosJET(1));
+
+                JetAPI.Credenciais credenciais = new JetAPI.Credenciais("integrador@jet", "senha-jet", "loja-aurora", "loja-jet-" + s);
+                string api = "https://adm-pedido-neo1.plataformaneo.com.br/api/v1";
+                ConexaoJet.ConexaoJet relay = new ConexaoJet.ConexaoJet();
+                System.Collections.Generic.List<JetAPI.OrderQueue> fila = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<JetAPI.OrderQueue>>(
+                    relay.BuscaPedido(api + "/adm_order/GetQueue?integrationKey=" + credenciais.ApiIntegracao, "GET", null, "Bearer sessao-jet"));
+                Assert.Equal(2, fila.Count);
+                Assert.Equal(88001, fila[0].Pedido.IdOrder);
+                Assert.Equal("JET-TOALHA-01", fila[0].Pedido.OrderItems[0].ProductCode);
+                Assert.Equal("Pagamento confirmado", fila[0].Pedido.HistoryListOrderStatus[0].StatusName);
+
+                JetAPI.UpdateOrderStatus status = new JetAPI.UpdateOrderStatus(88001, "05", "Atualização de status na integração", "1", "Integrado ERP", string.Empty, 1, DateTime.Now);
+                string url = api + "/adm_orderstatus/SetOrderStatus?integrationKey=" + credenciais.ApiIntegracao + "&sendEmail=False&sendAnyMarket=False&deleteStockReservation=False";
+                Assert.True(relay.AlterarStatusPedido(url, "POST", Newtonsoft.Json.JsonConvert.SerializeObject(status), "Bearer sessao-jet"));
+                Assert.False(relay.AlterarStatusPedido(url, "POST", Newtonsoft.Json.JsonConvert.SerializeObject(status), null));
+                fila = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<JetAPI.OrderQueue>>(
+                    relay.BuscaPedido(api + "/adm_order/GetQueue?integrationKey=" + credenciais.ApiIntegracao, "GET", null, "Bearer sessao-jet"));
+                Assert.Equal("Integrado ERP", fila[0].Pedido.NameStatus);
+                Assert.Equal(2, fila[0].Pedido.HistoryListOrderStatus.Count);
+            });
+        }
+
+        /// <summary>The integration row of a VTEX store (platform 3), made through clsECommerce.Incluir; answers its code.</summary>
+        private static int IntegracaoVtex(string loja)
+        {
+            clsECommerce ecommerce = new clsECommerce();
+            ecommerce.CarregaDadosWebService(3);
+            DataTable dados = ecommerce.DadosWebService.Clone();
+            int codigo = ecommerce.DadosWebService.Rows.Count == 0 ? 0 : Convert.ToInt32(ecommerce.DadosWebService.Rows[0]["cd_dados_integracao_ecommerce"]);
+            dados.Rows.Add(codigo, 3, "Vtex", loja, "SEGREDO-APP", "vtexappkey-aurora", "SEGREDO-APP", DBNull.Value, DBNull.Value);
+            clsECommerce.Incluir(dados, 1);
+            ecommerce.CarregaDadosWebService(3);
+            return Convert.ToInt32(ecommerce.DadosWebService.Rows[0]["cd_dados_integracao_ecommerce"]);
+        }
+    }
+}
