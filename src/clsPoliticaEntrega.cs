@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Web.UI;
-using Componentes;
 using System.Xml;
 
 namespace lormero.Negocio

@@ -1,5 +1,4 @@
 using System.Data;
-using lormero.Negocio.Class;
 
 namespace lormero.Negocio.Interfaces
 {

@@ -1,0 +1,6 @@
+namespace lormero.Negocio.Interfaces
+{
+    public interface IclsPedidoCompra
+    {
+    }
+}
