@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Xml;
 using lormero.AcessoDados;
@@ -29,6 +30,14 @@ namespace lormero.Negocio.Segmento.Terceirista
         protected int v_cd_projeto_solicitacao;
         protected int v_cd_projeto_solicitacao_briefing;
         protected string v_nr_codigo_projeto_solicitacao;
+        protected int v_cd_subcategoria;
+        protected decimal v_nr_peso_embalagem;
+        protected bool v_fg_fase_producao;
+        protected bool v_fg_fase_controle_qualidade_processo;
+        protected bool v_fg_fase_liberacao_producao;
+        protected bool v_fg_fase_conferencia_embalagem;
+        protected bool v_fg_fase_envase;
+        protected Dictionary<int, clsDesenvolvimentoProjetoFormulaIngrediente> v_desenvolvimento_projeto_formula_ingrediente = new Dictionary<int, clsDesenvolvimentoProjetoFormulaIngrediente>();
 
         public int CodigoCategoriaProduto
         {
@@ -69,6 +78,46 @@ namespace lormero.Negocio.Segmento.Terceirista
             get { return v_vlr_preco_venda; }
             set { v_vlr_preco_venda = value; }
         }
+        public int CodigoSubCategoria
+        {
+            get { return v_cd_subcategoria; }
+            set { v_cd_subcategoria = value; }
+        }
+        public decimal PesoEmbalagem
+        {
+            get { return v_nr_peso_embalagem; }
+            set { v_nr_peso_embalagem = value; }
+        }
+        public bool FaseProducao
+        {
+            get { return v_fg_fase_producao; }
+            set { v_fg_fase_producao = value; }
+        }
+        public bool FaseControleQualidadeProcesso
+        {
+            get { return v_fg_fase_controle_qualidade_processo; }
+            set { v_fg_fase_controle_qualidade_processo = value; }
+        }
+        public bool FaseLiberacaoProducao
+        {
+            get { return v_fg_fase_liberacao_producao; }
+            set { v_fg_fase_liberacao_producao = value; }
+        }
+        public bool FaseConferenciaEmbalgem
+        {
+            get { return v_fg_fase_conferencia_embalagem; }
+            set { v_fg_fase_conferencia_embalagem = value; }
+        }
+        public bool FaseEnvase
+        {
+            get { return v_fg_fase_envase; }
+            set { v_fg_fase_envase = value; }
+        }
+        /// <summary>Ingredients of the product's development formula, in the order of the formula.</summary>
+        public Dictionary<int, clsDesenvolvimentoProjetoFormulaIngrediente> DesenvolvimentoProjetoFormulaIngrediente
+        {
+            get { return v_desenvolvimento_projeto_formula_ingrediente; }
+        }
 
         public clsProduto()
         {
@@ -102,6 +151,47 @@ namespace lormero.Negocio.Segmento.Terceirista
             v_cd_projeto_solicitacao = int.MinValue;
             v_cd_projeto_solicitacao_briefing = int.MinValue;
             v_nr_codigo_projeto_solicitacao = string.Empty;
+            v_cd_subcategoria = int.MinValue;
+            v_nr_peso_embalagem = decimal.MinValue;
+        }
+
+        /// <summary>
+        /// Loads the product as the base does, then the segment's columns from the first table of the same
+        /// procedure and the formula's ingredients from its sixth table.
+        /// </summary>
+        public override void Carregar(int codigoProduto)
+        {
+            base.Carregar(codigoProduto);
+            DataSet ds = SqlHelper.ExecuteDataset(v_connectionstring, this.c_pr_seleciona, MinValueToNull(null, null, null, null, null, codigoProduto, null, null, null));
+            DataRow dr = ds.Tables[0].Rows[0];
+            v_cd_categoria_produto = CarregaDataRowInt(dr, "cd_categoria_produto");
+            v_ds_categoria_produto = CarregaDataRowString(dr, "ds_categoria_produto");
+            v_cd_subcategoria = CarregaDataRowInt(dr, "cd_subcategoria");
+            v_cd_tipo_produto = CarregaDataRowInt(dr, "cd_tipo_produto");
+            v_nr_estoque_minimo = CarregaDataRowDecimal(dr, "nr_estoque_minimo");
+            v_nr_indice_cobertura_estoque = CarregaDataRowDecimal(dr, "nr_indice_cobertura_estoque");
+            v_nr_indice_perda = CarregaDataRowDecimal(dr, "nr_indice_perda");
+            v_nr_quantidade = CarregaDataRowDecimal(dr, "nr_quantidade");
+            v_nr_peso_embalagem = CarregaDataRowDecimal(dr, "nr_peso_embalagem");
+            v_vlr_preco_venda = CarregaDataRowDecimal(dr, "vlr_preco_venda");
+            v_fg_fase_producao = CarregaDataRowBoolean(dr, "fg_fase_producao");
+            v_fg_fase_controle_qualidade_processo = CarregaDataRowBoolean(dr, "fg_fase_controle_qualidade_processo");
+            v_fg_fase_liberacao_producao = CarregaDataRowBoolean(dr, "fg_fase_liberacao_producao");
+            v_fg_fase_conferencia_embalagem = CarregaDataRowBoolean(dr, "fg_fase_conferencia_embalagem");
+            v_fg_fase_envase = CarregaDataRowBoolean(dr, "fg_fase_envase");
+            v_desenvolvimento_projeto_formula_ingrediente.Clear();
+            foreach (DataRow drIngrediente in ds.Tables[5].Rows)
+                v_desenvolvimento_projeto_formula_ingrediente.Add(v_desenvolvimento_projeto_formula_ingrediente.Count, new clsDesenvolvimentoProjetoFormulaIngrediente(drIngrediente));
+        }
+
+        /// <summary>The paged search of gerarCsvProduto and gerarCsvFormulacao: without an address or kit filter.</summary>
+        public DataSet Pesquisar(string codigoNumeroProduto, string codigoNumeroProdutoCliente, string nomeProduto, decimal valorCusto,
+            int codigoCategoriaProduto, int codigoTipoProduto, int codigoCliente, int codigoExecutivoConta, bool statusProduto, int tipo,
+            bool produtosDesativados, int pageSize, int pageNumber, string strSortExpression, int codigoOrigemMercadoria)
+        {
+            return Pesquisar(codigoNumeroProduto, codigoNumeroProdutoCliente, nomeProduto, valorCusto, codigoCategoriaProduto, codigoTipoProduto,
+                codigoCliente, codigoExecutivoConta, statusProduto, tipo, produtosDesativados, pageSize, pageNumber, strSortExpression,
+                codigoOrigemMercadoria, string.Empty, false);
         }
 
         /// <summary>
