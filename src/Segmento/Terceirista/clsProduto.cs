@@ -156,14 +156,14 @@ namespace lormero.Negocio.Segmento.Terceirista
         }
 
         /// <summary>
-        /// Loads the product as the base does, then the segment's columns from the first table of the same
-        /// procedure and the formula's ingredients from its sixth table.
+        /// Loads the product as the base does (the procedure's first five tables), then the segment's columns from its
+        /// sixth table and the formula's ingredients from its seventh.
         /// </summary>
         public override void Carregar(int codigoProduto)
         {
             base.Carregar(codigoProduto);
             DataSet ds = SqlHelper.ExecuteDataset(v_connectionstring, this.c_pr_seleciona, MinValueToNull(null, null, null, null, null, codigoProduto, null, null, null));
-            DataRow dr = ds.Tables[0].Rows[0];
+            DataRow dr = ds.Tables[5].Rows[0];
             v_cd_categoria_produto = CarregaDataRowInt(dr, "cd_categoria_produto");
             v_ds_categoria_produto = CarregaDataRowString(dr, "ds_categoria_produto");
             v_cd_subcategoria = CarregaDataRowInt(dr, "cd_subcategoria");
@@ -180,7 +180,7 @@ namespace lormero.Negocio.Segmento.Terceirista
             v_fg_fase_conferencia_embalagem = CarregaDataRowBoolean(dr, "fg_fase_conferencia_embalagem");
             v_fg_fase_envase = CarregaDataRowBoolean(dr, "fg_fase_envase");
             v_desenvolvimento_projeto_formula_ingrediente.Clear();
-            foreach (DataRow drIngrediente in ds.Tables[5].Rows)
+            foreach (DataRow drIngrediente in ds.Tables[6].Rows)
                 v_desenvolvimento_projeto_formula_ingrediente.Add(v_desenvolvimento_projeto_formula_ingrediente.Count, new clsDesenvolvimentoProjetoFormulaIngrediente(drIngrediente));
         }
 

@@ -1,0 +1,148 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Web;
+using Xunit;
+using Terceirista = lormero.Negocio.Segmento.Terceirista;
+
+namespace lormero.Negocio.Tests
+{
+    public class VendasTests
+    {
+        // COM6: a price table loaded, changed and exported to CSV; a user whose profile lacks the individual-price
+        // feature gets the file without that column.
+        [Fact]
+        public void TabelaDePrecoCarregadaAlteradaEExportada()
+        {
+            Sessao.Executar(() =>
+            {
+                string sufixo = DateTime.Now.Ticks.ToString();
+                new clsDominioBase(clsDominioBase.Tipodominio.TipoCliente) { Descricao = "Tabela " + sufixo, CodigoUsuario = 1 }.Inserir();
+                int tipo = Convert.ToInt32(new clsDominioBase(clsDominioBase.Tipodominio.TipoCliente) { Descricao = "Tabela " + sufixo }.Pesquisar().Tables[0].Rows[0]["cd_tipo_cliente"]);
+                int produto = new clsProduto { NumeroCodigoProduto = "TP-" + sufixo, NomeProduto = "Shampoo Tabela " + sufixo }.Inserir(1, true);
+
+                clsTabelaPreco tabela = new clsTabelaPreco();
+                DataTable linhas = tabela.Carregar(int.MinValue, int.MinValue, tipo, int.MinValue, "Tabela " + sufixo, int.MinValue, int.MinValue, int.MinValue, int.MinValue, int.MinValue);
+                Assert.Single(linhas.Rows);
+                Assert.Equal(DBNull.Value, linhas.Rows[0]["vlr_preco"]);
+                linhas.Rows[0]["vlr_preco"] = 12.5m;
+                linhas.Rows[0]["vlr_preco_individual"] = 11m;
+                linhas.Rows[0]["vlr_preco_minimo"] = 10m;
+                tabela.Produtos = linhas;
+                tabela.Atualizar(int.MinValue, int.MinValue, tipo, int.MinValue, int.MinValue, 1, 5m, int.MinValue);
+                Assert.Equal(12.5m, tabela.Carregar(int.MinValue, int.MinValue, tipo, int.MinValue, null, int.MinValue, int.MinValue, int.MinValue, int.MinValue, int.MinValue, produto).Rows[0]["vlr_preco"]);
+
+                string pasta = Path.GetTempPath() + "/";
+                tabela.Gerarcsv(int.MinValue, int.MinValue, tipo, int.MinValue, int.MinValue, pasta, "tabela" + sufixo, 1, 1, false, int.MinValue);
+                string[] csv = File.ReadAllLines(pasta + "tabela" + sufixo + ".csv");
+                Assert.Contains("vlr_preco_individual;", csv[0]);
+                Assert.EndsWith(";TP-" + sufixo + ";Shampoo Tabela " + sufixo + ";" + 12.5m.ToString("0.0000") + ";" + 11m.ToString("0.0000") + ";" + 10m.ToString("0.0000") + ";", csv[1]);
+
+                // A user whose profile holds no price-table feature.
+                clsPerfil perfil = new clsPerfil { Perfil = "Sem tabela " + sufixo };
+                perfil.Funcionalidades.Add(5);
+                perfil.Inserir();
+                clsUsuario usuario = new clsUsuario { AdminEmpresaCodigo = Convert.ToInt32(HttpContext.Current.Session["v_admin_empresa_codigo"]), Perfil = (int)new clsPerfil { Perfil = "Sem tabela " + sufixo }.Selecionar().Tables[0].Rows[0]["cd_perfil"] };
+                usuario.Pessoa.Nome = "Vendedor " + sufixo;
+                usuario.Pessoa.email = "tabela" + sufixo + "@empresa.example";
+                usuario.Senha = "vendas";
+                usuario.Inserir();
+                usuario.Codigo = (int)usuario.Pesquisar().Tables[0].Rows[0]["cd_usuario"];
+                object logado = HttpContext.Current.Session["CodigoUsuario"];
+                HttpContext.Current.Session["CodigoUsuario"] = usuario.Codigo;
+                try
+                {
+                    tabela.Gerarcsv(int.MinValue, int.MinValue, tipo, int.MinValue, int.MinValue, pasta, "tabela" + sufixo, 1, 1, false, int.MinValue);
+                }
+                finally
+                {
+                    HttpContext.Current.Session["CodigoUsuario"] = logado;
+                    usuario.Excluir();
+                }
+                csv = File.ReadAllLines(pasta + "tabela" + sufixo + ".csv");
+                Assert.DoesNotContain("vlr_preco_individual", csv[0]);
+                Assert.EndsWith(";" + 12.5m.ToString("0.0000") + ";" + 10m.ToString("0.0000") + ";", csv[1]);
+            });
+        }
+
+        // COM6: a commercial model with a point exception, a delivery policy with a region, a model and a freight band,
+        // a promotion with a product requirement and a product prize found for an order, a campaign and a miles
+        // programme with a redemption.
+        [Fact]
+        public void RegrasComerciaisModeloPoliticaPromocaoCampanhaEMilhas()
+        {
+            Sessao.Executar(() =>
+            {
+                string sufixo = DateTime.Now.Ticks.ToString();
+                clsModeloComercial modelo = new clsModeloComercial { DescricaoModeloComercial = "Modelo " + sufixo, Ativo = true };
+                modelo.ModeloComercialExcecaoPontual.Add(0, new clsModeloComercialExcecaoPontuacao { CodigoAbrangencia = 3, QuantidadeMinimaPontosPorDiaExcecao = 2, QuantidadeMaximaPontosPorDiaExcecao = 9 });
+                modelo.Inserir(1);
+                int cdModelo = Convert.ToInt32(modelo.Pesquisar(null, "Modelo " + sufixo, int.MinValue, true, 10, 1, null).Tables[0].Rows[0]["cd_modelo_comercial"]);
+                clsModeloComercial modeloLido = new clsModeloComercial();
+                modeloLido.Carregar(cdModelo, int.MinValue);
+                Assert.Equal(9, modeloLido.ModeloComercialExcecaoPontual[0].QuantidadeMaximaPontosPorDiaExcecao);
+
+                new clsDominioBase(clsDominioBase.Tipodominio.Regiao) { Descricao = "Região " + sufixo, CodigoUsuario = 1 }.Inserir();
+                int regiao = Convert.ToInt32(new clsDominioBase(clsDominioBase.Tipodominio.Regiao) { Descricao = "Região " + sufixo }.Pesquisar().Tables[0].Rows[0]["cd_regiao"]);
+                clsPoliticaEntrega politica = new clsPoliticaEntrega { DescricaoPoliticaEntrega = "Política " + sufixo, Ativo = true, QuantidadeDiasPrazoEntrega = 3 };
+                politica.PoliticaEntregaRegiao.Add(1, new clsPoliticaEntregaRegiao { CodigoRegiao = regiao });
+                politica.PoliticaEntregaModeloComercial.Add(1, new clsPoliticaEntregaModeloComercial { CodigoModeloComercial = cdModelo });
+                politica.PoliticaEntregaFrete.Add(1, new clsPoliticaEntregaFrete { Ordem = 1, ValorFaixaInicial = 0m, ValorFaixaFinal = 500m, ValorFrete = 25m });
+                politica.Inserir(1);
+                DataTable politicas = new clsPoliticaEntrega().Pesquisar(null, null, int.MinValue, cdModelo, true, 1, 10, null).Tables[0];
+                Assert.Single(politicas.Rows);
+                clsPoliticaEntrega politicaLida = new clsPoliticaEntrega();
+                politicaLida.Carregar(Convert.ToInt32(politicas.Rows[0]["cd_politica_entrega"]));
+                Assert.Equal("Região " + sufixo, politicaLida.PoliticaEntregaRegiao[1].DescricaoRegiao);
+                Assert.Equal(25m, politicaLida.PoliticaEntregaFrete[1].ValorFrete);
+
+                int requisito = new clsProduto { NumeroCodigoProduto = "RQ-" + sufixo, NomeProduto = "Condicionador" }.Inserir(1, true);
+                int premio = new clsProduto { NumeroCodigoProduto = "PR-" + sufixo, NomeProduto = "Escova Brinde" }.Inserir(1, true);
+                clsPromocao promocao = new clsPromocao { DescricaoPromocao = "Leve 3 " + sufixo, Ativo = true, RequisitoOperador = "E" };
+                promocao.RequisitoProduto.Add(1, new clsPromocaoRequisitoProduto { Ordem = 1, CodigoProduto = requisito, Quantidade = 3 });
+                promocao.ProdutPremio.Add(1, new clsPromocaoPremioProduto { Ordem = 1, CodigoProduto = premio, Quantidade = 1, PercentualDesconto = 100m });
+                int cdPromocao = promocao.Inserir(1);
+                clsPromocao promocaoLida = new clsPromocao();
+                promocaoLida.Carregar(cdPromocao);
+                Assert.Equal("Escova Brinde", promocaoLida.ProdutPremio[1].DescricaoProduto);
+
+                Func<decimal, DataSet> consultar = quantidade =>
+                {
+                    Terceirista.clsPedidoVenda pedido = new Terceirista.clsPedidoVenda();
+                    Terceirista.clsPedidoVendaProduto item = new Terceirista.clsPedidoVendaProduto();
+                    item.Produto.CodigoProduto = requisito;
+                    item.Quantidade = quantidade;
+                    pedido.PedidoVendaProduto.Add(item);
+                    return new clsPromocao().PesquisarPromocaoDisponivel(pedido.GerarXmlConsultaPromocao());
+                };
+                DataSet disponiveis = consultar(3m);
+                Assert.Contains(disponiveis.Tables[0].Rows.Cast<DataRow>(), r => (int)r["cd_promocao"] == cdPromocao);
+                Assert.Contains(disponiveis.Tables[1].Rows.Cast<DataRow>(), r => (int)r["cd_produto"] == premio);
+                Assert.DoesNotContain(consultar(2m).Tables[0].Rows.Cast<DataRow>(), r => (int)r["cd_promocao"] == cdPromocao);
+
+                clsCampanha campanha = new clsCampanha { NomeCampanha = "Campanha " + sufixo, DataInicio = new DateTime(2030, 1, 1), DataFim = new DateTime(2030, 1, 31) };
+                clsCampanhaProduto produtoCampanha = new clsCampanhaProduto { CodigoProduto = requisito };
+                campanha.AlCampanhaProduto.Add(produtoCampanha);
+                int cdCampanha = campanha.Inserir(1);
+                clsCampanha campanhaLida = new clsCampanha();
+                campanhaLida.Carregar(cdCampanha);
+                Assert.Equal(new DateTime(2030, 1, 31), campanhaLida.DataFim);
+                Assert.Equal("RQ-" + sufixo, ((clsCampanhaProduto)campanhaLida.AlCampanhaProduto[0]).NumeroCodigoProduto);
+
+                new clsDominioBase(clsDominioBase.Tipodominio.TipoCliente) { Descricao = "Milhas " + sufixo, CodigoUsuario = 1 }.Inserir();
+                int tipo = Convert.ToInt32(new clsDominioBase(clsDominioBase.Tipodominio.TipoCliente) { Descricao = "Milhas " + sufixo }.Pesquisar().Tables[0].Rows[0]["cd_tipo_cliente"]);
+                clsProgramaMilha programa = new clsProgramaMilha { DescricaoProgramaMilha = "Milhas " + sufixo, CodigoTipoCliente = tipo, Ativo = true, ValorDivideTotalPedido = 0m };
+                programa.Pontos.Add(1, new clsProgramaMilhaPonto { ValorPedidoVendaFaixaInicial = 100m, ValorPedidoVendaFaixaFinal = 1000m, QuantidadePontos = 5 });
+                programa.Inserir(1);
+                int cliente = new clsCliente { RazaoSocial = "Cliente Milhas " + sufixo, CNPJ = sufixo.Substring(4, 14), TipoCliente = tipo, CodigoUsuario = 1 }.Inserir();
+                Terceirista.clsPedidoVenda pedidoCliente = new Terceirista.clsPedidoVenda { CodigoCliente = cliente, ValorTotal = 150m, StatusPedidoVenda = clsPedidoVenda.eStatusPedidoVenda.Analise };
+                pedidoCliente.Inserir(1);
+                DataTable resgate = new clsProgramaMilha().PesquisarResgatePonto(cliente);
+                Assert.Single(resgate.Rows);
+                Assert.Equal(5, Convert.ToInt32(resgate.Rows[0]["nr_quantidade_ponto"]));
+            });
+        }
+    }
+}
