@@ -144,5 +144,97 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(5, Convert.ToInt32(resgate.Rows[0]["nr_quantidade_ponto"]));
             });
         }
+        // COM7: a quote with two products saved, loaded and searched; a proposal with items and payments and its served
+        // quantity updated; an offer approved and its website XML; a bid; a contract; a commercial forecast.
+        [Fact]
+        public void OrcamentoPropostaOfertaLicitacaoContratoEForecast()
+        {
+            Sessao.Executar(() =>
+            {
+                string sufixo = DateTime.Now.Ticks.ToString();
+                int cliente = new clsCliente { RazaoSocial = "Cliente Orçamento " + sufixo, CNPJ = sufixo.Substring(4, 14), CodigoUsuario = 1 }.Inserir();
+                int produtoA = new clsProduto { NumeroCodigoProduto = "OA-" + sufixo, NomeProduto = "Creme Orçado" }.Inserir(1, true);
+                int produtoB = new clsProduto { NumeroCodigoProduto = "OB-" + sufixo, NomeProduto = "Loção Orçada" }.Inserir(1, true);
+
+                clsOrcamento orcamento = new clsOrcamento { CodigoCliente = cliente, StatusOrcamento = clsOrcamento.eStatusOrcamento.Aberto, ValorTotal = 70m };
+                foreach (int produto in new[] { produtoA, produtoB })
+                {
+                    clsOrcamentoProduto item = new clsOrcamentoProduto { Quantidade = produto == produtoA ? 2 : 5, ValorUnitario = 10m };
+                    item.Produto.CodigoProduto = produto;
+                    orcamento.OrcamentoProduto.Add(item);
+                }
+                int cdOrcamento = orcamento.Inserir(1);
+                clsOrcamento orcamentoLido = new clsOrcamento();
+                orcamentoLido.Carregar(cdOrcamento);
+                Assert.Equal("Cliente Orçamento " + sufixo, orcamentoLido.RazaoSocialCliente);
+                Assert.Equal(2, orcamentoLido.OrcamentoProduto.Count);
+                Assert.Equal("Loção Orçada", ((clsOrcamentoProduto)orcamentoLido.OrcamentoProduto[1]).Produto.NomeProduto);
+                DataTable orcamentos = new clsOrcamento().Pesquisar(cliente, int.MinValue, clsOrcamento.eStatusOrcamento.Aberto, int.MinValue, null, int.MinValue, int.MinValue,
+                    int.MinValue, null, 10, 1, null, int.MinValue, null, DateTime.MinValue, DateTime.MinValue, false, int.MinValue, produtoB).Tables[0];
+                Assert.Equal(cdOrcamento, (int)orcamentos.Rows.Cast<DataRow>().Single()["cd_orcamento"]);
+
+                clsProposta proposta = new clsProposta { CodigoCliente = cliente, DescricaoProposta = "Proposta " + sufixo, IndSituacaoProposta = (int)clsProposta.eStatusProposta.Negociacao };
+                proposta.ItensProposta.Add(new clsPropostaItem { CodigoProduto = produtoA, Quantidade = 10m, ValorUnitario = 4m, ValorTotal = 40m, DescricaoMoeda = "BRL" });
+                proposta.PagamentoProposta.Add(new clsPropostaPagamento { DescricaoEvento = "Sinal", ValorSemHedge = 20m, DataPrevisaoPagamento = new DateTime(2030, 2, 1) });
+                int cdProposta = proposta.Inserir(1);
+                proposta.AtualizaQuantidadeAtendida(4m, cdProposta, produtoA, 1);
+                clsProposta propostaLida = new clsProposta();
+                propostaLida.Carregar(cdProposta);
+                Assert.Equal(4m, ((clsPropostaItem)propostaLida.ItensProposta[0]).QuantidadeAtendida);
+                Assert.Equal(new DateTime(2030, 2, 1), ((clsPropostaPagamento)propostaLida.PagamentoProposta[0]).DataPrevisaoPagamento);
+                Assert.Single(new clsProposta().Pesquisar(cliente, clsProposta.eStatusProposta.Negociacao, null, int.MinValue, int.MinValue, 10, 1, null).Tables[0].Rows);
+
+                int fabricante = new clsCliente { RazaoSocial = "Fabricante " + sufixo, CNPJ = "9" + sufixo.Substring(5, 13), CodigoUsuario = 1 }.Inserir();
+                clsOferta oferta = new clsOferta { DescricaoOferta = "Oferta " + sufixo, CodigoCanalVarejo = cliente, CodigoFabricante = fabricante, DataValidadeOferta = new DateTime(2030, 3, 1), Status = 1 };
+                DataTable ofertaProdutos = oferta.Produtos.Tables.Add();
+                foreach (string coluna in new[] { "cd_produto", "nr_codigo_produto", "ds_oferta_produto", "nr_quantidade" })
+                    ofertaProdutos.Columns.Add(coluna);
+                ofertaProdutos.Rows.Add("1", "OA-" + sufixo, "Creme em oferta", "30");
+                DataTable publicacoes = oferta.Produtos.Tables.Add();
+                foreach (string coluna in new[] { "cd_produto", "dt_publicacao_prev", "nr_quantidade_prev", "dt_publicacao_real", "nr_quantidade_real" })
+                    publicacoes.Columns.Add(coluna);
+                publicacoes.Rows.Add("1", new DateTime(2030, 2, 10).ToString(), "30", new DateTime(2030, 2, 11).ToString(), "28");
+                oferta.Inserir();
+                Func<clsOferta.eStatusOferta, DataTable> aprovar = status => new clsOferta().PesquisaAprova(int.MinValue, int.MinValue, int.MinValue, cliente, int.MinValue, int.MinValue,
+                    null, null, DateTime.MinValue, status, 10, 1, null).Tables[0];
+                int cdOferta = (int)aprovar(clsOferta.eStatusOferta.Analise).Rows.Cast<DataRow>().Single()["cd_oferta"];
+                clsOferta ofertaLida = new clsOferta();
+                ofertaLida.carregar(cdOferta);
+                ofertaLida.Status = (int)clsOferta.eStatusOferta.Liberados;
+                ofertaLida.Alterar(1);
+                Assert.Empty(aprovar(clsOferta.eStatusOferta.Analise).Rows);
+                Assert.Single(aprovar(clsOferta.eStatusOferta.Liberados).Rows);
+                string site = new clsOferta().GerarXmlRetornoOferta(cdOferta);
+                Assert.Contains("<cd_cnpj_canal_varejo>" + sufixo.Substring(4, 14) + "</cd_cnpj_canal_varejo>", site);
+                Assert.Contains("<nr_quantidade_real>28</nr_quantidade_real>", site);
+
+                new clsLicitacao { NumeroLicitacao = 77, CodigoCliente = cliente, DataLicitacao = new DateTime(2030, 4, 1), Status = 1 }.Inserir(1);
+                DataTable licitacoes = new clsLicitacao().Pesquisar(77, cliente, int.MinValue, DateTime.MinValue, null, int.MinValue, 10, 1, null).Tables[0];
+                clsLicitacao licitacao = new clsLicitacao();
+                licitacao.Carregar((int)licitacoes.Rows.Cast<DataRow>().Single()["cd_licitacao"]);
+                Assert.Equal("Cliente Orçamento " + sufixo, licitacao.RazaoSocial);
+
+                clsCadContrato contrato = new clsCadContrato { CodigoContrato = "CT-" + sufixo, CodigoCliente = cliente, DtInicio = new DateTime(2030, 1, 1), DtVencimento = new DateTime(2031, 1, 1) };
+                contrato.Produtos.Columns.Add("nr_codigo_produto");
+                contrato.Produtos.Columns.Add("cd_produto", typeof(int));
+                contrato.Produtos.Columns.Add("vlr_produto", typeof(decimal));
+                contrato.Produtos.Columns.Add("nr_quantidade", typeof(decimal));
+                contrato.Produtos.Rows.Add("OB-" + sufixo, produtoB, 9.5m, 100m);
+                contrato.Inserir(1);
+                DataTable contratos = new clsCadContrato().Pesquisar(int.MinValue, "CT-" + sufixo, int.MinValue, DateTime.MinValue, DateTime.MinValue, false, produtoB, 10, 1, null).Tables[0];
+                clsCadContrato contratoLido = new clsCadContrato();
+                contratoLido.carregar((int)contratos.Rows.Cast<DataRow>().Single()["cd_contrato"]);
+                Assert.Equal(new DateTime(2031, 1, 1), contratoLido.DtVencimento);
+                Assert.Equal(9.5m, contratoLido.Produtos.Rows[0]["vlr_produto"]);
+
+                clsForecastComercial forecast = new clsForecastComercial { CodigoCliente = cliente, ValorTotal = 900m, DataForecast = new DateTime(2030, 6, 1), NovoNegocio = true };
+                int cdForecast = forecast.Inserir(1);
+                DataTable previstos = new clsForecastComercial().Pesquisar(new DateTime(2030, 6, 1), new DateTime(2030, 6, 30), int.MinValue, cliente, true);
+                Assert.Equal(cdForecast, (int)previstos.Rows.Cast<DataRow>().Single()["cd_forecast"]);
+                clsForecastComercial forecastLido = new clsForecastComercial();
+                forecastLido.Carregar(cdForecast);
+                Assert.Equal(900m, forecastLido.ValorTotal);
+            });
+        }
     }
 }

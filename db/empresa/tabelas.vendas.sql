@@ -210,3 +210,343 @@ CREATE TABLE tb_programa_milha_ponto (
   vlr_pedido_venda_faixa_final DECIMAL(18,4) NULL,
   nr_quantidade_ponto INT NULL
 );
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- COM7: quotes, proposals, offers, bids, contracts, commercial forecasts
+-- ---------------------------------------------------------------------------------------------------------------
+DROP TABLE IF EXISTS tb_orcamento;
+CREATE TABLE tb_orcamento (
+  cd_orcamento INT AUTO_INCREMENT PRIMARY KEY,
+  cd_cliente INT NULL,
+  cd_executivo_conta INT NULL,
+  cd_condicao_faturamento INT NULL,
+  ds_obs_comerciais VARCHAR(500) NULL,
+  nr_versao VARCHAR(100) NULL,
+  ind_status_orcamento INT NULL,
+  nr_versao_atual VARCHAR(100) NULL,
+  vlr_total DECIMAL(18,4) NULL,
+  cd_endereco_cliente INT NULL,
+  dt_entrega DATETIME NULL,
+  cd_pessoa INT NULL,
+  cd_telefone INT NULL,
+  ds_prazo_enrega VARCHAR(500) NULL,
+  cd_tipo_documento INT NULL,
+  ds_arquivo VARCHAR(500) NULL,
+  cd_tipo_servico INT NULL,
+  ds_briefing VARCHAR(500) NULL,
+  ds_obra VARCHAR(500) NULL,
+  ds_endereco_obra VARCHAR(500) NULL,
+  nr_lucratividade_minima DECIMAL(18,4) NULL,
+  nr_orcamento VARCHAR(100) NULL,
+  ind_frete TINYINT(1) NOT NULL DEFAULT 0,
+  cd_tipo_segmento INT NULL,
+  nr_ordem_compra VARCHAR(100) NULL,
+  cd_fornecedor INT NULL,
+  cd_proposta_fornecedor VARCHAR(100) NULL,
+  ds_previsao_entrega VARCHAR(500) NULL,
+  ind_tipo_previsao INT NULL,
+  ind_todos_itens_ordem_servico INT NULL,
+  ind_incoterms INT NULL,
+  nr_quantidade_container DECIMAL(18,4) NULL,
+  nr_peso_limite DECIMAL(18,4) NULL,
+  ind_indexado INT NULL,
+  vlr_preco_acordado DECIMAL(18,4) NULL,
+  ds_observacoes VARCHAR(500) NULL,
+  ds_obs_pedido VARCHAR(500) NULL,
+  ds_assunto_orcamento VARCHAR(500) NULL,
+  ds_orcamentista VARCHAR(500) NULL,
+  ds_porto_destino VARCHAR(500) NULL,
+  ds_porto_saida VARCHAR(500) NULL,
+  ds_termo_pagamento VARCHAR(500) NULL,
+  fg_teleatendimento TINYINT(1) NOT NULL DEFAULT 0,
+  ind_tipo_dolar INT NULL,
+  vlr_dolar DECIMAL(18,4) NULL,
+  ind_tipo_orcamento INT NULL,
+  nr_entrega VARCHAR(100) NULL,
+  nr_validade VARCHAR(100) NULL,
+  cd_obra INT NULL,
+  cd_versao INT NULL,
+  vlr_total_icms DECIMAL(18,4) NULL,
+  vlr_total_icms_st DECIMAL(18,4) NULL,
+  vlr_total_ipi DECIMAL(18,4) NULL,
+  fg_gera_versao INT NULL,
+  cd_orcamento_observacao INT NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_orcamento_produto;
+CREATE TABLE tb_orcamento_produto (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_orcamento INT NOT NULL,
+  cd_produto INT NULL,
+  vlr_produto DECIMAL(18,4) NULL,
+  vlr_unitario DECIMAL(18,4) NULL,
+  nr_quantidade DECIMAL(18,4) NULL,
+  vlr_adicional DECIMAL(18,4) NULL,
+  vlr_custo DECIMAL(18,4) NULL,
+  nr_perc_margem DECIMAL(18,4) NULL,
+  dt_previsao_entrega DATETIME NULL,
+  nr_aliquota_ipi DECIMAL(18,4) NULL,
+  nr_aliquota_pis DECIMAL(18,4) NULL,
+  nr_aliquota_cofins DECIMAL(18,4) NULL,
+  fg_aprovado TINYINT(1) NOT NULL DEFAULT 0,
+  nr_codigo_fornecedor VARCHAR(100) NULL,
+  cd_artigo INT NULL,
+  cd_nomenclatura INT NULL,
+  cd_cores INT NULL,
+  cd_acabamento INT NULL,
+  nr_codigo_desenho VARCHAR(100) NULL,
+  nr_perc_desconto DECIMAL(18,4) NULL,
+  vlr_icms DECIMAL(18,4) NULL,
+  vlr_icms_st DECIMAL(18,4) NULL,
+  vlr_ipi DECIMAL(18,4) NULL,
+  vlr_pis DECIMAL(18,4) NULL,
+  vlr_cofins DECIMAL(18,4) NULL,
+  nr_aliquota_icms DECIMAL(18,4) NULL,
+  nr_aliquota_icms_st DECIMAL(18,4) NULL,
+  ds_tag VARCHAR(500) NULL,
+  ds_descricao_adicional VARCHAR(500) NULL,
+  vlr_previsao_ipi DECIMAL(18,4) NULL,
+  vlr_previsao_pis DECIMAL(18,4) NULL,
+  vlr_previsao_cofins DECIMAL(18,4) NULL,
+  nr_previsao_aliquota_icms DECIMAL(18,4) NULL,
+  nr_ipi DECIMAL(18,4) NULL,
+  nr_pis DECIMAL(18,4) NULL,
+  nr_cofins DECIMAL(18,4) NULL,
+  cd_icms_origem_mercadoria_produto INT NULL,
+  cd_marca_produto INT NULL,
+  cd_pais_produto INT NULL,
+  nr_sequencia_digitacao INT NULL,
+  KEY (cd_orcamento)
+);
+
+DROP TABLE IF EXISTS tb_orcamento_evento;
+CREATE TABLE tb_orcamento_evento (
+  cd_orcamento_condicao_recebimento INT AUTO_INCREMENT PRIMARY KEY,
+  cd_orcamento INT NOT NULL,
+  nr_percentual DECIMAL(18,4) NULL,
+  nr_valor DECIMAL(18,4) NULL,
+  ds_evento VARCHAR(200) NULL
+);
+
+DROP TABLE IF EXISTS tb_orcamento_condicao_faturamento;
+CREATE TABLE tb_orcamento_condicao_faturamento (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_orcamento INT NOT NULL,
+  cd_condicao_faturamento INT NULL,
+  cd_tipo_documento INT NULL,
+  vlr_condicao_faturamento DECIMAL(18,4) NULL
+);
+
+DROP TABLE IF EXISTS tb_proposta;
+CREATE TABLE tb_proposta (
+  cd_proposta_comercial INT AUTO_INCREMENT PRIMARY KEY,
+  ds_proposta VARCHAR(500) NULL,
+  ind_situacao_proposta INT NULL,
+  dt_proposta DATETIME NULL,
+  cd_produto INT NULL,
+  cd_cliente INT NULL,
+  nr_potencia_instalada DECIMAL(18,4) NULL,
+  nr_cotacao_dolar_indicativo DECIMAL(18,4) NULL,
+  fg_tipo_moeda TINYINT(1) NOT NULL DEFAULT 0,
+  fg_tipo_proposta TINYINT(1) NOT NULL DEFAULT 0,
+  fg_gerou_conta_receber TINYINT(1) NOT NULL DEFAULT 0,
+  nr_revisao INT NULL,
+  vlr_investimento_total_importacao_brl DECIMAL(18,4) NULL,
+  vlr_investimento_total_nacional_brl DECIMAL(18,4) NULL,
+  vlr_total_gerador_solar_brl DECIMAL(18,4) NULL,
+  vlr_total_brl_wp DECIMAL(18,4) NULL,
+  nr_nota_fiscal INT NULL,
+  cd_pedido_venda INT NULL,
+  cd_executivo_conta INT NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_proposta_item;
+CREATE TABLE tb_proposta_item (
+  cd_produto_proposta INT AUTO_INCREMENT PRIMARY KEY,
+  cd_proposta_comercial INT NOT NULL,
+  cd_produto INT NULL,
+  cd_dominio_categoria_produto INT NULL,
+  ds_dominio_categoria_produto VARCHAR(500) NULL,
+  nr_codigo_produto VARCHAR(100) NULL,
+  ds_produto VARCHAR(500) NULL,
+  ds_tipo VARCHAR(500) NULL,
+  ds_informacoes_complementares VARCHAR(500) NULL,
+  nr_quantidade DECIMAL(18,4) NULL,
+  nr_quantidade_atendida DECIMAL(18,4) NULL,
+  ds_moeda VARCHAR(500) NULL,
+  vlr_unitario DECIMAL(18,4) NULL,
+  vlr_total DECIMAL(18,4) NULL,
+  fg_explode TINYINT(1) NOT NULL DEFAULT 0,
+  fg_estrutura TINYINT(1) NOT NULL DEFAULT 0,
+  fg_vinculo_pedido_compra TINYINT(1) NOT NULL DEFAULT 0,
+  cd_pedido_compra INT NULL,
+  KEY (cd_proposta_comercial)
+);
+
+DROP TABLE IF EXISTS tb_proposta_item_valores;
+CREATE TABLE tb_proposta_item_valores (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_proposta_comercial INT NOT NULL,
+  cd_dominio_categoria_produto INT NULL,
+  ds_dominio_categoria_produto VARCHAR(200) NULL,
+  vlr_total DECIMAL(18,4) NULL,
+  ds_moeda VARCHAR(20) NULL
+);
+
+DROP TABLE IF EXISTS tb_proposta_pagamento;
+CREATE TABLE tb_proposta_pagamento (
+  cd_proposta_pagamento INT AUTO_INCREMENT PRIMARY KEY,
+  cd_proposta_comercial INT NOT NULL,
+  cd_dominio_categoria_produto INT NULL,
+  ds_dominio_categoria_produto VARCHAR(500) NULL,
+  cd_tipo_evento INT NULL,
+  ds_tipo_evento VARCHAR(500) NULL,
+  nr_com_hedge DECIMAL(18,4) NULL,
+  nr_sem_hedge DECIMAL(18,4) NULL,
+  vlr_sem_hedge DECIMAL(18,4) NULL,
+  vlr_com_hedge DECIMAL(18,4) NULL,
+  ds_prazo VARCHAR(500) NULL,
+  dt_previsao_pagamento DATETIME NULL,
+  fg_realizado TINYINT(1) NOT NULL DEFAULT 0,
+  ds_moeda VARCHAR(500) NULL,
+  KEY (cd_proposta_comercial)
+);
+
+DROP TABLE IF EXISTS tb_oferta;
+CREATE TABLE tb_oferta (
+  cd_oferta INT AUTO_INCREMENT PRIMARY KEY,
+  ds_oferta VARCHAR(500) NULL,
+  nr_codigo_oferta VARCHAR(100) NULL,
+  cd_OOC INT NULL,
+  cd_canal_varejo INT NULL,
+  cd_executivo_OOC INT NULL,
+  cd_OOF INT NULL,
+  cd_fabricante INT NULL,
+  cd_executivo_conta_OOF INT NULL,
+  dt_validade_oferta DATETIME NULL,
+  nr_estoque_disponivel INT NULL,
+  vlr_oferta_unidade_OOC DECIMAL(18,4) NULL,
+  ds_condicoes_pagamento_contratante_OOC VARCHAR(500) NULL,
+  ds_prazo_entrega_OOC VARCHAR(500) NULL,
+  cd_condicao_faturamento_OOC INT NULL,
+  nr_dia_vencimento_OOC INT NULL,
+  ind_parcela_fixa_OOC TINYINT(1) NOT NULL DEFAULT 0,
+  vlr_parcela_fixa_OOC DECIMAL(18,4) NULL,
+  ind_comissao_OOC TINYINT(1) NOT NULL DEFAULT 0,
+  vlr_comissao_OOC DECIMAL(18,4) NULL,
+  dt_faturamento_OOC DATETIME NULL,
+  ds_observacoes_OOC VARCHAR(500) NULL,
+  vlr_unitario_praticado_mercado_OOF DECIMAL(18,4) NULL,
+  vlr_oferta_unidade_OOF DECIMAL(18,4) NULL,
+  vlr_unitario_venda_canal_varejo_OOF DECIMAL(18,4) NULL,
+  cd_condicao_faturamento_OOF INT NULL,
+  nr_dia_vencimento_OOF INT NULL,
+  ind_parcela_fixa_OOF TINYINT(1) NOT NULL DEFAULT 0,
+  vlr_parcela_fixa_OOF DECIMAL(18,4) NULL,
+  ind_comissao_OOF TINYINT(1) NOT NULL DEFAULT 0,
+  vlr_comissao_OOF DECIMAL(18,4) NULL,
+  ind_comissao_varejo_OOF TINYINT(1) NOT NULL DEFAULT 0,
+  vlr_comissao_varejo_OOF DECIMAL(18,4) NULL,
+  dt_faturamento_OOF DATETIME NULL,
+  ds_observacoes_OOF VARCHAR(500) NULL,
+  ds_condicoes_adicionais VARCHAR(500) NULL,
+  ind_status INT NULL,
+  cd_site INT NULL,
+  dt_entrega_real DATETIME NULL,
+  nr_quantidade_real INT NULL,
+  nr_perc_comissao_canal DECIMAL(18,4) NULL,
+  nr_perc_comissao_fabricante DECIMAL(18,4) NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_oferta_produto;
+CREATE TABLE tb_oferta_produto (
+  cd_oferta_produto INT AUTO_INCREMENT PRIMARY KEY,
+  cd_oferta INT NOT NULL,
+  nr_codigo_produto VARCHAR(50) NULL,
+  ds_oferta_produto VARCHAR(500) NULL,
+  nr_quantidade INT NULL
+);
+
+DROP TABLE IF EXISTS tb_oferta_publicacao;
+CREATE TABLE tb_oferta_publicacao (
+  cd_oferta_publicacao INT AUTO_INCREMENT PRIMARY KEY,
+  cd_oferta INT NOT NULL,
+  nr_codigo_produto VARCHAR(50) NULL,
+  dt_publicacao_prev DATETIME NULL,
+  nr_quantidade_prev INT NULL,
+  dt_publicacao_real DATETIME NULL,
+  nr_quantidade_real INT NULL
+);
+
+DROP TABLE IF EXISTS tb_licitacao;
+CREATE TABLE tb_licitacao (
+  cd_licitacao INT AUTO_INCREMENT PRIMARY KEY,
+  nr_licitacao INT NULL,
+  cd_cliente INT NULL,
+  cd_fornecedor INT NULL,
+  dt_licitacao DATETIME NULL,
+  ind_status INT NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_contrato;
+CREATE TABLE tb_contrato (
+  cd_contrato INT AUTO_INCREMENT PRIMARY KEY,
+  nr_contrato VARCHAR(50) NULL,
+  cd_cliente INT NULL,
+  dt_inicio DATETIME NULL,
+  dt_vencimento DATETIME NULL,
+  cd_condicao_faturamento INT NULL,
+  cd_forma_pagamento INT NULL,
+  fg_allow_vencimento TINYINT(1) NOT NULL DEFAULT 0,
+  ds_observacao VARCHAR(1000) NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_contrato_produto;
+CREATE TABLE tb_contrato_produto (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_contrato INT NOT NULL,
+  cd_produto INT NULL,
+  vlr_produto DECIMAL(18,4) NULL,
+  nr_quantidade DECIMAL(18,4) NULL
+);
+
+DROP TABLE IF EXISTS tb_forecast;
+CREATE TABLE tb_forecast (
+  cd_forecast INT AUTO_INCREMENT PRIMARY KEY,
+  cd_cliente INT NULL,
+  vlr_total DECIMAL(18,4) NULL,
+  cd_executivo_conta INT NULL,
+  cd_pessoa INT NULL,
+  cd_telefone INT NULL,
+  ds_observacoes VARCHAR(1000) NULL,
+  fg_novo_negocio TINYINT(1) NOT NULL DEFAULT 0,
+  dt_forecast DATETIME NULL,
+  fg_repetir_final_ano TINYINT(1) NOT NULL DEFAULT 0,
+  fg_utiliza_indexacao_cambial TINYINT(1) NOT NULL DEFAULT 0,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_forecast_produto;
+CREATE TABLE tb_forecast_produto (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_forecast INT NOT NULL,
+  cd_produto INT NULL,
+  nr_quantidade DECIMAL(18,4) NULL,
+  dt_desejada DATETIME NULL,
+  dt_previsao_faturamento DATETIME NULL,
+  nr_codigo_requisicao_compra VARCHAR(50) NULL,
+  dt_pcp DATETIME NULL,
+  fg_pedido_gerado TINYINT(1) NOT NULL DEFAULT 0
+);
+

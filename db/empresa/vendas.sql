@@ -683,4 +683,773 @@ BEGIN
    WHERE p.cd_produto = p_cd_produto ORDER BY i.nr_ordem, i.id_linha;
 END$$
 
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsOrcamento (xml/dados_orcamento/dado_orcamento with dado_orcamento_produto (its product in dado_produto),
+-- dado_orcamento_evento and dado_orcamento_condicao_faturamento children; each list replaced by the one sent)
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_orcamento_grava(IN p_xml LONGTEXT, INOUT p_cd INT)
+BEGIN
+  DECLARE d VARCHAR(60) DEFAULT '/xml/dados_orcamento/dado_orcamento/@';
+  DECLARE l VARCHAR(200);
+  DECLARE i INT DEFAULT 1;
+  IF p_cd IS NULL THEN
+    INSERT INTO tb_orcamento (cd_cliente) VALUES (NULL);
+    SET p_cd = LAST_INSERT_ID();
+  END IF;
+  UPDATE tb_orcamento t SET
+    t.cd_cliente = fn_xml_valor(p_xml, CONCAT(d, 'cd_cliente')),
+    t.cd_executivo_conta = fn_xml_valor(p_xml, CONCAT(d, 'cd_executivo_conta')),
+    t.cd_condicao_faturamento = fn_xml_valor(p_xml, CONCAT(d, 'cd_condicao_faturamento')),
+    t.ds_obs_comerciais = fn_xml_valor(p_xml, CONCAT(d, 'ds_obs_comerciais')),
+    t.nr_versao = fn_xml_valor(p_xml, CONCAT(d, 'nr_versao')),
+    t.ind_status_orcamento = fn_xml_valor(p_xml, CONCAT(d, 'ind_status_orcamento')),
+    t.nr_versao_atual = fn_xml_valor(p_xml, CONCAT(d, 'nr_versao_atual')),
+    t.vlr_total = fn_xml_valor(p_xml, CONCAT(d, 'vlr_total')),
+    t.cd_endereco_cliente = fn_xml_valor(p_xml, CONCAT(d, 'cd_endereco_cliente')),
+    t.dt_entrega = fn_xml_valor(p_xml, CONCAT(d, 'dt_entrega')),
+    t.cd_pessoa = fn_xml_valor(p_xml, CONCAT(d, 'cd_pessoa')),
+    t.cd_telefone = fn_xml_valor(p_xml, CONCAT(d, 'cd_telefone')),
+    t.ds_prazo_enrega = fn_xml_valor(p_xml, CONCAT(d, 'ds_prazo_enrega')),
+    t.cd_tipo_documento = fn_xml_valor(p_xml, CONCAT(d, 'cd_tipo_documento')),
+    t.ds_arquivo = fn_xml_valor(p_xml, CONCAT(d, 'ds_arquivo')),
+    t.cd_tipo_servico = fn_xml_valor(p_xml, CONCAT(d, 'cd_tipo_servico')),
+    t.ds_briefing = fn_xml_valor(p_xml, CONCAT(d, 'ds_briefing')),
+    t.ds_obra = fn_xml_valor(p_xml, CONCAT(d, 'ds_obra')),
+    t.ds_endereco_obra = fn_xml_valor(p_xml, CONCAT(d, 'ds_endereco_obra')),
+    t.nr_lucratividade_minima = fn_xml_valor(p_xml, CONCAT(d, 'nr_lucratividade_minima')),
+    t.nr_orcamento = fn_xml_valor(p_xml, CONCAT(d, 'nr_orcamento')),
+    t.ind_frete = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'ind_frete')), 0),
+    t.cd_tipo_segmento = fn_xml_valor(p_xml, CONCAT(d, 'cd_tipo_segmento')),
+    t.nr_ordem_compra = fn_xml_valor(p_xml, CONCAT(d, 'nr_ordem_compra')),
+    t.cd_fornecedor = fn_xml_valor(p_xml, CONCAT(d, 'cd_fornecedor')),
+    t.cd_proposta_fornecedor = fn_xml_valor(p_xml, CONCAT(d, 'cd_proposta_fornecedor')),
+    t.ds_previsao_entrega = fn_xml_valor(p_xml, CONCAT(d, 'ds_previsao_entrega')),
+    t.ind_tipo_previsao = fn_xml_valor(p_xml, CONCAT(d, 'ind_tipo_previsao')),
+    t.ind_todos_itens_ordem_servico = fn_xml_valor(p_xml, CONCAT(d, 'ind_todos_itens_ordem_servico')),
+    t.ind_incoterms = fn_xml_valor(p_xml, CONCAT(d, 'ind_incoterms')),
+    t.nr_quantidade_container = fn_xml_valor(p_xml, CONCAT(d, 'nr_quantidade_container')),
+    t.nr_peso_limite = fn_xml_valor(p_xml, CONCAT(d, 'nr_peso_limite')),
+    t.ind_indexado = fn_xml_valor(p_xml, CONCAT(d, 'ind_indexado')),
+    t.vlr_preco_acordado = fn_xml_valor(p_xml, CONCAT(d, 'vlr_preco_acordado')),
+    t.ds_observacoes = fn_xml_valor(p_xml, CONCAT(d, 'ds_observacoes')),
+    t.ds_obs_pedido = fn_xml_valor(p_xml, CONCAT(d, 'ds_obs_pedido')),
+    t.ds_assunto_orcamento = fn_xml_valor(p_xml, CONCAT(d, 'ds_assunto_orcamento')),
+    t.ds_orcamentista = fn_xml_valor(p_xml, CONCAT(d, 'ds_orcamentista')),
+    t.ds_porto_destino = fn_xml_valor(p_xml, CONCAT(d, 'ds_porto_destino')),
+    t.ds_porto_saida = fn_xml_valor(p_xml, CONCAT(d, 'ds_porto_saida')),
+    t.ds_termo_pagamento = fn_xml_valor(p_xml, CONCAT(d, 'ds_termo_pagamento')),
+    t.fg_teleatendimento = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'fg_teleatendimento')), 0),
+    t.ind_tipo_dolar = fn_xml_valor(p_xml, CONCAT(d, 'ind_tipo_dolar')),
+    t.vlr_dolar = fn_xml_valor(p_xml, CONCAT(d, 'vlr_dolar')),
+    t.ind_tipo_orcamento = fn_xml_valor(p_xml, CONCAT(d, 'ind_tipo_orcamento')),
+    t.nr_entrega = fn_xml_valor(p_xml, CONCAT(d, 'nr_entrega')),
+    t.nr_validade = fn_xml_valor(p_xml, CONCAT(d, 'nr_validade')),
+    t.cd_obra = fn_xml_valor(p_xml, CONCAT(d, 'cd_obra')),
+    t.cd_versao = fn_xml_valor(p_xml, CONCAT(d, 'cd_versao')),
+    t.vlr_total_icms = fn_xml_valor(p_xml, CONCAT(d, 'vlr_total_icms')),
+    t.vlr_total_icms_st = fn_xml_valor(p_xml, CONCAT(d, 'vlr_total_icms_st')),
+    t.vlr_total_ipi = fn_xml_valor(p_xml, CONCAT(d, 'vlr_total_ipi'))
+    , t.fg_gera_versao = fn_xml_valor(p_xml, CONCAT(d, 'fg_gera_versao')),
+    t.cd_orcamento_observacao = fn_xml_valor(p_xml, CONCAT(d, 'orcamento_observacao'))
+  WHERE t.cd_orcamento = p_cd;
+  DELETE FROM tb_orcamento_produto WHERE cd_orcamento = p_cd;
+  DELETE FROM tb_orcamento_evento WHERE cd_orcamento = p_cd;
+  DELETE FROM tb_orcamento_condicao_faturamento WHERE cd_orcamento = p_cd;
+  WHILE i <= ExtractValue(p_xml, 'count(/xml/dados_orcamento/dado_orcamento/dado_orcamento_produto)') DO
+    SET l = CONCAT('/xml/dados_orcamento/dado_orcamento/dado_orcamento_produto[', i, ']/@');
+    INSERT INTO tb_orcamento_produto (cd_orcamento, cd_produto,
+      vlr_produto, vlr_unitario, nr_quantidade, vlr_adicional, vlr_custo, nr_perc_margem, dt_previsao_entrega, nr_aliquota_ipi, nr_aliquota_pis, nr_aliquota_cofins, fg_aprovado, nr_codigo_fornecedor, cd_artigo, cd_nomenclatura, cd_cores, cd_acabamento, nr_codigo_desenho, nr_perc_desconto, vlr_icms, vlr_icms_st, vlr_ipi, vlr_pis, vlr_cofins, nr_aliquota_icms, nr_aliquota_icms_st, ds_tag, ds_descricao_adicional, vlr_previsao_ipi, vlr_previsao_pis, vlr_previsao_cofins, nr_previsao_aliquota_icms, nr_ipi, nr_pis, nr_cofins, cd_icms_origem_mercadoria_produto, cd_marca_produto, cd_pais_produto, nr_sequencia_digitacao)
+    VALUES (p_cd, fn_xml_valor(p_xml, CONCAT('/xml/dados_orcamento/dado_orcamento/dado_orcamento_produto[', i, ']/dado_produto/@cd_produto')),
+      fn_xml_valor(p_xml, CONCAT(l, 'vlr_produto')),
+      fn_xml_valor(p_xml, CONCAT(l, 'vlr_unitario')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_quantidade')),
+      fn_xml_valor(p_xml, CONCAT(l, 'vlr_adicional')),
+      fn_xml_valor(p_xml, CONCAT(l, 'vlr_custo')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_perc_margem')),
+      fn_xml_valor(p_xml, CONCAT(l, 'dt_previsao_entrega')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_aliquota_ipi')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_aliquota_pis')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_aliquota_cofins')),
+      IFNULL(fn_xml_valor(p_xml, CONCAT(l, 'fg_aprovado')), 0),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_codigo_fornecedor')),
+      fn_xml_valor(p_xml, CONCAT(l, 'cd_artigo')),
+      fn_xml_valor(p_xml, CONCAT(l, 'cd_nomenclatura')),
+      fn_xml_valor(p_xml, CONCAT(l, 'cd_cores')),
+      fn_xml_valor(p_xml, CONCAT(l, 'cd_acabamento')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_codigo_desenho')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_perc_desconto')),
+      fn_xml_valor(p_xml, CONCAT(l, 'vlr_icms')),
+      fn_xml_valor(p_xml, CONCAT(l, 'vlr_icms_st')),
+      fn_xml_valor(p_xml, CONCAT(l, 'vlr_ipi')),
+      fn_xml_valor(p_xml, CONCAT(l, 'vlr_pis')),
+      fn_xml_valor(p_xml, CONCAT(l, 'vlr_cofins')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_aliquota_icms')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_aliquota_icms_st')),
+      fn_xml_valor(p_xml, CONCAT(l, 'ds_tag')),
+      fn_xml_valor(p_xml, CONCAT(l, 'ds_descricao_adicional')),
+      fn_xml_valor(p_xml, CONCAT(l, 'vlr_previsao_ipi')),
+      fn_xml_valor(p_xml, CONCAT(l, 'vlr_previsao_pis')),
+      fn_xml_valor(p_xml, CONCAT(l, 'vlr_previsao_cofins')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_previsao_aliquota_icms')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_ipi')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_pis')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_cofins')),
+      fn_xml_valor(p_xml, CONCAT(l, 'cd_icms_origem_mercadoria_produto')),
+      fn_xml_valor(p_xml, CONCAT(l, 'cd_marca_produto')),
+      fn_xml_valor(p_xml, CONCAT(l, 'cd_pais_produto')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_sequencia_digitacao')));
+    SET i = i + 1;
+  END WHILE;
+  SET i = 1;
+  WHILE i <= ExtractValue(p_xml, 'count(/xml/dados_orcamento/dado_orcamento/dado_orcamento_evento)') DO
+    SET l = CONCAT('/xml/dados_orcamento/dado_orcamento/dado_orcamento_evento[', i, ']/@');
+    INSERT INTO tb_orcamento_evento (cd_orcamento, nr_percentual, nr_valor, ds_evento)
+    VALUES (p_cd, fn_xml_valor(p_xml, CONCAT(l, 'nr_percentual')), fn_xml_valor(p_xml, CONCAT(l, 'nr_valor')),
+      fn_xml_valor(p_xml, CONCAT(l, 'ds_evento')));
+    SET i = i + 1;
+  END WHILE;
+  SET i = 1;
+  WHILE i <= ExtractValue(p_xml, 'count(/xml/dados_orcamento/dado_orcamento/dado_orcamento_condicao_faturamento)') DO
+    SET l = CONCAT('/xml/dados_orcamento/dado_orcamento/dado_orcamento_condicao_faturamento[', i, ']/@');
+    INSERT INTO tb_orcamento_condicao_faturamento (cd_orcamento, cd_condicao_faturamento, cd_tipo_documento, vlr_condicao_faturamento)
+    VALUES (p_cd, fn_xml_valor(p_xml, CONCAT(l, 'cd_condicao_faturamento')), fn_xml_valor(p_xml, CONCAT(l, 'cd_tipo_documento')),
+      fn_xml_valor(p_xml, CONCAT(l, 'vlr_condicao_faturamento')));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_orcamento_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_orcamento_grava(p_xml, v_cd);
+  UPDATE tb_orcamento SET cd_usuario_inclusao = p_cd_usuario WHERE cd_orcamento = v_cd;
+  SELECT v_cd AS cd_orcamento;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_orcamento_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dados_orcamento/dado_orcamento/@cd_orcamento');
+  CALL pr_orcamento_grava(p_xml, v_cd);
+  SELECT v_cd AS cd_orcamento;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_orcamento_exclui(IN p_cd_orcamento INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_orcamento_produto WHERE cd_orcamento = p_cd_orcamento;
+  DELETE FROM tb_orcamento_evento WHERE cd_orcamento = p_cd_orcamento;
+  DELETE FROM tb_orcamento_condicao_faturamento WHERE cd_orcamento = p_cd_orcamento;
+  DELETE FROM tb_orcamento WHERE cd_orcamento = p_cd_orcamento;
+END$$
+
+-- Table: the quote with the names of its customer, executive, billing condition, document type, supplier and
+-- contact; Table1: its products; Table2: its events; Table3: its billing conditions.
+CREATE OR REPLACE PROCEDURE pr_orcamento_seleciona(IN p_cd_orcamento INT)
+BEGIN
+  SELECT o.*, o.cd_orcamento_observacao AS cd_observacao, c.ds_razao_social AS ds_razao_social_cliente,
+         c.ds_nome_fantasia AS ds_nome_fantasia_cliente, pe.ds_nome AS ds_nome_executivo_conta, cf.ds_condicao_faturamento,
+         CAST(NULL AS CHAR) AS ds_tipo_documento, f.ds_nome_fantasia AS ds_nome_fantasia_fornecedor, pc.ds_nome
+    FROM tb_orcamento o
+    LEFT JOIN tb_cliente c ON c.cd_cliente = o.cd_cliente
+    LEFT JOIN tb_usuario u ON u.cd_usuario = o.cd_executivo_conta
+    LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = u.cd_pessoa
+    LEFT JOIN tb_condicao_faturamento cf ON cf.cd_condicao_faturamento = o.cd_condicao_faturamento
+    LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = o.cd_fornecedor
+    LEFT JOIN tb_pessoa pc ON pc.cd_pessoa = o.cd_pessoa
+   WHERE o.cd_orcamento = p_cd_orcamento;
+  SELECT op.*, p.ds_produto, CAST(NULL AS INT) AS cd_pedido_venda, CAST(NULL AS INT) AS cd_ordem_producao,
+         CAST(NULL AS CHAR) AS nr_ordem_compra, CAST(NULL AS CHAR) AS ds_artigo, CAST(NULL AS CHAR) AS ds_nomenclatura,
+         CAST(NULL AS CHAR) AS ds_cores, CAST(NULL AS CHAR) AS ds_acabamento
+    FROM tb_orcamento_produto op LEFT JOIN tb_produto p ON p.cd_produto = op.cd_produto
+   WHERE op.cd_orcamento = p_cd_orcamento ORDER BY op.id_linha;
+  SELECT e.cd_orcamento_condicao_recebimento, e.nr_percentual, e.nr_valor, e.ds_evento
+    FROM tb_orcamento_evento e WHERE e.cd_orcamento = p_cd_orcamento ORDER BY e.cd_orcamento_condicao_recebimento;
+  SELECT c.cd_orcamento, c.cd_condicao_faturamento, c.cd_tipo_documento, c.vlr_condicao_faturamento
+    FROM tb_orcamento_condicao_faturamento c WHERE c.cd_orcamento = p_cd_orcamento ORDER BY c.id_linha;
+END$$
+
+-- The long search (nineteen slots). Sales orders, service orders, segments and categories are not kept for a
+-- quote here: those slots are not filters.
+CREATE OR REPLACE PROCEDURE pr_orcamento_seleciona_paginada(IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_ind_status_orcamento INT, IN p_cd_orcamento INT, IN p_nr_orcamento VARCHAR(100), IN p_cd_pedido_venda INT,
+  IN p_cd_tipo_segmento INT, IN p_cd_ordem_servico INT, IN p_nr_ordem_compra VARCHAR(100), IN p_page INT, IN p_pagesize INT,
+  IN p_sortexpression VARCHAR(100), IN p_cd_fornecedor INT, IN p_cd_proposta_fornecedor VARCHAR(100), IN p_dt_inicial DATETIME,
+  IN p_dt_final DATETIME, IN p_fg_teleatendimento TINYINT(1), IN p_cd_categoria INT, IN p_cd_produto INT)
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_orcamento;
+  CREATE TEMPORARY TABLE tmp_orcamento AS
+  SELECT o.cd_orcamento, o.nr_orcamento, o.cd_cliente, c.ds_razao_social AS ds_razao_social_cliente, o.cd_executivo_conta,
+         o.ind_status_orcamento, o.vlr_total, o.dt_entrega, o.dt_inclusao, o.cd_fornecedor, o.nr_ordem_compra
+    FROM tb_orcamento o LEFT JOIN tb_cliente c ON c.cd_cliente = o.cd_cliente
+   WHERE (p_cd_cliente IS NULL OR o.cd_cliente = p_cd_cliente)
+     AND (p_cd_executivo_conta IS NULL OR o.cd_executivo_conta = p_cd_executivo_conta)
+     AND (p_ind_status_orcamento IS NULL OR o.ind_status_orcamento = p_ind_status_orcamento)
+     AND (p_cd_orcamento IS NULL OR o.cd_orcamento = p_cd_orcamento)
+     AND (p_nr_orcamento IS NULL OR o.nr_orcamento = p_nr_orcamento)
+     AND (p_nr_ordem_compra IS NULL OR o.nr_ordem_compra = p_nr_ordem_compra)
+     AND (p_cd_fornecedor IS NULL OR o.cd_fornecedor = p_cd_fornecedor)
+     AND (p_cd_proposta_fornecedor IS NULL OR o.cd_proposta_fornecedor = p_cd_proposta_fornecedor)
+     AND (p_dt_inicial IS NULL OR o.dt_inclusao >= p_dt_inicial)
+     AND (p_dt_final IS NULL OR o.dt_inclusao < p_dt_final + INTERVAL 1 DAY)
+     AND (p_fg_teleatendimento IS NULL OR p_fg_teleatendimento = 0 OR o.fg_teleatendimento = 1)
+     AND (p_cd_produto IS NULL OR EXISTS (SELECT 1 FROM tb_orcamento_produto op WHERE op.cd_orcamento = o.cd_orcamento
+            AND op.cd_produto = p_cd_produto));
+  SELECT * FROM tmp_orcamento ORDER BY cd_orcamento DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_orcamento;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsProposta (xml/dados_proposta: dado_proposta, dados_proposta_item/dado_proposta_item,
+-- dados_proposta_item_valores/dado_proposta_item_valores, dados_proposta_pagamento/dado_proposta_pagamento)
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_proposta_grava(IN p_xml LONGTEXT, INOUT p_cd INT)
+BEGIN
+  DECLARE d VARCHAR(60) DEFAULT '/xml/dados_proposta/dado_proposta/@';
+  DECLARE l VARCHAR(200);
+  DECLARE i INT DEFAULT 1;
+  IF p_cd IS NULL THEN
+    INSERT INTO tb_proposta (ds_proposta) VALUES (NULL);
+    SET p_cd = LAST_INSERT_ID();
+  END IF;
+  UPDATE tb_proposta t SET
+    t.ds_proposta = fn_xml_valor(p_xml, CONCAT(d, 'ds_proposta')),
+    t.ind_situacao_proposta = fn_xml_valor(p_xml, CONCAT(d, 'ind_situacao_proposta')),
+    t.dt_proposta = fn_xml_valor(p_xml, CONCAT(d, 'dt_proposta')),
+    t.cd_produto = fn_xml_valor(p_xml, CONCAT(d, 'cd_produto')),
+    t.cd_cliente = fn_xml_valor(p_xml, CONCAT(d, 'cd_cliente')),
+    t.nr_potencia_instalada = fn_xml_valor(p_xml, CONCAT(d, 'nr_potencia_instalada')),
+    t.nr_cotacao_dolar_indicativo = fn_xml_valor(p_xml, CONCAT(d, 'nr_cotacao_dolar_indicativo')),
+    t.fg_tipo_moeda = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'fg_tipo_moeda')), 0),
+    t.fg_tipo_proposta = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'fg_tipo_proposta')), 0),
+    t.fg_gerou_conta_receber = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'fg_gerou_conta_receber')), 0),
+    t.nr_revisao = fn_xml_valor(p_xml, CONCAT(d, 'nr_revisao')),
+    t.vlr_investimento_total_importacao_brl = fn_xml_valor(p_xml, CONCAT(d, 'vlr_investimento_total_importacao_brl')),
+    t.vlr_investimento_total_nacional_brl = fn_xml_valor(p_xml, CONCAT(d, 'vlr_investimento_total_nacional_brl')),
+    t.vlr_total_gerador_solar_brl = fn_xml_valor(p_xml, CONCAT(d, 'vlr_total_gerador_solar_brl')),
+    t.vlr_total_brl_wp = fn_xml_valor(p_xml, CONCAT(d, 'vlr_total_brl_wp')),
+    t.nr_nota_fiscal = fn_xml_valor(p_xml, CONCAT(d, 'nr_nota_fiscal')),
+    t.cd_pedido_venda = fn_xml_valor(p_xml, CONCAT(d, 'cd_pedido_venda')),
+    t.cd_executivo_conta = fn_xml_valor(p_xml, CONCAT(d, 'cd_executivo_conta'))
+  WHERE t.cd_proposta_comercial = p_cd;
+  DELETE FROM tb_proposta_item WHERE cd_proposta_comercial = p_cd;
+  DELETE FROM tb_proposta_item_valores WHERE cd_proposta_comercial = p_cd;
+  DELETE FROM tb_proposta_pagamento WHERE cd_proposta_comercial = p_cd;
+  WHILE i <= ExtractValue(p_xml, 'count(/xml/dados_proposta/dados_proposta_item/dado_proposta_item)') DO
+    SET l = CONCAT('/xml/dados_proposta/dados_proposta_item/dado_proposta_item[', i, ']/@');
+    INSERT INTO tb_proposta_item (cd_proposta_comercial,
+      cd_produto, cd_dominio_categoria_produto, ds_dominio_categoria_produto, nr_codigo_produto, ds_produto, ds_tipo, ds_informacoes_complementares, nr_quantidade, nr_quantidade_atendida, ds_moeda, vlr_unitario, vlr_total, fg_explode, fg_estrutura, fg_vinculo_pedido_compra)
+    VALUES (p_cd,
+      fn_xml_valor(p_xml, CONCAT(l, 'cd_produto')),
+      fn_xml_valor(p_xml, CONCAT(l, 'cd_dominio_categoria_produto')),
+      fn_xml_valor(p_xml, CONCAT(l, 'ds_dominio_categoria_produto')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_codigo_produto')),
+      fn_xml_valor(p_xml, CONCAT(l, 'ds_produto')),
+      fn_xml_valor(p_xml, CONCAT(l, 'ds_tipo')),
+      fn_xml_valor(p_xml, CONCAT(l, 'ds_informacoes_complementares')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_quantidade')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_quantidade_atendida')),
+      fn_xml_valor(p_xml, CONCAT(l, 'ds_moeda')),
+      fn_xml_valor(p_xml, CONCAT(l, 'vlr_unitario')),
+      fn_xml_valor(p_xml, CONCAT(l, 'vlr_total')),
+      IFNULL(fn_xml_valor(p_xml, CONCAT(l, 'fg_explode')), 0),
+      IFNULL(fn_xml_valor(p_xml, CONCAT(l, 'fg_estrutura')), 0),
+      IFNULL(fn_xml_valor(p_xml, CONCAT(l, 'fg_vinculo_pedido_compra')), 0));
+    SET i = i + 1;
+  END WHILE;
+  SET i = 1;
+  WHILE i <= ExtractValue(p_xml, 'count(/xml/dados_proposta/dados_proposta_item_valores/dado_proposta_item_valores)') DO
+    SET l = CONCAT('/xml/dados_proposta/dados_proposta_item_valores/dado_proposta_item_valores[', i, ']/@');
+    INSERT INTO tb_proposta_item_valores (cd_proposta_comercial, cd_dominio_categoria_produto, ds_dominio_categoria_produto, vlr_total, ds_moeda)
+    VALUES (p_cd, fn_xml_valor(p_xml, CONCAT(l, 'cd_dominio_categoria_produto')), fn_xml_valor(p_xml, CONCAT(l, 'ds_dominio_categoria_produto')),
+      fn_xml_valor(p_xml, CONCAT(l, 'vlr_total')), fn_xml_valor(p_xml, CONCAT(l, 'ds_moeda')));
+    SET i = i + 1;
+  END WHILE;
+  SET i = 1;
+  WHILE i <= ExtractValue(p_xml, 'count(/xml/dados_proposta/dados_proposta_pagamento/dado_proposta_pagamento)') DO
+    SET l = CONCAT('/xml/dados_proposta/dados_proposta_pagamento/dado_proposta_pagamento[', i, ']/@');
+    INSERT INTO tb_proposta_pagamento (cd_proposta_comercial,
+      cd_dominio_categoria_produto, ds_dominio_categoria_produto, cd_tipo_evento, ds_tipo_evento, nr_com_hedge, nr_sem_hedge, vlr_sem_hedge, vlr_com_hedge, ds_prazo, dt_previsao_pagamento, fg_realizado, ds_moeda)
+    VALUES (p_cd,
+      fn_xml_valor(p_xml, CONCAT(l, 'cd_dominio_categoria_produto')),
+      fn_xml_valor(p_xml, CONCAT(l, 'ds_dominio_categoria_produto')),
+      fn_xml_valor(p_xml, CONCAT(l, 'cd_tipo_evento')),
+      fn_xml_valor(p_xml, CONCAT(l, 'ds_tipo_evento')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_com_hedge')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_sem_hedge')),
+      fn_xml_valor(p_xml, CONCAT(l, 'vlr_sem_hedge')),
+      fn_xml_valor(p_xml, CONCAT(l, 'vlr_com_hedge')),
+      fn_xml_valor(p_xml, CONCAT(l, 'ds_prazo')),
+      fn_xml_valor(p_xml, CONCAT(l, 'dt_previsao_pagamento')),
+      IFNULL(fn_xml_valor(p_xml, CONCAT(l, 'fg_realizado')), 0),
+      fn_xml_valor(p_xml, CONCAT(l, 'ds_moeda')));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_proposta_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_proposta_grava(p_xml, v_cd);
+  UPDATE tb_proposta SET cd_usuario_inclusao = p_cd_usuario WHERE cd_proposta_comercial = v_cd;
+  SELECT v_cd AS cd_proposta_comercial;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_proposta_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dados_proposta/dado_proposta/@cd_proposta_comercial');
+  CALL pr_proposta_grava(p_xml, v_cd);
+  SELECT v_cd AS cd_proposta_comercial;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_proposta_exclui(IN p_cd_proposta_comercial INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_proposta_item WHERE cd_proposta_comercial = p_cd_proposta_comercial;
+  DELETE FROM tb_proposta_item_valores WHERE cd_proposta_comercial = p_cd_proposta_comercial;
+  DELETE FROM tb_proposta_pagamento WHERE cd_proposta_comercial = p_cd_proposta_comercial;
+  DELETE FROM tb_proposta WHERE cd_proposta_comercial = p_cd_proposta_comercial;
+END$$
+
+-- The quantity of a proposal's product served so far (by the orders made from it).
+CREATE OR REPLACE PROCEDURE pr_proposta_atualiza_quantidade_atendida(IN p_nr_quantidade DECIMAL(18,4),
+  IN p_cd_proposta_comercial INT, IN p_cd_produto INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_proposta_item SET nr_quantidade_atendida = IFNULL(nr_quantidade_atendida, 0) + p_nr_quantidade
+   WHERE cd_proposta_comercial = p_cd_proposta_comercial AND cd_produto = p_cd_produto;
+END$$
+
+-- Table: the proposal; Table1: its items; Table2: values by category; Table3: payments; Table4: structure items
+-- (none kept here: one "vazio" column); Table5: totals by currency; Table6: the items' final products; Table7: the
+-- items with the purchase order each one went to.
+CREATE OR REPLACE PROCEDURE pr_proposta_seleciona(IN p_cd_proposta_comercial INT)
+BEGIN
+  SELECT p.* FROM tb_proposta p WHERE p.cd_proposta_comercial = p_cd_proposta_comercial;
+  SELECT i.* FROM tb_proposta_item i WHERE i.cd_proposta_comercial = p_cd_proposta_comercial ORDER BY i.cd_produto_proposta;
+  SELECT v.cd_dominio_categoria_produto, v.ds_dominio_categoria_produto, v.vlr_total, v.ds_moeda
+    FROM tb_proposta_item_valores v WHERE v.cd_proposta_comercial = p_cd_proposta_comercial ORDER BY v.id_linha;
+  SELECT g.* FROM tb_proposta_pagamento g WHERE g.cd_proposta_comercial = p_cd_proposta_comercial ORDER BY g.cd_proposta_pagamento;
+  SELECT 1 AS vazio FROM DUAL WHERE FALSE;
+  SELECT i.ds_moeda, SUM(i.vlr_total) AS vlr_total FROM tb_proposta_item i
+   WHERE i.cd_proposta_comercial = p_cd_proposta_comercial GROUP BY i.ds_moeda;
+  SELECT i.cd_produto, i.nr_codigo_produto, i.ds_produto, i.nr_quantidade FROM tb_proposta_item i
+   WHERE i.cd_proposta_comercial = p_cd_proposta_comercial AND i.fg_estrutura = 0 ORDER BY i.cd_produto_proposta;
+  SELECT i.cd_pedido_compra, i.cd_proposta_comercial, i.cd_produto, i.cd_produto_proposta, i.ds_produto, i.nr_codigo_produto,
+         i.nr_quantidade, i.nr_quantidade_atendida, i.vlr_unitario, i.vlr_total
+    FROM tb_proposta_item i WHERE i.cd_proposta_comercial = p_cd_proposta_comercial ORDER BY i.cd_produto_proposta;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_proposta_seleciona_paginada(IN p_cd_cliente INT, IN p_ind_situacao_proposta INT,
+  IN p_ds_proposta VARCHAR(500), IN p_cd_proposta_comercial INT, IN p_cd_executivo_conta INT, IN p_pagesize INT, IN p_page INT,
+  IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_proposta;
+  CREATE TEMPORARY TABLE tmp_proposta AS
+  SELECT p.cd_proposta_comercial, p.ds_proposta, p.ind_situacao_proposta, p.dt_proposta, p.cd_cliente,
+         c.ds_razao_social, p.cd_executivo_conta, p.nr_revisao
+    FROM tb_proposta p LEFT JOIN tb_cliente c ON c.cd_cliente = p.cd_cliente
+   WHERE (p_cd_cliente IS NULL OR p.cd_cliente = p_cd_cliente)
+     AND (p_ind_situacao_proposta IS NULL OR p.ind_situacao_proposta = p_ind_situacao_proposta)
+     AND (p_ds_proposta IS NULL OR p.ds_proposta LIKE CONCAT('%', p_ds_proposta, '%'))
+     AND (p_cd_proposta_comercial IS NULL OR p.cd_proposta_comercial = p_cd_proposta_comercial)
+     AND (p_cd_executivo_conta IS NULL OR p.cd_executivo_conta = p_cd_executivo_conta);
+  SELECT * FROM tmp_proposta ORDER BY cd_proposta_comercial DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_proposta;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsOferta (xml/dados_oferta/dado_oferta with dado_oferta_produto children, each with its dado_oferta_publicacao
+-- children; the product list is replaced by the one sent). Parameters as the code names them.
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_oferta_grava(IN p_xml LONGTEXT, INOUT p_cd INT)
+BEGIN
+  DECLARE d VARCHAR(60) DEFAULT '/xml/dados_oferta/dado_oferta/@';
+  DECLARE l VARCHAR(200);
+  DECLARE i INT DEFAULT 1;
+  DECLARE j INT;
+  IF p_cd IS NULL THEN
+    INSERT INTO tb_oferta (ds_oferta) VALUES (NULL);
+    SET p_cd = LAST_INSERT_ID();
+  END IF;
+  UPDATE tb_oferta t SET
+    t.ds_oferta = fn_xml_valor(p_xml, CONCAT(d, 'ds_oferta')),
+    t.cd_OOC = fn_xml_valor(p_xml, CONCAT(d, 'cd_OOC')),
+    t.cd_canal_varejo = fn_xml_valor(p_xml, CONCAT(d, 'cd_canal_varejo')),
+    t.cd_executivo_OOC = fn_xml_valor(p_xml, CONCAT(d, 'cd_executivo_OOC')),
+    t.cd_OOF = fn_xml_valor(p_xml, CONCAT(d, 'cd_OOF')),
+    t.cd_fabricante = fn_xml_valor(p_xml, CONCAT(d, 'cd_fabricante')),
+    t.cd_executivo_conta_OOF = fn_xml_valor(p_xml, CONCAT(d, 'cd_executivo_conta_OOF')),
+    t.dt_validade_oferta = fn_xml_valor(p_xml, CONCAT(d, 'dt_validade_oferta')),
+    t.nr_estoque_disponivel = fn_xml_valor(p_xml, CONCAT(d, 'nr_estoque_disponivel')),
+    t.vlr_oferta_unidade_OOC = fn_xml_valor(p_xml, CONCAT(d, 'vlr_oferta_unidade_OOC')),
+    t.ds_condicoes_pagamento_contratante_OOC = fn_xml_valor(p_xml, CONCAT(d, 'ds_condicoes_pagamento_contratante_OOC')),
+    t.ds_prazo_entrega_OOC = fn_xml_valor(p_xml, CONCAT(d, 'ds_prazo_entrega_OOC')),
+    t.cd_condicao_faturamento_OOC = fn_xml_valor(p_xml, CONCAT(d, 'cd_condicao_faturamento_OOC')),
+    t.nr_dia_vencimento_OOC = fn_xml_valor(p_xml, CONCAT(d, 'nr_dia_vencimento_OOC')),
+    t.ind_parcela_fixa_OOC = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'ind_parcela_fixa_OOC')), 0),
+    t.vlr_parcela_fixa_OOC = fn_xml_valor(p_xml, CONCAT(d, 'vlr_parcela_fixa_OOC')),
+    t.ind_comissao_OOC = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'ind_comissao_OOC')), 0),
+    t.vlr_comissao_OOC = fn_xml_valor(p_xml, CONCAT(d, 'vlr_comissao_OOC')),
+    t.dt_faturamento_OOC = fn_xml_valor(p_xml, CONCAT(d, 'dt_faturamento_OOC')),
+    t.ds_observacoes_OOC = fn_xml_valor(p_xml, CONCAT(d, 'ds_observacoes_OOC')),
+    t.vlr_unitario_praticado_mercado_OOF = fn_xml_valor(p_xml, CONCAT(d, 'vlr_unitario_praticado_mercado_OOF')),
+    t.vlr_oferta_unidade_OOF = fn_xml_valor(p_xml, CONCAT(d, 'vlr_oferta_unidade_OOF')),
+    t.vlr_unitario_venda_canal_varejo_OOF = fn_xml_valor(p_xml, CONCAT(d, 'vlr_unitario_venda_canal_varejo_OOF')),
+    t.cd_condicao_faturamento_OOF = fn_xml_valor(p_xml, CONCAT(d, 'cd_condicao_faturamento_OOF')),
+    t.nr_dia_vencimento_OOF = fn_xml_valor(p_xml, CONCAT(d, 'nr_dia_vencimento_OOF')),
+    t.ind_parcela_fixa_OOF = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'ind_parcela_fixa_OOF')), 0),
+    t.vlr_parcela_fixa_OOF = fn_xml_valor(p_xml, CONCAT(d, 'vlr_parcela_fixa_OOF')),
+    t.ind_comissao_OOF = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'ind_comissao_OOF')), 0),
+    t.vlr_comissao_OOF = fn_xml_valor(p_xml, CONCAT(d, 'vlr_comissao_OOF')),
+    t.ind_comissao_varejo_OOF = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'ind_comissao_varejo_OOF')), 0),
+    t.vlr_comissao_varejo_OOF = fn_xml_valor(p_xml, CONCAT(d, 'vlr_comissao_varejo_OOF')),
+    t.dt_faturamento_OOF = fn_xml_valor(p_xml, CONCAT(d, 'dt_faturamento_OOF')),
+    t.ds_observacoes_OOF = fn_xml_valor(p_xml, CONCAT(d, 'ds_observacoes_OOF')),
+    t.ds_condicoes_adicionais = fn_xml_valor(p_xml, CONCAT(d, 'ds_condicoes_adicionais')),
+    t.ind_status = fn_xml_valor(p_xml, CONCAT(d, 'ind_status'))
+    , t.nr_codigo_oferta = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'nr_codigo_oferta')), t.nr_codigo_oferta),
+    t.cd_site = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'cd_site')), t.cd_site),
+    t.dt_entrega_real = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'dt_entrega_real')), t.dt_entrega_real),
+    t.nr_quantidade_real = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'nr_quantidade_real')), t.nr_quantidade_real),
+    t.nr_perc_comissao_canal = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'nr_perc_comissao_canal')), t.nr_perc_comissao_canal),
+    t.nr_perc_comissao_fabricante = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'nr_perc_comissao_fabricante')), t.nr_perc_comissao_fabricante)
+  WHERE t.cd_oferta = p_cd;
+  DELETE FROM tb_oferta_produto WHERE cd_oferta = p_cd;
+  DELETE FROM tb_oferta_publicacao WHERE cd_oferta = p_cd;
+  WHILE i <= ExtractValue(p_xml, 'count(/xml/dados_oferta/dado_oferta/dado_oferta_produto)') DO
+    SET l = CONCAT('/xml/dados_oferta/dado_oferta/dado_oferta_produto[', i, ']');
+    INSERT INTO tb_oferta_produto (cd_oferta, nr_codigo_produto, ds_oferta_produto, nr_quantidade)
+    VALUES (p_cd, fn_xml_valor(p_xml, CONCAT(l, '/@nr_codigo_produto')), fn_xml_valor(p_xml, CONCAT(l, '/@ds_oferta_produto')),
+      fn_xml_valor(p_xml, CONCAT(l, '/@nr_quantidade')));
+    SET j = 1;
+    WHILE j <= ExtractValue(p_xml, CONCAT('count(', l, '/dado_oferta_publicacao)')) DO
+      INSERT INTO tb_oferta_publicacao (cd_oferta, nr_codigo_produto, dt_publicacao_prev, nr_quantidade_prev, dt_publicacao_real, nr_quantidade_real)
+      VALUES (p_cd, fn_xml_valor(p_xml, CONCAT(l, '/dado_oferta_publicacao[', j, ']/@nr_codigo_produto')),
+        fn_xml_valor(p_xml, CONCAT(l, '/dado_oferta_publicacao[', j, ']/@dt_publicacao_prev')),
+        fn_xml_valor(p_xml, CONCAT(l, '/dado_oferta_publicacao[', j, ']/@nr_quantidade_prev')),
+        fn_xml_valor(p_xml, CONCAT(l, '/dado_oferta_publicacao[', j, ']/@dt_publicacao_real')),
+        fn_xml_valor(p_xml, CONCAT(l, '/dado_oferta_publicacao[', j, ']/@nr_quantidade_real')));
+      SET j = j + 1;
+    END WHILE;
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_oferta_inclui(IN xml_dados_oferta LONGTEXT, IN cd_usuario_inclusao INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_oferta_grava(xml_dados_oferta, v_cd);
+  UPDATE tb_oferta t SET t.cd_usuario_inclusao = cd_usuario_inclusao WHERE t.cd_oferta = v_cd;
+  SELECT v_cd AS cd_oferta;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_oferta_altera(IN xml_dados_oferta LONGTEXT, IN cd_usuario_alteracao INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT fn_xml_valor(xml_dados_oferta, '/xml/dados_oferta/dado_oferta/@cd_oferta');
+  CALL pr_oferta_grava(xml_dados_oferta, v_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_oferta_exclui(IN cd_oferta INT, IN cd_usuario_alteracao INT)
+BEGIN
+  DELETE FROM tb_oferta_publicacao WHERE tb_oferta_publicacao.cd_oferta = cd_oferta;
+  DELETE FROM tb_oferta_produto WHERE tb_oferta_produto.cd_oferta = cd_oferta;
+  DELETE FROM tb_oferta WHERE tb_oferta.cd_oferta = cd_oferta;
+END$$
+
+-- Table: the offer with its channel's and maker's names; Table1: its products (with the registered product of that
+-- code); Table2: their publications; Table3: the technical features (no register of them is kept here).
+CREATE OR REPLACE PROCEDURE pr_oferta_seleciona(IN p_cd_oferta INT)
+BEGIN
+  SELECT o.*, cv.ds_nome_fantasia AS ds_nome_fantasia_cv, fb.ds_nome_fantasia AS ds_nome_fantasia_f
+    FROM tb_oferta o LEFT JOIN tb_cliente cv ON cv.cd_cliente = o.cd_canal_varejo
+    LEFT JOIN tb_cliente fb ON fb.cd_cliente = o.cd_fabricante
+   WHERE o.cd_oferta = p_cd_oferta;
+  SELECT op.cd_oferta_produto, op.cd_oferta, op.nr_codigo_produto, op.ds_oferta_produto, op.nr_quantidade,
+         (SELECT MIN(p.cd_produto) FROM tb_produto p WHERE p.nr_codigo_produto = op.nr_codigo_produto) AS cd_produto
+    FROM tb_oferta_produto op WHERE op.cd_oferta = p_cd_oferta ORDER BY op.cd_oferta_produto;
+  SELECT pu.cd_oferta_publicacao, pu.cd_oferta, pu.nr_codigo_produto, pu.dt_publicacao_prev, pu.nr_quantidade_prev,
+         pu.dt_publicacao_real, pu.nr_quantidade_real
+    FROM tb_oferta_publicacao pu WHERE pu.cd_oferta = p_cd_oferta ORDER BY pu.cd_oferta_publicacao;
+  SELECT CAST(NULL AS CHAR) AS ds_especificacao_tecnica, CAST(NULL AS CHAR) AS ds_valor_padrao FROM DUAL WHERE FALSE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_oferta_seleciona_paginada(IN cd_OOC INT, IN cd_canal_varejo INT, IN cd_executivo_canal INT,
+  IN cd_OOF INT, IN cd_fabricante INT, IN cd_executivo_fabricante INT, IN cd_produto INT, IN dt_publicacao DATETIME, IN PAGE INT,
+  IN PAGECOUNT INT, IN SORTEXPRESSION VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(PAGECOUNT, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(PAGE, 1), 1) - 1) * v_tamanho;
+  SELECT o.cd_oferta, o.ds_oferta, o.nr_codigo_oferta, o.cd_canal_varejo, o.cd_fabricante, o.dt_validade_oferta, o.ind_status
+    FROM tb_oferta o
+   WHERE (cd_OOC IS NULL OR o.cd_OOC = cd_OOC) AND (cd_canal_varejo IS NULL OR o.cd_canal_varejo = cd_canal_varejo)
+     AND (cd_executivo_canal IS NULL OR o.cd_executivo_OOC = cd_executivo_canal) AND (cd_OOF IS NULL OR o.cd_OOF = cd_OOF)
+     AND (cd_fabricante IS NULL OR o.cd_fabricante = cd_fabricante)
+     AND (cd_executivo_fabricante IS NULL OR o.cd_executivo_conta_OOF = cd_executivo_fabricante)
+     AND (cd_produto IS NULL OR EXISTS (SELECT 1 FROM tb_oferta_produto op JOIN tb_produto p ON p.nr_codigo_produto = op.nr_codigo_produto
+            WHERE op.cd_oferta = o.cd_oferta AND p.cd_produto = cd_produto))
+     AND (dt_publicacao IS NULL OR EXISTS (SELECT 1 FROM tb_oferta_publicacao pu WHERE pu.cd_oferta = o.cd_oferta
+            AND DATE(pu.dt_publicacao_prev) = DATE(dt_publicacao)))
+   ORDER BY o.cd_oferta DESC LIMIT v_inicio, v_tamanho;
+END$$
+
+-- The offers for approval: filters as sent, status 1 (Analise) when none is asked for.
+CREATE OR REPLACE PROCEDURE pr_seleciona_paginada_oferta_aprova(IN p_cd_cliente INT, IN p_cd_OOC INT, IN p_cd_OOF INT,
+  IN p_cd_canal_varejo INT, IN p_cd_fabricante INT, IN p_cd_produto INT, IN p_cd_executivo_OOC VARCHAR(100),
+  IN p_cd_executivo_OOF VARCHAR(100), IN p_dt_inclusao DATETIME, IN p_ind_status INT, IN p_page INT, IN p_pagesize INT,
+  IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_oferta_aprova;
+  CREATE TEMPORARY TABLE tmp_oferta_aprova AS
+  SELECT o.cd_oferta, o.ds_oferta, o.nr_codigo_oferta, o.cd_canal_varejo, cv.ds_nome_fantasia AS ds_nome_fantasia_cv,
+         o.cd_fabricante, fb.ds_nome_fantasia AS ds_nome_fantasia_f, o.dt_validade_oferta, o.dt_inclusao, o.ind_status
+    FROM tb_oferta o LEFT JOIN tb_cliente cv ON cv.cd_cliente = o.cd_canal_varejo
+    LEFT JOIN tb_cliente fb ON fb.cd_cliente = o.cd_fabricante
+   WHERE (p_cd_cliente IS NULL OR p_cd_cliente IN (o.cd_canal_varejo, o.cd_fabricante))
+     AND (p_cd_OOC IS NULL OR o.cd_OOC = p_cd_OOC) AND (p_cd_OOF IS NULL OR o.cd_OOF = p_cd_OOF)
+     AND (p_cd_canal_varejo IS NULL OR o.cd_canal_varejo = p_cd_canal_varejo)
+     AND (p_cd_fabricante IS NULL OR o.cd_fabricante = p_cd_fabricante)
+     AND (p_cd_produto IS NULL OR EXISTS (SELECT 1 FROM tb_oferta_produto op JOIN tb_produto p ON p.nr_codigo_produto = op.nr_codigo_produto
+            WHERE op.cd_oferta = o.cd_oferta AND p.cd_produto = p_cd_produto))
+     AND (p_cd_executivo_OOC IS NULL OR o.cd_executivo_OOC = p_cd_executivo_OOC)
+     AND (p_cd_executivo_OOF IS NULL OR o.cd_executivo_conta_OOF = p_cd_executivo_OOF)
+     AND (p_dt_inclusao IS NULL OR DATE(o.dt_inclusao) = DATE(p_dt_inclusao))
+     AND IFNULL(o.ind_status, 1) = IFNULL(NULLIF(p_ind_status, 0), 1);
+  SELECT * FROM tmp_oferta_aprova ORDER BY cd_oferta DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_oferta_aprova;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsLicitacao (xml/licitacao)
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_licitacao_grava(IN p_xml LONGTEXT, IN p_cd INT)
+BEGIN
+  IF p_cd IS NULL THEN
+    INSERT INTO tb_licitacao (nr_licitacao) VALUES (NULL);
+    SET p_cd = LAST_INSERT_ID();
+  END IF;
+  UPDATE tb_licitacao t SET t.nr_licitacao = fn_xml_valor(p_xml, '/xml/licitacao/@nr_licitacao'),
+    t.cd_cliente = fn_xml_valor(p_xml, '/xml/licitacao/@cd_cliente'), t.cd_fornecedor = fn_xml_valor(p_xml, '/xml/licitacao/@cd_fornecedor'),
+    t.dt_licitacao = fn_xml_valor(p_xml, '/xml/licitacao/@dt_licitacao'), t.ind_status = fn_xml_valor(p_xml, '/xml/licitacao/@ind_status')
+  WHERE t.cd_licitacao = p_cd;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_licitacao_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_licitacao_grava(p_xml, NULL);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_licitacao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_licitacao_grava(p_xml, fn_xml_valor(p_xml, '/xml/licitacao/@cd_licitacao'));
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_licitacao_exclui(IN p_cd_licitacao INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_licitacao WHERE cd_licitacao = p_cd_licitacao;
+END$$
+
+-- The bid with the name of its customer (or, when none, of its supplier).
+CREATE OR REPLACE PROCEDURE pr_licitacao_seleciona(IN p_cd_licitacao INT)
+BEGIN
+  SELECT l.*, IFNULL(c.ds_razao_social, f.ds_razao_social) AS ds_razao_social
+    FROM tb_licitacao l LEFT JOIN tb_cliente c ON c.cd_cliente = l.cd_cliente
+    LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = l.cd_fornecedor
+   WHERE l.cd_licitacao = p_cd_licitacao;
+END$$
+
+-- p_ds_razao_social matches the customer's or supplier's name.
+CREATE OR REPLACE PROCEDURE pr_licitacao_seleciona_paginada(IN p_nr_licitacao INT, IN p_cd_cliente INT, IN p_cd_fornecedor INT,
+  IN p_dt_licitacao DATETIME, IN p_ds_razao_social VARCHAR(200), IN p_ind_status INT, IN p_pagesize INT, IN p_page INT,
+  IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_licitacao;
+  CREATE TEMPORARY TABLE tmp_licitacao AS
+  SELECT l.cd_licitacao, l.nr_licitacao, l.cd_cliente, l.cd_fornecedor, IFNULL(c.ds_razao_social, f.ds_razao_social) AS ds_razao_social,
+         l.dt_licitacao, l.ind_status
+    FROM tb_licitacao l LEFT JOIN tb_cliente c ON c.cd_cliente = l.cd_cliente
+    LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = l.cd_fornecedor
+   WHERE (p_nr_licitacao IS NULL OR l.nr_licitacao = p_nr_licitacao) AND (p_cd_cliente IS NULL OR l.cd_cliente = p_cd_cliente)
+     AND (p_cd_fornecedor IS NULL OR l.cd_fornecedor = p_cd_fornecedor)
+     AND (p_dt_licitacao IS NULL OR DATE(l.dt_licitacao) = DATE(p_dt_licitacao))
+     AND (p_ds_razao_social IS NULL OR IFNULL(c.ds_razao_social, f.ds_razao_social) LIKE CONCAT('%', p_ds_razao_social, '%'))
+     AND (p_ind_status IS NULL OR l.ind_status = p_ind_status);
+  SELECT * FROM tmp_licitacao ORDER BY cd_licitacao DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_licitacao;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsCadContrato (xml/dados_contrato/dado_contrato with dado_produto children). Parameters as the code names them.
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_contrato_grava(IN p_xml LONGTEXT, IN p_cd INT)
+BEGIN
+  DECLARE d VARCHAR(60) DEFAULT '/xml/dados_contrato/dado_contrato';
+  DECLARE i INT DEFAULT 1;
+  IF p_cd IS NULL THEN
+    INSERT INTO tb_contrato (nr_contrato) VALUES (NULL);
+    SET p_cd = LAST_INSERT_ID();
+  END IF;
+  UPDATE tb_contrato t SET t.nr_contrato = fn_xml_valor(p_xml, CONCAT(d, '/@nr_contrato')),
+    t.cd_cliente = fn_xml_valor(p_xml, CONCAT(d, '/@cd_cliente')), t.dt_inicio = fn_xml_valor(p_xml, CONCAT(d, '/@dt_inicio')),
+    t.dt_vencimento = fn_xml_valor(p_xml, CONCAT(d, '/@dt_vencimento')),
+    t.cd_condicao_faturamento = fn_xml_valor(p_xml, CONCAT(d, '/@cd_condicao_faturamento')),
+    t.cd_forma_pagamento = fn_xml_valor(p_xml, CONCAT(d, '/@cd_forma_pagamento')),
+    t.fg_allow_vencimento = IFNULL(fn_xml_valor(p_xml, CONCAT(d, '/@fg_allow_vencimento')), 0),
+    t.ds_observacao = fn_xml_valor(p_xml, CONCAT(d, '/@ds_observacao'))
+  WHERE t.cd_contrato = p_cd;
+  DELETE FROM tb_contrato_produto WHERE cd_contrato = p_cd;
+  WHILE i <= ExtractValue(p_xml, CONCAT('count(', d, '/dado_produto)')) DO
+    INSERT INTO tb_contrato_produto (cd_contrato, cd_produto, vlr_produto, nr_quantidade)
+    VALUES (p_cd, fn_xml_valor(p_xml, CONCAT(d, '/dado_produto[', i, ']/@cd_produto')),
+      fn_xml_valor(p_xml, CONCAT(d, '/dado_produto[', i, ']/@vlr_produto')), fn_xml_valor(p_xml, CONCAT(d, '/dado_produto[', i, ']/@nr_quantidade')));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_contrato_inclui(IN xml_dados_contrato LONGTEXT, IN cd_usuario_inclusao INT)
+BEGIN
+  CALL pr_contrato_grava(xml_dados_contrato, NULL);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_contrato_altera(IN xml_dados_contrato LONGTEXT, IN cd_usuario_alteracao INT)
+BEGIN
+  CALL pr_contrato_grava(xml_dados_contrato, fn_xml_valor(xml_dados_contrato, '/xml/dados_contrato/dado_contrato/@cd_contrato'));
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_contrato_exclui(IN cd_contrato INT, IN cd_usuario_alteracao INT)
+BEGIN
+  DELETE FROM tb_contrato_produto WHERE tb_contrato_produto.cd_contrato = cd_contrato;
+  DELETE FROM tb_contrato WHERE tb_contrato.cd_contrato = cd_contrato;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_contrato_seleciona(IN p_cd_contrato INT)
+BEGIN
+  SELECT c.*, cf.ds_condicao_faturamento, CAST(NULL AS CHAR) AS ds_tipo_documento
+    FROM tb_contrato c LEFT JOIN tb_condicao_faturamento cf ON cf.cd_condicao_faturamento = c.cd_condicao_faturamento
+   WHERE c.cd_contrato = p_cd_contrato;
+  SELECT p.nr_codigo_produto, cp.cd_produto, p.ds_produto, cp.vlr_produto, cp.nr_quantidade
+    FROM tb_contrato_produto cp LEFT JOIN tb_produto p ON p.cd_produto = cp.cd_produto
+   WHERE cp.cd_contrato = p_cd_contrato ORDER BY cp.id_linha;
+END$$
+
+-- "vencido" keeps only the contracts already past their due date.
+CREATE OR REPLACE PROCEDURE pr_contrato_seleciona_paginada(IN nr_contrato VARCHAR(50), IN cd_cliente INT, IN dt_inicio DATETIME,
+  IN dt_vencimento DATETIME, IN vencido TINYINT(1), IN cd_produto INT, IN cd_contrato INT, IN page INT, IN pagecount INT,
+  IN sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_contrato;
+  CREATE TEMPORARY TABLE tmp_contrato AS
+  SELECT c.cd_contrato, c.nr_contrato, c.cd_cliente, cl.ds_razao_social, c.dt_inicio, c.dt_vencimento
+    FROM tb_contrato c LEFT JOIN tb_cliente cl ON cl.cd_cliente = c.cd_cliente
+   WHERE (nr_contrato IS NULL OR c.nr_contrato = nr_contrato) AND (cd_cliente IS NULL OR c.cd_cliente = cd_cliente)
+     AND (dt_inicio IS NULL OR c.dt_inicio >= dt_inicio) AND (dt_vencimento IS NULL OR c.dt_vencimento <= dt_vencimento)
+     AND (IFNULL(vencido, 0) = 0 OR c.dt_vencimento < NOW()) AND (cd_contrato IS NULL OR c.cd_contrato = cd_contrato)
+     AND (cd_produto IS NULL OR EXISTS (SELECT 1 FROM tb_contrato_produto cp WHERE cp.cd_contrato = c.cd_contrato AND cp.cd_produto = cd_produto));
+  SELECT * FROM tmp_contrato ORDER BY cd_contrato DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_contrato;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsForecastComercial (xml/dados_forecast: dado_forecast and produto siblings)
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_forecast_grava(IN p_xml LONGTEXT, INOUT p_cd INT)
+BEGIN
+  DECLARE d VARCHAR(60) DEFAULT '/xml/dados_forecast/dado_forecast/@';
+  DECLARE l VARCHAR(100);
+  DECLARE i INT DEFAULT 1;
+  IF p_cd IS NULL THEN
+    INSERT INTO tb_forecast (cd_cliente) VALUES (NULL);
+    SET p_cd = LAST_INSERT_ID();
+  END IF;
+  UPDATE tb_forecast t SET t.cd_cliente = fn_xml_valor(p_xml, CONCAT(d, 'cd_cliente')),
+    t.vlr_total = fn_xml_valor(p_xml, CONCAT(d, 'vlr_total')), t.cd_executivo_conta = fn_xml_valor(p_xml, CONCAT(d, 'cd_executivo_conta')),
+    t.cd_pessoa = fn_xml_valor(p_xml, CONCAT(d, 'cd_pessoa')), t.cd_telefone = fn_xml_valor(p_xml, CONCAT(d, 'cd_telefone')),
+    t.ds_observacoes = fn_xml_valor(p_xml, CONCAT(d, 'ds_observacoes')),
+    t.fg_novo_negocio = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'fg_novo_negocio')), 0),
+    t.dt_forecast = fn_xml_valor(p_xml, CONCAT(d, 'dt_forecast')),
+    t.fg_repetir_final_ano = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'fg_repetir_final_ano')), 0),
+    t.fg_utiliza_indexacao_cambial = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'fg_utiliza_indexacao_cambial')), 0)
+  WHERE t.cd_forecast = p_cd;
+  DELETE FROM tb_forecast_produto WHERE cd_forecast = p_cd;
+  WHILE i <= ExtractValue(p_xml, 'count(/xml/dados_forecast/produto)') DO
+    SET l = CONCAT('/xml/dados_forecast/produto[', i, ']/@');
+    INSERT INTO tb_forecast_produto (cd_forecast, cd_produto, nr_quantidade, dt_desejada, dt_previsao_faturamento,
+      nr_codigo_requisicao_compra, dt_pcp, fg_pedido_gerado)
+    VALUES (p_cd, fn_xml_valor(p_xml, CONCAT(l, 'cd_produto')), fn_xml_valor(p_xml, CONCAT(l, 'nr_quantidade')),
+      fn_xml_valor(p_xml, CONCAT(l, 'dt_desejada')), fn_xml_valor(p_xml, CONCAT(l, 'dt_previsao_faturamento')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_codigo_requisicao_compra')), fn_xml_valor(p_xml, CONCAT(l, 'dt_pcp')),
+      IFNULL(fn_xml_valor(p_xml, CONCAT(l, 'fg_pedido_gerado')), 0));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_forecast_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_forecast_grava(p_xml, v_cd);
+  SELECT v_cd AS cd_forecast;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_forecast_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dados_forecast/dado_forecast/@cd_forecast');
+  CALL pr_forecast_grava(p_xml, v_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_forecast_exclui(IN p_cd_forecast INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_forecast_produto WHERE cd_forecast = p_cd_forecast;
+  DELETE FROM tb_forecast WHERE cd_forecast = p_cd_forecast;
+END$$
+
+-- Table: the forecasts in the period (of an executive, a customer, new business only when asked) with customer,
+-- executive and contact names; Table1, with a forecast code: its products.
+CREATE OR REPLACE PROCEDURE pr_forecast_seleciona(IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_cd_executivo_conta INT,
+  IN p_cd_cliente INT, IN p_fg_novo_negocio TINYINT(1), IN p_cd_forecast INT)
+BEGIN
+  SELECT f.*, c.ds_nome_fantasia, pe.ds_nome AS executivo_conta, pc.ds_nome AS ds_nome_contato,
+         CONCAT(t.nr_ddd, ' ', t.nr_telefone) AS ds_telefone
+    FROM tb_forecast f LEFT JOIN tb_cliente c ON c.cd_cliente = f.cd_cliente
+    LEFT JOIN tb_usuario u ON u.cd_usuario = f.cd_executivo_conta LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = u.cd_pessoa
+    LEFT JOIN tb_pessoa pc ON pc.cd_pessoa = f.cd_pessoa LEFT JOIN tb_telefone t ON t.cd_telefone = f.cd_telefone
+   WHERE (p_cd_forecast IS NULL OR f.cd_forecast = p_cd_forecast)
+     AND (p_dt_inicial IS NULL OR f.dt_forecast >= p_dt_inicial) AND (p_dt_final IS NULL OR f.dt_forecast < p_dt_final + INTERVAL 1 DAY)
+     AND (p_cd_executivo_conta IS NULL OR f.cd_executivo_conta = p_cd_executivo_conta)
+     AND (p_cd_cliente IS NULL OR f.cd_cliente = p_cd_cliente)
+     AND (IFNULL(p_fg_novo_negocio, 0) = 0 OR f.fg_novo_negocio = 1)
+   ORDER BY f.dt_forecast, f.cd_forecast;
+  IF p_cd_forecast IS NOT NULL THEN
+    SELECT fp.cd_produto, p.nr_codigo_produto, p.ds_produto, fp.nr_quantidade, fp.dt_desejada, fp.dt_previsao_faturamento,
+           fp.nr_codigo_requisicao_compra, fp.dt_pcp, fp.fg_pedido_gerado
+      FROM tb_forecast_produto fp LEFT JOIN tb_produto p ON p.cd_produto = fp.cd_produto
+     WHERE fp.cd_forecast = p_cd_forecast ORDER BY fp.id_linha;
+  END IF;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_forecast_seleciona_paginada(IN p_dt_inicial DATETIME, IN p_dt_final DATETIME,
+  IN p_cd_executivo_conta INT, IN p_cd_cliente INT, IN p_fg_novo_negocio TINYINT(1), IN p_cd_forecast INT, IN p_page INT,
+  IN p_pagesize INT, IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_forecast;
+  CREATE TEMPORARY TABLE tmp_forecast AS
+  SELECT f.cd_forecast, f.cd_cliente, c.ds_nome_fantasia, f.vlr_total, f.dt_forecast, f.fg_novo_negocio, f.cd_executivo_conta
+    FROM tb_forecast f LEFT JOIN tb_cliente c ON c.cd_cliente = f.cd_cliente
+   WHERE (p_cd_forecast IS NULL OR f.cd_forecast = p_cd_forecast)
+     AND (p_dt_inicial IS NULL OR f.dt_forecast >= p_dt_inicial) AND (p_dt_final IS NULL OR f.dt_forecast < p_dt_final + INTERVAL 1 DAY)
+     AND (p_cd_executivo_conta IS NULL OR f.cd_executivo_conta = p_cd_executivo_conta)
+     AND (p_cd_cliente IS NULL OR f.cd_cliente = p_cd_cliente)
+     AND (IFNULL(p_fg_novo_negocio, 0) = 0 OR f.fg_novo_negocio = 1);
+  SELECT * FROM tmp_forecast ORDER BY dt_forecast LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_forecast;
+END$$
+
+
 DELIMITER ;
