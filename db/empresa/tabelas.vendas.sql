@@ -1,4 +1,4 @@
--- Company database: pricing and commercial rules (COM6), quotes, proposals, offers, bids, contracts and forecasts
+-- Company database: pricing and commercial rules (COM6), quotes, proposals, offers, bids, contracts
 -- (COM7), service quotes and orders (COM8), purchasing (COM9), customer service (COM13), the time clock (COM14)
 -- and the customer banners of the go-live templates (COM15).
 
@@ -212,7 +212,7 @@ CREATE TABLE tb_programa_milha_ponto (
 );
 
 -- ---------------------------------------------------------------------------------------------------------------
--- COM7: quotes, proposals, offers, bids, contracts, commercial forecasts
+-- COM7: quotes, proposals, offers, bids, contracts (commercial forecasts: tabelas.producao.sql)
 -- ---------------------------------------------------------------------------------------------------------------
 DROP TABLE IF EXISTS tb_orcamento;
 CREATE TABLE tb_orcamento (
@@ -518,35 +518,5 @@ CREATE TABLE tb_contrato_produto (
   cd_produto INT NULL,
   vlr_produto DECIMAL(18,4) NULL,
   nr_quantidade DECIMAL(18,4) NULL
-);
-
-DROP TABLE IF EXISTS tb_forecast;
-CREATE TABLE tb_forecast (
-  cd_forecast INT AUTO_INCREMENT PRIMARY KEY,
-  cd_cliente INT NULL,
-  vlr_total DECIMAL(18,4) NULL,
-  cd_executivo_conta INT NULL,
-  cd_pessoa INT NULL,
-  cd_telefone INT NULL,
-  ds_observacoes VARCHAR(1000) NULL,
-  fg_novo_negocio TINYINT(1) NOT NULL DEFAULT 0,
-  dt_forecast DATETIME NULL,
-  fg_repetir_final_ano TINYINT(1) NOT NULL DEFAULT 0,
-  fg_utiliza_indexacao_cambial TINYINT(1) NOT NULL DEFAULT 0,
-  cd_usuario_inclusao INT NULL,
-  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
-);
-
-DROP TABLE IF EXISTS tb_forecast_produto;
-CREATE TABLE tb_forecast_produto (
-  id_linha INT AUTO_INCREMENT PRIMARY KEY,
-  cd_forecast INT NOT NULL,
-  cd_produto INT NULL,
-  nr_quantidade DECIMAL(18,4) NULL,
-  dt_desejada DATETIME NULL,
-  dt_previsao_faturamento DATETIME NULL,
-  nr_codigo_requisicao_compra VARCHAR(50) NULL,
-  dt_pcp DATETIME NULL,
-  fg_pedido_gerado TINYINT(1) NOT NULL DEFAULT 0
 );
 
