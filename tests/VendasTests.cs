@@ -236,5 +236,57 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(900m, forecastLido.ValorTotal);
             });
         }
+        private static int Fornecedor(string nome)
+        {
+            string cnpj = DateTime.Now.Ticks.ToString().Substring(4, 14);
+            new clsFornecedor { RazaoSocial = nome, CNPJ = cnpj }.Inserir(1);
+            return Convert.ToInt32(new clsFornecedor().Pesquisar(string.Empty, string.Empty, string.Empty, cnpj, string.Empty).Rows[0]["cd_fornecedor"]);
+        }
+
+        // COM8: a service quote and a service order with products; the order's purchase order for its inspector is
+        // generated and its invoice data updated.
+        [Fact]
+        public void OrcamentoEOrdemDeServicoComPurchaseOrderEDadosDaNota()
+        {
+            Sessao.Executar(() =>
+            {
+                string sufixo = DateTime.Now.Ticks.ToString();
+                int cliente = new clsCliente { RazaoSocial = "Torre Serviços " + sufixo, CNPJ = sufixo.Substring(4, 14), CodigoUsuario = 1 }.Inserir();
+                int servico = new clsProduto { NumeroCodigoProduto = "SV-" + sufixo, NomeProduto = "Vistoria de torre" }.Inserir(1, true);
+                int vistoriador = Fornecedor("Vistorias Sul " + sufixo);
+
+                clsOrcamentoServico orcamento = new clsOrcamentoServico { CodigoCliente = cliente, ValorTotal = 800m };
+                clsOrcamentoServicoProduto itemOrcamento = new clsOrcamentoServicoProduto { Quantidade = 2m, ValorUnitario = 400m, DescricaoServico = "Vistoria" };
+                itemOrcamento.Produto.CodigoProduto = servico;
+                orcamento.OrcamentoProduto.Add(itemOrcamento);
+                int cdOrcamento = Convert.ToInt32(orcamento.Inserir(1).Tables[0].Rows[0][0]);
+                clsOrcamentoServico orcamentoLido = new clsOrcamentoServico();
+                orcamentoLido.Carregar(cdOrcamento);
+                Assert.Equal("Torre Serviços " + sufixo, orcamentoLido.RazaoSocialCliente);
+                Assert.Equal("Vistoria de torre", ((clsOrcamentoServicoProduto)orcamentoLido.OrcamentoProduto[0]).Produto.NomeProduto);
+
+                clsOrdemServico ordem = new clsOrdemServico { CodigoCliente = cliente, CodigoOrcamento = cdOrcamento, CodigoVistoriador = vistoriador };
+                clsOrdemServicoProduto itemOrdem = new clsOrdemServicoProduto { Quantidade = 2m, ValorUnitario = 400m, ValorProduto = 800m };
+                itemOrdem.Produto.CodigoProduto = servico;
+                ordem.OrdemServicoProduto.Add(itemOrdem);
+                int cdOrdem = ordem.Inserir(1);
+                clsOrdemServico ordemLida = new clsOrdemServico();
+                ordemLida.Carregar(cdOrdem);
+                Assert.Equal(vistoriador, ordemLida.CodigoVistoriador);
+                Assert.Equal(800m, ((clsOrdemServicoProduto)ordemLida.OrdemServicoProduto[0]).ValorProduto);
+
+                int po = ordemLida.GeraPurchaseOrder((int)clsOrdemServico.eFases.Vistoria, 1);
+                clsPedidoCompra pedido = new clsPedidoCompra();
+                pedido.Carregar(po);
+                Assert.Equal(vistoriador, pedido.CodigoFornecedor);
+                Assert.Equal(servico, Convert.ToInt32(pedido.Produto.Rows[0]["cd_produto"]));
+
+                Func<bool, DataTable> comRps = emitido => new clsOrdemServico().Pesquisar(cliente, clsOrdemServico.eSituacaoOrdemServico.Nulo, cdOrdem, int.MinValue, 10, 1, null,
+                    DateTime.MinValue, DateTime.MinValue, int.MinValue, int.MinValue, int.MinValue, int.MinValue, int.MinValue, int.MinValue, emitido, false).Tables[0];
+                Assert.Empty(comRps(true).Rows);
+                ordemLida.AtualizaDadosNF(cdOrdem, true);
+                Assert.Single(comRps(true).Rows);
+            });
+        }
     }
 }

@@ -520,3 +520,411 @@ CREATE TABLE tb_contrato_produto (
   nr_quantidade DECIMAL(18,4) NULL
 );
 
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- COM8: service quotes and service orders (the order's phases, one row each, in tb_ordem_servico_fase)
+-- ---------------------------------------------------------------------------------------------------------------
+DROP TABLE IF EXISTS tb_orcamento_servico;
+CREATE TABLE tb_orcamento_servico (
+  cd_orcamento_servico INT AUTO_INCREMENT PRIMARY KEY,
+  cd_cliente INT NULL,
+  cd_cliente_solicitante INT NULL,
+  cd_condicao_faturamento INT NULL,
+  ds_obs_comerciais VARCHAR(500) NULL,
+  ind_situacao INT NULL,
+  ind_fase INT NULL,
+  nr_dias_entrega INT NULL,
+  nr_dias_entrega_vistoria INT NULL,
+  dt_previsao_entrega DATETIME NULL,
+  dt_solicitacao DATETIME NULL,
+  cd_pessoa INT NULL,
+  cd_telefone INT NULL,
+  cd_tipo_documento INT NULL,
+  ds_arquivo VARCHAR(500) NULL,
+  cd_tipo_orcamento INT NULL,
+  vlr_total DECIMAL(18,4) NULL,
+  cd_endereco INT NULL,
+  fg_fase_laudo TINYINT(1) NULL,
+  fg_fase_projeto TINYINT(1) NULL,
+  fg_fase_vistoria TINYINT(1) NULL,
+  fg_previsao_entrega_fixo TINYINT(1) NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_orcamento_servico_produto;
+CREATE TABLE tb_orcamento_servico_produto (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_orcamento_servico INT NOT NULL,
+  cd_produto INT NULL,
+  vlr_produto DECIMAL(18,4) NULL,
+  vlr_unitario DECIMAL(18,4) NULL,
+  nr_quantidade DECIMAL(18,4) NULL,
+  dt_aprovacao_item_servico DATETIME NULL,
+  dt_aprovacao DATETIME NULL,
+  ds_item_po VARCHAR(500) NULL,
+  ds_po VARCHAR(500) NULL,
+  ds_site VARCHAR(500) NULL,
+  ds_servico VARCHAR(500) NULL,
+  ds_servico_item VARCHAR(500) NULL,
+  fg_aprovado TINYINT(1) NULL,
+  KEY (cd_orcamento_servico)
+);
+
+DROP TABLE IF EXISTS tb_ordem_servico;
+CREATE TABLE tb_ordem_servico (
+  cd_ordem_servico INT AUTO_INCREMENT PRIMARY KEY,
+  cd_orcamento INT NULL,
+  cd_usuario_inclusao INT NULL,
+  cd_cliente INT NULL,
+  ind_situacao INT NULL,
+  ind_fase INT NULL,
+  cd_endereco_faturamento INT NULL,
+  cd_solicitante INT NULL,
+  dt_solicitacao DATETIME NULL,
+  cd_tipo INT NULL,
+  ds_observacao VARCHAR(500) NULL,
+  cd_pessoa INT NULL,
+  cd_paciente INT NULL,
+  cd_endereco_paciente INT NULL,
+  cd_pessoa_paciente INT NULL,
+  cd_telefone_paciente INT NULL,
+  cd_telefone INT NULL,
+  ds_po VARCHAR(100) NULL,
+  ds_item_po VARCHAR(100) NULL,
+  fg_po_gerada_vistoria TINYINT(1) NOT NULL DEFAULT 0,
+  fg_po_gerada_laudo TINYINT(1) NOT NULL DEFAULT 0,
+  fg_po_gerada_projeto TINYINT(1) NOT NULL DEFAULT 0,
+  fg_gera_nfs TINYINT(1) NULL,
+  nr_rps INT NULL,
+  dt_dados_nf DATETIME NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_ordem_servico_produto;
+CREATE TABLE tb_ordem_servico_produto (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_ordem_servico INT NOT NULL,
+  cd_produto INT NULL,
+  ind_tipo_servico INT NULL,
+  vlr_produto DECIMAL(18,4) NULL,
+  vlr_unitario DECIMAL(18,4) NULL,
+  nr_quantidade DECIMAL(18,4) NULL,
+  dt_prazo_entrega DATETIME NULL,
+  dt_aprovacao DATETIME NULL,
+  cd_orcamento INT NULL,
+  ds_item_po VARCHAR(500) NULL,
+  ds_po VARCHAR(500) NULL,
+  ds_site VARCHAR(500) NULL,
+  ds_servico VARCHAR(500) NULL,
+  ds_servico_item VARCHAR(500) NULL,
+  dt_ativacao DATETIME NULL,
+  dt_vencimento_garantia DATETIME NULL,
+  cd_tipo_servico INT NULL,
+  cd_diagnostico INT NULL,
+  cd_mapa INT NULL,
+  cd_garantia INT NULL,
+  ds_informacao_adicional VARCHAR(500) NULL,
+  nr_numero_serie VARCHAR(100) NULL,
+  cd_inventario INT NULL,
+  fg_aprovado TINYINT(1) NULL,
+  fg_pecas_manutencao TINYINT(1) NULL,
+  KEY (cd_ordem_servico)
+);
+
+-- One row per phase element of the order (ds_fase: local_site, acesso, vistoria, laudo, projeto, status_entrega).
+DROP TABLE IF EXISTS tb_ordem_servico_fase;
+CREATE TABLE tb_ordem_servico_fase (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_ordem_servico INT NOT NULL,
+  ds_fase VARCHAR(20) NOT NULL,
+  cd_endereco INT NULL,
+  nr_coordenada VARCHAR(100) NULL,
+  nr_coordenada_y VARCHAR(100) NULL,
+  cd_situacao INT NULL,
+  dt_solicitacao DATETIME NULL,
+  dt_periodo_acesso_de DATETIME NULL,
+  dt_periodo_acesso_ate DATETIME NULL,
+  dt_finalizacao DATETIME NULL,
+  cd_vistoriador INT NULL,
+  ds_po_vistoriador VARCHAR(500) NULL,
+  ds_deslocamento VARCHAR(500) NULL,
+  vlr_deslocamento DECIMAL(18,4) NULL,
+  nr_fator_deslocamento DECIMAL(18,4) NULL,
+  ds_outros VARCHAR(500) NULL,
+  ds_caminho_arquivo VARCHAR(500) NULL,
+  dt_programada_vistoria DATETIME NULL,
+  ds_previsao_tempo VARCHAR(500) NULL,
+  dt_efetiva DATETIME NULL,
+  dt_entrega_vistoria DATETIME NULL,
+  ind_satisfacao_fornecedor_vistoria INT NULL,
+  nr_dias_execucao INT NULL,
+  cd_calculista INT NULL,
+  ds_art VARCHAR(500) NULL,
+  ds_po_calculista VARCHAR(500) NULL,
+  dt_programada_laudo DATETIME NULL,
+  dt_entrega_laudo DATETIME NULL,
+  ind_satisfacao_fornecedor_laudo INT NULL,
+  cd_projetista INT NULL,
+  ds_po_projetista VARCHAR(500) NULL,
+  dt_entrega_projeto DATETIME NULL,
+  dt_programada_projeto DATETIME NULL,
+  ind_satisfacao_fornecedor_projeto INT NULL,
+  dt_entrega_vistoriador DATETIME NULL,
+  dt_previsao_vistoriador DATETIME NULL,
+  dt_entrega_revisao DATETIME NULL,
+  dt_aprovacao_vistoriador DATETIME NULL,
+  fg_revisao TINYINT(1) NULL,
+  KEY (cd_ordem_servico)
+);
+
+DROP TABLE IF EXISTS tb_ordem_servico_vistoriador;
+CREATE TABLE tb_ordem_servico_vistoriador (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_ordem_servico INT NOT NULL,
+  cd_vistoriador INT NULL
+);
+
+DROP TABLE IF EXISTS tb_ordem_servico_peca;
+CREATE TABLE tb_ordem_servico_peca (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_ordem_servico INT NOT NULL,
+  cd_produto INT NULL,
+  nr_quantidade DECIMAL(18,4) NULL,
+  cd_inventario INT NULL,
+  ds_caminho_anexo_tecnico_1 VARCHAR(500) NULL,
+  ds_caminho_anexo_tecnico_2 VARCHAR(500) NULL,
+  ds_caminho_anexo_tecnico_3 VARCHAR(500) NULL,
+  fg_mapeamento_realizado TINYINT(1) NULL,
+  cd_orcamento INT NULL,
+  dt_inclusao_orcamento DATETIME NULL,
+  cd_produto_peca_manutencao INT NULL,
+  nr_numero_serie VARCHAR(100) NULL
+);
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- COM9: requisitions, purchase orders (items, received quantities, cost apportionment), supplier quotes per product
+-- ---------------------------------------------------------------------------------------------------------------
+DROP TABLE IF EXISTS tb_requisicao_compra;
+CREATE TABLE tb_requisicao_compra (
+  cd_requisicao_compra INT AUTO_INCREMENT PRIMARY KEY,
+  fg_status INT NULL,
+  ds_observacao VARCHAR(1000) NULL,
+  cd_centro_custo INT NULL,
+  cd_usuario_autorizacao INT NULL,
+  fg_aprovado INT NULL,
+  fg_gera_pedido_compra TINYINT(1) NULL,
+  ind_tipo_produto_destinacao INT NULL,
+  ind_prioridade INT NULL,
+  fg_aprovado_superiores TINYINT(1) NULL,
+  fg_aprovado_financeiro TINYINT(1) NULL,
+  fg_aprovado_gerente TINYINT(1) NULL,
+  cd_usuario_gerente INT NULL,
+  ind_tipo INT NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- Items: raw materials (ind_tipo 1, cd_materia_prima) and products (ind_tipo 2, cd_produto).
+DROP TABLE IF EXISTS tb_requisicao_compra_item;
+CREATE TABLE tb_requisicao_compra_item (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_requisicao_compra INT NOT NULL,
+  cd_materia_prima INT NULL,
+  cd_produto INT NULL,
+  nr_quantidade DECIMAL(18,4) NULL,
+  dt_solicitacao DATETIME NULL,
+  ind_tipo INT NULL,
+  cd_ordem_producao_item_estrutura INT NULL,
+  vlr_preco_unitario_compra DECIMAL(18,4) NULL,
+  vlr_desejado DECIMAL(18,4) NULL,
+  ds_cliente VARCHAR(200) NULL,
+  cd_ordem_producao INT NULL,
+  cd_mrp_item INT NULL,
+  ind_situacao INT NULL,
+  KEY (cd_requisicao_compra)
+);
+
+DROP TABLE IF EXISTS tb_requisicao_compra_fornecedor;
+CREATE TABLE tb_requisicao_compra_fornecedor (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_requisicao_compra INT NOT NULL,
+  cd_fornecedor INT NULL,
+  dt_previsao_entrega DATETIME NULL,
+  cd_condicao_faturamento INT NULL,
+  vlr_preco_total DECIMAL(18,4) NULL,
+  ds_obs VARCHAR(1000) NULL,
+  fg_selecionado TINYINT(1) NULL,
+  fg_enviado_email TINYINT(1) NULL,
+  vlr_icms DECIMAL(18,4) NULL,
+  ds_frete VARCHAR(100) NULL
+);
+
+DROP TABLE IF EXISTS tb_requisicao_compra_item_fornecedor;
+CREATE TABLE tb_requisicao_compra_item_fornecedor (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_requisicao_compra INT NOT NULL,
+  cd_materia_prima INT NULL,
+  cd_produto INT NULL,
+  cd_fornecedor INT NULL,
+  vlr_icms DECIMAL(18,4) NULL,
+  nr_perc_icms DECIMAL(18,4) NULL,
+  vlr_ipi DECIMAL(18,4) NULL,
+  nr_perc_ipi DECIMAL(18,4) NULL,
+  nr_quantidade DECIMAL(18,4) NULL,
+  vlr_preco_previsto DECIMAL(18,4) NULL,
+  ind_tipo INT NULL,
+  cd_operacao_fiscal INT NULL,
+  ind_situacao INT NULL,
+  vlr_total DECIMAL(18,4) NULL,
+  vlr_preco_orcado DECIMAL(18,4) NULL,
+  vlr_difal DECIMAL(18,4) NULL,
+  vlr_icms_st DECIMAL(18,4) NULL,
+  vlr_inss_patronal DECIMAL(18,4) NULL
+);
+
+-- Situation (ind_situacao): 0 open, 1 partly received, 2 received, 3 cancelled.
+DROP TABLE IF EXISTS tb_pedido_compra;
+CREATE TABLE tb_pedido_compra (
+  cd_pedido_compra INT AUTO_INCREMENT PRIMARY KEY,
+  cd_fornecedor INT NULL,
+  cd_fornecedor_entrega INT NULL,
+  dt_pedido_compra DATETIME NULL,
+  vlr_total_dolar DECIMAL(18,4) NULL,
+  cd_condicao_faturamento INT NULL,
+  cd_usuario_responsavel INT NULL,
+  ds_observacoes_comerciais VARCHAR(500) NULL,
+  cd_operacao_fiscal INT NULL,
+  dt_ultima_integracao DATETIME NULL,
+  dt_previsao_entrega DATETIME NULL,
+  ind_tipo_dolar INT NOT NULL DEFAULT 0,
+  vlr_dolar DECIMAL(18,4) NULL,
+  vlr_total DECIMAL(18,4) NULL,
+  vlr_icms DECIMAL(18,4) NULL,
+  vlr_aliquota_icms DECIMAL(18,4) NULL,
+  vlr_ipi DECIMAL(18,4) NULL,
+  cd_endereco_fornecedor INT NULL,
+  cd_endereco_entrega INT NULL,
+  cd_proposta_comercial INT NULL,
+  cd_pessoa INT NULL,
+  cd_telefone INT NULL,
+  cd_pedido_venda INT NULL,
+  ind_transporte INT NULL,
+  cd_transportadora INT NULL,
+  vlr_frete DECIMAL(18,4) NULL,
+  vlr_icmsst DECIMAL(18,4) NULL,
+  cd_conta_contabil INT NULL,
+  nr_orcamento VARCHAR(100) NULL,
+  vlr_desconto DECIMAL(18,4) NULL,
+  ind_tipo INT NULL,
+  ds_nome_obra VARCHAR(500) NULL,
+  ds_end_obra VARCHAR(500) NULL,
+  nr_pedido_compra VARCHAR(100) NULL,
+  nr_codigo_remessa VARCHAR(100) NULL,
+  nr_codigo_pedido_fornecedor VARCHAR(100) NULL,
+  dt_envio_fornecedor DATETIME NULL,
+  cd_cliente INT NULL,
+  cd_inventario_destino INT NULL,
+  nr_referencia VARCHAR(100) NULL,
+  cd_inventario_origem INT NULL,
+  cd_dia_semana_recebimento INT NULL,
+  nr_quantidade_dias_recebimento INT NULL,
+  ind_pedido_compra_primario INT NULL,
+  ind_frete INT NULL,
+  ds_observacoes_retorno VARCHAR(500) NULL,
+  ds_observacoes_financeira VARCHAR(500) NULL,
+  cd_pedido_venda_exportacao INT NULL,
+  cd_pedido_compra_ordem_saida_entrada_edi INT NULL,
+  cd_DI INT NULL,
+  cd_centro_custo INT NULL,
+  ds_placa VARCHAR(500) NULL,
+  fg_aprovado INT NOT NULL DEFAULT 0,
+  ind_ajustado SMALLINT NULL,
+  fg_email SMALLINT NULL,
+  fg_desconto TINYINT(1) NULL,
+  fg_fechar_pedido TINYINT(1) NULL,
+  fg_validado_diretoria TINYINT(1) NULL,
+  fg_movimentacao_executada TINYINT(1) NULL,
+  ind_situacao INT NOT NULL DEFAULT 0,
+  ds_observacoes_recebimento VARCHAR(1000) NULL,
+  ds_observacoes_financeiro VARCHAR(1000) NULL,
+  cd_faturamento INT NULL,
+  dt_recebimento DATETIME NULL,
+  ds_nome_motorista VARCHAR(200) NULL,
+  ds_rg_motorista VARCHAR(50) NULL,
+  ds_pagamento VARCHAR(500) NULL,
+  ds_justificativa VARCHAR(1000) NULL,
+  cd_usuario_cancelamento INT NULL,
+  dt_cancelamento DATETIME NULL,
+  fg_rateio_confirmado TINYINT(1) NOT NULL DEFAULT 0,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- Items of an order: products (cd_produto) and raw materials (cd_materia_prima); id_linha is the item's code
+-- (cd_pedido_compra_produto / cd_pedido_compra_materia_prima).
+DROP TABLE IF EXISTS tb_pedido_compra_produto;
+CREATE TABLE tb_pedido_compra_produto (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_pedido_compra INT NOT NULL,
+  cd_produto INT NULL,
+  vlr_produto_dolar DECIMAL(18,4) NULL,
+  nr_quantidade INT NULL,
+  vlr_adicional DECIMAL(18,4) NULL,
+  dt_previsao_entrega DATETIME NULL,
+  nr_icms DECIMAL(18,4) NULL,
+  nr_ipi DECIMAL(18,4) NULL,
+  vlr_desconto DECIMAL(18,4) NULL,
+  cd_operacao_fiscal INT NULL,
+  dt_previsao_psd DATETIME NULL,
+  ds_invoice VARCHAR(500) NULL,
+  dt_faturamento_invoice DATETIME NULL,
+  nr_perc_tolerancia DECIMAL(18,4) NULL,
+  nr_quantidade_por_fora INT NULL,
+  vlr_total_por_fora DECIMAL(18,4) NULL,
+  cd_ordem_producao INT NULL,
+  nr_posicao_ordem_producao VARCHAR(100) NULL,
+  nr_lote VARCHAR(100) NULL,
+  ds_enderecamento VARCHAR(500) NULL,
+  cd_pedido_venda_edi INT NULL,
+  cd_embalagem INT NULL,
+  cd_produto_proposta INT NULL,
+  fg_entrega_fornecedor TINYINT(1) NULL,
+  nr_situacao TINYINT(1) NULL,
+  fg_transformacao TINYINT(1) NULL,
+  fg_retorno TINYINT(1) NULL,
+  fg_envia_material TINYINT(1) NULL,
+  nr_quantidade_recebida DECIMAL(18,4) NOT NULL DEFAULT 0,
+  KEY (cd_pedido_compra)
+);
+
+DROP TABLE IF EXISTS tb_pedido_compra_materia_prima;
+CREATE TABLE tb_pedido_compra_materia_prima LIKE tb_pedido_compra_produto;
+ALTER TABLE tb_pedido_compra_materia_prima CHANGE cd_produto cd_materia_prima INT NULL,
+  CHANGE vlr_produto_dolar vlr_materia_prima_dolar DECIMAL(18,4) NULL, ADD fg_laudo_analise TINYINT(1) NULL;
+
+-- The confirmed apportionment of an order's received items among inventories.
+DROP TABLE IF EXISTS tb_pedido_compra_rateio;
+CREATE TABLE tb_pedido_compra_rateio (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_pedido_compra INT NOT NULL,
+  ind_tipo_item INT NULL,
+  cd_item INT NULL,
+  cd_inventario INT NULL,
+  nr_quantidade DECIMAL(18,4) NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- Supplier quotes of a product on a date (clsProdutoOrcamento).
+DROP TABLE IF EXISTS tb_produto_orcamento;
+CREATE TABLE tb_produto_orcamento (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_produto INT NOT NULL,
+  dt_orcamento DATETIME NULL,
+  cd_fornecedor INT NULL,
+  vlr_orcamento DECIMAL(18,4) NULL,
+  ds_observacao VARCHAR(1000) NULL,
+  cd_usuario_inclusao INT NULL
+);
+

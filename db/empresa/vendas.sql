@@ -1355,4 +1355,648 @@ BEGIN
   SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_contrato;
 END$$
 
+-- ---------------------------------------------------------------------------------------------------------------
+-- Service quotes and orders: items carry their product in a dado_produto child. Replaces the items of one parent
+-- with one row per element at p_caminho (attributes by column name, as pr_xml_linhas_grava) and its product code.
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_xml_itens_produto_grava(IN p_xml LONGTEXT, IN p_caminho VARCHAR(300), IN p_tabela VARCHAR(64),
+  IN p_chave_pai VARCHAR(64), IN p_codigo_pai INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, CONCAT('count(', p_caminho, ')')), 0);
+  DECLARE v_id INT;
+  SET @sql_itens = CONCAT('DELETE FROM `', p_tabela, '` WHERE `', p_chave_pai, '` = ', p_codigo_pai);
+  PREPARE s_itens FROM @sql_itens;
+  EXECUTE s_itens;
+  DEALLOCATE PREPARE s_itens;
+  WHILE i <= n DO
+    SET @sql_itens = CONCAT('INSERT INTO `', p_tabela, '` (`', p_chave_pai, '`, cd_produto) VALUES (', p_codigo_pai, ', ',
+      IFNULL(fn_xml_valor(p_xml, CONCAT(p_caminho, '[', i, ']/dado_produto/@cd_produto')) + 0, 'NULL'), ')');
+    PREPARE s_itens FROM @sql_itens;
+    EXECUTE s_itens;
+    DEALLOCATE PREPARE s_itens;
+    SET v_id = LAST_INSERT_ID();
+    CALL pr_xml_linha_grava(p_xml, CONCAT(p_caminho, '[', i, ']'), p_tabela, 'id_linha', v_id);
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+-- clsOrcamentoServico (xml/dados_orcamento/dado_orcamento with dado_orcamento_produto items); a code of 0 or none
+-- adds a quote. The item's cd_orcamento attribute is not its quote: the items are linked by cd_orcamento_servico.
+CREATE OR REPLACE PROCEDURE pr_orcamento_servico_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
+BEGIN
+  IF IFNULL(p_cd, 0) = 0 THEN
+    INSERT INTO tb_orcamento_servico (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET p_cd = LAST_INSERT_ID();
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_orcamento/dado_orcamento', 'tb_orcamento_servico', 'cd_orcamento_servico', p_cd);
+  CALL pr_xml_itens_produto_grava(p_xml, '/xml/dados_orcamento/dado_orcamento/dado_orcamento_produto', 'tb_orcamento_servico_produto',
+    'cd_orcamento_servico', p_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_orcamento_servico_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_orcamento_servico_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_orcamento_servico;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_orcamento_servico_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dados_orcamento/dado_orcamento/@cd_orcamento_servico');
+  CALL pr_orcamento_servico_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_orcamento_servico;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_orcamento_servico_exclui(IN p_cd_orcamento_servico INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_orcamento_servico_produto WHERE cd_orcamento_servico = p_cd_orcamento_servico;
+  DELETE FROM tb_orcamento_servico WHERE cd_orcamento_servico = p_cd_orcamento_servico;
+END$$
+
+-- Table: the quote with its customers' and billing condition's names; Table1: its items.
+CREATE OR REPLACE PROCEDURE pr_orcamento_servico_seleciona(IN p_cd_orcamento_servico INT)
+BEGIN
+  SELECT o.*, o.cd_endereco AS cd_endereco_cliente, c.ds_razao_social AS ds_razao_social_cliente,
+         c.ds_nome_fantasia AS ds_nome_fantasia_cliente, s.ds_razao_social AS ds_razao_social_cliente_solicitante,
+         cf.ds_condicao_faturamento, CAST(NULL AS CHAR) AS ds_tipo_documento
+    FROM tb_orcamento_servico o LEFT JOIN tb_cliente c ON c.cd_cliente = o.cd_cliente
+    LEFT JOIN tb_cliente s ON s.cd_cliente = o.cd_cliente_solicitante
+    LEFT JOIN tb_condicao_faturamento cf ON cf.cd_condicao_faturamento = o.cd_condicao_faturamento
+   WHERE o.cd_orcamento_servico = p_cd_orcamento_servico;
+  SELECT p.* FROM tb_orcamento_servico_produto p WHERE p.cd_orcamento_servico = p_cd_orcamento_servico ORDER BY p.id_linha;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_orcamento_servico_seleciona_paginada(IN p_cd_cliente INT, IN p_ind_situacao INT,
+  IN p_cd_orcamento_servico INT, IN p_pagesize INT, IN p_page INT, IN p_sortexpression VARCHAR(100), IN p_dt_de DATETIME,
+  IN p_dt_ate DATETIME)
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_orcamento_servico;
+  CREATE TEMPORARY TABLE tmp_orcamento_servico AS
+  SELECT o.cd_orcamento_servico, o.cd_cliente, c.ds_razao_social AS ds_razao_social_cliente, o.ind_situacao, o.ind_fase,
+         o.vlr_total, o.dt_solicitacao, o.dt_inclusao
+    FROM tb_orcamento_servico o LEFT JOIN tb_cliente c ON c.cd_cliente = o.cd_cliente
+   WHERE (p_cd_cliente IS NULL OR o.cd_cliente = p_cd_cliente) AND (p_ind_situacao IS NULL OR o.ind_situacao = p_ind_situacao)
+     AND (p_cd_orcamento_servico IS NULL OR o.cd_orcamento_servico = p_cd_orcamento_servico)
+     AND (p_dt_de IS NULL OR o.dt_inclusao >= p_dt_de) AND (p_dt_ate IS NULL OR o.dt_inclusao < p_dt_ate + INTERVAL 1 DAY);
+  SELECT * FROM tmp_orcamento_servico ORDER BY cd_orcamento_servico DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_orcamento_servico;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsOrdemServico (xml/dados_ordem_servico/dado_ordem_servico: the order's attributes, dado_ordem_servico_produto
+-- items, the phase elements, the inspectors of the access phase and the maintenance parts)
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_ordem_servico_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
+BEGIN
+  DECLARE d VARCHAR(60) DEFAULT '/xml/dados_ordem_servico/dado_ordem_servico';
+  DECLARE v_fase VARCHAR(20);
+  DECLARE i INT DEFAULT 1;
+  IF IFNULL(p_cd, 0) = 0 THEN
+    INSERT INTO tb_ordem_servico (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET p_cd = LAST_INSERT_ID();
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, d, 'tb_ordem_servico', 'cd_ordem_servico', p_cd);
+  CALL pr_xml_itens_produto_grava(p_xml, CONCAT(d, '/dado_ordem_servico_produto'), 'tb_ordem_servico_produto', 'cd_ordem_servico', p_cd);
+  DELETE FROM tb_ordem_servico_fase WHERE cd_ordem_servico = p_cd;
+  WHILE i <= 6 DO
+    SET v_fase = ELT(i, 'local_site', 'acesso', 'vistoria', 'laudo', 'projeto', 'status_entrega');
+    IF ExtractValue(p_xml, CONCAT('count(', d, '/dado_ordem_servico_', v_fase, ')')) > 0 THEN
+      INSERT INTO tb_ordem_servico_fase (cd_ordem_servico, ds_fase) VALUES (p_cd, v_fase);
+      CALL pr_xml_linha_grava(p_xml, CONCAT(d, '/dado_ordem_servico_', v_fase), 'tb_ordem_servico_fase', 'id_linha', LAST_INSERT_ID());
+    END IF;
+    SET i = i + 1;
+  END WHILE;
+  CALL pr_xml_linhas_grava(p_xml, CONCAT(d, '/dado_ordem_servico_acesso_vistoriador/vistoriador'), 'tb_ordem_servico_vistoriador',
+    'cd_ordem_servico', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, CONCAT(d, '/dados_pecas_manutencao/dado_pecas_manutencao'), 'tb_ordem_servico_peca', 'cd_ordem_servico', p_cd);
+END$$
+
+-- Returns the order's code and, second, the code of the quote it came from.
+CREATE OR REPLACE PROCEDURE pr_ordem_servico_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_ordem_servico_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_ordem_servico, cd_orcamento FROM tb_ordem_servico WHERE cd_ordem_servico = v_cd;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ordem_servico_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dados_ordem_servico/dado_ordem_servico/@cd_ordem_servico');
+  CALL pr_ordem_servico_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_ordem_servico, CAST(NULL AS INT) AS cd_ordem_servico_nova;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ordem_servico_exclui(IN p_cd_ordem_servico INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_ordem_servico_produto WHERE cd_ordem_servico = p_cd_ordem_servico;
+  DELETE FROM tb_ordem_servico_fase WHERE cd_ordem_servico = p_cd_ordem_servico;
+  DELETE FROM tb_ordem_servico_vistoriador WHERE cd_ordem_servico = p_cd_ordem_servico;
+  DELETE FROM tb_ordem_servico_peca WHERE cd_ordem_servico = p_cd_ordem_servico;
+  DELETE FROM tb_ordem_servico WHERE cd_ordem_servico = p_cd_ordem_servico;
+END$$
+
+-- Table: the order; Table1: its items; Tables 2 to 8: local/site, access, the access inspectors, inspection, report,
+-- project and delivery status (each phase's situation under its own name); Table9: maintenance parts.
+CREATE OR REPLACE PROCEDURE pr_ordem_servico_seleciona(IN p_cd_ordem_servico INT)
+BEGIN
+  SELECT o.*, o.cd_solicitante AS cd_cliente_solicitante FROM tb_ordem_servico o WHERE o.cd_ordem_servico = p_cd_ordem_servico;
+  SELECT p.* FROM tb_ordem_servico_produto p WHERE p.cd_ordem_servico = p_cd_ordem_servico ORDER BY p.id_linha;
+  SELECT f.cd_situacao, f.nr_coordenada AS nr_coordenada_x, f.nr_coordenada_y, f.cd_endereco
+    FROM tb_ordem_servico_fase f WHERE f.cd_ordem_servico = p_cd_ordem_servico AND f.ds_fase = 'local_site';
+  SELECT f.cd_situacao, f.dt_solicitacao AS dt_solicitacao_acesso, f.dt_periodo_acesso_de, f.dt_periodo_acesso_ate, f.dt_finalizacao
+    FROM tb_ordem_servico_fase f WHERE f.cd_ordem_servico = p_cd_ordem_servico AND f.ds_fase = 'acesso';
+  SELECT v.cd_vistoriador AS cd_fornecedor, fo.ds_razao_social
+    FROM tb_ordem_servico_vistoriador v LEFT JOIN tb_fornecedor fo ON fo.cd_fornecedor = v.cd_vistoriador
+   WHERE v.cd_ordem_servico = p_cd_ordem_servico ORDER BY v.id_linha;
+  SELECT f.*, f.cd_situacao AS cd_situacao_vistoria, f.ds_po_vistoriador AS ds_po_vistoriado
+    FROM tb_ordem_servico_fase f WHERE f.cd_ordem_servico = p_cd_ordem_servico AND f.ds_fase = 'vistoria';
+  SELECT f.*, f.cd_situacao AS cd_situacao_laudo
+    FROM tb_ordem_servico_fase f WHERE f.cd_ordem_servico = p_cd_ordem_servico AND f.ds_fase = 'laudo';
+  SELECT f.*, f.cd_situacao AS cd_situacao_projeto
+    FROM tb_ordem_servico_fase f WHERE f.cd_ordem_servico = p_cd_ordem_servico AND f.ds_fase = 'projeto';
+  SELECT f.*, f.cd_situacao AS cd_situacao_status_entrega
+    FROM tb_ordem_servico_fase f WHERE f.cd_ordem_servico = p_cd_ordem_servico AND f.ds_fase = 'status_entrega';
+  SELECT p.* FROM tb_ordem_servico_peca p WHERE p.cd_ordem_servico = p_cd_ordem_servico ORDER BY p.id_linha;
+END$$
+
+-- The search. An issued RPS is a number given by pr_ordem_servico_atualiza_dados_nf.
+CREATE OR REPLACE PROCEDURE pr_ordem_servico_seleciona_paginada(IN p_cd_cliente INT, IN p_ind_situacao INT, IN p_cd_ordem_servico INT,
+  IN p_cd_orcamento INT, IN p_pagesize INT, IN p_page INT, IN p_sortexpression VARCHAR(100), IN p_dt_de DATETIME, IN p_dt_ate DATETIME,
+  IN p_cd_tipo INT, IN p_cd_solicitante INT, IN p_ind_fase INT, IN p_cd_fornecedor INT, IN p_nr_rps INT, IN p_nr_nota_fiscal INT,
+  IN p_fg_rps_emitido TINYINT(1), IN p_fg_nota_emitida TINYINT(1))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_ordem_servico;
+  CREATE TEMPORARY TABLE tmp_ordem_servico AS
+  SELECT o.cd_ordem_servico, o.cd_orcamento, o.cd_cliente, c.ds_razao_social AS ds_razao_social_cliente, o.ind_situacao, o.ind_fase,
+         o.cd_tipo, o.dt_solicitacao, o.dt_inclusao, o.nr_rps, o.fg_gera_nfs
+    FROM tb_ordem_servico o LEFT JOIN tb_cliente c ON c.cd_cliente = o.cd_cliente
+   WHERE (p_cd_cliente IS NULL OR o.cd_cliente = p_cd_cliente) AND (p_ind_situacao IS NULL OR o.ind_situacao = p_ind_situacao)
+     AND (p_cd_ordem_servico IS NULL OR o.cd_ordem_servico = p_cd_ordem_servico) AND (p_cd_orcamento IS NULL OR o.cd_orcamento = p_cd_orcamento)
+     AND (p_dt_de IS NULL OR o.dt_inclusao >= p_dt_de) AND (p_dt_ate IS NULL OR o.dt_inclusao < p_dt_ate + INTERVAL 1 DAY)
+     AND (p_cd_tipo IS NULL OR o.cd_tipo = p_cd_tipo) AND (p_cd_solicitante IS NULL OR o.cd_solicitante = p_cd_solicitante)
+     AND (p_ind_fase IS NULL OR o.ind_fase = p_ind_fase)
+     AND (p_cd_fornecedor IS NULL OR EXISTS (SELECT 1 FROM tb_ordem_servico_fase f WHERE f.cd_ordem_servico = o.cd_ordem_servico
+            AND p_cd_fornecedor IN (f.cd_vistoriador, f.cd_calculista, f.cd_projetista)))
+     AND (p_nr_rps IS NULL OR o.nr_rps = p_nr_rps) AND (IFNULL(p_fg_rps_emitido, 0) = 0 OR o.nr_rps IS NOT NULL);
+  SELECT * FROM tmp_ordem_servico ORDER BY cd_ordem_servico DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_ordem_servico;
+END$$
+
+-- A purchase order for the supplier of one phase of the service order (3 inspection: its inspector, 4 report: its
+-- calculist, 5 project: its designer, as in eFases), with the order's items; the phase is marked as having its PO.
+-- Returns the purchase order's code.
+CREATE OR REPLACE PROCEDURE pr_purchase_order_inclui(IN p_xml LONGTEXT, IN p_ind_tipo INT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE d VARCHAR(60) DEFAULT '/xml/dados_ordem_servico/dado_ordem_servico';
+  DECLARE v_cd_ordem_servico INT DEFAULT fn_xml_valor(p_xml, CONCAT(d, '/@cd_ordem_servico'));
+  DECLARE v_cd_fornecedor INT DEFAULT fn_xml_valor(p_xml, CONCAT(d, ELT(p_ind_tipo - 2, '/dado_ordem_servico_vistoria/@cd_vistoriador',
+    '/dado_ordem_servico_laudo/@cd_calculista', '/dado_ordem_servico_projeto/@cd_projetista')));
+  DECLARE v_cd INT;
+  INSERT INTO tb_pedido_compra (cd_fornecedor, dt_pedido_compra, ind_tipo, ds_observacoes_comerciais, cd_usuario_responsavel, cd_usuario_inclusao)
+  VALUES (v_cd_fornecedor, NOW(), p_ind_tipo, CONCAT('Ordem de serviço ', v_cd_ordem_servico), p_cd_usuario, p_cd_usuario);
+  SET v_cd = LAST_INSERT_ID();
+  UPDATE tb_pedido_compra SET nr_pedido_compra = v_cd, vlr_total = (SELECT SUM(IFNULL(p.vlr_produto, p.nr_quantidade * p.vlr_unitario))
+    FROM tb_ordem_servico_produto p WHERE p.cd_ordem_servico = v_cd_ordem_servico) WHERE cd_pedido_compra = v_cd;
+  INSERT INTO tb_pedido_compra_produto (cd_pedido_compra, cd_produto, nr_quantidade, vlr_produto_dolar, dt_previsao_entrega)
+  SELECT v_cd, p.cd_produto, p.nr_quantidade, p.vlr_unitario, p.dt_prazo_entrega
+    FROM tb_ordem_servico_produto p WHERE p.cd_ordem_servico = v_cd_ordem_servico ORDER BY p.id_linha;
+  UPDATE tb_ordem_servico SET fg_po_gerada_vistoria = fg_po_gerada_vistoria OR p_ind_tipo = 3,
+    fg_po_gerada_laudo = fg_po_gerada_laudo OR p_ind_tipo = 4, fg_po_gerada_projeto = fg_po_gerada_projeto OR p_ind_tipo = 5
+   WHERE cd_ordem_servico = v_cd_ordem_servico;
+  SELECT v_cd AS cd_pedido_compra;
+END$$
+
+-- The order's invoice data: whether it issues a service invoice (NFS-e) and, when it does, the next RPS number.
+CREATE OR REPLACE PROCEDURE pr_ordem_servico_atualiza_dados_nf(IN p_cd_ordem_servico INT, IN p_fg_gera_nfs TINYINT(1))
+BEGIN
+  UPDATE tb_ordem_servico SET fg_gera_nfs = p_fg_gera_nfs, dt_dados_nf = NOW(),
+    nr_rps = IF(p_fg_gera_nfs = 1, IFNULL(nr_rps, (SELECT IFNULL(MAX(o.nr_rps), 0) + 1 FROM (SELECT nr_rps FROM tb_ordem_servico) o)), nr_rps)
+   WHERE cd_ordem_servico = p_cd_ordem_servico;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsRequisicaoCompra (xml/dados_requisicao/dado_requisicao with dado_requisicao_materia_prima / _produto items,
+-- dado_requisicao_fornecedor quotes and dado_requisicao_item_fornecedor item prices). Returns "retorno": the code.
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_requisicao_compra_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
+BEGIN
+  DECLARE d VARCHAR(60) DEFAULT '/xml/dados_requisicao/dado_requisicao';
+  DECLARE i INT DEFAULT 1;
+  IF IFNULL(p_cd, 0) = 0 THEN
+    INSERT INTO tb_requisicao_compra (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET p_cd = LAST_INSERT_ID();
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, d, 'tb_requisicao_compra', 'cd_requisicao_compra', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, CONCAT(d, '/dado_requisicao_materia_prima'), 'tb_requisicao_compra_item', 'cd_requisicao_compra', p_cd);
+  WHILE i <= ExtractValue(p_xml, CONCAT('count(', d, '/dado_requisicao_produto)')) DO
+    INSERT INTO tb_requisicao_compra_item (cd_requisicao_compra) VALUES (p_cd);
+    CALL pr_xml_linha_grava(p_xml, CONCAT(d, '/dado_requisicao_produto[', i, ']'), 'tb_requisicao_compra_item', 'id_linha', LAST_INSERT_ID());
+    SET i = i + 1;
+  END WHILE;
+  CALL pr_xml_linhas_grava(p_xml, CONCAT(d, '/dado_requisicao_fornecedor'), 'tb_requisicao_compra_fornecedor', 'cd_requisicao_compra', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, CONCAT(d, '/dado_requisicao_item_fornecedor'), 'tb_requisicao_compra_item_fornecedor', 'cd_requisicao_compra', p_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_requisicao_compra_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_ind_tipo INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_requisicao_compra_grava(p_xml, p_cd_usuario, v_cd);
+  UPDATE tb_requisicao_compra SET ind_tipo = p_ind_tipo WHERE cd_requisicao_compra = v_cd;
+  SELECT v_cd AS retorno;
+END$$
+
+-- p_empresa_destino: the company a purchase order of this requisition goes to (kept by the requisition's rows).
+CREATE OR REPLACE PROCEDURE pr_requisicao_compra_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_empresa_destino VARCHAR(100))
+BEGIN
+  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dados_requisicao/dado_requisicao/@cd_requisicao_compra');
+  CALL pr_requisicao_compra_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS retorno;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_requisicao_compra_exclui(IN p_cd_requisicao_compra INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_requisicao_compra_item WHERE cd_requisicao_compra = p_cd_requisicao_compra;
+  DELETE FROM tb_requisicao_compra_fornecedor WHERE cd_requisicao_compra = p_cd_requisicao_compra;
+  DELETE FROM tb_requisicao_compra_item_fornecedor WHERE cd_requisicao_compra = p_cd_requisicao_compra;
+  DELETE FROM tb_requisicao_compra WHERE cd_requisicao_compra = p_cd_requisicao_compra;
+END$$
+
+-- Table: the requisition; Table1: all its items (the item's code in cd_materia_prima, its kind in ind_tipo: 1 raw
+-- material, 2 product), as GerarXml writes them back; Table2: the products; Table3: supplier quotes; Table4: item
+-- prices by supplier (the item's code likewise in cd_materia_prima).
+CREATE OR REPLACE PROCEDURE pr_requisicao_compra_seleciona(IN p_cd_requisicao_compra INT)
+BEGIN
+  SELECT r.*, CAST(NULL AS CHAR) AS ds_centro_custo, pa.ds_nome AS ds_usuario_autorizacao, pi.ds_nome AS ds_usuario_inclusao
+    FROM tb_requisicao_compra r
+    LEFT JOIN tb_usuario ua ON ua.cd_usuario = r.cd_usuario_autorizacao LEFT JOIN tb_pessoa pa ON pa.cd_pessoa = ua.cd_pessoa
+    LEFT JOIN tb_usuario ui ON ui.cd_usuario = r.cd_usuario_inclusao LEFT JOIN tb_pessoa pi ON pi.cd_pessoa = ui.cd_pessoa
+   WHERE r.cd_requisicao_compra = p_cd_requisicao_compra;
+  SELECT i.id_linha AS cd_requisicao_compra_materia_prima, IFNULL(i.cd_materia_prima, i.cd_produto) AS cd_materia_prima,
+         IFNULL(mp.nr_codigo_materia_prima, p.nr_codigo_produto) AS nr_codigo, IFNULL(mp.ds_materia_prima, p.ds_produto) AS ds_descricao,
+         i.nr_quantidade, i.dt_solicitacao, i.ind_tipo, i.cd_ordem_producao_item_estrutura, i.vlr_preco_unitario_compra, i.vlr_desejado,
+         i.ds_cliente, i.cd_ordem_producao, i.cd_mrp_item, i.ind_situacao
+    FROM tb_requisicao_compra_item i LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = i.cd_materia_prima
+    LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+   WHERE i.cd_requisicao_compra = p_cd_requisicao_compra ORDER BY i.id_linha;
+  SELECT i.id_linha AS cd_requisicao_compra_produto, i.cd_produto, p.nr_codigo_produto, p.ds_produto, i.nr_quantidade, i.dt_solicitacao,
+         i.ind_situacao
+    FROM tb_requisicao_compra_item i JOIN tb_produto p ON p.cd_produto = i.cd_produto
+   WHERE i.cd_requisicao_compra = p_cd_requisicao_compra ORDER BY i.id_linha;
+  SELECT f.id_linha AS cd_requisicao_compra_fornecedor, f.*, fo.ds_razao_social
+    FROM tb_requisicao_compra_fornecedor f LEFT JOIN tb_fornecedor fo ON fo.cd_fornecedor = f.cd_fornecedor
+   WHERE f.cd_requisicao_compra = p_cd_requisicao_compra ORDER BY f.id_linha;
+  SELECT f.cd_requisicao_compra, IFNULL(f.cd_materia_prima, f.cd_produto) AS cd_materia_prima, f.cd_fornecedor, f.vlr_icms, f.nr_perc_icms,
+         f.vlr_ipi, f.nr_perc_ipi, f.nr_quantidade, f.vlr_preco_previsto, f.ind_tipo, f.cd_operacao_fiscal, f.ind_situacao, f.vlr_total,
+         f.vlr_preco_orcado, f.vlr_difal, f.vlr_icms_st, f.vlr_inss_patronal
+    FROM tb_requisicao_compra_item_fornecedor f WHERE f.cd_requisicao_compra = p_cd_requisicao_compra ORDER BY f.id_linha;
+END$$
+
+-- Department, family and use type are not kept for a requisition here: those slots are not filters.
+CREATE OR REPLACE PROCEDURE pr_requisicao_compra_seleciona_paginada(IN p_cd_requisicao_compra INT, IN p_cd_usuario_responsavel INT,
+  IN p_cd_materia_prima INT, IN p_cd_produto INT, IN p_fg_status INT, IN p_fg_aprovado INT, IN p_page INT, IN p_pagesize INT,
+  IN p_sortexpression VARCHAR(100), IN p_cd_departamento INT, IN p_cd_familia INT, IN p_cd_tipo_uso INT, IN p_ind_prioridade INT,
+  IN p_cd_fornecedor INT)
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_requisicao_compra;
+  CREATE TEMPORARY TABLE tmp_requisicao_compra AS
+  SELECT r.cd_requisicao_compra, r.fg_status, r.fg_aprovado, r.ind_prioridade, r.ds_observacao, r.cd_usuario_inclusao, r.dt_inclusao
+    FROM tb_requisicao_compra r
+   WHERE (p_cd_requisicao_compra IS NULL OR r.cd_requisicao_compra = p_cd_requisicao_compra)
+     AND (p_cd_usuario_responsavel IS NULL OR r.cd_usuario_inclusao = p_cd_usuario_responsavel)
+     AND (p_cd_materia_prima IS NULL OR EXISTS (SELECT 1 FROM tb_requisicao_compra_item i WHERE i.cd_requisicao_compra = r.cd_requisicao_compra
+            AND i.cd_materia_prima = p_cd_materia_prima))
+     AND (p_cd_produto IS NULL OR EXISTS (SELECT 1 FROM tb_requisicao_compra_item i WHERE i.cd_requisicao_compra = r.cd_requisicao_compra
+            AND i.cd_produto = p_cd_produto))
+     AND (p_fg_status IS NULL OR r.fg_status = p_fg_status) AND (p_fg_aprovado IS NULL OR r.fg_aprovado = p_fg_aprovado)
+     AND (p_ind_prioridade IS NULL OR r.ind_prioridade = p_ind_prioridade)
+     AND (p_cd_fornecedor IS NULL OR EXISTS (SELECT 1 FROM tb_requisicao_compra_fornecedor f WHERE f.cd_requisicao_compra = r.cd_requisicao_compra
+            AND f.cd_fornecedor = p_cd_fornecedor));
+  SELECT * FROM tmp_requisicao_compra ORDER BY cd_requisicao_compra DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_requisicao_compra;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsPedidoCompra (xml/dados_pedido_compra: dado_pedido_compra, then materia_prima and produto items). The items are
+-- replaced by the ones sent; their requisition links and attachments are not kept here.
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
+BEGIN
+  IF IFNULL(p_cd, 0) = 0 THEN
+    INSERT INTO tb_pedido_compra (cd_usuario_inclusao, dt_pedido_compra) VALUES (p_cd_usuario, NOW());
+    SET p_cd = LAST_INSERT_ID();
+    UPDATE tb_pedido_compra SET nr_pedido_compra = p_cd WHERE cd_pedido_compra = p_cd;
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_pedido_compra/dado_pedido_compra', 'tb_pedido_compra', 'cd_pedido_compra', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_pedido_compra/materia_prima', 'tb_pedido_compra_materia_prima', 'cd_pedido_compra', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_pedido_compra/produto', 'tb_pedido_compra_produto', 'cd_pedido_compra', p_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_pedido_compra_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_pedido_compra;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dados_pedido_compra/dado_pedido_compra/@cd_pedido_compra');
+  CALL pr_pedido_compra_grava(p_xml, p_cd_usuario, v_cd);
+END$$
+
+-- Only an order with nothing received can be deleted or cancelled; "retorno" 1 when it was, 0 when refused.
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_exclui(IN p_cd_pedido_compra INT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_ok INT DEFAULT (SELECT COUNT(*) FROM tb_pedido_compra WHERE cd_pedido_compra = p_cd_pedido_compra AND ind_situacao = 0);
+  IF v_ok > 0 THEN
+    DELETE FROM tb_pedido_compra_produto WHERE cd_pedido_compra = p_cd_pedido_compra;
+    DELETE FROM tb_pedido_compra_materia_prima WHERE cd_pedido_compra = p_cd_pedido_compra;
+    DELETE FROM tb_pedido_compra WHERE cd_pedido_compra = p_cd_pedido_compra;
+  END IF;
+  SELECT CAST(v_ok AS INT) AS retorno;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_cancela(IN p_cd_pedido_compra INT, IN p_cd_usuario INT, IN p_ds_justificativa VARCHAR(1000))
+BEGIN
+  UPDATE tb_pedido_compra SET ind_situacao = 3, ds_justificativa = p_ds_justificativa, cd_usuario_cancelamento = p_cd_usuario,
+         dt_cancelamento = NOW()
+   WHERE cd_pedido_compra = p_cd_pedido_compra AND ind_situacao = 0;
+  SELECT CAST(ROW_COUNT() AS INT) AS retorno;
+END$$
+
+-- The order header with the names Carregar reads.
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_cabecalho(IN p_cd_pedido_compra INT)
+BEGIN
+  SELECT pc.*, f.ds_razao_social, pr.ds_nome, cf.ds_condicao_faturamento, t.ds_razao_social AS razao_social_transportadora,
+         CAST(NULL AS CHAR) AS ds_conta_contabil, c.ds_razao_social AS ds_razao_social_cliente, pcn.ds_nome AS ds_nome_cancelamento,
+         pr.ds_nome AS ds_nome_responsavel, f.ds_razao_social AS ds_nome_fornecedor, t.ds_razao_social AS ds_transportadora,
+         CAST(NULL AS DECIMAL(18,4)) AS vlr_pago_antecipado, CAST(NULL AS INT) AS cd_conta_pagar_antecipado
+    FROM tb_pedido_compra pc
+    LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = pc.cd_fornecedor
+    LEFT JOIN tb_usuario u ON u.cd_usuario = pc.cd_usuario_responsavel LEFT JOIN tb_pessoa pr ON pr.cd_pessoa = u.cd_pessoa
+    LEFT JOIN tb_usuario uc ON uc.cd_usuario = pc.cd_usuario_cancelamento LEFT JOIN tb_pessoa pcn ON pcn.cd_pessoa = uc.cd_pessoa
+    LEFT JOIN tb_condicao_faturamento cf ON cf.cd_condicao_faturamento = pc.cd_condicao_faturamento
+    LEFT JOIN tb_transportadora t ON t.cd_transportadora = pc.cd_transportadora
+    LEFT JOIN tb_cliente c ON c.cd_cliente = pc.cd_cliente
+   WHERE pc.cd_pedido_compra = p_cd_pedido_compra;
+END$$
+
+-- Table: the order; Table1: raw materials; Table2: products (each item's code as cd_pedido_compra_materia_prima /
+-- cd_pedido_compra_produto, and the columns GerarXml writes back); Table3: the invoice of its exit order (none is
+-- issued here: one empty row). Without an order code, Table is the orders found by supplier, situation, approval and
+-- period.
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_seleciona(IN p_cd_pedido_compra INT, IN p_cd_fornecedor INT, IN p_ind_situacao INT,
+  IN p_fg_aprovado INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME)
+BEGIN
+  IF p_cd_pedido_compra IS NULL THEN
+    SELECT pc.cd_pedido_compra, pc.nr_pedido_compra, pc.cd_fornecedor, f.ds_razao_social, pc.dt_pedido_compra, pc.vlr_total,
+           pc.fg_aprovado, pc.ind_situacao
+      FROM tb_pedido_compra pc LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = pc.cd_fornecedor
+     WHERE (p_cd_fornecedor IS NULL OR pc.cd_fornecedor = p_cd_fornecedor) AND (p_ind_situacao IS NULL OR pc.ind_situacao = p_ind_situacao)
+       AND (p_fg_aprovado IS NULL OR pc.fg_aprovado = p_fg_aprovado) AND (p_dt_inicial IS NULL OR pc.dt_pedido_compra >= p_dt_inicial)
+       AND (p_dt_final IS NULL OR pc.dt_pedido_compra < p_dt_final + INTERVAL 1 DAY)
+     ORDER BY pc.cd_pedido_compra DESC;
+  ELSE
+    CALL pr_pedido_compra_cabecalho(p_cd_pedido_compra);
+    SELECT i.*, i.id_linha AS cd_pedido_compra_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima,
+           CAST(NULL AS CHAR) AS cd_requisicao_compra
+      FROM tb_pedido_compra_materia_prima i LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = i.cd_materia_prima
+     WHERE i.cd_pedido_compra = p_cd_pedido_compra ORDER BY i.id_linha;
+    SELECT i.*, i.id_linha AS cd_pedido_compra_produto, p.nr_codigo_produto, p.ds_produto, CAST(NULL AS CHAR) AS cd_requisicao_compra
+      FROM tb_pedido_compra_produto i LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+     WHERE i.cd_pedido_compra = p_cd_pedido_compra ORDER BY i.id_linha;
+    SELECT CAST(NULL AS CHAR) AS nr_nota_fiscal;
+  END IF;
+END$$
+
+-- The paged search (nineteen slots). Categories, certificates, production orders, director approval, proposals,
+-- invoices and references are not kept for an order here: those slots are not filters.
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_seleciona_paginada(IN p_cd_pedido_compra VARCHAR(50), IN p_cd_fornecedor INT,
+  IN p_cd_cliente INT, IN p_ind_situacao INT, IN p_fg_aprovado INT, IN p_ind_tipo INT, IN p_nr_pedido_compra VARCHAR(100),
+  IN p_cd_categoria INT, IN p_page INT, IN p_pagesize INT, IN p_sortexpression VARCHAR(100), IN p_fg_certificado INT,
+  IN p_cd_ordem_producao INT, IN p_cd_produto INT, IN p_cd_materia_prima INT, IN p_fg_aprovado_diretoria INT, IN p_cd_proposta INT,
+  IN p_nr_nota_fiscal VARCHAR(50), IN p_nr_referencia VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_pedido_compra;
+  CREATE TEMPORARY TABLE tmp_pedido_compra AS
+  SELECT pc.cd_pedido_compra, pc.nr_pedido_compra, pc.cd_fornecedor, f.ds_razao_social, pc.dt_pedido_compra, pc.vlr_total,
+         pc.fg_aprovado, pc.ind_situacao, pc.ind_tipo
+    FROM tb_pedido_compra pc LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = pc.cd_fornecedor
+   WHERE (p_cd_pedido_compra IS NULL OR pc.cd_pedido_compra = p_cd_pedido_compra)
+     AND (p_cd_fornecedor IS NULL OR pc.cd_fornecedor = p_cd_fornecedor) AND (p_cd_cliente IS NULL OR pc.cd_cliente = p_cd_cliente)
+     AND (p_ind_situacao IS NULL OR pc.ind_situacao = p_ind_situacao) AND (p_fg_aprovado IS NULL OR pc.fg_aprovado = p_fg_aprovado)
+     AND (p_ind_tipo IS NULL OR pc.ind_tipo = p_ind_tipo) AND (p_nr_pedido_compra IS NULL OR pc.nr_pedido_compra = p_nr_pedido_compra)
+     AND (p_cd_produto IS NULL OR EXISTS (SELECT 1 FROM tb_pedido_compra_produto i WHERE i.cd_pedido_compra = pc.cd_pedido_compra
+            AND i.cd_produto = p_cd_produto))
+     AND (p_cd_materia_prima IS NULL OR EXISTS (SELECT 1 FROM tb_pedido_compra_materia_prima i WHERE i.cd_pedido_compra = pc.cd_pedido_compra
+            AND i.cd_materia_prima = p_cd_materia_prima));
+  SELECT * FROM tmp_pedido_compra ORDER BY cd_pedido_compra DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_pedido_compra;
+END$$
+
+-- The order to receive: Table: its header; Table1: the approved items still to receive (kind 1 raw material, 2
+-- product; quantity left), the order's inclusion date on each.
+CREATE OR REPLACE PROCEDURE pr_estoque_movimentacao_pedido_compra_consulta(IN p_cd_pedido_compra INT, IN p_dt_previsao DATETIME)
+BEGIN
+  CALL pr_pedido_compra_cabecalho(p_cd_pedido_compra);
+  SELECT 1 AS ind_tipo_item, i.id_linha AS cd_pedido_compra_materia_prima, CAST(NULL AS INT) AS cd_pedido_compra_produto,
+         i.cd_materia_prima, CAST(NULL AS INT) AS cd_produto, mp.nr_codigo_materia_prima AS nr_codigo, mp.ds_materia_prima AS ds_descricao,
+         i.nr_quantidade, i.nr_quantidade - i.nr_quantidade_recebida AS nr_quantidade_receber, i.vlr_materia_prima_dolar AS vlr_unitario,
+         i.dt_previsao_entrega, pc.dt_inclusao
+    FROM tb_pedido_compra_materia_prima i JOIN tb_pedido_compra pc ON pc.cd_pedido_compra = i.cd_pedido_compra
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = i.cd_materia_prima
+   WHERE i.cd_pedido_compra = p_cd_pedido_compra AND i.nr_quantidade > i.nr_quantidade_recebida
+     AND (p_dt_previsao IS NULL OR DATE(i.dt_previsao_entrega) <= DATE(p_dt_previsao))
+  UNION ALL
+  SELECT 2, NULL, i.id_linha, NULL, i.cd_produto, p.nr_codigo_produto, p.ds_produto, i.nr_quantidade,
+         i.nr_quantidade - i.nr_quantidade_recebida, i.vlr_produto_dolar, i.dt_previsao_entrega, pc.dt_inclusao
+    FROM tb_pedido_compra_produto i JOIN tb_pedido_compra pc ON pc.cd_pedido_compra = i.cd_pedido_compra
+    LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+   WHERE i.cd_pedido_compra = p_cd_pedido_compra AND i.nr_quantidade > i.nr_quantidade_recebida
+     AND (p_dt_previsao IS NULL OR DATE(i.dt_previsao_entrega) <= DATE(p_dt_previsao));
+END$$
+
+-- The receipt (xml/dados_pedido_compra: dado_pedido_compra with the receipt's data, then dado_estoque_movimentacao
+-- entries): the entries go into stock (pr_estoque_movimenta_xml) for this order, the items count what they received
+-- and the order becomes received (2) or partly received (1).
+CREATE OR REPLACE PROCEDURE pr_estoque_movimentacao_pedido_compra(IN p_xml LONGTEXT, IN p_ds_pagamento VARCHAR(500), IN p_cd_usuario INT,
+  IN p_ds_segmento VARCHAR(50), IN p_ds_pagamento_adicional VARCHAR(500))
+BEGIN
+  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dados_pedido_compra/dado_pedido_compra/@cd_pedido_compra');
+  DECLARE v_ultimo INT DEFAULT (SELECT IFNULL(MAX(cd_estoque_movimentacao), 0) FROM tb_estoque_movimentacao);
+  CALL pr_xml_linha_grava(p_xml, '/xml/dados_pedido_compra/dado_pedido_compra', 'tb_pedido_compra', 'cd_pedido_compra', v_cd);
+  CALL pr_estoque_movimenta_xml(p_xml, '/xml/dados_pedido_compra/dado_estoque_movimentacao', p_cd_usuario);
+  UPDATE tb_estoque_movimentacao SET cd_pedido_compra = v_cd
+   WHERE cd_estoque_movimentacao > v_ultimo AND cd_pedido_compra IS NULL;
+  CALL pr_pedido_compra_recebido_atualiza(v_cd);
+  UPDATE tb_pedido_compra SET ds_pagamento = CONCAT_WS(' ', p_ds_pagamento, p_ds_pagamento_adicional), fg_movimentacao_executada = 1,
+         dt_recebimento = IFNULL(dt_recebimento, NOW())
+   WHERE cd_pedido_compra = v_cd;
+END$$
+
+-- The received quantity of each item of an order (its stock entries less its exits) and the order's situation.
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_recebido_atualiza(IN p_cd_pedido_compra INT)
+BEGIN
+  UPDATE tb_pedido_compra_produto i SET i.nr_quantidade_recebida = (SELECT IFNULL(SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade), 0)
+    FROM tb_estoque_movimentacao m WHERE m.cd_pedido_compra = p_cd_pedido_compra AND m.cd_pedido_compra_produto = i.id_linha)
+   WHERE i.cd_pedido_compra = p_cd_pedido_compra;
+  UPDATE tb_pedido_compra_materia_prima i SET i.nr_quantidade_recebida = (SELECT IFNULL(SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade), 0)
+    FROM tb_estoque_movimentacao m WHERE m.cd_pedido_compra = p_cd_pedido_compra AND m.cd_pedido_compra_materia_prima = i.id_linha)
+   WHERE i.cd_pedido_compra = p_cd_pedido_compra;
+  UPDATE tb_pedido_compra pc SET pc.ind_situacao = CASE
+      WHEN NOT EXISTS (SELECT 1 FROM tb_pedido_compra_produto i WHERE i.cd_pedido_compra = pc.cd_pedido_compra AND i.nr_quantidade_recebida > 0)
+       AND NOT EXISTS (SELECT 1 FROM tb_pedido_compra_materia_prima i WHERE i.cd_pedido_compra = pc.cd_pedido_compra AND i.nr_quantidade_recebida > 0) THEN 0
+      WHEN EXISTS (SELECT 1 FROM tb_pedido_compra_produto i WHERE i.cd_pedido_compra = pc.cd_pedido_compra AND i.nr_quantidade_recebida < i.nr_quantidade)
+        OR EXISTS (SELECT 1 FROM tb_pedido_compra_materia_prima i WHERE i.cd_pedido_compra = pc.cd_pedido_compra AND i.nr_quantidade_recebida < i.nr_quantidade) THEN 1
+      ELSE 2 END
+   WHERE pc.cd_pedido_compra = p_cd_pedido_compra;
+END$$
+
+-- The received items of an order for a reversal: Table: the order; Table1: raw materials; Table2: products (each as
+-- cd_materia_prima and cd_pedido_compra_materia_prima, as GerarXmlEstorna reads them).
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_estorno_seleciona(IN p_cd_pedido_compra INT, IN p_nr_pedido_compra VARCHAR(100))
+BEGIN
+  SELECT pc.cd_pedido_compra, pc.nr_pedido_compra, pc.ind_situacao FROM tb_pedido_compra pc
+   WHERE pc.cd_pedido_compra = p_cd_pedido_compra OR (p_cd_pedido_compra IS NULL AND pc.nr_pedido_compra = p_nr_pedido_compra);
+  SELECT i.cd_materia_prima, i.id_linha AS cd_pedido_compra_materia_prima, i.nr_quantidade_recebida
+    FROM tb_pedido_compra_materia_prima i WHERE i.cd_pedido_compra = p_cd_pedido_compra AND i.nr_quantidade_recebida > 0;
+  SELECT i.cd_produto AS cd_materia_prima, i.id_linha AS cd_pedido_compra_materia_prima, i.nr_quantidade_recebida
+    FROM tb_pedido_compra_produto i WHERE i.cd_pedido_compra = p_cd_pedido_compra AND i.nr_quantidade_recebida > 0;
+END$$
+
+-- Reverses the receipt of the items sent (xml/dados_pedido_compra with materia_prima / produto): for each of them, an
+-- exit of what is still in stock from this order, in the inventory it went to; the order is counted again.
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_estorno(IN p_xml LONGTEXT, IN p_cd_pedido_compra INT, IN p_nr_pedido_compra VARCHAR(100),
+  IN p_nr_nota_fiscal VARCHAR(50), IN p_cd_usuario INT, IN p_ds_segmento VARCHAR(50), IN p_ind_tipo INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT;
+  DROP TEMPORARY TABLE IF EXISTS tmp_estorno_item;
+  CREATE TEMPORARY TABLE tmp_estorno_item (cd_pedido_compra_produto INT, cd_pedido_compra_materia_prima INT);
+  WHILE i <= ExtractValue(p_xml, 'count(/xml/dados_pedido_compra/produto)') DO
+    INSERT INTO tmp_estorno_item VALUES (fn_xml_valor(p_xml, CONCAT('/xml/dados_pedido_compra/produto[', i, ']/@cd_pedido_compra_produto')), NULL);
+    SET i = i + 1;
+  END WHILE;
+  SET i = 1;
+  WHILE i <= ExtractValue(p_xml, 'count(/xml/dados_pedido_compra/materia_prima)') DO
+    INSERT INTO tmp_estorno_item VALUES (NULL, fn_xml_valor(p_xml, CONCAT('/xml/dados_pedido_compra/materia_prima[', i, ']/@cd_pedido_compra_materia_prima')));
+    SET i = i + 1;
+  END WHILE;
+  DROP TEMPORARY TABLE IF EXISTS tmp_estorno_saida;
+  CREATE TEMPORARY TABLE tmp_estorno_saida (id INT AUTO_INCREMENT PRIMARY KEY, cd_produto INT, cd_materia_prima INT, cd_inventario INT,
+    cd_pedido_compra_produto INT, cd_pedido_compra_materia_prima INT, nr_quantidade DECIMAL(18,4));
+  INSERT INTO tmp_estorno_saida (cd_produto, cd_materia_prima, cd_inventario, cd_pedido_compra_produto, cd_pedido_compra_materia_prima, nr_quantidade)
+  SELECT m.cd_produto, m.cd_materia_prima, COALESCE(m.cd_inventario, m.cd_inventario_destino), m.cd_pedido_compra_produto,
+         m.cd_pedido_compra_materia_prima, SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade)
+    FROM tb_estoque_movimentacao m JOIN tmp_estorno_item t ON t.cd_pedido_compra_produto = m.cd_pedido_compra_produto
+      OR t.cd_pedido_compra_materia_prima = m.cd_pedido_compra_materia_prima
+   WHERE m.cd_pedido_compra = p_cd_pedido_compra
+   GROUP BY m.cd_produto, m.cd_materia_prima, COALESCE(m.cd_inventario, m.cd_inventario_destino), m.cd_pedido_compra_produto,
+            m.cd_pedido_compra_materia_prima
+  HAVING SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade) > 0;
+  SET i = 1;
+  SET n = (SELECT COUNT(*) FROM tmp_estorno_saida);
+  WHILE i <= n DO
+    INSERT INTO tb_estoque_movimentacao (cd_produto, cd_materia_prima, cd_inventario, cd_pedido_compra, cd_pedido_compra_produto,
+      cd_pedido_compra_materia_prima, ind_movimentacao, nr_quantidade, ds_NF, ds_observacoes, cd_usuario_inclusao)
+    SELECT s.cd_produto, s.cd_materia_prima, s.cd_inventario, p_cd_pedido_compra, s.cd_pedido_compra_produto, s.cd_pedido_compra_materia_prima,
+           1, s.nr_quantidade, p_nr_nota_fiscal, CONCAT('Estorno do pedido de compra ', IFNULL(p_nr_pedido_compra, p_cd_pedido_compra)), p_cd_usuario
+      FROM tmp_estorno_saida s WHERE s.id = i;
+    CALL pr_estoque_saldo_atualiza(LAST_INSERT_ID());
+    SET i = i + 1;
+  END WHILE;
+  CALL pr_pedido_compra_recebido_atualiza(p_cd_pedido_compra);
+  UPDATE tb_pedido_compra SET fg_movimentacao_executada = (ind_situacao > 0) WHERE cd_pedido_compra = p_cd_pedido_compra;
+END$$
+
+-- Received orders whose cost apportionment among inventories is not confirmed yet.
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_rateio_seleciona()
+BEGIN
+  SELECT pc.cd_pedido_compra, pc.nr_pedido_compra, pc.cd_fornecedor, f.ds_razao_social, pc.dt_recebimento, pc.vlr_total
+    FROM tb_pedido_compra pc LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = pc.cd_fornecedor
+   WHERE pc.ind_situacao IN (1, 2) AND pc.fg_rateio_confirmado = 0 ORDER BY pc.cd_pedido_compra;
+END$$
+
+-- The received items of an order (kind 1 raw material, 2 product; the item in cd_item) in the inventory they went to.
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_rateio_itens_seleciona(IN p_cd_pedido_compra INT)
+BEGIN
+  SELECT IF(m.cd_produto IS NULL, 1, 2) AS ind_tipo_item, IFNULL(m.cd_produto, m.cd_materia_prima) AS cd_item,
+         IFNULL(p.ds_produto, mp.ds_materia_prima) AS ds_item, COALESCE(m.cd_inventario, m.cd_inventario_destino) AS cd_inventario,
+         SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade) AS nr_quantidade, MAX(m.vlr_valor_unitario) AS vlr_valor_unitario
+    FROM tb_estoque_movimentacao m LEFT JOIN tb_produto p ON p.cd_produto = m.cd_produto
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+   WHERE m.cd_pedido_compra = p_cd_pedido_compra
+   GROUP BY m.cd_produto, m.cd_materia_prima, p.ds_produto, mp.ds_materia_prima, COALESCE(m.cd_inventario, m.cd_inventario_destino)
+  HAVING SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade) > 0;
+END$$
+
+-- Confirms the apportionment sent (xml/dados_rateio/dado_rateio) for the order.
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_rateio_confirma(IN p_cd_pedido_compra INT, IN p_xml LONGTEXT, IN p_cd_usuario INT,
+  IN p_ds_segmento VARCHAR(50))
+BEGIN
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_rateio/dado_rateio', 'tb_pedido_compra_rateio', 'cd_pedido_compra', p_cd_pedido_compra);
+  UPDATE tb_pedido_compra_rateio SET cd_usuario_inclusao = p_cd_usuario WHERE cd_pedido_compra = p_cd_pedido_compra;
+  UPDATE tb_pedido_compra SET fg_rateio_confirmado = 1 WHERE cd_pedido_compra = p_cd_pedido_compra;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- Segmento.Usinagem.clsPedidoCompra: the same order (its products may send material to the supplier).
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_pedido_compra_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_pedido_compra_inclui(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_pedido_compra_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_pedido_compra_altera(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_pedido_compra_seleciona(IN p_cd_pedido_compra INT)
+BEGIN
+  CALL pr_pedido_compra_seleciona(p_cd_pedido_compra, NULL, NULL, NULL, NULL, NULL);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_pedido_compra_seleciona_paginada(IN p_cd_pedido_compra VARCHAR(50), IN p_cd_fornecedor INT,
+  IN p_ind_situacao INT, IN p_fg_aprovado INT, IN p_page INT, IN p_pagesize INT, IN p_sortexpression VARCHAR(100))
+BEGIN
+  CALL pr_pedido_compra_seleciona_paginada(p_cd_pedido_compra, p_cd_fornecedor, NULL, p_ind_situacao, p_fg_aprovado, NULL, NULL, NULL,
+    p_page, p_pagesize, p_sortexpression, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL);
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsProdutoOrcamento: the supplier quotes of a product on a date (xml/dados_produto_orcamento with
+-- dado_produto_orcamento rows), replaced by the ones sent.
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_produto_orcamento_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd_produto INT DEFAULT fn_xml_valor(p_xml, '/xml/dados_produto_orcamento/@cd_produto');
+  DECLARE v_dt DATETIME DEFAULT fn_xml_valor(p_xml, '/xml/dados_produto_orcamento/@dt_orcamento');
+  DECLARE i INT DEFAULT 1;
+  DELETE FROM tb_produto_orcamento WHERE cd_produto = v_cd_produto AND dt_orcamento <=> v_dt;
+  WHILE i <= ExtractValue(p_xml, 'count(/xml/dados_produto_orcamento/dado_produto_orcamento)') DO
+    INSERT INTO tb_produto_orcamento (cd_produto, dt_orcamento, cd_usuario_inclusao) VALUES (v_cd_produto, v_dt, p_cd_usuario);
+    CALL pr_xml_linha_grava(p_xml, CONCAT('/xml/dados_produto_orcamento/dado_produto_orcamento[', i, ']'), 'tb_produto_orcamento', 'id_linha',
+      LAST_INSERT_ID());
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_produto_orcamento_seleciona(IN p_cd_produto INT, IN p_dt_orcamento DATETIME)
+BEGIN
+  SELECT o.cd_fornecedor, f.ds_razao_social, o.vlr_orcamento, o.ds_observacao
+    FROM tb_produto_orcamento o LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = o.cd_fornecedor
+   WHERE o.cd_produto = p_cd_produto AND o.dt_orcamento <=> p_dt_orcamento ORDER BY o.id_linha;
+END$$
+
+
 DELIMITER ;
