@@ -6,6 +6,7 @@ using System.Linq;
 using System.Web;
 using Xunit;
 using Terceirista = lormero.Negocio.Segmento.Terceirista;
+using Usinagem = lormero.Negocio.Segmento.Usinagem;
 
 namespace lormero.Negocio.Tests
 {
@@ -286,6 +287,96 @@ namespace lormero.Negocio.Tests
                 Assert.Empty(comRps(true).Rows);
                 ordemLida.AtualizaDadosNF(cdOrdem, true);
                 Assert.Single(comRps(true).Rows);
+            });
+        }
+        // One product line of a purchase order, with the columns GerarXml writes.
+        private static DataTable ItemPedidoCompra(int produto, decimal quantidade, decimal preco)
+        {
+            DataTable itens = new DataTable();
+            foreach (string coluna in "cd_produto vlr_produto_dolar nr_quantidade vlr_adicional nr_icms nr_ipi nr_situacao vlr_desconto cd_operacao_fiscal nr_perc_tolerancia nr_quantidade_por_fora vlr_total_por_fora".Split(' '))
+                itens.Columns.Add(coluna, typeof(decimal)).DefaultValue = 0m;
+            foreach (string coluna in "fg_entrega_fornecedor fg_transformacao fg_retorno fg_envia_material".Split(' '))
+                itens.Columns.Add(coluna, typeof(bool)).DefaultValue = false;
+            foreach (string coluna in "cd_pedido_compra_produto cd_ordem_producao dt_previsao_psd dt_faturamento_invoice ds_invoice nr_posicao_ordem_producao nr_lote ds_enderecamento cd_pedido_venda_edi cd_embalagem cd_produto_proposta cd_requisicao_compra".Split(' '))
+                itens.Columns.Add(coluna);
+            itens.Columns.Add("dt_previsao_entrega", typeof(DateTime)).DefaultValue = new DateTime(2030, 5, 1);
+            DataRow linha = itens.NewRow();
+            linha["cd_produto"] = produto;
+            linha["nr_quantidade"] = quantidade;
+            linha["vlr_produto_dolar"] = preco;
+            itens.Rows.Add(linha);
+            return itens;
+        }
+
+        // COM9: a requisition; a purchase order approved, received into stock (the balance rises), its cost
+        // apportionment confirmed and the receipt reversed; a supplier quote per product; the Usinagem purchase order.
+        [Fact]
+        public void RequisicaoEPedidoDeCompraRecebidoRateadoEEstornado()
+        {
+            Sessao.Executar(() =>
+            {
+                string sufixo = DateTime.Now.Ticks.ToString();
+                int produto = new clsProduto { NumeroCodigoProduto = "PC-" + sufixo, NomeProduto = "Frasco 500 ml" }.Inserir(1, true);
+                int fornecedor = Fornecedor("Vidros Leste " + sufixo);
+
+                clsRequisicaoCompra requisicao = new clsRequisicaoCompra { Observacoes = "Reposição " + sufixo };
+                foreach (string coluna in "cd_materia_prima cd_requisicao_compra_materia_prima nr_quantidade dt_solicitacao ind_tipo cd_ordem_producao_item_estrutura vlr_preco_unitario_compra vlr_desejado ds_cliente cd_ordem_producao cd_mrp_item ind_situacao".Split(' '))
+                    requisicao.MateriaPrima.Columns.Add(coluna);
+                requisicao.MateriaPrima.Rows.Add(produto, null, "100", null, "2");
+                requisicao.Inserir(1, 1);
+                DataTable requisicoes = new clsRequisicaoCompra().Pesquisar(int.MinValue, int.MinValue, int.MinValue, produto, int.MinValue, int.MinValue, 1, 10, null, int.MinValue, int.MinValue, int.MinValue, int.MinValue).Tables[0];
+                clsRequisicaoCompra requisicaoLida = new clsRequisicaoCompra();
+                requisicaoLida.Carregar((int)requisicoes.Rows.Cast<DataRow>().Single()["cd_requisicao_compra"]);
+                Assert.Equal("Reposição " + sufixo, requisicaoLida.Observacoes);
+                Assert.Equal(100m, requisicaoLida.Produto.Rows[0]["nr_quantidade"]);
+
+                Func<decimal> saldo = () => new clsEstoque().Pesquisar(string.Empty, produto, int.MinValue, int.MinValue, false, int.MinValue, false, false)
+                    .Rows.Cast<DataRow>().Sum(r => Convert.ToDecimal(r["nr_quantidade_atual"]));
+                clsPedidoCompra pedido = new clsPedidoCompra { CodigoFornecedor = fornecedor, Produto = ItemPedidoCompra(produto, 40m, 2.5m) };
+                int cdPedido = pedido.Inserir(1);
+                clsPedidoCompra aprovado = new clsPedidoCompra();
+                aprovado.Carregar(cdPedido);
+                aprovado.Aprovado = 1;
+                aprovado.Alterar(1);
+                Assert.Single(new clsPedidoCompra().Pesquisar(int.MinValue, fornecedor, int.MinValue, 1).Rows);
+
+                clsPedidoCompra recebimento = new clsPedidoCompra();
+                recebimento.CarregarMovimentoEstoquePedidoCompra(cdPedido, DateTime.MinValue);
+                DataRow aReceber = recebimento.DadosEstoque.Tables[0].Rows[0];
+                recebimento.ItensMovimentados = new ArrayList { new clsEstoque { CodigoProduto = produto, TipoMovimentacao = 0, Quantidade = Convert.ToDecimal(aReceber["nr_quantidade_receber"]),
+                    ValorUnitario = 2.5m, CodigoPedidoCompraProduto = Convert.ToInt32(aReceber["cd_pedido_compra_produto"]) } };
+                decimal antes = saldo();
+                recebimento.ReceberPedidoCompra(1, "30 dias", "Terceirista", string.Empty);
+                Assert.Equal(antes + 40m, saldo());
+
+                clsPedidoCompra rateio = new clsPedidoCompra { CodigoPedidoCompra = cdPedido };
+                Assert.Contains(rateio.PesquisarRateio().Rows.Cast<DataRow>(), r => (int)r["cd_pedido_compra"] == cdPedido);
+                rateio.ItensRateio = rateio.PesquisarItensRateio(cdPedido);
+                rateio.ItensRateio.Rows[0]["cd_inventario"] = 1;
+                rateio.ConfirmarRateio(1, "Terceirista");
+                Assert.DoesNotContain(rateio.PesquisarRateio().Rows.Cast<DataRow>(), r => (int)r["cd_pedido_compra"] == cdPedido);
+
+                clsPedidoCompra estorno = new clsPedidoCompra();
+                estorno.CarregarEstorno(cdPedido, null);
+                estorno.EstornaPedidoCompra(cdPedido, null, "NF-1", 1, "Terceirista", 1);
+                Assert.Equal(antes, saldo());
+
+                clsProdutoOrcamento cotacao = new clsProdutoOrcamento { IDProduto = produto, DataOrcamento = new DateTime(2030, 4, 1) };
+                foreach (string coluna in new[] { "cd_fornecedor", "vlr_orcamento", "ds_observacao" })
+                    cotacao.Fornecedor.Columns.Add(coluna, coluna == "vlr_orcamento" ? typeof(decimal) : typeof(string));
+                cotacao.Fornecedor.Rows.Add(fornecedor.ToString(), 2.4m, "À vista");
+                cotacao.Alterar(1);
+                clsProdutoOrcamento cotacaoLida = new clsProdutoOrcamento();
+                cotacaoLida.Carregar(produto, new DateTime(2030, 4, 1));
+                Assert.Equal(2.4m, cotacaoLida.Fornecedor.Rows.Cast<DataRow>().Single()["vlr_orcamento"]);
+
+                Usinagem.clsPedidoCompra usinagem = new Usinagem.clsPedidoCompra { CodigoFornecedor = fornecedor, Produto = ItemPedidoCompra(produto, 5m, 30m) };
+                usinagem.Produto.Rows[0]["fg_envia_material"] = true;
+                int cdUsinagem = usinagem.Inserir(1);
+                Usinagem.clsPedidoCompra usinagemLido = new Usinagem.clsPedidoCompra();
+                usinagemLido.Carregar(cdUsinagem);
+                Assert.Equal(true, usinagemLido.Produto.Rows[0]["fg_envia_material"]);
+                Assert.Single(new Usinagem.clsPedidoCompra().Pesquisar(cdUsinagem.ToString(), fornecedor, int.MinValue, int.MinValue, 10, 1, null).Tables[0].Rows);
             });
         }
     }
