@@ -379,5 +379,43 @@ namespace lormero.Negocio.Tests
                 Assert.Single(new Usinagem.clsPedidoCompra().Pesquisar(cdUsinagem.ToString(), fornecedor, int.MinValue, int.MinValue, 10, 1, null).Tables[0].Rows);
             });
         }
+        // COM13: a SAC ticket changed, given a customer's message and a log entry by the outside intake (through the
+        // company's connection string from the admin database), and searched; a 0800 contact.
+        [Fact]
+        public void AtendimentoSacComHistoricoELogE0800()
+        {
+            Sessao.Executar(() =>
+            {
+                string sufixo = DateTime.Now.Ticks.ToString();
+                int cliente = new clsCliente { RazaoSocial = "Consumidora " + sufixo, CNPJ = sufixo.Substring(4, 14), CodigoUsuario = 1 }.Inserir();
+                clsSAC sac = new clsSAC { CodigoCliente = cliente, MotivoContato = 2, CodigoSituacao = 1, ResultadoAnalise = 0, DataContato = new DateTime(2030, 7, 1),
+                    RelatoCliente = "Embalagem vazando", NumeroLote = "L-" + sufixo, EmailCliente = "cliente" + sufixo + "@exemplo.example" };
+                int protocolo = sac.Inserir(1);
+                clsSAC lido = new clsSAC();
+                lido.Carregar(protocolo);
+                lido.OrientacaoCliente = "Enviaremos outro frasco";
+                lido.CodigoSituacao = 2;
+                lido.Alterar(1);
+
+                int empresa = Convert.ToInt32(HttpContext.Current.Session["v_admin_empresa_codigo"]);
+                DataRow banco = new clsSAC().PesquisarStringConexao(empresa).Rows.Cast<DataRow>().Single();
+                string conexao = clsBase.Decrypt(banco["ds_banco"].ToString(), "<chave-secreta>", true);
+                new clsSAC().InserirHistoricoCliente(conexao, 1, protocolo, "Recebi, obrigada", 3, null, lido.EmailCliente, null);
+                new clsSAC().InserirLog(conexao, banco["nm_empresa"].ToString(), empresa, DateTime.Now, DateTime.Now, 1, 0, protocolo, 2, "Gravado", 1);
+
+                DataTable historico = new clsSAC().PesquisarHistorico(protocolo);
+                Assert.Equal(3, historico.Rows.Count);
+                Assert.Equal("Recebi, obrigada", historico.Rows[2]["ds_mensagem"]);
+                DataTable achados = new clsSAC().Pesquisar(DateTime.MinValue, DateTime.MinValue, int.MinValue, int.MinValue, cliente, null, int.MinValue, "L-" + sufixo, null, 3,
+                    int.MinValue, null, null, 1, 10, null).Tables[0];
+                Assert.Equal(protocolo, (int)achados.Rows.Cast<DataRow>().Single()["nr_sac_protocolo"]);
+
+                int contato = Convert.ToInt32(new cls0800 { CodigoCliente = cliente, DataContato = new DateTime(2030, 7, 2), Observacao = "Secador não liga", OsNome = "Assistência Centro",
+                    OsEntrada = DateTime.Today, CodigoUsuario = 1 }.Inserir().Rows[0]["cd_codigo"]);
+                DataRow conserto = new cls0800 { CodigoCliente = cliente }.Pesquisar().Tables[0].Rows.Cast<DataRow>().Single();
+                Assert.Equal(contato, (int)conserto["cd_codigo"]);
+                Assert.Equal(30, (int)conserto["nr_dias_prazo_restante"]);
+            });
+        }
     }
 }

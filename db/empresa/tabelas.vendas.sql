@@ -928,3 +928,110 @@ CREATE TABLE tb_produto_orcamento (
   cd_usuario_inclusao INT NULL
 );
 
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- COM13: customer service tickets (SAC: the protocol is the ticket's code) and 0800 repair contacts
+-- ---------------------------------------------------------------------------------------------------------------
+DROP TABLE IF EXISTS tb_sac_solicitacao;
+CREATE TABLE tb_sac_solicitacao (
+  nr_sac_protocolo INT AUTO_INCREMENT PRIMARY KEY,
+  cd_usuario_inclusao INT NULL,
+  cd_usuario_alteracao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  dt_alteracao DATETIME NULL,
+  dt_compra DATETIME NULL,
+  ds_local_compra VARCHAR(200) NULL,
+  nr_lote VARCHAR(50) NULL,
+  cd_sac_motivo_contato INT NULL,
+  cd_sac_motivo_anvisa INT NULL,
+  dt_contato DATETIME NULL,
+  ds_relato_cliente TEXT NULL,
+  cd_cliente INT NULL,
+  ds_email_cliente VARCHAR(200) NULL,
+  nr_telefone VARCHAR(50) NULL,
+  cd_produto INT NULL,
+  nr_codigo_produto VARCHAR(50) NULL,
+  cd_situacao INT NULL,
+  cd_resultado_analise INT NULL,
+  cd_representante INT NULL,
+  cd_usuario INT NULL,
+  ds_nome VARCHAR(200) NULL,
+  ds_email_usuario VARCHAR(200) NULL,
+  dt_hora_atendimento VARCHAR(50) NULL,
+  ds_situacao_encontrada TEXT NULL,
+  ds_orientacao_tecnica TEXT NULL,
+  fg_excluido TINYINT(1) NOT NULL DEFAULT 0,
+  ds_orientacao_interna TEXT NULL,
+  ds_orientacao_cliente TEXT NULL,
+  nr_sac_codigo INT NULL,
+  dt_envio_email DATETIME NULL,
+  ds_caminho_arquivo_recebido VARCHAR(500) NULL,
+  ds_caminho_arquivo_enviado VARCHAR(500) NULL
+);
+
+DROP TABLE IF EXISTS tb_sac_solicitacao_produto;
+CREATE TABLE tb_sac_solicitacao_produto (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  nr_sac_protocolo INT NOT NULL,
+  cd_produto INT NULL,
+  nr_codigo_produto VARCHAR(50) NULL,
+  ds_produto VARCHAR(200) NULL,
+  nr_lote VARCHAR(50) NULL,
+  dt_fabricacao DATETIME NULL
+);
+
+-- What happened to a ticket: each change of it, and each message of the customer.
+DROP TABLE IF EXISTS tb_sac_solicitacao_historico;
+CREATE TABLE tb_sac_solicitacao_historico (
+  cd_sac_solicitacao_historico INT AUTO_INCREMENT PRIMARY KEY,
+  nr_sac_protocolo INT NOT NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  ds_mensagem TEXT NULL,
+  cd_situacao INT NULL,
+  ds_resultado_analise VARCHAR(500) NULL,
+  ds_email_cliente VARCHAR(200) NULL,
+  ds_caminho_arquivo VARCHAR(500) NULL,
+  dt_envio_email DATETIME NULL
+);
+
+-- What an outside intake (site, e-mail robot) did with a company's tickets.
+DROP TABLE IF EXISTS tb_sac_log;
+CREATE TABLE tb_sac_log (
+  cd_sac_log INT AUTO_INCREMENT PRIMARY KEY,
+  nm_empresa VARCHAR(200) NULL,
+  cd_empresa INT NULL,
+  dt_retorno DATETIME NULL,
+  dt_retorno_erp DATETIME NULL,
+  ind_status INT NULL,
+  nr_protocolo_site INT NULL,
+  nr_protocolo_erp INT NULL,
+  cd_sac_motivo_contato INT NULL,
+  ds_mensagem TEXT NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_0800;
+CREATE TABLE tb_0800 (
+  cd_codigo INT AUTO_INCREMENT PRIMARY KEY,
+  cd_cliente INT NULL,
+  dt_compra DATETIME NULL,
+  ds_local_compra VARCHAR(200) NULL,
+  cd_produto INT NULL,
+  dt_contato DATETIME NULL,
+  ds_observacao TEXT NULL,
+  cd_dominio_situacao_conserto INT NULL,
+  nr_valor_pago DECIMAL(18,4) NULL,
+  ds_referente_a VARCHAR(200) NULL,
+  dt_pagamento DATETIME NULL,
+  nr_codigo_postagem VARCHAR(50) NULL,
+  cd_codigo_os INT NULL,
+  ds_nome VARCHAR(200) NULL,
+  ds_situacao_OS VARCHAR(100) NULL,
+  dt_entrada DATETIME NULL,
+  dt_saida DATETIME NULL,
+  cd_usuario_inclusao INT NULL,
+  cd_usuario_alteracao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);

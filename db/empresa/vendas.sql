@@ -1999,4 +1999,140 @@ BEGIN
 END$$
 
 
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsSAC (xml/dados_solicitacao/dado_solicitacao with dados_produto/dado_produto). Each change is kept in the
+-- ticket's history.
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_sac_solicitacao_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
+BEGIN
+  DECLARE d VARCHAR(60) DEFAULT '/xml/dados_solicitacao/dado_solicitacao';
+  IF IFNULL(p_cd, 0) = 0 THEN
+    INSERT INTO tb_sac_solicitacao (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET p_cd = LAST_INSERT_ID();
+  ELSE
+    UPDATE tb_sac_solicitacao SET cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW() WHERE nr_sac_protocolo = p_cd;
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, d, 'tb_sac_solicitacao', 'nr_sac_protocolo', p_cd);
+  UPDATE tb_sac_solicitacao SET cd_usuario_inclusao = IFNULL(cd_usuario_inclusao, p_cd_usuario) WHERE nr_sac_protocolo = p_cd;
+  CALL pr_xml_linhas_grava(p_xml, CONCAT(d, '/dados_produto/dado_produto'), 'tb_sac_solicitacao_produto', 'nr_sac_protocolo', p_cd);
+  INSERT INTO tb_sac_solicitacao_historico (nr_sac_protocolo, cd_usuario_inclusao, ds_mensagem, cd_situacao)
+  SELECT p_cd, p_cd_usuario, IFNULL(s.ds_orientacao_cliente, s.ds_relato_cliente), s.cd_situacao FROM tb_sac_solicitacao s
+   WHERE s.nr_sac_protocolo = p_cd;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_sac_solicitacao_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_sac_solicitacao_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_sac_solicitacao;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_sac_solicitacao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dados_solicitacao/dado_solicitacao/@nr_sac_protocolo');
+  CALL pr_sac_solicitacao_grava(p_xml, p_cd_usuario, v_cd);
+END$$
+
+-- Table: the ticket; Table1: its customer; Table2: its history; Table3: its products.
+CREATE OR REPLACE PROCEDURE pr_sac_solicitacao_seleciona(IN p_nr_sac_protocolo INT)
+BEGIN
+  SELECT s.* FROM tb_sac_solicitacao s WHERE s.nr_sac_protocolo = p_nr_sac_protocolo;
+  SELECT c.cd_cliente, c.ds_razao_social, c.ds_nome_fantasia, c.nr_cnpj
+    FROM tb_sac_solicitacao s JOIN tb_cliente c ON c.cd_cliente = s.cd_cliente WHERE s.nr_sac_protocolo = p_nr_sac_protocolo;
+  SELECT h.*, p.ds_nome AS ds_usuario FROM tb_sac_solicitacao_historico h
+    LEFT JOIN tb_usuario u ON u.cd_usuario = h.cd_usuario_inclusao LEFT JOIN tb_pessoa p ON p.cd_pessoa = u.cd_pessoa
+   WHERE h.nr_sac_protocolo = p_nr_sac_protocolo ORDER BY h.cd_sac_solicitacao_historico;
+  SELECT sp.cd_produto, sp.nr_codigo_produto, sp.ds_produto, sp.nr_lote, sp.dt_fabricacao
+    FROM tb_sac_solicitacao_produto sp WHERE sp.nr_sac_protocolo = p_nr_sac_protocolo ORDER BY sp.id_linha;
+END$$
+
+-- The search (sixteen slots). p_ds_regiao matches the customer's region.
+CREATE OR REPLACE PROCEDURE pr_sac_solicitacao_seleciona_paginada(IN p_dt_de DATETIME, IN p_dt_ate DATETIME, IN p_cd_sac_motivo_contato INT,
+  IN p_cd_sac_motivo_anvisa INT, IN p_cd_cliente INT, IN p_nr_codigo_produto VARCHAR(50), IN p_nr_sac_protocolo INT, IN p_nr_lote VARCHAR(50),
+  IN p_ds_regiao VARCHAR(100), IN p_cd_situacao INT, IN p_cd_resultado_analise INT, IN p_ds_email VARCHAR(200), IN p_ds_telefone VARCHAR(50),
+  IN p_page INT, IN p_pagesize INT, IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_sac;
+  CREATE TEMPORARY TABLE tmp_sac AS
+  SELECT s.nr_sac_protocolo, s.dt_contato, s.cd_cliente, c.ds_razao_social, s.nr_codigo_produto, s.nr_lote, s.cd_situacao,
+         s.cd_resultado_analise, s.ds_email_cliente, s.nr_telefone, s.dt_inclusao
+    FROM tb_sac_solicitacao s LEFT JOIN tb_cliente c ON c.cd_cliente = s.cd_cliente LEFT JOIN tb_regiao r ON r.cd_regiao = c.cd_regiao
+   WHERE s.fg_excluido = 0
+     AND (p_dt_de IS NULL OR s.dt_contato >= p_dt_de) AND (p_dt_ate IS NULL OR s.dt_contato < p_dt_ate + INTERVAL 1 DAY)
+     AND (p_cd_sac_motivo_contato IS NULL OR s.cd_sac_motivo_contato = p_cd_sac_motivo_contato)
+     AND (p_cd_sac_motivo_anvisa IS NULL OR s.cd_sac_motivo_anvisa = p_cd_sac_motivo_anvisa)
+     AND (p_cd_cliente IS NULL OR s.cd_cliente = p_cd_cliente) AND (p_nr_codigo_produto IS NULL OR s.nr_codigo_produto = p_nr_codigo_produto)
+     AND (p_nr_sac_protocolo IS NULL OR s.nr_sac_protocolo = p_nr_sac_protocolo) AND (p_nr_lote IS NULL OR s.nr_lote = p_nr_lote)
+     AND (p_ds_regiao IS NULL OR r.ds_regiao LIKE CONCAT('%', p_ds_regiao, '%')) AND (p_cd_situacao IS NULL OR s.cd_situacao = p_cd_situacao)
+     AND (p_cd_resultado_analise IS NULL OR s.cd_resultado_analise = p_cd_resultado_analise)
+     AND (p_ds_email IS NULL OR s.ds_email_cliente LIKE CONCAT('%', p_ds_email, '%'))
+     AND (p_ds_telefone IS NULL OR s.nr_telefone LIKE CONCAT('%', p_ds_telefone, '%'));
+  SELECT * FROM tmp_sac ORDER BY nr_sac_protocolo DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_sac;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_sac_solicitacao_historico_seleciona_paginada(IN p_nr_sac_protocolo INT, IN p_page INT, IN p_pagesize INT,
+  IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT h.* FROM tb_sac_solicitacao_historico h WHERE h.nr_sac_protocolo = p_nr_sac_protocolo
+   ORDER BY h.cd_sac_solicitacao_historico LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tb_sac_solicitacao_historico h WHERE h.nr_sac_protocolo = p_nr_sac_protocolo;
+END$$
+
+-- A customer's message on a ticket (written by the outside intake into the company's database).
+CREATE OR REPLACE PROCEDURE pr_sac_solicitacao_historico_inclui(IN p_cd_usuario_inclusao INT, IN p_nr_sac_protocolo INT,
+  IN p_ds_mensagem TEXT, IN p_cd_situacao INT, IN p_ds_resultado_analise VARCHAR(500), IN p_ds_email_cliente VARCHAR(200),
+  IN p_ds_caminho_arquivo VARCHAR(500))
+BEGIN
+  INSERT INTO tb_sac_solicitacao_historico (nr_sac_protocolo, cd_usuario_inclusao, ds_mensagem, cd_situacao, ds_resultado_analise,
+    ds_email_cliente, ds_caminho_arquivo)
+  VALUES (p_nr_sac_protocolo, p_cd_usuario_inclusao, p_ds_mensagem, p_cd_situacao, p_ds_resultado_analise, p_ds_email_cliente, p_ds_caminho_arquivo);
+  UPDATE tb_sac_solicitacao SET cd_situacao = IFNULL(p_cd_situacao, cd_situacao) WHERE nr_sac_protocolo = p_nr_sac_protocolo;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_sac_log_inclui(IN p_nm_empresa VARCHAR(200), IN p_cd_empresa INT, IN p_dt_retorno DATETIME,
+  IN p_dt_retorno_erp DATETIME, IN p_ind_status INT, IN p_nr_protocolo_site INT, IN p_nr_protocolo_erp INT, IN p_cd_sac_motivo_contato INT,
+  IN p_ds_mensagem TEXT, IN p_cd_usuario_inclusao INT)
+BEGIN
+  INSERT INTO tb_sac_log (nm_empresa, cd_empresa, dt_retorno, dt_retorno_erp, ind_status, nr_protocolo_site, nr_protocolo_erp,
+    cd_sac_motivo_contato, ds_mensagem, cd_usuario_inclusao)
+  VALUES (p_nm_empresa, p_cd_empresa, p_dt_retorno, p_dt_retorno_erp, p_ind_status, p_nr_protocolo_site, p_nr_protocolo_erp,
+    p_cd_sac_motivo_contato, p_ds_mensagem, p_cd_usuario_inclusao);
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- cls0800: repair contacts (the search's parameters as the code names them).
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_0800_inclui(IN p_cd_cliente INT, IN p_dt_compra DATETIME, IN p_ds_local_compra VARCHAR(200),
+  IN p_cd_produto INT, IN p_dt_contato DATETIME, IN p_ds_observacao TEXT, IN p_cd_dominio_situacao_conserto INT,
+  IN p_nr_valor_pago DECIMAL(18,4), IN p_ds_referente_a VARCHAR(200), IN p_dt_pagamento DATETIME, IN p_nr_codigo_postagem VARCHAR(50),
+  IN p_ds_nome VARCHAR(200), IN p_ds_situacao_OS VARCHAR(100), IN p_dt_entrada DATETIME, IN p_dt_saida DATETIME, IN p_cd_usuario INT)
+BEGIN
+  INSERT INTO tb_0800 (cd_cliente, dt_compra, ds_local_compra, cd_produto, dt_contato, ds_observacao, cd_dominio_situacao_conserto,
+    nr_valor_pago, ds_referente_a, dt_pagamento, nr_codigo_postagem, ds_nome, ds_situacao_OS, dt_entrada, dt_saida, cd_usuario_inclusao)
+  VALUES (p_cd_cliente, p_dt_compra, p_ds_local_compra, p_cd_produto, p_dt_contato, p_ds_observacao, p_cd_dominio_situacao_conserto,
+    p_nr_valor_pago, p_ds_referente_a, p_dt_pagamento, p_nr_codigo_postagem, p_ds_nome, p_ds_situacao_OS, p_dt_entrada, p_dt_saida, p_cd_usuario);
+  SELECT LAST_INSERT_ID() AS cd_codigo;
+END$$
+
+-- The contacts found, with the customer's name, city and state and the days left of the 30-day repair term.
+CREATE OR REPLACE PROCEDURE pr_0800_seleciona(IN cd_codigo INT, IN dt_entrada_de DATETIME, IN dt_entrada_ate DATETIME, IN cd_cliente INT,
+  IN nr_protocolo INT, IN cd_0800_OS INT, IN cd_dominio_situacao_conserto INT, IN cd_UF VARCHAR(2), IN ds_cidade VARCHAR(100))
+BEGIN
+  SELECT t.*, c.ds_razao_social, e.ds_cidade, e.ds_uf, p.ds_produto,
+         CAST(30 - DATEDIFF(NOW(), IFNULL(t.dt_entrada, t.dt_contato)) AS INT) AS nr_dias_prazo_restante
+    FROM tb_0800 t LEFT JOIN tb_cliente c ON c.cd_cliente = t.cd_cliente LEFT JOIN tb_produto p ON p.cd_produto = t.cd_produto
+    LEFT JOIN tb_endereco e ON e.cd_endereco = (SELECT MIN(ce.cd_endereco) FROM tb_endereco ce WHERE ce.ds_dono = 'cliente' AND ce.cd_dono = t.cd_cliente)
+   WHERE (cd_codigo IS NULL OR t.cd_codigo = cd_codigo) AND (nr_protocolo IS NULL OR t.cd_codigo = nr_protocolo)
+     AND (dt_entrada_de IS NULL OR t.dt_entrada >= dt_entrada_de) AND (dt_entrada_ate IS NULL OR t.dt_entrada < dt_entrada_ate + INTERVAL 1 DAY)
+     AND (cd_cliente IS NULL OR t.cd_cliente = cd_cliente) AND (cd_0800_OS IS NULL OR t.cd_codigo_os = cd_0800_OS)
+     AND (cd_dominio_situacao_conserto IS NULL OR t.cd_dominio_situacao_conserto = cd_dominio_situacao_conserto)
+     AND (cd_UF IS NULL OR e.ds_uf = cd_UF) AND (ds_cidade IS NULL OR e.ds_cidade LIKE CONCAT('%', ds_cidade, '%'))
+   ORDER BY t.cd_codigo DESC;
+END$$
+
 DELIMITER ;
