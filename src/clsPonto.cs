@@ -310,7 +310,6 @@ namespace lormero.Negocio
              objSMTP.Host = configurationAppSettings.GetValue("lormero.email.SMTPServer", typeof(string)).ToString();
              // The port key is read as int, so a non-numeric value fails here rather than at Send.
              objSMTP.Port = Convert.ToInt32(configurationAppSettings.GetValue("lormero.email.port", typeof(int)));
-             objSMTP.Host = "smtp.gmail.com";
              objMensagem.From = new System.Net.Mail.MailAddress(configurationAppSettings.GetValue("lormero.email.From", typeof(string)).ToString());
              
              objMensagem.BodyEncoding = System.Text.Encoding.UTF8;

@@ -417,5 +417,47 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(30, (int)conserto["nr_dias_prazo_restante"]);
             });
         }
+        // COM14: a clock-collector file of two people uploaded through its layout, one person's day treated and its
+        // overtime counted, the month closed, and the file e-mailed (the message reaches the SMTP server).
+        [Fact]
+        public void PontoCarregadoTratadoFechadoEEnviado()
+        {
+            Sessao.Executar(() =>
+            {
+                string sufixo = DateTime.Now.Ticks.ToString();
+                string ana = sufixo.Substring(sufixo.Length - 6), bruno = "9" + sufixo.Substring(sufixo.Length - 5);
+                new clsTipoColetor { TipoColetor = "Relógio " + sufixo, MatriculaInicio = "0", MatriculaTamanho = "6", DiaInicio = "7", DiaTamanho = "2",
+                    MesInicio = "9", MesTamanho = "2", AnoInicio = "11", AnoTamanho = "4", HoraInicio = "16", HoraTamanho = "2", MinutoInicio = "18",
+                    MinutoTamanho = "2", FuncaoInicio = "0", FuncaoTamanho = "0", CodigoUsuario = 1 }.Inserir();
+                int coletor = Convert.ToInt32(new clsTipoColetor { TipoColetor = "Relógio " + sufixo }.Pesquisar().Tables[0].Rows[0]["cd_tipo_coletor"]);
+
+                string arquivo = "ponto" + sufixo + ".txt", caminho = Path.Combine(Path.GetTempPath(), arquivo);
+                File.WriteAllLines(caminho, new[] { ana + " 01072030 0800", ana + " 01072030 1200", ana + " 01072030 1300", ana + " 01072030 1900",
+                    bruno + " 01072030 0900", bruno + " 01072030 1800" });
+                new clsPonto { CodigoTipoColetor = coletor, CodigoUsuario = 1 }.Inserir(arquivo, caminho);
+                DataRow funcionario = new clsPonto { Matricula = ana }.PesquisarPontoFuncionarioTratar().Tables[0].Rows.Cast<DataRow>().Single();
+                int cdAna = (int)funcionario["cd_funcionario"];
+                Assert.Single(new clsPonto { Matricula = bruno }.PesquisarPontoFuncionarioTratar().Tables[0].Rows);
+
+                DateTime dia = new DateTime(2030, 7, 1);
+                clsPonto ponto = new clsPonto { CodigoFuncionario = cdAna, DataPontoEspecifico = dia, HoraTextoAnterior1 = "08:00", HoraTextoAnterior2 = "12:00",
+                    HoraTextoAnterior3 = "13:00", HoraTextoAnterior4 = "19:00", HoraTextoAtual1 = "08:00", HoraTextoAtual2 = "12:00", HoraTextoAtual3 = "13:00",
+                    HoraTextoAtual4 = "18:30", CodigoPontoTratadoArray = "1,2,3,4", CodigoUsuario = 1, NrHorasExtras = 1, MesPonto = 7, AnoPonto = 2030 };
+                ponto.GravarHistoricoTratamentoPonto();
+                ponto.ContabilizarHorasExtras();
+                ponto.FinalizarTratamentoPonto();
+                DataRow tratado = new clsPonto { CodigoFuncionario = cdAna, MesPonto = 7, FlagPontoTratado = true }.PesquisarPontoTratado().Tables[0].Rows.Cast<DataRow>().Single();
+                Assert.Equal("18:30", tratado["ds_hora_4"]);
+                Assert.Equal(1, tratado["nr_horas_extras"]);
+                Assert.Equal(570, Convert.ToInt32(tratado["nr_minutos_trabalhados"]));
+                Assert.Equal(true, tratado["fg_finalizado"]);
+                Assert.Empty(new clsPonto { Matricula = ana }.PesquisarPontoFuncionarioTratar().Tables[0].Rows);
+
+                Assert.True(new clsPonto().EnviarEmail(arquivo, caminho));
+                string recebido = File.ReadAllText("/tmp/lormero-smtp.log");
+                Assert.Contains("Subject: Arquivo de ponto", recebido);
+                Assert.Contains(arquivo, recebido);
+            });
+        }
     }
 }

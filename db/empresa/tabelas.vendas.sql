@@ -1035,3 +1035,81 @@ CREATE TABLE tb_0800 (
   cd_usuario_alteracao INT NULL,
   dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- COM14: clock-collector layouts, the employees the clock files name, and their days of punches
+-- ---------------------------------------------------------------------------------------------------------------
+DROP TABLE IF EXISTS tb_tipo_coletor;
+CREATE TABLE tb_tipo_coletor (
+  cd_tipo_coletor INT AUTO_INCREMENT PRIMARY KEY,
+  ds_tipo_coletor VARCHAR(100) NULL,
+  ds_matricula_inicio VARCHAR(10) NULL,
+  ds_matricula_tamanho VARCHAR(10) NULL,
+  ds_dia_inicio VARCHAR(10) NULL,
+  ds_dia_tamanho VARCHAR(10) NULL,
+  ds_mes_inicio VARCHAR(10) NULL,
+  ds_mes_tamanho VARCHAR(10) NULL,
+  ds_ano_inicio VARCHAR(10) NULL,
+  ds_ano_tamanho VARCHAR(10) NULL,
+  ds_hora_inicio VARCHAR(10) NULL,
+  ds_hora_tamanho VARCHAR(10) NULL,
+  ds_minuto_inicio VARCHAR(10) NULL,
+  ds_minuto_tamanho VARCHAR(10) NULL,
+  ds_funcao_inicio VARCHAR(10) NULL,
+  ds_funcao_tamanho VARCHAR(10) NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- The employees of the clock files, by registration number (a new number adds one, named after it).
+DROP TABLE IF EXISTS tb_funcionario;
+CREATE TABLE tb_funcionario (
+  cd_funcionario INT AUTO_INCREMENT PRIMARY KEY,
+  ds_matricula VARCHAR(50) NOT NULL,
+  ds_nome VARCHAR(200) NULL,
+  UNIQUE KEY (ds_matricula)
+);
+
+DROP TABLE IF EXISTS tb_ponto_upload;
+CREATE TABLE tb_ponto_upload (
+  cd_ponto_upload INT AUTO_INCREMENT PRIMARY KEY,
+  ds_arquivo VARCHAR(500) NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- One employee's day: the punches as loaded (in order, up to four), as treated, the allowance, the overtime
+-- counted, whether its pending state was released, whether it was treated and whether its month was closed.
+DROP TABLE IF EXISTS tb_ponto_dia;
+CREATE TABLE tb_ponto_dia (
+  cd_ponto_dia INT AUTO_INCREMENT PRIMARY KEY,
+  cd_funcionario INT NOT NULL,
+  dt_ponto DATE NOT NULL,
+  cd_ponto_upload INT NULL,
+  ds_hora_carregada_1 VARCHAR(5) NULL,
+  ds_hora_carregada_2 VARCHAR(5) NULL,
+  ds_hora_carregada_3 VARCHAR(5) NULL,
+  ds_hora_carregada_4 VARCHAR(5) NULL,
+  ds_hora_1 VARCHAR(5) NULL,
+  ds_hora_2 VARCHAR(5) NULL,
+  ds_hora_3 VARCHAR(5) NULL,
+  ds_hora_4 VARCHAR(5) NULL,
+  ds_tipo_abono VARCHAR(100) NULL,
+  nr_horas_extras INT NULL,
+  fg_liberado TINYINT(1) NOT NULL DEFAULT 0,
+  fg_ponto_tratado TINYINT(1) NOT NULL DEFAULT 0,
+  fg_finalizado TINYINT(1) NOT NULL DEFAULT 0,
+  UNIQUE KEY (cd_funcionario, dt_ponto)
+);
+
+DROP TABLE IF EXISTS tb_ponto_tratamento;
+CREATE TABLE tb_ponto_tratamento (
+  cd_ponto_tratamento INT AUTO_INCREMENT PRIMARY KEY,
+  cd_ponto_dia INT NOT NULL,
+  ds_ponto_tratado VARCHAR(500) NULL,
+  ds_hora_anterior VARCHAR(30) NULL,
+  ds_hora_atual VARCHAR(30) NULL,
+  ds_tipo_abono VARCHAR(100) NULL,
+  cd_usuario INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);

@@ -2135,4 +2135,140 @@ BEGIN
    ORDER BY t.cd_codigo DESC;
 END$$
 
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsTipoColetor: where each field sits in a line of a clock collector's file (parameters as the code names them).
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_tipo_coletor_inclui(IN ds_descricao VARCHAR(100), IN ds_matricula_inicio VARCHAR(10),
+  IN ds_matricula_tamanho VARCHAR(10), IN ds_dia_inicio VARCHAR(10), IN ds_dia_tamanho VARCHAR(10), IN ds_mes_inicio VARCHAR(10),
+  IN ds_mes_tamanho VARCHAR(10), IN ds_ano_inicio VARCHAR(10), IN ds_ano_tamanho VARCHAR(10), IN ds_hora_inicio VARCHAR(10),
+  IN ds_hora_tamanho VARCHAR(10), IN ds_minuto_inicio VARCHAR(10), IN ds_minuto_tamanho VARCHAR(10), IN ds_funcao_inicio VARCHAR(10),
+  IN ds_funcao_tamanho VARCHAR(10), IN cd_usuario_inclusao INT)
+BEGIN
+  INSERT INTO tb_tipo_coletor (ds_tipo_coletor, ds_matricula_inicio, ds_matricula_tamanho, ds_dia_inicio, ds_dia_tamanho, ds_mes_inicio,
+    ds_mes_tamanho, ds_ano_inicio, ds_ano_tamanho, ds_hora_inicio, ds_hora_tamanho, ds_minuto_inicio, ds_minuto_tamanho, ds_funcao_inicio,
+    ds_funcao_tamanho, cd_usuario_inclusao)
+  VALUES (ds_descricao, ds_matricula_inicio, ds_matricula_tamanho, ds_dia_inicio, ds_dia_tamanho, ds_mes_inicio, ds_mes_tamanho,
+    ds_ano_inicio, ds_ano_tamanho, ds_hora_inicio, ds_hora_tamanho, ds_minuto_inicio, ds_minuto_tamanho, ds_funcao_inicio,
+    ds_funcao_tamanho, cd_usuario_inclusao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_tipo_coletor_seleciona(IN cd_codigo INT, IN ds_descricao VARCHAR(100))
+BEGIN
+  SELECT t.* FROM tb_tipo_coletor t
+   WHERE (cd_codigo IS NULL OR t.cd_tipo_coletor = cd_codigo) AND (ds_descricao IS NULL OR t.ds_tipo_coletor LIKE CONCAT('%', ds_descricao, '%'))
+   ORDER BY t.ds_tipo_coletor;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsPonto (parameters as the code names them). A month (dt_mes_ponto) is the month number of the punches' dates.
+-- ---------------------------------------------------------------------------------------------------------------
+-- The punches of a clock file (xml/dados_ponto/dados_ponto_quebra: dt_ponto yyyyMMdd, nr_hora HH:mm, ds_matricula;
+-- empty elements are the file's filler lines) become each employee's days, the punches of a day in time order.
+CREATE OR REPLACE PROCEDURE pr_upload_inclui(IN xml_dados_ponto LONGTEXT, IN ds_arquivo VARCHAR(500), IN cd_usuario_inclusao INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(xml_dados_ponto, 'count(/xml/dados_ponto/dados_ponto_quebra)');
+  DECLARE l VARCHAR(100);
+  DECLARE v_upload INT;
+  INSERT INTO tb_ponto_upload (ds_arquivo, cd_usuario_inclusao) VALUES (ds_arquivo, cd_usuario_inclusao);
+  SET v_upload = LAST_INSERT_ID();
+  DROP TEMPORARY TABLE IF EXISTS tmp_ponto;
+  CREATE TEMPORARY TABLE tmp_ponto (ds_matricula VARCHAR(50), dt_ponto DATE, nr_hora VARCHAR(5));
+  WHILE i <= n DO
+    SET l = CONCAT('/xml/dados_ponto/dados_ponto_quebra[', i, ']/@');
+    IF fn_xml_valor(xml_dados_ponto, CONCAT(l, 'ds_matricula')) IS NOT NULL THEN
+      INSERT INTO tmp_ponto VALUES (TRIM(fn_xml_valor(xml_dados_ponto, CONCAT(l, 'ds_matricula'))),
+        STR_TO_DATE(fn_xml_valor(xml_dados_ponto, CONCAT(l, 'dt_ponto')), '%Y%m%d'), fn_xml_valor(xml_dados_ponto, CONCAT(l, 'nr_hora')));
+    END IF;
+    SET i = i + 1;
+  END WHILE;
+  INSERT IGNORE INTO tb_funcionario (ds_matricula, ds_nome) SELECT DISTINCT t.ds_matricula, t.ds_matricula FROM tmp_ponto t;
+  INSERT INTO tb_ponto_dia (cd_funcionario, dt_ponto, cd_ponto_upload, ds_hora_carregada_1, ds_hora_carregada_2, ds_hora_carregada_3,
+    ds_hora_carregada_4, ds_hora_1, ds_hora_2, ds_hora_3, ds_hora_4)
+  SELECT f.cd_funcionario, t.dt_ponto, v_upload, h1, h2, h3, h4, h1, h2, h3, h4
+    FROM (SELECT ds_matricula, dt_ponto, SUBSTRING_INDEX(GROUP_CONCAT(nr_hora ORDER BY nr_hora), ',', 1) AS h1,
+                 IF(COUNT(*) > 1, SUBSTRING_INDEX(SUBSTRING_INDEX(GROUP_CONCAT(nr_hora ORDER BY nr_hora), ',', 2), ',', -1), NULL) AS h2,
+                 IF(COUNT(*) > 2, SUBSTRING_INDEX(SUBSTRING_INDEX(GROUP_CONCAT(nr_hora ORDER BY nr_hora), ',', 3), ',', -1), NULL) AS h3,
+                 IF(COUNT(*) > 3, SUBSTRING_INDEX(SUBSTRING_INDEX(GROUP_CONCAT(nr_hora ORDER BY nr_hora), ',', 4), ',', -1), NULL) AS h4
+            FROM tmp_ponto GROUP BY ds_matricula, dt_ponto) t
+    JOIN tb_funcionario f ON f.ds_matricula = t.ds_matricula
+  ON DUPLICATE KEY UPDATE cd_ponto_upload = VALUES(cd_ponto_upload), ds_hora_carregada_1 = VALUES(ds_hora_carregada_1),
+    ds_hora_carregada_2 = VALUES(ds_hora_carregada_2), ds_hora_carregada_3 = VALUES(ds_hora_carregada_3),
+    ds_hora_carregada_4 = VALUES(ds_hora_carregada_4), ds_hora_1 = VALUES(ds_hora_1), ds_hora_2 = VALUES(ds_hora_2),
+    ds_hora_3 = VALUES(ds_hora_3), ds_hora_4 = VALUES(ds_hora_4);
+END$$
+
+-- A day is pending while its punches are odd in number (an entry without its exit) and its pending state was not
+-- released.
+CREATE OR REPLACE PROCEDURE pr_ponto_carregado_seleciona(IN cd_funcionario INT, IN dt_mes_ponto INT)
+BEGIN
+  SELECT d.cd_ponto_dia, d.cd_funcionario, f.ds_matricula, f.ds_nome, d.dt_ponto, d.ds_hora_carregada_1, d.ds_hora_carregada_2,
+         d.ds_hora_carregada_3, d.ds_hora_carregada_4, d.fg_liberado,
+         (MOD((d.ds_hora_carregada_1 IS NOT NULL) + (d.ds_hora_carregada_2 IS NOT NULL) + (d.ds_hora_carregada_3 IS NOT NULL)
+            + (d.ds_hora_carregada_4 IS NOT NULL), 2) = 1 AND d.fg_liberado = 0) AS fg_pendente
+    FROM tb_ponto_dia d JOIN tb_funcionario f ON f.cd_funcionario = d.cd_funcionario
+   WHERE (cd_funcionario IS NULL OR d.cd_funcionario = cd_funcionario) AND (dt_mes_ponto IS NULL OR MONTH(d.dt_ponto) = dt_mes_ponto)
+   ORDER BY f.ds_nome, d.dt_ponto;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ponto_pendencia_libera(IN cd_funcionario INT, IN dt_mes_ponto INT, IN cd_usuario_alteracao INT)
+BEGIN
+  UPDATE tb_ponto_dia d SET d.fg_liberado = 1
+   WHERE d.cd_funcionario = cd_funcionario AND (dt_mes_ponto IS NULL OR MONTH(d.dt_ponto) = dt_mes_ponto);
+END$$
+
+-- The employees whose loaded days still wait for treatment.
+CREATE OR REPLACE PROCEDURE pr_ponto_funcionario_tratar_seleciona(IN ds_matricula VARCHAR(50), IN ds_nome VARCHAR(200))
+BEGIN
+  SELECT f.cd_funcionario, f.ds_matricula, f.ds_nome, CAST(COUNT(*) AS INT) AS nr_dias
+    FROM tb_funcionario f JOIN tb_ponto_dia d ON d.cd_funcionario = f.cd_funcionario AND d.fg_ponto_tratado = 0 AND d.fg_finalizado = 0
+   WHERE (ds_matricula IS NULL OR f.ds_matricula = ds_matricula) AND (ds_nome IS NULL OR f.ds_nome LIKE CONCAT('%', ds_nome, '%'))
+   GROUP BY f.cd_funcionario, f.ds_matricula, f.ds_nome ORDER BY f.ds_nome;
+END$$
+
+-- An employee's days of a month, treated or not as asked, with the hours worked (first pair plus second pair).
+CREATE OR REPLACE PROCEDURE pr_ponto_tratado_seleciona(IN cd_funcionario INT, IN dt_mes_ponto INT, IN fg_ponto_tratado TINYINT(1))
+BEGIN
+  SELECT d.*, f.ds_matricula, f.ds_nome,
+         CAST((IFNULL(TIME_TO_SEC(d.ds_hora_2) - TIME_TO_SEC(d.ds_hora_1), 0) + IFNULL(TIME_TO_SEC(d.ds_hora_4) - TIME_TO_SEC(d.ds_hora_3), 0)) / 60 AS INT)
+           AS nr_minutos_trabalhados
+    FROM tb_ponto_dia d JOIN tb_funcionario f ON f.cd_funcionario = d.cd_funcionario
+   WHERE d.cd_funcionario = cd_funcionario AND (dt_mes_ponto IS NULL OR MONTH(d.dt_ponto) = dt_mes_ponto)
+     AND (fg_ponto_tratado IS NULL OR d.fg_ponto_tratado = fg_ponto_tratado)
+   ORDER BY d.dt_ponto;
+END$$
+
+-- Treats an employee's day: its punches become the current hours sent (the previous ones are kept in the history
+-- with the punch codes and allowance sent).
+CREATE OR REPLACE PROCEDURE pr_ponto_tratamento_inclui(IN cd_ponto_tratado_array TEXT, IN ds_hora_atual_1 VARCHAR(5),
+  IN ds_hora_atual_2 VARCHAR(5), IN ds_hora_atual_3 VARCHAR(5), IN ds_hora_atual_4 VARCHAR(5), IN ds_hora_anterior_1 VARCHAR(5),
+  IN ds_hora_anterior_2 VARCHAR(5), IN ds_hora_anterior_3 VARCHAR(5), IN ds_hora_anterior_4 VARCHAR(5), IN cd_tipo_abono_array TEXT,
+  IN cd_usuario INT, IN cd_funcionario INT, IN dt_ponto DATETIME)
+BEGIN
+  DECLARE v_dia INT;
+  SELECT d.cd_ponto_dia INTO v_dia FROM tb_ponto_dia d WHERE d.cd_funcionario = cd_funcionario AND d.dt_ponto = DATE(dt_ponto);
+  IF v_dia IS NULL THEN
+    INSERT INTO tb_ponto_dia (cd_funcionario, dt_ponto) VALUES (cd_funcionario, DATE(dt_ponto));
+    SET v_dia = LAST_INSERT_ID();
+  END IF;
+  INSERT INTO tb_ponto_tratamento (cd_ponto_dia, ds_ponto_tratado, ds_hora_anterior, ds_hora_atual, ds_tipo_abono, cd_usuario)
+  VALUES (v_dia, cd_ponto_tratado_array, CONCAT_WS(' ', ds_hora_anterior_1, ds_hora_anterior_2, ds_hora_anterior_3, ds_hora_anterior_4),
+    CONCAT_WS(' ', ds_hora_atual_1, ds_hora_atual_2, ds_hora_atual_3, ds_hora_atual_4), cd_tipo_abono_array, cd_usuario);
+  UPDATE tb_ponto_dia d SET d.ds_hora_1 = ds_hora_atual_1, d.ds_hora_2 = ds_hora_atual_2, d.ds_hora_3 = ds_hora_atual_3,
+         d.ds_hora_4 = ds_hora_atual_4, d.ds_tipo_abono = cd_tipo_abono_array, d.fg_ponto_tratado = 1
+   WHERE d.cd_ponto_dia = v_dia;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ponto_horas_extras_contabiliza(IN cd_funcionario INT, IN dt_ponto DATETIME, IN nr_horas INT, IN cd_usuario INT)
+BEGIN
+  UPDATE tb_ponto_dia d SET d.nr_horas_extras = nr_horas WHERE d.cd_funcionario = cd_funcionario AND d.dt_ponto = DATE(dt_ponto);
+END$$
+
+-- Closes an employee's month: its days are final.
+CREATE OR REPLACE PROCEDURE pr_ponto_tratamento_finaliza(IN cd_funcionario INT, IN nr_mes_ponto INT, IN nr_ano_ponto INT, IN cd_usuario INT)
+BEGIN
+  UPDATE tb_ponto_dia d SET d.fg_finalizado = 1
+   WHERE d.cd_funcionario = cd_funcionario AND MONTH(d.dt_ponto) = nr_mes_ponto AND YEAR(d.dt_ponto) = nr_ano_ponto;
+END$$
+
 DELIMITER ;
