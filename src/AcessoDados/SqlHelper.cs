@@ -150,10 +150,15 @@ namespace lormero.AcessoDados
         /// <summary>
         /// SQL Server's "exec procedure value, ..." runs as MariaDB's "CALL procedure(value, ...)": values given by name
         /// (@name = value) take their place in the procedure's parameter list, and the parameters left out get NULL,
-        /// as their SQL Server defaults would. Any other text runs as given.
+        /// as their SQL Server defaults would. "DBCC CHECKIDENT(table, reseed, n)" runs as "ALTER TABLE table
+        /// AUTO_INCREMENT = n + 1" (the next code after n, as SQL Server gives a table that has held rows). Any other
+        /// text runs as given.
         /// </summary>
         private static string Exec(MySqlConnection conexao, string texto)
         {
+            Match dbcc = Regex.Match(texto, @"^\s*dbcc\s+checkident\s*\(\s*([\w\.\[\]]+)\s*,\s*reseed\s*,\s*(-?\d+)\s*\)\s*;?\s*$", RegexOptions.IgnoreCase);
+            if (dbcc.Success)
+                return "ALTER TABLE " + NomeProcedure(dbcc.Groups[1].Value.Replace("[", "").Replace("]", "")) + " AUTO_INCREMENT = " + (long.Parse(dbcc.Groups[2].Value) + 1);
             Match exec = Regex.Match(texto, @"^\s*exec(ute)?\s+([\w\.\[\]]+)(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             if (!exec.Success)
                 return texto;
