@@ -459,5 +459,49 @@ namespace lormero.Negocio.Tests
                 Assert.Contains(arquivo, recebido);
             });
         }
+        // COM15: one go-live run: a customer banner registered, the customer and product CSV templates written with
+        // data, the customers' code counter reseeded, the company switched to production.
+        [Fact]
+        public void ImplantacaoBandeiraModelosCsvContadorEProducao()
+        {
+            Sessao.Executar(() =>
+            {
+                string sufixo = DateTime.Now.Ticks.ToString();
+                clsCadBandeira bandeira = new clsCadBandeira { Descricao = "Rede Sol " + sufixo };
+                int cdBandeira = bandeira.Inserir(1);
+                Assert.Equal(cdBandeira, (int)new clsCadBandeira().Pesquisar("Rede Sol " + sufixo, int.MinValue).Tables[0].Rows.Cast<DataRow>().Single()["cd_bandeira"]);
+                int cliente = new clsCliente { RazaoSocial = "Loja da Rede " + sufixo, CNPJ = sufixo.Substring(4, 14), CodigoBadeira = cdBandeira, CodigoUsuario = 1 }.Inserir();
+                new clsProduto { NumeroCodigoProduto = "IM-" + sufixo, NomeProduto = "Sabonete Implantado" }.Inserir(1, true);
+
+                clsImplantacao implantacao = new clsImplantacao();
+                string pasta = Path.Combine(Path.GetTempPath(), "implantacao" + sufixo) + "/";
+                implantacao.gerarCSVCliente(pasta, "empresa", true);
+                implantacao.gerarCsvProduto(pasta, "empresa", "TERCEIRISTA", true, 0);
+                System.Text.Encoding latin1 = System.Text.Encoding.GetEncoding("ISO-8859-1");
+                string[] clientes = File.ReadAllLines(pasta + "carga_cliente_padrao_empresa.csv", latin1);
+                Assert.StartsWith("codigo cliente;", clientes[0]);
+                Assert.Contains(clientes, l => l.StartsWith(cliente + ";") && l.Contains(";Rede Sol " + sufixo + ";"));
+                string[] produtos = File.ReadAllLines(pasta + "carga_produto_padrao_empresa.csv", latin1);
+                Assert.Contains(produtos, l => l.StartsWith("IM-" + sufixo + ";Sabonete Implantado;N;"));
+
+                implantacao.ReiniciaCodigoCliente(cliente + 1000);
+                Assert.Equal(cliente + 1001, new clsCliente { RazaoSocial = "Primeiro cliente real " + sufixo, CodigoUsuario = 1 }.Inserir());
+
+                string conexao = clsBase.Decrypt(HttpContext.Current.Session["v_connectionstring"].ToString(), "<chave-secreta>", true);
+                try
+                {
+                    implantacao.AtivaProducao(Convert.ToInt32(HttpContext.Current.Session["v_admin_empresa_codigo"]), 4521, false, false);
+                    clsConfiguracaoSistema configuracao = new clsConfiguracaoSistema();
+                    configuracao.Carregar();
+                    Assert.False(configuracao.UtilizandoHomologacao);
+                    Assert.Equal(4522, configuracao.NumeroInicialNotaFiscal);
+                }
+                finally
+                {
+                    // The other tests run the invoices in homologation, as the seed leaves them.
+                    lormero.AcessoDados.SqlHelper.ExecuteNonQuery(conexao, CommandType.Text, "UPDATE tb_configuracao SET fg_homologacao = 1");
+                }
+            });
+        }
     }
 }

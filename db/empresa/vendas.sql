@@ -2271,4 +2271,49 @@ BEGIN
    WHERE d.cd_funcionario = cd_funcionario AND MONTH(d.dt_ponto) = nr_mes_ponto AND YEAR(d.dt_ponto) = nr_ano_ponto;
 END$$
 
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsImplantacao.AtivaProducao: the company leaves NF-e homologation; its invoices go on from the last number issued
+-- before; the test invoices (issued, and received when asked) are wiped.
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_admin_ativa_producao(IN p_cd_empresa_admin INT, IN p_nr_ultima_nf INT, IN p_fg_exclui_nfs TINYINT(1),
+  IN p_fg_exclui_nfs_entrada TINYINT(1))
+BEGIN
+  IF p_fg_exclui_nfs = 1 THEN
+    DELETE FROM tb_faturamento_linha;
+    DELETE FROM tb_faturamento_parcela;
+    DELETE FROM tb_faturamento_pedido_venda;
+    DELETE FROM tb_nota_fiscal_eletronica;
+    DELETE FROM tb_faturamento;
+  END IF;
+  IF p_fg_exclui_nfs_entrada = 1 THEN
+    DELETE FROM tb_nota_fiscal_lancamento;
+  END IF;
+  UPDATE tb_configuracao SET fg_homologacao = 0, nr_inicial_nota_fiscal = IFNULL(p_nr_ultima_nf, 0) + 1;
+END$$
+
+-- clsDominioBase(Tipodominio.Cargo): the contacts' job titles, read by the customer template (description by prefix).
+CREATE OR REPLACE PROCEDURE pr_cargo_seleciona(IN p_codigo INT, IN p_descricao VARCHAR(100))
+BEGIN
+  SELECT c.cd_cargo, c.ds_cargo FROM tb_cargo c
+   WHERE (p_codigo IS NULL OR c.cd_cargo = p_codigo) AND (p_descricao IS NULL OR c.ds_cargo LIKE CONCAT(p_descricao, '%'))
+   ORDER BY c.ds_cargo;
+END$$
+
+-- Store listing of the units of measure (clsECommerce TipoConsulta "unidade_medida").
+CREATE OR REPLACE PROCEDURE pr_unidade_medida_seleciona(IN p_cd_unidade_medida INT, IN p_ds_unidade_medida VARCHAR(50))
+BEGIN
+  SELECT u.cd_unidade_medida, u.ds_unidade_medida FROM tb_unidade_medida u
+  WHERE (p_cd_unidade_medida IS NULL OR u.cd_unidade_medida = p_cd_unidade_medida)
+    AND (p_ds_unidade_medida IS NULL OR u.ds_unidade_medida LIKE CONCAT(p_ds_unidade_medida, '%'))
+  ORDER BY u.ds_unidade_medida;
+END$$
+
+-- clsDominioBase(Tipodominio.TipoProduto): the product types (description by prefix).
+CREATE OR REPLACE PROCEDURE pr_tipo_produto_seleciona(IN p_codigo INT, IN p_descricao VARCHAR(100))
+BEGIN
+  SELECT t.cd_tipo_produto, t.ds_tipo_produto FROM tb_tipo_produto t
+   WHERE (p_codigo IS NULL OR t.cd_tipo_produto = p_codigo) AND (p_descricao IS NULL OR t.ds_tipo_produto LIKE CONCAT(p_descricao, '%'))
+   ORDER BY t.ds_tipo_produto;
+END$$
+
 DELIMITER ;
