@@ -4,7 +4,6 @@ using lormero.AcessoDados;
 using System.Xml;
 using System.Collections;
 using System.IO;
-using lormero.Web.Controls;
 
 namespace lormero.Negocio
 {
