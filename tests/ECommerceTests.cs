@@ -247,6 +247,60 @@ namespace lormero.Negocio.Tests
             });
         }
 
+        /// <summary>ECO13: the franchise portal's recent orders to the supplier become a sales order with its receivable; a second run skips them.</summary>
+        [Fact]
+        public void FranqueadoPedidosImportadosComContaReceber()
+        {
+            Sessao.Executar(() =>
+            {
+                string s = DateTime.Now.Ticks.ToString();
+                string portal = "http://127.0.0.1:8090/CentralFranqueado/portal" + s + "/pedidos";
+                DataTable dados = new DataTable();
+                foreach (string coluna in new[] { "cd_dados_integracao_ecommerce", "ds_url_webservice", "ds_login_webservice", "ds_chave_webservice", "ds_indentificador_webservice", "cd_plataforma_ecommerce", "cd_centro_custo", "ds_refresh_token" })
+                    dados.Columns.Add(coluna);
+                dados.Rows.Add(0, portal, "franquias" + s, "portal-chave-aurora", null, 1, null, null);
+                clsECommerce.Incluir(dados, 1);
+                clsECommerce ecommerce = new clsECommerce();
+                ecommerce.CarregaDadosWebService(1);
+                int integracao = Convert.ToInt32(ecommerce.DadosWebService.Select("ds_login_webservice = 'franquias" + s + "'")[0]["cd_dados_integracao_ecommerce"]);
+
+                new clsTipoDocumento { Descricao = "FRANQUIA " + s, CodigoUsuario = 1 }.Inserir();
+                int tipoDocumento = Convert.ToInt32(new clsTipoDocumento().Pesquisar(int.MinValue, "FRANQUIA " + s).Tables[0].Rows[0]["cd_tipo_documento"]);
+                clsEndereco endereco = new clsEndereco { TipoEndereco = 1, Endereco = "Av. Central", Numero = "900", Cidade = "Campinas", UF = "SP" };
+                endereco.Pessoas.Add(new clsPessoa { Nome = "Lia Franquias" });
+                clsCliente franqueado = new clsCliente { RazaoSocial = "Aurora Centro Comércio Ltda", NomeFantasia = "Franquia Aurora Centro", CNPJ = s.Substring(4, 14), CodigoUsuario = 1 };
+                franqueado.Endereco.Add(endereco);
+                franqueado.Inserir();
+                new clsProduto { NumeroCodigoProduto = "CF-VELA-01", NomeProduto = "Vela Lavanda" }.Inserir(1, true);
+                new clsProduto { NumeroCodigoProduto = "CF-DIF-02", NomeProduto = "Difusor Alecrim" }.Inserir(1, true);
+                new clsParametrosEcommerce
+                {
+                    integracaoEcommerce = integracao, tipoEnderecoFaturamentoCodigo = 1, tipoDocumentoEcommerceCodigo = tipoDocumento,
+                    tipoDocumentoLormeroCodigo = tipoDocumento, executivoVendasCodigo = 1, contaReceberLancadoIntegracao = true, bancoContaReceber = 1
+                }.Gravar(1);
+
+                System.Collections.Generic.List<string[]> importados = new CentralFranqueado.Root().buscaPedidos(portal, "portal-chave-aurora", "Central do Franqueado", integracao, DateTime.Today.AddDays(-7));
+                Assert.Single(importados);
+                Assert.Equal("48201", importados[0][0]);
+                Assert.Equal(string.Empty, importados[0][2]);
+                int codigo = int.Parse(importados[0][1]);
+
+                Segmento.Terceirista.clsPedidoVenda pedido = new Segmento.Terceirista.clsPedidoVenda();
+                pedido.Carregar(codigo);
+                clsCliente comprador = new clsCliente();
+                comprador.carregar(pedido.CodigoCliente);
+                Assert.Equal("Franquia Aurora Centro", comprador.NomeFantasia);
+                Assert.Equal("48201", pedido.codigoPedidoVendaSite);
+                Assert.Equal(2, pedido.PedidoVendaProduto.Count);
+                DataTable receber = new clsContaReceber().Pesquisar(pedido.CodigoCliente, int.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, false, "PV" + codigo);
+                Assert.Single(receber.Rows);
+
+                Assert.Empty(new CentralFranqueado.Root().buscaPedidos(portal, "portal-chave-aurora", "Central do Franqueado", integracao, DateTime.Today.AddDays(-7)));
+                // A key the portal does not know gives an error line, not an import.
+                Assert.StartsWith("Falha ao montar requisição", new CentralFranqueado.Root().buscaPedidos(portal, "chave-errada", "Central do Franqueado", integracao, DateTime.Today)[0][2]);
+            });
+        }
+
         /// <summary>
         /// ECO6: the Jet import finds its integration row and stops at Jet's own sign-in address (written into the code,
         /// unreachable here) without importing; the order queue it reads through the relay comes back into the code's

@@ -43,22 +43,5 @@ namespace lormero.Paginas
         {
             return new lormero.Negocio.clsUtil().RetornaDiaUtil(data, true, false);
         }
-
-        /// <summary>Code of the user logged in to this Session (the login page keeps it under "CodigoUsuario").</summary>
-        public int CodigoUsuarioLogado
-        {
-            get { return Convert.ToInt32(HttpContext.Current.Session["CodigoUsuario"]); }
-        }
-
-        /// <summary>Whether the logged-in user's profile holds the feature of the given code.</summary>
-        public bool VerificaPermissao(int codigoFuncionalidade)
-        {
-            DataRow[] usuario = new clsUsuario().Pesquisar(CodigoUsuarioLogado).Tables[0].Select("cd_usuario = " + CodigoUsuarioLogado);
-            if (usuario.Length == 0 || usuario[0]["cd_perfil"] == DBNull.Value)
-                return false;
-            clsPerfil perfil = new clsPerfil();
-            perfil.CodigoPerfil = Convert.ToInt32(usuario[0]["cd_perfil"]);
-            return perfil.Selecionar().Tables[1].Select("cd_funcionalidade = " + codigoFuncionalidade).Length > 0;
-        }
     }
 }
