@@ -8,6 +8,7 @@ using System.Data;
 using System.Net;
 using System.Web;
 using System.Web.UI;
+using lormero.Paginas;
 
 namespace lormero.Negocio.TrayAPI
 {
@@ -305,7 +306,7 @@ namespace lormero.Negocio.TrayAPI
                                     #region [Cria pedido primeiro]
                                     try
                                     {
-                                        clsPedidoVenda objPedidoVenda = new clsPedidoVenda();
+                                        Segmento.Terceirista.clsPedidoVenda objPedidoVenda = new Segmento.Terceirista.clsPedidoVenda();
                                         // Looks for an existing ERP sales order carrying this
                                         // store order code. If one exists, the order is skipped
                                         // without inserting it or touching its status, so
