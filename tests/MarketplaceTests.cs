@@ -52,10 +52,33 @@ namespace lormero.Negocio.Tests
                 string faturas = fatura.BuscaFaturas(url, "lormero", "token-loja", "70123");
                 Assert.Contains("35260112345678000190550010000001231000001234", faturas);
 
+                // The stock of the ERP product goes to its variants through the store's integration row (platform 17).
+                int produto = new clsProduto { NumeroCodigoProduto = sku, NomeProduto = "Tinta Acrílica Branca 18L" }.Inserir(1, true);
+                new clsEstoque { CodigoProduto = produto, TipoMovimentacao = 0, Quantidade = 12m }.Movimenta(1);
+                Integracao(17, "https://api.nuvemshop.com.br/v1/", url.Split('/')[4], "lormero", "token-loja");
+                Assert.True(new ProductVariantStock().AtualizaEstoque(int.MinValue, produto, idProduto, int.MinValue));
+                Assert.Equal(12, ProductNuvemShop.BuscarProduto(url, "lormero", "token-loja", sku).Variants.Single().Stock);
+
                 // A token the store does not accept comes back as the relay's error.
                 Assert.ThrowsAny<Exception>(() => ProductNuvemShop.BuscarProduto(url, "lormero", string.Empty, sku));
             });
         }
+        [Fact]
+        public void AnyMarketCategoriasPeloRelay()
+        {
+            Sessao.Executar(() =>
+            {
+                Integracao(18, "https://api.anymarket.com.br/v2/categories", string.Empty, "token-any", "chave-plataforma");
+                clsAnyMarket.AnyMarketConfig config = clsAnyMarket.ObterConfiguracao();
+                List<clsAnyMarket.CategoryAnyMarket> raizes = new clsAnyMarket.CategoryAnyMarket().BuscaCategorias(config.Url, config.Plataforma, config.Token, int.MinValue);
+                clsAnyMarket.CategoryAnyMarket casa = raizes.Single(c => c.Name == "Casa");
+                Assert.Equal(new[] { "Casa/Tintas", "Casa/Ferramentas" }, casa.Children.Select(c => c.Path).ToArray());
+                clsAnyMarket.CategoryAnyMarket tintas = new clsAnyMarket.CategoryAnyMarket().BuscaCategorias("https://api.anymarket.com.br/v2/categories", "chave-plataforma", "token-any", casa.Children[0].Id).Single();
+                Assert.Equal(casa.Id, tintas.Parent.Id);
+                Assert.ThrowsAny<Exception>(() => new clsAnyMarket.CategoryAnyMarket().BuscaCategorias("https://api.anymarket.com.br/v2/categories", "chave-plataforma", string.Empty, int.MinValue));
+            });
+        }
+
         [Fact]
         public void CorreiosTipoDeServicoGravaCarregaEArquivoDosCorreiosRegistraOObjeto()
         {
@@ -263,6 +286,17 @@ namespace lormero.Negocio.Tests
                     return (int)comando.LastInsertedId;
                 }
             }
+        }
+
+        /// <summary>The store's integration row of a platform (clsECommerce.Incluir), replacing the one there.</summary>
+        private static void Integracao(int plataforma, string url, string loja, string login, string chave)
+        {
+            clsECommerce ecommerce = new clsECommerce();
+            ecommerce.CarregaDadosWebService(plataforma);
+            DataTable dados = ecommerce.DadosWebService.Clone();
+            int codigo = ecommerce.DadosWebService.Rows.Count == 0 ? 0 : Convert.ToInt32(ecommerce.DadosWebService.Rows[0]["cd_dados_integracao_ecommerce"]);
+            dados.Rows.Add(codigo, plataforma, string.Empty, url, login, chave, loja, DBNull.Value, DBNull.Value);
+            clsECommerce.Incluir(dados, 1);
         }
 
         /// <summary>Reads a table of the company database on the session's connection (for rows no class of this area reads).</summary>

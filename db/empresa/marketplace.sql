@@ -438,4 +438,26 @@ BEGIN
   FROM tb_produto_loja_integrada li JOIN tb_produto p ON p.cd_produto = li.cd_produto ORDER BY li.cd_produto;
 END$$
 
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsRelatorios.RelatorioEstoqueLiquido (the stock the stores are sent: NuvemShop, Mercado Livre, Shopee, Jet, VTEX,
+-- Tray): per product, the stock on hand (of the inventory asked for, or all), what open sales orders (not invoiced)
+-- still owe, the net stock, and what of the entries passed quality. The callers all ask for situation 2 (available).
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_relatorio_estoque_liquido(IN p_cd_produto INT, IN p_ind_situacao INT,
+  IN p_cd_inventario INT)
+BEGIN
+  SELECT p.cd_produto, p.nr_codigo_produto, e.nr_quantidade_estoque, r.nr_quantidade_pedido,
+    e.nr_quantidade_estoque - r.nr_quantidade_pedido AS estoque_liquida, q.nr_quantidade_liberada_qualidade
+  FROM tb_produto p
+  JOIN (SELECT CAST(IFNULL(SUM(s.nr_quantidade_atual), 0) AS DECIMAL(18,4)) AS nr_quantidade_estoque FROM tb_estoque s
+        WHERE s.cd_produto = p_cd_produto AND (p_cd_inventario IS NULL OR s.cd_inventario = p_cd_inventario)) e
+  JOIN (SELECT CAST(IFNULL(SUM(GREATEST(IFNULL(i.nr_quantidade, 0) - IFNULL(i.nr_quantidade_atendida, 0), 0)), 0) AS DECIMAL(18,4)) AS nr_quantidade_pedido
+        FROM tb_pedido_venda_produto i JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = i.cd_pedido_venda
+        WHERE i.cd_produto = p_cd_produto AND IFNULL(pv.ind_status_pedido_venda, 0) <> 3) r
+  JOIN (SELECT CAST(IFNULL(SUM(m.nr_quantidade), 0) AS DECIMAL(18,4)) AS nr_quantidade_liberada_qualidade FROM tb_estoque_movimentacao m
+        WHERE m.cd_produto = p_cd_produto AND m.ind_movimentacao = 0
+          AND EXISTS (SELECT 1 FROM tb_estoque_movimentacao_qualidade mq WHERE mq.cd_estoque_movimentacao = m.cd_estoque_movimentacao)) q
+  WHERE p.cd_produto = p_cd_produto;
+END$$
+
 DELIMITER ;
