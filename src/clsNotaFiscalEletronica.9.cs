@@ -602,7 +602,7 @@ namespace lormero.Negocio
                                             {
                                                 if (objClsParametros.plataformaEcommerce.Equals(ePlataformaEcommerce.MercadoLivre))
                                                 {
-                                                    Order objOrderML = new Order();
+                                                    MercadoLivreAPI.Order objOrderML = new MercadoLivreAPI.Order();
                                                     OrderRoot objOrderRoot = new OrderRoot();
                                                     Shipment objShipmentML = new Shipment();
 

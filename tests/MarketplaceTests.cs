@@ -80,6 +80,72 @@ namespace lormero.Negocio.Tests
         }
 
         [Fact]
+        public void ShopeeUrlDeAutorizacaoAssinadaEPedidoProntoParaEnvio()
+        {
+            Sessao.Executar(() =>
+            {
+                ShopeeAPI.CredenciaisShopee credenciais = new ShopeeAPI.CredenciaisShopee { PartnerId = 2001234, PartnerKey = "4a6f2c0d9e8b7a61" };
+                Uri url = new Uri(new ShopeeAPI.AuthorizationService(credenciais).UrlAutorizacao("https://erp.example/shopee/retorno"));
+                Assert.Equal("https://partner.shopeemobile.com/api/v2/shop/auth_partner", url.GetLeftPart(UriPartial.Path));
+                System.Collections.Specialized.NameValueCollection parametros = System.Web.HttpUtility.ParseQueryString(url.Query);
+                Assert.Equal("2001234", parametros["partner_id"]);
+                Assert.Equal("https://erp.example/shopee/retorno", parametros["redirect"]);
+                Assert.True(Math.Abs(long.Parse(parametros["timestamp"]) - DateTimeOffset.UtcNow.ToUnixTimeSeconds()) < 60);
+                using (System.Security.Cryptography.HMACSHA256 hmac = new System.Security.Cryptography.HMACSHA256(System.Text.Encoding.ASCII.GetBytes("4a6f2c0d9e8b7a61")))
+                    Assert.Equal(BitConverter.ToString(hmac.ComputeHash(System.Text.Encoding.ASCII.GetBytes("2001234/api/v2/shop/auth_partner" + parametros["timestamp"]))).Replace("-", ""),
+                        parametros["sign"]);
+
+                // The order details as the import reads them, with the state the customer's address takes.
+                string json = "{\"error\": \"\", \"message\": \"\", \"request_id\": \"a1b2\", \"response\": {\"order_list\": [{\"order_sn\": \"2603150ABCDEF\", \"order_status\": \"READY_TO_SHIP\","
+                    + "\"region\": \"BR\", \"currency\": \"BRL\", \"total_amount\": 129.9, \"estimated_shipping_fee\": 18.5, \"buyer_cpf_id\": \"52998224725\", \"buyer_username\": \"ana.souza\","
+                    + "\"recipient_address\": {\"name\": \"Ana Souza\", \"phone\": \"5511987654321\", \"district\": \"Centro\", \"city\": \"Campinas\", \"state\": \"São Paulo\", \"region\": \"BR\","
+                    + "\"zipcode\": \"13010100\", \"full_address\": \"Rua das Palmeiras, 250\"}, \"item_list\": [{\"item_id\": 99001, \"item_name\": \"Rolo de Lã 23cm\", \"item_sku\": \"RL23\","
+                    + "\"model_quantity_purchased\": 2, \"model_discounted_price\": 55.7}]}]}}";
+                ShopeeAPI.ShopeeBaseResponse<ShopeeAPI.OrderList> resposta = JsonConvert.DeserializeObject<ShopeeAPI.ShopeeBaseResponse<ShopeeAPI.OrderList>>(json);
+                ShopeeAPI.OrderDetail pedido = resposta.Response.OrderDetailList.Single();
+                Assert.Equal("READY_TO_SHIP", pedido.OrderStatus);
+                Assert.Equal(129.9, pedido.TotalAmount);
+                Assert.Equal("RL23", pedido.ItemList.Single().ItemSku);
+                Assert.Equal("SP", new ShopeeAPI.Utils().ObterSiglaEstado(pedido.RecipientAddress.State));
+            });
+        }
+
+        [Fact]
+        public void MercadoLivreTokenRecusadoNaoPublicaEEstoqueDasVariacoes()
+        {
+            Sessao.Executar(() =>
+            {
+                string marca = (DateTime.Now.Ticks % 1000000).ToString();
+                int produto = new clsProduto { NumeroCodigoProduto = "ML" + marca, NomeProduto = "Camiseta Básica" }.Inserir(1, true);
+                int azul = new clsProduto { NumeroCodigoProduto = "ML" + marca + "-AZ", NomeProduto = "Camiseta Básica Azul" }.Inserir(1, true);
+                int verde = new clsProduto { NumeroCodigoProduto = "ML" + marca + "-VD", NomeProduto = "Camiseta Básica Verde" }.Inserir(1, true);
+                new clsEstoque { CodigoProduto = azul, TipoMovimentacao = 0, Quantidade = 5m }.Movimenta(1);
+                Integracao(11, "https://api.mercadolibre.com", string.Empty, "APP_USR-expirado", "segredo");
+                clsECommerce ecommerce = new clsECommerce();
+                ecommerce.CarregaDadosWebService(11);
+                int integracao = Convert.ToInt32(ecommerce.DadosWebService.Rows[0]["cd_dados_integracao_ecommerce"]);
+                int vinculo = new Segmento.Terceirista.clsProdutoEcommerce { codigoProduto = produto, codigoDadosIntegracaoEcommerce = integracao, flagHabilitado = true }.Gravar(1);
+
+                // A token the marketplace does not accept: nothing is sent.
+                Assert.False(new MercadoLivreAPI.Token().ValidaToken("APP_USR-expirado"));
+                bool descricao;
+                Exception recusa = Assert.ThrowsAny<Exception>(() => new MercadoLivreAPI.Product().PublicaProduto(int.MinValue, produto, "MLB1430", string.Empty, 1,
+                    string.Empty, 0, vinculo, string.Empty, out descricao));
+                Assert.True(recusa.Message.Contains("Erro ao comunicar com o MLB"), recusa.Message);
+
+                // Once published, each variation's stock is the variant's net stock, never below zero.
+                new MercadoLivreAPI.VariationRoot { CodigoProdutoDadoIntegracaoEcommerce = vinculo, CodigoProduto = azul, Valor = "Azul", Quantidade = 1 }.Gravar(1);
+                new MercadoLivreAPI.VariationRoot { CodigoProdutoDadoIntegracaoEcommerce = vinculo, CodigoProduto = verde, Valor = "Verde", Quantidade = 1 }.Gravar(1);
+                Assert.Empty(new MercadoLivreAPI.VariationRoot().SelecionaVariacoesPublicadas(int.MinValue, vinculo).Rows);
+                ecommerce.AtualizacaoSituacaoPublicacao(produto, 1, 1, "MLB" + marca, vinculo);
+                Assert.True(new MercadoLivreAPI.Product().AtualizaEstoqueTodasVariacoes(11, int.MinValue, vinculo, "https://api.mercadolibre.com/items/"));
+                DataRow[] variacoes = new MercadoLivreAPI.VariationRoot().SelecionaVariacoesPublicadas(int.MinValue, vinculo).Select(string.Empty, "cd_produto");
+                Assert.Equal(new[] { 5m, 0m }, variacoes.Select(r => Convert.ToDecimal(r["nr_quantidade"])).ToArray());
+                Assert.Equal("MLB" + marca, variacoes[0]["cd_codigo_produto_plataforma"]);
+            });
+        }
+
+        [Fact]
         public void CorreiosTipoDeServicoGravaCarregaEArquivoDosCorreiosRegistraOObjeto()
         {
             Sessao.Executar(() =>

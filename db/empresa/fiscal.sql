@@ -129,7 +129,7 @@ BEGIN
   SELECT c.* FROM tb_ncm_cnae c WHERE c.cd_ncm = p_cd_ncm ORDER BY c.id_linha;
   SELECT c.cd_ncm, c.cd_cliente, cl.ds_razao_social, c.nr_aliquota_iva FROM tb_ncm_cliente c
     LEFT JOIN tb_cliente cl ON cl.cd_cliente = c.cd_cliente WHERE c.cd_ncm = p_cd_ncm ORDER BY c.id_linha;
-  SELECT p.cd_ncm, p.cd_produto FROM tb_ncm_produto p WHERE p.cd_ncm = p_cd_ncm ORDER BY p.id_linha;
+  SELECT p.cd_ncm, p.cd_produto, p.cd_cliente, p.cd_situacao_tributaria FROM tb_ncm_produto p WHERE p.cd_ncm = p_cd_ncm ORDER BY p.id_linha;
   SELECT o.* FROM tb_ncm_origem_mercadoria o WHERE o.cd_ncm = p_cd_ncm ORDER BY o.id_linha;
 END$$
 

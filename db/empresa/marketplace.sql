@@ -460,4 +460,84 @@ BEGIN
   WHERE p.cd_produto = p_cd_produto;
 END$$
 
+-- ---------------------------------------------------------------------------------------------------------------
+-- MercadoLivreAPI.VariationRoot: the variations of a product's integrations
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_variacao_atributo_ecommerce_seleciona(IN p_cd_produto INT, IN p_cd_produto_dado_integracao_ecommerce INT)
+BEGIN
+  SELECT v.*, p.nr_codigo_produto, p.ds_produto, pdi.cd_codigo_produto_plataforma
+  FROM tb_variacao_atributo_ecommerce v JOIN tb_produto p ON p.cd_produto = v.cd_produto
+  LEFT JOIN tb_produto_dado_integracao_ecommerce pdi ON pdi.cd_produto_dado_integracao_ecommerce = v.cd_produto_dado_integracao_ecommerce
+  WHERE (p_cd_produto IS NULL OR v.cd_produto = p_cd_produto)
+    AND (p_cd_produto_dado_integracao_ecommerce IS NULL OR v.cd_produto_dado_integracao_ecommerce = p_cd_produto_dado_integracao_ecommerce)
+  ORDER BY v.cd_produto_dado_integracao_ecommerce, v.cd_produto, v.cd_variacao_atributo_ecommerce;
+END$$
+
+-- Those of listings the marketplace has (the integration's cd_codigo_produto_plataforma).
+CREATE OR REPLACE PROCEDURE pr_variacao_atributo_ecommerce_seleciona_publicada(IN p_cd_produto INT, IN p_cd_produto_dado_integracao_ecommerce INT)
+BEGIN
+  SELECT v.*, p.nr_codigo_produto, p.ds_produto, pdi.cd_codigo_produto_plataforma
+  FROM tb_variacao_atributo_ecommerce v JOIN tb_produto p ON p.cd_produto = v.cd_produto
+  JOIN tb_produto_dado_integracao_ecommerce pdi ON pdi.cd_produto_dado_integracao_ecommerce = v.cd_produto_dado_integracao_ecommerce
+  WHERE pdi.cd_codigo_produto_plataforma IS NOT NULL AND (p_cd_produto IS NULL OR v.cd_produto = p_cd_produto)
+    AND (p_cd_produto_dado_integracao_ecommerce IS NULL OR v.cd_produto_dado_integracao_ecommerce = p_cd_produto_dado_integracao_ecommerce)
+  ORDER BY v.cd_produto_dado_integracao_ecommerce, v.cd_produto, v.cd_variacao_atributo_ecommerce;
+END$$
+
+-- The record of p_cd_variacao_atributo_ecommerce, else the one of the integration, variant product and value, else a
+-- new one; values not given keep what it had.
+CREATE OR REPLACE PROCEDURE pr_variacao_atributo_ecommerce_grava(IN p_cd_variacao_atributo_ecommerce INT,
+  IN p_cd_produto_dado_integracao_ecommerce INT, IN p_cd_produto INT, IN p_cd_atributo_ecommerce INT, IN p_ds_valor VARCHAR(200),
+  IN p_nr_quantidade DECIMAL(18,4), IN p_vlr_preco DECIMAL(18,4), IN p_id_variacao VARCHAR(100), IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT p_cd_variacao_atributo_ecommerce;
+  IF v_cd IS NULL THEN
+    SELECT MIN(cd_variacao_atributo_ecommerce) INTO v_cd FROM tb_variacao_atributo_ecommerce
+    WHERE cd_produto_dado_integracao_ecommerce = p_cd_produto_dado_integracao_ecommerce AND cd_produto = p_cd_produto
+      AND IFNULL(ds_valor, '') = IFNULL(p_ds_valor, '');
+  END IF;
+  IF v_cd IS NULL THEN
+    INSERT INTO tb_variacao_atributo_ecommerce (cd_produto_dado_integracao_ecommerce, cd_produto) VALUES (p_cd_produto_dado_integracao_ecommerce, p_cd_produto);
+    SET v_cd = LAST_INSERT_ID();
+  END IF;
+  UPDATE tb_variacao_atributo_ecommerce SET cd_atributo_ecommerce = IFNULL(p_cd_atributo_ecommerce, cd_atributo_ecommerce),
+    ds_valor = IFNULL(NULLIF(p_ds_valor, ''), ds_valor), nr_quantidade = IFNULL(p_nr_quantidade, nr_quantidade),
+    vlr_preco = IFNULL(p_vlr_preco, vlr_preco), id_variacao = IFNULL(NULLIF(p_id_variacao, ''), id_variacao),
+    cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW()
+  WHERE cd_variacao_atributo_ecommerce = v_cd;
+END$$
+
+-- A listing's variation as the marketplace answered it: its id and stock go to the records of the variant product
+-- whose code it carries, else to those whose value is one of its attribute values (p_ds_valores, joined by |).
+CREATE OR REPLACE PROCEDURE pr_variacao_atributo_ecommerce_atualiza_id(IN p_cd_produto_dado_integracao_ecommerce INT,
+  IN p_nr_codigo_produto VARCHAR(50), IN p_ds_valores TEXT, IN p_id_variacao VARCHAR(100), IN p_nr_quantidade DECIMAL(18,4), IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_variacao_atributo_ecommerce v JOIN tb_produto p ON p.cd_produto = v.cd_produto
+  SET v.id_variacao = p_id_variacao, v.nr_quantidade = IFNULL(p_nr_quantidade, v.nr_quantidade), v.cd_usuario_alteracao = p_cd_usuario, v.dt_alteracao = NOW()
+  WHERE v.cd_produto_dado_integracao_ecommerce = p_cd_produto_dado_integracao_ecommerce
+    AND IF(IFNULL(p_nr_codigo_produto, '') <> '', p.nr_codigo_produto = p_nr_codigo_produto,
+           FIND_IN_SET(REPLACE(IFNULL(v.ds_valor, ''), ',', ' '), REPLACE(REPLACE(IFNULL(p_ds_valores, ''), ',', ' '), '|', ',')) > 0);
+END$$
+
+-- clsProdutoEcommerce.Seleciona: the products linked to integrations with their platform and publication, by product
+-- code, name, category, link, publication code, kit products only, platform.
+-- (pr_segmento_terceirista_produto_dado_integracao_ecommerce_seleciona, over 64 characters: see SqlHelper)
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_produto_dado_integracao_ecommer_a695d865(IN p_nr_codigo_produto VARCHAR(50),
+  IN p_ds_produto VARCHAR(200), IN p_cd_categoria_produto INT, IN p_cd_produto_dado_integracao_ecommerce INT,
+  IN p_cd_codigo_produto_plataforma VARCHAR(100), IN p_fg_kit TINYINT(1), IN p_cd_plataforma_ecommerce INT)
+BEGIN
+  SELECT pdi.cd_produto_dado_integracao_ecommerce, pdi.cd_produto, p.nr_codigo_produto, p.ds_produto, pdi.cd_dados_integracao_ecommerce,
+    d.cd_plataforma_ecommerce, pdi.fg_habilitado, pdi.cd_status_publicacao, pdi.cd_codigo_produto_plataforma
+  FROM tb_produto_dado_integracao_ecommerce pdi JOIN tb_produto p ON p.cd_produto = pdi.cd_produto
+  JOIN tb_dados_integracao_ecommerce d ON d.cd_dados_integracao_ecommerce = pdi.cd_dados_integracao_ecommerce
+  WHERE (p_nr_codigo_produto IS NULL OR p.nr_codigo_produto = p_nr_codigo_produto)
+    AND (p_ds_produto IS NULL OR p.ds_produto LIKE CONCAT('%', p_ds_produto, '%'))
+    AND (p_cd_categoria_produto IS NULL OR p.cd_categoria = p_cd_categoria_produto)
+    AND (p_cd_produto_dado_integracao_ecommerce IS NULL OR pdi.cd_produto_dado_integracao_ecommerce = p_cd_produto_dado_integracao_ecommerce)
+    AND (p_cd_codigo_produto_plataforma IS NULL OR pdi.cd_codigo_produto_plataforma = p_cd_codigo_produto_plataforma)
+    AND (IFNULL(p_fg_kit, 0) = 0 OR EXISTS (SELECT 1 FROM tb_produto_kit k WHERE k.cd_produto = p.cd_produto))
+    AND (p_cd_plataforma_ecommerce IS NULL OR d.cd_plataforma_ecommerce = p_cd_plataforma_ecommerce)
+  ORDER BY pdi.cd_produto_dado_integracao_ecommerce;
+END$$
+
 DELIMITER ;

@@ -150,7 +150,9 @@ CREATE TABLE tb_ncm_cliente (
 CREATE TABLE tb_ncm_produto (
   id_linha INT AUTO_INCREMENT PRIMARY KEY,
   cd_ncm INT NOT NULL,
-  cd_produto INT NULL
+  cd_produto INT NULL,
+  cd_cliente INT NULL,
+  cd_situacao_tributaria INT NULL
 );
 
 CREATE TABLE tb_ncm_origem_mercadoria (

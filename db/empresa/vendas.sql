@@ -673,7 +673,8 @@ BEGIN
          CAST(NULL AS INT) AS cd_tipo_produto, p.nr_estoque_minimo, CAST(NULL AS DECIMAL(18,4)) AS nr_indice_cobertura_estoque,
          CAST(NULL AS DECIMAL(18,4)) AS nr_indice_perda, p.nr_peso_liquido AS nr_quantidade, p.nr_peso_bruto AS nr_peso_embalagem,
          p.vlr_preco_venda, NULL AS fg_fase_producao, NULL AS fg_fase_controle_qualidade_processo,
-         NULL AS fg_fase_liberacao_producao, NULL AS fg_fase_conferencia_embalagem, NULL AS fg_fase_envase
+         NULL AS fg_fase_liberacao_producao, NULL AS fg_fase_conferencia_embalagem, NULL AS fg_fase_envase,
+         p.cd_operacao_fiscal_padrao_nao_contribuinte_outra_uf, p.nr_cubagem_altura, p.nr_cubagem_largura, p.nr_cubagem_comprimento
     FROM tb_produto p WHERE p.cd_produto = p_cd_produto;
   SELECT i.cd_projeto_desenvolvimento, i.cd_materia_prima, i.nr_ordem, mp.nr_codigo_materia_prima, i.vlr_formula,
          mp.vlr_preco_venda, i.nr_perc_materia_prima, i.ds_fase, CAST(mp.fg_embalagem AS INT) AS fg_embalagem, mp.ind_indexado,

@@ -7,13 +7,14 @@ using System.Text;
 using System.Xml;
 using Newtonsoft.Json;
 using lormero.Paginas;
-using lormero.Negocio.Segmento.Terceirista;
 using System.Linq;
 using System.Web.UI;
 using System.Data;
 
 namespace lormero.Negocio.CorreiosAPI
 {
+    using lormero.Negocio.Segmento.Terceirista;
+
     /// <summary>
     /// Builds and submits the postal posting list for one sales order. It derives from
     /// Ipadraopagina, whose RetiraEspeciais is used to clean text fields.

@@ -1975,9 +1975,9 @@ namespace lormero.Negocio.MercadoLivreAPI
                         {
                             cd_produto = cd_produto + dtVariacao.Rows[i]["cd_produto"].ToString() + ",";
                             produtoVariante.Carregar(Convert.ToInt32(dtVariacao.Rows[i]["cd_produto"]));
-                            if (!string.IsNullOrEmpty(produtoVariante.NomeArquivoImagem))
+                            if (!string.IsNullOrEmpty(produtoVariante.NomeArquivoImagem1))
                             {
-                                CodigosGtins = caminho + produtoVariante.NomeArquivoImagem.ToString();
+                                CodigosGtins = caminho + produtoVariante.NomeArquivoImagem1.ToString();
                                 Images = variacao.CarregaImagemVariacao(CodigosGtins.ToString(), tokenWebService);
 
                                 if (!string.IsNullOrEmpty(Images))

@@ -43,5 +43,11 @@ namespace lormero.Paginas
         {
             return new lormero.Negocio.clsUtil().RetornaDiaUtil(data, true, false);
         }
+
+        /// <summary>The text without accents and the characters the exported files can't carry.</summary>
+        public string RetiraEspeciais(string campo)
+        {
+            return lormero.Negocio.clsUtil.RetiraEspeciais(campo);
+        }
     }
 }

@@ -9,7 +9,6 @@ using System.Data;
 
 using lormero.Negocio.Segmento;
 using Newtonsoft.Json.Linq;
-using lormero.Negocio.Segmento.Terceirista;
 using lormero.Negocio;
 using Newtonsoft.Json;
 using System.Xml;
@@ -17,6 +16,8 @@ using System.Xml.Serialization;
 using System.Web.Script.Serialization;
 
 namespace lormero.Negocio.ShopeeAPI { 
+    using lormero.Negocio.Segmento.Terceirista;
+
 public class OrderControllerShopee
 {
         /// <summary>

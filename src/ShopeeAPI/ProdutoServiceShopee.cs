@@ -287,7 +287,7 @@ namespace lormero.Negocio.ShopeeAPI
 
             objProduto.Carregar(CodigoProduto);
             Product publicacao = new Product();
-            DataTable tabelaPublicacoes = c_ecommerce.SelecionaPublicacoes(CodigoProduto, codigoPlataforma);
+            DataTable tabelaPublicacoes = c_ecommerce.SelecionaPublicacoes(CodigoProduto, codigoPlataforma, int.MinValue);
 
             // Credentials, shop and integration parameters are reloaded on every row, so each row
             // signs with whatever is stored at that moment. With no publications for the product

@@ -32,6 +32,10 @@ namespace lormero.Negocio.Segmento.Terceirista
         protected string v_nr_codigo_projeto_solicitacao;
         protected int v_cd_subcategoria;
         protected decimal v_nr_peso_embalagem;
+        protected int v_cd_operacao_fiscal_padrao_nao_contribuinte_outra_uf;
+        protected decimal v_nr_cubagem_altura;
+        protected decimal v_nr_cubagem_largura;
+        protected decimal v_nr_cubagem_comprimento;
         protected bool v_fg_fase_producao;
         protected bool v_fg_fase_controle_qualidade_processo;
         protected bool v_fg_fase_liberacao_producao;
@@ -82,6 +86,28 @@ namespace lormero.Negocio.Segmento.Terceirista
         {
             get { return v_cd_subcategoria; }
             set { v_cd_subcategoria = value; }
+        }
+        /// <summary>The CFOP of a sale to a non-contributor customer in another state (the marketplace order imports).</summary>
+        public int OperacaoFiscalNaoContribuinteOutraUF
+        {
+            get { return v_cd_operacao_fiscal_padrao_nao_contribuinte_outra_uf; }
+            set { v_cd_operacao_fiscal_padrao_nao_contribuinte_outra_uf = value; }
+        }
+        /// <summary>The package's height, width and length (marketplace listings, Correios labels).</summary>
+        public decimal NumeroCubagemAltura
+        {
+            get { return v_nr_cubagem_altura; }
+            set { v_nr_cubagem_altura = value; }
+        }
+        public decimal NumeroCubagemLargura
+        {
+            get { return v_nr_cubagem_largura; }
+            set { v_nr_cubagem_largura = value; }
+        }
+        public decimal NumeroCubagemComprimento
+        {
+            get { return v_nr_cubagem_comprimento; }
+            set { v_nr_cubagem_comprimento = value; }
         }
         public decimal PesoEmbalagem
         {
@@ -135,6 +161,10 @@ namespace lormero.Negocio.Segmento.Terceirista
         protected virtual void InicializaVariaveis()
         {
             v_nr_estoque_minimo = decimal.MinValue;
+            v_cd_operacao_fiscal_padrao_nao_contribuinte_outra_uf = int.MinValue;
+            v_nr_cubagem_altura = decimal.MinValue;
+            v_nr_cubagem_largura = decimal.MinValue;
+            v_nr_cubagem_comprimento = decimal.MinValue;
             v_vlr_preco_venda = decimal.MinValue;
             v_nr_peso_especifico = decimal.MinValue;
             v_nr_indice_cobertura_estoque = decimal.MinValue;
@@ -173,6 +203,10 @@ namespace lormero.Negocio.Segmento.Terceirista
             v_nr_indice_perda = CarregaDataRowDecimal(dr, "nr_indice_perda");
             v_nr_quantidade = CarregaDataRowDecimal(dr, "nr_quantidade");
             v_nr_peso_embalagem = CarregaDataRowDecimal(dr, "nr_peso_embalagem");
+            v_cd_operacao_fiscal_padrao_nao_contribuinte_outra_uf = CarregaDataRowInt(dr, "cd_operacao_fiscal_padrao_nao_contribuinte_outra_uf");
+            v_nr_cubagem_altura = CarregaDataRowDecimal(dr, "nr_cubagem_altura");
+            v_nr_cubagem_largura = CarregaDataRowDecimal(dr, "nr_cubagem_largura");
+            v_nr_cubagem_comprimento = CarregaDataRowDecimal(dr, "nr_cubagem_comprimento");
             v_vlr_preco_venda = CarregaDataRowDecimal(dr, "vlr_preco_venda");
             v_fg_fase_producao = CarregaDataRowBoolean(dr, "fg_fase_producao");
             v_fg_fase_controle_qualidade_processo = CarregaDataRowBoolean(dr, "fg_fase_controle_qualidade_processo");
