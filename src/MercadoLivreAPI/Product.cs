@@ -4,7 +4,6 @@ using System.Data;
 using Newtonsoft.Json;
 using System.Net;
 using System.IO;
-using lormero.Biblioteca;
 
 namespace lormero.Negocio.MercadoLivreAPI
 {
@@ -1068,7 +1067,7 @@ namespace lormero.Negocio.MercadoLivreAPI
         {
             DataTable dt = new DataTable();
             clsECommerce ecommerce = new clsECommerce();
-            Biblioteca.clsRelatorios relatorio = new clsRelatorios();
+            clsRelatorios relatorio = new clsRelatorios();
             clsParametrosEcommerce parameter = new clsParametrosEcommerce();
             clsSystax conexao = new clsSystax();
             lormero.Negocio.Segmento.Terceirista.clsProduto produto = new Segmento.Terceirista.clsProduto();
@@ -1976,9 +1975,9 @@ namespace lormero.Negocio.MercadoLivreAPI
                         {
                             cd_produto = cd_produto + dtVariacao.Rows[i]["cd_produto"].ToString() + ",";
                             produtoVariante.Carregar(Convert.ToInt32(dtVariacao.Rows[i]["cd_produto"]));
-                            if (!string.IsNullOrEmpty(produtoVariante.NomeArquivoImagem))
+                            if (!string.IsNullOrEmpty(produtoVariante.NomeArquivoImagem1))
                             {
-                                CodigosGtins = caminho + produtoVariante.NomeArquivoImagem.ToString();
+                                CodigosGtins = caminho + produtoVariante.NomeArquivoImagem1.ToString();
                                 Images = variacao.CarregaImagemVariacao(CodigosGtins.ToString(), tokenWebService);
 
                                 if (!string.IsNullOrEmpty(Images))
@@ -2555,7 +2554,7 @@ namespace lormero.Negocio.MercadoLivreAPI
 
             // The production or staging endpoint is chosen by the NF-e environment setting, where
             // 1 means production.
-            if (Biblioteca.clsParametrosSistema.AmbienteNFe == 1)
+            if (clsParametrosSistema.AmbienteNFe == 1)
             {
                 caminhoServico = "https://www.erp-portal.example/Integracao/api/RetornoMeli";
             }
@@ -2760,7 +2759,7 @@ namespace lormero.Negocio.MercadoLivreAPI
 
             conexao.RegistraLog("ECOMMERCE MELI", 0, DateTime.Now, "Replicar Publicacao", "OK", "Início da rotina de Replicacao de Publicacao", string.Empty, "");
 
-            if (Biblioteca.clsParametrosSistema.AmbienteNFe == 1)
+            if (clsParametrosSistema.AmbienteNFe == 1)
             {
                 caminhoServico = "https://www.erp-portal.example/Integracao/api/RetornoMeli";
             }
