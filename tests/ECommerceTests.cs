@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Web;
 using System.Web.Configuration;
 using Xunit;
 
@@ -218,6 +220,43 @@ namespace lormero.Negocio.Tests
             });
         }
 
+        /// <summary>
+        /// ECO4: a sales order's invoice goes to its VTEX order through the relay, which then stands invoiced; the pickup's
+        /// tracking number and the delivery follow on that invoice; an order the store lacks is refused.
+        /// </summary>
+        [Fact]
+        public void VtexNotaFiscalERastreioEnviados()
+        {
+            Sessao.Executar(() =>
+            {
+                string loja = "http://aurora" + DateTime.Now.Ticks + ".vtexcommercestable.example";
+                IntegracaoVtex(loja);
+                string marca = (DateTime.Now.Ticks % 1000000).ToString();
+                int cliente = new clsCliente { RazaoSocial = "Joana Prado " + marca, CNPJ = "7788" + marca.PadLeft(10, '0'), CodigoUsuario = 1 }.Inserir();
+                int produto = new clsProduto { NumeroCodigoProduto = "VT" + marca, NomeProduto = "Manta de Tricô" }.Inserir(1, true);
+                Segmento.Terceirista.clsPedidoVenda pedido = new Segmento.Terceirista.clsPedidoVenda { CodigoCliente = cliente, DataEntrega = DateTime.Today };
+                Segmento.Terceirista.clsPedidoVendaProduto item = new Segmento.Terceirista.clsPedidoVendaProduto { Quantidade = 2m, ValorUnitario = 64.95m };
+                item.Produto.CodigoProduto = produto;
+                pedido.PedidoVendaProduto.Add(item);
+                int codigo = pedido.Inserir(1);
+
+                clsECommerce ecommerce = new clsECommerce();
+                ecommerce.CarregaDadosWebService(3);
+                clsNotaFiscalEletronica nota = new clsNotaFiscalEletronica { ChaveAcesso = "35" + new string('1', 42), NumeroNF = 4711 };
+                new VtexAPI.OrderInvoice().CadastrarNotaFiscalFatura(nota, 129.90m, "1310601-01", ecommerce, int.MinValue, codigo);
+                VtexAPI.OrderInvoice recibo = new VtexAPI.OrderInvoice().RegistraColeta(loja, "vtexappkey-aurora", "SEGREDO-APP", "1310601-01", codigo.ToString(), "Transportes Rápidos", "BR123456789", DateTime.Today.ToString("yyyy-MM-dd"));
+                Assert.Equal("1310601-01", recibo.OrderId);
+                new VtexAPI.OrderInvoice().RegistraEntrega(loja, "vtexappkey-aurora", "SEGREDO-APP", "1310601-01", codigo.ToString(), codigo.ToString(), DateTime.Today.ToString("yyyy-MM-dd"));
+
+                Newtonsoft.Json.Linq.JObject vtex = Newtonsoft.Json.Linq.JObject.Parse(new ConexaovTex.ConexaovTex().SearchOrder(loja, "vtexappkey-aurora", "SEGREDO-APP", "1310601-01"));
+                Assert.Equal("invoiced", (string)vtex["status"]);
+                Newtonsoft.Json.Linq.JToken fatura = vtex["packages"].Single();
+                Assert.Equal(new[] { codigo.ToString(), "12990", "VT" + marca, "6495", "2", "BR123456789", "true" }, new[] { fatura["invoiceNumber"], fatura["invoiceValue"],
+                    fatura["items"][0]["id"], fatura["items"][0]["price"], fatura["items"][0]["quantity"], fatura["trackingNumber"], fatura["isDelivered"] }.Select(v => (string)v).ToArray());
+                Assert.ThrowsAny<Exception>(() => new VtexAPI.OrderInvoice().CadastrarNotaFiscalFatura(nota, 129.90m, "1399999-01", ecommerce, int.MinValue, codigo));
+            });
+        }
+
         /// <summary>ECO3: Tray's category tree, whole and under one category, for the mapping screens; a bad token is refused.</summary>
         [Fact]
         public void TrayCategoriasConsultadas()
@@ -225,15 +264,7 @@ namespace lormero.Negocio.Tests
             Sessao.Executar(() =>
             {
                 string loja = "http://127.0.0.1:8090/Tray/aurora" + DateTime.Now.Ticks + "/web_api";
-                string token;
-                using (System.Net.WebClient cliente = new System.Net.WebClient())
-                {
-                    System.Collections.Specialized.NameValueCollection app = new System.Collections.Specialized.NameValueCollection();
-                    app.Add("consumer_key", "ck-lormero-erp");
-                    app.Add("consumer_secret", "cs-lormero-erp");
-                    app.Add("code", "loja-aurora-001");
-                    token = Newtonsoft.Json.Linq.JObject.Parse(System.Text.Encoding.UTF8.GetString(cliente.UploadValues(loja + "/auth/", app)))["access_token"].ToString();
-                }
+                string token = new TrayAPI.Token().MontaRequest("ck-lormero-erp", "cs-lormero-erp", "loja-aurora-001", loja);
 
                 TrayAPI.CategoryTree arvore = new TrayAPI.Tray().BuscaInfo(loja, token, int.MinValue);
                 Assert.Equal(2, arvore.Category.Count);
@@ -244,6 +275,72 @@ namespace lormero.Negocio.Tests
                 Assert.Single(velas.Category);
                 Assert.Equal("Velas", velas.Category[0].Category.name);
                 Assert.ThrowsAny<Exception>(() => new TrayAPI.Tray().BuscaInfo(loja, "token-vencido", int.MinValue));
+            });
+        }
+
+        /// <summary>
+        /// ECO3: Tray's two paid orders become one customer and two sales orders with their taxes and receivables; each order's
+        /// status goes back to the store as integrated, and the store gets the net stock of the two products sold.
+        /// </summary>
+        [Fact]
+        public void TrayPedidosImportadosComStatusEEstoque()
+        {
+            Sessao.Executar(() =>
+            {
+                string loja = "http://127.0.0.1:8090/Tray/aurora" + DateTime.Now.Ticks + "/web_api";
+                int cst00 = Convert.ToInt32(new clsSituacaoTributaria().Pesquisar().Tables[0].Select("nr_situacao_tributaria = '00'")[0]["cd_situacao_tributaria"]);
+                int ncm = 10000000 + (int)(DateTime.Now.Ticks % 89999989);
+                clsNcm classificacao = new clsNcm { CodigoNcm = ncm, DescricaoNcm = "Velas " + ncm, AliquotaIpi = 0m, AliquotaPis = 1.65m, AliquotaCofins = 7.6m };
+                classificacao.NcmIcms.Add(new clsNcmIcms { UfOrigem = "SP", UfDestino = "SP", AliquotaIcms = 18m, CodigoSituacaoTributaria = cst00, UtilizacaoSaida = true });
+                classificacao.Inserir(1);
+                string cfop = "5" + (DateTime.Now.Ticks % 1000000).ToString("000000");
+                new clsOperacaoFiscal { Codigo = cfop, Descricao = "Venda de mercadoria", IDSituacaoTributaria = cst00, CodigoUsuario = 1 }.Inserir();
+                int operacao = Convert.ToInt32(new clsOperacaoFiscal { Codigo = cfop }.Pesquisar().Tables[0].Rows[0]["cd_operacao_fiscal"]);
+                foreach (string[] p in new[] { new[] { "TRAY-VELA-01", "Vela Lavanda", "10" }, new[] { "TRAY-DIF-02", "Difusor Alecrim", "5" } })
+                {
+                    int produto = new clsProduto { NumeroCodigoProduto = p[0], NomeProduto = p[1], CodigoNcm = ncm, CodigoOperacaoFiscal = operacao, CodigoIcmsOrigemMercadoria = 0 }.Inserir(1, true);
+                    new clsEstoque { CodigoProduto = produto, TipoMovimentacao = 0, Quantidade = decimal.Parse(p[2]) }.Movimenta(1);
+                }
+                int integracao = Integracao(10, "Tray", loja, "loja-aurora-001", "ck-lormero-erp", "cs-lormero-erp");
+                new clsParametrosEcommerce
+                {
+                    integracaoEcommerce = integracao, plataformaEcommerce = 10, quantidadeDiasConsultaPedidos = 7, tipoEnderecoFaturamentoCodigo = 1,
+                    tipoDocumentoLormeroCodigo = 1, executivoVendasCodigo = 1, contaReceberLancadoIntegracao = true, bancoContaReceber = 1,
+                    atualizaStatusIntegracaoFlag = true, statusIntegracaoCodigo = 5
+                }.Gravar(1);
+
+                // Taxes are worked out on import for the companies the code names (286, 300).
+                object empresa = HttpContext.Current.Session["v_admin_empresa_codigo"];
+                HttpContext.Current.Session["v_admin_empresa_codigo"] = 286;
+                string resultado;
+                try { resultado = new TrayAPI.Root().buscaPedidos(loja, integracao, "ck-lormero-erp", "cs-lormero-erp", "loja-aurora-001", "Tray"); }
+                finally { HttpContext.Current.Session["v_admin_empresa_codigo"] = empresa; }
+                System.Text.RegularExpressions.MatchCollection importados = System.Text.RegularExpressions.Regex.Matches(resultado, @"importado: (\d+) - Codigo Pedido e-Commerce: (\d+)");
+                Assert.Equal(new[] { "9002", "9001" }, importados.Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[2].Value).ToArray());
+                DataTable clientes = new clsCliente().Pesquisar(int.MinValue, string.Empty, string.Empty, string.Empty, "12345678909", string.Empty, int.MinValue, false).Tables[0];
+                Assert.Single(clientes.Rows);
+                foreach (System.Text.RegularExpressions.Match importado in importados)
+                {
+                    Segmento.Terceirista.clsPedidoVenda pedido = new Segmento.Terceirista.clsPedidoVenda();
+                    pedido.Carregar(int.Parse(importado.Groups[1].Value));
+                    Assert.Equal(Convert.ToInt32(clientes.Rows[0]["cd_cliente"]), pedido.CodigoCliente);
+                    Assert.Equal(importado.Groups[2].Value == "9001" ? 89.80m : 59.90m, pedido.ValorTotal);
+                    // ICMS at 18% in SP on the goods and the freight.
+                    Assert.Equal(Math.Round(pedido.ValorTotal * 0.18m, 2), ((clsPedidoVendaProduto)pedido.PedidoVendaProduto[0]).PrevisaoIcms);
+                    DataTable receber = new clsContaReceber().Pesquisar(pedido.CodigoCliente, int.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, false, "PV" + pedido.CodigoPedidoVenda);
+                    Assert.Equal(pedido.ValorTotal, Convert.ToDecimal(receber.Rows.Cast<DataRow>().Single()["vlr_total"]));
+                }
+
+                string token = new TrayAPI.Token().MontaRequest("ck-lormero-erp", "cs-lormero-erp", "loja-aurora-001", loja);
+                Func<string, string> situacao = id => Newtonsoft.Json.JsonConvert.DeserializeObject<TrayAPI.RootPedidoCompleto>(
+                    new System.Net.WebClient().DownloadString(loja + "/orders/" + id + "/complete?access_token=" + token)).Order.Status;
+                Assert.Equal("INTEGRADO ERP", situacao("9002"));
+                new TrayAPI.Root().atualizaStatus(9001, 3);
+                Assert.Equal("ENVIADO", situacao("9001"));
+                Assert.ThrowsAny<Exception>(() => new TrayAPI.Root().atualizaStatus(9001, 99));
+                // The store gets each product's net stock: on hand less what the new orders owe.
+                Assert.Equal("8", new TrayAPI.Product2().BuscaPublicacaoIndividual(token, loja, "701").stock);
+                Assert.Equal("4", new TrayAPI.Product2().BuscaPublicacaoIndividual(token, loja, "702").stock);
             });
         }
 
@@ -340,16 +437,22 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>The integration row of a VTEX store (platform 3), made through clsECommerce.Incluir; answers its code.</summary>
+        /// <summary>The integration row of a VTEX store (platform 3).</summary>
         private static int IntegracaoVtex(string loja)
         {
+            return Integracao(3, "Vtex", loja, "SEGREDO-APP", "vtexappkey-aurora", "SEGREDO-APP");
+        }
+
+        /// <summary>The one integration row of a platform, made or changed through clsECommerce.Incluir; answers its code.</summary>
+        private static int Integracao(int plataforma, string nome, string url, string login, string chave, string identificador)
+        {
             clsECommerce ecommerce = new clsECommerce();
-            ecommerce.CarregaDadosWebService(3);
+            ecommerce.CarregaDadosWebService(plataforma);
             DataTable dados = ecommerce.DadosWebService.Clone();
             int codigo = ecommerce.DadosWebService.Rows.Count == 0 ? 0 : Convert.ToInt32(ecommerce.DadosWebService.Rows[0]["cd_dados_integracao_ecommerce"]);
-            dados.Rows.Add(codigo, 3, "Vtex", loja, "SEGREDO-APP", "vtexappkey-aurora", "SEGREDO-APP", DBNull.Value, DBNull.Value);
+            dados.Rows.Add(codigo, plataforma, nome, url, login, chave, identificador, DBNull.Value, DBNull.Value);
             clsECommerce.Incluir(dados, 1);
-            ecommerce.CarregaDadosWebService(3);
+            ecommerce.CarregaDadosWebService(plataforma);
             return Convert.ToInt32(ecommerce.DadosWebService.Rows[0]["cd_dados_integracao_ecommerce"]);
         }
     }

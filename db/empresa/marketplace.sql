@@ -442,12 +442,13 @@ END$$
 -- clsRelatorios.RelatorioEstoqueLiquido (the stock the stores are sent: NuvemShop, Mercado Livre, Shopee, Jet, VTEX,
 -- Tray): per product, the stock on hand (of the inventory asked for, or all), what open sales orders (not invoiced)
 -- still owe, the net stock, and what of the entries passed quality. The callers all ask for situation 2 (available).
+-- Tray reads by position: the code (1), the name (2) and the net stock (8).
 -- ---------------------------------------------------------------------------------------------------------------
 CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_relatorio_estoque_liquido(IN p_cd_produto INT, IN p_ind_situacao INT,
   IN p_cd_inventario INT)
 BEGIN
-  SELECT p.cd_produto, p.nr_codigo_produto, e.nr_quantidade_estoque, r.nr_quantidade_pedido,
-    e.nr_quantidade_estoque - r.nr_quantidade_pedido AS estoque_liquida, q.nr_quantidade_liberada_qualidade
+  SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto, p.cd_unidade_medida, p.nr_estoque_minimo, e.nr_quantidade_estoque,
+    r.nr_quantidade_pedido, q.nr_quantidade_liberada_qualidade, e.nr_quantidade_estoque - r.nr_quantidade_pedido AS estoque_liquida
   FROM tb_produto p
   JOIN (SELECT CAST(IFNULL(SUM(s.nr_quantidade_atual), 0) AS DECIMAL(18,4)) AS nr_quantidade_estoque FROM tb_estoque s
         WHERE s.cd_produto = p_cd_produto AND (p_cd_inventario IS NULL OR s.cd_inventario = p_cd_inventario)) e

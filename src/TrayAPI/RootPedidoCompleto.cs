@@ -1341,8 +1341,8 @@ namespace lormero.Negocio.TrayAPI
 
                 StringReader reader = new StringReader(strprin);
                 dsImpostos = objImposto.Impostos;
-                tbEntradas = objImposto.Impostos.Tables["dado_linha"];
-                tbTotaisNota = objImposto.Impostos.Tables["total_geral"];
+                tbEntradas = dsImpostos.Tables["dado_linha"];
+                tbTotaisNota = dsImpostos.Tables["total_geral"];
                 reader = new StringReader(strprin);
                 // The response is merged into the DataSet that clsImposto already exposes, with
                 // IgnoreSchema. Only tables and columns that already exist in that DataSet are
@@ -1609,8 +1609,8 @@ namespace lormero.Negocio.TrayAPI
                     strprin = objImposto.CalculaImpostos(sw2.ToString());
                     dsImpostos = objImposto.Impostos;
 
-                    tbEntradas = objImposto.Impostos.Tables["dado_linha"];
-                    tbTotaisNota = objImposto.Impostos.Tables["total_geral"];
+                    tbEntradas = dsImpostos.Tables["dado_linha"];
+                    tbTotaisNota = dsImpostos.Tables["total_geral"];
                     //Trazer Impostos
 
 

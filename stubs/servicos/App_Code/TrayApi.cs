@@ -3,8 +3,9 @@
 // seeded from Tray/loja.json: the app's keys, order statuses, categories, properties, products with their stock and
 // variants, paid orders). /auth/ gives an access token for the app's consumer key, secret and the store's code; every
 // other call needs a token it gave. Orders are listed by status, payment and date (paged), read complete, changed by a
-// PUT (status, pickup code and date) and get invoices; products and variants are found by reference or id and their
-// stock changed by a PUT; categories come as a tree, whole or under one category. web.config maps Tray/* here.
+// PUT (status by name or status_id, pickup code and date) and get invoices; products and variants are found by
+// reference or id and their stock changed by a PUT; categories come as a tree, whole or under one category.
+// web.config maps Tray/* here.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -180,6 +181,12 @@ public class TrayApi : IHttpHandler
             Dictionary<string, object> mudancas = Dados(pedido, corpo);
             if (mudancas.ContainsKey("Order") && mudancas["Order"] is Dictionary<string, object>)
                 mudancas = (Dictionary<string, object>)mudancas["Order"];
+            if (mudancas.ContainsKey("status_id"))
+            {
+                Dictionary<string, object> situacao = Lojas.Achar(Lojas.Lista(loja, "situacoes"), "id", mudancas["status_id"]);
+                if (situacao == null) return Erro(out codigo, 400, "Invalid status_id: " + mudancas["status_id"]);
+                mudancas["status"] = situacao["status"];
+            }
             if (mudancas.ContainsKey("status") && Lojas.Achar(Lojas.Lista(loja, "situacoes"), "status", mudancas["status"]) == null)
                 return Erro(out codigo, 400, "Invalid status: " + mudancas["status"]);
             foreach (KeyValuePair<string, object> m in mudancas)
