@@ -82,8 +82,7 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(DateTime.Today.AddDays(60), ((clsFaturamentoParcela)tintaLida.FaturamentoParcela[1]).DataParcela);
 
                 string chave = "35250199888777000166550010000043211234567890";
-                // What GravaXML (clsFaturamento.4, which builds with the NF-e class) hands the XML to.
-                new clsFaturamento().GravaXMLOriginal(NotaDeFornecedor(chave), 0, false);
+                new clsFaturamento().GravaXML(NotaDeFornecedor(chave), 0);
                 DataTable entradas = new clsFaturamento().Pesquisar(int.MinValue, DateTime.MinValue, DateTime.MinValue, false, int.MinValue, 4321,
                     int.MinValue, null, null, int.MinValue, DateTime.MinValue, int.MinValue, 0, int.MinValue, 10, 1, string.Empty, int.MinValue, int.MinValue, null).Tables[0];
                 Assert.Equal(chave, entradas.Rows[0]["nr_chave"].ToString());
