@@ -6,8 +6,7 @@ using Xunit;
 
 namespace lormero.Negocio.Tests
 {
-    // The NF-e jobs (FIS2-FIS7). They build once clsNotaFiscalEletronica does: tests/lormero.Negocio.Tests.csproj
-    // leaves this file out until then (see src/Pendentes.props).
+    // The NF-e jobs (FIS2-FIS7).
     public partial class NotaFiscalTests
     {
         /// <summary>An order billed and its NF-e issued (EnviaNFe: built, signed, queued, sent and its return read).</summary>
