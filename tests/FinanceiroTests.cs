@@ -382,7 +382,7 @@ namespace lormero.Negocio.Tests
                 voucher.Gerarcsv(pasta, "Loja", 1, 1);
                 Assert.Equal("CPF; valorCredito;", File.ReadAllLines(pasta + "Loja.csv")[0]);
 
-                Terceirista.clsPedidoVenda pedido = new Terceirista.clsPedidoVenda { CodigoCliente = 9, ValorTotal = 99.9m };
+                Terceirista.clsPedidoVenda pedido = new Terceirista.clsPedidoVenda { CodigoCliente = 900009, ValorTotal = 99.9m };
                 pedido.StatusPedidoVenda = clsPedidoVenda.eStatusPedidoVenda.Analise;
                 Terceirista.clsPedidoVendaProduto item = new Terceirista.clsPedidoVendaProduto();
                 item.Produto.CodigoProduto = 102;
@@ -406,15 +406,15 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(clsOrdemProducaoRetencao.Aprovacao.Aprovado, lida.Aprovado);
 
                 string lote = "RET-" + s;
-                new clsEstoque { CodigoProduto = 102, CodigoCliente = 9, TipoMovimentacao = 0, Quantidade = 40m, NumeroLote = lote }.Movimenta(1);
+                new clsEstoque { CodigoProduto = 102, CodigoCliente = 900009, TipoMovimentacao = 0, Quantidade = 40m, NumeroLote = lote }.Movimenta(1);
                 int movimento = Convert.ToInt32(new clsEstoque().PesquisarMovimentacao(int.MinValue, 0, DateTime.MinValue, DateTime.MinValue, lote, int.MinValue).Rows[0]["cd_estoque_movimentacao"]);
                 new clsEstoqueQualidade { CodigoEstoqueMovimentacao = movimento, QuantidadeRetida = "2", CodigoUsuario = 1 }.Inserir();
                 clsRetencao retida = new clsRetencao();
-                Assert.Equal("2", retida.Pesquisar(9).Select("cd_estoque_movimentacao = " + movimento).Single()["ds_quantidade_retida"]);
-                Assert.Single(retida.Pesquisar(9, 102, 10, 1, string.Empty).Tables[0].Select("cd_estoque_movimentacao = " + movimento));
+                Assert.Equal("2", retida.Pesquisar(900009).Select("cd_estoque_movimentacao = " + movimento).Single()["ds_quantidade_retida"]);
+                Assert.Single(retida.Pesquisar(900009, 102, 10, 1, string.Empty).Tables[0].Select("cd_estoque_movimentacao = " + movimento));
                 retida.ItensRetidos.Add(movimento);
                 retida.Excluir();
-                Assert.Empty(retida.Pesquisar(9).Select("cd_estoque_movimentacao = " + movimento));
+                Assert.Empty(retida.Pesquisar(900009).Select("cd_estoque_movimentacao = " + movimento));
             });
         }
     }

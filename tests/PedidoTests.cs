@@ -69,7 +69,7 @@ namespace lormero.Negocio.Tests
             Sessao.Executar(() =>
             {
                 Tinta.clsPedidoVenda pedido = new Tinta.clsPedidoVenda();
-                pedido.CodigoCliente = 7;
+                pedido.CodigoCliente = 900007;
                 pedido.OrdemCompra = "OC-TINTA-1";
                 pedido.StatusPedidoVenda = clsPedidoVenda.eStatusPedidoVenda.Analise;
                 Tinta.clsPedidoVendaProduto item = new Tinta.clsPedidoVendaProduto();
@@ -80,7 +80,7 @@ namespace lormero.Negocio.Tests
 
                 Tinta.clsPedidoVenda lido = new Tinta.clsPedidoVenda();
                 lido.Carregar(codigo);
-                Assert.Equal(7, lido.CodigoCliente);
+                Assert.Equal(900007, lido.CodigoCliente);
                 Assert.Equal("OC-TINTA-1", lido.OrdemCompra);
                 Assert.Equal(clsPedidoVenda.eStatusPedidoVenda.Analise, lido.StatusPedidoVenda);
                 Assert.Equal(301, ((Tinta.clsPedidoVendaProduto)lido.PedidoVendaProduto[0]).Produto.CodigoProduto);
@@ -91,11 +91,11 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // A Terceirista order of client 9 with one item (3 units at 10.00) of the given product.
+        // A Terceirista order of client 900009 with one item (3 units at 10.00) of the given product.
         private static int NovoPedido(int produto)
         {
             Terceirista.clsPedidoVenda pedido = new Terceirista.clsPedidoVenda();
-            pedido.CodigoCliente = 9;
+            pedido.CodigoCliente = 900009;
             pedido.StatusPedidoVenda = clsPedidoVenda.eStatusPedidoVenda.DisponivelExpedicao;
             Terceirista.clsPedidoVendaProduto item = new Terceirista.clsPedidoVendaProduto();
             item.Produto.CodigoProduto = produto;
@@ -113,7 +113,7 @@ namespace lormero.Negocio.Tests
             {
                 int pedido = NovoPedido(401);
                 clsRMA rma = new clsRMA();
-                rma.CodigoCliente = 9;
+                rma.CodigoCliente = 900009;
                 DataTable itens = rma.BuscarProdutosPvNf(pedido, int.MinValue, int.MinValue);
                 itens.Rows[0]["cd_pedido_devolucao_item_motivo"] = 1;
                 itens.Rows[0]["nr_quantidade_itens"] = 1m;
@@ -131,7 +131,7 @@ namespace lormero.Negocio.Tests
                 aprovada.CarregarPedidoAprovacao(codigo);
                 Assert.Equal(2, aprovada.CodigoStatusSolicitacao);
                 Assert.Equal("1", aprovada.CodigoUsuarioAprovacao);
-                DataTable credito = new clsRMA().RelatorioCreditoCliente(9, DateTime.Today);
+                DataTable credito = new clsRMA().RelatorioCreditoCliente(900009, DateTime.Today);
                 Assert.Contains(credito.Rows.Cast<DataRow>(), r => Convert.ToInt32(r["cd_retorno_mercadoria_avariada"]) == codigo && Convert.ToDecimal(r["vlr_credito"]) == 10m);
             });
         }
@@ -198,7 +198,7 @@ namespace lormero.Negocio.Tests
                 string codigoMateria = "MP-US-" + DateTime.Now.Ticks;
                 int materia = new Terceirista.clsMateriaPrima { CodigoMateriaPrima = codigoMateria, DescricaoMateriaPrima = "Barra de latão" }.Inserir(1, true);
                 Usinagem.clsPedidoVenda pedido = new Usinagem.clsPedidoVenda();
-                pedido.CodigoCliente = 7;
+                pedido.CodigoCliente = 900007;
                 Usinagem.clsPedidoVendaMateriaPrima linha = new Usinagem.clsPedidoVendaMateriaPrima();
                 linha.MateriaPrima = new Usinagem.clsMateriaPrima { IDMateriaPrima = materia };
                 linha.Quantidade = 2.5m;
