@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using lormero.AcessoDados;
 using Xunit;
 using Terceirista = lormero.Negocio.Segmento.Terceirista;
 
@@ -281,17 +280,6 @@ namespace lormero.Negocio.Tests
             DataSet impostos = imposto.Impostos;
             impostos.ReadXml(new StringReader(resposta), XmlReadMode.IgnoreSchema);
             return impostos.Tables["total_geral"];
-        }
-
-        /// <summary>
-        /// Reads a table of the company database on the session's connection (the service log has no reader of its own).
-        /// </summary>
-        private class Consulta : clsBase
-        {
-            public DataRow[] Linhas(string sql, params SqlParameter[] parametros)
-            {
-                return SqlHelper.ExecuteDataset(v_connectionstring, CommandType.Text, sql, parametros).Tables[0].Select();
-            }
         }
     }
 }

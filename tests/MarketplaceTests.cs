@@ -364,14 +364,5 @@ namespace lormero.Negocio.Tests
             dados.Rows.Add(codigo, plataforma, string.Empty, url, login, chave, loja, DBNull.Value, DBNull.Value);
             clsECommerce.Incluir(dados, 1);
         }
-
-        /// <summary>Reads a table of the company database on the session's connection (for rows no class of this area reads).</summary>
-        private class Consulta : clsBase
-        {
-            public DataRow[] Linhas(string sql)
-            {
-                return lormero.AcessoDados.SqlHelper.ExecuteDataset(v_connectionstring, CommandType.Text, sql).Tables[0].Select();
-            }
-        }
     }
 }

@@ -219,15 +219,6 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>Plain SQL on the company database, for the rows no class of this area writes.</summary>
-        private class Sql : clsBase
-        {
-            public DataTable Executar(string texto)
-            {
-                return lormero.AcessoDados.SqlHelper.ExecuteDataset(v_connectionstring, CommandType.Text, texto).Tables[0];
-            }
-        }
-
         [Fact]
         public void RemessaDePagamentoGravadaDadosDoItauGeradosERetornoLiquidaOTitulo()
         {
@@ -235,11 +226,11 @@ namespace lormero.Negocio.Tests
             {
                 // A supplier's slip to pay (document type 7), written as rows: the payables are another area's.
                 const string barras = "23791101600000320501234090000000123401234560";
-                DataRow titulo = new Sql().Executar(
+                DataRow titulo = new Consulta().Linhas(
                     "INSERT INTO tb_fornecedor (ds_razao_social, nr_cnpj, nr_banco, nr_agencia, nr_conta) VALUES ('Papelaria Central Ltda', '44555666000177', '237', '1234', '98765-4');" +
                     "INSERT INTO tb_conta_pagar (cd_fornecedor, nr_documento, cd_tipo_documento, vlr_total) SELECT MAX(cd_fornecedor), 'NF-9001', 7, 320.50 FROM tb_fornecedor WHERE nr_cnpj = '44555666000177';" +
                     "INSERT INTO tb_conta_pagar_parcela (cd_conta_pagar, nr_numero, vlr_parcela, dt_parcela, ds_codigo_barras) SELECT MAX(cd_conta_pagar), '1/1', 320.50, '2025-03-20', '" + barras + "' FROM tb_conta_pagar WHERE nr_documento = 'NF-9001';" +
-                    "SELECT pa.cd_conta_pagar, pa.cd_conta_pagar_parcela FROM tb_conta_pagar_parcela pa JOIN tb_conta_pagar cp ON cp.cd_conta_pagar = pa.cd_conta_pagar WHERE cp.nr_documento = 'NF-9001' ORDER BY 2 DESC LIMIT 1").Rows[0];
+                    "SELECT pa.cd_conta_pagar, pa.cd_conta_pagar_parcela FROM tb_conta_pagar_parcela pa JOIN tb_conta_pagar cp ON cp.cd_conta_pagar = pa.cd_conta_pagar WHERE cp.nr_documento = 'NF-9001' ORDER BY 2 DESC LIMIT 1")[0];
                 int parcela = Convert.ToInt32(titulo["cd_conta_pagar_parcela"]);
 
                 // Itaú pays that document type as a slip of another bank (SISPAG form 31).
