@@ -3,6 +3,13 @@
 -- because a parameter of the same name would shadow them.
 DELIMITER $$
 
+-- The text of an XML document's attribute or element by its XPath, as SQL Server's XML reading gives it: MariaDB's
+-- ExtractValue keeps the entities that the writer put in (&amp; &lt; &gt; &quot; &apos;, line breaks); decoded here.
+CREATE OR REPLACE FUNCTION fn_xml_texto(p_xml LONGTEXT, p_caminho VARCHAR(500)) RETURNS LONGTEXT DETERMINISTIC
+RETURN REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(ExtractValue(p_xml, p_caminho),
+  '&lt;', '<'), '&gt;', '>'), '&quot;', '"'), '&apos;', ''''), '&#xD;', '\r'), '&#xA;', '\n'), '&#x9;', '\t'), '&amp;', '&')$$
+
+
 -- clsUsuario.LoginAdmin: one row per company of the user when the password hash matches; none otherwise.
 -- A wrong password counts an attempt; at nr_quantidade_tentativas attempts the user is blocked.
 CREATE OR REPLACE PROCEDURE pr_login_seleciona(IN login VARCHAR(150), IN senha VARCHAR(100), IN sessao VARCHAR(100),
@@ -81,16 +88,16 @@ BEGIN
   DECLARE v_email VARCHAR(150);
   DECLARE v_cd INT;
   DECLARE v_base VARCHAR(100) DEFAULT '/xml/dados_usuario_admin/dado_usuario_admin';
-  SET v_email = ExtractValue(xml_dados_usuario_admin, CONCAT(v_base, '/@ds_email'));
+  SET v_email = fn_xml_texto(xml_dados_usuario_admin, CONCAT(v_base, '/@ds_email'));
   SET v_cd = (SELECT u.cd_usuario_admin FROM tb_usuario_admin u WHERE u.ds_email = v_email);
   IF v_cd IS NULL THEN
     INSERT INTO tb_usuario_admin (ds_email, ds_senha, cd_usuario_admin_inclusao)
-    VALUES (v_email, ExtractValue(xml_dados_usuario_admin, CONCAT(v_base, '/@ds_senha')), cd_usuario_admin_inclusao);
+    VALUES (v_email, fn_xml_texto(xml_dados_usuario_admin, CONCAT(v_base, '/@ds_senha')), cd_usuario_admin_inclusao);
     SET v_cd = LAST_INSERT_ID();
   END IF;
   REPLACE INTO tb_usuario_empresa_admin (cd_usuario_admin, cd_empresa_admin, cd_perfil)
-  VALUES (v_cd, NULLIF(ExtractValue(xml_dados_usuario_admin, CONCAT(v_base, '/dado_usuario_empresa_admin/@cd_empresa_admin')), ''),
-          NULLIF(ExtractValue(xml_dados_usuario_admin, CONCAT(v_base, '/dado_usuario_empresa_admin/@cd_perfil')), ''));
+  VALUES (v_cd, NULLIF(fn_xml_texto(xml_dados_usuario_admin, CONCAT(v_base, '/dado_usuario_empresa_admin/@cd_empresa_admin')), ''),
+          NULLIF(fn_xml_texto(xml_dados_usuario_admin, CONCAT(v_base, '/dado_usuario_empresa_admin/@cd_perfil')), ''));
 END$$
 
 -- clsUsuario.Excluir (admin side): removes the access to the company; the login goes with its last company.

@@ -130,63 +130,63 @@ BEGIN
     SET p_cd_cliente = LAST_INSERT_ID();
   END IF;
   UPDATE tb_cliente c SET
-    c.ds_razao_social = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@ds_razao_social'), ''),
-    c.ds_nome_fantasia = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@ds_nome_fantasia'), ''),
-    c.ds_web_site = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@ds_web_site'), ''),
-    c.nr_cnpj = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@nr_cnpj'), ''),
-    c.nr_cpf = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@nr_cpf'), ''),
-    c.nr_inscricao_estadual = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@nr_inscricao_estadual'), ''),
-    c.nr_inscricao_municipal = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@nr_inscricao_municipal'), ''),
-    c.nr_inscricao_suframa = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@nr_inscricao_suframa'), ''),
-    c.ds_observacoes = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@ds_observacoes'), ''),
-    c.nr_fornecimento = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@nr_fornecimento'), ''),
-    c.cd_transportadora = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@cd_transportadora'), ''),
-    c.cd_regiao = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@cd_regiao'), ''),
-    c.cd_tipo_cliente = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@cd_tipo_cliente'), ''),
-    c.cd_grupo_cliente = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@cd_grupo_cliente'), ''),
-    c.cd_condicao_faturamento = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@cd_condicao_faturamento'), ''),
-    c.ind_tipo_dolar = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@ind_tipo_dolar'), ''),
-    c.nr_dia_faturamento = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@nr_dia_faturamento'), ''),
-    c.cd_banco = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@cd_banco'), ''),
-    c.cd_pais = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@cd_pais'), ''),
-    c.nr_cnae = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@nr_cnae'), ''),
-    c.cd_bandeira = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@cd_bandeira'), ''),
-    c.ind_tipo = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@ind_tipo'), ''),
-    c.ind_indexado = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@ind_indexado'), ''),
-    c.ind_atividade = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@ind_atividade'), ''),
-    c.cd_conta_contabil = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@cd_conta_contabil'), ''),
-    c.vlr_dolar = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@vlr_dolar'), ''),
-    c.vlr_encargos = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@vlr_encargos'), ''),
-    c.nr_perc_desconto = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@nr_perc_desconto'), ''),
-    c.nr_perc_desconto_ate_vencimento = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@nr_perc_desconto_ate_vencimento'), ''),
-    c.ind_apuracao_fiscal = NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@ind_apuracao_fiscal'), ''),
-    c.fg_terceirista = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@fg_terceirista'), ''), 0),
-    c.fg_isento_ipi = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@fg_isento_ipi'), ''), 0),
-    c.fg_isento_icms = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@fg_isento_icms'), ''), 0),
-    c.fg_credito_verificado = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@fg_credito_verificado'), ''), 0),
-    c.fg_credito_aprovado = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@fg_credito_aprovado'), ''), 0),
-    c.fg_gera_boleto_bancario = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@fg_gera_boleto_bancario'), ''), 0),
-    c.fg_utiliza_estoque_terceirista = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@fg_utiliza_estoque_terceirista'), ''), 0),
-    c.fg_puxada = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@fg_puxada'), ''), 0),
-    c.fg_retencao = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@fg_retencao'), ''), 0),
-    c.fg_laudo = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@fg_laudo'), ''), 0),
-    c.fg_pre_faturamento = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@fg_pre_faturamento'), ''), 0),
-    c.fg_tipo_frete = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@fg_tipo_frete'), ''), 0),
-    c.fg_venda_consumo = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@fg_venda_consumo'), ''), 0),
-    c.fg_faturamento_mes_subsequente = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@fg_faturamento_mes_subsequente'), ''), 0),
-    c.fg_nao_contribuinte_icms = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@fg_nao_contribuinte_icms'), ''), 0),
-    c.fg_ativo = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@fg_ativo'), ''), 0),
-    c.fg_efetua_desconto_st_ipi = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@fg_efetua_desconto_st_ipi'), ''), 0),
-    c.fg_envia_protesto = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@fg_envia_protesto'), ''), 0),
-    c.fg_utiliza_controle_b2b = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@fg_utiliza_controle_b2b'), ''), 0)
+    c.ds_razao_social = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@ds_razao_social'), ''),
+    c.ds_nome_fantasia = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@ds_nome_fantasia'), ''),
+    c.ds_web_site = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@ds_web_site'), ''),
+    c.nr_cnpj = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@nr_cnpj'), ''),
+    c.nr_cpf = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@nr_cpf'), ''),
+    c.nr_inscricao_estadual = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@nr_inscricao_estadual'), ''),
+    c.nr_inscricao_municipal = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@nr_inscricao_municipal'), ''),
+    c.nr_inscricao_suframa = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@nr_inscricao_suframa'), ''),
+    c.ds_observacoes = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@ds_observacoes'), ''),
+    c.nr_fornecimento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@nr_fornecimento'), ''),
+    c.cd_transportadora = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@cd_transportadora'), ''),
+    c.cd_regiao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@cd_regiao'), ''),
+    c.cd_tipo_cliente = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@cd_tipo_cliente'), ''),
+    c.cd_grupo_cliente = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@cd_grupo_cliente'), ''),
+    c.cd_condicao_faturamento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@cd_condicao_faturamento'), ''),
+    c.ind_tipo_dolar = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@ind_tipo_dolar'), ''),
+    c.nr_dia_faturamento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@nr_dia_faturamento'), ''),
+    c.cd_banco = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@cd_banco'), ''),
+    c.cd_pais = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@cd_pais'), ''),
+    c.nr_cnae = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@nr_cnae'), ''),
+    c.cd_bandeira = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@cd_bandeira'), ''),
+    c.ind_tipo = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@ind_tipo'), ''),
+    c.ind_indexado = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@ind_indexado'), ''),
+    c.ind_atividade = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@ind_atividade'), ''),
+    c.cd_conta_contabil = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@cd_conta_contabil'), ''),
+    c.vlr_dolar = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@vlr_dolar'), ''),
+    c.vlr_encargos = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@vlr_encargos'), ''),
+    c.nr_perc_desconto = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@nr_perc_desconto'), ''),
+    c.nr_perc_desconto_ate_vencimento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@nr_perc_desconto_ate_vencimento'), ''),
+    c.ind_apuracao_fiscal = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@ind_apuracao_fiscal'), ''),
+    c.fg_terceirista = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@fg_terceirista'), ''), 0),
+    c.fg_isento_ipi = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@fg_isento_ipi'), ''), 0),
+    c.fg_isento_icms = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@fg_isento_icms'), ''), 0),
+    c.fg_credito_verificado = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@fg_credito_verificado'), ''), 0),
+    c.fg_credito_aprovado = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@fg_credito_aprovado'), ''), 0),
+    c.fg_gera_boleto_bancario = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@fg_gera_boleto_bancario'), ''), 0),
+    c.fg_utiliza_estoque_terceirista = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@fg_utiliza_estoque_terceirista'), ''), 0),
+    c.fg_puxada = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@fg_puxada'), ''), 0),
+    c.fg_retencao = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@fg_retencao'), ''), 0),
+    c.fg_laudo = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@fg_laudo'), ''), 0),
+    c.fg_pre_faturamento = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@fg_pre_faturamento'), ''), 0),
+    c.fg_tipo_frete = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@fg_tipo_frete'), ''), 0),
+    c.fg_venda_consumo = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@fg_venda_consumo'), ''), 0),
+    c.fg_faturamento_mes_subsequente = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@fg_faturamento_mes_subsequente'), ''), 0),
+    c.fg_nao_contribuinte_icms = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@fg_nao_contribuinte_icms'), ''), 0),
+    c.fg_ativo = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@fg_ativo'), ''), 0),
+    c.fg_efetua_desconto_st_ipi = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@fg_efetua_desconto_st_ipi'), ''), 0),
+    c.fg_envia_protesto = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@fg_envia_protesto'), ''), 0),
+    c.fg_utiliza_controle_b2b = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@fg_utiliza_controle_b2b'), ''), 0)
   WHERE c.cd_cliente = p_cd_cliente;
   CALL pr_xml_enderecos_grava(p_xml, '/xml/dados_cliente/enderecos/endereco', 'cliente', p_cd_cliente);
   DELETE FROM tb_cliente_executivo_conta WHERE tb_cliente_executivo_conta.cd_cliente = p_cd_cliente;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_cliente/executivo_conta)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_cliente/executivo_conta)');
   WHILE i <= n DO
     INSERT INTO tb_cliente_executivo_conta (cd_cliente, cd_executivo_conta, nr_perc_comissao)
-    VALUES (p_cd_cliente, ExtractValue(p_xml, CONCAT('/xml/dados_cliente/executivo_conta[', i, ']/@cd_executivo_conta')),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_cliente/executivo_conta[', i, ']/@nr_perc_comissao')), ''));
+    VALUES (p_cd_cliente, fn_xml_texto(p_xml, CONCAT('/xml/dados_cliente/executivo_conta[', i, ']/@cd_executivo_conta')),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_cliente/executivo_conta[', i, ']/@nr_perc_comissao')), ''));
     SET i = i + 1;
   END WHILE;
 END$$
@@ -200,7 +200,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_cliente_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_cliente/dado_cliente/@cd_cliente'), '');
+  DECLARE v_cd INT DEFAULT NULLIF(fn_xml_texto(p_xml, '/xml/dados_cliente/dado_cliente/@cd_cliente'), '');
   CALL pr_cliente_grava(p_xml, p_cd_usuario, v_cd);
 END$$
 
@@ -303,61 +303,61 @@ BEGIN
     SET p_cd = LAST_INSERT_ID();
   END IF;
   UPDATE tb_transportadora c SET
-    c.ds_razao_social = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_razao_social'), ''),
-    c.ds_nome_fantasia = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_nome_fantasia'), ''),
-    c.nr_inscricao_estadual = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_inscricao_estadual'), ''),
-    c.nr_cnpj = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_cnpj'), ''),
-    c.nr_cpf = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_cpf'), ''),
-    c.nr_ddd_1 = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_ddd_1'), ''),
-    c.nr_ddd_2 = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_ddd_2'), ''),
-    c.nr_telefone_1 = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_telefone_1'), ''),
-    c.nr_telefone_2 = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_telefone_2'), ''),
-    c.ds_nome_contato = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_nome_contato'), ''),
-    c.nr_rntc = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_rntc'), ''),
-    c.cd_pais = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@cd_pais'), ''),
-    c.fg_caminhao = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@fg_caminhao'), ''), 0),
-    c.ds_placa = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_placa'), ''),
-    c.ds_placa_uf = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_placa_uf'), ''),
-    c.ds_email = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_email'), ''),
-    c.ds_observacao = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_observacao'), ''),
-    c.nr_cubagem_comprimento = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_cubagem_comprimento'), ''),
-    c.nr_cubagem_largura = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_cubagem_largura'), ''),
-    c.nr_cubagem_altura = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_cubagem_altura'), ''),
-    c.nr_carga_maxima = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_carga_maxima'), ''),
-    c.ds_licenca_policia_civil = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_licenca_policia_civil'), ''),
-    c.ds_licenca_policia_federal = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_licenca_policia_federal'), ''),
-    c.ds_licenca_exercito = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_licenca_exercito'), ''),
-    c.dt_validade_licenca_policia_civil = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@dt_validade_licenca_policia_civil'), ''),
-    c.dt_validade_licenca_policia_federal = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@dt_validade_licenca_policia_federal'), ''),
-    c.dt_validade_licenca_exercito = NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@dt_validade_licenca_exercito'), '')
+    c.ds_razao_social = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_razao_social'), ''),
+    c.ds_nome_fantasia = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_nome_fantasia'), ''),
+    c.nr_inscricao_estadual = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_inscricao_estadual'), ''),
+    c.nr_cnpj = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_cnpj'), ''),
+    c.nr_cpf = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_cpf'), ''),
+    c.nr_ddd_1 = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_ddd_1'), ''),
+    c.nr_ddd_2 = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_ddd_2'), ''),
+    c.nr_telefone_1 = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_telefone_1'), ''),
+    c.nr_telefone_2 = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_telefone_2'), ''),
+    c.ds_nome_contato = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_nome_contato'), ''),
+    c.nr_rntc = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_rntc'), ''),
+    c.cd_pais = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@cd_pais'), ''),
+    c.fg_caminhao = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@fg_caminhao'), ''), 0),
+    c.ds_placa = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_placa'), ''),
+    c.ds_placa_uf = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_placa_uf'), ''),
+    c.ds_email = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_email'), ''),
+    c.ds_observacao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_observacao'), ''),
+    c.nr_cubagem_comprimento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_cubagem_comprimento'), ''),
+    c.nr_cubagem_largura = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_cubagem_largura'), ''),
+    c.nr_cubagem_altura = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_cubagem_altura'), ''),
+    c.nr_carga_maxima = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@nr_carga_maxima'), ''),
+    c.ds_licenca_policia_civil = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_licenca_policia_civil'), ''),
+    c.ds_licenca_policia_federal = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_licenca_policia_federal'), ''),
+    c.ds_licenca_exercito = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@ds_licenca_exercito'), ''),
+    c.dt_validade_licenca_policia_civil = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@dt_validade_licenca_policia_civil'), ''),
+    c.dt_validade_licenca_policia_federal = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@dt_validade_licenca_policia_federal'), ''),
+    c.dt_validade_licenca_exercito = NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@dt_validade_licenca_exercito'), '')
   WHERE c.cd_transportadora = p_cd;
   CALL pr_xml_enderecos_grava(p_xml, '/xml/dados_transportadora/enderecos/endereco', 'transportadora', p_cd);
   DELETE FROM tb_transportadora_frete WHERE tb_transportadora_frete.cd_transportadora = p_cd;
   SET i = 1;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete)');
   WHILE i <= n DO
-    INSERT INTO tb_transportadora_frete (cd_transportadora, cd_regiao, ind_tipo_modal, vlr_fator_cubagem, nr_faixa_cep_inicial, nr_faixa_cep_final, vlr_frete_peso, vlr_frete_cubado) VALUES (p_cd, NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete[', i, ']/@cd_regiao')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete[', i, ']/@ind_tipo_modal')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete[', i, ']/@vlr_fator_cubagem')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete[', i, ']/@nr_faixa_cep_inicial')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete[', i, ']/@nr_faixa_cep_final')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete[', i, ']/@vlr_frete_peso')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete[', i, ']/@vlr_frete_cubado')), ''));
+    INSERT INTO tb_transportadora_frete (cd_transportadora, cd_regiao, ind_tipo_modal, vlr_fator_cubagem, nr_faixa_cep_inicial, nr_faixa_cep_final, vlr_frete_peso, vlr_frete_cubado) VALUES (p_cd, NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete[', i, ']/@cd_regiao')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete[', i, ']/@ind_tipo_modal')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete[', i, ']/@vlr_fator_cubagem')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete[', i, ']/@nr_faixa_cep_inicial')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete[', i, ']/@nr_faixa_cep_final')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete[', i, ']/@vlr_frete_peso')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_frete/dado_transportadora_frete[', i, ']/@vlr_frete_cubado')), ''));
     SET i = i + 1;
   END WHILE;
   DELETE FROM tb_transportadora_placa WHERE tb_transportadora_placa.cd_transportadora = p_cd;
   SET i = 1;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_transportadora/dados_placa)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_transportadora/dados_placa)');
   WHILE i <= n DO
-    INSERT INTO tb_transportadora_placa (cd_transportadora, ds_placa, ds_uf, nr_rntc) VALUES (p_cd, NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_placa[', i, ']/@ds_placa')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_placa[', i, ']/@ds_uf')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_placa[', i, ']/@nr_rntc')), ''));
+    INSERT INTO tb_transportadora_placa (cd_transportadora, ds_placa, ds_uf, nr_rntc) VALUES (p_cd, NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_transportadora/dados_placa[', i, ']/@ds_placa')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_transportadora/dados_placa[', i, ']/@ds_uf')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_transportadora/dados_placa[', i, ']/@nr_rntc')), ''));
     SET i = i + 1;
   END WHILE;
   DELETE FROM tb_transportadora_motorista WHERE tb_transportadora_motorista.cd_transportadora = p_cd;
   SET i = 1;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_transportadora/dados_motoristas)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_transportadora/dados_motoristas)');
   WHILE i <= n DO
-    INSERT INTO tb_transportadora_motorista (cd_transportadora, ds_nome_motorista, ds_email, nr_ddd_1, nr_telefone_1, nr_ddd_2, nr_telefone_2) VALUES (p_cd, NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_motoristas[', i, ']/@ds_nome_motorista')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_motoristas[', i, ']/@ds_email')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_motoristas[', i, ']/@nr_ddd_1')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_motoristas[', i, ']/@nr_telefone_1')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_motoristas[', i, ']/@nr_ddd_2')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_motoristas[', i, ']/@nr_telefone_2')), ''));
+    INSERT INTO tb_transportadora_motorista (cd_transportadora, ds_nome_motorista, ds_email, nr_ddd_1, nr_telefone_1, nr_ddd_2, nr_telefone_2) VALUES (p_cd, NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_transportadora/dados_motoristas[', i, ']/@ds_nome_motorista')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_transportadora/dados_motoristas[', i, ']/@ds_email')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_transportadora/dados_motoristas[', i, ']/@nr_ddd_1')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_transportadora/dados_motoristas[', i, ']/@nr_telefone_1')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_transportadora/dados_motoristas[', i, ']/@nr_ddd_2')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_transportadora/dados_motoristas[', i, ']/@nr_telefone_2')), ''));
     SET i = i + 1;
   END WHILE;
   DELETE FROM tb_transportadora_ncm WHERE tb_transportadora_ncm.cd_transportadora = p_cd;
   SET i = 1;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_transportadora/dados_transportadora_ncm)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_transportadora/dados_transportadora_ncm)');
   WHILE i <= n DO
-    INSERT INTO tb_transportadora_ncm (cd_transportadora, cd_ncm, ds_ncm) VALUES (p_cd, NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_ncm[', i, ']/@cd_ncm')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_ncm[', i, ']/@ds_ncm')), ''));
+    INSERT INTO tb_transportadora_ncm (cd_transportadora, cd_ncm, ds_ncm) VALUES (p_cd, NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_ncm[', i, ']/@cd_ncm')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_transportadora/dados_transportadora_ncm[', i, ']/@ds_ncm')), ''));
     SET i = i + 1;
   END WHILE;
 END$$
@@ -371,7 +371,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_transportadora_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_transportadora/dado_transportadora/@cd_transportadora'), '');
+  DECLARE v_cd INT DEFAULT NULLIF(fn_xml_texto(p_xml, '/xml/dados_transportadora/dado_transportadora/@cd_transportadora'), '');
   CALL pr_transportadora_grava(p_xml, p_cd_usuario, v_cd);
 END$$
 
@@ -429,9 +429,15 @@ END$$
 DELIMITER ;
 
 DELIMITER $$
+-- The text of an XML document's attribute or element by its XPath, as SQL Server's XML reading gives it: MariaDB's
+-- ExtractValue keeps the entities that the writer put in (&amp; &lt; &gt; &quot; &apos;, line breaks); decoded here.
+CREATE OR REPLACE FUNCTION fn_xml_texto(p_xml LONGTEXT, p_caminho VARCHAR(500)) RETURNS LONGTEXT DETERMINISTIC
+RETURN REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(ExtractValue(p_xml, p_caminho),
+  '&lt;', '<'), '&gt;', '>'), '&quot;', '"'), '&apos;', ''''), '&#xD;', '\r'), '&#xA;', '\n'), '&#x9;', '\t'), '&amp;', '&')$$
+
 -- An attribute or element value of an XML document by its XPath; NULL when absent or empty.
 CREATE OR REPLACE FUNCTION fn_xml_valor(p_xml LONGTEXT, p_caminho VARCHAR(500)) RETURNS LONGTEXT DETERMINISTIC
-RETURN NULLIF(ExtractValue(p_xml, p_caminho), '')$$
+RETURN NULLIF(fn_xml_texto(p_xml, p_caminho), '')$$
 
 -- ---------------------------------------------------------------------------------------------------------------
 -- clsFornecedor: the supplier row (dado_fornecedor), its addresses, products, raw materials and tariff codes (each
@@ -513,7 +519,7 @@ BEGIN
   WHERE f.cd_fornecedor = p_cd;
   CALL pr_xml_enderecos_grava(p_xml, '/xml/dados_fornecedor/enderecos/endereco', 'fornecedor', p_cd);
   DELETE FROM tb_produto_fornecedor WHERE tb_produto_fornecedor.cd_fornecedor = p_cd;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_fornecedor/dados_produto_fornecedor)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_fornecedor/dados_produto_fornecedor)');
   WHILE i <= n DO
     SET l = CONCAT('/xml/dados_fornecedor/dados_produto_fornecedor[', i, ']/@');
     INSERT INTO tb_produto_fornecedor (cd_fornecedor, cd_produto, ds_descricao, vlr_produto, cd_icms_origem_mercadoria,
@@ -526,7 +532,7 @@ BEGIN
   END WHILE;
   DELETE FROM tb_materia_prima_fornecedor WHERE tb_materia_prima_fornecedor.cd_fornecedor = p_cd;
   SET i = 1;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_fornecedor/dados_materia_prima_fornecedor)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_fornecedor/dados_materia_prima_fornecedor)');
   WHILE i <= n DO
     SET l = CONCAT('/xml/dados_fornecedor/dados_materia_prima_fornecedor[', i, ']/@');
     INSERT INTO tb_materia_prima_fornecedor (cd_fornecedor, cd_materia_prima, ds_descricao, vlr_materia_prima,
@@ -538,7 +544,7 @@ BEGIN
   END WHILE;
   DELETE FROM tb_fornecedor_ncm WHERE tb_fornecedor_ncm.cd_fornecedor = p_cd;
   SET i = 1;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_fornecedor/dados_fornecedor_ncm)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_fornecedor/dados_fornecedor_ncm)');
   WHILE i <= n DO
     SET l = CONCAT('/xml/dados_fornecedor/dados_fornecedor_ncm[', i, ']/@');
     INSERT INTO tb_fornecedor_ncm (cd_fornecedor, cd_ncm, ds_ncm)
@@ -763,31 +769,31 @@ BEGIN
   DELETE FROM tb_vendedor_categoria_produto WHERE tb_vendedor_categoria_produto.ds_dono = p_ds_dono AND tb_vendedor_categoria_produto.cd_dono = p_cd_dono;
   DELETE FROM tb_vendedor_tabela_preco WHERE tb_vendedor_tabela_preco.ds_dono = p_ds_dono AND tb_vendedor_tabela_preco.cd_dono = p_cd_dono;
   DELETE FROM tb_vendedor_faixa_valores WHERE tb_vendedor_faixa_valores.ds_dono = p_ds_dono AND tb_vendedor_faixa_valores.cd_dono = p_cd_dono;
-  SET i = 1, n = ExtractValue(p_xml, CONCAT('count(', p_base, '/regiao)'));
+  SET i = 1, n = fn_xml_texto(p_xml, CONCAT('count(', p_base, '/regiao)'));
   WHILE i <= n DO
     INSERT INTO tb_vendedor_regiao (ds_dono, cd_dono, cd_regiao)
     SELECT p_ds_dono, p_cd_dono, v.x FROM (SELECT fn_xml_valor(p_xml, CONCAT(p_base, '/regiao[', i, ']/@cd_regiao')) AS x) v WHERE v.x IS NOT NULL;
     SET i = i + 1;
   END WHILE;
-  SET i = 1, n = ExtractValue(p_xml, CONCAT('count(', p_base, '/fornecedores)'));
+  SET i = 1, n = fn_xml_texto(p_xml, CONCAT('count(', p_base, '/fornecedores)'));
   WHILE i <= n DO
     INSERT INTO tb_vendedor_fornecedor (ds_dono, cd_dono, cd_fornecedor)
     SELECT p_ds_dono, p_cd_dono, v.x FROM (SELECT fn_xml_valor(p_xml, CONCAT(p_base, '/fornecedores[', i, ']/@cd_fornecedor')) AS x) v WHERE v.x IS NOT NULL;
     SET i = i + 1;
   END WHILE;
-  SET i = 1, n = ExtractValue(p_xml, CONCAT('count(', p_base, '/categoria_produto)'));
+  SET i = 1, n = fn_xml_texto(p_xml, CONCAT('count(', p_base, '/categoria_produto)'));
   WHILE i <= n DO
     INSERT INTO tb_vendedor_categoria_produto (ds_dono, cd_dono, cd_categoria_produto)
     SELECT p_ds_dono, p_cd_dono, v.x FROM (SELECT fn_xml_valor(p_xml, CONCAT(p_base, '/categoria_produto[', i, ']/@cd_categoria_produto')) AS x) v WHERE v.x IS NOT NULL;
     SET i = i + 1;
   END WHILE;
-  SET i = 1, n = ExtractValue(p_xml, CONCAT('count(', p_base, '/tabela_preco)'));
+  SET i = 1, n = fn_xml_texto(p_xml, CONCAT('count(', p_base, '/tabela_preco)'));
   WHILE i <= n DO
     INSERT INTO tb_vendedor_tabela_preco (ds_dono, cd_dono, cd_preco)
     SELECT p_ds_dono, p_cd_dono, v.x FROM (SELECT fn_xml_valor(p_xml, CONCAT(p_base, '/tabela_preco[', i, ']/@cd_preco')) AS x) v WHERE v.x IS NOT NULL;
     SET i = i + 1;
   END WHILE;
-  SET i = 1, n = ExtractValue(p_xml, CONCAT('count(', p_base, '/faixa_valores)'));
+  SET i = 1, n = fn_xml_texto(p_xml, CONCAT('count(', p_base, '/faixa_valores)'));
   WHILE i <= n DO
     SET l = CONCAT(p_base, '/faixa_valores[', i, ']/@');
     INSERT INTO tb_vendedor_faixa_valores (ds_dono, cd_dono, vlr_faixa_inicial, vlr_faixa_final, nr_comissao)
@@ -849,7 +855,7 @@ BEGIN
     e.ind_apuracao_fiscal = fn_xml_valor(p_xml, CONCAT(d, 'ind_apuracao_fiscal'))
   WHERE e.cd_executivo_conta = v_cd;
   DELETE FROM tb_cliente_executivo_conta WHERE tb_cliente_executivo_conta.cd_executivo_conta = v_cd;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_executivo_conta/cliente)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_executivo_conta/cliente)');
   WHILE i <= n DO
     SET l = CONCAT('/xml/dados_executivo_conta/cliente[', i, ']/@');
     IF IFNULL(p_fg_excluir_outros, 0) = 1 THEN
@@ -1020,7 +1026,7 @@ BEGIN
     r.fg_ativo = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'ind_ativo')), 0)
   WHERE r.cd_representante = v_cd;
   DELETE FROM tb_cliente_representante WHERE tb_cliente_representante.cd_representante = v_cd;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_representante/cliente)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_representante/cliente)');
   WHILE i <= n DO
     SET l = CONCAT('/xml/dados_representante/cliente[', i, ']/@');
     INSERT INTO tb_cliente_representante (cd_cliente, cd_representante, nr_perc_comissao)
@@ -1119,7 +1125,7 @@ BEGIN
     t.fg_excecao_tipo_cliente = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'fg_excecao_tipo_cliente')), 0)
   WHERE t.cd_tipo_executivo_conta = p_cd;
   DELETE FROM tb_tipo_executivo_conta_comissao WHERE tb_tipo_executivo_conta_comissao.cd_tipo_executivo_conta = p_cd;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_tipo_executivo_conta/dados_tipo_executivo_conta_comissao/dado_tipo_executivo_conta_comissao)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_tipo_executivo_conta/dados_tipo_executivo_conta_comissao/dado_tipo_executivo_conta_comissao)');
   WHILE i <= n DO
     SET l = CONCAT('/xml/dados_tipo_executivo_conta/dados_tipo_executivo_conta_comissao/dado_tipo_executivo_conta_comissao[', i, ']/@');
     INSERT INTO tb_tipo_executivo_conta_comissao (cd_tipo_executivo_conta, nr_perc_comissao_ativo, nr_perc_comissao_recuperado, nr_perc_comissao_novo)
@@ -1221,7 +1227,7 @@ BEGIN
     a.cd_cargo = fn_xml_valor(p_xml, CONCAT(d, '/@cd_cargo'))
   WHERE a.cd_area_mapa = p_cd;
   DELETE FROM tb_area_mapa_endereco WHERE tb_area_mapa_endereco.cd_area_mapa = p_cd;
-  SET n = ExtractValue(p_xml, CONCAT('count(', d, '/dado_area_mapa_endereco)'));
+  SET n = fn_xml_texto(p_xml, CONCAT('count(', d, '/dado_area_mapa_endereco)'));
   WHILE i <= n DO
     SET l = CONCAT(d, '/dado_area_mapa_endereco[', i, ']/@');
     INSERT INTO tb_area_mapa_endereco (cd_area_mapa, ds_endereco, nr_latitude, nr_longitude)
@@ -1284,7 +1290,7 @@ BEGIN
     r.dt_definicao = fn_xml_valor(p_xml, CONCAT(d, 'dt_definicao'))
   WHERE r.cd_rota_vendas = p_cd;
   DELETE FROM tb_rota_vendas_cliente WHERE tb_rota_vendas_cliente.cd_rota_vendas = p_cd;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_rota_vendas/dados_clientes/dado_cliente)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_rota_vendas/dados_clientes/dado_cliente)');
   WHILE i <= n DO
     INSERT INTO tb_rota_vendas_cliente (cd_rota_vendas, cd_cliente)
     VALUES (p_cd, fn_xml_valor(p_xml, CONCAT('/xml/dados_rota_vendas/dados_clientes/dado_cliente[', i, ']/@cd_cliente')));
@@ -1360,7 +1366,7 @@ CREATE OR REPLACE PROCEDURE pr_pdv_formulario_grava(IN p_xml LONGTEXT, IN p_cd_u
 BEGIN
   DECLARE l VARCHAR(200);
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_formulario/dado_formulario)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/dados_formulario/dado_formulario)');
   WHILE p_substitui = 1 AND i <= n DO
     SET l = CONCAT('/xml/dados_formulario/dado_formulario[', i, ']/@');
     DELETE FROM tb_pdv_formulario WHERE tb_pdv_formulario.cd_usuario = fn_xml_valor(p_xml, CONCAT(l, 'cd_usuario'))
@@ -1475,7 +1481,7 @@ BEGIN
     f.fg_acao_iniciada = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'fg_acao_iniciada')), 0),
     f.fg_visitou = IFNULL(fn_xml_valor(p_xml, CONCAT(d, 'fg_visitou')), 0)
   WHERE f.cd_followup = p_cd;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_followup/despesa)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_followup/despesa)');
   WHILE i <= n DO
     SET l = CONCAT('/xml/dados_followup/despesa[', i, ']/@');
     SET v_despesa = fn_xml_valor(p_xml, CONCAT(l, 'cd_despesa_followup'));

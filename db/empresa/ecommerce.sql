@@ -47,25 +47,25 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_dados_integracao_ecommerce_incluir(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/webservices)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/webservices)');
   DECLARE v_base VARCHAR(100);
   DECLARE v_cd INT;
   WHILE i <= n DO
     SET v_base = CONCAT('/xml/webservices[', i, ']/@');
-    SET v_cd = NULLIF(NULLIF(ExtractValue(p_xml, CONCAT(v_base, 'cd_dados_integracao_ecommerce')), ''), '0');
+    SET v_cd = NULLIF(NULLIF(fn_xml_texto(p_xml, CONCAT(v_base, 'cd_dados_integracao_ecommerce')), ''), '0');
     IF v_cd IS NULL OR NOT EXISTS (SELECT 1 FROM tb_dados_integracao_ecommerce d WHERE d.cd_dados_integracao_ecommerce = v_cd) THEN
       INSERT INTO tb_dados_integracao_ecommerce (cd_plataforma_ecommerce, cd_usuario_inclusao)
-      VALUES (ExtractValue(p_xml, CONCAT(v_base, 'cd_plataforma_ecommerce')), p_cd_usuario);
+      VALUES (fn_xml_texto(p_xml, CONCAT(v_base, 'cd_plataforma_ecommerce')), p_cd_usuario);
       SET v_cd = LAST_INSERT_ID();
     END IF;
     UPDATE tb_dados_integracao_ecommerce d SET
-      d.cd_plataforma_ecommerce = ExtractValue(p_xml, CONCAT(v_base, 'cd_plataforma_ecommerce')),
-      d.ds_url_webservice = NULLIF(ExtractValue(p_xml, CONCAT(v_base, 'ds_url_webservice')), ''),
-      d.ds_login_webservice = NULLIF(ExtractValue(p_xml, CONCAT(v_base, 'ds_login_webservice')), ''),
-      d.ds_chave_webservice = NULLIF(ExtractValue(p_xml, CONCAT(v_base, 'ds_chave_webservice')), ''),
-      d.ds_indentificador_webservice = NULLIF(ExtractValue(p_xml, CONCAT(v_base, 'ds_indentificador_webservice')), ''),
-      d.ds_refresh_token = NULLIF(ExtractValue(p_xml, CONCAT(v_base, 'ds_refresh_token')), ''),
-      d.cd_centro_custo = NULLIF(ExtractValue(p_xml, CONCAT(v_base, 'cd_centro_custo')), '')
+      d.cd_plataforma_ecommerce = fn_xml_texto(p_xml, CONCAT(v_base, 'cd_plataforma_ecommerce')),
+      d.ds_url_webservice = NULLIF(fn_xml_texto(p_xml, CONCAT(v_base, 'ds_url_webservice')), ''),
+      d.ds_login_webservice = NULLIF(fn_xml_texto(p_xml, CONCAT(v_base, 'ds_login_webservice')), ''),
+      d.ds_chave_webservice = NULLIF(fn_xml_texto(p_xml, CONCAT(v_base, 'ds_chave_webservice')), ''),
+      d.ds_indentificador_webservice = NULLIF(fn_xml_texto(p_xml, CONCAT(v_base, 'ds_indentificador_webservice')), ''),
+      d.ds_refresh_token = NULLIF(fn_xml_texto(p_xml, CONCAT(v_base, 'ds_refresh_token')), ''),
+      d.cd_centro_custo = NULLIF(fn_xml_texto(p_xml, CONCAT(v_base, 'cd_centro_custo')), '')
     WHERE d.cd_dados_integracao_ecommerce = v_cd;
     SET i = i + 1;
   END WHILE;
@@ -75,8 +75,8 @@ END$$
 -- integration is changed, or made when it has none.
 CREATE OR REPLACE PROCEDURE pr_dados_ecommerce_parametrizacao_incluir(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_dados_ecommerce_parametrizacao'), '');
-  DECLARE v_cd_integracao INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_dados_integracao_ecommerce'), '');
+  DECLARE v_cd INT DEFAULT NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_dados_ecommerce_parametrizacao'), '');
+  DECLARE v_cd_integracao INT DEFAULT NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_dados_integracao_ecommerce'), '');
   IF v_cd IS NULL THEN
     SELECT MIN(p.cd_dados_ecommerce_parametrizacao) INTO v_cd FROM tb_dados_ecommerce_parametrizacao p
     WHERE p.cd_dados_integracao_ecommerce = v_cd_integracao;
@@ -86,74 +86,74 @@ BEGIN
     SET v_cd = LAST_INSERT_ID();
   END IF;
   UPDATE tb_dados_ecommerce_parametrizacao p SET
-    p.cd_dados_integracao_ecommerce = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_dados_integracao_ecommerce'), ''),
-    p.cd_centro_custo = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_centro_custo'), ''),
-    p.cd_conta_contabil = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_conta_contabil'), ''),
-    p.cd_frete_conta_contabil = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_frete_conta_contabil'), ''),
-    p.cd_frete_centro_custo = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_frete_centro_custo'), ''),
-    p.cd_centro_custo_pai = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_centro_custo_pai'), ''),
-    p.cd_inventario = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_inventario'), ''),
-    p.cd_executivo_vendas = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_executivo_vendas'), ''),
-    p.cd_tipo_endereco_entrega = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_tipo_endereco_entrega'), ''),
-    p.cd_tipo_endereco_faturamento = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_tipo_endereco_faturamento'), ''),
-    p.cd_tipo_cliente = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_tipo_cliente'), ''),
-    p.cd_regiao_cliente = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_regiao_cliente'), ''),
-    p.cd_tipo_documento_ecommerce = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_tipo_documento_ecommerce'), ''),
-    p.cd_tipo_documento_lormero = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_tipo_documento_lormero'), ''),
-    p.cd_status_integracao = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_status_integracao'), ''),
-    p.cd_status_expedicao = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_status_expedicao'), ''),
-    p.cd_status_faturamento = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_status_faturamento'), ''),
-    p.cd_status_coleta = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_status_coleta'), ''),
-    p.cd_status_pedido = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_status_pedido'), ''),
-    p.cd_status_ecommerce = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_status_ecommerce'), ''),
-    p.cd_plataforma_ecommerce = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_plataforma_ecommerce'), ''),
-    p.nr_qtde_estoque_reserva_erp = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@nr_qtde_estoque_reserva_erp'), ''),
-    p.cd_condicao_faturamento = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_condicao_faturamento'), ''),
-    p.cd_tipo_documento_frete = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_tipo_documento_frete'), ''),
-    p.nr_quantidade_dias_calculo_entrega = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@nr_quantidade_dias_calculo_entrega'), ''),
-    p.cd_banco_conta_receber = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_banco_conta_receber'), ''),
-    p.cd_banco_frete = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_banco_frete'), ''),
-    p.cd_tipo_telefone = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_tipo_telefone'), ''),
-    p.nr_quantidade_dias_consulta_pedidos = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@nr_quantidade_dias_consulta_pedidos'), ''),
-    p.cd_tarifa_tipo_documento = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_tarifa_tipo_documento'), ''),
-    p.cd_tarifa_centro_custo = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_tarifa_centro_custo'), ''),
-    p.cd_tarifa_conta_contabil = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_tarifa_conta_contabil'), ''),
-    p.cd_fornecedor = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@cd_fornecedor'), ''),
-    p.fg_centro_custo_relacionado_integracao = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_centro_custo_relacionado_integracao'), ''), 0),
-    p.fg_info_loja_origem = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_info_loja_origem'), ''), 0),
-    p.fg_controla_estoque_erp = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_controla_estoque_erp'), ''), 0),
-    p.fg_atualiza_estoque_auto = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_atualiza_estoque_auto'), ''), 0),
-    p.fg_expedicao_faturamento = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_expedicao_faturamento'), ''), 0),
-    p.fg_entrada_inventario = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_entrada_inventario'), ''), 0),
-    p.fg_cria_tipo_documento = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_cria_tipo_documento'), ''), 0),
-    p.fg_frete_contas_pagar = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_frete_contas_pagar'), ''), 0),
-    p.fg_atualiza_status_integracao = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_atualiza_status_integracao'), ''), 0),
-    p.fg_atualiza_status_expedicao = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_atualiza_status_expedicao'), ''), 0),
-    p.fg_atualiza_status_faturamento = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_atualiza_status_faturamento'), ''), 0),
-    p.fg_atualiza_status_coleta = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_atualiza_status_coleta'), ''), 0),
-    p.fg_libera_pedido_integracao = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_libera_pedido_integracao'), ''), 0),
-    p.fg_email_integracao = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_email_integracao'), ''), 0),
-    p.fg_atualiza_info_nfe = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_atualiza_info_nfe'), ''), 0),
-    p.fg_atualiza_fotos = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_atualiza_fotos'), ''), 0),
-    p.fg_atualiza_site_cd_rastreio = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_atualiza_site_cd_rastreio'), ''), 0),
-    p.fg_contas_receber_liquidado = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_contas_receber_liquidado'), ''), 0),
-    p.fg_conta_receber_lancado_integracao = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_conta_receber_lancado_integracao'), ''), 0),
-    p.fg_considera_uf_como_regiao = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_considera_uf_como_regiao'), ''), 0),
-    p.fg_utiliza_qtde_reservada_estoque = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_utiliza_qtde_reservada_estoque'), ''), 0),
-    p.fg_emite_danfe_simplificada = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_emite_danfe_simplificada'), ''), 0),
-    p.fg_frete_lancamento_liquidado = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_frete_lancamento_liquidado'), ''), 0),
-    p.fg_tarifa_lancar_liquidada = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_tarifa_lancar_liquidada'), ''), 0),
-    p.fg_tarifa_lancar_automatico = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_tarifa_lancar_automatico'), ''), 0),
-    p.fg_atualiza_estoque_estorno_pedido_compra = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@fg_atualiza_estoque_estorno_pedido_compra'), ''), 0),
-    p.ind_tipo_atualizacao_ecommerce = COALESCE(NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@ind_tipo_atualizacao_ecommerce'), ''), 0),
-    p.ds_status_integracao = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@ds_status_integracao'), ''),
-    p.ds_status_expedicao = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@ds_status_expedicao'), ''),
-    p.ds_status_faturamento = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@ds_status_faturamento'), ''),
-    p.ds_status_coleta = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@ds_status_coleta'), ''),
-    p.ds_status_pedido = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@ds_status_pedido'), ''),
-    p.ds_status_ecommerce = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@ds_status_ecommerce'), ''),
-    p.ds_email_disparo = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@ds_email_disparo'), ''),
-    p.ds_id_vendedor_ecommerce = NULLIF(ExtractValue(p_xml, '/xml/parametros_ecommerce/@ds_id_vendedor_ecommerce'), ''),
+    p.cd_dados_integracao_ecommerce = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_dados_integracao_ecommerce'), ''),
+    p.cd_centro_custo = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_centro_custo'), ''),
+    p.cd_conta_contabil = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_conta_contabil'), ''),
+    p.cd_frete_conta_contabil = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_frete_conta_contabil'), ''),
+    p.cd_frete_centro_custo = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_frete_centro_custo'), ''),
+    p.cd_centro_custo_pai = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_centro_custo_pai'), ''),
+    p.cd_inventario = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_inventario'), ''),
+    p.cd_executivo_vendas = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_executivo_vendas'), ''),
+    p.cd_tipo_endereco_entrega = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_tipo_endereco_entrega'), ''),
+    p.cd_tipo_endereco_faturamento = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_tipo_endereco_faturamento'), ''),
+    p.cd_tipo_cliente = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_tipo_cliente'), ''),
+    p.cd_regiao_cliente = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_regiao_cliente'), ''),
+    p.cd_tipo_documento_ecommerce = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_tipo_documento_ecommerce'), ''),
+    p.cd_tipo_documento_lormero = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_tipo_documento_lormero'), ''),
+    p.cd_status_integracao = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_status_integracao'), ''),
+    p.cd_status_expedicao = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_status_expedicao'), ''),
+    p.cd_status_faturamento = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_status_faturamento'), ''),
+    p.cd_status_coleta = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_status_coleta'), ''),
+    p.cd_status_pedido = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_status_pedido'), ''),
+    p.cd_status_ecommerce = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_status_ecommerce'), ''),
+    p.cd_plataforma_ecommerce = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_plataforma_ecommerce'), ''),
+    p.nr_qtde_estoque_reserva_erp = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@nr_qtde_estoque_reserva_erp'), ''),
+    p.cd_condicao_faturamento = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_condicao_faturamento'), ''),
+    p.cd_tipo_documento_frete = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_tipo_documento_frete'), ''),
+    p.nr_quantidade_dias_calculo_entrega = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@nr_quantidade_dias_calculo_entrega'), ''),
+    p.cd_banco_conta_receber = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_banco_conta_receber'), ''),
+    p.cd_banco_frete = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_banco_frete'), ''),
+    p.cd_tipo_telefone = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_tipo_telefone'), ''),
+    p.nr_quantidade_dias_consulta_pedidos = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@nr_quantidade_dias_consulta_pedidos'), ''),
+    p.cd_tarifa_tipo_documento = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_tarifa_tipo_documento'), ''),
+    p.cd_tarifa_centro_custo = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_tarifa_centro_custo'), ''),
+    p.cd_tarifa_conta_contabil = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_tarifa_conta_contabil'), ''),
+    p.cd_fornecedor = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@cd_fornecedor'), ''),
+    p.fg_centro_custo_relacionado_integracao = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_centro_custo_relacionado_integracao'), ''), 0),
+    p.fg_info_loja_origem = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_info_loja_origem'), ''), 0),
+    p.fg_controla_estoque_erp = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_controla_estoque_erp'), ''), 0),
+    p.fg_atualiza_estoque_auto = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_atualiza_estoque_auto'), ''), 0),
+    p.fg_expedicao_faturamento = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_expedicao_faturamento'), ''), 0),
+    p.fg_entrada_inventario = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_entrada_inventario'), ''), 0),
+    p.fg_cria_tipo_documento = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_cria_tipo_documento'), ''), 0),
+    p.fg_frete_contas_pagar = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_frete_contas_pagar'), ''), 0),
+    p.fg_atualiza_status_integracao = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_atualiza_status_integracao'), ''), 0),
+    p.fg_atualiza_status_expedicao = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_atualiza_status_expedicao'), ''), 0),
+    p.fg_atualiza_status_faturamento = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_atualiza_status_faturamento'), ''), 0),
+    p.fg_atualiza_status_coleta = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_atualiza_status_coleta'), ''), 0),
+    p.fg_libera_pedido_integracao = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_libera_pedido_integracao'), ''), 0),
+    p.fg_email_integracao = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_email_integracao'), ''), 0),
+    p.fg_atualiza_info_nfe = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_atualiza_info_nfe'), ''), 0),
+    p.fg_atualiza_fotos = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_atualiza_fotos'), ''), 0),
+    p.fg_atualiza_site_cd_rastreio = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_atualiza_site_cd_rastreio'), ''), 0),
+    p.fg_contas_receber_liquidado = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_contas_receber_liquidado'), ''), 0),
+    p.fg_conta_receber_lancado_integracao = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_conta_receber_lancado_integracao'), ''), 0),
+    p.fg_considera_uf_como_regiao = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_considera_uf_como_regiao'), ''), 0),
+    p.fg_utiliza_qtde_reservada_estoque = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_utiliza_qtde_reservada_estoque'), ''), 0),
+    p.fg_emite_danfe_simplificada = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_emite_danfe_simplificada'), ''), 0),
+    p.fg_frete_lancamento_liquidado = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_frete_lancamento_liquidado'), ''), 0),
+    p.fg_tarifa_lancar_liquidada = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_tarifa_lancar_liquidada'), ''), 0),
+    p.fg_tarifa_lancar_automatico = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_tarifa_lancar_automatico'), ''), 0),
+    p.fg_atualiza_estoque_estorno_pedido_compra = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@fg_atualiza_estoque_estorno_pedido_compra'), ''), 0),
+    p.ind_tipo_atualizacao_ecommerce = COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@ind_tipo_atualizacao_ecommerce'), ''), 0),
+    p.ds_status_integracao = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@ds_status_integracao'), ''),
+    p.ds_status_expedicao = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@ds_status_expedicao'), ''),
+    p.ds_status_faturamento = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@ds_status_faturamento'), ''),
+    p.ds_status_coleta = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@ds_status_coleta'), ''),
+    p.ds_status_pedido = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@ds_status_pedido'), ''),
+    p.ds_status_ecommerce = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@ds_status_ecommerce'), ''),
+    p.ds_email_disparo = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@ds_email_disparo'), ''),
+    p.ds_id_vendedor_ecommerce = NULLIF(fn_xml_texto(p_xml, '/xml/parametros_ecommerce/@ds_id_vendedor_ecommerce'), ''),
     p.cd_usuario_alteracao = p_cd_usuario, p.dt_alteracao = NOW()
   WHERE p.cd_dados_ecommerce_parametrizacao = v_cd;
 END$$
@@ -177,8 +177,8 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_produto_dado_integracao_ecommer_957924eb(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   INSERT INTO tb_produto_dado_integracao_ecommerce (cd_produto, cd_dados_integracao_ecommerce, fg_habilitado, cd_usuario_alteracao, dt_alteracao)
-  VALUES (ExtractValue(p_xml, '/xml/produto_ecommerce/@cd_produto'), ExtractValue(p_xml, '/xml/produto_ecommerce/@cd_dados_integracao_ecommerce'),
-          COALESCE(NULLIF(ExtractValue(p_xml, '/xml/produto_ecommerce/@fg_habilitado'), ''), 0), p_cd_usuario, NOW());
+  VALUES (fn_xml_texto(p_xml, '/xml/produto_ecommerce/@cd_produto'), fn_xml_texto(p_xml, '/xml/produto_ecommerce/@cd_dados_integracao_ecommerce'),
+          COALESCE(NULLIF(fn_xml_texto(p_xml, '/xml/produto_ecommerce/@fg_habilitado'), ''), 0), p_cd_usuario, NOW());
   SELECT LAST_INSERT_ID() AS cd_produto_dado_integracao_ecommerce;
 END$$
 

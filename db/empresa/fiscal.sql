@@ -96,14 +96,14 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_ncm_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT ExtractValue(p_xml, '/xml/dado_ncm/@cd_ncm');
+  DECLARE v_cd INT DEFAULT fn_xml_texto(p_xml, '/xml/dado_ncm/@cd_ncm');
   INSERT INTO tb_ncm (cd_ncm, cd_usuario_inclusao) VALUES (v_cd, p_cd_usuario);
   CALL pr_ncm_grava(p_xml, v_cd);
 END$$
 
 CREATE OR REPLACE PROCEDURE pr_ncm_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT ExtractValue(p_xml, '/xml/dado_ncm/@cd_ncm');
+  DECLARE v_cd INT DEFAULT fn_xml_texto(p_xml, '/xml/dado_ncm/@cd_ncm');
   CALL pr_ncm_grava(p_xml, v_cd);
   UPDATE tb_ncm SET cd_usuario_alteracao = p_cd_usuario WHERE cd_ncm = v_cd;
 END$$
@@ -174,7 +174,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_operacao_fiscal_altera(IN xml_dados_operacao_fiscal LONGTEXT, IN cd_usuario_alteracao INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT ExtractValue(xml_dados_operacao_fiscal, '/xml/dados_operacao_fiscal/dado_operacao_fiscal/@cd_operacao_fiscal');
+  DECLARE v_cd INT DEFAULT fn_xml_texto(xml_dados_operacao_fiscal, '/xml/dados_operacao_fiscal/dado_operacao_fiscal/@cd_operacao_fiscal');
   CALL pr_operacao_fiscal_grava(xml_dados_operacao_fiscal, v_cd);
   UPDATE tb_operacao_fiscal o SET o.cd_usuario_alteracao = cd_usuario_alteracao WHERE o.cd_operacao_fiscal = v_cd;
 END$$
@@ -241,7 +241,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_ibpt_inclui(IN p_xml LONGTEXT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, 'count(/xml/dados_ibpt/dado_ibpt)'), 0);
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, 'count(/xml/dados_ibpt/dado_ibpt)'), 0);
   DECLARE v_cd INT;
   WHILE i <= n DO
     INSERT INTO tb_ibpt (cd_ncm) VALUES (NULL);
@@ -272,7 +272,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_systax_grava_mapa(IN p_mapa LONGTEXT, IN p_cd_usuario_admin INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_mapa, 'count(/xml/dado_mapa)'), 0);
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_mapa, 'count(/xml/dado_mapa)'), 0);
   DECLARE v_cd INT;
   WHILE i <= n DO
     INSERT INTO tb_systax_mapa_produto (cd_usuario_admin) VALUES (p_cd_usuario_admin);
@@ -329,7 +329,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_di_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  CALL pr_di_grava(p_xml, ExtractValue(p_xml, '/xml/dado_di/@cd_di'));
+  CALL pr_di_grava(p_xml, fn_xml_texto(p_xml, '/xml/dado_di/@cd_di'));
 END$$
 
 CREATE OR REPLACE PROCEDURE pr_di_exclui(IN p_cd_di INT, IN p_cd_usuario INT)
@@ -410,7 +410,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_processo_importacao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  CALL pr_processo_importacao_grava(p_xml, ExtractValue(p_xml, '/xml/dado_processo_importacao/@cd_processo_importacao'));
+  CALL pr_processo_importacao_grava(p_xml, fn_xml_texto(p_xml, '/xml/dado_processo_importacao/@cd_processo_importacao'));
 END$$
 
 CREATE OR REPLACE PROCEDURE pr_processo_importacao_exclui(IN p_cd_processo_importacao INT, IN p_cd_usuario INT)
@@ -470,7 +470,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_simulacao_importacao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_simulacao_importacao/dado_simulacao_importacao/@cd_simulacao_importacao'), '');
+  DECLARE v_cd INT DEFAULT NULLIF(fn_xml_texto(p_xml, '/xml/dados_simulacao_importacao/dado_simulacao_importacao/@cd_simulacao_importacao'), '');
   CALL pr_simulacao_importacao_grava(p_xml, v_cd);
   SELECT v_cd AS cd_simulacao_importacao;
 END$$
@@ -614,7 +614,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_nota_fiscal_lancamento_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT ExtractValue(p_xml, '/xml/dados_nota_fiscal_lancamento/@cd_nota_fiscal_lancamento');
+  DECLARE v_cd INT DEFAULT fn_xml_texto(p_xml, '/xml/dados_nota_fiscal_lancamento/@cd_nota_fiscal_lancamento');
   CALL pr_xml_linha_grava(p_xml, '/xml/dados_nota_fiscal_lancamento', 'tb_nota_fiscal_lancamento', 'cd_nota_fiscal_lancamento', v_cd);
   UPDATE tb_nota_fiscal_lancamento SET cd_usuario_alteracao = p_cd_usuario WHERE cd_nota_fiscal_lancamento = v_cd;
 END$$

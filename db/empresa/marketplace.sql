@@ -144,7 +144,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_pedido_compra_backlog_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_pedido_compra_backlog/dado_pedido_compra_backlog)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/dados_pedido_compra_backlog/dado_pedido_compra_backlog)');
   DECLARE v_no VARCHAR(100);
   WHILE i <= n DO
     SET v_no = CONCAT('/xml/dados_pedido_compra_backlog/dado_pedido_compra_backlog[', i, ']');
@@ -270,7 +270,7 @@ CREATE OR REPLACE PROCEDURE pr_pedido_venda_site_inclui(IN p_xml LONGTEXT, IN p_
 BEGIN
   DECLARE v_cd INT;
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto)');
   DECLARE v_no VARCHAR(120);
   SET v_no = '/xml/dados_pedido_venda/dado_pedido_venda';
   INSERT INTO tb_pedido_venda (cd_usuario_inclusao, cd_cliente, cd_endereco_cliente, cd_endereco_entrega, cd_pessoa, cd_telefone,
@@ -318,7 +318,7 @@ BEGIN
   DECLARE v_telefone INT;
   DECLARE v_fone VARCHAR(32);
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_pedido/dado_pedido/itens/item)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/dados_pedido/dado_pedido/itens/item)');
   DECLARE v_numero VARCHAR(200) DEFAULT fn_xml_valor(p_xml, '/xml/dados_pedido/dado_pedido/@numero');
   DECLARE v_cnpj VARCHAR(20) DEFAULT REGEXP_REPLACE(IFNULL(fn_xml_valor(p_xml, '/xml/dados_pedido/dado_pedido/cliente/@cnpj'), ''), '[^0-9]', '');
   DECLARE v_cpf VARCHAR(20) DEFAULT REGEXP_REPLACE(IFNULL(fn_xml_valor(p_xml, '/xml/dados_pedido/dado_pedido/cliente/@cpf'), ''), '[^0-9]', '');

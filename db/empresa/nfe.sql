@@ -8,50 +8,50 @@ CREATE OR REPLACE PROCEDURE pr_faturamento_grava_itens(IN p_xml LONGTEXT, IN p_c
 BEGIN
   DECLARE i INT DEFAULT 1;
   DECLARE n INT;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha)');
   WHILE i <= n DO
     INSERT INTO tb_faturamento_linha (cd_faturamento, cd_produto, cd_materia_prima, nr_codigo_item, ds_descricao_item, ds_clasificao_fiscal, ds_situacao_tributaria, ds_unidade, ds_codigo_barras, nr_codigo_cfop, nr_origem_mercadoria, ind_tipo, nr_quantidade, vlr_unitario, vlr_total, vlr_base_calculo_icms, nr_perc_icms, vlr_icms, ds_situacao_tributaria_IPI, vlr_base_calculo_ipi, nr_perc_ipi, vlr_ipi, ds_situacao_tributaria_PIS, vlr_base_calculo_PIS, nr_aliquota_PIS, vlr_PIS, ds_situacao_tributaria_COFINS, vlr_base_calculo_COFINS, nr_aliquota_COFINS, vlr_COFINS, ds_informacao_adicional_produto)
     VALUES (p_cd,
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@cd_produto'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@cd_materia_prima'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@nr_codigo_item'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@ds_descricao_item'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@ds_clasificao_fiscal'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@ds_situacao_tributaria'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@ds_unidade'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@ds_codigo_barras'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@nr_codigo_cfop'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@nr_origem_mercadoria'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@ind_tipo'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@nr_quantidade'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@vlr_unitario'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@vlr_total'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@vlr_base_calculo_icms'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@nr_perc_icms'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@vlr_icms'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@ds_situacao_tributaria_IPI'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@vlr_base_calculo_ipi'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@nr_perc_ipi'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@vlr_ipi'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@ds_situacao_tributaria_PIS'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@vlr_base_calculo_PIS'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@nr_aliquota_PIS'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@vlr_PIS'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@ds_situacao_tributaria_COFINS'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@vlr_base_calculo_COFINS'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@nr_aliquota_COFINS'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@vlr_COFINS'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[$i]/@ds_informacao_adicional_produto'), ''));
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@cd_produto')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@cd_materia_prima')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@nr_codigo_item')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@ds_descricao_item')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@ds_clasificao_fiscal')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@ds_situacao_tributaria')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@ds_unidade')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@ds_codigo_barras')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@nr_codigo_cfop')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@nr_origem_mercadoria')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@ind_tipo')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@nr_quantidade')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@vlr_unitario')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@vlr_total')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@vlr_base_calculo_icms')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@nr_perc_icms')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@vlr_icms')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@ds_situacao_tributaria_IPI')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@vlr_base_calculo_ipi')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@nr_perc_ipi')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@vlr_ipi')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@ds_situacao_tributaria_PIS')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@vlr_base_calculo_PIS')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@nr_aliquota_PIS')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@vlr_PIS')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@ds_situacao_tributaria_COFINS')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@vlr_base_calculo_COFINS')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@nr_aliquota_COFINS')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@vlr_COFINS')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@ds_informacao_adicional_produto')), ''));
     SET i = i + 1;
   END WHILE;
   SET i = 1;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_faturamento/dado_faturamento/dado_faturamento_parcela)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_faturamento/dado_faturamento/dado_faturamento_parcela)');
   WHILE i <= n DO
     INSERT INTO tb_faturamento_parcela (cd_faturamento, vlr_parcela, dt_parcela, nr_nota_fiscal)
     VALUES (p_cd,
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_parcela[$i]/@vlr_parcela'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_parcela[$i]/@dt_parcela'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_parcela[$i]/@nr_nota_fiscal'), ''));
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_parcela[', i, ']/@vlr_parcela')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_parcela[', i, ']/@dt_parcela')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_parcela[', i, ']/@nr_nota_fiscal')), ''));
     SET i = i + 1;
   END WHILE;
 END$$
@@ -68,57 +68,57 @@ BEGIN
   INSERT INTO tb_faturamento (cd_usuario_inclusao, dt_emissao, dt_saida_entrada) VALUES (p_cd_usuario, NOW(), NOW());
   SET v_cd = LAST_INSERT_ID();
   UPDATE tb_faturamento f SET
-    f.cd_condicao_faturamento = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@cd_condicao_faturamento'), ''),
-    f.cd_operacao_fiscal = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@cd_operacao_fiscal'), ''),
-    f.cd_cliente = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@cd_cliente'), ''),
-    f.cd_executivo_conta = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@cd_executivo_conta'), ''),
-    f.cd_fornecedor = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@cd_fornecedor'), ''),
-    f.ds_cliente_fone = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_cliente_fone'), ''),
-    f.vlr_dolar_faturamento = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_dolar_faturamento'), ''),
-    f.cd_endereco = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@cd_endereco'), ''),
-    f.vlr_base_icms = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_base_icms'), ''),
-    f.vlr_icms = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_icms'), ''),
-    f.vlr_base_icms_substituicao = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_base_icms_substituicao'), ''),
-    f.vlr_icms_substituicao = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_icms_substituicao'), ''),
-    f.vlr_total_prod = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_total_prod'), ''),
-    f.vlr_frete = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_frete'), ''),
-    f.vlr_seguro = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_seguro'), ''),
-    f.vlr_despesas = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_despesas'), ''),
-    f.vlr_total_desconto = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_total_desconto'), ''),
-    f.vlr_ipi = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_ipi'), ''),
-    f.vlr_total_nf = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_total_nf'), ''),
-    f.cd_inventario = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@cd_inventario'), ''),
-    f.cd_transportadora = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@cd_transportadora'), ''),
-    f.cd_montagem_carga = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@cd_montagem_carga'), ''),
-    f.ind_frete = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@ind_frete'), ''),
-    f.ds_placa = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_placa'), ''),
-    f.ds_uf_placa = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_uf_placa'), ''),
-    f.ds_especie = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_especie'), ''),
-    f.ds_marca = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_marca'), ''),
-    f.ds_numero = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_numero'), ''),
-    f.ds_observacao = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_observacao'), ''),
-    f.ds_observacao_operao_fiscal = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_observacao_operao_fiscal'), ''),
-    f.nr_referencia = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@nr_referencia'), ''),
-    f.nr_aliquota_iss = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@nr_aliquota_iss'), ''),
-    f.vlr_II = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_II'), ''),
-    f.vlr_PIS = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_PIS'), ''),
-    f.vlr_COFINS = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_COFINS'), ''),
-    f.nr_codigo_requisicao_compra = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@nr_codigo_requisicao_compra'), ''),
-    f.nr_rps = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@nr_rps'), ''),
-    f.ind_tipo_faturamento = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@ind_tipo_faturamento'), ''),
-    f.nr_quantidade = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_qtde'), ''),
-    f.nr_peso_liquido = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@dec_peso_liquido'), ''),
-    f.nr_peso_bruto = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@dec_peso_bruto'), ''),
-    f.ds_cliente = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_cliente'), ''),
-    f.fg_complementar = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@fg_complementar'), ''), 0),
-    f.fg_presente = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@fg_presente'), ''), 0),
-    f.fg_espelho = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@fg_espelho'), ''), 0),
-    f.fg_nfc = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@fg_mudou_de_nfe_para_nfce'), ''), 0)
+    f.cd_condicao_faturamento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@cd_condicao_faturamento'), ''),
+    f.cd_operacao_fiscal = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@cd_operacao_fiscal'), ''),
+    f.cd_cliente = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@cd_cliente'), ''),
+    f.cd_executivo_conta = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@cd_executivo_conta'), ''),
+    f.cd_fornecedor = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@cd_fornecedor'), ''),
+    f.ds_cliente_fone = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_cliente_fone'), ''),
+    f.vlr_dolar_faturamento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_dolar_faturamento'), ''),
+    f.cd_endereco = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@cd_endereco'), ''),
+    f.vlr_base_icms = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_base_icms'), ''),
+    f.vlr_icms = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_icms'), ''),
+    f.vlr_base_icms_substituicao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_base_icms_substituicao'), ''),
+    f.vlr_icms_substituicao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_icms_substituicao'), ''),
+    f.vlr_total_prod = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_total_prod'), ''),
+    f.vlr_frete = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_frete'), ''),
+    f.vlr_seguro = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_seguro'), ''),
+    f.vlr_despesas = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_despesas'), ''),
+    f.vlr_total_desconto = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_total_desconto'), ''),
+    f.vlr_ipi = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_ipi'), ''),
+    f.vlr_total_nf = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_total_nf'), ''),
+    f.cd_inventario = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@cd_inventario'), ''),
+    f.cd_transportadora = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@cd_transportadora'), ''),
+    f.cd_montagem_carga = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@cd_montagem_carga'), ''),
+    f.ind_frete = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@ind_frete'), ''),
+    f.ds_placa = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_placa'), ''),
+    f.ds_uf_placa = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_uf_placa'), ''),
+    f.ds_especie = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_especie'), ''),
+    f.ds_marca = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_marca'), ''),
+    f.ds_numero = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_numero'), ''),
+    f.ds_observacao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_observacao'), ''),
+    f.ds_observacao_operao_fiscal = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_observacao_operao_fiscal'), ''),
+    f.nr_referencia = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@nr_referencia'), ''),
+    f.nr_aliquota_iss = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@nr_aliquota_iss'), ''),
+    f.vlr_II = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_II'), ''),
+    f.vlr_PIS = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_PIS'), ''),
+    f.vlr_COFINS = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_COFINS'), ''),
+    f.nr_codigo_requisicao_compra = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@nr_codigo_requisicao_compra'), ''),
+    f.nr_rps = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@nr_rps'), ''),
+    f.ind_tipo_faturamento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@ind_tipo_faturamento'), ''),
+    f.nr_quantidade = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_qtde'), ''),
+    f.nr_peso_liquido = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@dec_peso_liquido'), ''),
+    f.nr_peso_bruto = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@dec_peso_bruto'), ''),
+    f.ds_cliente = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_cliente'), ''),
+    f.fg_complementar = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@fg_complementar'), ''), 0),
+    f.fg_presente = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@fg_presente'), ''), 0),
+    f.fg_espelho = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@fg_espelho'), ''), 0),
+    f.fg_nfc = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@fg_mudou_de_nfe_para_nfce'), ''), 0)
   WHERE f.cd_faturamento = v_cd;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_faturamento/dado_faturamento/dado_faturamento_pedido_venda)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_faturamento/dado_faturamento/dado_faturamento_pedido_venda)');
   WHILE i <= n DO
     INSERT IGNORE INTO tb_faturamento_pedido_venda (cd_faturamento, cd_pedido_venda)
-    VALUES (v_cd, ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/dado_faturamento_pedido_venda[$i]/@cd_pedido_venda'));
+    VALUES (v_cd, fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_pedido_venda[', i, ']/@cd_pedido_venda')));
     SET i = i + 1;
   END WHILE;
   CALL pr_faturamento_grava_itens(p_xml, v_cd);
@@ -281,40 +281,40 @@ BEGIN
   DECLARE p_xml LONGTEXT DEFAULT xml_dados_faturamento;
   DECLARE v_chave VARCHAR(60);
   DECLARE v_cnpj VARCHAR(20);
-  SET v_chave = NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@nr_chave'), '');
-  SET v_cnpj = ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_emitente_CNPJ');
+  SET v_chave = NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@nr_chave'), '');
+  SET v_cnpj = fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_emitente_CNPJ');
   IF v_chave IS NULL OR NOT EXISTS (SELECT 1 FROM tb_faturamento WHERE nr_chave = v_chave AND ind_movimentacao = 0) THEN
     INSERT INTO tb_faturamento (ind_movimentacao, nr_nota_fiscal, nr_serie, nr_chave, dt_emissao, dt_saida_entrada, ds_cliente,
       cd_fornecedor, vlr_base_icms, vlr_icms, vlr_base_icms_substituicao, vlr_icms_substituicao, vlr_total_prod, vlr_frete,
       vlr_seguro, vlr_despesas, vlr_total_desconto, vlr_ipi, vlr_total_nf, ind_frete, nr_quantidade, ds_especie, nr_peso_liquido,
       nr_peso_bruto, ds_observacao, ds_transportador_razao_social, ds_transportadora_cnpj, fg_carga_nfe_nota_cliente)
     VALUES (0,
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@nr_nota_fiscal'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@v_nr_serie'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@nr_nota_fiscal'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@v_nr_serie'), ''),
       v_chave,
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@dt_emissao'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@dt_saida_entrada'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_emitente_razao_social'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@dt_emissao'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@dt_saida_entrada'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_emitente_razao_social'), ''),
       (SELECT MIN(fo.cd_fornecedor) FROM tb_fornecedor fo WHERE REPLACE(REPLACE(REPLACE(fo.nr_cnpj, '.', ''), '/', ''), '-', '') = v_cnpj),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_base_icms'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_icms'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_base_icms_substituicao'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_icms_substituicao'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_total_prod'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_frete'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_seguro'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_despesas'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_total_desconto'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_total_ipi'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_total_nf'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@ind_frete'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@nr_quantidade'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_especie'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@nr_peso_liquido'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@nr_peso_bruto'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_observacao'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_transportador_razao_social'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_transportadora_cnpj'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_base_icms'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_icms'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_base_icms_substituicao'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_icms_substituicao'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_total_prod'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_frete'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_seguro'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_despesas'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_total_desconto'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_total_ipi'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@vlr_total_nf'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@ind_frete'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@nr_quantidade'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_especie'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@nr_peso_liquido'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@nr_peso_bruto'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_observacao'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_transportador_razao_social'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_faturamento/dado_faturamento/@ds_transportadora_cnpj'), ''),
       IFNULL(fg_carga_nfe_nota_cliente, 0));
     SET v_cd = LAST_INSERT_ID();
     CALL pr_faturamento_grava_itens(p_xml, v_cd);
@@ -528,10 +528,10 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_carta_correcao_eletronica_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   INSERT INTO tb_carta_correcao_eletronica (cd_faturamento, nr_chave, ds_correcao, cd_status, cd_usuario_inclusao)
-  VALUES (NULLIF(ExtractValue(p_xml, '/xml/dados_carta_correcao_eletronica/dado_carta_correcao_eletronica/@cd_faturamento'), ''),
-    IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_carta_correcao_eletronica/dado_carta_correcao_eletronica/@nr_chave_nfe'), ''),
-      (SELECT f.nr_chave FROM tb_faturamento f WHERE f.cd_faturamento = ExtractValue(p_xml, '/xml/dados_carta_correcao_eletronica/dado_carta_correcao_eletronica/@cd_faturamento'))),
-    NULLIF(ExtractValue(p_xml, '/xml/dados_carta_correcao_eletronica/dado_carta_correcao_eletronica/@ds_retificacoes'), ''),
+  VALUES (NULLIF(fn_xml_texto(p_xml, '/xml/dados_carta_correcao_eletronica/dado_carta_correcao_eletronica/@cd_faturamento'), ''),
+    IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_carta_correcao_eletronica/dado_carta_correcao_eletronica/@nr_chave_nfe'), ''),
+      (SELECT f.nr_chave FROM tb_faturamento f WHERE f.cd_faturamento = fn_xml_texto(p_xml, '/xml/dados_carta_correcao_eletronica/dado_carta_correcao_eletronica/@cd_faturamento'))),
+    NULLIF(fn_xml_texto(p_xml, '/xml/dados_carta_correcao_eletronica/dado_carta_correcao_eletronica/@ds_retificacoes'), ''),
     1, p_cd_usuario);
   SELECT LAST_INSERT_ID();
 END$$
@@ -597,8 +597,8 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_busca_inclui(IN p_xml LONGTEXT, IN p_ds_xml LONGBLOB)
 BEGIN
   INSERT INTO tb_nota_fiscal_eletronica_busca (nr_chave, nr_cnpj, nr_inscricao_estadual_emitente, nr_protocolo, nr_nota_fiscal_eletronica, nr_serie, ds_emitente, ds_uf_origem, nr_valor_total_nf, dt_emissao, dt_autorizacao, ind_status_manifestacao, dt_realizacao_ciencia, fg_manifestacao_conclusiva, tipo_xml, fg_xml_completo, ds_xml)
-  VALUES (NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_chave'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_cnpj'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_inscricao_estadual_emitente'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_protocolo'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_nota_fiscal_eletronica'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_serie'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@ds_emitente'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@ds_uf_origem'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_valor_total_nf'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@dt_emissao'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@dt_autorizacao'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@ind_status_manifestacao'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@dt_realizacao_ciencia'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@fg_manifestacao_conclusiva'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@tipo'), ''),
-    IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@fg_completo'), ''), 0), p_ds_xml)
+  VALUES (NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_chave'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_cnpj'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_inscricao_estadual_emitente'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_protocolo'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_nota_fiscal_eletronica'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_serie'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@ds_emitente'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@ds_uf_origem'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_valor_total_nf'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@dt_emissao'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@dt_autorizacao'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@ind_status_manifestacao'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@dt_realizacao_ciencia'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@fg_manifestacao_conclusiva'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@tipo'), ''),
+    IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@fg_completo'), ''), 0), p_ds_xml)
   ON DUPLICATE KEY UPDATE cd_nota_fiscal_eletronica_busca = LAST_INSERT_ID(cd_nota_fiscal_eletronica_busca);
   SELECT LAST_INSERT_ID();
 END$$
@@ -606,11 +606,11 @@ END$$
 -- clsNotaFiscalEletronicaBusca.Alterar: the document of that key with its new data (and XML, when given).
 CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_busca_altera(IN p_xml LONGTEXT, IN p_ds_xml LONGBLOB, IN p_cd_usuario INT)
 BEGIN
-  UPDATE tb_nota_fiscal_eletronica_busca b SET b.nr_cnpj = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_cnpj'), ''), b.nr_inscricao_estadual_emitente = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_inscricao_estadual_emitente'), ''), b.nr_protocolo = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_protocolo'), ''), b.nr_nota_fiscal_eletronica = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_nota_fiscal_eletronica'), ''), b.nr_serie = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_serie'), ''), b.ds_emitente = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@ds_emitente'), ''), b.ds_uf_origem = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@ds_uf_origem'), ''), b.nr_valor_total_nf = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_valor_total_nf'), ''), b.dt_emissao = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@dt_emissao'), ''), b.dt_autorizacao = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@dt_autorizacao'), ''), b.ind_status_manifestacao = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@ind_status_manifestacao'), ''), b.dt_realizacao_ciencia = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@dt_realizacao_ciencia'), ''), b.fg_manifestacao_conclusiva = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@fg_manifestacao_conclusiva'), ''),
-    b.tipo_xml = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@tipo'), ''), b.fg_xml_completo = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@fg_completo'), ''), 0), b.ds_xml = IFNULL(p_ds_xml, b.ds_xml),
+  UPDATE tb_nota_fiscal_eletronica_busca b SET b.nr_cnpj = NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_cnpj'), ''), b.nr_inscricao_estadual_emitente = NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_inscricao_estadual_emitente'), ''), b.nr_protocolo = NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_protocolo'), ''), b.nr_nota_fiscal_eletronica = NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_nota_fiscal_eletronica'), ''), b.nr_serie = NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_serie'), ''), b.ds_emitente = NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@ds_emitente'), ''), b.ds_uf_origem = NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@ds_uf_origem'), ''), b.nr_valor_total_nf = NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_valor_total_nf'), ''), b.dt_emissao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@dt_emissao'), ''), b.dt_autorizacao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@dt_autorizacao'), ''), b.ind_status_manifestacao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@ind_status_manifestacao'), ''), b.dt_realizacao_ciencia = NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@dt_realizacao_ciencia'), ''), b.fg_manifestacao_conclusiva = NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@fg_manifestacao_conclusiva'), ''),
+    b.tipo_xml = NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@tipo'), ''), b.fg_xml_completo = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@fg_completo'), ''), 0), b.ds_xml = IFNULL(p_ds_xml, b.ds_xml),
     b.cd_usuario_alteracao = p_cd_usuario
-  WHERE b.nr_chave = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_chave'), '');
-  SELECT cd_nota_fiscal_eletronica_busca FROM tb_nota_fiscal_eletronica_busca WHERE nr_chave = NULLIF(ExtractValue(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_chave'), '');
+  WHERE b.nr_chave = NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_chave'), '');
+  SELECT cd_nota_fiscal_eletronica_busca FROM tb_nota_fiscal_eletronica_busca WHERE nr_chave = NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_chave'), '');
 END$$
 
 -- clsNotaFiscalEletronicaBusca.Carregar
@@ -646,13 +646,13 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_cte_inclui(IN xml_dados_cte LONGTEXT)
 BEGIN
   DECLARE p_xml LONGTEXT DEFAULT xml_dados_cte;
-  IF NOT EXISTS (SELECT 1 FROM tb_cte WHERE nr_chave = ExtractValue(p_xml, '/xml/dados_CTE/@Chave_do_Cte')) THEN
+  IF NOT EXISTS (SELECT 1 FROM tb_cte WHERE nr_chave = fn_xml_texto(p_xml, '/xml/dados_CTE/@Chave_do_Cte')) THEN
     INSERT INTO tb_cte (nr_chave, nr_cte, nr_serie, nr_cnpj_emitente, ds_emitente, vlr_total, dt_emissao, ds_xml)
-    VALUES (NULLIF(ExtractValue(p_xml, '/xml/dados_CTE/@Chave_do_Cte'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_CTE/@Numero_Nct'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_CTE/@Serie'), ''), NULLIF(ExtractValue(p_xml, '/xml/dados_CTE/@Numero_Cnpj'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_CTE/@Razao_Social_Nome_Emitente'), ''),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_CTE/@Valor_Prestacao_Servico'), ''),
-      NULLIF(LEFT(ExtractValue(p_xml, '/xml/dados_CTE/@Data_dhEmitente'), 19), ''), p_xml);
+    VALUES (NULLIF(fn_xml_texto(p_xml, '/xml/dados_CTE/@Chave_do_Cte'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_CTE/@Numero_Nct'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_CTE/@Serie'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_CTE/@Numero_Cnpj'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_CTE/@Razao_Social_Nome_Emitente'), ''),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_CTE/@Valor_Prestacao_Servico'), ''),
+      NULLIF(LEFT(fn_xml_texto(p_xml, '/xml/dados_CTE/@Data_dhEmitente'), 19), ''), p_xml);
   END IF;
 END$$
 

@@ -28,7 +28,7 @@ CREATE OR REPLACE PROCEDURE pr_conta_contabil_altera(cd_conta_contabil INT, ds_c
   cd_conta_contabil_pai INT, cd_grupo_dre INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT IFNULL(ExtractValue(xml_centro_custo, 'count(/xml/dados_centro_custo/dados_centro_custo)'), 0);
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(xml_centro_custo, 'count(/xml/dados_centro_custo/dados_centro_custo)'), 0);
   DECLARE l VARCHAR(100);
   UPDATE tb_conta_contabil c SET c.ds_conta_contabil = ds_conta_contabil, c.cd_usuario_alteracao = cd_usuario_alteracao,
     c.dt_alteracao = NOW(), c.fg_movimentacao_entre_contas = IFNULL(fg_movimentacao_entre_contas, 0),
@@ -191,7 +191,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_centro_custo_associa_conta_gerencial(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, 'count(/xml/dados/dado_associacao)'), 0);
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, 'count(/xml/dados/dado_associacao)'), 0);
   DECLARE v_cc INT DEFAULT fn_xml_valor(p_xml, '/xml/dados/dado_associacao[1]/@cd_centro_custo');
   DELETE FROM tb_centro_custo_conta_gerencial WHERE cd_centro_custo = v_cc;
   WHILE i <= n DO
@@ -631,7 +631,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_pedido_venda_lancamento_cheque(IN p_xml LONGTEXT, IN p_cd_pedido_venda INT, IN p_cd_usuario INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, 'count(/xml/dados_lancamento_cheque)'), 0);
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, 'count(/xml/dados_lancamento_cheque)'), 0);
   DECLARE l VARCHAR(200);
   DECLARE v_lanc INT;
   DECLARE v_cheque INT;
@@ -657,7 +657,7 @@ BEGIN
   END WHILE;
   DELETE FROM tb_pedido_venda_lancamento_cheque
   WHERE cd_pedido_venda = p_cd_pedido_venda AND FIND_IN_SET(cd_pedido_venda_lancamento_cheque, v_mantidos) = 0;
-  SET n = IFNULL(ExtractValue(p_xml, 'count(/xml/dados_lancamento_cartao)'), 0);
+  SET n = IFNULL(fn_xml_texto(p_xml, 'count(/xml/dados_lancamento_cartao)'), 0);
   IF n > 0 OR IFNULL(fn_xml_valor(p_xml, '/xml/@fg_excluir_tudo_cartao'), 0) = 1 THEN
     DELETE FROM tb_pedido_venda_lancamento_cartao WHERE cd_pedido_venda = p_cd_pedido_venda;
   END IF;
@@ -700,7 +700,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_pedido_compra_lancamento_cheque(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, 'count(/xml/dados_lancamento_cheque)'), 0);
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, 'count(/xml/dados_lancamento_cheque)'), 0);
   DECLARE l VARCHAR(200);
   DECLARE v_pedido INT DEFAULT fn_xml_valor(p_xml, '/xml/dado_lancamento_cheque/@cd_pedido_compra');
   DECLARE v_lanc INT;
@@ -900,7 +900,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_previsao_despesa_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT IFNULL(ExtractValue(IFNULL(p_xml, ''), 'count(/xml/dados_previsao_despesa/dado_previsao)'), 0);
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(IFNULL(p_xml, ''), 'count(/xml/dados_previsao_despesa/dado_previsao)'), 0);
   DECLARE l VARCHAR(200);
   DECLARE v_cd INT;
   WHILE i <= n DO
@@ -1093,7 +1093,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_voucher_inclui(IN p_xml LONGTEXT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, 'count(/xml/dados_voucher/dado_voucher)'), 0);
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, 'count(/xml/dados_voucher/dado_voucher)'), 0);
   WHILE i <= n DO
     INSERT INTO tb_voucher (nr_cpf, vlr_credito)
     VALUES (fn_xml_valor(p_xml, CONCAT('/xml/dados_voucher/dado_voucher[', i, ']/@nr_cpf')),
@@ -1123,7 +1123,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_ordem_producao_retencao_incluir(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, 'count(/xml/dados_retencao/Retencao)'), 0);
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, 'count(/xml/dados_retencao/Retencao)'), 0);
   DECLARE v_cd INT;
   WHILE i <= n DO
     SET v_cd = (SELECT r.cd_retencao FROM tb_retencao r
@@ -1192,7 +1192,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_retencoes_exclui(IN p_xml LONGTEXT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, 'count(/xml/dados_retencao/dado_retencao)'), 0);
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, 'count(/xml/dados_retencao/dado_retencao)'), 0);
   WHILE i <= n DO
     UPDATE tb_estoque_movimentacao SET ds_quantidade_retida = NULL
     WHERE cd_estoque_movimentacao = fn_xml_valor(p_xml, CONCAT('/xml/dados_retencao/dado_retencao[', i, ']/@cd_estoque_movimentacao'));
@@ -1210,7 +1210,7 @@ BEGIN
   DECLARE d VARCHAR(100) DEFAULT '/xml/dados_conta_pagar/dado_conta_pagar';
   DECLARE i INT DEFAULT 1;
   DECLARE j INT;
-  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, 'count(/xml/dados_conta_pagar/dado_conta_pagar/dado_conta_pagar_parcela)'), 0);
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, 'count(/xml/dados_conta_pagar/dado_conta_pagar/dado_conta_pagar_parcela)'), 0);
   DECLARE m INT;
   DECLARE l VARCHAR(200);
   DECLARE c VARCHAR(300);
@@ -1234,7 +1234,7 @@ BEGIN
     CALL pr_xml_linha_grava(p_xml, l, 'tb_conta_pagar_parcela', 'cd_conta_pagar_parcela', v_parcela);
     UPDATE tb_conta_pagar_parcela SET cd_conta_pagar = p_cd WHERE cd_conta_pagar_parcela = v_parcela;
     DELETE FROM tb_conta_pagar_parcela_conta_contabil WHERE cd_conta_pagar_parcela = v_parcela;
-    SET m = IFNULL(ExtractValue(p_xml, CONCAT('count(', l, '/dado_conta_pagar_parcela_conta_contabil)')), 0);
+    SET m = IFNULL(fn_xml_texto(p_xml, CONCAT('count(', l, '/dado_conta_pagar_parcela_conta_contabil)')), 0);
     SET j = 1;
     WHILE j <= m DO
       SET c = CONCAT(l, '/dado_conta_pagar_parcela_conta_contabil[', j, ']/@');
@@ -1408,7 +1408,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_conta_pagar_verifica_codigo_de_barras(IN p_xml LONGTEXT, IN p_ind_valor INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, 'count(/xml/dados_conta_pagar/dado_conta_pagar_parcela)'), 0);
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, 'count(/xml/dados_conta_pagar/dado_conta_pagar_parcela)'), 0);
   DROP TEMPORARY TABLE IF EXISTS tmp_parcela_barras;
   CREATE TEMPORARY TABLE tmp_parcela_barras (cd_conta_pagar_parcela INT);
   WHILE i <= n DO

@@ -30,311 +30,311 @@ BEGIN
     SET p_cd = LAST_INSERT_ID();
   END IF;
   UPDATE tb_pedido_venda pv SET
-    pv.cd_banco = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_banco'), ''),
-    pv.cd_centro_custo_pdv = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_centro_custo_pdv'), ''),
-    pv.cd_cliente = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_cliente'), ''),
-    pv.cd_cliente_entrega = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_cliente_entrega'), ''),
-    pv.cd_cliente_hospital = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_cliente_hospital'), ''),
-    pv.cd_cliente_indicou_novo_cliente = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_cliente_indicou_novo_cliente'), ''),
-    pv.cd_cliente_paciente = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_cliente_paciente'), ''),
-    pv.cd_condicao_faturamento = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_condicao_faturamento'), ''),
-    pv.cd_contato_hospital = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_contato_hospital'), ''),
-    pv.cd_empresa_admin = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_empresa_admin'), ''),
-    pv.cd_endereco_cliente = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_endereco_cliente'), ''),
-    pv.cd_endereco_cobranca = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_endereco_cobranca'), ''),
-    pv.cd_endereco_compra = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_endereco_compra'), ''),
-    pv.cd_endereco_entrega = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_endereco_entrega'), ''),
-    pv.cd_endereco_hospital = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_endereco_hospital'), ''),
-    pv.cd_endereco_presente = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_endereco_presente'), ''),
-    pv.cd_executivo_conta = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_executivo_conta'), ''),
-    pv.cd_fornecedor = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_fornecedor'), ''),
-    pv.cd_inventario = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_inventario'), ''),
-    pv.cd_inventario_destino = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_inventario_destino'), ''),
-    pv.cd_modelo_comercial = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_modelo_comercial'), ''),
-    pv.cd_motivo_retorno_pv = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_motivo_retorno_pv'), ''),
-    pv.cd_obra = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_obra'), ''),
-    pv.cd_orcamento = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_orcamento'), ''),
-    pv.cd_orcamento_observacao = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_orcamento_observacao'), ''),
-    pv.cd_pedido_venda_replicado = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_pedido_venda_replicado'), ''),
-    pv.cd_pedido_venda_site = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_pedido_venda_site'), ''),
-    pv.cd_pessoa = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_pessoa'), ''),
-    pv.cd_pessoa_entrega = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_pessoa_entrega'), ''),
-    pv.cd_plano_recebimento = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_plano_recebimento'), ''),
-    pv.cd_plataforma_integracao = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_plataforma_integracao'), ''),
-    pv.cd_politica_entrega = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_politica_entrega'), ''),
-    pv.cd_promocao = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_promocao'), ''),
-    pv.cd_proposta_comercial = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_proposta_comercial'), ''),
-    pv.cd_telefone = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_telefone'), ''),
-    pv.cd_telefone_contato_hospital = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_telefone_contato_hospital'), ''),
-    pv.cd_telefone_entrega = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_telefone_entrega'), ''),
-    pv.cd_telefone_presente = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_telefone_presente'), ''),
-    pv.cd_tipo_cliente_modelo_comercial = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_tipo_cliente_modelo_comercial'), ''),
-    pv.cd_tipo_documento = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_tipo_documento'), ''),
-    pv.cd_tipo_pedido_venda = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_tipo_pedido_venda'), ''),
-    pv.cd_tipo_segmento = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_tipo_segmento'), ''),
-    pv.cd_tipo_servico = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_tipo_servico'), ''),
-    pv.cd_transportadora = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_transportadora'), ''),
-    pv.cd_transportadora_redespacho = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_transportadora_redespacho'), ''),
-    pv.cd_unidade_medida_nota_fiscal = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_unidade_medida_nota_fiscal'), ''),
-    pv.ds_aplicacao = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_aplicacao'), ''),
-    pv.ds_briefing = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_briefing'), ''),
-    pv.ds_cno = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_cno'), ''),
-    pv.ds_contato = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_contato'), ''),
-    pv.ds_end_obra = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_end_obra'), ''),
-    pv.ds_instrucoes_embarque = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_instrucoes_embarque'), ''),
-    pv.ds_lista_cor_selo = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_lista_cor_selo'), ''),
-    pv.ds_mensagem = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_mensagem'), ''),
-    pv.ds_modelo_comercial = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_modelo_comercial'), ''),
-    pv.ds_nome_obra = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_nome_obra'), ''),
-    pv.ds_obs_comerciais = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_obs_comerciais'), ''),
-    pv.ds_obs_executivo = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_obs_executivo'), ''),
-    pv.ds_obs_producao = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_obs_producao'), ''),
-    pv.ds_paciente = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_paciente'), ''),
-    pv.ds_pais_origem = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_pais_origem'), ''),
-    pv.ds_plano_recebimento = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_plano_recebimento'), ''),
-    pv.ds_politica_entrega = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_politica_entrega'), ''),
-    pv.ds_prazo_enrega = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_prazo_enrega'), ''),
-    pv.ds_prescritor = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_prescritor'), ''),
-    pv.ds_responsavel = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_responsavel'), ''),
-    pv.ds_tipo_cliente_modelo_comercial = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_tipo_cliente_modelo_comercial'), ''),
-    pv.dt_entrega = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@dt_entrega'), ''),
-    pv.dt_limite_porto = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@dt_limite_porto'), ''),
-    pv.dt_prevista_comercial = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@dt_prevista_comercial'), ''),
-    pv.fg_ecommerce = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_ecommerce'), ''),
-    pv.fg_envia_material = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_envia_material'), ''),
-    pv.fg_envio_selo = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_envio_selo'), ''),
-    pv.fg_erro_separacao = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_erro_separacao'), ''),
-    pv.fg_excecao_faturamento_automatico = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_excecao_faturamento_automatico'), ''),
-    pv.fg_expedicao_parcial = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_expedicao_parcial'), ''),
-    pv.fg_feira = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_feira'), ''),
-    pv.fg_impresso = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_impresso'), ''),
-    pv.fg_inclui_produto_padrao_primeira_venda = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_inclui_produto_padrao_primeira_venda'), ''),
-    pv.fg_intercompany = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_intercompany'), ''),
-    pv.fg_item_pendente = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_item_pendente'), ''),
-    pv.fg_liberado = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_liberado'), ''),
-    pv.fg_liberado_assinatura = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_liberado_assinatura'), ''),
-    pv.fg_liberado_comercial = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_liberado_comercial'), ''),
-    pv.fg_liberado_financeiro = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_liberado_financeiro'), ''),
-    pv.fg_meia_nota = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_meia_nota'), ''),
-    pv.fg_orcamento = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_orcamento'), ''),
-    pv.fg_pedido_amostra = IF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_pedido_amostra') = '1', 1, 0),
-    pv.fg_pedido_nao_finalizado = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_pedido_nao_finalizado'), ''),
-    pv.fg_pedido_pdv = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_pedido_pdv'), ''),
-    pv.fg_pedido_servico = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_pedido_servico'), ''),
-    pv.fg_pedido_terceirizacao = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_pedido_terceirizacao'), ''),
-    pv.fg_pedido_venda_encerra_expedicao = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_pedido_venda_encerra_expedicao'), ''),
-    pv.fg_pedido_venda_nfc = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_pedido_venda_nfc'), ''),
-    pv.fg_pedido_venda_troca = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_pedido_venda_troca'), ''),
-    pv.fg_permite_nfce = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_permite_nfce'), ''),
-    pv.fg_picking_list_impresso = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_picking_list_impresso'), ''),
-    pv.fg_primeira_venda = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_primeira_venda'), ''),
-    pv.fg_reposicao_interna = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_reposicao_interna'), ''),
-    pv.fg_reserva_pre_picking = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_reserva_pre_picking'), ''),
-    pv.fg_teleatendimento = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_teleatendimento'), ''),
-    pv.fg_tem_presente = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_tem_presente'), ''),
-    pv.fg_utiliza_preco_fixo = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_utiliza_preco_fixo'), ''),
-    pv.ind_aprovacao_orcamento = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_aprovacao_orcamento'), ''),
-    pv.ind_cliente_faturamento = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_cliente_faturamento'), ''),
-    pv.ind_destinacao = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_destinacao'), ''),
-    pv.ind_dolar_faturamento = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_dolar_faturamento'), ''),
-    pv.ind_frete = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_frete'), ''),
-    pv.ind_impressao_feira = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_impressao_feira'), ''),
-    pv.ind_incoterms = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_incoterms'), ''),
-    pv.ind_indexado = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_indexado'), ''),
-    pv.ind_modo_lancamento_financeiro = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_modo_lancamento_financeiro'), ''),
-    pv.ind_pre_faturamento = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_pre_faturamento'), ''),
-    pv.ind_replicado = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_replicado'), ''),
-    pv.ind_status_financeiro = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_status_financeiro'), ''),
-    pv.ind_status_pedido_MLB = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_status_pedido_MLB'), ''),
-    pv.ind_status_pedido_venda = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_status_pedido_venda'), ''),
-    pv.ind_status_picking_wms = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_status_picking_wms'), ''),
-    pv.ind_status_transporte = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_status_transporte'), ''),
-    pv.ind_tipo_desconto = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_tipo_desconto'), ''),
-    pv.ind_tipo_desconto_cliente = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_tipo_desconto_cliente'), ''),
-    pv.ind_tipo_entrega = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_tipo_entrega'), ''),
-    pv.ind_tipo_logistica = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_tipo_logistica'), ''),
-    pv.ind_tipo_loja = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_tipo_loja'), ''),
-    pv.ind_tipo_pedido_venda = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_tipo_pedido_venda'), ''),
-    pv.ind_tipo_venda = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_tipo_venda'), ''),
-    pv.nr_DI = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_DI'), ''),
-    pv.nr_chave_referenciada = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_chave_referenciada'), ''),
-    pv.nr_cnpj_pv = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_cnpj_pv'), ''),
-    pv.nr_codigo_aprovacao_cartao = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_codigo_aprovacao_cartao'), ''),
-    pv.nr_codigo_modelo_comercial = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_codigo_modelo_comercial'), ''),
-    pv.nr_codigo_proposta = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_codigo_proposta'), ''),
-    pv.nr_codigo_requisicao = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_codigo_requisicao'), ''),
-    pv.nr_codigo_tid = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_codigo_tid'), ''),
-    pv.nr_cpf_consumidor = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_cpf_consumidor'), ''),
-    pv.nr_cpf_pv = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_cpf_pv'), ''),
-    pv.nr_dias_entrega = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_dias_entrega'), ''),
-    pv.nr_entrega = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_entrega'), ''),
-    pv.nr_nsu = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_nsu'), ''),
-    pv.nr_orcamento = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_orcamento'), ''),
-    pv.nr_ordem_compra = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_ordem_compra'), ''),
-    pv.nr_perc_desconto_ate_vencimento = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_perc_desconto_ate_vencimento'), ''),
-    pv.nr_perc_desconto_boleto = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_perc_desconto_boleto'), ''),
-    pv.nr_perc_desconto_padrao_modelo_comercial = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_perc_desconto_padrao_modelo_comercial'), ''),
-    pv.nr_perc_desconto_pedido = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_perc_desconto_pedido'), ''),
-    pv.nr_perc_margem = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_perc_margem'), ''),
-    pv.nr_perc_markup_venda = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_perc_markup_venda'), ''),
-    pv.nr_perc_venda = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_perc_venda'), ''),
-    pv.nr_peso_bruto_nota_fiscal = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_peso_bruto_nota_fiscal'), ''),
-    pv.nr_peso_bruto_pedido = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_peso_bruto_pedido'), ''),
-    pv.nr_peso_limite = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_peso_limite'), ''),
-    pv.nr_peso_liquido_nota_fiscal = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_peso_liquido_nota_fiscal'), ''),
-    pv.nr_quantidade_container = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_quantidade_container'), ''),
-    pv.nr_quantidade_maxima_itens_por_dia = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_quantidade_maxima_itens_por_dia'), ''),
-    pv.nr_quantidade_maxima_pedido_venda_por_dia = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_quantidade_maxima_pedido_venda_por_dia'), ''),
-    pv.nr_quantidade_maxima_pontos_por_dia = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_quantidade_maxima_pontos_por_dia'), ''),
-    pv.nr_quantidade_minima_itens_por_dia = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_quantidade_minima_itens_por_dia'), ''),
-    pv.nr_quantidade_minima_pontos_por_dia = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_quantidade_minima_pontos_por_dia'), ''),
-    pv.nr_quantidade_nota_fiscal = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_quantidade_nota_fiscal'), ''),
-    pv.nr_quantidade_pedido_realizado_dia = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_quantidade_pedido_realizado_dia'), ''),
-    pv.nr_quantidade_total_ponto_concedido_cliente_indicou = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_quantidade_total_ponto_concedido_cliente_indicou'), ''),
-    pv.nr_quantidade_total_ponto_concedido_cliente_pv = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_quantidade_total_ponto_concedido_cliente_pv'), ''),
-    pv.nr_referencia = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_referencia'), ''),
-    pv.nr_validade = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_validade'), ''),
-    pv.vlr_IPI = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_IPI'), ''),
-    pv.vlr_antecipado_nf = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_antecipado_nf'), ''),
-    pv.vlr_bonificado_faixa = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_bonificado_faixa'), ''),
-    pv.vlr_comissao = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_comissao'), ''),
-    pv.vlr_cool_box = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_cool_box'), ''),
-    pv.vlr_corretagem = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_corretagem'), ''),
-    pv.vlr_credito_utilizado = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_credito_utilizado'), ''),
-    pv.vlr_desconto_adicional_pv = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_desconto_adicional_pv'), ''),
-    pv.vlr_desconto_avista = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_desconto_avista'), ''),
-    pv.vlr_desconto_boleto = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_desconto_boleto'), ''),
-    pv.vlr_desconto_faixa = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_desconto_faixa'), ''),
-    pv.vlr_desconto_produto_reais = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_desconto_produto_reais'), ''),
-    pv.vlr_despachante = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_despachante'), ''),
-    pv.vlr_despesas = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_despesas'), ''),
-    pv.vlr_despesas_aduaneiras_simulacao_cotacao = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_despesas_aduaneiras_simulacao_cotacao'), ''),
-    pv.vlr_dolar_faturamento = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_dolar_faturamento'), ''),
-    pv.vlr_dolar_simulacao_cotacao = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_dolar_simulacao_cotacao'), ''),
-    pv.vlr_encargos_cliente = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_encargos_cliente'), ''),
-    pv.vlr_frete = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_frete'), ''),
-    pv.vlr_frete_nacional_internacional = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_frete_nacional_internacional'), ''),
-    pv.vlr_frete_simulacao_cotacao = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_frete_simulacao_cotacao'), ''),
-    pv.vlr_lucro_percentual = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_lucro_percentual'), ''),
-    pv.vlr_lucro_reais = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_lucro_reais'), ''),
-    pv.vlr_margem_simulacao_cotacao = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_margem_simulacao_cotacao'), ''),
-    pv.vlr_markup_venda = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_markup_venda'), ''),
-    pv.vlr_net = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_net'), ''),
-    pv.vlr_pago_antecipado = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_pago_antecipado'), ''),
-    pv.vlr_previsao_cofins = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_previsao_cofins'), ''),
-    pv.vlr_previsao_fundo_pobreza = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_previsao_fundo_pobreza'), ''),
-    pv.vlr_previsao_icms = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_previsao_icms'), ''),
-    pv.vlr_previsao_icms_st = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_previsao_icms_st'), ''),
-    pv.vlr_previsao_ipi = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_previsao_ipi'), ''),
-    pv.vlr_previsao_pis = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_previsao_pis'), ''),
-    pv.vlr_siscomex_simulacao_cotacao = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_siscomex_simulacao_cotacao'), ''),
-    pv.vlr_total = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_total'), ''),
-    pv.vlr_total_faturamento_real = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_total_faturamento_real'), ''),
-    pv.vlr_total_ii = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_total_ii'), ''),
-    pv.vlr_total_taxa_armazenagem = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_total_taxa_armazenagem'), ''),
+    pv.cd_banco = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_banco'), ''),
+    pv.cd_centro_custo_pdv = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_centro_custo_pdv'), ''),
+    pv.cd_cliente = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_cliente'), ''),
+    pv.cd_cliente_entrega = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_cliente_entrega'), ''),
+    pv.cd_cliente_hospital = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_cliente_hospital'), ''),
+    pv.cd_cliente_indicou_novo_cliente = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_cliente_indicou_novo_cliente'), ''),
+    pv.cd_cliente_paciente = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_cliente_paciente'), ''),
+    pv.cd_condicao_faturamento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_condicao_faturamento'), ''),
+    pv.cd_contato_hospital = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_contato_hospital'), ''),
+    pv.cd_empresa_admin = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_empresa_admin'), ''),
+    pv.cd_endereco_cliente = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_endereco_cliente'), ''),
+    pv.cd_endereco_cobranca = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_endereco_cobranca'), ''),
+    pv.cd_endereco_compra = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_endereco_compra'), ''),
+    pv.cd_endereco_entrega = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_endereco_entrega'), ''),
+    pv.cd_endereco_hospital = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_endereco_hospital'), ''),
+    pv.cd_endereco_presente = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_endereco_presente'), ''),
+    pv.cd_executivo_conta = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_executivo_conta'), ''),
+    pv.cd_fornecedor = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_fornecedor'), ''),
+    pv.cd_inventario = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_inventario'), ''),
+    pv.cd_inventario_destino = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_inventario_destino'), ''),
+    pv.cd_modelo_comercial = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_modelo_comercial'), ''),
+    pv.cd_motivo_retorno_pv = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_motivo_retorno_pv'), ''),
+    pv.cd_obra = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_obra'), ''),
+    pv.cd_orcamento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_orcamento'), ''),
+    pv.cd_orcamento_observacao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_orcamento_observacao'), ''),
+    pv.cd_pedido_venda_replicado = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_pedido_venda_replicado'), ''),
+    pv.cd_pedido_venda_site = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_pedido_venda_site'), ''),
+    pv.cd_pessoa = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_pessoa'), ''),
+    pv.cd_pessoa_entrega = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_pessoa_entrega'), ''),
+    pv.cd_plano_recebimento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_plano_recebimento'), ''),
+    pv.cd_plataforma_integracao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_plataforma_integracao'), ''),
+    pv.cd_politica_entrega = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_politica_entrega'), ''),
+    pv.cd_promocao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_promocao'), ''),
+    pv.cd_proposta_comercial = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_proposta_comercial'), ''),
+    pv.cd_telefone = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_telefone'), ''),
+    pv.cd_telefone_contato_hospital = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_telefone_contato_hospital'), ''),
+    pv.cd_telefone_entrega = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_telefone_entrega'), ''),
+    pv.cd_telefone_presente = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_telefone_presente'), ''),
+    pv.cd_tipo_cliente_modelo_comercial = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_tipo_cliente_modelo_comercial'), ''),
+    pv.cd_tipo_documento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_tipo_documento'), ''),
+    pv.cd_tipo_pedido_venda = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_tipo_pedido_venda'), ''),
+    pv.cd_tipo_segmento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_tipo_segmento'), ''),
+    pv.cd_tipo_servico = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_tipo_servico'), ''),
+    pv.cd_transportadora = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_transportadora'), ''),
+    pv.cd_transportadora_redespacho = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_transportadora_redespacho'), ''),
+    pv.cd_unidade_medida_nota_fiscal = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_unidade_medida_nota_fiscal'), ''),
+    pv.ds_aplicacao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_aplicacao'), ''),
+    pv.ds_briefing = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_briefing'), ''),
+    pv.ds_cno = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_cno'), ''),
+    pv.ds_contato = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_contato'), ''),
+    pv.ds_end_obra = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_end_obra'), ''),
+    pv.ds_instrucoes_embarque = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_instrucoes_embarque'), ''),
+    pv.ds_lista_cor_selo = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_lista_cor_selo'), ''),
+    pv.ds_mensagem = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_mensagem'), ''),
+    pv.ds_modelo_comercial = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_modelo_comercial'), ''),
+    pv.ds_nome_obra = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_nome_obra'), ''),
+    pv.ds_obs_comerciais = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_obs_comerciais'), ''),
+    pv.ds_obs_executivo = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_obs_executivo'), ''),
+    pv.ds_obs_producao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_obs_producao'), ''),
+    pv.ds_paciente = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_paciente'), ''),
+    pv.ds_pais_origem = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_pais_origem'), ''),
+    pv.ds_plano_recebimento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_plano_recebimento'), ''),
+    pv.ds_politica_entrega = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_politica_entrega'), ''),
+    pv.ds_prazo_enrega = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_prazo_enrega'), ''),
+    pv.ds_prescritor = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_prescritor'), ''),
+    pv.ds_responsavel = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_responsavel'), ''),
+    pv.ds_tipo_cliente_modelo_comercial = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ds_tipo_cliente_modelo_comercial'), ''),
+    pv.dt_entrega = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@dt_entrega'), ''),
+    pv.dt_limite_porto = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@dt_limite_porto'), ''),
+    pv.dt_prevista_comercial = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@dt_prevista_comercial'), ''),
+    pv.fg_ecommerce = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_ecommerce'), ''),
+    pv.fg_envia_material = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_envia_material'), ''),
+    pv.fg_envio_selo = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_envio_selo'), ''),
+    pv.fg_erro_separacao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_erro_separacao'), ''),
+    pv.fg_excecao_faturamento_automatico = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_excecao_faturamento_automatico'), ''),
+    pv.fg_expedicao_parcial = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_expedicao_parcial'), ''),
+    pv.fg_feira = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_feira'), ''),
+    pv.fg_impresso = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_impresso'), ''),
+    pv.fg_inclui_produto_padrao_primeira_venda = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_inclui_produto_padrao_primeira_venda'), ''),
+    pv.fg_intercompany = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_intercompany'), ''),
+    pv.fg_item_pendente = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_item_pendente'), ''),
+    pv.fg_liberado = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_liberado'), ''),
+    pv.fg_liberado_assinatura = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_liberado_assinatura'), ''),
+    pv.fg_liberado_comercial = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_liberado_comercial'), ''),
+    pv.fg_liberado_financeiro = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_liberado_financeiro'), ''),
+    pv.fg_meia_nota = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_meia_nota'), ''),
+    pv.fg_orcamento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_orcamento'), ''),
+    pv.fg_pedido_amostra = IF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_pedido_amostra') = '1', 1, 0),
+    pv.fg_pedido_nao_finalizado = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_pedido_nao_finalizado'), ''),
+    pv.fg_pedido_pdv = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_pedido_pdv'), ''),
+    pv.fg_pedido_servico = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_pedido_servico'), ''),
+    pv.fg_pedido_terceirizacao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_pedido_terceirizacao'), ''),
+    pv.fg_pedido_venda_encerra_expedicao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_pedido_venda_encerra_expedicao'), ''),
+    pv.fg_pedido_venda_nfc = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_pedido_venda_nfc'), ''),
+    pv.fg_pedido_venda_troca = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_pedido_venda_troca'), ''),
+    pv.fg_permite_nfce = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_permite_nfce'), ''),
+    pv.fg_picking_list_impresso = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_picking_list_impresso'), ''),
+    pv.fg_primeira_venda = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_primeira_venda'), ''),
+    pv.fg_reposicao_interna = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_reposicao_interna'), ''),
+    pv.fg_reserva_pre_picking = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_reserva_pre_picking'), ''),
+    pv.fg_teleatendimento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_teleatendimento'), ''),
+    pv.fg_tem_presente = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_tem_presente'), ''),
+    pv.fg_utiliza_preco_fixo = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@fg_utiliza_preco_fixo'), ''),
+    pv.ind_aprovacao_orcamento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_aprovacao_orcamento'), ''),
+    pv.ind_cliente_faturamento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_cliente_faturamento'), ''),
+    pv.ind_destinacao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_destinacao'), ''),
+    pv.ind_dolar_faturamento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_dolar_faturamento'), ''),
+    pv.ind_frete = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_frete'), ''),
+    pv.ind_impressao_feira = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_impressao_feira'), ''),
+    pv.ind_incoterms = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_incoterms'), ''),
+    pv.ind_indexado = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_indexado'), ''),
+    pv.ind_modo_lancamento_financeiro = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_modo_lancamento_financeiro'), ''),
+    pv.ind_pre_faturamento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_pre_faturamento'), ''),
+    pv.ind_replicado = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_replicado'), ''),
+    pv.ind_status_financeiro = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_status_financeiro'), ''),
+    pv.ind_status_pedido_MLB = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_status_pedido_MLB'), ''),
+    pv.ind_status_pedido_venda = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_status_pedido_venda'), ''),
+    pv.ind_status_picking_wms = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_status_picking_wms'), ''),
+    pv.ind_status_transporte = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_status_transporte'), ''),
+    pv.ind_tipo_desconto = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_tipo_desconto'), ''),
+    pv.ind_tipo_desconto_cliente = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_tipo_desconto_cliente'), ''),
+    pv.ind_tipo_entrega = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_tipo_entrega'), ''),
+    pv.ind_tipo_logistica = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_tipo_logistica'), ''),
+    pv.ind_tipo_loja = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_tipo_loja'), ''),
+    pv.ind_tipo_pedido_venda = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_tipo_pedido_venda'), ''),
+    pv.ind_tipo_venda = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@ind_tipo_venda'), ''),
+    pv.nr_DI = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_DI'), ''),
+    pv.nr_chave_referenciada = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_chave_referenciada'), ''),
+    pv.nr_cnpj_pv = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_cnpj_pv'), ''),
+    pv.nr_codigo_aprovacao_cartao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_codigo_aprovacao_cartao'), ''),
+    pv.nr_codigo_modelo_comercial = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_codigo_modelo_comercial'), ''),
+    pv.nr_codigo_proposta = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_codigo_proposta'), ''),
+    pv.nr_codigo_requisicao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_codigo_requisicao'), ''),
+    pv.nr_codigo_tid = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_codigo_tid'), ''),
+    pv.nr_cpf_consumidor = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_cpf_consumidor'), ''),
+    pv.nr_cpf_pv = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_cpf_pv'), ''),
+    pv.nr_dias_entrega = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_dias_entrega'), ''),
+    pv.nr_entrega = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_entrega'), ''),
+    pv.nr_nsu = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_nsu'), ''),
+    pv.nr_orcamento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_orcamento'), ''),
+    pv.nr_ordem_compra = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_ordem_compra'), ''),
+    pv.nr_perc_desconto_ate_vencimento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_perc_desconto_ate_vencimento'), ''),
+    pv.nr_perc_desconto_boleto = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_perc_desconto_boleto'), ''),
+    pv.nr_perc_desconto_padrao_modelo_comercial = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_perc_desconto_padrao_modelo_comercial'), ''),
+    pv.nr_perc_desconto_pedido = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_perc_desconto_pedido'), ''),
+    pv.nr_perc_margem = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_perc_margem'), ''),
+    pv.nr_perc_markup_venda = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_perc_markup_venda'), ''),
+    pv.nr_perc_venda = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_perc_venda'), ''),
+    pv.nr_peso_bruto_nota_fiscal = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_peso_bruto_nota_fiscal'), ''),
+    pv.nr_peso_bruto_pedido = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_peso_bruto_pedido'), ''),
+    pv.nr_peso_limite = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_peso_limite'), ''),
+    pv.nr_peso_liquido_nota_fiscal = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_peso_liquido_nota_fiscal'), ''),
+    pv.nr_quantidade_container = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_quantidade_container'), ''),
+    pv.nr_quantidade_maxima_itens_por_dia = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_quantidade_maxima_itens_por_dia'), ''),
+    pv.nr_quantidade_maxima_pedido_venda_por_dia = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_quantidade_maxima_pedido_venda_por_dia'), ''),
+    pv.nr_quantidade_maxima_pontos_por_dia = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_quantidade_maxima_pontos_por_dia'), ''),
+    pv.nr_quantidade_minima_itens_por_dia = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_quantidade_minima_itens_por_dia'), ''),
+    pv.nr_quantidade_minima_pontos_por_dia = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_quantidade_minima_pontos_por_dia'), ''),
+    pv.nr_quantidade_nota_fiscal = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_quantidade_nota_fiscal'), ''),
+    pv.nr_quantidade_pedido_realizado_dia = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_quantidade_pedido_realizado_dia'), ''),
+    pv.nr_quantidade_total_ponto_concedido_cliente_indicou = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_quantidade_total_ponto_concedido_cliente_indicou'), ''),
+    pv.nr_quantidade_total_ponto_concedido_cliente_pv = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_quantidade_total_ponto_concedido_cliente_pv'), ''),
+    pv.nr_referencia = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_referencia'), ''),
+    pv.nr_validade = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@nr_validade'), ''),
+    pv.vlr_IPI = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_IPI'), ''),
+    pv.vlr_antecipado_nf = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_antecipado_nf'), ''),
+    pv.vlr_bonificado_faixa = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_bonificado_faixa'), ''),
+    pv.vlr_comissao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_comissao'), ''),
+    pv.vlr_cool_box = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_cool_box'), ''),
+    pv.vlr_corretagem = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_corretagem'), ''),
+    pv.vlr_credito_utilizado = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_credito_utilizado'), ''),
+    pv.vlr_desconto_adicional_pv = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_desconto_adicional_pv'), ''),
+    pv.vlr_desconto_avista = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_desconto_avista'), ''),
+    pv.vlr_desconto_boleto = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_desconto_boleto'), ''),
+    pv.vlr_desconto_faixa = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_desconto_faixa'), ''),
+    pv.vlr_desconto_produto_reais = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_desconto_produto_reais'), ''),
+    pv.vlr_despachante = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_despachante'), ''),
+    pv.vlr_despesas = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_despesas'), ''),
+    pv.vlr_despesas_aduaneiras_simulacao_cotacao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_despesas_aduaneiras_simulacao_cotacao'), ''),
+    pv.vlr_dolar_faturamento = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_dolar_faturamento'), ''),
+    pv.vlr_dolar_simulacao_cotacao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_dolar_simulacao_cotacao'), ''),
+    pv.vlr_encargos_cliente = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_encargos_cliente'), ''),
+    pv.vlr_frete = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_frete'), ''),
+    pv.vlr_frete_nacional_internacional = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_frete_nacional_internacional'), ''),
+    pv.vlr_frete_simulacao_cotacao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_frete_simulacao_cotacao'), ''),
+    pv.vlr_lucro_percentual = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_lucro_percentual'), ''),
+    pv.vlr_lucro_reais = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_lucro_reais'), ''),
+    pv.vlr_margem_simulacao_cotacao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_margem_simulacao_cotacao'), ''),
+    pv.vlr_markup_venda = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_markup_venda'), ''),
+    pv.vlr_net = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_net'), ''),
+    pv.vlr_pago_antecipado = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_pago_antecipado'), ''),
+    pv.vlr_previsao_cofins = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_previsao_cofins'), ''),
+    pv.vlr_previsao_fundo_pobreza = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_previsao_fundo_pobreza'), ''),
+    pv.vlr_previsao_icms = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_previsao_icms'), ''),
+    pv.vlr_previsao_icms_st = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_previsao_icms_st'), ''),
+    pv.vlr_previsao_ipi = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_previsao_ipi'), ''),
+    pv.vlr_previsao_pis = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_previsao_pis'), ''),
+    pv.vlr_siscomex_simulacao_cotacao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_siscomex_simulacao_cotacao'), ''),
+    pv.vlr_total = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_total'), ''),
+    pv.vlr_total_faturamento_real = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_total_faturamento_real'), ''),
+    pv.vlr_total_ii = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_total_ii'), ''),
+    pv.vlr_total_taxa_armazenagem = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@vlr_total_taxa_armazenagem'), ''),
     pv.cd_usuario_alteracao = p_cd_usuario,
     pv.dt_alteracao = NOW()
   WHERE pv.cd_pedido_venda = p_cd;
   DELETE FROM tb_pedido_venda_produto WHERE tb_pedido_venda_produto.cd_pedido_venda = p_cd;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto)');
   WHILE i <= n DO
     INSERT INTO tb_pedido_venda_produto (cd_pedido_venda, cd_produto, cd_acabamento, cd_artigo, cd_categoria, cd_cores, cd_nomenclatura, cd_pedido_compra_edi, cd_produto_kit, cd_subcategoria, cd_tipo_cliente_tabela, ds_acabamento, ds_artigo, ds_cores, ds_nomenclatura, dt_validade_produto, fg_brinde, fg_excecao_ipi, fg_preco_abaixo_minimo, fg_produto_padrao_obrigatorio_modelo_comercial, fg_resgate_ponto_programa_milha, fg_servico, ind_picking_wms, ind_tipo, nr_codigo_fornecedor, nr_codigo_requisicao_compra, nr_diluicao, nr_icms, nr_ipi, nr_lote, nr_lote_produto, nr_numero_serie, nr_perc_comissao, nr_perc_comissao_supervisor_imediato, nr_perc_desconto, nr_perc_desconto_adicional, nr_perc_desconto_cliente, nr_perc_desconto_pedido, nr_perc_margem, nr_peso, nr_previsao_aliquota_cofins, nr_previsao_aliquota_icms, nr_previsao_aliquota_ii, nr_previsao_aliquota_ipi, nr_previsao_aliquota_mva, nr_quantidade, nr_quantidade_atendida, nr_quantidade_ponto_unitario_modelo_comercial, nr_quantidade_prepicking, nr_quantidade_reserva_wms, nr_sequencia_digitacao, nr_situacao_tributaria, vlr_adicional, vlr_bc_cofins, vlr_bc_icms, vlr_custo, vlr_custo_total, vlr_desconto_uf, vlr_mao_de_obra_servico, vlr_pis, vlr_preco_euro, vlr_preco_tabela, vlr_preco_venda_completo, vlr_previsao_bc_st, vlr_previsao_cofins, vlr_previsao_ipi, vlr_previsao_st, vlr_produto, vlr_taxa_servico, vlr_unitario, vlr_unitario_original)
     VALUES (p_cd,
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/dado_produto/@cd_produto')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@cd_acabamento')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@cd_artigo')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@cd_categoria')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@cd_cores')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@cd_nomenclatura')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@cd_pedido_compra_edi')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@cd_produto_kit')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@cd_subcategoria')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@cd_tipo_cliente_tabela')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@ds_acabamento')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@ds_artigo')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@ds_cores')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@ds_nomenclatura')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@dt_validade_produto')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@fg_brinde')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@fg_excecao_ipi')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@fg_preco_abaixo_minimo')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@fg_produto_padrao_obrigatorio_modelo_comercial')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@fg_resgate_ponto_programa_milha')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@fg_servico')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@ind_picking_wms')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@ind_tipo')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_codigo_fornecedor')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_codigo_requisicao_compra')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_diluicao')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_icms')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_ipi')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_lote')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_lote_produto')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_numero_serie')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_perc_comissao')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_perc_comissao_supervisor_imediato')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_perc_desconto')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_perc_desconto_adicional')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_perc_desconto_cliente')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_perc_desconto_pedido')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_perc_margem')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_peso')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_previsao_aliquota_cofins')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_previsao_aliquota_icms')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_previsao_aliquota_ii')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_previsao_aliquota_ipi')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_previsao_aliquota_mva')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_quantidade')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_quantidade_atendida')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_quantidade_ponto_unitario_modelo_comercial')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_quantidade_prepicking')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_quantidade_reserva_wms')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_sequencia_digitacao')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_situacao_tributaria')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_adicional')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_bc_cofins')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_bc_icms')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_custo')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_custo_total')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_desconto_uf')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_mao_de_obra_servico')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_pis')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_preco_euro')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_preco_tabela')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_preco_venda_completo')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_previsao_bc_st')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_previsao_cofins')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_previsao_ipi')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_previsao_st')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_produto')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_taxa_servico')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_unitario')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_unitario_original')), ''));
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/dado_produto/@cd_produto')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@cd_acabamento')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@cd_artigo')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@cd_categoria')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@cd_cores')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@cd_nomenclatura')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@cd_pedido_compra_edi')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@cd_produto_kit')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@cd_subcategoria')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@cd_tipo_cliente_tabela')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@ds_acabamento')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@ds_artigo')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@ds_cores')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@ds_nomenclatura')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@dt_validade_produto')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@fg_brinde')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@fg_excecao_ipi')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@fg_preco_abaixo_minimo')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@fg_produto_padrao_obrigatorio_modelo_comercial')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@fg_resgate_ponto_programa_milha')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@fg_servico')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@ind_picking_wms')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@ind_tipo')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_codigo_fornecedor')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_codigo_requisicao_compra')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_diluicao')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_icms')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_ipi')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_lote')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_lote_produto')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_numero_serie')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_perc_comissao')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_perc_comissao_supervisor_imediato')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_perc_desconto')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_perc_desconto_adicional')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_perc_desconto_cliente')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_perc_desconto_pedido')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_perc_margem')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_peso')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_previsao_aliquota_cofins')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_previsao_aliquota_icms')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_previsao_aliquota_ii')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_previsao_aliquota_ipi')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_previsao_aliquota_mva')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_quantidade')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_quantidade_atendida')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_quantidade_ponto_unitario_modelo_comercial')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_quantidade_prepicking')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_quantidade_reserva_wms')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_sequencia_digitacao')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@nr_situacao_tributaria')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_adicional')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_bc_cofins')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_bc_icms')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_custo')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_custo_total')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_desconto_uf')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_mao_de_obra_servico')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_pis')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_preco_euro')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_preco_tabela')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_preco_venda_completo')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_previsao_bc_st')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_previsao_cofins')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_previsao_ipi')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_previsao_st')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_produto')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_taxa_servico')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_unitario')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@vlr_unitario_original')), ''));
     SET i = i + 1;
   END WHILE;
   DELETE FROM tb_pedido_venda_condicao_faturamento WHERE tb_pedido_venda_condicao_faturamento.cd_pedido_venda = p_cd;
   SET i = 1;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_pedido_venda/dado_pedido_venda/dados_condicao_faturamento/dado_condicao_faturamento)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_pedido_venda/dado_pedido_venda/dados_condicao_faturamento/dado_condicao_faturamento)');
   WHILE i <= n DO
     INSERT INTO tb_pedido_venda_condicao_faturamento (cd_pedido_venda, cd_tipo_documento, cd_condicao_faturamento, vlr_condicao_faturamento)
-    VALUES (p_cd, NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dados_condicao_faturamento/dado_condicao_faturamento[', i, ']/@cd_tipo_documento')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dados_condicao_faturamento/dado_condicao_faturamento[', i, ']/@cd_condicao_faturamento')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dados_condicao_faturamento/dado_condicao_faturamento[', i, ']/@vlr_condicao_faturamento')), ''));
+    VALUES (p_cd, NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dados_condicao_faturamento/dado_condicao_faturamento[', i, ']/@cd_tipo_documento')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dados_condicao_faturamento/dado_condicao_faturamento[', i, ']/@cd_condicao_faturamento')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dados_condicao_faturamento/dado_condicao_faturamento[', i, ']/@vlr_condicao_faturamento')), ''));
     SET i = i + 1;
   END WHILE;
   DELETE FROM tb_pedido_venda_condicao_faturamento_parcela WHERE tb_pedido_venda_condicao_faturamento_parcela.cd_pedido_venda = p_cd;
   SET i = 1;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_pedido_venda/dado_pedido_venda/dados_condicao_faturamento/dados_condicao_faturamento_parcela/dado_condicao_faturamento_parcela)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_pedido_venda/dado_pedido_venda/dados_condicao_faturamento/dados_condicao_faturamento_parcela/dado_condicao_faturamento_parcela)');
   WHILE i <= n DO
     INSERT INTO tb_pedido_venda_condicao_faturamento_parcela (cd_pedido_venda, cd_pedido_venda_condicao_faturamento, dt_vencimento, vlr_parcela)
-    VALUES (p_cd, NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dados_condicao_faturamento/dados_condicao_faturamento_parcela/dado_condicao_faturamento_parcela[', i, ']/@cd_pedido_venda_condicao_faturamento')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dados_condicao_faturamento/dados_condicao_faturamento_parcela/dado_condicao_faturamento_parcela[', i, ']/@dt_vencimento')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dados_condicao_faturamento/dados_condicao_faturamento_parcela/dado_condicao_faturamento_parcela[', i, ']/@vlr_parcela')), ''));
+    VALUES (p_cd, NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dados_condicao_faturamento/dados_condicao_faturamento_parcela/dado_condicao_faturamento_parcela[', i, ']/@cd_pedido_venda_condicao_faturamento')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dados_condicao_faturamento/dados_condicao_faturamento_parcela/dado_condicao_faturamento_parcela[', i, ']/@dt_vencimento')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dados_condicao_faturamento/dados_condicao_faturamento_parcela/dado_condicao_faturamento_parcela[', i, ']/@vlr_parcela')), ''));
     SET i = i + 1;
   END WHILE;
   DELETE FROM tb_pedido_venda_materia_prima WHERE tb_pedido_venda_materia_prima.cd_pedido_venda = p_cd;
   SET i = 1;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima)');
   WHILE i <= n DO
     INSERT INTO tb_pedido_venda_materia_prima (cd_pedido_venda, cd_materia_prima, vlr_unitario, nr_quantidade, nr_ipi, nr_icms, vlr_total, nr_ordem_compra)
-    VALUES (p_cd, NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']//dado_materia_prima/@cd_materia_prima')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@vlr_unitario')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@nr_quantidade')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@nr_ipi')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@nr_icms')), ''), NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@vlr_total')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@nr_ordem_compra')), ''));
+    VALUES (p_cd, NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']//dado_materia_prima/@cd_materia_prima')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@vlr_unitario')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@nr_quantidade')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@nr_ipi')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@nr_icms')), ''), NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@vlr_total')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_materia_prima[', i, ']/@nr_ordem_compra')), ''));
     SET i = i + 1;
   END WHILE;
 END$$
@@ -348,7 +348,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_pedido_venda_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_pedido_venda'), '');
+  DECLARE v_cd INT DEFAULT NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_pedido_venda'), '');
   CALL pr_pedido_venda_grava(p_xml, p_cd_usuario, v_cd);
 END$$
 
@@ -361,7 +361,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_pedido_venda_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_pedido_venda'), '');
+  DECLARE v_cd INT DEFAULT NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_pedido_venda'), '');
   CALL pr_pedido_venda_grava(p_xml, p_cd_usuario, v_cd);
 END$$
 
@@ -374,7 +374,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_segmento_tinta_pedido_venda_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_pedido_venda'), '');
+  DECLARE v_cd INT DEFAULT NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_pedido_venda'), '');
   CALL pr_pedido_venda_grava(p_xml, p_cd_usuario, v_cd);
 END$$
 
@@ -387,7 +387,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_pedido_venda_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_pedido_venda'), '');
+  DECLARE v_cd INT DEFAULT NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_pedido_venda'), '');
   CALL pr_pedido_venda_grava(p_xml, p_cd_usuario, v_cd);
 END$$
 
@@ -400,7 +400,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_segmento_Distribuicao_pedido_venda_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_pedido_venda'), '');
+  DECLARE v_cd INT DEFAULT NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_pedido_venda'), '');
   CALL pr_pedido_venda_grava(p_xml, p_cd_usuario, v_cd);
 END$$
 
@@ -761,35 +761,35 @@ BEGIN
     SET p_cd = LAST_INSERT_ID();
   END IF;
   UPDATE tb_pedido_devolucao d SET
-    d.dt_devolucao_mercadoria_avariada = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@dt_devolucao_mercadoria_avariada'), ''), NOW()),
-    d.cd_cliente = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@cd_cliente'), ''),
-    d.cd_executivo_conta = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@cd_executivo_conta'), ''),
-    d.nr_nota_fiscal = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@nr_nota_fiscal'), ''),
-    d.vl_total_itens = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@vl_total_itens'), ''),
-    d.ds_observacao = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@ds_observacao'), ''),
-    d.cd_pedido_devolucao_status = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@cd_pedido_devolucao_status'), ''), 1),
-    d.fg_finalizado = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@fg_finalizado'), ''), 0),
-    d.fg_devolucao_troca = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@fg_devolucao_troca'), ''), 0),
-    d.fg_credito_posterior = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@fg_credito_posterior'), ''), 0),
-    d.vlr_total_devolvido_cliente = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@vlr_total_devolvido_cliente'), ''),
-    d.fg_estorno_comissao = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@fg_estorno_comissao'), ''), 0),
-    d.ind_tipo_devolucao = NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@ind_tipo_devolucao'), '')
+    d.dt_devolucao_mercadoria_avariada = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@dt_devolucao_mercadoria_avariada'), ''), NOW()),
+    d.cd_cliente = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@cd_cliente'), ''),
+    d.cd_executivo_conta = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@cd_executivo_conta'), ''),
+    d.nr_nota_fiscal = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@nr_nota_fiscal'), ''),
+    d.vl_total_itens = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@vl_total_itens'), ''),
+    d.ds_observacao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@ds_observacao'), ''),
+    d.cd_pedido_devolucao_status = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@cd_pedido_devolucao_status'), ''), 1),
+    d.fg_finalizado = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@fg_finalizado'), ''), 0),
+    d.fg_devolucao_troca = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@fg_devolucao_troca'), ''), 0),
+    d.fg_credito_posterior = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@fg_credito_posterior'), ''), 0),
+    d.vlr_total_devolvido_cliente = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@vlr_total_devolvido_cliente'), ''),
+    d.fg_estorno_comissao = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@fg_estorno_comissao'), ''), 0),
+    d.ind_tipo_devolucao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@ind_tipo_devolucao'), '')
   WHERE d.cd_retorno_mercadoria_avariada = p_cd;
   DELETE FROM tb_pedido_devolucao_produto WHERE tb_pedido_devolucao_produto.cd_retorno_mercadoria_avariada = p_cd;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_pedido_devolucao_produto/dado_pedido_devolucao_produto)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_pedido_devolucao_produto/dado_pedido_devolucao_produto)');
   WHILE i <= n DO
     INSERT INTO tb_pedido_devolucao_produto (cd_retorno_mercadoria_avariada, cd_pedido_devolucao_item_motivo, cd_produto, vl_item,
       nr_quantidade_itens, nr_lote, cd_inventario, ind_tipo_devolucao, cd_pedido_venda, nr_nota_fiscal)
     VALUES (p_cd,
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_devolucao_produto/dado_pedido_devolucao_produto[', i, ']/@cd_pedido_devolucao_item_motivo')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_devolucao_produto/dado_pedido_devolucao_produto[', i, ']/@cd_produto')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_devolucao_produto/dado_pedido_devolucao_produto[', i, ']/@vl_item')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_devolucao_produto/dado_pedido_devolucao_produto[', i, ']/@nr_quantidade_itens')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_devolucao_produto/dado_pedido_devolucao_produto[', i, ']/@nr_lote')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_devolucao_produto/dado_pedido_devolucao_produto[', i, ']/@cd_inventario')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_devolucao_produto/dado_pedido_devolucao_produto[', i, ']/@ind_tipo_devolucao')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_devolucao_produto/dado_pedido_devolucao_produto[', i, ']/@cd_pedido_venda')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_pedido_devolucao_produto/dado_pedido_devolucao_produto[', i, ']/@nr_nota_fiscal')), ''));
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_devolucao_produto/dado_pedido_devolucao_produto[', i, ']/@cd_pedido_devolucao_item_motivo')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_devolucao_produto/dado_pedido_devolucao_produto[', i, ']/@cd_produto')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_devolucao_produto/dado_pedido_devolucao_produto[', i, ']/@vl_item')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_devolucao_produto/dado_pedido_devolucao_produto[', i, ']/@nr_quantidade_itens')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_devolucao_produto/dado_pedido_devolucao_produto[', i, ']/@nr_lote')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_devolucao_produto/dado_pedido_devolucao_produto[', i, ']/@cd_inventario')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_devolucao_produto/dado_pedido_devolucao_produto[', i, ']/@ind_tipo_devolucao')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_devolucao_produto/dado_pedido_devolucao_produto[', i, ']/@cd_pedido_venda')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_pedido_devolucao_produto/dado_pedido_devolucao_produto[', i, ']/@nr_nota_fiscal')), ''));
     SET i = i + 1;
   END WHILE;
 END$$
@@ -803,7 +803,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_pedido_devolucao_altera(IN xml_dados_pedido_devolucao LONGTEXT, IN cd_usuario_alteracao INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(xml_dados_pedido_devolucao, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@cd_retorno_mercadoria_avariada'), '');
+  DECLARE v_cd INT DEFAULT NULLIF(fn_xml_texto(xml_dados_pedido_devolucao, '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@cd_retorno_mercadoria_avariada'), '');
   CALL pr_pedido_devolucao_grava(xml_dados_pedido_devolucao, cd_usuario_alteracao, v_cd);
 END$$
 
@@ -817,7 +817,7 @@ CREATE OR REPLACE PROCEDURE pr_pedido_devolucao_seleciona(IN cd_retorno_mercador
   IN cd_usuario_inclusao INT, IN cd_executivo_conta LONGTEXT)
 BEGIN
   DECLARE v_cd INT DEFAULT IFNULL(cd_retorno_mercadoria_avariada,
-    NULLIF(ExtractValue(IFNULL(xml, '<xml/>'), '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@cd_retorno_mercadoria_avariada'), ''));
+    NULLIF(fn_xml_texto(IFNULL(xml, '<xml/>'), '/xml/dados_pedido_devolucao/dado_pedido_devolucao/@cd_retorno_mercadoria_avariada'), ''));
   SELECT d.cd_retorno_mercadoria_avariada, d.cd_cliente, c.ds_razao_social AS ds_nome_cliente, d.dt_devolucao_mercadoria_avariada,
     d.cd_executivo_conta, CAST(NULL AS CHAR) AS ds_nome_executivo_conta, d.ds_observacao, d.dt_aprovacao, d.cd_usuario_aprovacao,
     d.vl_total_itens, d.nr_nota_fiscal, c.nr_perc_desconto, d.cd_pedido_devolucao_status,
@@ -936,41 +936,41 @@ BEGIN
     SET p_cd = LAST_INSERT_ID();
   END IF;
   UPDATE tb_montagem_carga m SET
-    m.ds_motorista = NULLIF(ExtractValue(p_xml, '/xml/dados_montagem_carga/@ds_motorista'), ''),
-    m.ds_placa = NULLIF(ExtractValue(p_xml, '/xml/dados_montagem_carga/@ds_placa'), ''),
-    m.dt_entrega = NULLIF(ExtractValue(p_xml, '/xml/dados_montagem_carga/@dt_entrega'), ''),
-    m.nr_peso_extra = NULLIF(ExtractValue(p_xml, '/xml/dados_montagem_carga/@nr_peso_extra'), ''),
-    m.nr_peso_total = NULLIF(ExtractValue(p_xml, '/xml/dados_montagem_carga/@nr_peso_total'), ''),
-    m.nr_cubagem_total = NULLIF(ExtractValue(p_xml, '/xml/dados_montagem_carga/@nr_cubagem_total'), ''),
-    m.nr_km_saida = NULLIF(ExtractValue(p_xml, '/xml/dados_montagem_carga/@nr_km_saida'), ''),
-    m.nr_km_chegada = NULLIF(ExtractValue(p_xml, '/xml/dados_montagem_carga/@nr_km_chegada'), ''),
-    m.vlr_frete = NULLIF(ExtractValue(p_xml, '/xml/dados_montagem_carga/@vlr_frete'), ''),
-    m.nr_km_rodado = NULLIF(ExtractValue(p_xml, '/xml/dados_montagem_carga/@nr_km_rodado'), ''),
-    m.nr_hora_saida = NULLIF(ExtractValue(p_xml, '/xml/dados_montagem_carga/@nr_hora_saida'), ''),
-    m.nr_hora_chegada = NULLIF(ExtractValue(p_xml, '/xml/dados_montagem_carga/@nr_hora_chegada'), ''),
-    m.nr_hora_total = NULLIF(ExtractValue(p_xml, '/xml/dados_montagem_carga/@nr_hora_total'), ''),
-    m.ind_situacao = NULLIF(ExtractValue(p_xml, '/xml/dados_montagem_carga/@ind_situacao'), ''),
-    m.cd_transportadora = NULLIF(ExtractValue(p_xml, '/xml/dados_montagem_carga/@cd_transportadora'), ''),
-    m.ds_recebedor = NULLIF(ExtractValue(p_xml, '/xml/dados_montagem_carga/@ds_recebedor'), ''),
-    m.ds_observacao = NULLIF(ExtractValue(p_xml, '/xml/dados_montagem_carga/@ds_observacao'), '')
+    m.ds_motorista = NULLIF(fn_xml_texto(p_xml, '/xml/dados_montagem_carga/@ds_motorista'), ''),
+    m.ds_placa = NULLIF(fn_xml_texto(p_xml, '/xml/dados_montagem_carga/@ds_placa'), ''),
+    m.dt_entrega = NULLIF(fn_xml_texto(p_xml, '/xml/dados_montagem_carga/@dt_entrega'), ''),
+    m.nr_peso_extra = NULLIF(fn_xml_texto(p_xml, '/xml/dados_montagem_carga/@nr_peso_extra'), ''),
+    m.nr_peso_total = NULLIF(fn_xml_texto(p_xml, '/xml/dados_montagem_carga/@nr_peso_total'), ''),
+    m.nr_cubagem_total = NULLIF(fn_xml_texto(p_xml, '/xml/dados_montagem_carga/@nr_cubagem_total'), ''),
+    m.nr_km_saida = NULLIF(fn_xml_texto(p_xml, '/xml/dados_montagem_carga/@nr_km_saida'), ''),
+    m.nr_km_chegada = NULLIF(fn_xml_texto(p_xml, '/xml/dados_montagem_carga/@nr_km_chegada'), ''),
+    m.vlr_frete = NULLIF(fn_xml_texto(p_xml, '/xml/dados_montagem_carga/@vlr_frete'), ''),
+    m.nr_km_rodado = NULLIF(fn_xml_texto(p_xml, '/xml/dados_montagem_carga/@nr_km_rodado'), ''),
+    m.nr_hora_saida = NULLIF(fn_xml_texto(p_xml, '/xml/dados_montagem_carga/@nr_hora_saida'), ''),
+    m.nr_hora_chegada = NULLIF(fn_xml_texto(p_xml, '/xml/dados_montagem_carga/@nr_hora_chegada'), ''),
+    m.nr_hora_total = NULLIF(fn_xml_texto(p_xml, '/xml/dados_montagem_carga/@nr_hora_total'), ''),
+    m.ind_situacao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_montagem_carga/@ind_situacao'), ''),
+    m.cd_transportadora = NULLIF(fn_xml_texto(p_xml, '/xml/dados_montagem_carga/@cd_transportadora'), ''),
+    m.ds_recebedor = NULLIF(fn_xml_texto(p_xml, '/xml/dados_montagem_carga/@ds_recebedor'), ''),
+    m.ds_observacao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_montagem_carga/@ds_observacao'), '')
   WHERE m.cd_montagem_carga = p_cd;
   DELETE FROM tb_montagem_carga_pedido_venda WHERE tb_montagem_carga_pedido_venda.cd_montagem_carga = p_cd;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda])');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda])');
   WHILE i <= n DO
     INSERT INTO tb_montagem_carga_pedido_venda (cd_montagem_carga, cd_pedido_venda, nr_peso_bruto, fg_entregue, nr_sequencia,
       ds_informacao, fg_reentrega, nr_localizacao_latitude, nr_localizacao_longitude, ds_tipo_rota, ds_recebedor, ds_observacao)
     VALUES (p_cd,
-      ExtractValue(p_xml, CONCAT('/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda][', i, ']/@cd_pedido_venda')),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda][', i, ']/@nr_peso_bruto')), ''),
-      IFNULL(NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda][', i, ']/@fg_entregue')), ''), 0),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda][', i, ']/@nr_sequencia')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda][', i, ']/@ds_informacao')), ''),
-      IFNULL(NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda][', i, ']/@fg_reentrega')), ''), 0),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda][', i, ']/@nr_localizacao_latitude')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda][', i, ']/@nr_localizacao_longitude')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda][', i, ']/@ds_tipo_rota')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda][', i, ']/@ds_recebedor')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda][', i, ']/@ds_observacao')), ''));
+      fn_xml_texto(p_xml, CONCAT('/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda][', i, ']/@cd_pedido_venda')),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda][', i, ']/@nr_peso_bruto')), ''),
+      IFNULL(NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda][', i, ']/@fg_entregue')), ''), 0),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda][', i, ']/@nr_sequencia')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda][', i, ']/@ds_informacao')), ''),
+      IFNULL(NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda][', i, ']/@fg_reentrega')), ''), 0),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda][', i, ']/@nr_localizacao_latitude')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda][', i, ']/@nr_localizacao_longitude')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda][', i, ']/@ds_tipo_rota')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda][', i, ']/@ds_recebedor')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_montagem_carga/dados_pedidos_venda/dado_pedido_venda[@cd_pedido_venda][', i, ']/@ds_observacao')), ''));
     SET i = i + 1;
   END WHILE;
 END$$
@@ -984,7 +984,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_montagem_carga_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_montagem_carga/@cd_montagem_carga'), '');
+  DECLARE v_cd INT DEFAULT NULLIF(fn_xml_texto(p_xml, '/xml/dados_montagem_carga/@cd_montagem_carga'), '');
   CALL pr_montagem_carga_grava(p_xml, p_cd_usuario, v_cd);
 END$$
 
@@ -1036,13 +1036,13 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_montagem_carga_retorno_produtos(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_produtos_montagem_carga/dado_produtos_montagem_carga)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/dados_produtos_montagem_carga/dado_produtos_montagem_carga)');
   WHILE i <= n DO
     INSERT INTO tb_montagem_carga_retorno (cd_montagem_carga, cd_inventario, cd_produto, nr_quantidade, cd_usuario_inclusao)
-    VALUES (ExtractValue(p_xml, '/xml/dados_montagem_carga/@cd_montagem_carga'),
-      NULLIF(ExtractValue(p_xml, '/xml/dados_montagem_carga/@cd_inventario'), ''),
-      ExtractValue(p_xml, CONCAT('/xml/dados_produtos_montagem_carga/dado_produtos_montagem_carga[', i, ']/@cd_produto')),
-      ExtractValue(p_xml, CONCAT('/xml/dados_produtos_montagem_carga/dado_produtos_montagem_carga[', i, ']/@nr_quantidade')),
+    VALUES (fn_xml_texto(p_xml, '/xml/dados_montagem_carga/@cd_montagem_carga'),
+      NULLIF(fn_xml_texto(p_xml, '/xml/dados_montagem_carga/@cd_inventario'), ''),
+      fn_xml_texto(p_xml, CONCAT('/xml/dados_produtos_montagem_carga/dado_produtos_montagem_carga[', i, ']/@cd_produto')),
+      fn_xml_texto(p_xml, CONCAT('/xml/dados_produtos_montagem_carga/dado_produtos_montagem_carga[', i, ']/@nr_quantidade')),
       p_cd_usuario);
     SET i = i + 1;
   END WHILE;
@@ -1067,56 +1067,56 @@ BEGIN
     UPDATE tb_cad_instrucoes_embarque SET cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW() WHERE cd_cad_instrucoes_embarque = p_cd;
   END IF;
   UPDATE tb_cad_instrucoes_embarque e SET
-    e.fg_finalizado = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@fg_finalizado'), ''), 0),
-    e.cd_pedido_venda = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@cd_pedido_venda'), ''),
-    e.fg_excluido = IFNULL(NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@fg_excluido'), ''), 0),
-    e.ds_referencia_interna = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_referencia_interna'), ''),
-    e.ds_end_envio_doc = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_end_envio_doc'), ''),
-    e.ds_consignatario = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_consignatario'), ''),
-    e.ds_notificacao = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_notificacao'), ''),
-    e.ds_certificado_origem = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_certificado_origem'), ''),
-    e.ds_dados_agente = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_dados_agente'), ''),
-    e.ds_outros_detalhes = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_outros_detalhes'), ''),
-    e.ind_tipo_agente = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ind_tipo_agente'), ''),
-    e.fg_possui_representante = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@fg_possui_representante'), ''),
-    e.nr_perc_comissiao = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@nr_perc_comissiao'), ''),
-    e.ds_dados_representante = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_dados_representante'), ''),
-    e.ds_dados_financeiro_cobranca = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_dados_financeiro_cobranca'), ''),
-    e.ds_armador = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_armador'), ''),
-    e.ds_agente_carga = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_agente_carga'), ''),
-    e.ds_exportacao = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_exportacao'), ''),
-    e.ds_pais_importador = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_pais_importador'), ''),
-    e.ds_booking = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_booking'), ''),
-    e.ds_tipo_container = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_tipo_container'), ''),
-    e.ds_transite_time = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_transite_time'), ''),
-    e.ds_mercadoria = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_mercadoria'), ''),
-    e.ds_nota_fiscal_garsadex = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_nota_fiscal_garsadex'), ''),
-    e.ds_terminal_operacao = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_terminal_operacao'), ''),
-    e.ds_certificado_fumigacao = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_certificado_fumigacao'), ''),
-    e.ds_courier = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_courier'), ''),
-    e.ds_emissao_bl = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_emissao_bl'), ''),
-    e.ds_taxas_tocais = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_taxas_tocais'), ''),
-    e.ds_jogo_doc_importador = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_jogo_doc_importador'), ''),
-    e.ds_terminal_embarque = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_terminal_embarque'), ''),
-    e.ds_tt = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_tt'), ''),
-    e.ds_cntrs = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_cntrs'), ''),
-    e.ds_fornecedor = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_fornecedor'), ''),
-    e.ds_termo_estufagem = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_termo_estufagem'), ''),
-    e.dt_prontidao = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_prontidao'), ''),
-    e.dt_retirada_vazios = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_retirada_vazios'), ''),
-    e.dt_ddl_draft = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_ddl_draft'), ''),
-    e.dt_limite_romaneio = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_limite_romaneio'), ''),
-    e.dt_limite_rio = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_limite_rio'), ''),
-    e.dt_ddl_carga = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_ddl_carga'), ''),
-    e.dt_bl = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_bl'), ''),
-    e.dt_previsao_saida_origem = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_previsao_saida_origem'), ''),
-    e.dt_previsao_etd_destino = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_previsao_etd_destino'), ''),
-    e.dt_ddl_vgm = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_ddl_vgm'), ''),
-    e.hr_ddl_draft = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@hr_ddl_draft'), ''),
-    e.hr_ddl_carga = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@hr_ddl_carga'), ''),
-    e.hr_ddl_vgm = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@hr_ddl_vgm'), ''),
-    e.ds_campo3 = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_campo3'), ''),
-    e.ds_campo_5_7 = NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_campo_5_7'), '')
+    e.fg_finalizado = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@fg_finalizado'), ''), 0),
+    e.cd_pedido_venda = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@cd_pedido_venda'), ''),
+    e.fg_excluido = IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@fg_excluido'), ''), 0),
+    e.ds_referencia_interna = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_referencia_interna'), ''),
+    e.ds_end_envio_doc = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_end_envio_doc'), ''),
+    e.ds_consignatario = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_consignatario'), ''),
+    e.ds_notificacao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_notificacao'), ''),
+    e.ds_certificado_origem = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_certificado_origem'), ''),
+    e.ds_dados_agente = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_dados_agente'), ''),
+    e.ds_outros_detalhes = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_outros_detalhes'), ''),
+    e.ind_tipo_agente = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ind_tipo_agente'), ''),
+    e.fg_possui_representante = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@fg_possui_representante'), ''),
+    e.nr_perc_comissiao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@nr_perc_comissiao'), ''),
+    e.ds_dados_representante = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_dados_representante'), ''),
+    e.ds_dados_financeiro_cobranca = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_dados_financeiro_cobranca'), ''),
+    e.ds_armador = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_armador'), ''),
+    e.ds_agente_carga = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_agente_carga'), ''),
+    e.ds_exportacao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_exportacao'), ''),
+    e.ds_pais_importador = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_pais_importador'), ''),
+    e.ds_booking = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_booking'), ''),
+    e.ds_tipo_container = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_tipo_container'), ''),
+    e.ds_transite_time = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_transite_time'), ''),
+    e.ds_mercadoria = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_mercadoria'), ''),
+    e.ds_nota_fiscal_garsadex = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_nota_fiscal_garsadex'), ''),
+    e.ds_terminal_operacao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_terminal_operacao'), ''),
+    e.ds_certificado_fumigacao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_certificado_fumigacao'), ''),
+    e.ds_courier = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_courier'), ''),
+    e.ds_emissao_bl = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_emissao_bl'), ''),
+    e.ds_taxas_tocais = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_taxas_tocais'), ''),
+    e.ds_jogo_doc_importador = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_jogo_doc_importador'), ''),
+    e.ds_terminal_embarque = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_terminal_embarque'), ''),
+    e.ds_tt = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_tt'), ''),
+    e.ds_cntrs = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_cntrs'), ''),
+    e.ds_fornecedor = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_fornecedor'), ''),
+    e.ds_termo_estufagem = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_termo_estufagem'), ''),
+    e.dt_prontidao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_prontidao'), ''),
+    e.dt_retirada_vazios = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_retirada_vazios'), ''),
+    e.dt_ddl_draft = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_ddl_draft'), ''),
+    e.dt_limite_romaneio = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_limite_romaneio'), ''),
+    e.dt_limite_rio = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_limite_rio'), ''),
+    e.dt_ddl_carga = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_ddl_carga'), ''),
+    e.dt_bl = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_bl'), ''),
+    e.dt_previsao_saida_origem = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_previsao_saida_origem'), ''),
+    e.dt_previsao_etd_destino = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_previsao_etd_destino'), ''),
+    e.dt_ddl_vgm = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@dt_ddl_vgm'), ''),
+    e.hr_ddl_draft = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@hr_ddl_draft'), ''),
+    e.hr_ddl_carga = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@hr_ddl_carga'), ''),
+    e.hr_ddl_vgm = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@hr_ddl_vgm'), ''),
+    e.ds_campo3 = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_campo3'), ''),
+    e.ds_campo_5_7 = NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@ds_campo_5_7'), '')
   WHERE e.cd_cad_instrucoes_embarque = p_cd;
 END$$
 
@@ -1129,7 +1129,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_cad_instrucao_embarque_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@cd_cad_instrucoes_embarque'), '');
+  DECLARE v_cd INT DEFAULT NULLIF(fn_xml_texto(p_xml, '/xml/dados_cad_instrucao_embarque/dado_cad_instrucao_embarque/@cd_cad_instrucoes_embarque'), '');
   CALL pr_cad_instrucao_embarque_grava(p_xml, p_cd_usuario, v_cd);
 END$$
 
@@ -1169,28 +1169,28 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_packing_list_embarque_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_packing_list/dados_pedidos/dado_pedidos)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/dados_packing_list/dados_pedidos/dado_pedidos)');
   IF p_cd IS NULL THEN
     INSERT INTO tb_packing_list_embarque (cd_usuario_inclusao) VALUES (p_cd_usuario);
     SET p_cd = LAST_INSERT_ID();
   END IF;
   UPDATE tb_packing_list_embarque p SET
-    p.ds_navio = NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_navio'), ''),
-    p.dt_embarque = NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@dt_embarque'), ''),
-    p.cd_pais = NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@cd_pais'), ''),
-    p.ds_container = NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_container'), ''),
-    p.ds_destino_final = NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_destino_final'), ''),
-    p.ds_reserva = NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_reserva'), ''),
-    p.ds_porto_desembarque = NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_porto_desembarque'), ''),
-    p.ds_lote = NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_lote'), ''),
-    p.ds_classe = NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_classe'), ''),
-    p.dt_validade = NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@dt_validade'), ''),
-    p.ds_dimensao = NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_dimensao'), '')
+    p.ds_navio = NULLIF(fn_xml_texto(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_navio'), ''),
+    p.dt_embarque = NULLIF(fn_xml_texto(p_xml, '/xml/dados_packing_list/dado_packing_list/@dt_embarque'), ''),
+    p.cd_pais = NULLIF(fn_xml_texto(p_xml, '/xml/dados_packing_list/dado_packing_list/@cd_pais'), ''),
+    p.ds_container = NULLIF(fn_xml_texto(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_container'), ''),
+    p.ds_destino_final = NULLIF(fn_xml_texto(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_destino_final'), ''),
+    p.ds_reserva = NULLIF(fn_xml_texto(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_reserva'), ''),
+    p.ds_porto_desembarque = NULLIF(fn_xml_texto(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_porto_desembarque'), ''),
+    p.ds_lote = NULLIF(fn_xml_texto(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_lote'), ''),
+    p.ds_classe = NULLIF(fn_xml_texto(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_classe'), ''),
+    p.dt_validade = NULLIF(fn_xml_texto(p_xml, '/xml/dados_packing_list/dado_packing_list/@dt_validade'), ''),
+    p.ds_dimensao = NULLIF(fn_xml_texto(p_xml, '/xml/dados_packing_list/dado_packing_list/@ds_dimensao'), '')
   WHERE p.cd_packing_list_embarque = p_cd;
   DELETE FROM tb_packing_list_embarque_pedido_venda WHERE tb_packing_list_embarque_pedido_venda.cd_packing_list_embarque = p_cd;
   WHILE i <= n DO
     INSERT INTO tb_packing_list_embarque_pedido_venda (cd_packing_list_embarque, cd_pedido_venda)
-    VALUES (p_cd, ExtractValue(p_xml, CONCAT('/xml/dados_packing_list/dados_pedidos/dado_pedidos[', i, ']/@cd_pedido_venda')));
+    VALUES (p_cd, fn_xml_texto(p_xml, CONCAT('/xml/dados_packing_list/dados_pedidos/dado_pedidos[', i, ']/@cd_pedido_venda')));
     SET i = i + 1;
   END WHILE;
 END$$
@@ -1204,7 +1204,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_packing_list_embarque_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_packing_list/dado_packing_list/@cd_packing_list_embarque'), '');
+  DECLARE v_cd INT DEFAULT NULLIF(fn_xml_texto(p_xml, '/xml/dados_packing_list/dado_packing_list/@cd_packing_list_embarque'), '');
   CALL pr_packing_list_embarque_grava(p_xml, p_cd_usuario, v_cd);
 END$$
 
@@ -1279,7 +1279,7 @@ END$$
 -- Point-of-sale order (Terceirista and Distribuicao AlterarPDV): saves the order and returns its code.
 CREATE OR REPLACE PROCEDURE pr_segmento_Distribuicao_pedido_venda_pdv_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_pedido_venda'), '');
+  DECLARE v_cd INT DEFAULT NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_pedido_venda'), '');
   CALL pr_pedido_venda_grava(p_xml, p_cd_usuario, v_cd);
   SELECT v_cd AS cd_pedido_venda;
 END$$

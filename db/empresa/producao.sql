@@ -36,7 +36,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_estoque_movimenta_xml_como(IN p_xml LONGTEXT, IN p_caminho VARCHAR(300), IN p_cd_usuario INT, IN p_ind_movimentacao INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, CONCAT('count(', p_caminho, ')')), 0);
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, CONCAT('count(', p_caminho, ')')), 0);
   DECLARE v_cd INT;
   WHILE i <= n DO
     INSERT INTO tb_estoque_movimentacao (cd_usuario_inclusao) VALUES (p_cd_usuario);
@@ -234,21 +234,21 @@ CREATE OR REPLACE PROCEDURE pr_estoque_transferencia(IN p_xml LONGTEXT, IN p_cd_
   IN p_fg_materia_prima TINYINT(1), IN p_cd_ordem_producao INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_transferencia/dado_transferencia)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/dados_transferencia/dado_transferencia)');
   DECLARE v_cd_transferencia, v_item, v_origem, v_destino, v_cd INT;
   DECLARE v_lote VARCHAR(50);
   DECLARE v_qtd DECIMAL(18,4);
   INSERT INTO tb_transferencia (cd_inventario_origem, cd_inventario_destino, ds_segmento_empresa, fg_materia_prima, cd_ordem_producao, cd_usuario_inclusao)
-  VALUES (NULLIF(ExtractValue(p_xml, '/xml/dados_transferencia/dado_transferencia[1]/@cd_inventario_origem'), ''),
-          NULLIF(ExtractValue(p_xml, '/xml/dados_transferencia/dado_transferencia[1]/@cd_inventario_destino'), ''),
+  VALUES (NULLIF(fn_xml_texto(p_xml, '/xml/dados_transferencia/dado_transferencia[1]/@cd_inventario_origem'), ''),
+          NULLIF(fn_xml_texto(p_xml, '/xml/dados_transferencia/dado_transferencia[1]/@cd_inventario_destino'), ''),
           p_ds_segmento_empresa, IFNULL(p_fg_materia_prima, 0), p_cd_ordem_producao, p_cd_usuario);
   SET v_cd_transferencia = LAST_INSERT_ID();
   WHILE i <= n DO
-    SET v_item = ExtractValue(p_xml, CONCAT('/xml/dados_transferencia/dado_transferencia[', i, ']/@cd_produto'));
-    SET v_origem = NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transferencia/dado_transferencia[', i, ']/@cd_inventario_origem')), '');
-    SET v_destino = NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transferencia/dado_transferencia[', i, ']/@cd_inventario_destino')), '');
-    SET v_lote = NULLIF(ExtractValue(p_xml, CONCAT('/xml/dados_transferencia/dado_transferencia[', i, ']/@nr_lote')), '');
-    SET v_qtd = ExtractValue(p_xml, CONCAT('/xml/dados_transferencia/dado_transferencia[', i, ']/@nr_quantidade'));
+    SET v_item = fn_xml_texto(p_xml, CONCAT('/xml/dados_transferencia/dado_transferencia[', i, ']/@cd_produto'));
+    SET v_origem = NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_transferencia/dado_transferencia[', i, ']/@cd_inventario_origem')), '');
+    SET v_destino = NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_transferencia/dado_transferencia[', i, ']/@cd_inventario_destino')), '');
+    SET v_lote = NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_transferencia/dado_transferencia[', i, ']/@nr_lote')), '');
+    SET v_qtd = fn_xml_texto(p_xml, CONCAT('/xml/dados_transferencia/dado_transferencia[', i, ']/@nr_quantidade'));
     INSERT INTO tb_estoque_movimentacao (cd_usuario_inclusao, cd_produto, cd_materia_prima, ind_movimentacao, nr_quantidade, nr_lote,
       cd_inventario, cd_inventario_origem, cd_inventario_destino, cd_ordem_producao, ds_observacoes)
     VALUES (p_cd_usuario, IF(p_fg_materia_prima, NULL, v_item), IF(p_fg_materia_prima, v_item, NULL), 1, v_qtd, v_lote,
@@ -293,7 +293,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_materia_prima_grava(IN p_xml LONGTEXT, IN p_item VARCHAR(300), IN p_cd_item INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, CONCAT('count(', p_item, '/dado_ordem_producao_item_materia_prima)'));
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, CONCAT('count(', p_item, '/dado_ordem_producao_item_materia_prima)'));
   DECLARE v_caminho VARCHAR(400);
   DECLARE v_lotes VARCHAR(1000);
   DECLARE v_primeira INT;
@@ -303,9 +303,9 @@ BEGIN
     SELECT MIN(id_linha) INTO v_primeira FROM tb_ordem_producao_item_materia_prima WHERE cd_ordem_producao_item = p_cd_item;
     WHILE i <= n DO
       SET v_caminho = CONCAT(p_item, '/dado_ordem_producao_item_materia_prima[', i, ']');
-      IF ExtractValue(p_xml, CONCAT(v_caminho, '/@ds_lote_utilizado')) <> '' THEN
-        CALL pr_lotes_juntar(ExtractValue(p_xml, CONCAT(v_caminho, '/@ds_lote_utilizado')),
-          ExtractValue(p_xml, CONCAT(v_caminho, '/@ds_quantidade_utilizado')), v_lotes);
+      IF fn_xml_texto(p_xml, CONCAT(v_caminho, '/@ds_lote_utilizado')) <> '' THEN
+        CALL pr_lotes_juntar(fn_xml_texto(p_xml, CONCAT(v_caminho, '/@ds_lote_utilizado')),
+          fn_xml_texto(p_xml, CONCAT(v_caminho, '/@ds_quantidade_utilizado')), v_lotes);
         UPDATE tb_ordem_producao_item_materia_prima SET ds_lotes = v_lotes WHERE id_linha = v_primeira + i - 1;
       END IF;
       SET i = i + 1;
@@ -317,7 +317,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_grava(IN p_xml LONGTEXT, IN p_item VARCHAR(300), IN p_cd_ordem_producao INT,
   IN p_cd_usuario INT, OUT p_cd_item INT)
 BEGIN
-  SET p_cd_item = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@cd_ordem_producao_item')), '');
+  SET p_cd_item = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@cd_ordem_producao_item')), '');
   IF p_cd_item IS NULL THEN
     INSERT INTO tb_ordem_producao_item (cd_ordem_producao, cd_usuario_inclusao) VALUES (p_cd_ordem_producao, p_cd_usuario);
     SET p_cd_item = LAST_INSERT_ID();
@@ -326,7 +326,7 @@ BEGIN
   UPDATE tb_ordem_producao_item SET cd_ordem_producao = IFNULL(p_cd_ordem_producao, cd_ordem_producao)
    WHERE cd_ordem_producao_item = p_cd_item;
   CALL pr_ordem_producao_item_materia_prima_grava(p_xml, p_item, p_cd_item);
-  IF ExtractValue(p_xml, CONCAT('count(', p_item, '/dado_ordem_producao_item_volume)')) > 0 THEN
+  IF fn_xml_texto(p_xml, CONCAT('count(', p_item, '/dado_ordem_producao_item_volume)')) > 0 THEN
     CALL pr_xml_linhas_grava(p_xml, CONCAT(p_item, '/dado_ordem_producao_item_volume'), 'tb_ordem_producao_item_volume',
       'cd_ordem_producao_item', p_cd_item);
   END IF;
@@ -339,9 +339,9 @@ CREATE OR REPLACE PROCEDURE pr_ordem_producao_grava(IN p_xml LONGTEXT, IN p_cd_u
   OUT p_cd_ordem_producao INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/descendant::dado_ordem_producao_item)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/descendant::dado_ordem_producao_item)');
   DECLARE v_cd_op, v_cd_item INT;
-  SET p_cd_ordem_producao = NULLIF(ExtractValue(p_xml, '/descendant::dado_ordem_producao[1]/@cd_ordem_producao'), '');
+  SET p_cd_ordem_producao = NULLIF(fn_xml_texto(p_xml, '/descendant::dado_ordem_producao[1]/@cd_ordem_producao'), '');
   IF p_cd_ordem_producao IS NULL THEN
     INSERT INTO tb_ordem_producao (cd_usuario_inclusao) VALUES (p_cd_usuario);
     SET p_cd_ordem_producao = LAST_INSERT_ID();
@@ -350,7 +350,7 @@ BEGIN
   END IF;
   CALL pr_xml_linha_grava(p_xml, '/descendant::dado_ordem_producao[1]', 'tb_ordem_producao', 'cd_ordem_producao', p_cd_ordem_producao);
   UPDATE tb_ordem_producao SET cd_pedido_venda = IFNULL(cd_pedido_venda,
-           NULLIF(ExtractValue(p_xml, '/descendant::dado_ordem_producao_item[1]/@cd_pedido_venda'), ''))
+           NULLIF(fn_xml_texto(p_xml, '/descendant::dado_ordem_producao_item[1]/@cd_pedido_venda'), ''))
    WHERE cd_ordem_producao = p_cd_ordem_producao;
   SET v_cd_op = p_cd_ordem_producao;
   WHILE i <= n DO
@@ -541,15 +541,15 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_calcula_estoque_PCP(IN p_xml LONGTEXT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/produtos/produto)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/produtos/produto)');
   CREATE OR REPLACE TEMPORARY TABLE tmp_calcula_pcp (nr_ordem INT, cd_produto INT, cd_inventario INT, cd_pedido_venda INT,
     nr_quantidade DECIMAL(18,4), nr_quantidade_estoque DECIMAL(18,4), nr_quantidade_producao DECIMAL(18,4));
   WHILE i <= n DO
     INSERT INTO tmp_calcula_pcp (nr_ordem, cd_produto, cd_inventario, cd_pedido_venda, nr_quantidade) VALUES (i,
-      ExtractValue(p_xml, CONCAT('/xml/produtos/produto[', i, ']/@cd_produto')),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/produtos/produto[', i, ']/@cd_inventario')), ''),
-      NULLIF(ExtractValue(p_xml, CONCAT('/xml/produtos/produto[', i, ']/@cd_pedido_venda')), ''),
-      ExtractValue(p_xml, CONCAT('/xml/produtos/produto[', i, ']/@nr_quantidade')));
+      fn_xml_texto(p_xml, CONCAT('/xml/produtos/produto[', i, ']/@cd_produto')),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/produtos/produto[', i, ']/@cd_inventario')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/produtos/produto[', i, ']/@cd_pedido_venda')), ''),
+      fn_xml_texto(p_xml, CONCAT('/xml/produtos/produto[', i, ']/@nr_quantidade')));
     SET i = i + 1;
   END WHILE;
   UPDATE tmp_calcula_pcp t
@@ -645,30 +645,30 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_atualiza_pesagem(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_cd_ordem_producao_item INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_pesagem_envase/dado_pesagem_envase_embalagem)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/dados_pesagem_envase/dado_pesagem_envase_embalagem)');
   DECLARE v_caminho VARCHAR(200);
   WHILE i <= n DO
     SET v_caminho = CONCAT('/xml/dados_pesagem_envase/dado_pesagem_envase_embalagem[', i, ']');
     INSERT INTO tb_ordem_producao_item_controle_pesagem_envase (cd_ordem_producao_item, nr_peso_embalagem1, nr_peso_embalagem2, nr_peso_embalagem3, cd_usuario_inclusao)
-    VALUES (p_cd_ordem_producao_item, NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@nr_peso_embalagem1')), ''),
-            NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@nr_peso_embalagem2')), ''),
-            NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@nr_peso_embalagem3')), ''), p_cd_usuario);
+    VALUES (p_cd_ordem_producao_item, NULLIF(fn_xml_texto(p_xml, CONCAT(v_caminho, '/@nr_peso_embalagem1')), ''),
+            NULLIF(fn_xml_texto(p_xml, CONCAT(v_caminho, '/@nr_peso_embalagem2')), ''),
+            NULLIF(fn_xml_texto(p_xml, CONCAT(v_caminho, '/@nr_peso_embalagem3')), ''), p_cd_usuario);
     SET i = i + 1;
   END WHILE;
   SET i = 1;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_pesagem_envase/dado_pesagem_envase_total)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_pesagem_envase/dado_pesagem_envase_total)');
   WHILE i <= n DO
     SET v_caminho = CONCAT('/xml/dados_pesagem_envase/dado_pesagem_envase_total[', i, ']');
     INSERT INTO tb_ordem_producao_item_controle_pesagem_envase (cd_ordem_producao_item, nr_peso_total1, nr_peso_total2, nr_peso_total3, cd_usuario_inclusao)
-    VALUES (p_cd_ordem_producao_item, NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@nr_peso_total1')), ''),
-            NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@nr_peso_total2')), ''),
-            NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@nr_peso_total3')), ''), p_cd_usuario);
+    VALUES (p_cd_ordem_producao_item, NULLIF(fn_xml_texto(p_xml, CONCAT(v_caminho, '/@nr_peso_total1')), ''),
+            NULLIF(fn_xml_texto(p_xml, CONCAT(v_caminho, '/@nr_peso_total2')), ''),
+            NULLIF(fn_xml_texto(p_xml, CONCAT(v_caminho, '/@nr_peso_total3')), ''), p_cd_usuario);
     SET i = i + 1;
   END WHILE;
   UPDATE tb_ordem_producao_item
-     SET ds_tempo1 = NULLIF(ExtractValue(p_xml, '/xml/dados_pesagem_envase/dado_pesagem_hora/@ds_tempo_1'), ''),
-         ds_tempo2 = NULLIF(ExtractValue(p_xml, '/xml/dados_pesagem_envase/dado_pesagem_hora/@ds_tempo_2'), ''),
-         ds_tempo3 = NULLIF(ExtractValue(p_xml, '/xml/dados_pesagem_envase/dado_pesagem_hora/@ds_tempo_3'), '')
+     SET ds_tempo1 = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pesagem_envase/dado_pesagem_hora/@ds_tempo_1'), ''),
+         ds_tempo2 = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pesagem_envase/dado_pesagem_hora/@ds_tempo_2'), ''),
+         ds_tempo3 = NULLIF(fn_xml_texto(p_xml, '/xml/dados_pesagem_envase/dado_pesagem_hora/@ds_tempo_3'), '')
    WHERE cd_ordem_producao_item = p_cd_ordem_producao_item;
 END$$
 
@@ -747,7 +747,7 @@ CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_inclui(IN p_xml LONGTEXT, IN 
 BEGIN
   DECLARE v_cd INT;
   CALL pr_ordem_producao_item_grava(p_xml, '/descendant::dado_ordem_producao_item[1]',
-    NULLIF(ExtractValue(p_xml, '/descendant::dado_ordem_producao_item[1]/@cd_ordem_producao'), ''), p_cd_usuario, v_cd);
+    NULLIF(fn_xml_texto(p_xml, '/descendant::dado_ordem_producao_item[1]/@cd_ordem_producao'), ''), p_cd_usuario, v_cd);
 END$$
 
 -- RetornaEtiqueta: the label data of one volume of an item.
@@ -775,7 +775,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_segmento_tratamentotermico_ordem_producao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT ExtractValue(p_xml, '/xml/dado_ordem_producao/@cd_ordem_producao');
+  DECLARE v_cd INT DEFAULT fn_xml_texto(p_xml, '/xml/dado_ordem_producao/@cd_ordem_producao');
   CALL pr_xml_linha_grava(p_xml, '/xml/dado_ordem_producao', 'tb_ordem_producao_tratamento_termico', 'cd_ordem_producao', v_cd);
   CALL pr_xml_linha_grava(p_xml, '/xml/dado_ordem_producao/dado_ordem_producao_item', 'tb_ordem_producao_tratamento_termico', 'cd_ordem_producao', v_cd);
 END$$
@@ -834,7 +834,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_mrp2_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, OUT p_cd_mrp INT)
 BEGIN
-  SET p_cd_mrp = NULLIF(ExtractValue(p_xml, '/xml/dados_mrp/dado_mrp/@cd_mrp'), '');
+  SET p_cd_mrp = NULLIF(fn_xml_texto(p_xml, '/xml/dados_mrp/dado_mrp/@cd_mrp'), '');
   IF p_cd_mrp IS NULL THEN
     INSERT INTO tb_mrp (cd_usuario_inclusao) VALUES (p_cd_usuario);
     SET p_cd_mrp = LAST_INSERT_ID();
@@ -896,13 +896,13 @@ CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_calcula_mrp(IN p_xml LONGTEX
   IN p_fg_itens_cq TINYINT(1))
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_mrp/dado_mrp/dado_mrp_produto)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/dados_mrp/dado_mrp/dado_mrp_produto)');
   CREATE OR REPLACE TEMPORARY TABLE tmp_calcula_mrp (nr_ordem INT, cd_produto INT, nr_quantidade_solicitada DECIMAL(18,4),
     nr_quantidade_estoque_liquido DECIMAL(18,4), nr_quantidade_producao DECIMAL(18,4));
   WHILE i <= n DO
     INSERT INTO tmp_calcula_mrp (nr_ordem, cd_produto, nr_quantidade_solicitada) VALUES (i,
-      ExtractValue(p_xml, CONCAT('/xml/dados_mrp/dado_mrp/dado_mrp_produto[', i, ']/@cd_produto')),
-      ExtractValue(p_xml, CONCAT('/xml/dados_mrp/dado_mrp/dado_mrp_produto[', i, ']/@nr_quantidade_solicitada')));
+      fn_xml_texto(p_xml, CONCAT('/xml/dados_mrp/dado_mrp/dado_mrp_produto[', i, ']/@cd_produto')),
+      fn_xml_texto(p_xml, CONCAT('/xml/dados_mrp/dado_mrp/dado_mrp_produto[', i, ']/@nr_quantidade_solicitada')));
     SET i = i + 1;
   END WHILE;
   UPDATE tmp_calcula_mrp t
@@ -929,7 +929,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_estoque_movimentacao_qualidade_inclui(IN xml_dados_estoque_movimentacao_qualidade LONGTEXT, IN cd_usuario_inclusao INT)
 BEGIN
   DECLARE v_xml LONGTEXT DEFAULT xml_dados_estoque_movimentacao_qualidade;
-  DECLARE v_cd INT DEFAULT ExtractValue(v_xml, '/xml/dados_estoque_movimentacao_qualidade/dado_estoque_movimentacao_qualidade/@cd_estoque_movimentacao');
+  DECLARE v_cd INT DEFAULT fn_xml_texto(v_xml, '/xml/dados_estoque_movimentacao_qualidade/dado_estoque_movimentacao_qualidade/@cd_estoque_movimentacao');
   INSERT INTO tb_estoque_movimentacao_qualidade (cd_estoque_movimentacao, cd_usuario_inclusao) VALUES (v_cd, cd_usuario_inclusao);
   CALL pr_xml_linha_grava(v_xml, '/xml/dados_estoque_movimentacao_qualidade/dado_estoque_movimentacao_qualidade',
     'tb_estoque_movimentacao_qualidade', 'cd_estoque_movimentacao_qualidade', LAST_INSERT_ID());
@@ -944,7 +944,7 @@ CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_estoque_movimentacao_somente
 BEGIN
   DECLARE v_xml LONGTEXT DEFAULT xml_dados_estoque_movimentacao_qualidade;
   INSERT INTO tb_estoque_movimentacao_qualidade (cd_estoque_movimentacao, cd_usuario_inclusao)
-  VALUES (ExtractValue(v_xml, '/xml/dados_estoque_movimentacao_qualidade/dado_estoque_movimentacao_qualidade/@cd_estoque_movimentacao'), cd_usuario_inclusao);
+  VALUES (fn_xml_texto(v_xml, '/xml/dados_estoque_movimentacao_qualidade/dado_estoque_movimentacao_qualidade/@cd_estoque_movimentacao'), cd_usuario_inclusao);
   CALL pr_xml_linha_grava(v_xml, '/xml/dados_estoque_movimentacao_qualidade/dado_estoque_movimentacao_qualidade',
     'tb_estoque_movimentacao_qualidade', 'cd_estoque_movimentacao_qualidade', LAST_INSERT_ID());
 END$$
@@ -1309,7 +1309,7 @@ END$$
 -- clsWMSEndereco.Inserir/Alterar: the address and the product categories it takes.
 CREATE OR REPLACE PROCEDURE pr_wms_endereco_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_wms_endereco/dado_wms_endereco/@cd_wms_endereco'), '');
+  DECLARE v_cd INT DEFAULT NULLIF(fn_xml_texto(p_xml, '/xml/dados_wms_endereco/dado_wms_endereco/@cd_wms_endereco'), '');
   IF v_cd IS NULL THEN
     INSERT INTO tb_wms_endereco (cd_usuario_inclusao) VALUES (p_cd_usuario);
     SET v_cd = LAST_INSERT_ID();
@@ -1629,7 +1629,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_maquina_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_segmento_usinagem_maquina/dado_segmento_usinagem_maquina/@cd_segmento_usinagem_maquina'), '');
+  DECLARE v_cd INT DEFAULT NULLIF(fn_xml_texto(p_xml, '/xml/dados_segmento_usinagem_maquina/dado_segmento_usinagem_maquina/@cd_segmento_usinagem_maquina'), '');
   IF v_cd IS NULL THEN
     INSERT INTO tb_segmento_usinagem_maquina (cd_usuario_inclusao) VALUES (p_cd_usuario);
     SET v_cd = LAST_INSERT_ID();
@@ -1657,15 +1657,15 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_itens_manutencao_equipamento_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/itens_manutencao_equipamento/iten_manutencao_equipamento)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/itens_manutencao_equipamento/iten_manutencao_equipamento)');
   DECLARE v_caminho VARCHAR(200);
   DECLARE v_cd INT;
   WHILE i <= n DO
     SET v_caminho = CONCAT('/xml/itens_manutencao_equipamento/iten_manutencao_equipamento[', i, ']');
-    SET v_cd = NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@cd_segmento_usinagem_maquina_manutencao_item')), '');
+    SET v_cd = NULLIF(fn_xml_texto(p_xml, CONCAT(v_caminho, '/@cd_segmento_usinagem_maquina_manutencao_item')), '');
     IF v_cd IS NULL THEN
       INSERT INTO tb_segmento_usinagem_maquina_manutencao_item (cd_segmento_usinagem_maquina)
-      VALUES (ExtractValue(p_xml, CONCAT(v_caminho, '/@cd_segmento_usinagem_maquina')));
+      VALUES (fn_xml_texto(p_xml, CONCAT(v_caminho, '/@cd_segmento_usinagem_maquina')));
       SET v_cd = LAST_INSERT_ID();
     END IF;
     CALL pr_xml_linha_grava(p_xml, v_caminho, 'tb_segmento_usinagem_maquina_manutencao_item', 'cd_segmento_usinagem_maquina_manutencao_item', v_cd);
@@ -1683,12 +1683,12 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_aponta_manutencao_equipamento_historico_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/apontar_manutencao_equipamento/aponta_manutencao_equipamento)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/apontar_manutencao_equipamento/aponta_manutencao_equipamento)');
   DECLARE v_caminho VARCHAR(200);
   WHILE i <= n DO
     SET v_caminho = CONCAT('/xml/apontar_manutencao_equipamento/aponta_manutencao_equipamento[', i, ']');
     INSERT INTO tb_segmento_usinagem_maquina_manutencao_item_historico (cd_segmento_usinagem_maquina_manutencao_item, cd_usuario_inclusao)
-    VALUES (ExtractValue(p_xml, CONCAT(v_caminho, '/@cd_segmento_usinagem_maquina_manutencao_item')), p_cd_usuario);
+    VALUES (fn_xml_texto(p_xml, CONCAT(v_caminho, '/@cd_segmento_usinagem_maquina_manutencao_item')), p_cd_usuario);
     CALL pr_xml_linha_grava(p_xml, v_caminho, 'tb_segmento_usinagem_maquina_manutencao_item_historico',
       'cd_segmento_usinagem_maquina_manutencao_item_historico', LAST_INSERT_ID());
     SET i = i + 1;
@@ -1743,7 +1743,7 @@ END$$
 -- it is saved as delivered, the samples leave the stock (p_xml_movimentacao, exits).
 CREATE OR REPLACE PROCEDURE pr_solicitacao_amostra_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_xml_movimentacao LONGTEXT)
 BEGIN
-  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_solicitacao_amostra/dado_solicitacao_amostra/@cd_solicitacao_amostra'), '');
+  DECLARE v_cd INT DEFAULT NULLIF(fn_xml_texto(p_xml, '/xml/dados_solicitacao_amostra/dado_solicitacao_amostra/@cd_solicitacao_amostra'), '');
   DECLARE v_entregue TINYINT(1) DEFAULT 0;
   IF v_cd IS NULL THEN
     INSERT INTO tb_solicitacao_amostra (cd_usuario_inclusao) VALUES (p_cd_usuario);
@@ -1765,7 +1765,7 @@ CREATE OR REPLACE PROCEDURE pr_amostra_linhas_grava(IN p_xml LONGTEXT, IN p_cami
   IN p_chave_pai VARCHAR(64), IN p_codigo_pai INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, CONCAT('count(', p_caminho, ')'));
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, CONCAT('count(', p_caminho, ')'));
   WHILE i <= n DO
     SET @sql_amostra = CONCAT('INSERT INTO `', p_tabela, '` (`', p_chave_pai, '`) VALUES (', p_codigo_pai, ')');
     PREPARE s_amostra FROM @sql_amostra;
@@ -1847,7 +1847,7 @@ END$$
 -- saved as delivered, what is sent leaves the stock.
 CREATE OR REPLACE PROCEDURE pr_pedido_amostra_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_xml_movimentacao LONGTEXT)
 BEGIN
-  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_pedido_amostra/dado_pedido_amostra/@cd_pedido_amostra'), '');
+  DECLARE v_cd INT DEFAULT NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_amostra/dado_pedido_amostra/@cd_pedido_amostra'), '');
   DECLARE v_entregue TINYINT(1) DEFAULT 0;
   IF v_cd IS NULL THEN
     INSERT INTO tb_pedido_amostra (cd_usuario_inclusao) VALUES (p_cd_usuario);
@@ -2044,12 +2044,12 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_tabela_preco_pdv_atualiza(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/tabela_preco_pdv/item)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/tabela_preco_pdv/item)');
   DECLARE v_produto INT;
   DECLARE v_preco VARCHAR(30);
   WHILE i <= n DO
-    SET v_produto = ExtractValue(p_xml, CONCAT('/xml/tabela_preco_pdv/item[', i, ']/@cd_produto'));
-    SET v_preco = NULLIF(ExtractValue(p_xml, CONCAT('/xml/tabela_preco_pdv/item[', i, ']/@vlr_preco')), '');
+    SET v_produto = fn_xml_texto(p_xml, CONCAT('/xml/tabela_preco_pdv/item[', i, ']/@cd_produto'));
+    SET v_preco = NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/tabela_preco_pdv/item[', i, ']/@vlr_preco')), '');
     IF v_preco IS NULL THEN
       DELETE FROM tb_tabela_preco_pdv WHERE cd_produto = v_produto;
     ELSE
@@ -2091,13 +2091,13 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_tabela_seletiva_atualiza(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/tabela_seletiva/item)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/tabela_seletiva/item)');
   DECLARE v_produto INT;
   DECLARE v_preco, v_quantidade VARCHAR(30);
   WHILE i <= n DO
-    SET v_produto = ExtractValue(p_xml, CONCAT('/xml/tabela_seletiva/item[', i, ']/@cd_produto'));
-    SET v_preco = NULLIF(ExtractValue(p_xml, CONCAT('/xml/tabela_seletiva/item[', i, ']/@vlr_preco')), '');
-    SET v_quantidade = NULLIF(ExtractValue(p_xml, CONCAT('/xml/tabela_seletiva/item[', i, ']/@nr_quantidade')), '');
+    SET v_produto = fn_xml_texto(p_xml, CONCAT('/xml/tabela_seletiva/item[', i, ']/@cd_produto'));
+    SET v_preco = NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/tabela_seletiva/item[', i, ']/@vlr_preco')), '');
+    SET v_quantidade = NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/tabela_seletiva/item[', i, ']/@nr_quantidade')), '');
     IF v_preco IS NULL AND v_quantidade IS NULL THEN
       DELETE FROM tb_tabela_seletiva WHERE cd_produto = v_produto;
     ELSE
@@ -2213,7 +2213,7 @@ END$$
 -- clsForecastComercial.Inserir/Alterar: the forecast and its products (replaced); returns the code.
 CREATE OR REPLACE PROCEDURE pr_forecast_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT NULLIF(ExtractValue(p_xml, '/xml/dados_forecast/dado_forecast/@cd_forecast'), '');
+  DECLARE v_cd INT DEFAULT NULLIF(fn_xml_texto(p_xml, '/xml/dados_forecast/dado_forecast/@cd_forecast'), '');
   IF v_cd IS NULL THEN
     INSERT INTO tb_forecast (cd_usuario_inclusao) VALUES (p_cd_usuario);
     SET v_cd = LAST_INSERT_ID();
@@ -2345,7 +2345,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_ordem_producao_item_procedimento_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   INSERT INTO tb_segmento_usinagem_ordem_producao_item_procedimento (cd_ordem_producao_item, cd_usuario_inclusao)
-  VALUES (ExtractValue(p_xml, '/xml/dado_ordem_producao_item_procedimento/@cd_ordem_producao_item'), p_cd_usuario);
+  VALUES (fn_xml_texto(p_xml, '/xml/dado_ordem_producao_item_procedimento/@cd_ordem_producao_item'), p_cd_usuario);
   CALL pr_xml_linha_grava(p_xml, '/xml/dado_ordem_producao_item_procedimento', 'tb_segmento_usinagem_ordem_producao_item_procedimento',
     'id_linha', LAST_INSERT_ID());
 END$$
@@ -2354,10 +2354,10 @@ CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_ordem_producao_item_procediment
 BEGIN
   DECLARE v_linha INT;
   SELECT MIN(id_linha) INTO v_linha FROM tb_segmento_usinagem_ordem_producao_item_procedimento
-   WHERE cd_ordem_producao_item = ExtractValue(p_xml, '/xml/dado_ordem_producao_item_procedimento/@cd_ordem_producao_item')
-     AND cd_maquina <=> NULLIF(ExtractValue(p_xml, '/xml/dado_ordem_producao_item_procedimento/@cd_maquina'), '')
-     AND nr_ordem <=> NULLIF(ExtractValue(p_xml, '/xml/dado_ordem_producao_item_procedimento/@nr_ordem'), '')
-     AND nr_lote <=> NULLIF(ExtractValue(p_xml, '/xml/dado_ordem_producao_item_procedimento/@nr_lote'), '');
+   WHERE cd_ordem_producao_item = fn_xml_texto(p_xml, '/xml/dado_ordem_producao_item_procedimento/@cd_ordem_producao_item')
+     AND cd_maquina <=> NULLIF(fn_xml_texto(p_xml, '/xml/dado_ordem_producao_item_procedimento/@cd_maquina'), '')
+     AND nr_ordem <=> NULLIF(fn_xml_texto(p_xml, '/xml/dado_ordem_producao_item_procedimento/@nr_ordem'), '')
+     AND nr_lote <=> NULLIF(fn_xml_texto(p_xml, '/xml/dado_ordem_producao_item_procedimento/@nr_lote'), '');
   IF v_linha IS NOT NULL THEN
     CALL pr_xml_linha_grava(p_xml, '/xml/dado_ordem_producao_item_procedimento', 'tb_segmento_usinagem_ordem_producao_item_procedimento', 'id_linha', v_linha);
   END IF;

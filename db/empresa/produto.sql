@@ -8,8 +8,8 @@ CREATE OR REPLACE PROCEDURE pr_xml_linha_grava(IN p_xml LONGTEXT, IN p_caminho V
 BEGIN
   DECLARE v_sets LONGTEXT;
   SET @xml_linha = p_xml;
-  SELECT GROUP_CONCAT(CONCAT('`', c.COLUMN_NAME, '` = IF(ExtractValue(@xml_linha, ''count(', p_caminho, '/@', c.COLUMN_NAME,
-           ')'') > 0, NULLIF(ExtractValue(@xml_linha, ''', p_caminho, '/@', c.COLUMN_NAME, '''), ''''), `', c.COLUMN_NAME, '`)')
+  SELECT GROUP_CONCAT(CONCAT('`', c.COLUMN_NAME, '` = IF(fn_xml_texto(@xml_linha, ''count(', p_caminho, '/@', c.COLUMN_NAME,
+           ')'') > 0, NULLIF(fn_xml_texto(@xml_linha, ''', p_caminho, '/@', c.COLUMN_NAME, '''), ''''), `', c.COLUMN_NAME, '`)')
            SEPARATOR ', ') INTO v_sets
     FROM information_schema.COLUMNS c
    WHERE c.TABLE_SCHEMA = DATABASE() AND c.TABLE_NAME = p_tabela AND c.COLUMN_NAME <> p_chave;
@@ -26,7 +26,7 @@ CREATE OR REPLACE PROCEDURE pr_xml_linhas_grava(IN p_xml LONGTEXT, IN p_caminho 
   IN p_chave_pai VARCHAR(64), IN p_codigo_pai INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, CONCAT('count(', p_caminho, ')')), 0);
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, CONCAT('count(', p_caminho, ')')), 0);
   SET @sql_linhas = CONCAT('DELETE FROM `', p_tabela, '` WHERE `', p_chave_pai, '` = ', p_codigo_pai);
   PREPARE s_linhas FROM @sql_linhas;
   EXECUTE s_linhas;
@@ -248,7 +248,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_embalagem_altera(xml_dados_embalagem LONGTEXT, cd_usuario_alteracao INT)
 BEGIN
   CALL pr_xml_linha_grava(xml_dados_embalagem, '/xml/dados_embalagem/dado_embalagem', 'tb_embalagem', 'cd_embalagem',
-    ExtractValue(xml_dados_embalagem, '/xml/dados_embalagem/dado_embalagem/@cd_embalagem'));
+    fn_xml_texto(xml_dados_embalagem, '/xml/dados_embalagem/dado_embalagem/@cd_embalagem'));
 END$$
 
 CREATE OR REPLACE PROCEDURE pr_embalagem_exclui(cd_embalagem INT, cd_usuario_alteracao INT)
@@ -363,7 +363,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_produto_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  CALL pr_produto_grava(p_xml, '/xml/dados_produto/dado_produto', ExtractValue(p_xml, '/xml/dados_produto/dado_produto/@cd_produto'));
+  CALL pr_produto_grava(p_xml, '/xml/dados_produto/dado_produto', fn_xml_texto(p_xml, '/xml/dados_produto/dado_produto/@cd_produto'));
 END$$
 
 CREATE OR REPLACE PROCEDURE pr_produto_exclui(IN p_cd_produto INT, IN p_cd_usuario INT)
@@ -447,7 +447,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_segmento_bebida_produto_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  CALL pr_produto_grava(p_xml, '/xml/dado_produto', ExtractValue(p_xml, '/xml/dado_produto/@cd_produto'));
+  CALL pr_produto_grava(p_xml, '/xml/dado_produto', fn_xml_texto(p_xml, '/xml/dado_produto/@cd_produto'));
 END$$
 
 -- Bebida Carregar: Table: the product; Table1: the product as its customers know it; Table2: kit parts;
@@ -520,7 +520,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_materia_prima_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  CALL pr_materia_prima_grava(p_xml, ExtractValue(p_xml, '/xml/dados_materia_prima/dado_materia_prima/@cd_materia_prima'));
+  CALL pr_materia_prima_grava(p_xml, fn_xml_texto(p_xml, '/xml/dados_materia_prima/dado_materia_prima/@cd_materia_prima'));
 END$$
 
 -- Carregar (code in the sixth slot) and Pesquisar (ten slots). Table: raw materials; Table1 categories; Table2
@@ -664,7 +664,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_categoria_abifra_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT ExtractValue(p_xml, '/xml/dados_categoria_abifra/dado_categoria_abifra/@cd_categoria_abifra');
+  DECLARE v_cd INT DEFAULT fn_xml_texto(p_xml, '/xml/dados_categoria_abifra/dado_categoria_abifra/@cd_categoria_abifra');
   CALL pr_xml_linha_grava(p_xml, '/xml/dados_categoria_abifra/dado_categoria_abifra', 'tb_categoria_abifra', 'cd_categoria_abifra', v_cd);
   CALL pr_xml_linhas_grava(p_xml, '/xml/dados_categoria_abifra/dado_categoria_abifra/categorias_produto/categoria_produto',
     'tb_categoria_abifra_categoria_produto', 'cd_categoria_abifra', v_cd);
@@ -700,7 +700,7 @@ END$$
 -- code is its own text code.
 CREATE OR REPLACE PROCEDURE pr_segmento_tinta_amostra_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd VARCHAR(50) DEFAULT ExtractValue(p_xml, '/xml/dados_amostra_materia_prima/dado_amostra_materia_prima/@cd_amostra_materia_prima');
+  DECLARE v_cd VARCHAR(50) DEFAULT fn_xml_texto(p_xml, '/xml/dados_amostra_materia_prima/dado_amostra_materia_prima/@cd_amostra_materia_prima');
   INSERT INTO tb_amostra_materia_prima (cd_amostra_materia_prima, cd_usuario_inclusao) VALUES (v_cd, p_cd_usuario);
   CALL pr_xml_linha_grava(p_xml, '/xml/dados_amostra_materia_prima/dado_amostra_materia_prima', 'tb_amostra_materia_prima',
     'cd_amostra_materia_prima', v_cd);
@@ -710,7 +710,7 @@ CREATE OR REPLACE PROCEDURE pr_segmento_tinta_amostra_altera(IN p_xml LONGTEXT, 
 BEGIN
   CALL pr_xml_linha_grava(p_xml, '/xml/dados_amostra_materia_prima/dado_amostra_materia_prima', 'tb_amostra_materia_prima',
     'cd_amostra_materia_prima',
-    ExtractValue(p_xml, '/xml/dados_amostra_materia_prima/dado_amostra_materia_prima/@cd_amostra_materia_prima'));
+    fn_xml_texto(p_xml, '/xml/dados_amostra_materia_prima/dado_amostra_materia_prima/@cd_amostra_materia_prima'));
 END$$
 
 CREATE OR REPLACE PROCEDURE pr_segmento_tinta_amostra_exclui(IN p_cd_amostra_materia_prima VARCHAR(50), IN p_cd_usuario INT)
@@ -828,7 +828,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_grupo_atividade_altera(p_xml LONGTEXT, p_cd_usuario INT)
 BEGIN
-  DECLARE v_codigo INT DEFAULT ExtractValue(p_xml, '/xml/dados_grupo/dado_grupo/@cd_grupo_atividade');
+  DECLARE v_codigo INT DEFAULT fn_xml_texto(p_xml, '/xml/dados_grupo/dado_grupo/@cd_grupo_atividade');
   CALL pr_xml_linha_grava(p_xml, '/xml/dados_grupo/dado_grupo', 'tb_grupo_atividade', 'cd_grupo_atividade', v_codigo);
   UPDATE tb_grupo_atividade g SET g.cd_usuario_alteracao = p_cd_usuario WHERE g.cd_grupo_atividade = v_codigo;
   CALL pr_xml_linhas_grava(p_xml, '/xml/dados_grupo/dado_grupo/dado_atividade', 'tb_grupo_atividade_atividade',

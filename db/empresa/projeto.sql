@@ -85,7 +85,7 @@ BEGIN
   DECLARE v_cd_briefing INT;
   DECLARE v_mantidos TEXT DEFAULT '0';
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, CONCAT('count(', v_raiz, '/dado_projeto_solicitacao_briefing)'));
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, CONCAT('count(', v_raiz, '/dado_projeto_solicitacao_briefing)'));
   IF p_cd IS NULL THEN
     INSERT INTO tb_projeto_solicitacao (cd_usuario_inclusao) VALUES (p_cd_usuario);
     SET p_cd = LAST_INSERT_ID();
@@ -99,7 +99,7 @@ BEGIN
   CALL pr_xml_linhas_grava(p_xml, CONCAT(v_raiz, '/dado_procedimento'), 'tb_projeto_solicitacao_procedimento', 'cd_projeto_solicitacao', p_cd);
   WHILE i <= n DO
     SET v_caminho = CONCAT(v_raiz, '/dado_projeto_solicitacao_briefing[', i, ']');
-    SET v_cd_briefing = NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@cd_projeto_solicitacao_briefing')), '');
+    SET v_cd_briefing = NULLIF(fn_xml_texto(p_xml, CONCAT(v_caminho, '/@cd_projeto_solicitacao_briefing')), '');
     IF v_cd_briefing IS NULL OR NOT EXISTS (SELECT 1 FROM tb_projeto_solicitacao_briefing b
         WHERE b.cd_projeto_solicitacao_briefing = v_cd_briefing AND b.cd_projeto_solicitacao = p_cd) THEN
       INSERT INTO tb_projeto_solicitacao_briefing (cd_projeto_solicitacao) VALUES (p_cd);
@@ -129,7 +129,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_projeto_solicitacao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT ExtractValue(p_xml, '/xml/dados_projeto_solicitacao/dado_projeto_solicitacao/@cd_projeto_solicitacao');
+  DECLARE v_cd INT DEFAULT fn_xml_texto(p_xml, '/xml/dados_projeto_solicitacao/dado_projeto_solicitacao/@cd_projeto_solicitacao');
   CALL pr_projeto_solicitacao_grava(p_xml, p_cd_usuario, v_cd);
 END$$
 
@@ -342,7 +342,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_projeto_desenvolvimento_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT ExtractValue(p_xml, '/xml/dados_projeto_desenvolvimento/dado_projeto_desenvolvimento/@cd_projeto_desenvolvimento');
+  DECLARE v_cd INT DEFAULT fn_xml_texto(p_xml, '/xml/dados_projeto_desenvolvimento/dado_projeto_desenvolvimento/@cd_projeto_desenvolvimento');
   CALL pr_projeto_desenvolvimento_grava(p_xml, '/xml/dados_projeto_desenvolvimento/dado_projeto_desenvolvimento', p_cd_usuario, v_cd);
   SELECT v_cd AS cd_projeto_desenvolvimento;
 END$$
@@ -356,7 +356,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_segmento_autopeca_projeto_desenvolvimento_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT ExtractValue(p_xml, '/xml/dado_projeto_desenvolvimento/@cd_projeto_desenvolvimento');
+  DECLARE v_cd INT DEFAULT fn_xml_texto(p_xml, '/xml/dado_projeto_desenvolvimento/@cd_projeto_desenvolvimento');
   CALL pr_projeto_desenvolvimento_grava(p_xml, '/xml/dado_projeto_desenvolvimento', p_cd_usuario, v_cd);
   SELECT v_cd AS cd_projeto_desenvolvimento;
 END$$
@@ -544,7 +544,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_ingrediente_formulacao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT ExtractValue(p_xml, '/xml/dados_formulacao/dado_formulacao/@cd_formulacao');
+  DECLARE v_cd INT DEFAULT fn_xml_texto(p_xml, '/xml/dados_formulacao/dado_formulacao/@cd_formulacao');
   CALL pr_ingrediente_formulacao_grava(p_xml, p_cd_usuario, v_cd);
 END$$
 
@@ -600,7 +600,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_ingrediente_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  CALL pr_ingrediente_grava(p_xml, p_cd_usuario, ExtractValue(p_xml, '/xml/dados_ingrediente/dado_ingrediente/@cd_ingrediente'));
+  CALL pr_ingrediente_grava(p_xml, p_cd_usuario, fn_xml_texto(p_xml, '/xml/dados_ingrediente/dado_ingrediente/@cd_ingrediente'));
 END$$
 
 -- clsIngrediente.Pesquisar/Carregar (code, ingredient code, description, nickname, olfactory description,
@@ -630,18 +630,18 @@ END$$
 -- clsIngredienteOrcamento.Alterar: the supplier prices of the ingredient on the budget date replace those of that day.
 CREATE OR REPLACE PROCEDURE pr_ingrediente_orcamento_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT ExtractValue(p_xml, '/xml/dados_ingrediente_orcamento/@cd_ingrediente');
-  DECLARE v_dt DATETIME DEFAULT DATE(ExtractValue(p_xml, '/xml/dados_ingrediente_orcamento/@dt_orcamento'));
+  DECLARE v_cd INT DEFAULT fn_xml_texto(p_xml, '/xml/dados_ingrediente_orcamento/@cd_ingrediente');
+  DECLARE v_dt DATETIME DEFAULT DATE(fn_xml_texto(p_xml, '/xml/dados_ingrediente_orcamento/@dt_orcamento'));
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_ingrediente_orcamento/dado_ingrediente_orcamento)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/dados_ingrediente_orcamento/dado_ingrediente_orcamento)');
   DECLARE v_caminho VARCHAR(200);
   DELETE FROM tb_ingrediente_orcamento WHERE cd_ingrediente = v_cd AND dt_orcamento = v_dt;
   WHILE i <= n DO
     SET v_caminho = CONCAT('/xml/dados_ingrediente_orcamento/dado_ingrediente_orcamento[', i, ']');
     INSERT INTO tb_ingrediente_orcamento (cd_ingrediente, dt_orcamento, cd_fornecedor, vlr_orcamento, ds_observacao, cd_usuario_inclusao)
-    VALUES (v_cd, v_dt, NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@cd_fornecedor')), ''),
-            NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@vlr_orcamento')), ''),
-            NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@ds_observacao')), ''), p_cd_usuario);
+    VALUES (v_cd, v_dt, NULLIF(fn_xml_texto(p_xml, CONCAT(v_caminho, '/@cd_fornecedor')), ''),
+            NULLIF(fn_xml_texto(p_xml, CONCAT(v_caminho, '/@vlr_orcamento')), ''),
+            NULLIF(fn_xml_texto(p_xml, CONCAT(v_caminho, '/@ds_observacao')), ''), p_cd_usuario);
     SET i = i + 1;
   END WHILE;
 END$$
@@ -656,18 +656,18 @@ END$$
 -- clsMateriaPrimaOrcamento.Alterar: the supplier prices of the raw material on the budget date replace those of that day.
 CREATE OR REPLACE PROCEDURE pr_materia_prima_orcamento_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT ExtractValue(p_xml, '/xml/dados_materia_prima_orcamento/@cd_materia_prima');
-  DECLARE v_dt DATETIME DEFAULT DATE(ExtractValue(p_xml, '/xml/dados_materia_prima_orcamento/@dt_orcamento'));
+  DECLARE v_cd INT DEFAULT fn_xml_texto(p_xml, '/xml/dados_materia_prima_orcamento/@cd_materia_prima');
+  DECLARE v_dt DATETIME DEFAULT DATE(fn_xml_texto(p_xml, '/xml/dados_materia_prima_orcamento/@dt_orcamento'));
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_materia_prima_orcamento/dado_materia_prima_orcamento)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/dados_materia_prima_orcamento/dado_materia_prima_orcamento)');
   DECLARE v_caminho VARCHAR(200);
   DELETE FROM tb_materia_prima_orcamento WHERE cd_materia_prima = v_cd AND dt_orcamento = v_dt;
   WHILE i <= n DO
     SET v_caminho = CONCAT('/xml/dados_materia_prima_orcamento/dado_materia_prima_orcamento[', i, ']');
     INSERT INTO tb_materia_prima_orcamento (cd_materia_prima, dt_orcamento, cd_fornecedor, vlr_orcamento, ds_observacao, cd_usuario_inclusao)
-    VALUES (v_cd, v_dt, NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@cd_fornecedor')), ''),
-            NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@vlr_orcamento')), ''),
-            NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@ds_observacao')), ''), p_cd_usuario);
+    VALUES (v_cd, v_dt, NULLIF(fn_xml_texto(p_xml, CONCAT(v_caminho, '/@cd_fornecedor')), ''),
+            NULLIF(fn_xml_texto(p_xml, CONCAT(v_caminho, '/@vlr_orcamento')), ''),
+            NULLIF(fn_xml_texto(p_xml, CONCAT(v_caminho, '/@ds_observacao')), ''), p_cd_usuario);
     SET i = i + 1;
   END WHILE;
 END$$
@@ -684,12 +684,12 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_custo_estimativa_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/estimativa_custo/estimativa_custos)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/estimativa_custo/estimativa_custos)');
   DECLARE v_caminho VARCHAR(200);
   DECLARE v_cd INT;
   WHILE i <= n DO
     SET v_caminho = CONCAT('/xml/estimativa_custo/estimativa_custos[', i, ']');
-    SET v_cd = NULLIF(ExtractValue(p_xml, CONCAT(v_caminho, '/@cd_estimativa_custo')), '');
+    SET v_cd = NULLIF(fn_xml_texto(p_xml, CONCAT(v_caminho, '/@cd_estimativa_custo')), '');
     IF v_cd IS NULL OR NOT EXISTS (SELECT 1 FROM tb_estimativa_custo WHERE cd_estimativa_custo = v_cd) THEN
       INSERT INTO tb_estimativa_custo (cd_usuario_inclusao) VALUES (p_cd_usuario);
       SET v_cd = LAST_INSERT_ID();

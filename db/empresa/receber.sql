@@ -41,10 +41,10 @@ BEGIN
   WHERE b.cd_banco = p_cd_banco;
   CALL pr_xml_enderecos_grava(p_xml, '/xml/dados_banco/dado_banco/enderecos/endereco', 'banco', p_cd_banco);
   DELETE FROM tb_banco_usuario WHERE tb_banco_usuario.cd_banco = p_cd_banco;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_banco/dado_usuario)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_banco/dado_usuario)');
   WHILE i <= n DO
     INSERT IGNORE INTO tb_banco_usuario (cd_banco, cd_usuario)
-    VALUES (p_cd_banco, ExtractValue(p_xml, CONCAT('/xml/dados_banco/dado_usuario[', i, ']/@cd_usuario')));
+    VALUES (p_cd_banco, fn_xml_texto(p_xml, CONCAT('/xml/dados_banco/dado_usuario[', i, ']/@cd_usuario')));
     SET i = i + 1;
   END WHILE;
 END$$
@@ -175,7 +175,7 @@ BEGIN
     cr.ds_link_nfse_pdf = fn_xml_valor(p_xml, '/xml/dados_conta_receber/dado_conta_receber/@ds_link_nfse_pdf'),
     cr.ds_link_nfse_xml = fn_xml_valor(p_xml, '/xml/dados_conta_receber/dado_conta_receber/@ds_link_nfse_xml')
   WHERE cr.cd_conta_receber = p_cd;
-  SET n = ExtractValue(p_xml, 'count(/xml/dados_conta_receber/dado_conta_receber/dado_conta_receber_parcela)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/dados_conta_receber/dado_conta_receber/dado_conta_receber_parcela)');
   WHILE i <= n DO
     SET v_item = CONCAT('/xml/dados_conta_receber/dado_conta_receber/dado_conta_receber_parcela[', i, ']');
     SET v_cd_parcela = fn_xml_valor(p_xml, CONCAT(v_item, '/@cd_conta_receber_parcela'));
@@ -356,7 +356,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_conta_receber_realiza_antecipacao(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/codigos_conta_receber_parcela/codigo_conta_receber_parcela)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/codigos_conta_receber_parcela/codigo_conta_receber_parcela)');
   DECLARE v_data DATETIME DEFAULT IFNULL(fn_xml_valor(p_xml, '/xml/dados_conta_nova/@dt_negociacao'), CURDATE());
   DECLARE v_taxa DECIMAL(18,6) DEFAULT IFNULL(fn_xml_valor(p_xml, '/xml/dados_conta_nova/@vlr_taxa_juros'), 0);
   DECLARE v_cd INT;
@@ -364,7 +364,7 @@ BEGIN
   DROP TEMPORARY TABLE IF EXISTS tmp_antecipacao;
   CREATE TEMPORARY TABLE tmp_antecipacao (cd_conta_receber_parcela INT PRIMARY KEY);
   WHILE i <= n DO
-    INSERT IGNORE INTO tmp_antecipacao VALUES (ExtractValue(p_xml,
+    INSERT IGNORE INTO tmp_antecipacao VALUES (fn_xml_texto(p_xml,
       CONCAT('/xml/codigos_conta_receber_parcela/codigo_conta_receber_parcela[', i, ']/@cd_conta_receber_parcela')));
     SET i = i + 1;
   END WHILE;
@@ -572,7 +572,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_conciliacao_extrato_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_conciliacao_extrato/dado_conciliacao/dado_conciliacao_detalhe)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/dados_conciliacao_extrato/dado_conciliacao/dado_conciliacao_detalhe)');
   DECLARE v_item VARCHAR(200);
   DECLARE v_cd INT;
   INSERT INTO tb_conciliacao_extrato (cd_banco, dt_carga_arquivo, dt_saldo_inicial, vlr_saldo_inicial, ind_situacao_saldo_inicial, ind_posicao_saldo_inicial, dt_saldo_final, vlr_saldo_final, ind_situacao_saldo_final, ind_posicao_saldo_final, vlr_total_debitos, vlr_total_creditos, vlr_saldo_bloqueado_mais_24horas, vlr_saldo_bloqueado_menos_24horas, vlr_limite, dt_data_referencia, cd_usuario_inclusao)
@@ -624,7 +624,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_conciliacao_extrato_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_conciliacao_extrato/dado_conciliacao/dado_conciliacao_detalhe)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/dados_conciliacao_extrato/dado_conciliacao/dado_conciliacao_detalhe)');
   DECLARE v_item VARCHAR(200);
   DECLARE v_cd INT;
   WHILE i <= n DO
@@ -691,7 +691,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_remessa_pagamento_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_remessa_pagamento/dado_documentos_selecionados)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/dados_remessa_pagamento/dado_documentos_selecionados)');
   DECLARE v_cd INT;
   INSERT INTO tb_remessa_pagamento (dt_criacao, dt_alteracao, dt_aprovacao_inicial, dt_aprovacao_final, fg_envia_aprovacao, cd_usuario_inclusao)
   VALUES (IFNULL(fn_xml_valor(p_xml, '/xml/dados_remessa_pagamento/@dt_criacao'), NOW()), fn_xml_valor(p_xml, '/xml/dados_remessa_pagamento/@dt_alteracao'),

@@ -11,20 +11,20 @@ DELIMITER $$
 -- One <telefone> element: updates the phone with its cd_telefone, or adds it. p_cd_telefone returns its code.
 CREATE OR REPLACE PROCEDURE pr_xml_telefone_grava(IN p_xml LONGTEXT, IN p_item VARCHAR(500), IN p_cd_pessoa INT, OUT p_cd_telefone INT)
 BEGIN
-  SET p_cd_telefone = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@cd_telefone')), '');
+  SET p_cd_telefone = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@cd_telefone')), '');
   IF p_cd_telefone IS NULL OR NOT EXISTS (SELECT 1 FROM tb_telefone t WHERE t.cd_telefone = p_cd_telefone) THEN
     INSERT INTO tb_telefone (cd_pessoa) VALUES (p_cd_pessoa);
     SET p_cd_telefone = LAST_INSERT_ID();
   END IF;
   UPDATE tb_telefone t SET
     t.cd_pessoa = IFNULL(p_cd_pessoa, t.cd_pessoa),
-    t.cd_tipo_telefone = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@cd_tipo_telefone')), ''),
-    t.nr_ddd = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@nr_ddd')), ''),
-    t.nr_ddi = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@nr_ddi')), ''),
-    t.nr_telefone = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@nr_telefone')), ''),
-    t.nr_ramal = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@nr_ramal')), ''),
-    t.nr_id_nextel = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@nr_id_nextel')), ''),
-    t.nr_0800 = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@nr_0800')), '')
+    t.cd_tipo_telefone = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@cd_tipo_telefone')), ''),
+    t.nr_ddd = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@nr_ddd')), ''),
+    t.nr_ddi = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@nr_ddi')), ''),
+    t.nr_telefone = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@nr_telefone')), ''),
+    t.nr_ramal = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@nr_ramal')), ''),
+    t.nr_id_nextel = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@nr_id_nextel')), ''),
+    t.nr_0800 = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@nr_0800')), '')
   WHERE t.cd_telefone = p_cd_telefone;
 END$$
 
@@ -35,7 +35,7 @@ BEGIN
   DECLARE n INT;
   DECLARE v_cd INT;
   DECLARE v_lista TEXT DEFAULT '';
-  SET n = ExtractValue(p_xml, CONCAT('count(', p_caminho, ')'));
+  SET n = fn_xml_texto(p_xml, CONCAT('count(', p_caminho, ')'));
   WHILE i <= n DO
     CALL pr_xml_telefone_grava(p_xml, CONCAT(p_caminho, '[', i, ']'), p_cd_pessoa, v_cd);
     SET v_lista = CONCAT(v_lista, ',', v_cd);
@@ -49,25 +49,25 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_xml_pessoa_grava(IN p_xml LONGTEXT, IN p_item VARCHAR(500), IN p_telefones VARCHAR(500),
   IN p_cd_endereco INT, INOUT p_cd_pessoa INT)
 BEGIN
-  SET p_cd_pessoa = IFNULL(NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@cd_pessoa')), ''), p_cd_pessoa);
+  SET p_cd_pessoa = IFNULL(NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@cd_pessoa')), ''), p_cd_pessoa);
   IF p_cd_pessoa IS NULL OR NOT EXISTS (SELECT 1 FROM tb_pessoa p WHERE p.cd_pessoa = p_cd_pessoa) THEN
     INSERT INTO tb_pessoa (cd_endereco) VALUES (p_cd_endereco);
     SET p_cd_pessoa = LAST_INSERT_ID();
   END IF;
   UPDATE tb_pessoa p SET
     p.cd_endereco = IFNULL(p_cd_endereco, p.cd_endereco),
-    p.ds_nome = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_nome')), ''),
-    p.ds_email = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_email')), ''),
-    p.ds_cpf = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_cpf')), ''),
-    p.ds_rg = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_rg')), ''),
-    p.dt_aniversario = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@dt_aniversario')), ''),
-    p.cd_cargo = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@cd_cargo')), ''),
-    p.fg_sexo = IFNULL(NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@fg_sexo')), ''), 0),
-    p.ds_nome_pai = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_nome_pai')), ''),
-    p.ds_nome_mae = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_nome_mae')), ''),
-    p.ds_profissao = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_profissao')), ''),
-    p.ds_responsavel = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_responsavel')), ''),
-    p.ind_estado_civil = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ind_estado_civil')), '')
+    p.ds_nome = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@ds_nome')), ''),
+    p.ds_email = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@ds_email')), ''),
+    p.ds_cpf = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@ds_cpf')), ''),
+    p.ds_rg = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@ds_rg')), ''),
+    p.dt_aniversario = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@dt_aniversario')), ''),
+    p.cd_cargo = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@cd_cargo')), ''),
+    p.fg_sexo = IFNULL(NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@fg_sexo')), ''), 0),
+    p.ds_nome_pai = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@ds_nome_pai')), ''),
+    p.ds_nome_mae = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@ds_nome_mae')), ''),
+    p.ds_profissao = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@ds_profissao')), ''),
+    p.ds_responsavel = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@ds_responsavel')), ''),
+    p.ind_estado_civil = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@ind_estado_civil')), '')
   WHERE p.cd_pessoa = p_cd_pessoa;
   CALL pr_xml_telefones_grava(p_xml, p_telefones, p_cd_pessoa);
 END$$
@@ -82,7 +82,7 @@ BEGIN
   DECLARE v_pessoa VARCHAR(600);
   DECLARE v_cd_pessoa INT;
   DECLARE v_lista TEXT DEFAULT '';
-  SET p_cd_endereco = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@cd_endereco')), '');
+  SET p_cd_endereco = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@cd_endereco')), '');
   IF p_cd_endereco IS NULL OR NOT EXISTS (SELECT 1 FROM tb_endereco e WHERE e.cd_endereco = p_cd_endereco) THEN
     INSERT INTO tb_endereco (ds_dono, cd_dono) VALUES (p_ds_dono, p_cd_dono);
     SET p_cd_endereco = LAST_INSERT_ID();
@@ -90,16 +90,16 @@ BEGIN
   UPDATE tb_endereco e SET
     e.ds_dono = IFNULL(p_ds_dono, e.ds_dono),
     e.cd_dono = IFNULL(p_cd_dono, e.cd_dono),
-    e.cd_tipo_endereco = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@cd_tipo_endereco')), ''),
-    e.ds_endereco = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_endereco')), ''),
-    e.nr_numero = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@nr_numero')), ''),
-    e.ds_complemento = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_complemento')), ''),
-    e.ds_bairro = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_bairro')), ''),
-    e.nr_cep = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@nr_cep')), ''),
-    e.ds_cidade = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_cidade')), ''),
-    e.ds_uf = NULLIF(ExtractValue(p_xml, CONCAT(p_item, '/@ds_uf')), '')
+    e.cd_tipo_endereco = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@cd_tipo_endereco')), ''),
+    e.ds_endereco = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@ds_endereco')), ''),
+    e.nr_numero = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@nr_numero')), ''),
+    e.ds_complemento = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@ds_complemento')), ''),
+    e.ds_bairro = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@ds_bairro')), ''),
+    e.nr_cep = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@nr_cep')), ''),
+    e.ds_cidade = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@ds_cidade')), ''),
+    e.ds_uf = NULLIF(fn_xml_texto(p_xml, CONCAT(p_item, '/@ds_uf')), '')
   WHERE e.cd_endereco = p_cd_endereco;
-  SET n = ExtractValue(p_xml, CONCAT('count(', p_item, '/pessoa)'));
+  SET n = fn_xml_texto(p_xml, CONCAT('count(', p_item, '/pessoa)'));
   WHILE i <= n DO
     SET v_pessoa = CONCAT(p_item, '/pessoa[', i, ']');
     SET v_cd_pessoa = NULL;
@@ -120,7 +120,7 @@ BEGIN
   DECLARE n INT;
   DECLARE v_cd INT;
   DECLARE v_lista TEXT DEFAULT '';
-  SET n = ExtractValue(p_xml, CONCAT('count(', p_caminho, ')'));
+  SET n = fn_xml_texto(p_xml, CONCAT('count(', p_caminho, ')'));
   WHILE i <= n DO
     CALL pr_xml_endereco_grava(p_xml, CONCAT(p_caminho, '[', i, ']'), p_ds_dono, p_cd_dono, v_cd);
     SET v_lista = CONCAT(v_lista, ',', v_cd);
@@ -278,15 +278,15 @@ BEGIN
   INSERT INTO tb_usuario (cd_pessoa, ds_email, ds_senha, ds_lembrete_senha, cd_perfil, ds_orgao_emissor, ds_uf,
     ds_codigo_funcionario, cd_usuario_chefe, fg_email_cde, cd_usuario_inclusao)
   VALUES (v_cd_pessoa,
-    ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@ds_email')),
-    NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@ds_senha')), ''),
-    NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@ds_lembrete_senha')), ''),
-    NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@cd_perfil')), ''),
-    NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@ds_orgao_emissor')), ''),
-    NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@ds_uf')), ''),
-    NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@ds_codigo_funcionario')), ''),
-    NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@cd_usuario_chefe')), ''),
-    IFNULL(NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@fg_email_cde')), ''), 1),
+    fn_xml_texto(xml_dados_usuario, CONCAT(v_base, '/@ds_email')),
+    NULLIF(fn_xml_texto(xml_dados_usuario, CONCAT(v_base, '/@ds_senha')), ''),
+    NULLIF(fn_xml_texto(xml_dados_usuario, CONCAT(v_base, '/@ds_lembrete_senha')), ''),
+    NULLIF(fn_xml_texto(xml_dados_usuario, CONCAT(v_base, '/@cd_perfil')), ''),
+    NULLIF(fn_xml_texto(xml_dados_usuario, CONCAT(v_base, '/@ds_orgao_emissor')), ''),
+    NULLIF(fn_xml_texto(xml_dados_usuario, CONCAT(v_base, '/@ds_uf')), ''),
+    NULLIF(fn_xml_texto(xml_dados_usuario, CONCAT(v_base, '/@ds_codigo_funcionario')), ''),
+    NULLIF(fn_xml_texto(xml_dados_usuario, CONCAT(v_base, '/@cd_usuario_chefe')), ''),
+    IFNULL(NULLIF(fn_xml_texto(xml_dados_usuario, CONCAT(v_base, '/@fg_email_cde')), ''), 1),
     cd_usuario_inclusao);
   SET v_cd = LAST_INSERT_ID();
   CALL pr_xml_enderecos_grava(xml_dados_usuario, '/xml/dados_usuario/enderecos/endereco', 'usuario', v_cd);
@@ -299,18 +299,18 @@ BEGIN
   DECLARE v_base VARCHAR(100) DEFAULT '/xml/dados_usuario/dado_usuario';
   DECLARE v_cd INT;
   DECLARE v_cd_pessoa INT;
-  SET v_cd = ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@cd_usuario'));
+  SET v_cd = fn_xml_texto(xml_dados_usuario, CONCAT(v_base, '/@cd_usuario'));
   SET v_cd_pessoa = (SELECT u.cd_pessoa FROM tb_usuario u WHERE u.cd_usuario = v_cd);
   CALL pr_xml_pessoa_grava(xml_dados_usuario, v_base, '/xml/dados_usuario/telefone', NULL, v_cd_pessoa);
   UPDATE tb_usuario u SET
     u.cd_pessoa = v_cd_pessoa,
-    u.ds_email = ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@ds_email')),
-    u.ds_senha = IFNULL(NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@ds_senha')), ''), u.ds_senha),
-    u.cd_perfil = NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@cd_perfil')), ''),
-    u.ds_orgao_emissor = NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@ds_orgao_emissor')), ''),
-    u.ds_uf = NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@ds_uf')), ''),
-    u.ds_codigo_funcionario = NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@ds_codigo_funcionario')), ''),
-    u.cd_usuario_chefe = NULLIF(ExtractValue(xml_dados_usuario, CONCAT(v_base, '/@cd_usuario_chefe')), '')
+    u.ds_email = fn_xml_texto(xml_dados_usuario, CONCAT(v_base, '/@ds_email')),
+    u.ds_senha = IFNULL(NULLIF(fn_xml_texto(xml_dados_usuario, CONCAT(v_base, '/@ds_senha')), ''), u.ds_senha),
+    u.cd_perfil = NULLIF(fn_xml_texto(xml_dados_usuario, CONCAT(v_base, '/@cd_perfil')), ''),
+    u.ds_orgao_emissor = NULLIF(fn_xml_texto(xml_dados_usuario, CONCAT(v_base, '/@ds_orgao_emissor')), ''),
+    u.ds_uf = NULLIF(fn_xml_texto(xml_dados_usuario, CONCAT(v_base, '/@ds_uf')), ''),
+    u.ds_codigo_funcionario = NULLIF(fn_xml_texto(xml_dados_usuario, CONCAT(v_base, '/@ds_codigo_funcionario')), ''),
+    u.cd_usuario_chefe = NULLIF(fn_xml_texto(xml_dados_usuario, CONCAT(v_base, '/@cd_usuario_chefe')), '')
   WHERE u.cd_usuario = v_cd;
   CALL pr_xml_enderecos_grava(xml_dados_usuario, '/xml/dados_usuario/enderecos/endereco', 'usuario', v_cd);
 END$$
@@ -352,10 +352,10 @@ BEGIN
   DECLARE i INT DEFAULT 1;
   DECLARE n INT;
   DELETE FROM tb_perfil_funcionalidade WHERE tb_perfil_funcionalidade.cd_perfil = p_cd_perfil;
-  SET n = ExtractValue(p_xml, 'count(/xml/funcionalidades/funcionalidade)');
+  SET n = fn_xml_texto(p_xml, 'count(/xml/funcionalidades/funcionalidade)');
   WHILE i <= n DO
     INSERT IGNORE INTO tb_perfil_funcionalidade (cd_perfil, cd_funcionalidade)
-    VALUES (p_cd_perfil, ExtractValue(p_xml, CONCAT('/xml/funcionalidades/funcionalidade[', i, ']/@cd_funcionalidade')));
+    VALUES (p_cd_perfil, fn_xml_texto(p_xml, CONCAT('/xml/funcionalidades/funcionalidade[', i, ']/@cd_funcionalidade')));
     SET i = i + 1;
   END WHILE;
 END$$
@@ -455,11 +455,11 @@ BEGIN
   DECLARE i INT DEFAULT 1;
   DECLARE n INT;
   DECLARE v_email VARCHAR(150);
-  SET v_email = ExtractValue(xml_dados_empresas_grupo_admin, '/xml/dados_empresas_grupo/@ds_email');
-  SET n = ExtractValue(xml_dados_empresas_grupo_admin, 'count(/xml/dados_empresas_grupo/dado_empresas_grupo)');
+  SET v_email = fn_xml_texto(xml_dados_empresas_grupo_admin, '/xml/dados_empresas_grupo/@ds_email');
+  SET n = fn_xml_texto(xml_dados_empresas_grupo_admin, 'count(/xml/dados_empresas_grupo/dado_empresas_grupo)');
   WHILE i <= n DO
     INSERT IGNORE INTO tb_usuario_empresa_grupo (ds_email, cd_empresa_admin)
-    VALUES (v_email, ExtractValue(xml_dados_empresas_grupo_admin, CONCAT('/xml/dados_empresas_grupo/dado_empresas_grupo[', i, ']/@cd_empresa_admin')));
+    VALUES (v_email, fn_xml_texto(xml_dados_empresas_grupo_admin, CONCAT('/xml/dados_empresas_grupo/dado_empresas_grupo[', i, ']/@cd_empresa_admin')));
     SET i = i + 1;
   END WHILE;
 END$$
@@ -467,7 +467,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_usuario_admin_altera_empresas_grupo(IN xml_dados_empresas_grupo_admin LONGTEXT, IN cd_empresa_admin INT, IN cd_usuario INT)
 BEGIN
   DELETE FROM tb_usuario_empresa_grupo
-  WHERE tb_usuario_empresa_grupo.ds_email = ExtractValue(xml_dados_empresas_grupo_admin, '/xml/dados_empresas_grupo/@ds_email');
+  WHERE tb_usuario_empresa_grupo.ds_email = fn_xml_texto(xml_dados_empresas_grupo_admin, '/xml/dados_empresas_grupo/@ds_email');
   CALL pr_usuario_admin_inclui_empresas_grupo(xml_dados_empresas_grupo_admin);
 END$$
 

@@ -87,7 +87,7 @@ BEGIN
   DECLARE h VARCHAR(30) DEFAULT '/xml/dados_arquivos/@';
   DECLARE l VARCHAR(60);
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_arquivos/dado_arquivo)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/dados_arquivos/dado_arquivo)');
   WHILE i <= n DO
     SET l = CONCAT('/xml/dados_arquivos/dado_arquivo[', i, ']/@');
     INSERT INTO tb_repositorio_arquivos (cd_ordem_producao, nr_posicao_ordem_producao, ds_posicao_ordem_producao,
@@ -137,12 +137,12 @@ CREATE OR REPLACE PROCEDURE pr_dashboard_inclui(IN ds_dashboard VARCHAR(200), IN
 BEGIN
   DECLARE v_cd INT;
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(xml_dashboards, 'count(/xml/funcionalidades/funcionalidade)');
+  DECLARE n INT DEFAULT fn_xml_texto(xml_dashboards, 'count(/xml/funcionalidades/funcionalidade)');
   INSERT INTO tb_dashboard (ds_dashboard, cd_usuario_inclusao) VALUES (ds_dashboard, cd_usuario_inclusao);
   SET v_cd = LAST_INSERT_ID();
   WHILE i <= n DO
     INSERT IGNORE INTO tb_dashboard_funcionalidade (cd_dashboard, cd_funcionalidade)
-    VALUES (v_cd, ExtractValue(xml_dashboards, CONCAT('/xml/funcionalidades/funcionalidade[', i, ']/@cd_funcionalidade')));
+    VALUES (v_cd, fn_xml_texto(xml_dashboards, CONCAT('/xml/funcionalidades/funcionalidade[', i, ']/@cd_funcionalidade')));
     SET i = i + 1;
   END WHILE;
 END$$
@@ -152,13 +152,13 @@ CREATE OR REPLACE PROCEDURE pr_dashboard_altera(IN cd_dashboard INT, IN ds_dashb
   IN cd_usuario_alteracao INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(xml_usuarios, 'count(/xml/usuarios/usuario)');
+  DECLARE n INT DEFAULT fn_xml_texto(xml_usuarios, 'count(/xml/usuarios/usuario)');
   UPDATE tb_dashboard d SET d.ds_dashboard = COALESCE(ds_dashboard, d.ds_dashboard), d.cd_usuario_alteracao = cd_usuario_alteracao
   WHERE d.cd_dashboard = cd_dashboard;
   DELETE FROM tb_dashboard_usuario WHERE tb_dashboard_usuario.cd_dashboard = cd_dashboard;
   WHILE i <= n DO
     INSERT IGNORE INTO tb_dashboard_usuario (cd_dashboard, cd_usuario)
-    VALUES (cd_dashboard, ExtractValue(xml_usuarios, CONCAT('/xml/usuarios/usuario[', i, ']/@cd_usuario')));
+    VALUES (cd_dashboard, fn_xml_texto(xml_usuarios, CONCAT('/xml/usuarios/usuario[', i, ']/@cd_usuario')));
     SET i = i + 1;
   END WHILE;
 END$$

@@ -69,7 +69,7 @@ CREATE OR REPLACE PROCEDURE pr_tabela_preco_atualiza(IN p_cd_cliente INT, IN p_c
   IN p_cd_fornecedor INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/tabela_preco/item)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/tabela_preco/item)');
   DECLARE l VARCHAR(100);
   DECLARE v_cd_produto INT;
   WHILE i <= n DO
@@ -129,7 +129,7 @@ BEGIN
   DECLARE d VARCHAR(80) DEFAULT '/xml/dados_modelo_comercial/dado_modelo_comercial/@';
   DECLARE l VARCHAR(200);
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(p_xml, 'count(/xml/dados_modelo_comercial/dado_modelo_comercial/excecoes/excecao)');
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/dados_modelo_comercial/dado_modelo_comercial/excecoes/excecao)');
   IF p_cd IS NULL THEN
     INSERT INTO tb_modelo_comercial (ds_modelo_comercial) VALUES (NULL);
     SET p_cd = LAST_INSERT_ID();
@@ -241,19 +241,19 @@ BEGIN
   DELETE FROM tb_politica_entrega_regiao WHERE cd_politica_entrega = p_cd;
   DELETE FROM tb_politica_entrega_modelo_comercial WHERE cd_politica_entrega = p_cd;
   DELETE FROM tb_politica_entrega_frete WHERE cd_politica_entrega = p_cd;
-  WHILE i <= ExtractValue(p_xml, CONCAT('count(', d, '/regioes/regiao)')) DO
+  WHILE i <= fn_xml_texto(p_xml, CONCAT('count(', d, '/regioes/regiao)')) DO
     INSERT INTO tb_politica_entrega_regiao (cd_politica_entrega, cd_regiao)
     VALUES (p_cd, fn_xml_valor(p_xml, CONCAT(d, '/regioes/regiao[', i, ']/@cd_regiao')));
     SET i = i + 1;
   END WHILE;
   SET i = 1;
-  WHILE i <= ExtractValue(p_xml, CONCAT('count(', d, '/modelos_comerciais/modelo_comercial)')) DO
+  WHILE i <= fn_xml_texto(p_xml, CONCAT('count(', d, '/modelos_comerciais/modelo_comercial)')) DO
     INSERT INTO tb_politica_entrega_modelo_comercial (cd_politica_entrega, cd_modelo_comercial)
     VALUES (p_cd, fn_xml_valor(p_xml, CONCAT(d, '/modelos_comerciais/modelo_comercial[', i, ']/@cd_modelo_comercial')));
     SET i = i + 1;
   END WHILE;
   SET i = 1;
-  WHILE i <= ExtractValue(p_xml, CONCAT('count(', d, '/fretes/frete)')) DO
+  WHILE i <= fn_xml_texto(p_xml, CONCAT('count(', d, '/fretes/frete)')) DO
     SET l = CONCAT(d, '/fretes/frete[', i, ']/@');
     INSERT INTO tb_politica_entrega_frete (cd_politica_entrega, nr_ordem, vlr_faixa_inicial, vlr_faixa_final, vlr_frete,
       vlr_faixa_inicial_qtde, vlr_faixa_final_qtde, vlr_frete_qtde)
@@ -328,7 +328,7 @@ CREATE OR REPLACE PROCEDURE pr_promocao_grava_itens(IN p_xml LONGTEXT, IN p_cd I
 BEGIN
   DECLARE i INT DEFAULT 1;
   DECLARE l VARCHAR(200);
-  WHILE i <= ExtractValue(p_xml, CONCAT('count(/xml/dados_promocao/dado_promocao/', p_lista, '/*)')) DO
+  WHILE i <= fn_xml_texto(p_xml, CONCAT('count(/xml/dados_promocao/dado_promocao/', p_lista, '/*)')) DO
     SET l = CONCAT('/xml/dados_promocao/dado_promocao/', p_lista, '/*[', i, ']/@');
     INSERT INTO tb_promocao_item (cd_promocao, fg_premio, nr_ordem, cd_produto, cd_categoria, cd_subcategoria, nr_quantidade,
       ds_operador, fg_tipo_premio, nr_percentual_desconto)
@@ -376,7 +376,7 @@ BEGIN
   CALL pr_promocao_grava_itens(p_xml, p_cd, 'requisito_categorias', 0);
   CALL pr_promocao_grava_itens(p_xml, p_cd, 'premio_produtos', 1);
   CALL pr_promocao_grava_itens(p_xml, p_cd, 'premio_categorias', 1);
-  WHILE i <= ExtractValue(p_xml, CONCAT('count(', d, '/promocao_campanha/promocao_campanha_itens)')) DO
+  WHILE i <= fn_xml_texto(p_xml, CONCAT('count(', d, '/promocao_campanha/promocao_campanha_itens)')) DO
     SET l = CONCAT(d, '/promocao_campanha/promocao_campanha_itens[', i, ']/@');
     INSERT INTO tb_promocao_campanha (cd_promocao, nr_quantidade_campanha, nr_quantidade_leva, nr_desconto_campanha)
     VALUES (p_cd, fn_xml_valor(p_xml, CONCAT(l, 'nr_quantidade_campanha')), fn_xml_valor(p_xml, CONCAT(l, 'nr_quantidade_leva')),
@@ -384,7 +384,7 @@ BEGIN
     SET i = i + 1;
   END WHILE;
   SET i = 1;
-  WHILE i <= ExtractValue(p_xml, CONCAT('count(', d, '/promocao_valor_reais/promocao_valor_reais_itens)')) DO
+  WHILE i <= fn_xml_texto(p_xml, CONCAT('count(', d, '/promocao_valor_reais/promocao_valor_reais_itens)')) DO
     SET l = CONCAT(d, '/promocao_valor_reais/promocao_valor_reais_itens[', i, ']/@');
     INSERT INTO tb_promocao_valor_reais (cd_promocao, vlr_valor_reais, vlr_valor_reais_ate, nr_desconto)
     VALUES (p_cd, fn_xml_valor(p_xml, CONCAT(l, 'vlr_valor_reais')), fn_xml_valor(p_xml, CONCAT(l, 'vlr_valor_reais_ate')),
@@ -472,7 +472,7 @@ BEGIN
   DECLARE l VARCHAR(200);
   DROP TEMPORARY TABLE IF EXISTS tmp_promocao_item_pedido;
   CREATE TEMPORARY TABLE tmp_promocao_item_pedido (cd_produto INT, cd_categoria_produto INT, nr_quantidade DECIMAL(18,4));
-  WHILE i <= ExtractValue(p_xml, 'count(/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto)') DO
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto)') DO
     SET l = CONCAT('/xml/dados_pedido_venda/dado_pedido_venda/dado_pedido_venda_produto[', i, ']/@');
     INSERT INTO tmp_promocao_item_pedido VALUES (fn_xml_valor(p_xml, CONCAT(l, 'cd_produto')),
       fn_xml_valor(p_xml, CONCAT(l, 'cd_categoria_produto')), IFNULL(fn_xml_valor(p_xml, CONCAT(l, 'nr_quantidade')), 0));
@@ -516,7 +516,7 @@ BEGIN
     c.dt_inicio = fn_xml_valor(p_xml, CONCAT(d, '/@dt_inicio')), c.dt_fim = fn_xml_valor(p_xml, CONCAT(d, '/@dt_fim'))
   WHERE c.cd_campanha = p_cd;
   DELETE FROM tb_campanha_produto WHERE cd_campanha = p_cd;
-  WHILE i <= ExtractValue(p_xml, CONCAT('count(', d, '/dado_campanha_produto)')) DO
+  WHILE i <= fn_xml_texto(p_xml, CONCAT('count(', d, '/dado_campanha_produto)')) DO
     INSERT INTO tb_campanha_produto (cd_campanha, cd_produto)
     VALUES (p_cd, fn_xml_valor(p_xml, CONCAT(d, '/dado_campanha_produto[', i, ']/@cd_produto')));
     SET i = i + 1;
@@ -585,7 +585,7 @@ BEGIN
     p.vlr_divide_total_pedido = fn_xml_valor(p_xml, CONCAT(d, '/@vlr_divide_total_pedido'))
   WHERE p.cd_programa_milha = p_cd;
   DELETE FROM tb_programa_milha_ponto WHERE cd_programa_milha = p_cd;
-  WHILE i <= ExtractValue(p_xml, CONCAT('count(', d, '/pontos/ponto)')) DO
+  WHILE i <= fn_xml_texto(p_xml, CONCAT('count(', d, '/pontos/ponto)')) DO
     SET l = CONCAT(d, '/pontos/ponto[', i, ']/@');
     INSERT INTO tb_programa_milha_ponto (cd_programa_milha, nr_quantidade_pedido_faixa_inicial, nr_quantidade_pedido_faixa_final,
       vlr_pedido_venda_faixa_inicial, vlr_pedido_venda_faixa_final, nr_quantidade_ponto)
@@ -756,7 +756,7 @@ BEGIN
   DELETE FROM tb_orcamento_produto WHERE cd_orcamento = p_cd;
   DELETE FROM tb_orcamento_evento WHERE cd_orcamento = p_cd;
   DELETE FROM tb_orcamento_condicao_faturamento WHERE cd_orcamento = p_cd;
-  WHILE i <= ExtractValue(p_xml, 'count(/xml/dados_orcamento/dado_orcamento/dado_orcamento_produto)') DO
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/dados_orcamento/dado_orcamento/dado_orcamento_produto)') DO
     SET l = CONCAT('/xml/dados_orcamento/dado_orcamento/dado_orcamento_produto[', i, ']/@');
     INSERT INTO tb_orcamento_produto (cd_orcamento, cd_produto,
       vlr_produto, vlr_unitario, nr_quantidade, vlr_adicional, vlr_custo, nr_perc_margem, dt_previsao_entrega, nr_aliquota_ipi, nr_aliquota_pis, nr_aliquota_cofins, fg_aprovado, nr_codigo_fornecedor, cd_artigo, cd_nomenclatura, cd_cores, cd_acabamento, nr_codigo_desenho, nr_perc_desconto, vlr_icms, vlr_icms_st, vlr_ipi, vlr_pis, vlr_cofins, nr_aliquota_icms, nr_aliquota_icms_st, ds_tag, ds_descricao_adicional, vlr_previsao_ipi, vlr_previsao_pis, vlr_previsao_cofins, nr_previsao_aliquota_icms, nr_ipi, nr_pis, nr_cofins, cd_icms_origem_mercadoria_produto, cd_marca_produto, cd_pais_produto, nr_sequencia_digitacao)
@@ -802,7 +802,7 @@ BEGIN
     SET i = i + 1;
   END WHILE;
   SET i = 1;
-  WHILE i <= ExtractValue(p_xml, 'count(/xml/dados_orcamento/dado_orcamento/dado_orcamento_evento)') DO
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/dados_orcamento/dado_orcamento/dado_orcamento_evento)') DO
     SET l = CONCAT('/xml/dados_orcamento/dado_orcamento/dado_orcamento_evento[', i, ']/@');
     INSERT INTO tb_orcamento_evento (cd_orcamento, nr_percentual, nr_valor, ds_evento)
     VALUES (p_cd, fn_xml_valor(p_xml, CONCAT(l, 'nr_percentual')), fn_xml_valor(p_xml, CONCAT(l, 'nr_valor')),
@@ -810,7 +810,7 @@ BEGIN
     SET i = i + 1;
   END WHILE;
   SET i = 1;
-  WHILE i <= ExtractValue(p_xml, 'count(/xml/dados_orcamento/dado_orcamento/dado_orcamento_condicao_faturamento)') DO
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/dados_orcamento/dado_orcamento/dado_orcamento_condicao_faturamento)') DO
     SET l = CONCAT('/xml/dados_orcamento/dado_orcamento/dado_orcamento_condicao_faturamento[', i, ']/@');
     INSERT INTO tb_orcamento_condicao_faturamento (cd_orcamento, cd_condicao_faturamento, cd_tipo_documento, vlr_condicao_faturamento)
     VALUES (p_cd, fn_xml_valor(p_xml, CONCAT(l, 'cd_condicao_faturamento')), fn_xml_valor(p_xml, CONCAT(l, 'cd_tipo_documento')),
@@ -936,7 +936,7 @@ BEGIN
   DELETE FROM tb_proposta_item WHERE cd_proposta_comercial = p_cd;
   DELETE FROM tb_proposta_item_valores WHERE cd_proposta_comercial = p_cd;
   DELETE FROM tb_proposta_pagamento WHERE cd_proposta_comercial = p_cd;
-  WHILE i <= ExtractValue(p_xml, 'count(/xml/dados_proposta/dados_proposta_item/dado_proposta_item)') DO
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/dados_proposta/dados_proposta_item/dado_proposta_item)') DO
     SET l = CONCAT('/xml/dados_proposta/dados_proposta_item/dado_proposta_item[', i, ']/@');
     INSERT INTO tb_proposta_item (cd_proposta_comercial,
       cd_produto, cd_dominio_categoria_produto, ds_dominio_categoria_produto, nr_codigo_produto, ds_produto, ds_tipo, ds_informacoes_complementares, nr_quantidade, nr_quantidade_atendida, ds_moeda, vlr_unitario, vlr_total, fg_explode, fg_estrutura, fg_vinculo_pedido_compra)
@@ -959,7 +959,7 @@ BEGIN
     SET i = i + 1;
   END WHILE;
   SET i = 1;
-  WHILE i <= ExtractValue(p_xml, 'count(/xml/dados_proposta/dados_proposta_item_valores/dado_proposta_item_valores)') DO
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/dados_proposta/dados_proposta_item_valores/dado_proposta_item_valores)') DO
     SET l = CONCAT('/xml/dados_proposta/dados_proposta_item_valores/dado_proposta_item_valores[', i, ']/@');
     INSERT INTO tb_proposta_item_valores (cd_proposta_comercial, cd_dominio_categoria_produto, ds_dominio_categoria_produto, vlr_total, ds_moeda)
     VALUES (p_cd, fn_xml_valor(p_xml, CONCAT(l, 'cd_dominio_categoria_produto')), fn_xml_valor(p_xml, CONCAT(l, 'ds_dominio_categoria_produto')),
@@ -967,7 +967,7 @@ BEGIN
     SET i = i + 1;
   END WHILE;
   SET i = 1;
-  WHILE i <= ExtractValue(p_xml, 'count(/xml/dados_proposta/dados_proposta_pagamento/dado_proposta_pagamento)') DO
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/dados_proposta/dados_proposta_pagamento/dado_proposta_pagamento)') DO
     SET l = CONCAT('/xml/dados_proposta/dados_proposta_pagamento/dado_proposta_pagamento[', i, ']/@');
     INSERT INTO tb_proposta_pagamento (cd_proposta_comercial,
       cd_dominio_categoria_produto, ds_dominio_categoria_produto, cd_tipo_evento, ds_tipo_evento, nr_com_hedge, nr_sem_hedge, vlr_sem_hedge, vlr_com_hedge, ds_prazo, dt_previsao_pagamento, fg_realizado, ds_moeda)
@@ -1118,13 +1118,13 @@ BEGIN
   WHERE t.cd_oferta = p_cd;
   DELETE FROM tb_oferta_produto WHERE cd_oferta = p_cd;
   DELETE FROM tb_oferta_publicacao WHERE cd_oferta = p_cd;
-  WHILE i <= ExtractValue(p_xml, 'count(/xml/dados_oferta/dado_oferta/dado_oferta_produto)') DO
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/dados_oferta/dado_oferta/dado_oferta_produto)') DO
     SET l = CONCAT('/xml/dados_oferta/dado_oferta/dado_oferta_produto[', i, ']');
     INSERT INTO tb_oferta_produto (cd_oferta, nr_codigo_produto, ds_oferta_produto, nr_quantidade)
     VALUES (p_cd, fn_xml_valor(p_xml, CONCAT(l, '/@nr_codigo_produto')), fn_xml_valor(p_xml, CONCAT(l, '/@ds_oferta_produto')),
       fn_xml_valor(p_xml, CONCAT(l, '/@nr_quantidade')));
     SET j = 1;
-    WHILE j <= ExtractValue(p_xml, CONCAT('count(', l, '/dado_oferta_publicacao)')) DO
+    WHILE j <= fn_xml_texto(p_xml, CONCAT('count(', l, '/dado_oferta_publicacao)')) DO
       INSERT INTO tb_oferta_publicacao (cd_oferta, nr_codigo_produto, dt_publicacao_prev, nr_quantidade_prev, dt_publicacao_real, nr_quantidade_real)
       VALUES (p_cd, fn_xml_valor(p_xml, CONCAT(l, '/dado_oferta_publicacao[', j, ']/@nr_codigo_produto')),
         fn_xml_valor(p_xml, CONCAT(l, '/dado_oferta_publicacao[', j, ']/@dt_publicacao_prev')),
@@ -1303,7 +1303,7 @@ BEGIN
     t.ds_observacao = fn_xml_valor(p_xml, CONCAT(d, '/@ds_observacao'))
   WHERE t.cd_contrato = p_cd;
   DELETE FROM tb_contrato_produto WHERE cd_contrato = p_cd;
-  WHILE i <= ExtractValue(p_xml, CONCAT('count(', d, '/dado_produto)')) DO
+  WHILE i <= fn_xml_texto(p_xml, CONCAT('count(', d, '/dado_produto)')) DO
     INSERT INTO tb_contrato_produto (cd_contrato, cd_produto, vlr_produto, nr_quantidade)
     VALUES (p_cd, fn_xml_valor(p_xml, CONCAT(d, '/dado_produto[', i, ']/@cd_produto')),
       fn_xml_valor(p_xml, CONCAT(d, '/dado_produto[', i, ']/@vlr_produto')), fn_xml_valor(p_xml, CONCAT(d, '/dado_produto[', i, ']/@nr_quantidade')));
@@ -1364,7 +1364,7 @@ CREATE OR REPLACE PROCEDURE pr_xml_itens_produto_grava(IN p_xml LONGTEXT, IN p_c
   IN p_chave_pai VARCHAR(64), IN p_codigo_pai INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT IFNULL(ExtractValue(p_xml, CONCAT('count(', p_caminho, ')')), 0);
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, CONCAT('count(', p_caminho, ')')), 0);
   DECLARE v_id INT;
   SET @sql_itens = CONCAT('DELETE FROM `', p_tabela, '` WHERE `', p_chave_pai, '` = ', p_codigo_pai);
   PREPARE s_itens FROM @sql_itens;
@@ -1464,7 +1464,7 @@ BEGIN
   DELETE FROM tb_ordem_servico_fase WHERE cd_ordem_servico = p_cd;
   WHILE i <= 6 DO
     SET v_fase = ELT(i, 'local_site', 'acesso', 'vistoria', 'laudo', 'projeto', 'status_entrega');
-    IF ExtractValue(p_xml, CONCAT('count(', d, '/dado_ordem_servico_', v_fase, ')')) > 0 THEN
+    IF fn_xml_texto(p_xml, CONCAT('count(', d, '/dado_ordem_servico_', v_fase, ')')) > 0 THEN
       INSERT INTO tb_ordem_servico_fase (cd_ordem_servico, ds_fase) VALUES (p_cd, v_fase);
       CALL pr_xml_linha_grava(p_xml, CONCAT(d, '/dado_ordem_servico_', v_fase), 'tb_ordem_servico_fase', 'id_linha', LAST_INSERT_ID());
     END IF;
@@ -1594,7 +1594,7 @@ BEGIN
   END IF;
   CALL pr_xml_linha_grava(p_xml, d, 'tb_requisicao_compra', 'cd_requisicao_compra', p_cd);
   CALL pr_xml_linhas_grava(p_xml, CONCAT(d, '/dado_requisicao_materia_prima'), 'tb_requisicao_compra_item', 'cd_requisicao_compra', p_cd);
-  WHILE i <= ExtractValue(p_xml, CONCAT('count(', d, '/dado_requisicao_produto)')) DO
+  WHILE i <= fn_xml_texto(p_xml, CONCAT('count(', d, '/dado_requisicao_produto)')) DO
     INSERT INTO tb_requisicao_compra_item (cd_requisicao_compra) VALUES (p_cd);
     CALL pr_xml_linha_grava(p_xml, CONCAT(d, '/dado_requisicao_produto[', i, ']'), 'tb_requisicao_compra_item', 'id_linha', LAST_INSERT_ID());
     SET i = i + 1;
@@ -1883,12 +1883,12 @@ BEGIN
   DECLARE n INT;
   DROP TEMPORARY TABLE IF EXISTS tmp_estorno_item;
   CREATE TEMPORARY TABLE tmp_estorno_item (cd_pedido_compra_produto INT, cd_pedido_compra_materia_prima INT);
-  WHILE i <= ExtractValue(p_xml, 'count(/xml/dados_pedido_compra/produto)') DO
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/dados_pedido_compra/produto)') DO
     INSERT INTO tmp_estorno_item VALUES (fn_xml_valor(p_xml, CONCAT('/xml/dados_pedido_compra/produto[', i, ']/@cd_pedido_compra_produto')), NULL);
     SET i = i + 1;
   END WHILE;
   SET i = 1;
-  WHILE i <= ExtractValue(p_xml, 'count(/xml/dados_pedido_compra/materia_prima)') DO
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/dados_pedido_compra/materia_prima)') DO
     INSERT INTO tmp_estorno_item VALUES (NULL, fn_xml_valor(p_xml, CONCAT('/xml/dados_pedido_compra/materia_prima[', i, ']/@cd_pedido_compra_materia_prima')));
     SET i = i + 1;
   END WHILE;
@@ -1984,7 +1984,7 @@ BEGIN
   DECLARE v_dt DATETIME DEFAULT fn_xml_valor(p_xml, '/xml/dados_produto_orcamento/@dt_orcamento');
   DECLARE i INT DEFAULT 1;
   DELETE FROM tb_produto_orcamento WHERE cd_produto = v_cd_produto AND dt_orcamento <=> v_dt;
-  WHILE i <= ExtractValue(p_xml, 'count(/xml/dados_produto_orcamento/dado_produto_orcamento)') DO
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/dados_produto_orcamento/dado_produto_orcamento)') DO
     INSERT INTO tb_produto_orcamento (cd_produto, dt_orcamento, cd_usuario_inclusao) VALUES (v_cd_produto, v_dt, p_cd_usuario);
     CALL pr_xml_linha_grava(p_xml, CONCAT('/xml/dados_produto_orcamento/dado_produto_orcamento[', i, ']'), 'tb_produto_orcamento', 'id_linha',
       LAST_INSERT_ID());
@@ -2168,7 +2168,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_upload_inclui(IN xml_dados_ponto LONGTEXT, IN ds_arquivo VARCHAR(500), IN cd_usuario_inclusao INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
-  DECLARE n INT DEFAULT ExtractValue(xml_dados_ponto, 'count(/xml/dados_ponto/dados_ponto_quebra)');
+  DECLARE n INT DEFAULT fn_xml_texto(xml_dados_ponto, 'count(/xml/dados_ponto/dados_ponto_quebra)');
   DECLARE l VARCHAR(100);
   DECLARE v_upload INT;
   INSERT INTO tb_ponto_upload (ds_arquivo, cd_usuario_inclusao) VALUES (ds_arquivo, cd_usuario_inclusao);
