@@ -354,7 +354,8 @@ namespace lormero.Negocio.Tests
                 DataTable movimentos = new clsRelatorios().MovimentacaoEstoque(int.MinValue, DateTime.Today, DateTime.Today, lote, materia, 1).Tables[0];
                 Assert.Equal(2, movimentos.Rows.Count);
                 Assert.Equal(18m, movimentos.Rows[1]["nr_saldo"]);
-                Assert.Equal(2, new clsRelatorios().ExecutarComandoString("pr_relatorio_estoque_movimentacao NULL, NULL, NULL, N'" + lote + "'").Rows.Count);
+                Assert.Equal(2, new clsRelatorios().ExecutarComandoString("pr_relatorio_estoque_movimentacao @nr_lote = N'" + lote + "'").Rows.Count);
+                Assert.ThrowsAny<Exception>(() => new clsRelatorios().ExecutarComandoString("pr_relatorio_estoque_movimentacao @lote = N'" + lote + "'"));
 
                 int entrada = Convert.ToInt32(movimentos.Rows[0]["cd_estoque_movimentacao"]);
                 new clsEstoqueQualidade { CodigoEstoqueMovimentacao = entrada, Observacoes = "Dentro da especificação", CodigoUsuario = 1 }.Inserir();

@@ -149,8 +149,9 @@ namespace lormero.AcessoDados
 
         /// <summary>
         /// SQL Server's "exec procedure value, ..." runs as MariaDB's "CALL procedure(value, ...)": values given by name
-        /// (@name = value) take their place in the procedure's parameter list, and the parameters left out get NULL,
-        /// as their SQL Server defaults would. "DBCC CHECKIDENT(table, reseed, n)" runs as "ALTER TABLE table
+        /// (@name = value, matched to the parameter name or name with p_) take their place in the procedure's parameter
+        /// list, and the parameters left out get NULL, as their SQL Server defaults would; a name that the procedure
+        /// lacks, or more values than parameters, is an error, as in SQL Server. "DBCC CHECKIDENT(table, reseed, n)" runs as "ALTER TABLE table
         /// AUTO_INCREMENT = n + 1" (the next code after n, as SQL Server gives a table that has held rows). Any other
         /// text runs as given.
         /// </summary>
@@ -185,9 +186,13 @@ namespace lormero.AcessoDados
             for (int i = 0; i < valores.Count; i++)
             {
                 Match nomeado = Regex.Match(valores[i], @"^@(\w+)\s*=\s*(.*)$", RegexOptions.Singleline);
-                int posicao = nomeado.Success ? Array.FindIndex(nomes, n => n.Equals(nomeado.Groups[1].Value, StringComparison.OrdinalIgnoreCase)) : i;
-                if (posicao >= 0 && posicao < argumentos.Length)
-                    argumentos[posicao] = Regex.Replace(nomeado.Success ? nomeado.Groups[2].Value : valores[i], @"^N'", "'");
+                int posicao = nomeado.Success ? Array.FindIndex(nomes, n => n.Equals(nomeado.Groups[1].Value, StringComparison.OrdinalIgnoreCase)
+                    || n.Equals("p_" + nomeado.Groups[1].Value, StringComparison.OrdinalIgnoreCase)) : i;
+                if (nomeado.Success && posicao < 0)
+                    throw new ArgumentException("A procedure " + nome + " nao tem o parametro @" + nomeado.Groups[1].Value + ".");
+                if (posicao >= argumentos.Length)
+                    throw new ArgumentException("A procedure " + nome + " recebe " + nomes.Length + " parametros e foram informados " + valores.Count + ".");
+                argumentos[posicao] = Regex.Replace(nomeado.Success ? nomeado.Groups[2].Value : valores[i], @"^N'", "'");
             }
             for (int i = 0; i < argumentos.Length; i++)
             {
@@ -199,20 +204,22 @@ namespace lormero.AcessoDados
 
         private static string NomeProcedure(string spName)
         {
-            string nome = spName.Trim();
-            if (nome.StartsWith("dbo.", StringComparison.OrdinalIgnoreCase))
-                nome = nome.Substring(4);
+            // SQL Server's owner part has no MariaDB counterpart: dbo.procedure is procedure, base.dbo.procedure is
+            // base.procedure.
+            string nome = Regex.Replace(spName.Trim(), @"(^|\.)dbo\.", "$1", RegexOptions.IgnoreCase);
+            int ponto = nome.LastIndexOf('.');
+            string procedure = nome.Substring(ponto + 1);
             // MariaDB names stop at 64 characters (SQL Server's at 128): a longer name becomes its first 55
             // characters, '_' and the first 8 hex digits of the MD5 of the whole name, as db/ names it.
-            if (nome.Length > 64)
+            if (procedure.Length > 64)
             {
                 using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
                 {
-                    byte[] hash = md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(nome));
-                    nome = nome.Substring(0, 55) + "_" + BitConverter.ToString(hash, 0, 4).Replace("-", "").ToLowerInvariant();
+                    byte[] hash = md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(procedure));
+                    procedure = procedure.Substring(0, 55) + "_" + BitConverter.ToString(hash, 0, 4).Replace("-", "").ToLowerInvariant();
                 }
             }
-            return nome;
+            return nome.Substring(0, ponto + 1) + procedure;
         }
 
         private static string[] Parametros(MySqlConnection conexao, string spName)
@@ -223,11 +230,14 @@ namespace lormero.AcessoDados
                 return nomes;
 
             List<string> lista = new List<string>();
+            string nome = NomeProcedure(spName);
+            int ponto = nome.LastIndexOf('.');
             using (MySqlCommand comando = new MySqlCommand(
-                "SELECT PARAMETER_NAME FROM information_schema.PARAMETERS WHERE SPECIFIC_SCHEMA = DATABASE() " +
+                "SELECT PARAMETER_NAME FROM information_schema.PARAMETERS WHERE SPECIFIC_SCHEMA = IFNULL(@base, DATABASE()) " +
                 "AND SPECIFIC_NAME = @nome AND ROUTINE_TYPE = 'PROCEDURE' AND PARAMETER_NAME IS NOT NULL ORDER BY ORDINAL_POSITION", conexao))
             {
-                comando.Parameters.AddWithValue("@nome", NomeProcedure(spName));
+                comando.Parameters.AddWithValue("@base", ponto < 0 ? (object)DBNull.Value : nome.Substring(0, ponto));
+                comando.Parameters.AddWithValue("@nome", nome.Substring(ponto + 1));
                 using (MySqlDataReader dr = comando.ExecuteReader())
                 {
                     while (dr.Read())
