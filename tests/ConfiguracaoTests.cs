@@ -1,4 +1,6 @@
+using System;
 using System.Collections;
+using System.Web;
 using Xunit;
 
 namespace lormero.Negocio.Tests
@@ -22,6 +24,7 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(1.35m, lida.markup);
                 Assert.Equal("Terceirista", lida.SegmentoEmpresa);
                 Assert.True(lida.UtilizaLote);
+                Assert.Equal(Convert.ToInt32(HttpContext.Current.Session["v_admin_empresa_codigo"]), lida.CodigoEmpresa);
             });
         }
     }

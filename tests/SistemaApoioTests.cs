@@ -105,7 +105,8 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>SIS8: an attachment saved with its bytes in the company folder, loaded and searched; a file-repository entry.</summary>
+        /// <summary>SIS8: an attachment saved with its bytes in the company folder, loaded, searched, changed and deleted; a
+        /// file-repository entry.</summary>
         [Fact]
         public void AnexoComArquivoNaPastaDaEmpresaERepositorio()
         {
@@ -124,6 +125,14 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(cliente, lido.CodigoCliente);
                 Assert.Equal(codigo, Convert.ToInt32(((DataRow)Assert.Single(new clsAnexo().PesquisarCliente(cliente).Rows))["cd_anexo"]));
                 Assert.Single(new clsAnexo { CodigoCliente = cliente }.Selecionar().Tables[0].Rows);
+                lido.CaminhoAnexo = "anexos/contrato" + cliente + "-assinado.pdf";
+                lido.Alterar();
+                clsAnexo alterado = new clsAnexo();
+                alterado.Carregar(codigo);
+                Assert.Equal("anexos/contrato" + cliente + "-assinado.pdf", alterado.CaminhoAnexo);
+                Assert.Equal(cliente, alterado.CodigoCliente);
+                alterado.Excluir();
+                Assert.Empty(new clsAnexo().PesquisarCliente(cliente).Rows);
 
                 int produto = new clsProduto { NumeroCodigoProduto = "RA-" + cliente, NomeProduto = "Produto com desenho" }.Inserir(1, true);
                 clsRepositorioArquivo repositorio = new clsRepositorioArquivo { CodigoProduto = produto };

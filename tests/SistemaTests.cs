@@ -99,7 +99,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>COM1: an address with a person and their phone is saved, loaded and searched.</summary>
+        /// <summary>COM1: an address with a person and their phone is saved, loaded (its text decoded from the XML) and searched.</summary>
         [Fact]
         public void EnderecoComPessoaETelefone()
         {
@@ -107,13 +107,13 @@ namespace lormero.Negocio.Tests
             {
                 clsPessoa pessoa = new clsPessoa { Nome = "Maria Teste", email = "maria@cliente.example" };
                 pessoa.Telefones.Add(new clsTelefone { TipoTelefone = 2, DDD = 11, Telefone = "95555-1234" });
-                clsEndereco endereco = new clsEndereco { TipoEndereco = 1, Endereco = "Rua das Flores", Numero = "100", Cidade = "São Paulo", UF = "SP" };
+                clsEndereco endereco = new clsEndereco { TipoEndereco = 1, Endereco = "Rua Silva & Filhos <fundos>", Numero = "100", Cidade = "São Paulo", UF = "SP" };
                 endereco.Pessoas.Add(pessoa);
                 int codigo = endereco.Inserir();
 
                 clsEndereco lido = new clsEndereco();
                 lido.Carregar(codigo);
-                Assert.Equal("Rua das Flores", lido.Endereco);
+                Assert.Equal("Rua Silva & Filhos <fundos>", lido.Endereco);
                 Assert.Equal("Comercial", lido.DescricaoTipoEndereco);
                 clsPessoa pessoaLida = (clsPessoa)lido.Pessoas[0];
                 Assert.Equal("Maria Teste", pessoaLida.Nome);

@@ -131,4 +131,80 @@ BEGIN
   VALUES (IFNULL(dt_ocorrencia, NOW()), ds_pagina_erro, ds_msg_erro, cd_usuario, ds_login_usuario, nr_ip, ds_trace_erro, ds_ambiente);
 END$$
 
+-- clsUsuario (c_pr_altera_admin): the admin side of a change, the XML of pr_usuario_admin_inclui: the password when one
+-- is sent, and the profile of the user's access to the company.
+CREATE OR REPLACE PROCEDURE pr_usuario_admin_altera(IN xml_dados_usuario_admin LONGTEXT, IN cd_usuario_admin_alteracao INT)
+BEGIN
+  DECLARE v_base VARCHAR(100) DEFAULT '/xml/dados_usuario_admin/dado_usuario_admin';
+  DECLARE v_cd INT;
+  SET v_cd = (SELECT u.cd_usuario_admin FROM tb_usuario_admin u
+              WHERE u.ds_email = fn_xml_texto(xml_dados_usuario_admin, CONCAT(v_base, '/@ds_email')));
+  UPDATE tb_usuario_admin u
+  SET u.ds_senha = IFNULL(NULLIF(fn_xml_texto(xml_dados_usuario_admin, CONCAT(v_base, '/@ds_senha')), ''), u.ds_senha)
+  WHERE u.cd_usuario_admin = v_cd;
+  UPDATE tb_usuario_empresa_admin ue
+  SET ue.cd_perfil = NULLIF(fn_xml_texto(xml_dados_usuario_admin, CONCAT(v_base, '/dado_usuario_empresa_admin/@cd_perfil')), '')
+  WHERE ue.cd_usuario_admin = v_cd
+    AND ue.cd_empresa_admin = NULLIF(fn_xml_texto(xml_dados_usuario_admin, CONCAT(v_base, '/dado_usuario_empresa_admin/@cd_empresa_admin')), '');
+END$$
+
+-- clsUsuario (c_pr_*_sistema_admin): the system's own administrators, who reach every active company: the login of
+-- the XML of pr_usuario_admin_inclui with the profile given, in each company; the change keeps that (new companies
+-- included) and the password when one is sent; the deletion removes the login and its access.
+CREATE OR REPLACE PROCEDURE pr_usuario_admin_sistema_inclui(IN xml_dados_usuario_admin LONGTEXT, IN cd_usuario_admin_inclusao INT)
+BEGIN
+  DECLARE v_base VARCHAR(100) DEFAULT '/xml/dados_usuario_admin/dado_usuario_admin';
+  DECLARE v_email VARCHAR(150);
+  DECLARE v_cd INT;
+  SET v_email = fn_xml_texto(xml_dados_usuario_admin, CONCAT(v_base, '/@ds_email'));
+  SET v_cd = (SELECT u.cd_usuario_admin FROM tb_usuario_admin u WHERE u.ds_email = v_email);
+  IF v_cd IS NULL THEN
+    INSERT INTO tb_usuario_admin (ds_email, ds_senha, cd_usuario_admin_inclusao)
+    VALUES (v_email, fn_xml_texto(xml_dados_usuario_admin, CONCAT(v_base, '/@ds_senha')), cd_usuario_admin_inclusao);
+    SET v_cd = LAST_INSERT_ID();
+  END IF;
+  REPLACE INTO tb_usuario_empresa_admin (cd_usuario_admin, cd_empresa_admin, cd_perfil)
+  SELECT v_cd, e.cd_empresa_admin,
+         NULLIF(fn_xml_texto(xml_dados_usuario_admin, CONCAT(v_base, '/dado_usuario_empresa_admin/@cd_perfil')), '')
+  FROM tb_empresa_admin e WHERE e.fg_ativo = 1;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_usuario_admin_sistema_altera(IN xml_dados_usuario_admin LONGTEXT, IN cd_usuario_admin_alteracao INT)
+BEGIN
+  DECLARE v_base VARCHAR(100) DEFAULT '/xml/dados_usuario_admin/dado_usuario_admin';
+  UPDATE tb_usuario_admin u
+  SET u.ds_senha = IFNULL(NULLIF(fn_xml_texto(xml_dados_usuario_admin, CONCAT(v_base, '/@ds_senha')), ''), u.ds_senha)
+  WHERE u.ds_email = fn_xml_texto(xml_dados_usuario_admin, CONCAT(v_base, '/@ds_email'));
+  CALL pr_usuario_admin_sistema_inclui(xml_dados_usuario_admin, cd_usuario_admin_alteracao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_usuario_admin_sistema_exclui(IN cd_usuario_admin INT, IN ds_email VARCHAR(150),
+  IN cd_usuario_admin_alteracao INT)
+BEGIN
+  DECLARE v_cd INT;
+  SET v_cd = IFNULL(cd_usuario_admin, (SELECT u.cd_usuario_admin FROM tb_usuario_admin u WHERE u.ds_email = ds_email));
+  DELETE FROM tb_usuario_empresa_admin WHERE tb_usuario_empresa_admin.cd_usuario_admin = v_cd;
+  DELETE FROM tb_usuario_admin WHERE tb_usuario_admin.cd_usuario_admin = v_cd;
+END$$
+
+-- clsUsuario (c_pr_desbloqueia): a login blocked by wrong passwords (pr_login_seleciona) is let in again.
+CREATE OR REPLACE PROCEDURE pr_usuario_desbloqueia(IN ds_email VARCHAR(150))
+BEGIN
+  UPDATE tb_usuario_admin u SET u.ind_bloqueado = 0, u.nr_tentativas = 0 WHERE u.ds_email = ds_email;
+END$$
+
+-- clsECommerce.PesquisaEmpresasComDadosMeli / pesquisaEmpresasComDadosShopee: the active companies that sell on
+-- Mercado Livre / Shopee, with their (encrypted) connection string, for the runs over every company.
+CREATE OR REPLACE PROCEDURE pr_seleciona_empresa_mercado_livre()
+BEGIN
+  SELECT e.cd_empresa_admin, e.nm_empresa, e.ds_banco, e.ds_pasta FROM tb_empresa_admin e
+  WHERE e.fg_ativo = 1 AND e.fg_mercado_livre = 1 ORDER BY e.cd_empresa_admin;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_seleciona_empresa_shopee()
+BEGIN
+  SELECT e.cd_empresa_admin, e.nm_empresa, e.ds_banco, e.ds_pasta FROM tb_empresa_admin e
+  WHERE e.fg_ativo = 1 AND e.fg_shopee = 1 ORDER BY e.cd_empresa_admin;
+END$$
+
 DELIMITER ;

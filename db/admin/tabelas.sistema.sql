@@ -1,4 +1,5 @@
--- Admin database: companies, users and their access to companies, error log (clsUsuario, clsUtil).
+-- Admin database: companies (with the marketplaces they sell on: clsECommerce's Mercado Livre and Shopee runs),
+-- users and their access to companies, error log (clsUsuario, clsUtil).
 DROP TABLE IF EXISTS tb_empresa_admin;
 CREATE TABLE tb_empresa_admin (
   cd_empresa_admin INT AUTO_INCREMENT PRIMARY KEY,
@@ -8,7 +9,9 @@ CREATE TABLE tb_empresa_admin (
   ds_pasta VARCHAR(100) NULL,
   ds_segmento_pasta VARCHAR(100) NULL,
   ds_atividade VARCHAR(100) NULL,
-  fg_ativo TINYINT(1) NOT NULL DEFAULT 1
+  fg_ativo TINYINT(1) NOT NULL DEFAULT 1,
+  fg_mercado_livre TINYINT(1) NOT NULL DEFAULT 0,
+  fg_shopee TINYINT(1) NOT NULL DEFAULT 0
 );
 
 DROP TABLE IF EXISTS tb_usuario_admin;

@@ -480,4 +480,177 @@ BEGIN
   FROM tb_empresa_grupo g ORDER BY g.fg_matriz DESC, g.cd_empresa_admin;
 END$$
 
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsEndereco (change, municipalities), clsPessoa (write, operator, birthdays), clsTelefone (change)
+-- ---------------------------------------------------------------------------------------------------------------
+
+-- The change of an address: the XML of Inserir (<xml><endereco cd_endereco=".."><pessoa ...>), saved in place.
+CREATE OR REPLACE PROCEDURE pr_endereco_altera(IN xml_endereco LONGTEXT, IN cd_usuario_alteracao INT)
+BEGIN
+  DECLARE v_cd INT;
+  CALL pr_xml_endereco_grava(xml_endereco, '/xml/endereco', NULL, NULL, v_cd);
+END$$
+
+-- clsEndereco.PesquisarMunicipios(UF) and PesquisarWebServiceMunicipio(UF, name) / (municipality): the first value is
+-- a state's IBGE code (two digits) or a municipality's (seven digits, which never equal a state's); the name by its
+-- start.
+CREATE OR REPLACE PROCEDURE pr_municipio_seleciona(IN p_codigo INT, IN p_ds_municipio VARCHAR(100))
+BEGIN
+  SELECT m.cd_municipio, m.ds_municipio, m.nr_codigo_ibge_uf, u.cd_uf, u.cd_uf AS ds_uf
+  FROM tb_municipio m LEFT JOIN tb_uf u ON u.nr_codigo_ibge = m.nr_codigo_ibge_uf
+  WHERE (p_codigo IS NULL OR m.nr_codigo_ibge_uf = p_codigo OR m.cd_municipio = p_codigo)
+    AND (p_ds_municipio IS NULL OR m.ds_municipio LIKE CONCAT(p_ds_municipio, '%'))
+  ORDER BY m.ds_municipio;
+END$$
+
+-- clsEndereco.PesquisarMunicipioIbge: the municipality by its state's two-letter code and its whole name.
+CREATE OR REPLACE PROCEDURE pr_municipioIbge_seleciona(IN p_ds_uf VARCHAR(2), IN p_ds_municipio VARCHAR(100))
+BEGIN
+  SELECT m.cd_municipio, m.ds_municipio, m.nr_codigo_ibge_uf, u.cd_uf, u.cd_uf AS ds_uf
+  FROM tb_municipio m JOIN tb_uf u ON u.nr_codigo_ibge = m.nr_codigo_ibge_uf
+  WHERE (p_ds_uf IS NULL OR u.cd_uf = p_ds_uf) AND (p_ds_municipio IS NULL OR m.ds_municipio = p_ds_municipio)
+  ORDER BY m.ds_municipio;
+END$$
+
+-- clsPessoa: one person, <xml><pessoa ...><telefone .../></pessoa></xml> (GeraXMLPessoa), with its phones; the
+-- change keeps the person's address. The new code comes back as cd_pessoa_retorno.
+CREATE OR REPLACE PROCEDURE pr_pessoa_inclui(IN xml_pessoa LONGTEXT, IN cd_usuario_inclusao INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_xml_pessoa_grava(xml_pessoa, '/xml/pessoa', '/xml/pessoa/telefone', NULL, v_cd);
+  SELECT v_cd AS cd_pessoa_retorno;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_pessoa_altera(IN xml_pessoa LONGTEXT, IN cd_usuario_alteracao INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_xml_pessoa_grava(xml_pessoa, '/xml/pessoa', '/xml/pessoa/telefone', NULL, v_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_pessoa_exclui(IN cd_pessoa INT, IN cd_usuario_alteracao INT)
+BEGIN
+  DELETE FROM tb_telefone WHERE tb_telefone.cd_pessoa = cd_pessoa;
+  DELETE FROM tb_pessoa WHERE tb_pessoa.cd_pessoa = cd_pessoa;
+END$$
+
+-- clsPessoa.PesquisaPessoaOperador: the user whose employee code is given, with their person.
+CREATE OR REPLACE PROCEDURE pr_pessoa_operador_seleciona(IN ds_codigo_funcionario VARCHAR(30))
+BEGIN
+  SELECT p.cd_pessoa, p.ds_nome, p.ds_email, p.ds_cpf, u.cd_usuario, u.ds_codigo_funcionario
+  FROM tb_usuario u JOIN tb_pessoa p ON p.cd_pessoa = u.cd_pessoa
+  WHERE u.ds_codigo_funcionario = ds_codigo_funcionario;
+END$$
+
+-- clsPessoa.PesquisarAniversariantes: the people whose birthday falls in the current month, by day; the kind of person
+-- 1 customers' contacts, 2 suppliers' contacts, 3 users, any other value (or none) everyone.
+CREATE OR REPLACE PROCEDURE pr_segmento_bebida_aniversariantes_seleciona(IN p_ind_tipo_pessoa INT)
+BEGIN
+  SELECT p.cd_pessoa, p.ds_nome, p.ds_email, p.dt_aniversario, DAY(p.dt_aniversario) AS nr_dia, e.ds_dono, e.cd_dono,
+         COALESCE(c.ds_razao_social, f.ds_razao_social) AS ds_razao_social, u.cd_usuario
+  FROM tb_pessoa p
+  LEFT JOIN tb_endereco e ON e.cd_endereco = p.cd_endereco
+  LEFT JOIN tb_cliente c ON e.ds_dono = 'cliente' AND c.cd_cliente = e.cd_dono
+  LEFT JOIN tb_fornecedor f ON e.ds_dono = 'fornecedor' AND f.cd_fornecedor = e.cd_dono
+  LEFT JOIN tb_usuario u ON u.cd_pessoa = p.cd_pessoa
+  WHERE MONTH(p.dt_aniversario) = MONTH(CURDATE())
+    AND (IFNULL(p_ind_tipo_pessoa, 0) NOT IN (1, 2, 3) OR (p_ind_tipo_pessoa = 1 AND e.ds_dono = 'cliente')
+         OR (p_ind_tipo_pessoa = 2 AND e.ds_dono = 'fornecedor') OR (p_ind_tipo_pessoa = 3 AND u.cd_usuario IS NOT NULL))
+  ORDER BY DAY(p.dt_aniversario), p.ds_nome;
+END$$
+
+-- clsTelefone: the change of a phone, <xml><telefone cd_telefone=".." .../></xml>, saved in place.
+CREATE OR REPLACE PROCEDURE pr_telefone_altera(IN xml_telefone LONGTEXT, IN cd_usuario_alteracao INT)
+BEGIN
+  DECLARE v_cd INT;
+  CALL pr_xml_telefone_grava(xml_telefone, '/xml/telefone', NULL, v_cd);
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsUsuario (the company side of a password change), clsConfiguracaoSistema.alterarSenhaCadastroUsuario and
+-- SelecionarGrupoEmpresas
+-- ---------------------------------------------------------------------------------------------------------------
+
+-- The company side of pr_usuario_admin_troca_senha: cd_retorno 1 when the old password matched (or none is needed:
+-- a new generated password, ind_troca_senha = 1) and the new one was kept.
+CREATE OR REPLACE PROCEDURE pr_usuario_troca_senha(IN nova_senha VARCHAR(100), IN senha_antiga VARCHAR(100),
+  IN ds_email VARCHAR(150), IN ind_troca_senha TINYINT(1), IN ds_lembrete VARCHAR(200))
+BEGIN
+  DECLARE v_cd INT;
+  SET v_cd = (SELECT u.cd_usuario FROM tb_usuario u
+              WHERE u.ds_email = ds_email
+                AND (u.ds_senha = senha_antiga OR (senha_antiga IS NULL AND ind_troca_senha = 1)));
+  IF v_cd IS NULL THEN
+    SELECT 0 AS cd_retorno;
+  ELSE
+    UPDATE tb_usuario u SET u.ds_senha = nova_senha, u.ds_lembrete_senha = IFNULL(ds_lembrete, u.ds_lembrete_senha),
+      u.ind_bloqueado = 0
+    WHERE u.cd_usuario = v_cd;
+    SELECT 1 AS cd_retorno;
+  END IF;
+END$$
+
+-- clsConfiguracaoSistema.alterarSenhaCadastroUsuario(senha, email): the password of the company's user record.
+CREATE OR REPLACE PROCEDURE pr_atualiza_senha_cadastro_usuario(IN ds_senha VARCHAR(100), IN ds_email VARCHAR(150))
+BEGIN
+  UPDATE tb_usuario u SET u.ds_senha = ds_senha WHERE u.ds_email = ds_email;
+END$$
+
+-- clsConfiguracaoSistema.SelecionarGrupoEmpresas (company, user, operation, search kind: the values of
+-- pr_usuario_admin_seleciona_empresas_grupo): the group's companies, fg_selecionado where the user may use them.
+CREATE OR REPLACE PROCEDURE pr_seleciona_empresas_grupo(IN cd_empresa_admin INT, IN cd_usuario INT, IN fg_operacao TINYINT(1),
+  IN ind_busca INT)
+BEGIN
+  CALL pr_usuario_admin_seleciona_empresas_grupo(cd_empresa_admin, cd_usuario, fg_operacao, ind_busca);
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsBase: a group company's database (RetornaDataBaseName), the EDI partner companies (c_pr_consulta_empresa_edi),
+-- the suppliers of the items a check found wrong (Pesquisar(DataTable))
+-- ---------------------------------------------------------------------------------------------------------------
+
+CREATE OR REPLACE PROCEDURE pr_retorna_database_name(IN p_cd_empresa_admin INT)
+BEGIN
+  SELECT g.cd_empresa_admin, g.nm_empresa, g.ds_database_name FROM tb_empresa_grupo g
+  WHERE g.cd_empresa_admin = p_cd_empresa_admin;
+END$$
+
+-- The group's companies (one, or all when NULL) with their database and the supplier that stands for each in EDI
+-- purchase orders (tb_fornecedor.nr_codigo_fornecedor_edi is the company's admin code).
+CREATE OR REPLACE PROCEDURE pr_consulta_empresa_edi(IN p_cd_empresa_admin INT)
+BEGIN
+  SELECT g.cd_empresa_admin, g.nm_empresa, g.ds_database_name,
+         (SELECT MIN(f.cd_fornecedor) FROM tb_fornecedor f WHERE f.nr_codigo_fornecedor_edi = g.cd_empresa_admin) AS cd_fornecedor
+  FROM tb_empresa_grupo g
+  WHERE p_cd_empresa_admin IS NULL OR g.cd_empresa_admin = p_cd_empresa_admin
+  ORDER BY g.cd_empresa_admin;
+END$$
+
+-- <xml><dado_item cd_item ind_item ds_unidade_medida/>...: each item (ind_item 1 a raw material, else a product) with
+-- the suppliers registered for it, their code and price for it.
+CREATE OR REPLACE PROCEDURE pr_seleciona_fornecedor_item(IN p_xml LONGTEXT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/dado_item)');
+  DROP TEMPORARY TABLE IF EXISTS tmp_item;
+  CREATE TEMPORARY TABLE tmp_item (nr_seq INT, cd_item INT, ind_item INT, ds_unidade_medida VARCHAR(50));
+  WHILE i <= n DO
+    INSERT INTO tmp_item VALUES (i, fn_xml_valor(p_xml, CONCAT('/xml/dado_item[', i, ']/@cd_item')),
+      fn_xml_valor(p_xml, CONCAT('/xml/dado_item[', i, ']/@ind_item')),
+      fn_xml_valor(p_xml, CONCAT('/xml/dado_item[', i, ']/@ds_unidade_medida')));
+    SET i = i + 1;
+  END WHILE;
+  SELECT t.cd_item, t.ind_item, t.ds_unidade_medida, x.cd_fornecedor, f.ds_razao_social, f.ds_nome_fantasia,
+         x.nr_codigo_fornecedor_item, x.vlr_item
+  FROM tmp_item t
+  LEFT JOIN (SELECT 1 AS ind_item, mf.cd_materia_prima AS cd_item, mf.cd_fornecedor,
+                    mf.nr_codigo_materia_prima_fornecedor AS nr_codigo_fornecedor_item, mf.vlr_materia_prima AS vlr_item
+             FROM tb_materia_prima_fornecedor mf
+             UNION ALL
+             SELECT 0, pf.cd_produto, pf.cd_fornecedor, pf.nr_codigo_produto_fornecedor, pf.vlr_produto
+             FROM tb_produto_fornecedor pf) x ON x.cd_item = t.cd_item AND x.ind_item = IF(IFNULL(t.ind_item, 0) = 1, 1, 0)
+  LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = x.cd_fornecedor
+  ORDER BY t.nr_seq, f.ds_razao_social;
+  DROP TEMPORARY TABLE tmp_item;
+END$$
+
 DELIMITER ;

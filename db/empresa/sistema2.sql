@@ -299,4 +299,220 @@ BEGIN
   END IF;
 END$$
 
+-- clsAnexo.Alterar: the whole record (<xml><anexo cd_anexo=".." .../></xml>, as Inserir sends it) in place.
+CREATE OR REPLACE PROCEDURE pr_anexo_altera(IN xml_anexo LONGTEXT, IN cd_usuario_alteracao INT)
+BEGIN
+  DECLARE d VARCHAR(20) DEFAULT '/xml/anexo/@';
+  UPDATE tb_anexo a SET
+    a.cd_tipo_anexo = fn_xml_valor(xml_anexo, CONCAT(d, 'cd_tipo_anexo')),
+    a.ds_caminho_anexo = fn_xml_valor(xml_anexo, CONCAT(d, 'ds_caminho_anexo')),
+    a.cd_conta_pagar = fn_xml_valor(xml_anexo, CONCAT(d, 'cd_conta_pagar')),
+    a.cd_produto = fn_xml_valor(xml_anexo, CONCAT(d, 'cd_produto')),
+    a.cd_fornecedor = fn_xml_valor(xml_anexo, CONCAT(d, 'cd_fornecedor')),
+    a.cd_contrato = fn_xml_valor(xml_anexo, CONCAT(d, 'cd_contrato')),
+    a.cd_followup = fn_xml_valor(xml_anexo, CONCAT(d, 'cd_followup')),
+    a.cd_cliente = fn_xml_valor(xml_anexo, CONCAT(d, 'cd_cliente')),
+    a.cd_materia_prima = fn_xml_valor(xml_anexo, CONCAT(d, 'cd_materia_prima')),
+    a.cd_montagem_carga = fn_xml_valor(xml_anexo, CONCAT(d, 'cd_montagem_carga')),
+    a.cd_pedido_compra = fn_xml_valor(xml_anexo, CONCAT(d, 'cd_pedido_compra')),
+    a.cd_pedido_venda = fn_xml_valor(xml_anexo, CONCAT(d, 'cd_pedido_venda')),
+    a.fg_imprime = COALESCE(fn_xml_valor(xml_anexo, CONCAT(d, 'fg_imprime')), 0),
+    a.dt_validade_documento = fn_xml_valor(xml_anexo, CONCAT(d, 'dt_validade_documento')),
+    a.cd_transportadora = fn_xml_valor(xml_anexo, CONCAT(d, 'cd_transportadora')),
+    a.cd_segmento_usinagem_maquina = fn_xml_valor(xml_anexo, CONCAT(d, 'cd_segmento_usinagem_maquina')),
+    a.cd_estoque_movimentacao = fn_xml_valor(xml_anexo, CONCAT(d, 'cd_estoque_movimentacao')),
+    a.cd_projeto_solicitacao = fn_xml_valor(xml_anexo, CONCAT(d, 'cd_projeto_solicitacao')),
+    a.cd_requisicao_compra = fn_xml_valor(xml_anexo, CONCAT(d, 'cd_requisicao_compra')),
+    a.cd_di = fn_xml_valor(xml_anexo, CONCAT(d, 'cd_di')),
+    a.cd_metodo_analitico = fn_xml_valor(xml_anexo, CONCAT(d, 'cd_metodo_analitico'))
+  WHERE a.cd_anexo = fn_xml_valor(xml_anexo, CONCAT(d, 'cd_anexo'));
+END$$
+
+-- clsAnexo.Excluir
+CREATE OR REPLACE PROCEDURE pr_anexo_exclui(IN cd_anexo INT, IN cd_usuario_alteracao INT)
+BEGIN
+  DELETE FROM tb_anexo WHERE tb_anexo.cd_anexo = cd_anexo;
+END$$
+
+-- clsRepositorioArquivo.Alterar(user[, existeDiretorio]): the dado_arquivo rows with cd_repositorio_arquivos are
+-- changed, the others added under the header keys. The header's files not listed are removed, unless the folder
+-- already exists (p_fg_existe_diretorio): then the files it holds stay listed.
+CREATE OR REPLACE PROCEDURE pr_repositorio_arquivos_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_fg_existe_diretorio TINYINT(1))
+BEGIN
+  DECLARE h VARCHAR(30) DEFAULT '/xml/dados_arquivos/@';
+  DECLARE l VARCHAR(60);
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT fn_xml_texto(p_xml, 'count(/xml/dados_arquivos/dado_arquivo)');
+  DECLARE v_cd INT;
+  DECLARE v_lista TEXT DEFAULT '';
+  WHILE i <= n DO
+    SET l = CONCAT('/xml/dados_arquivos/dado_arquivo[', i, ']/@');
+    SET v_cd = fn_xml_valor(p_xml, CONCAT(l, 'cd_repositorio_arquivos'));
+    IF v_cd IS NULL THEN
+      INSERT INTO tb_repositorio_arquivos (cd_usuario_inclusao) VALUES (p_cd_usuario);
+      SET v_cd = LAST_INSERT_ID();
+    END IF;
+    UPDATE tb_repositorio_arquivos r SET
+      r.cd_ordem_producao = fn_xml_valor(p_xml, CONCAT(h, 'cd_ordem_producao')),
+      r.nr_posicao_ordem_producao = fn_xml_valor(p_xml, CONCAT(l, 'nr_posicao_ordem_producao')),
+      r.ds_posicao_ordem_producao = fn_xml_valor(p_xml, CONCAT(l, 'ds_posicao_ordem_producao')),
+      r.ds_arquivo = fn_xml_valor(p_xml, CONCAT(l, 'ds_arquivo')),
+      r.ds_filename = fn_xml_valor(p_xml, CONCAT(l, 'ds_filename')),
+      r.fg_anexa_arquivos_email = COALESCE(fn_xml_valor(p_xml, CONCAT(l, 'fg_anexa_arquivos_email')), 0),
+      r.cd_produto = fn_xml_valor(p_xml, CONCAT(h, 'cd_produto')),
+      r.cd_pedido_compra_materia_prima = fn_xml_valor(p_xml, CONCAT(h, 'cd_pedido_compra_materia_prima')),
+      r.cd_pedido_compra_produto = fn_xml_valor(p_xml, CONCAT(h, 'cd_pedido_compra_produto')),
+      r.cd_materia_prima = fn_xml_valor(p_xml, CONCAT(h, 'cd_materia_prima')),
+      r.cd_requisicao_compra = fn_xml_valor(p_xml, CONCAT(h, 'cd_requisicao_compra')),
+      r.cd_fornecedor = fn_xml_valor(p_xml, CONCAT(h, 'cd_fornecedor')),
+      r.cd_orcamento = fn_xml_valor(p_xml, CONCAT(h, 'cd_orcamento'))
+    WHERE r.cd_repositorio_arquivos = v_cd;
+    SET v_lista = CONCAT(v_lista, ',', v_cd);
+    SET i = i + 1;
+  END WHILE;
+  IF IFNULL(p_fg_existe_diretorio, 0) = 0 THEN
+    DELETE FROM tb_repositorio_arquivos
+    WHERE cd_ordem_producao <=> fn_xml_valor(p_xml, CONCAT(h, 'cd_ordem_producao'))
+      AND cd_produto <=> fn_xml_valor(p_xml, CONCAT(h, 'cd_produto'))
+      AND cd_pedido_compra_materia_prima <=> fn_xml_valor(p_xml, CONCAT(h, 'cd_pedido_compra_materia_prima'))
+      AND cd_pedido_compra_produto <=> fn_xml_valor(p_xml, CONCAT(h, 'cd_pedido_compra_produto'))
+      AND cd_materia_prima <=> fn_xml_valor(p_xml, CONCAT(h, 'cd_materia_prima'))
+      AND cd_requisicao_compra <=> fn_xml_valor(p_xml, CONCAT(h, 'cd_requisicao_compra'))
+      AND cd_fornecedor <=> fn_xml_valor(p_xml, CONCAT(h, 'cd_fornecedor'))
+      AND cd_orcamento <=> fn_xml_valor(p_xml, CONCAT(h, 'cd_orcamento'))
+      AND FIND_IN_SET(cd_repositorio_arquivos, v_lista) = 0;
+  END IF;
+END$$
+
+-- clsPerguntaHistorico.Carregar: one version; for the app (p_fg_aplicativo) only an active one. Questions have no
+-- category register in this code, so ds_categoria comes back empty.
+CREATE OR REPLACE PROCEDURE pr_pergunta_historico_seleciona(IN p_cd_pergunta_historico INT, IN p_fg_aplicativo TINYINT(1))
+BEGIN
+  SELECT h.cd_pergunta_historico, h.cd_pergunta, h.cd_versao, h.fg_ativo, h.ind_tipo_resposta, h.ds_pergunta_historico,
+    h.cd_categoria, CAST(NULL AS CHAR(100)) AS ds_categoria, h.ds_observacao
+  FROM tb_pergunta_historico h
+  WHERE h.cd_pergunta_historico = p_cd_pergunta_historico AND (IFNULL(p_fg_aplicativo, 0) = 0 OR h.fg_ativo = 1);
+END$$
+
+-- clsPerguntaHistorico.Alterar: the version of cd_pergunta_historico in place.
+CREATE OR REPLACE PROCEDURE pr_pergunta_historico_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE d VARCHAR(70) DEFAULT '/xml/dados_pergunta_historico/dado_pergunta_historico/@';
+  UPDATE tb_pergunta_historico h SET
+    h.fg_ativo = COALESCE(fn_xml_valor(p_xml, CONCAT(d, 'fg_ativo')), h.fg_ativo),
+    h.ind_tipo_resposta = fn_xml_valor(p_xml, CONCAT(d, 'ind_tipo_resposta')),
+    h.ds_pergunta_historico = fn_xml_valor(p_xml, CONCAT(d, 'ds_pergunta_historico')),
+    h.cd_categoria = fn_xml_valor(p_xml, CONCAT(d, 'cd_categoria')),
+    h.ds_observacao = fn_xml_valor(p_xml, CONCAT(d, 'ds_observacao'))
+  WHERE h.cd_pergunta_historico = fn_xml_valor(p_xml, CONCAT(d, 'cd_pergunta_historico'));
+END$$
+
+-- clsPerguntaHistorico.Excluir
+CREATE OR REPLACE PROCEDURE pr_pergunta_historico_exclui(IN p_cd_pergunta_historico INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_pergunta_historico WHERE cd_pergunta_historico = p_cd_pergunta_historico;
+END$$
+
+-- clsResposta.Carregar
+CREATE OR REPLACE PROCEDURE pr_resposta_seleciona(IN p_cd_resposta INT)
+BEGIN
+  SELECT r.cd_resposta, r.cd_cliente, r.cd_pergunta, r.cd_versao_pergunta, r.ds_resposta
+  FROM tb_resposta r WHERE r.cd_resposta = p_cd_resposta;
+END$$
+
+-- clsResposta.Alterar: the answer of cd_resposta in place.
+CREATE OR REPLACE PROCEDURE pr_resposta_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE d VARCHAR(40) DEFAULT '/xml/dados_resposta/dado_resposta/@';
+  UPDATE tb_resposta r SET
+    r.cd_cliente = fn_xml_valor(p_xml, CONCAT(d, 'cd_cliente')),
+    r.cd_pergunta = fn_xml_valor(p_xml, CONCAT(d, 'cd_pergunta')),
+    r.cd_versao_pergunta = fn_xml_valor(p_xml, CONCAT(d, 'cd_versao_pergunta')),
+    r.ds_resposta = fn_xml_valor(p_xml, CONCAT(d, 'ds_resposta'))
+  WHERE r.cd_resposta = fn_xml_valor(p_xml, CONCAT(d, 'cd_resposta'));
+END$$
+
+-- clsResposta.Excluir
+CREATE OR REPLACE PROCEDURE pr_resposta_exclui(IN p_cd_resposta INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_resposta WHERE cd_resposta = p_cd_resposta;
+END$$
+
+-- clsControleProjetoPedidoVenda.Alterar: the project control of the order's product (cd_pedido_venda, cd_produto of
+-- the XML) in place.
+CREATE OR REPLACE PROCEDURE pr_controle_projeto_pedido_venda_altera(IN xml_dados_controle_projeto LONGTEXT, IN cd_usuario_alteracao INT)
+BEGIN
+  DECLARE d VARCHAR(50) DEFAULT '/xml/dado_controle_projeto_pedido_venda/@';
+  DECLARE x LONGTEXT DEFAULT xml_dados_controle_projeto;
+  UPDATE tb_controle_projeto_pedido_venda c SET
+    c.cd_cliente = fn_xml_valor(x, CONCAT(d, 'cd_cliente')),
+    c.nr_projeto = fn_xml_valor(x, CONCAT(d, 'nr_projeto')),
+    c.ind_status_projeto = fn_xml_valor(x, CONCAT(d, 'ind_status_projeto')),
+    c.cd_usuario_projetista = fn_xml_valor(x, CONCAT(d, 'cd_usuario_projetista')),
+    c.dt_previsao_entrega_projeto = fn_xml_valor(x, CONCAT(d, 'dt_previsao_entrega_projeto')),
+    c.dt_fechamento_projeto = fn_xml_valor(x, CONCAT(d, 'dt_fechamento_projeto')),
+    c.ds_observacao_projeto = fn_xml_valor(x, CONCAT(d, 'ds_observacao_projeto')),
+    c.nr_ordem_projeto = fn_xml_valor(x, CONCAT(d, 'nr_ordem_projeto'))
+  WHERE c.cd_pedido_venda = fn_xml_valor(x, CONCAT(d, 'cd_pedido_venda')) AND c.cd_produto <=> fn_xml_valor(x, CONCAT(d, 'cd_produto'));
+END$$
+
+-- clsControleProjetoPedidoVenda (c_pr_seleciona_paginada): the order's and product's project controls by page, then
+-- the total.
+CREATE OR REPLACE PROCEDURE pr_controle_projeto_pedido_venda_seleciona_paginada(IN cd_pedido_venda INT, IN cd_produto INT,
+  IN p_page INT, IN p_pagecount INT, IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT c.* FROM tb_controle_projeto_pedido_venda c
+  WHERE (cd_pedido_venda IS NULL OR c.cd_pedido_venda = cd_pedido_venda) AND (cd_produto IS NULL OR c.cd_produto = cd_produto)
+  ORDER BY c.cd_pedido_venda, c.nr_ordem_projeto, c.cd_controle_projeto LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tb_controle_projeto_pedido_venda c
+  WHERE (cd_pedido_venda IS NULL OR c.cd_pedido_venda = cd_pedido_venda) AND (cd_produto IS NULL OR c.cd_produto = cd_produto);
+END$$
+
+-- clsAlertaEmail.PesquisaProdutosSemEstrutura: the active products whose development project lists no raw material.
+CREATE OR REPLACE PROCEDURE pr_produto_falta_estrutura_seleciona()
+BEGIN
+  SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto, p.cd_projeto_desenvolvimento FROM tb_produto p
+  WHERE IFNULL(p.fg_ativo, 1) = 1
+    AND NOT EXISTS (SELECT 1 FROM tb_projeto_desenvolvimento_ingrediente i
+                    WHERE i.cd_projeto_desenvolvimento = p.cd_projeto_desenvolvimento AND i.cd_materia_prima IS NOT NULL)
+  ORDER BY p.nr_codigo_produto;
+END$$
+
+-- clsAlertaEmail.PesquisaPedidosProximosDeExclusao: the sales orders still in analysis (status 1 or none) left
+-- unchanged for 25 days or more, which a 30-day clean-up of stale orders would take within five days, with the
+-- customer and the account executive's e-mail.
+CREATE OR REPLACE PROCEDURE pr_pedidos_proximos_exclusao()
+BEGIN
+  SELECT pv.cd_pedido_venda, pv.dt_inclusao, pv.dt_alteracao, pv.cd_cliente, c.ds_razao_social, pv.cd_executivo_conta,
+         e.ds_email, CAST(DATEDIFF(CURDATE(), COALESCE(pv.dt_alteracao, pv.dt_inclusao)) AS INT) AS nr_dias_sem_alteracao
+  FROM tb_pedido_venda pv
+  LEFT JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente
+  LEFT JOIN tb_executivo_conta e ON e.cd_executivo_conta = pv.cd_executivo_conta
+  WHERE IFNULL(pv.ind_status_pedido_venda, 1) = 1
+    AND COALESCE(pv.dt_alteracao, pv.dt_inclusao) < CURDATE() - INTERVAL 24 DAY
+  ORDER BY pv.cd_executivo_conta, pv.cd_pedido_venda;
+END$$
+
+-- clsAlertaEmail.PesquisaEmailVisitaExecutivoConta: today's visits not yet made (tb_followup) with the e-mail of the
+-- user responsible for each.
+CREATE OR REPLACE PROCEDURE pr_relatorio_listar_email_executivo_conta()
+BEGIN
+  SELECT f.cd_followup, f.dt_agendado, f.ds_descricao, f.cd_cliente, c.ds_razao_social, f.cd_responsavel,
+         p.ds_nome, u.ds_email
+  FROM tb_followup f
+  JOIN tb_usuario u ON u.cd_usuario = f.cd_responsavel
+  LEFT JOIN tb_pessoa p ON p.cd_pessoa = u.cd_pessoa
+  LEFT JOIN tb_cliente c ON c.cd_cliente = f.cd_cliente
+  WHERE f.dt_agendado >= CURDATE() AND f.dt_agendado < CURDATE() + INTERVAL 1 DAY AND f.fg_visitou = 0
+  ORDER BY u.ds_email, f.dt_agendado;
+END$$
+
+-- clsAlertaEmail.RetornaPermissaoFuncionalidade: 1 when a profile of the company holds the feature, else 0.
+CREATE OR REPLACE PROCEDURE pr_verifica_funcionalidade(IN p_cd_funcionalidade INT)
+BEGIN
+  SELECT CAST(EXISTS (SELECT 1 FROM tb_perfil_funcionalidade pf WHERE pf.cd_funcionalidade = p_cd_funcionalidade) AS INT) AS fg_permite;
+END$$
+
 DELIMITER ;

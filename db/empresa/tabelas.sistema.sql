@@ -125,12 +125,14 @@ CREATE TABLE tb_feriado (
   KEY (dt_feriado)
 );
 
--- The companies of the group (head office and branches, by their admin code) and which of them each user may use.
+-- The companies of the group (head office and branches, by their admin code, with the name of their database on
+-- this server) and which of them each user may use.
 DROP TABLE IF EXISTS tb_empresa_grupo;
 CREATE TABLE tb_empresa_grupo (
   cd_empresa_admin INT PRIMARY KEY,
   nm_empresa VARCHAR(150) NOT NULL,
-  fg_matriz TINYINT(1) NOT NULL DEFAULT 0
+  fg_matriz TINYINT(1) NOT NULL DEFAULT 0,
+  ds_database_name VARCHAR(64) NULL
 );
 
 DROP TABLE IF EXISTS tb_usuario_empresa_grupo;
@@ -138,4 +140,13 @@ CREATE TABLE tb_usuario_empresa_grupo (
   ds_email VARCHAR(150) NOT NULL,
   cd_empresa_admin INT NOT NULL,
   PRIMARY KEY (ds_email, cd_empresa_admin)
+);
+
+-- The municipalities by their IBGE code, with the IBGE code of their state (tb_uf.nr_codigo_ibge) (clsEndereco).
+DROP TABLE IF EXISTS tb_municipio;
+CREATE TABLE tb_municipio (
+  cd_municipio INT PRIMARY KEY,
+  ds_municipio VARCHAR(100) NOT NULL,
+  nr_codigo_ibge_uf INT NOT NULL,
+  KEY (nr_codigo_ibge_uf, ds_municipio)
 );
