@@ -565,10 +565,9 @@ namespace lormero.Negocio
                         }
                         else
                         {
-                            // With no address, separators stand in for the address and contact
-                            // fields from 13 onward, so the group, type and flag fields keep their
-                            // places.
-                            linha += ";;;;;;;;;;;;;";
+                            // With no address, ten separators stand in for the address and contact
+                            // fields 13 to 22, so the group, type and flag fields keep their places.
+                            linha += ";;;;;;;;;;";
                         }
                         if (objCliente.GrupoCliente != int.MinValue)
                         {
@@ -1299,7 +1298,7 @@ namespace lormero.Negocio
                                     // empty in this template.
                                     linha += ";";
                                     linha += ";";
-                                    linha += obj_terceirista.CodigoIcmsOrigemMercadoria.ToString() + ";";
+                                    linha += (obj_terceirista.CodigoIcmsOrigemMercadoria == int.MinValue ? string.Empty : obj_terceirista.CodigoIcmsOrigemMercadoria.ToString()) + ";";
                                     linha += obj_terceirista.CodigoNCM.ToString() + ";";
                                     linha += obj_terceirista.ControleQualidade ? "S;" : "N;";
 
@@ -1387,7 +1386,7 @@ namespace lormero.Negocio
                             // empty.
                             linha += ";";
                             linha += ";";
-                            linha += objAutopeca.CodigoIcmsOrigemMercadoria.ToString() + ";";
+                            linha += (objAutopeca.CodigoIcmsOrigemMercadoria == int.MinValue ? string.Empty : objAutopeca.CodigoIcmsOrigemMercadoria.ToString()) + ";";
                             linha += objAutopeca.CodigoNCM.ToString() + ";";
                             linha += objAutopeca.ControleQualidade ? "S;" : "N;";
 
@@ -1527,7 +1526,7 @@ namespace lormero.Negocio
                                 else
                                     linha += ";";
 
-                                linha += objFormulacao.CodigoIcmsOrigemMercadoria.ToString() + ";";
+                                linha += (objFormulacao.CodigoIcmsOrigemMercadoria == int.MinValue ? string.Empty : objFormulacao.CodigoIcmsOrigemMercadoria.ToString()) + ";";
                                 linha += objFormulacao.CodigoNcm.ToString() + ";";
                                 linha += objFormulacao.ControleQualidade ? "S" : "N";
                                 linha += ";";

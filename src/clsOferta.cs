@@ -1076,16 +1076,18 @@ namespace lormero.Negocio
         }
 
         /// <summary>
-        /// Calls AlterarWebService only when the incoming offer, product number and planned date
-        /// match the loaded offer. Product and planned date are checked against the first row of
-        /// OfertaProduto and of OfertaPublicacao, so both tables need at least one row.
+        /// Calls AlterarWebService only when the incoming offer matches the loaded offer and one of
+        /// its publications has the incoming product number and planned date.
         /// </summary>
         public void Atualiza()
         {
             // faz as verificacoes e se precisar chama a procedure de atualizacao
 
-            if (CodigoOferta == v_cd_oferta && CodigoProduto == OfertaProduto.Rows[0]["nr_codigo_produto"].ToString() &&
-                PublicacaoPrevista == Convert.ToDateTime(OfertaPublicacao.Rows[0]["dt_publicacao_prev"]))                                        
+            bool publicacaoEncontrada = false;
+            foreach (DataRow dr in OfertaPublicacao.Rows)
+                if (CodigoProduto == dr["nr_codigo_produto"].ToString() && PublicacaoPrevista == Convert.ToDateTime(dr["dt_publicacao_prev"]))
+                    publicacaoEncontrada = true;
+            if (CodigoOferta == v_cd_oferta && publicacaoEncontrada)
             {
                 AlterarWebService();
             }
@@ -1168,7 +1170,7 @@ namespace lormero.Negocio
                             clsUtil.EscreverAtributo(w, "nr_quantidade_prev", Convert.ToInt32(dr1["nr_quantidade_prev"].ToString()));
 
                             // se a data de publicacao e a quantidade forem as mesmas então atualiza
-                            if (PublicacaoPrevista == Convert.ToDateTime(OfertaPublicacao.Rows[0]["dt_publicacao_prev"]))                            
+                            if (CodigoProduto == dr1["nr_codigo_produto"].ToString() && PublicacaoPrevista == Convert.ToDateTime(dr1["dt_publicacao_prev"]))                            
                             {
                                 clsUtil.EscreverAtributo(w, "dt_publicacao_real", PublicacaoRealizada);
                                 clsUtil.EscreverAtributo(w, "nr_quantidade_real", QuantidadeRealizada);

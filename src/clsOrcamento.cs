@@ -1070,6 +1070,10 @@ namespace lormero.Negocio
                     Convert.ToInt32(statusOrcamento),
                     codigoOrcamento,
                     nrOrcamento,
+                    int.MinValue,
+                    int.MinValue,
+                    int.MinValue,
+                    null,
                     pageNumber, 
                     pageSize, 
                     strSortExpression

@@ -717,7 +717,7 @@ namespace lormero.Negocio
 			return SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona_paginada,
 				MinValueToNull(dtDe, dtAte, codigoMotivoContato, codigoMotivoAnvisa, codigoCliente,
 				codigoProduto, nroProtocolo, dsLote, dsRegiao, codigoSituacao,
-				codigoResultadoAnalise, pageNumber, pageSize, strSortExpression));
+				codigoResultadoAnalise, null, null, pageNumber, pageSize, strSortExpression));
 		}
 		/// <summary>
 		/// Método que seleciona as solicitações de SAC cadastradas no banco passando os parametros de paginação

@@ -225,8 +225,8 @@ namespace lormero.Negocio
                 nomeCabecalho += "valor_preco_a_vista;";
             }
 
-            // Permissions 1709 and 1823 add header columns; only 1709 also changes the row layout
-            // below, so header and rows can differ in column count.
+            // Permissions 1709 and 1823 add header columns; the rows below write the individual and
+            // the minimum price under the same checks.
             Ipadraopagina p = new Ipadraopagina();
             if (p.VerificaPermissao(1709))
             {
@@ -286,6 +286,7 @@ namespace lormero.Negocio
                         strNome = ds.Tables[0].Rows[0]["ds_razao_social"].ToString();
                     }
                     sw.WriteLine(nomeCabecalho);
+                    bool precoMinimo = p.VerificaPermissao(1823);
                     if (p.VerificaPermissao(1709))
                     {
                         for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
@@ -302,7 +303,7 @@ namespace lormero.Negocio
                                     + ";" + ds.Tables[0].Rows[i]["ds_produto"].ToString().Trim()
                                     + ";" + (ds.Tables[0].Rows[i]["vlr_preco"].ToString() == "" ? "0.00" : ds.Tables[0].Rows[i]["vlr_preco"].ToString())
                                     + ";" + (ds.Tables[0].Rows[i]["vlr_preco_individual"].ToString() == "" ? "0.00" : ds.Tables[0].Rows[i]["vlr_preco_individual"].ToString())
-                                    + ";" + (ds.Tables[0].Rows[i]["vlr_preco_minimo"].ToString() == "" ? "0.00" : ds.Tables[0].Rows[i]["vlr_preco_minimo"].ToString())
+                                    + (precoMinimo ? ";" + (ds.Tables[0].Rows[i]["vlr_preco_minimo"].ToString() == "" ? "0.00" : ds.Tables[0].Rows[i]["vlr_preco_minimo"].ToString()) : "")
                                     + ";");
                             }
                             else
@@ -314,7 +315,7 @@ namespace lormero.Negocio
                                     + ";" + ds.Tables[0].Rows[i]["ds_produto"].ToString().Trim()
                                     + ";" + (ds.Tables[0].Rows[i]["vlr_preco"].ToString() == "" ? "0.00" : ds.Tables[0].Rows[i]["vlr_preco"].ToString())
                                     + ";" + (ds.Tables[0].Rows[i]["vlr_preco_individual"].ToString() == "" ? "0.00" : ds.Tables[0].Rows[i]["vlr_preco_individual"].ToString())
-                                    + ";" + (ds.Tables[0].Rows[i]["vlr_preco_minimo"].ToString() == "" ? "0.00" : ds.Tables[0].Rows[i]["vlr_preco_minimo"].ToString())
+                                    + (precoMinimo ? ";" + (ds.Tables[0].Rows[i]["vlr_preco_minimo"].ToString() == "" ? "0.00" : ds.Tables[0].Rows[i]["vlr_preco_minimo"].ToString()) : "")
                                     + ";");
                             }
                         }
@@ -335,7 +336,7 @@ namespace lormero.Negocio
                                     + ";" + ds.Tables[0].Rows[i]["codigo_interno"].ToString()
                                     + ";" + ds.Tables[0].Rows[i]["ds_produto"].ToString().Trim()
                                     + ";" + (ds.Tables[0].Rows[i]["vlr_preco"].ToString() == "" ? "0.00" : ds.Tables[0].Rows[i]["vlr_preco"].ToString())
-                                    + ";" + (ds.Tables[0].Rows[i]["vlr_preco_minimo"].ToString() == "" ? "0.00" : ds.Tables[0].Rows[i]["vlr_preco_minimo"].ToString())
+                                    + (precoMinimo ? ";" + (ds.Tables[0].Rows[i]["vlr_preco_minimo"].ToString() == "" ? "0.00" : ds.Tables[0].Rows[i]["vlr_preco_minimo"].ToString()) : "")
                                     + ";");
                             }
                             else
@@ -347,7 +348,7 @@ namespace lormero.Negocio
                                     + ";" + ds.Tables[0].Rows[i]["ds_produto"].ToString().Trim()
                                     + ";" + (ds.Tables[0].Rows[i]["vlr_preco"].ToString() == "" ? "0.00" : ds.Tables[0].Rows[i]["vlr_preco"].ToString())
                                     + ";" + (ds.Tables[0].Rows[i]["vlr_preco_a_vista"].ToString() == "" ? "0.00" : ds.Tables[0].Rows[i]["vlr_preco_a_vista"].ToString())
-                                    + ";" + (ds.Tables[0].Rows[i]["vlr_preco_minimo"].ToString() == "" ? "0.00" : ds.Tables[0].Rows[i]["vlr_preco_minimo"].ToString())
+                                    + (precoMinimo ? ";" + (ds.Tables[0].Rows[i]["vlr_preco_minimo"].ToString() == "" ? "0.00" : ds.Tables[0].Rows[i]["vlr_preco_minimo"].ToString()) : "")
                                     + ";");
                             }
                         }

@@ -12,8 +12,8 @@ namespace lormero.Negocio.Tests
 {
     public class VendasTests
     {
-        // COM6: a price table loaded, changed and exported to CSV; a user whose profile lacks the individual-price
-        // feature gets the file without that column.
+        // COM6: a price table loaded, changed and exported to CSV; a user whose profile lacks the individual- and
+        // minimum-price features gets the file without those columns.
         [Fact]
         public void TabelaDePrecoCarregadaAlteradaEExportada()
         {
@@ -64,7 +64,7 @@ namespace lormero.Negocio.Tests
                 }
                 csv = File.ReadAllLines(pasta + "tabela" + sufixo + ".csv");
                 Assert.DoesNotContain("vlr_preco_individual", csv[0]);
-                Assert.EndsWith(";" + 12.5m.ToString("0.0000") + ";" + 10m.ToString("0.0000") + ";", csv[1]);
+                Assert.EndsWith(";Shampoo Tabela " + sufixo + ";" + 12.5m.ToString("0.0000") + ";", csv[1]);
             });
         }
 
@@ -380,7 +380,8 @@ namespace lormero.Negocio.Tests
             });
         }
         // COM13: a SAC ticket changed, given a customer's message and a log entry by the outside intake (through the
-        // company's connection string from the admin database), and searched; a 0800 contact.
+        // company's connection string from the admin database), and searched (the form without e-mail and phone); a
+        // 0800 contact.
         [Fact]
         public void AtendimentoSacComHistoricoELogE0800()
         {
@@ -407,7 +408,7 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(3, historico.Rows.Count);
                 Assert.Equal("Recebi, obrigada", historico.Rows[2]["ds_mensagem"]);
                 DataTable achados = new clsSAC().Pesquisar(DateTime.MinValue, DateTime.MinValue, int.MinValue, int.MinValue, cliente, null, int.MinValue, "L-" + sufixo, null, 3,
-                    int.MinValue, null, null, 1, 10, null).Tables[0];
+                    int.MinValue, 1, 10, null).Tables[0];
                 Assert.Equal(protocolo, (int)achados.Rows.Cast<DataRow>().Single()["nr_sac_protocolo"]);
 
                 int contato = Convert.ToInt32(new cls0800 { CodigoCliente = cliente, DataContato = new DateTime(2030, 7, 2), Observacao = "Secador não liga", OsNome = "Assistência Centro",
@@ -459,8 +460,8 @@ namespace lormero.Negocio.Tests
                 Assert.Contains(arquivo, recebido);
             });
         }
-        // COM15: one go-live run: a customer banner registered, the customer and product CSV templates written with
-        // data, the customers' code counter reseeded, the company switched to production.
+        // COM15: one go-live run: a customer banner registered, the customer (one without an address) and product CSV
+        // templates written with data, the customers' code counter reseeded, the company switched to production.
         [Fact]
         public void ImplantacaoBandeiraModelosCsvContadorEProducao()
         {
@@ -480,7 +481,10 @@ namespace lormero.Negocio.Tests
                 System.Text.Encoding latin1 = System.Text.Encoding.GetEncoding("ISO-8859-1");
                 string[] clientes = File.ReadAllLines(pasta + "carga_cliente_padrao_empresa.csv", latin1);
                 Assert.StartsWith("codigo cliente;", clientes[0]);
-                Assert.Contains(clientes, l => l.StartsWith(cliente + ";") && l.Contains(";Rede Sol " + sufixo + ";"));
+                // The customer has no address: its row keeps the header's columns, the banner under "bandeira".
+                string[] campos = clientes.Single(l => l.StartsWith(cliente + ";")).Split(';');
+                Assert.Equal(clientes[0].Split(';').Length, campos.Length);
+                Assert.Equal("Rede Sol " + sufixo, campos[Array.IndexOf(clientes[0].Split(';'), "bandeira")]);
                 string[] produtos = File.ReadAllLines(pasta + "carga_produto_padrao_empresa.csv", latin1);
                 Assert.Contains(produtos, l => l.StartsWith("IM-" + sufixo + ";Sabonete Implantado;N;"));
 

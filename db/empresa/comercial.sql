@@ -1587,4 +1587,76 @@ BEGIN
     SELECT f.cd_followup FROM tb_followup f WHERE f.cd_conta_receber_parcela_followup = p_cd_conta_receber_parcela_followup;
   CALL pr_followup_lista_seleciona();
 END$$
+-- cls0800.RetornaTelefoneEmail: the e-mails and phones of a customer's contacts (the people at its addresses).
+CREATE OR REPLACE PROCEDURE pr_seleciona_dados_cliente(IN p_cd_cliente INT)
+BEGIN
+  SELECT c.cd_cliente, c.ds_razao_social, pe.cd_pessoa, pe.ds_nome, pe.ds_email, t.cd_telefone, t.nr_ddd, t.nr_telefone, t.nr_ramal
+    FROM tb_cliente c JOIN tb_endereco e ON e.ds_dono = 'cliente' AND e.cd_dono = c.cd_cliente
+    JOIN tb_pessoa pe ON pe.cd_endereco = e.cd_endereco LEFT JOIN tb_telefone t ON t.cd_pessoa = pe.cd_pessoa
+   WHERE c.cd_cliente = p_cd_cliente ORDER BY e.cd_endereco, pe.cd_pessoa, t.cd_telefone;
+END$$
+
+-- clsCliente.PesquisarPedidoProjeto: the customer's sales orders under project control, by the order's date;
+-- tipoPesquisa 1 the projects still open, 2 the closed ones, any other all.
+CREATE OR REPLACE PROCEDURE pr_cliente_pedido_projeto_seleciona(IN p_cd_cliente INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME,
+  IN p_ind_tipo_pesquisa INT)
+BEGIN
+  SELECT cp.cd_controle_projeto, cp.cd_pedido_venda, pv.dt_inclusao AS dt_pedido_venda, IFNULL(cp.cd_cliente, pv.cd_cliente) AS cd_cliente,
+         cp.nr_projeto, cp.ind_status_projeto, cp.cd_usuario_projetista, pp.ds_nome AS ds_projetista, cp.dt_previsao_entrega_projeto,
+         cp.dt_fechamento_projeto, cp.ds_observacao_projeto, cp.cd_produto, p.nr_codigo_produto, p.ds_produto, cp.nr_ordem_projeto
+    FROM tb_controle_projeto_pedido_venda cp LEFT JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = cp.cd_pedido_venda
+    LEFT JOIN tb_produto p ON p.cd_produto = cp.cd_produto
+    LEFT JOIN tb_usuario u ON u.cd_usuario = cp.cd_usuario_projetista LEFT JOIN tb_pessoa pp ON pp.cd_pessoa = u.cd_pessoa
+   WHERE (p_cd_cliente IS NULL OR IFNULL(cp.cd_cliente, pv.cd_cliente) = p_cd_cliente)
+     AND (p_dt_inicial IS NULL OR pv.dt_inclusao >= p_dt_inicial) AND (p_dt_final IS NULL OR pv.dt_inclusao < p_dt_final + INTERVAL 1 DAY)
+     AND (IFNULL(p_ind_tipo_pesquisa, 0) NOT IN (1, 2) OR (p_ind_tipo_pesquisa = 1) = (cp.dt_fechamento_projeto IS NULL))
+   ORDER BY pv.dt_inclusao DESC, cp.cd_pedido_venda, cp.nr_ordem_projeto;
+END$$
+
+-- clsExecutivoConta.Indicador: an executive's figures (customers, this month's and this year's orders and their
+-- value, the part billed, open quotes). The consolidated form adds the users the executive is chief of.
+CREATE OR REPLACE PROCEDURE pr_executivo_conta_indicador_calcula(IN p_cd_executivo_conta INT, IN p_fg_consolidado TINYINT(1))
+BEGIN
+  SELECT p_cd_executivo_conta AS cd_executivo_conta, pe.ds_nome,
+         (SELECT CAST(COUNT(DISTINCT ce.cd_cliente) AS INT) FROM tb_cliente_executivo_conta ce JOIN tb_usuario x ON x.cd_usuario = ce.cd_executivo_conta
+           WHERE x.cd_usuario = p_cd_executivo_conta OR (p_fg_consolidado = 1 AND x.cd_usuario_chefe = p_cd_executivo_conta)) AS nr_quantidade_clientes,
+         CAST(IFNULL(SUM(pv.dt_inclusao >= DATE_FORMAT(CURDATE(), '%Y-%m-01')), 0) AS INT) AS nr_pedidos_mes,
+         CAST(IFNULL(SUM(IF(pv.dt_inclusao >= DATE_FORMAT(CURDATE(), '%Y-%m-01'), pv.vlr_total, 0)), 0) AS DECIMAL(18,4)) AS vlr_pedidos_mes,
+         CAST(COUNT(pv.cd_pedido_venda) AS INT) AS nr_pedidos_ano,
+         CAST(IFNULL(SUM(pv.vlr_total), 0) AS DECIMAL(18,4)) AS vlr_pedidos_ano,
+         CAST(IFNULL(SUM(IF(pv.ind_status_pedido_venda = 3, pv.vlr_total, 0)), 0) AS DECIMAL(18,4)) AS vlr_faturado_ano,
+         (SELECT CAST(COUNT(*) AS INT) FROM tb_orcamento o JOIN tb_usuario x ON x.cd_usuario = o.cd_executivo_conta
+           WHERE IFNULL(o.ind_status_orcamento, 0) = 0
+             AND (x.cd_usuario = p_cd_executivo_conta OR (p_fg_consolidado = 1 AND x.cd_usuario_chefe = p_cd_executivo_conta))) AS nr_orcamentos_abertos
+    FROM tb_usuario u LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = u.cd_pessoa
+    LEFT JOIN tb_pedido_venda pv ON pv.dt_inclusao >= DATE_FORMAT(CURDATE(), '%Y-01-01')
+      AND pv.cd_executivo_conta IN (SELECT x.cd_usuario FROM tb_usuario x
+            WHERE x.cd_usuario = p_cd_executivo_conta OR (p_fg_consolidado = 1 AND x.cd_usuario_chefe = p_cd_executivo_conta))
+   WHERE u.cd_usuario = p_cd_executivo_conta
+   GROUP BY u.cd_usuario, pe.ds_nome;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_executivo_conta_indicador(IN p_cd_executivo_conta INT)
+BEGIN
+  CALL pr_executivo_conta_indicador_calcula(p_cd_executivo_conta, 0);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_executivo_conta_indicador_consolidado(IN p_cd_executivo_conta INT)
+BEGIN
+  CALL pr_executivo_conta_indicador_calcula(p_cd_executivo_conta, 1);
+END$$
+
+-- clsRotaVendas names these two beside its own (copied from clsProposta, which calls them; the route never does):
+-- the proposal's served quantity and purchase-order items, under the route's names.
+CREATE OR REPLACE PROCEDURE pr_rota_vendas_atualiza_quantidade_atendida(IN p_nr_quantidade DECIMAL(18,4), IN p_cd_proposta_comercial INT,
+  IN p_cd_produto INT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_proposta_atualiza_quantidade_atendida(p_nr_quantidade, p_cd_proposta_comercial, p_cd_produto, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_rota_vendas_altera_itens_pedido_compra(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_proposta_altera_itens_pedido_compra(p_xml, p_cd_usuario);
+END$$
+
 DELIMITER ;

@@ -1322,4 +1322,76 @@ BEGIN
   ORDER BY pv.cd_pedido_venda DESC LIMIT v_inicio, v_tamanho;
 END$$
 
+-- clsCadInstrucoesEmbarque.ConsultaInvoicePedidoVenda: the invoice(s) issued for the order, newest first.
+CREATE OR REPLACE PROCEDURE pr_consulta_invoice_pedido_venda(IN p_cd_pedido_venda INT)
+BEGIN
+  SELECT f.cd_faturamento, f.nr_nota_fiscal, f.nr_serie, f.dt_emissao, f.ind_status_nfe
+    FROM tb_faturamento_pedido_venda fp JOIN tb_faturamento f ON f.cd_faturamento = fp.cd_faturamento
+   WHERE fp.cd_pedido_venda = p_cd_pedido_venda ORDER BY f.cd_faturamento DESC;
+END$$
+
+-- clsPedidoVendaProduto.consultaHistoricoPedidoVendaProduto: what a customer ordered of a product before (either may
+-- be left out), newest first.
+CREATE OR REPLACE PROCEDURE pr_consulta_historico_pedido_venda_produto(IN p_cd_cliente INT, IN p_cd_produto INT)
+BEGIN
+  SELECT pv.cd_pedido_venda, pv.dt_inclusao, pv.cd_cliente, c.ds_razao_social, pv.ind_status_pedido_venda, i.cd_produto, p.nr_codigo_produto,
+         p.ds_produto, i.nr_quantidade, i.vlr_unitario, i.nr_perc_desconto, i.vlr_produto
+    FROM tb_pedido_venda pv JOIN tb_pedido_venda_produto i ON i.cd_pedido_venda = pv.cd_pedido_venda
+    LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto LEFT JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente
+   WHERE (p_cd_cliente IS NULL OR pv.cd_cliente = p_cd_cliente) AND (p_cd_produto IS NULL OR i.cd_produto = p_cd_produto)
+   ORDER BY pv.dt_inclusao DESC, pv.cd_pedido_venda DESC;
+END$$
+
+-- Terceirista CarregaExpedicaoPedidoVenda (Table) and ...Relacionado (Table1): the order's items with what its packing
+-- check has put in boxes and what is left (tipo 1: only the items with something left); Table1: the customer's other
+-- orders available for shipping (status 2).
+CREATE OR REPLACE PROCEDURE pr_consulta_expedicao_pedido_venda(IN p_cd_pedido_venda INT, IN p_ind_tipo INT)
+BEGIN
+  SELECT i.cd_pedido_venda, i.cd_pedido_venda_produto, i.cd_produto, p.nr_codigo_produto, p.ds_produto, i.cd_produto_kit, i.nr_quantidade,
+         IFNULL(b.nr_quantidade_caixa, 0) AS nr_quantidade_caixa, i.nr_quantidade - IFNULL(b.nr_quantidade_caixa, 0) AS nr_quantidade_restante,
+         p.nr_peso_liquido, p.nr_peso_bruto
+    FROM tb_pedido_venda_produto i LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+    LEFT JOIN (SELECT cx.cd_produto, SUM(cx.nr_quantidade) AS nr_quantidade_caixa FROM tb_pedido_venda_caixa cx
+                WHERE cx.cd_pedido_venda = p_cd_pedido_venda GROUP BY cx.cd_produto) b ON b.cd_produto = i.cd_produto
+   WHERE i.cd_pedido_venda = p_cd_pedido_venda
+     AND (IFNULL(p_ind_tipo, 0) <> 1 OR i.nr_quantidade > IFNULL(b.nr_quantidade_caixa, 0))
+   ORDER BY i.cd_pedido_venda_produto;
+  SELECT o.cd_pedido_venda, o.dt_inclusao, o.dt_entrega, o.cd_cliente, o.vlr_total, o.ind_status_pedido_venda
+    FROM tb_pedido_venda pv JOIN tb_pedido_venda o ON o.cd_cliente = pv.cd_cliente AND o.cd_pedido_venda <> pv.cd_pedido_venda
+   WHERE pv.cd_pedido_venda = p_cd_pedido_venda AND o.ind_status_pedido_venda = 2
+   ORDER BY o.dt_entrega, o.cd_pedido_venda;
+END$$
+
+-- Terceirista ConferenciaPacking: the closed boxes sent (xml/dados_caixa_fechada/dado_caixa_fechada) replace each
+-- order's previous ones; the orders' volume count and unit for the invoice are the quantity and unit given.
+CREATE OR REPLACE PROCEDURE pr_pedido_venda_altera_packing(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_nr_quantidade DECIMAL(18,4),
+  IN p_cd_unidade_medida INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE l VARCHAR(200);
+  DROP TEMPORARY TABLE IF EXISTS tmp_packing_pedido;
+  CREATE TEMPORARY TABLE tmp_packing_pedido (cd_pedido_venda INT PRIMARY KEY);
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/dados_caixa_fechada/dado_caixa_fechada)') DO
+    INSERT IGNORE INTO tmp_packing_pedido VALUES (fn_xml_valor(p_xml, CONCAT('/xml/dados_caixa_fechada/dado_caixa_fechada[', i, ']/@cd_pedido_venda')));
+    SET i = i + 1;
+  END WHILE;
+  DELETE c FROM tb_pedido_venda_caixa c JOIN tmp_packing_pedido t ON t.cd_pedido_venda = c.cd_pedido_venda;
+  SET i = 1;
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/dados_caixa_fechada/dado_caixa_fechada)') DO
+    SET l = CONCAT('/xml/dados_caixa_fechada/dado_caixa_fechada[', i, ']/@');
+    INSERT INTO tb_pedido_venda_caixa (cd_pedido_venda, cd_produto, cd_produto_kit, cd_embalagem, nr_caixa, nr_quantidade, nr_peso_liquido,
+      nr_peso_bruto, cd_usuario_inclusao)
+    VALUES (fn_xml_valor(p_xml, CONCAT(l, 'cd_pedido_venda')), fn_xml_valor(p_xml, CONCAT(l, 'cd_produto')),
+      fn_xml_valor(p_xml, CONCAT(l, 'cd_produto_kit')), fn_xml_valor(p_xml, CONCAT(l, 'cd_embalagem')), fn_xml_valor(p_xml, CONCAT(l, 'nr_caixa')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_quantidade')), fn_xml_valor(p_xml, CONCAT(l, 'nr_peso_liquido')),
+      fn_xml_valor(p_xml, CONCAT(l, 'nr_peso_bruto')), p_cd_usuario);
+    SET i = i + 1;
+  END WHILE;
+  UPDATE tb_pedido_venda pv JOIN tmp_packing_pedido t ON t.cd_pedido_venda = pv.cd_pedido_venda
+     SET pv.nr_quantidade_nota_fiscal = p_nr_quantidade, pv.cd_unidade_medida_nota_fiscal = p_cd_unidade_medida,
+         pv.nr_peso_liquido_nota_fiscal = (SELECT SUM(c.nr_peso_liquido) FROM tb_pedido_venda_caixa c WHERE c.cd_pedido_venda = pv.cd_pedido_venda),
+         pv.nr_peso_bruto_nota_fiscal = (SELECT SUM(c.nr_peso_bruto) FROM tb_pedido_venda_caixa c WHERE c.cd_pedido_venda = pv.cd_pedido_venda),
+         pv.cd_usuario_alteracao = p_cd_usuario, pv.dt_alteracao = NOW();
+END$$
+
 DELIMITER ;

@@ -865,4 +865,210 @@ BEGIN
      AND (p_ds_grupo_atividade IS NULL OR g.ds_grupo_atividade LIKE CONCAT('%', p_ds_grupo_atividade, '%'));
 END$$
 
+-- clsCategoriaProduto.Pesquisar(bool): the categories for a selection; the caller sends no user to filter by, so
+-- all come back.
+CREATE OR REPLACE PROCEDURE pr_categoria_produto_executivo_seleciona(IN p_bit_filtra_executivo TINYINT(1))
+BEGIN
+  SELECT c.cd_categoria_produto, c.ds_categoria_produto, c.nr_ordem FROM tb_categoria_produto c ORDER BY c.nr_ordem, c.ds_categoria_produto;
+END$$
+
+-- clsCategoriaProduto.Selecionar (by name): the categories a sales order offers, by code and description (by part):
+-- those the configuration selects when it shows only the selected ones, else all; fg_selecionada marks the selected.
+CREATE OR REPLACE PROCEDURE pr_configuracao_sistema_categoria_seleciona(IN cd_categoria_produto INT, IN ds_categoria_produto VARCHAR(100))
+BEGIN
+  SELECT c.cd_categoria_produto, c.ds_categoria_produto, c.vlr_markup_inicial, c.vlr_markup_minimo, c.nr_ordem, c.ds_prefixo_lote,
+         (s.cd_categoria_produto IS NOT NULL) AS fg_selecionada
+    FROM tb_categoria_produto c LEFT JOIN tb_configuracao_categoria_venda s ON s.cd_categoria_produto = c.cd_categoria_produto
+   WHERE (cd_categoria_produto IS NULL OR c.cd_categoria_produto = cd_categoria_produto)
+     AND (ds_categoria_produto IS NULL OR c.ds_categoria_produto LIKE CONCAT('%', ds_categoria_produto, '%'))
+     AND (s.cd_categoria_produto IS NOT NULL OR NOT EXISTS (SELECT 1 FROM tb_configuracao g WHERE g.fg_aparecer_apenas_categorias_selecionadas_pv = 1))
+   ORDER BY c.nr_ordem, c.ds_categoria_produto;
+END$$
+
+-- clsClienteProdutoDescAdicional: a customer's additional discounts (xml/cliente_produto_desconto_adicional rows;
+-- each product sent gets its percentage), one removed, and the customer's list.
+CREATE OR REPLACE PROCEDURE pr_cliente_produto_desconto_adicional_atualiza(IN p_cd_cliente INT, IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE l VARCHAR(200);
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/cliente_produto_desconto_adicional)') DO
+    SET l = CONCAT('/xml/cliente_produto_desconto_adicional[', i, ']/@');
+    INSERT INTO tb_cliente_produto_desconto_adicional (cd_cliente, cd_produto, nr_perc_desconto_adicional, cd_usuario_alteracao)
+    VALUES (p_cd_cliente, fn_xml_valor(p_xml, CONCAT(l, 'cd_produto')), fn_xml_valor(p_xml, CONCAT(l, 'nr_perc_desconto_adicional')), p_cd_usuario)
+    ON DUPLICATE KEY UPDATE nr_perc_desconto_adicional = VALUES(nr_perc_desconto_adicional), cd_usuario_alteracao = VALUES(cd_usuario_alteracao),
+      dt_alteracao = NOW();
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_cliente_produto_desconto_adicional_exclui(IN p_cd_cliente INT, IN p_cd_produto INT)
+BEGIN
+  DELETE FROM tb_cliente_produto_desconto_adicional WHERE cd_cliente = p_cd_cliente AND cd_produto = p_cd_produto;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_cliente_produto_desconto_adicional_seleciona(IN p_cd_cliente INT)
+BEGIN
+  SELECT d.cd_cliente, d.cd_produto, p.nr_codigo_produto, p.ds_produto, d.nr_perc_desconto_adicional
+    FROM tb_cliente_produto_desconto_adicional d JOIN tb_produto p ON p.cd_produto = d.cd_produto
+   WHERE p_cd_cliente IS NULL OR d.cd_cliente = p_cd_cliente ORDER BY d.cd_cliente, p.nr_codigo_produto;
+END$$
+
+-- clsProduto.PesquisarCodigoProduto: the product of a code.
+CREATE OR REPLACE PROCEDURE pr_produto_seleciona_codigo(IN p_nr_codigo_produto VARCHAR(50))
+BEGIN
+  SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto FROM tb_produto p WHERE p.nr_codigo_produto = p_nr_codigo_produto ORDER BY p.cd_produto;
+END$$
+
+-- clsProduto.AlterarImagem: the ten image paths of the product (dado_produto).
+CREATE OR REPLACE PROCEDURE pr_produto_altera_imagens(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_produto p SET p.ds_caminho_arquivo = fn_xml_valor(p_xml, '/dado_produto/@ds_caminho_arquivo'),
+         p.ds_caminho_arquivo2 = fn_xml_valor(p_xml, '/dado_produto/@ds_caminho_arquivo2'),
+         p.ds_caminho_arquivo3 = fn_xml_valor(p_xml, '/dado_produto/@ds_caminho_arquivo3'),
+         p.ds_caminho_arquivo4 = fn_xml_valor(p_xml, '/dado_produto/@ds_caminho_arquivo4'),
+         p.ds_caminho_arquivo5 = fn_xml_valor(p_xml, '/dado_produto/@ds_caminho_arquivo5'),
+         p.ds_caminho_arquivo6 = fn_xml_valor(p_xml, '/dado_produto/@ds_caminho_arquivo6'),
+         p.ds_caminho_arquivo7 = fn_xml_valor(p_xml, '/dado_produto/@ds_caminho_arquivo7'),
+         p.ds_caminho_arquivo8 = fn_xml_valor(p_xml, '/dado_produto/@ds_caminho_arquivo8'),
+         p.ds_caminho_arquivo9 = fn_xml_valor(p_xml, '/dado_produto/@ds_caminho_arquivo9'),
+         p.ds_caminho_arquivo10 = fn_xml_valor(p_xml, '/dado_produto/@ds_caminho_arquivo10')
+   WHERE p.cd_produto = fn_xml_valor(p_xml, '/dado_produto/@cd_produto');
+END$$
+
+-- clsProduto.CarregaProdutoEmbalagem: the product's packaging.
+CREATE OR REPLACE PROCEDURE pr_produto_embalagem_seleciona(IN p_cd_produto INT)
+BEGIN
+  SELECT pe.cd_produto, pe.cd_embalagem, e.ds_embalagem, e.nr_capacidade, e.nr_cubagem_comprimento, e.nr_cubagem_largura, e.nr_cubagem_altura
+    FROM tb_produto_embalagem pe JOIN tb_embalagem e ON e.cd_embalagem = pe.cd_embalagem
+   WHERE pe.cd_produto = p_cd_produto ORDER BY pe.id_linha;
+END$$
+
+-- clsProduto.CarregaProdutoAcessorio: the kit parts marked as accessories.
+CREATE OR REPLACE PROCEDURE pr_produto_acessorio_seleciona(IN p_cd_produto INT)
+BEGIN
+  SELECT k.cd_produto, k.cd_produto_kit, pk.nr_codigo_produto, pk.ds_produto, pk.vlr_preco_venda, k.nr_perc_kit
+    FROM tb_produto_kit k JOIN tb_produto pk ON pk.cd_produto = k.cd_produto_kit
+   WHERE k.cd_produto = p_cd_produto AND k.fg_acessorio = 1 ORDER BY k.id_linha;
+END$$
+
+-- clsProduto.PesquisarProdutoFornecedor: the products of a code (all when none) that a supplier (any when none)
+-- supplies, with its code and price for them.
+CREATE OR REPLACE PROCEDURE pr_produto_seleciona_fornecedor(IN p_nr_codigo_produto VARCHAR(50), IN p_cd_fornecedor INT)
+BEGIN
+  SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto, pf.cd_fornecedor, f.ds_razao_social, pf.nr_codigo_fornecedor,
+         pf.nr_codigo_produto_fornecedor, pf.vlr_produto, pf.vlr_custo_fornecedor, pf.cd_icms_origem_mercadoria
+    FROM tb_produto p JOIN tb_produto_fornecedor pf ON pf.cd_produto = p.cd_produto LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = pf.cd_fornecedor
+   WHERE (p_nr_codigo_produto IS NULL OR p.nr_codigo_produto = p_nr_codigo_produto) AND (p_cd_fornecedor IS NULL OR pf.cd_fornecedor = p_cd_fornecedor)
+   ORDER BY p.nr_codigo_produto, f.ds_razao_social;
+END$$
+
+-- clsProduto.PesquisaPrecoProduto (the price look-up a web service answers): the product's price in the customer
+-- type's table, or its sale price when that table has none.
+CREATE OR REPLACE PROCEDURE pr_produto_servico_webservice_consulta_preco(IN p_cd_produto INT, IN p_cd_tipo_cliente INT)
+BEGIN
+  SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto, p_cd_tipo_cliente AS cd_tipo_cliente,
+         IFNULL(t.vlr_preco, p.vlr_preco_venda) AS vlr_preco, t.vlr_preco_a_vista, IFNULL(t.vlr_preco_minimo, p.vlr_preco_minimo) AS vlr_preco_minimo
+    FROM tb_produto p LEFT JOIN tb_tabela_preco t ON t.cd_produto = p.cd_produto AND t.cd_tipo_cliente = p_cd_tipo_cliente AND t.cd_cliente IS NULL
+      AND t.cd_regiao IS NULL AND t.cd_promocao IS NULL AND t.cd_bandeira IS NULL AND t.cd_fornecedor IS NULL
+   WHERE p.cd_produto = p_cd_produto;
+END$$
+
+-- clsProduto.PesquisarProdutoCarteira: a product's portfolio. Table: the sales-order items still to serve (orders not
+-- billed); Table1: the purchase-order items still to receive; Table2: its stock by inventory.
+CREATE OR REPLACE PROCEDURE pr_produto_carteira_seleciona(IN p_cd_produto INT)
+BEGIN
+  SELECT pv.cd_pedido_venda, pv.dt_inclusao, pv.dt_entrega, pv.cd_cliente, c.ds_razao_social, i.nr_quantidade,
+         IFNULL(i.nr_quantidade_atendida, 0) AS nr_quantidade_atendida, i.nr_quantidade - IFNULL(i.nr_quantidade_atendida, 0) AS nr_quantidade_saldo,
+         i.vlr_unitario
+    FROM tb_pedido_venda_produto i JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = i.cd_pedido_venda LEFT JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente
+   WHERE i.cd_produto = p_cd_produto AND IFNULL(pv.ind_status_pedido_venda, 0) <> 3 AND i.nr_quantidade > IFNULL(i.nr_quantidade_atendida, 0)
+   ORDER BY pv.dt_entrega, pv.cd_pedido_venda;
+  SELECT pc.cd_pedido_compra, pc.nr_pedido_compra, pc.dt_pedido_compra, i.dt_previsao_entrega, pc.cd_fornecedor, f.ds_razao_social, i.nr_quantidade,
+         i.nr_quantidade_recebida, i.nr_quantidade - i.nr_quantidade_recebida AS nr_quantidade_saldo
+    FROM tb_pedido_compra_produto i JOIN tb_pedido_compra pc ON pc.cd_pedido_compra = i.cd_pedido_compra
+    LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = pc.cd_fornecedor
+   WHERE i.cd_produto = p_cd_produto AND pc.dt_cancelamento IS NULL AND i.nr_quantidade > i.nr_quantidade_recebida
+   ORDER BY i.dt_previsao_entrega, pc.cd_pedido_compra;
+  SELECT e.cd_estoque, e.cd_inventario, e.nr_quantidade_atual FROM tb_estoque e WHERE e.cd_produto = p_cd_produto ORDER BY e.cd_inventario;
+END$$
+
+-- clsProduto.ProdutoMRP: Table: the product's needs (stock, open sales demand, open purchase and production orders,
+-- minimum stock; the net requirement); Table1: the raw materials of its formula with what that requirement takes of
+-- each and their stock.
+CREATE OR REPLACE PROCEDURE pr_seleciona_MRP_produto(IN p_nr_codigo_produto VARCHAR(50))
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_mrp_produto;
+  CREATE TEMPORARY TABLE tmp_mrp_produto AS
+  SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto, p.cd_projeto_desenvolvimento, IFNULL(p.nr_estoque_minimo, 0) AS nr_estoque_minimo,
+         (SELECT IFNULL(SUM(e.nr_quantidade_atual), 0) FROM tb_estoque e WHERE e.cd_produto = p.cd_produto) AS nr_estoque,
+         (SELECT IFNULL(SUM(i.nr_quantidade - IFNULL(i.nr_quantidade_atendida, 0)), 0) FROM tb_pedido_venda_produto i
+            JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = i.cd_pedido_venda
+           WHERE i.cd_produto = p.cd_produto AND IFNULL(pv.ind_status_pedido_venda, 0) <> 3) AS nr_quantidade_pedido_venda,
+         (SELECT IFNULL(SUM(i.nr_quantidade - i.nr_quantidade_recebida), 0) FROM tb_pedido_compra_produto i
+            JOIN tb_pedido_compra pc ON pc.cd_pedido_compra = i.cd_pedido_compra
+           WHERE i.cd_produto = p.cd_produto AND pc.dt_cancelamento IS NULL AND i.nr_quantidade > i.nr_quantidade_recebida) AS nr_quantidade_pedido_compra,
+         (SELECT IFNULL(SUM(GREATEST(i.nr_quantidade - IFNULL(i.nr_quantidade_produzida, 0), 0)), 0) FROM tb_ordem_producao_item i
+           WHERE i.cd_produto = p.cd_produto) AS nr_quantidade_ordem_producao
+    FROM tb_produto p WHERE p.nr_codigo_produto = p_nr_codigo_produto;
+  SELECT m.*, GREATEST(m.nr_quantidade_pedido_venda + m.nr_estoque_minimo - m.nr_estoque - m.nr_quantidade_pedido_compra
+           - m.nr_quantidade_ordem_producao, 0) AS nr_necessidade
+    FROM tmp_mrp_produto m ORDER BY m.cd_produto;
+  SELECT m.cd_produto, i.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima, i.nr_perc_materia_prima,
+         CAST(GREATEST(m.nr_quantidade_pedido_venda + m.nr_estoque_minimo - m.nr_estoque - m.nr_quantidade_pedido_compra
+           - m.nr_quantidade_ordem_producao, 0) * i.nr_perc_materia_prima / 100 AS DECIMAL(18,4)) AS nr_necessidade_materia_prima,
+         (SELECT IFNULL(SUM(e.nr_quantidade_atual), 0) FROM tb_estoque e WHERE e.cd_materia_prima = i.cd_materia_prima) AS nr_estoque_materia_prima
+    FROM tmp_mrp_produto m JOIN tb_projeto_desenvolvimento_ingrediente i ON i.cd_projeto_desenvolvimento = m.cd_projeto_desenvolvimento
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = i.cd_materia_prima
+   WHERE i.cd_materia_prima IS NOT NULL ORDER BY m.cd_produto, i.nr_ordem, i.id_linha;
+END$$
+
+-- clsProduto.ProdutoImporta (Fragrancia): products with their formulas (xml/dados_produto/dados_produto_formulacao
+-- rows: product code and name, the item's code (a raw material), its kind, its share, the diluent's code and share).
+-- A product not registered is added; each product's formula is replaced by the rows sent. Returns how many products
+-- were imported.
+CREATE OR REPLACE PROCEDURE pr_segmento_fragrancia_importa_produto(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT 0;
+  DECLARE l VARCHAR(200);
+  DECLARE v_codigo VARCHAR(50);
+  DECLARE v_produto INT;
+  DECLARE v_projeto INT;
+  DROP TEMPORARY TABLE IF EXISTS tmp_importa_produto;
+  CREATE TEMPORARY TABLE tmp_importa_produto (nr_codigo_produto VARCHAR(50) PRIMARY KEY);
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/dados_produto/dados_produto_formulacao)') DO
+    SET l = CONCAT('/xml/dados_produto/dados_produto_formulacao[', i, ']/@');
+    SET v_codigo = fn_xml_valor(p_xml, CONCAT(l, 'nr_codigo_produto'));
+    IF v_codigo IS NOT NULL THEN
+      SET v_produto = (SELECT MIN(p.cd_produto) FROM tb_produto p WHERE p.nr_codigo_produto = v_codigo);
+      IF v_produto IS NULL THEN
+        INSERT INTO tb_produto (nr_codigo_produto, ds_produto, fg_ativo, cd_usuario_inclusao)
+        VALUES (v_codigo, fn_xml_valor(p_xml, CONCAT(l, 'ds_produto')), 1, p_cd_usuario);
+        SET v_produto = LAST_INSERT_ID();
+      END IF;
+      SET v_projeto = (SELECT p.cd_projeto_desenvolvimento FROM tb_produto p WHERE p.cd_produto = v_produto);
+      IF v_projeto IS NULL THEN
+        INSERT INTO tb_projeto_desenvolvimento (ds_nome_projeto, cd_usuario_inclusao) VALUES (v_codigo, p_cd_usuario);
+        SET v_projeto = LAST_INSERT_ID();
+        UPDATE tb_produto SET cd_projeto_desenvolvimento = v_projeto WHERE cd_produto = v_produto;
+      END IF;
+      IF NOT EXISTS (SELECT 1 FROM tmp_importa_produto t WHERE t.nr_codigo_produto = v_codigo) THEN
+        INSERT INTO tmp_importa_produto VALUES (v_codigo);
+        DELETE FROM tb_projeto_desenvolvimento_ingrediente WHERE cd_projeto_desenvolvimento = v_projeto;
+        SET n = n + 1;
+      END IF;
+      INSERT INTO tb_projeto_desenvolvimento_ingrediente (cd_projeto_desenvolvimento, cd_materia_prima, nr_ordem, ind_tipo, nr_perc_materia_prima,
+        cd_materia_prima_diluicao, nr_perc_diluicao)
+      SELECT v_projeto, (SELECT MIN(mp.cd_materia_prima) FROM tb_materia_prima mp
+               WHERE mp.nr_codigo_materia_prima = fn_xml_valor(p_xml, CONCAT(l, 'nr_codigo_item_formulacao'))),
+             (SELECT COUNT(*) + 1 FROM tb_projeto_desenvolvimento_ingrediente x WHERE x.cd_projeto_desenvolvimento = v_projeto),
+             fn_xml_valor(p_xml, CONCAT(l, 'ind_tipo_composicao')), fn_xml_valor(p_xml, CONCAT(l, 'nr_perc_formulacao')),
+             (SELECT MIN(mp.cd_materia_prima) FROM tb_materia_prima mp WHERE mp.nr_codigo_materia_prima = fn_xml_valor(p_xml, CONCAT(l, 'ds_diluicao'))),
+             fn_xml_valor(p_xml, CONCAT(l, 'nr_perc_diluicao'));
+    END IF;
+    SET i = i + 1;
+  END WHILE;
+  SELECT n AS nr_quantidade;
+END$$
+
 DELIMITER ;

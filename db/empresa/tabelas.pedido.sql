@@ -506,3 +506,21 @@ CREATE TABLE tb_packing_list_embarque_pedido_venda (
   cd_pedido_venda INT NOT NULL,
   PRIMARY KEY (cd_packing_list_embarque, cd_pedido_venda)
 );
+
+-- The closed boxes of an order's packing check (Terceirista ConferenciaPacking): what went into each box and its
+-- weights.
+DROP TABLE IF EXISTS tb_pedido_venda_caixa;
+CREATE TABLE tb_pedido_venda_caixa (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_pedido_venda INT NOT NULL,
+  cd_produto INT NULL,
+  cd_produto_kit INT NULL,
+  cd_embalagem INT NULL,
+  nr_caixa INT NULL,
+  nr_quantidade DECIMAL(18,4) NULL,
+  nr_peso_liquido DECIMAL(18,4) NULL,
+  nr_peso_bruto DECIMAL(18,4) NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  KEY (cd_pedido_venda)
+);

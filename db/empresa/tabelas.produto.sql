@@ -491,3 +491,21 @@ CREATE TABLE tb_grupo_atividade_atividade (
   cd_segmento_usinagem_maquina INT NULL,
   nr_ordem INT NULL
 );
+
+-- The additional discount of a product for one customer (clsClienteProdutoDescAdicional).
+DROP TABLE IF EXISTS tb_cliente_produto_desconto_adicional;
+CREATE TABLE tb_cliente_produto_desconto_adicional (
+  cd_cliente INT NOT NULL,
+  cd_produto INT NOT NULL,
+  nr_perc_desconto_adicional DECIMAL(18,4) NULL,
+  cd_usuario_alteracao INT NULL,
+  dt_alteracao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  PRIMARY KEY (cd_cliente, cd_produto)
+);
+
+-- A product's further images (clsProduto.AlterarImagem sends ten paths; the first is ds_caminho_arquivo).
+ALTER TABLE tb_produto ADD COLUMN IF NOT EXISTS ds_caminho_arquivo2 VARCHAR(500) NULL, ADD COLUMN IF NOT EXISTS ds_caminho_arquivo3 VARCHAR(500) NULL,
+  ADD COLUMN IF NOT EXISTS ds_caminho_arquivo4 VARCHAR(500) NULL, ADD COLUMN IF NOT EXISTS ds_caminho_arquivo5 VARCHAR(500) NULL,
+  ADD COLUMN IF NOT EXISTS ds_caminho_arquivo6 VARCHAR(500) NULL, ADD COLUMN IF NOT EXISTS ds_caminho_arquivo7 VARCHAR(500) NULL,
+  ADD COLUMN IF NOT EXISTS ds_caminho_arquivo8 VARCHAR(500) NULL, ADD COLUMN IF NOT EXISTS ds_caminho_arquivo9 VARCHAR(500) NULL,
+  ADD COLUMN IF NOT EXISTS ds_caminho_arquivo10 VARCHAR(500) NULL;

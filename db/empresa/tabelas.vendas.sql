@@ -857,6 +857,10 @@ CREATE TABLE tb_pedido_compra (
   cd_usuario_cancelamento INT NULL,
   dt_cancelamento DATETIME NULL,
   fg_rateio_confirmado TINYINT(1) NOT NULL DEFAULT 0,
+  fg_conferido TINYINT(1) NOT NULL DEFAULT 0,
+  dt_horario_chegada DATETIME NULL,
+  dt_horario_saida DATETIME NULL,
+  ds_veiculo VARCHAR(200) NULL,
   cd_usuario_inclusao INT NULL,
   dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
@@ -1126,4 +1130,91 @@ CREATE TABLE IF NOT EXISTS tb_unidade_medida (
 CREATE TABLE IF NOT EXISTS tb_tipo_produto (
   cd_tipo_produto INT AUTO_INCREMENT PRIMARY KEY,
   ds_tipo_produto VARCHAR(100) NOT NULL
+);
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- COM7: the standard notes a quote points to (clsOrcamentoObservacao; a deleted one is flagged) and the versions
+-- of a quote (pr_orcamento_altera keeps the quote as it stood before a change that asks for a version): the same
+-- columns as the quote and its lists, with the version number in cd_versao_historico. Made here, after every
+-- tabelas file has added its columns.
+-- ---------------------------------------------------------------------------------------------------------------
+DROP TABLE IF EXISTS tb_orcamento_observacao;
+CREATE TABLE tb_orcamento_observacao (
+  cd_orcamento_observacao INT AUTO_INCREMENT PRIMARY KEY,
+  ds_observacao TEXT NULL,
+  fg_excluido TINYINT(1) NOT NULL DEFAULT 0,
+  cd_usuario_inclusao INT NULL,
+  cd_usuario_alteracao INT NULL,
+  dt_data_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_orcamento_historico;
+CREATE TABLE tb_orcamento_historico SELECT * FROM tb_orcamento WHERE FALSE;
+ALTER TABLE tb_orcamento_historico ADD cd_versao_historico INT NOT NULL, ADD dt_versao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  ADD cd_usuario_versao INT NULL, ADD KEY (cd_orcamento, cd_versao_historico);
+DROP TABLE IF EXISTS tb_orcamento_produto_historico;
+CREATE TABLE tb_orcamento_produto_historico SELECT * FROM tb_orcamento_produto WHERE FALSE;
+ALTER TABLE tb_orcamento_produto_historico ADD cd_versao_historico INT NOT NULL, ADD KEY (cd_orcamento, cd_versao_historico);
+DROP TABLE IF EXISTS tb_orcamento_evento_historico;
+CREATE TABLE tb_orcamento_evento_historico SELECT * FROM tb_orcamento_evento WHERE FALSE;
+ALTER TABLE tb_orcamento_evento_historico ADD cd_versao_historico INT NOT NULL, ADD KEY (cd_orcamento, cd_versao_historico);
+DROP TABLE IF EXISTS tb_orcamento_condicao_faturamento_historico;
+CREATE TABLE tb_orcamento_condicao_faturamento_historico SELECT * FROM tb_orcamento_condicao_faturamento WHERE FALSE;
+ALTER TABLE tb_orcamento_condicao_faturamento_historico ADD cd_versao_historico INT NOT NULL, ADD KEY (cd_orcamento, cd_versao_historico);
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- COM9: the strategic backlog of a supplier's products (clsPedidoCompra: stock here, imported, FOB and in transit,
+-- the average monthly sales over a window, the months of reserve) and the blind check of a receipt (what was counted
+-- of each item, with its batch and dates).
+-- ---------------------------------------------------------------------------------------------------------------
+DROP TABLE IF EXISTS tb_backlog_estrategico;
+CREATE TABLE tb_backlog_estrategico (
+  cd_backlog_estrategico INT AUTO_INCREMENT PRIMARY KEY,
+  cd_fornecedor INT NULL,
+  cd_produto INT NOT NULL,
+  nr_quantidade_local DECIMAL(18,4) NULL,
+  nr_quantidade_import DECIMAL(18,4) NULL,
+  nr_quantidade_fob DECIMAL(18,4) NULL,
+  nr_quantidade_transito DECIMAL(18,4) NULL,
+  nr_quantidade_media_venda_mensal DECIMAL(18,4) NULL,
+  nr_quantidade_pedido DECIMAL(18,4) NULL,
+  nr_meses_reserva DECIMAL(18,4) NULL,
+  nr_meses_reserva_simulacao DECIMAL(18,4) NULL,
+  dt_ultima_analise DATETIME NULL,
+  dt_follow_up DATETIME NULL,
+  ds_observacoes VARCHAR(1000) NULL,
+  dt_inicio_media DATETIME NULL,
+  dt_final_media DATETIME NULL,
+  dt_inicio_fora_janela DATETIME NULL,
+  dt_final_fora_janela DATETIME NULL,
+  nr_pedido VARCHAR(100) NULL,
+  cd_usuario_alteracao INT NULL,
+  dt_alteracao DATETIME NULL,
+  UNIQUE KEY (cd_fornecedor, cd_produto)
+);
+
+DROP TABLE IF EXISTS tb_pedido_compra_conferencia;
+CREATE TABLE tb_pedido_compra_conferencia (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_pedido_compra INT NOT NULL,
+  cd_pedido_compra_materia_prima INT NULL,
+  cd_pedido_compra_produto INT NULL,
+  nr_quantidade_realizada DECIMAL(18,4) NULL,
+  nr_lote VARCHAR(100) NULL,
+  dt_fabricacao DATETIME NULL,
+  dt_validade DATETIME NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  KEY (cd_pedido_compra)
+);
+
+-- COM13: the e-mails the SAC intake could not tie to a ticket.
+DROP TABLE IF EXISTS tb_sac_email_nao_identificado;
+CREATE TABLE tb_sac_email_nao_identificado (
+  cd_sac_email_nao_identificado INT AUTO_INCREMENT PRIMARY KEY,
+  ds_de VARCHAR(500) NULL,
+  ds_para VARCHAR(500) NULL,
+  ds_assunto VARCHAR(1000) NULL,
+  ds_mensagem LONGTEXT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );

@@ -827,9 +827,13 @@ BEGIN
   SELECT v_cd AS cd_orcamento;
 END$$
 
+-- A change that asks for a version (fg_gera_versao 1) first keeps the quote as it stood (pr_orcamento_versao_grava).
 CREATE OR REPLACE PROCEDURE pr_orcamento_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dados_orcamento/dado_orcamento/@cd_orcamento');
+  IF fn_xml_valor(p_xml, '/xml/dados_orcamento/dado_orcamento/@fg_gera_versao') = 1 THEN
+    CALL pr_orcamento_versao_grava(v_cd, p_cd_usuario);
+  END IF;
   CALL pr_orcamento_grava(p_xml, v_cd);
   SELECT v_cd AS cd_orcamento;
 END$$
@@ -868,8 +872,8 @@ BEGIN
     FROM tb_orcamento_condicao_faturamento c WHERE c.cd_orcamento = p_cd_orcamento ORDER BY c.id_linha;
 END$$
 
--- The long search (nineteen slots). Sales orders, service orders, segments and categories are not kept for a
--- quote here: those slots are not filters.
+-- The long search (nineteen slots): a sales order or a service order finds the quote it came from; the category is
+-- that of one of the quote's products.
 CREATE OR REPLACE PROCEDURE pr_orcamento_seleciona_paginada(IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
   IN p_ind_status_orcamento INT, IN p_cd_orcamento INT, IN p_nr_orcamento VARCHAR(100), IN p_cd_pedido_venda INT,
   IN p_cd_tipo_segmento INT, IN p_cd_ordem_servico INT, IN p_nr_ordem_compra VARCHAR(100), IN p_page INT, IN p_pagesize INT,
@@ -888,12 +892,19 @@ BEGIN
      AND (p_ind_status_orcamento IS NULL OR o.ind_status_orcamento = p_ind_status_orcamento)
      AND (p_cd_orcamento IS NULL OR o.cd_orcamento = p_cd_orcamento)
      AND (p_nr_orcamento IS NULL OR o.nr_orcamento = p_nr_orcamento)
+     AND (p_cd_pedido_venda IS NULL OR EXISTS (SELECT 1 FROM tb_pedido_venda pv WHERE pv.cd_orcamento = o.cd_orcamento
+            AND pv.cd_pedido_venda = p_cd_pedido_venda))
+     AND (p_cd_tipo_segmento IS NULL OR o.cd_tipo_segmento = p_cd_tipo_segmento)
+     AND (p_cd_ordem_servico IS NULL OR EXISTS (SELECT 1 FROM tb_ordem_servico os WHERE os.cd_orcamento = o.cd_orcamento
+            AND os.cd_ordem_servico = p_cd_ordem_servico))
      AND (p_nr_ordem_compra IS NULL OR o.nr_ordem_compra = p_nr_ordem_compra)
      AND (p_cd_fornecedor IS NULL OR o.cd_fornecedor = p_cd_fornecedor)
      AND (p_cd_proposta_fornecedor IS NULL OR o.cd_proposta_fornecedor = p_cd_proposta_fornecedor)
      AND (p_dt_inicial IS NULL OR o.dt_inclusao >= p_dt_inicial)
      AND (p_dt_final IS NULL OR o.dt_inclusao < p_dt_final + INTERVAL 1 DAY)
      AND (p_fg_teleatendimento IS NULL OR p_fg_teleatendimento = 0 OR o.fg_teleatendimento = 1)
+     AND (p_cd_categoria IS NULL OR EXISTS (SELECT 1 FROM tb_orcamento_produto op JOIN tb_produto p ON p.cd_produto = op.cd_produto
+            WHERE op.cd_orcamento = o.cd_orcamento AND p.cd_categoria = p_cd_categoria))
      AND (p_cd_produto IS NULL OR EXISTS (SELECT 1 FROM tb_orcamento_produto op WHERE op.cd_orcamento = o.cd_orcamento
             AND op.cd_produto = p_cd_produto));
   SELECT * FROM tmp_orcamento ORDER BY cd_orcamento DESC LIMIT v_inicio, v_tamanho;
@@ -1523,7 +1534,8 @@ BEGIN
   SELECT p.* FROM tb_ordem_servico_peca p WHERE p.cd_ordem_servico = p_cd_ordem_servico ORDER BY p.id_linha;
 END$$
 
--- The search. An issued RPS is a number given by pr_ordem_servico_atualiza_dados_nf.
+-- The search. An issued RPS is a number given by pr_ordem_servico_atualiza_dados_nf; the order's service invoice is
+-- the one issued for its RPS (tb_faturamento.nr_rps).
 CREATE OR REPLACE PROCEDURE pr_ordem_servico_seleciona_paginada(IN p_cd_cliente INT, IN p_ind_situacao INT, IN p_cd_ordem_servico INT,
   IN p_cd_orcamento INT, IN p_pagesize INT, IN p_page INT, IN p_sortexpression VARCHAR(100), IN p_dt_de DATETIME, IN p_dt_ate DATETIME,
   IN p_cd_tipo INT, IN p_cd_solicitante INT, IN p_ind_fase INT, IN p_cd_fornecedor INT, IN p_nr_rps INT, IN p_nr_nota_fiscal INT,
@@ -1543,7 +1555,9 @@ BEGIN
      AND (p_ind_fase IS NULL OR o.ind_fase = p_ind_fase)
      AND (p_cd_fornecedor IS NULL OR EXISTS (SELECT 1 FROM tb_ordem_servico_fase f WHERE f.cd_ordem_servico = o.cd_ordem_servico
             AND p_cd_fornecedor IN (f.cd_vistoriador, f.cd_calculista, f.cd_projetista)))
-     AND (p_nr_rps IS NULL OR o.nr_rps = p_nr_rps) AND (IFNULL(p_fg_rps_emitido, 0) = 0 OR o.nr_rps IS NOT NULL);
+     AND (p_nr_rps IS NULL OR o.nr_rps = p_nr_rps) AND (IFNULL(p_fg_rps_emitido, 0) = 0 OR o.nr_rps IS NOT NULL)
+     AND (p_nr_nota_fiscal IS NULL OR EXISTS (SELECT 1 FROM tb_faturamento f WHERE f.nr_rps = o.nr_rps AND f.nr_nota_fiscal = p_nr_nota_fiscal))
+     AND (IFNULL(p_fg_nota_emitida, 0) = 0 OR EXISTS (SELECT 1 FROM tb_faturamento f WHERE f.nr_rps = o.nr_rps AND f.nr_nota_fiscal IS NOT NULL));
   SELECT * FROM tmp_ordem_servico ORDER BY cd_ordem_servico DESC LIMIT v_inicio, v_tamanho;
   SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_ordem_servico;
 END$$
@@ -2315,6 +2329,1071 @@ BEGIN
   SELECT t.cd_tipo_produto, t.ds_tipo_produto FROM tb_tipo_produto t
    WHERE (p_codigo IS NULL OR t.cd_tipo_produto = p_codigo) AND (p_descricao IS NULL OR t.ds_tipo_produto LIKE CONCAT(p_descricao, '%'))
    ORDER BY t.ds_tipo_produto;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- cls0800.Alterar / Excluir (parameters as the code names them).
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_0800_altera(IN cd_codigo INT, IN cd_cliente INT, IN dt_compra DATETIME, IN ds_local_compra VARCHAR(200),
+  IN cd_produto INT, IN dt_contato DATETIME, IN ds_observacao TEXT, IN cd_dominio_situacao_conserto INT, IN nr_valor_pago DECIMAL(18,4),
+  IN ds_referente_a VARCHAR(200), IN dt_pagamento DATETIME, IN nr_codigo_postagem VARCHAR(50), IN cd_codigo_os INT, IN ds_nome VARCHAR(200),
+  IN ds_situacao_OS VARCHAR(100), IN dt_entrada DATETIME, IN dt_saida DATETIME, IN cd_usuario_alteracao INT)
+BEGIN
+  UPDATE tb_0800 t SET t.cd_cliente = cd_cliente, t.dt_compra = dt_compra, t.ds_local_compra = ds_local_compra, t.cd_produto = cd_produto,
+         t.dt_contato = dt_contato, t.ds_observacao = ds_observacao, t.cd_dominio_situacao_conserto = cd_dominio_situacao_conserto,
+         t.nr_valor_pago = nr_valor_pago, t.ds_referente_a = ds_referente_a, t.dt_pagamento = dt_pagamento,
+         t.nr_codigo_postagem = nr_codigo_postagem, t.cd_codigo_os = cd_codigo_os, t.ds_nome = ds_nome, t.ds_situacao_OS = ds_situacao_OS,
+         t.dt_entrada = dt_entrada, t.dt_saida = dt_saida, t.cd_usuario_alteracao = cd_usuario_alteracao
+   WHERE t.cd_codigo = cd_codigo;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_0800_exclui(IN cd_codigo INT, IN cd_usuario_alteracao INT)
+BEGIN
+  DELETE FROM tb_0800 WHERE tb_0800.cd_codigo = cd_codigo;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsSAC: the rest of the tickets' jobs.
+-- ---------------------------------------------------------------------------------------------------------------
+-- ReenviaEmail: the history message is stamped as sent now.
+CREATE OR REPLACE PROCEDURE pr_sac_atualiza_data_envio_email(IN p_cd_sac_solicitacao_historico INT)
+BEGIN
+  UPDATE tb_sac_solicitacao_historico SET dt_envio_email = NOW() WHERE cd_sac_solicitacao_historico = p_cd_sac_solicitacao_historico;
+END$$
+
+-- InserirLogEmails: an e-mail the intake could not tie to a ticket (from, to, subject, body).
+CREATE OR REPLACE PROCEDURE pr_sac_email_nao_identificado_inclui(IN p_ds_de VARCHAR(500), IN p_ds_para VARCHAR(500),
+  IN p_ds_assunto VARCHAR(1000), IN p_ds_mensagem LONGTEXT)
+BEGIN
+  INSERT INTO tb_sac_email_nao_identificado (ds_de, ds_para, ds_assunto, ds_mensagem) VALUES (p_ds_de, p_ds_para, p_ds_assunto, p_ds_mensagem);
+END$$
+
+-- PesquisarListaProdutos: the products a customer can name on the site (the active ones).
+CREATE OR REPLACE PROCEDURE pr_sac_lista_produto_seleciona()
+BEGIN
+  SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto FROM tb_produto p WHERE IFNULL(p.fg_ativo, 1) = 1 ORDER BY p.ds_produto;
+END$$
+
+-- PesquisaLojasCidade: the stores (customer addresses) of one customer, or those in a city (by part).
+CREATE OR REPLACE PROCEDURE pr_sac_lojas_seleciona(IN p_cd_cliente INT, IN p_ds_cidade VARCHAR(100))
+BEGIN
+  SELECT c.cd_cliente, c.ds_razao_social, c.ds_nome_fantasia, e.cd_endereco, e.ds_endereco, e.nr_numero, e.ds_complemento, e.ds_bairro,
+         e.nr_cep, e.ds_cidade, e.ds_uf
+    FROM tb_cliente c JOIN tb_endereco e ON e.ds_dono = 'cliente' AND e.cd_dono = c.cd_cliente
+   WHERE c.fg_ativo = 1 AND (p_cd_cliente IS NULL OR c.cd_cliente = p_cd_cliente)
+     AND (p_ds_cidade IS NULL OR e.ds_cidade LIKE CONCAT('%', p_ds_cidade, '%'))
+   ORDER BY e.ds_uf, e.ds_cidade, c.ds_nome_fantasia, e.cd_endereco;
+END$$
+
+-- Inserir(stringConexao, xml, xmlOriginal): a ticket sent by the site (the class's xml/dados_solicitacao form; with
+-- a protocol, that ticket is changed) is recorded under the company's default SAC user; the message as the site
+-- received it is kept in the SAC log. Returns the status (1 recorded) and the protocol.
+CREATE OR REPLACE PROCEDURE pr_sac_retorna_status_gravacao(IN p_xml LONGTEXT, IN p_xml_original LONGTEXT)
+BEGIN
+  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dados_solicitacao/dado_solicitacao/@nr_sac_protocolo');
+  DECLARE v_usuario INT DEFAULT (SELECT MAX(cd_usuario_padrao_sac) FROM tb_configuracao);
+  IF v_cd IS NOT NULL AND NOT EXISTS (SELECT 1 FROM tb_sac_solicitacao WHERE nr_sac_protocolo = v_cd) THEN
+    SET v_cd = NULL;
+  END IF;
+  CALL pr_sac_solicitacao_grava(p_xml, v_usuario, v_cd);
+  INSERT INTO tb_sac_log (dt_retorno_erp, ind_status, nr_protocolo_erp, cd_sac_motivo_contato, ds_mensagem, cd_usuario_inclusao)
+  SELECT NOW(), 1, v_cd, s.cd_sac_motivo_contato, p_xml_original, v_usuario FROM tb_sac_solicitacao s WHERE s.nr_sac_protocolo = v_cd;
+  SELECT CAST(1 AS INT) AS ind_status, v_cd AS nr_sac_protocolo, 'Solicitação gravada' AS ds_mensagem;
+END$$
+
+-- Excluir: the ticket is flagged deleted.
+CREATE OR REPLACE PROCEDURE pr_sac_solicitacao_exclui(IN p_nr_sac_protocolo INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_sac_solicitacao SET fg_excluido = 1, cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW()
+   WHERE nr_sac_protocolo = p_nr_sac_protocolo;
+END$$
+
+-- PesquisarTecnico: the tickets of a technician (the user they are given to), contacted in the period.
+CREATE OR REPLACE PROCEDURE pr_sac_solicitacao_seleciona_tecnico(IN p_cd_usuario INT, IN p_dt_de DATETIME, IN p_dt_ate DATETIME)
+BEGIN
+  SELECT s.nr_sac_protocolo, s.dt_contato, s.dt_hora_atendimento, s.cd_cliente, c.ds_razao_social, s.nr_codigo_produto, s.nr_lote,
+         s.cd_situacao, s.cd_resultado_analise, s.ds_relato_cliente, s.ds_situacao_encontrada, s.ds_orientacao_tecnica
+    FROM tb_sac_solicitacao s LEFT JOIN tb_cliente c ON c.cd_cliente = s.cd_cliente
+   WHERE s.fg_excluido = 0 AND (p_cd_usuario IS NULL OR s.cd_usuario = p_cd_usuario)
+     AND (p_dt_de IS NULL OR s.dt_contato >= p_dt_de) AND (p_dt_ate IS NULL OR s.dt_contato < p_dt_ate + INTERVAL 1 DAY)
+   ORDER BY s.dt_contato, s.nr_sac_protocolo;
+END$$
+
+-- PesquisarUsuarioPadrao: the user a ticket mailed in by the customer itself is opened under (the configuration's
+-- default SAC user, with its name and e-mail as configured or, when not configured, as registered).
+CREATE OR REPLACE PROCEDURE pr_sac_usuario_padrao_seleciona()
+BEGIN
+  SELECT c.cd_usuario_padrao_sac AS cd_usuario, IFNULL(c.ds_usuario_padrao_sac, p.ds_nome) AS ds_nome,
+         IFNULL(c.ds_email_padrao_sac, u.ds_email) AS ds_email, c.ds_titulo_email_padrao_sac
+    FROM tb_configuracao c LEFT JOIN tb_usuario u ON u.cd_usuario = c.cd_usuario_padrao_sac LEFT JOIN tb_pessoa p ON p.cd_pessoa = u.cd_pessoa
+   WHERE c.cd_usuario_padrao_sac IS NOT NULL;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsTipoColetor.Alterar / Excluir (parameters as the code names them) and the paged search.
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_tipo_coletor_altera(IN cd_codigo INT, IN ds_descricao VARCHAR(100), IN ds_matricula_inicio VARCHAR(10),
+  IN ds_matricula_tamanho VARCHAR(10), IN ds_dia_inicio VARCHAR(10), IN ds_dia_tamanho VARCHAR(10), IN ds_mes_inicio VARCHAR(10),
+  IN ds_mes_tamanho VARCHAR(10), IN ds_ano_inicio VARCHAR(10), IN ds_ano_tamanho VARCHAR(10), IN ds_hora_inicio VARCHAR(10),
+  IN ds_hora_tamanho VARCHAR(10), IN ds_minuto_inicio VARCHAR(10), IN ds_minuto_tamanho VARCHAR(10), IN ds_funcao_inicio VARCHAR(10),
+  IN ds_funcao_tamanho VARCHAR(10), IN cd_usuario_alteracao INT)
+BEGIN
+  UPDATE tb_tipo_coletor t SET t.ds_tipo_coletor = ds_descricao, t.ds_matricula_inicio = ds_matricula_inicio,
+         t.ds_matricula_tamanho = ds_matricula_tamanho, t.ds_dia_inicio = ds_dia_inicio, t.ds_dia_tamanho = ds_dia_tamanho,
+         t.ds_mes_inicio = ds_mes_inicio, t.ds_mes_tamanho = ds_mes_tamanho, t.ds_ano_inicio = ds_ano_inicio, t.ds_ano_tamanho = ds_ano_tamanho,
+         t.ds_hora_inicio = ds_hora_inicio, t.ds_hora_tamanho = ds_hora_tamanho, t.ds_minuto_inicio = ds_minuto_inicio,
+         t.ds_minuto_tamanho = ds_minuto_tamanho, t.ds_funcao_inicio = ds_funcao_inicio, t.ds_funcao_tamanho = ds_funcao_tamanho
+   WHERE t.cd_tipo_coletor = cd_codigo;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_tipo_coletor_exclui(IN cd_codigo INT, IN cd_usuario_alteracao INT)
+BEGIN
+  DELETE FROM tb_tipo_coletor WHERE tb_tipo_coletor.cd_tipo_coletor = cd_codigo;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_tipo_coletor_seleciona_paginada(IN p_ds_descricao VARCHAR(100), IN p_page INT, IN p_pagesize INT,
+  IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT t.* FROM tb_tipo_coletor t WHERE (p_ds_descricao IS NULL OR t.ds_tipo_coletor LIKE CONCAT('%', p_ds_descricao, '%'))
+   ORDER BY t.ds_tipo_coletor, t.cd_tipo_coletor LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tb_tipo_coletor t
+   WHERE (p_ds_descricao IS NULL OR t.ds_tipo_coletor LIKE CONCAT('%', p_ds_descricao, '%'));
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsPonto: the paged searches (employee / registration and name, month, page number, page size, sort) and one
+-- day's detail (Table: the day; Table1: its treatments).
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_ponto_carregado_seleciona_paginada(IN p_cd_funcionario INT, IN p_dt_mes_ponto INT, IN p_page INT,
+  IN p_pagesize INT, IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_ponto_carregado;
+  CREATE TEMPORARY TABLE tmp_ponto_carregado AS
+  SELECT d.cd_ponto_dia, d.cd_funcionario, f.ds_matricula, f.ds_nome, d.dt_ponto, d.ds_hora_carregada_1, d.ds_hora_carregada_2,
+         d.ds_hora_carregada_3, d.ds_hora_carregada_4, d.fg_liberado,
+         (MOD((d.ds_hora_carregada_1 IS NOT NULL) + (d.ds_hora_carregada_2 IS NOT NULL) + (d.ds_hora_carregada_3 IS NOT NULL)
+            + (d.ds_hora_carregada_4 IS NOT NULL), 2) = 1 AND d.fg_liberado = 0) AS fg_pendente
+    FROM tb_ponto_dia d JOIN tb_funcionario f ON f.cd_funcionario = d.cd_funcionario
+   WHERE (p_cd_funcionario IS NULL OR d.cd_funcionario = p_cd_funcionario) AND (p_dt_mes_ponto IS NULL OR MONTH(d.dt_ponto) = p_dt_mes_ponto);
+  SELECT * FROM tmp_ponto_carregado ORDER BY ds_nome, dt_ponto LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_ponto_carregado;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_ponto_funcionario_tratar_seleciona_paginada(IN p_ds_matricula VARCHAR(50), IN p_ds_nome VARCHAR(200),
+  IN p_page INT, IN p_pagesize INT, IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_ponto_tratar;
+  CREATE TEMPORARY TABLE tmp_ponto_tratar AS
+  SELECT f.cd_funcionario, f.ds_matricula, f.ds_nome, CAST(COUNT(*) AS INT) AS nr_dias
+    FROM tb_funcionario f JOIN tb_ponto_dia d ON d.cd_funcionario = f.cd_funcionario AND d.fg_ponto_tratado = 0 AND d.fg_finalizado = 0
+   WHERE (p_ds_matricula IS NULL OR f.ds_matricula = p_ds_matricula) AND (p_ds_nome IS NULL OR f.ds_nome LIKE CONCAT('%', p_ds_nome, '%'))
+   GROUP BY f.cd_funcionario, f.ds_matricula, f.ds_nome;
+  SELECT * FROM tmp_ponto_tratar ORDER BY ds_nome, cd_funcionario LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_ponto_tratar;
+END$$
+
+-- PesquisarPontoFuncionarioDetalhe: an employee's day (or days of the month, treated or not as asked).
+CREATE OR REPLACE PROCEDURE pr_ponto_tratado_seleciona_detalhe(IN cd_funcionario INT, IN dt_mes_ponto INT, IN fg_ponto_tratado TINYINT(1),
+  IN dt_ponto_especifico DATETIME)
+BEGIN
+  SELECT d.*, f.ds_matricula, f.ds_nome,
+         CAST((IFNULL(TIME_TO_SEC(d.ds_hora_2) - TIME_TO_SEC(d.ds_hora_1), 0) + IFNULL(TIME_TO_SEC(d.ds_hora_4) - TIME_TO_SEC(d.ds_hora_3), 0)) / 60 AS INT)
+           AS nr_minutos_trabalhados
+    FROM tb_ponto_dia d JOIN tb_funcionario f ON f.cd_funcionario = d.cd_funcionario
+   WHERE d.cd_funcionario = cd_funcionario AND (dt_mes_ponto IS NULL OR MONTH(d.dt_ponto) = dt_mes_ponto)
+     AND (fg_ponto_tratado IS NULL OR d.fg_ponto_tratado = fg_ponto_tratado)
+     AND (dt_ponto_especifico IS NULL OR d.dt_ponto = DATE(dt_ponto_especifico))
+   ORDER BY d.dt_ponto;
+  SELECT t.* FROM tb_ponto_tratamento t JOIN tb_ponto_dia d ON d.cd_ponto_dia = t.cd_ponto_dia
+   WHERE d.cd_funcionario = cd_funcionario AND (dt_mes_ponto IS NULL OR MONTH(d.dt_ponto) = dt_mes_ponto)
+     AND (dt_ponto_especifico IS NULL OR d.dt_ponto = DATE(dt_ponto_especifico))
+   ORDER BY t.cd_ponto_tratamento;
+END$$
+
+-- PesquisarPontoCarregadoDetalhe: an employee's loaded day (or days of the month); fg_ponto_liberado 0 leaves out
+-- the days whose pending state was released, 1 (as the class sends) keeps them.
+CREATE OR REPLACE PROCEDURE pr_ponto_carregado_seleciona_detalhe(IN cd_funcionario INT, IN dt_mes_ponto INT, IN fg_ponto_liberado TINYINT(1),
+  IN dt_ponto_especifico DATETIME)
+BEGIN
+  SELECT d.cd_ponto_dia, d.cd_funcionario, f.ds_matricula, f.ds_nome, d.dt_ponto, d.cd_ponto_upload, u.ds_arquivo, d.ds_hora_carregada_1,
+         d.ds_hora_carregada_2, d.ds_hora_carregada_3, d.ds_hora_carregada_4, d.fg_liberado,
+         (MOD((d.ds_hora_carregada_1 IS NOT NULL) + (d.ds_hora_carregada_2 IS NOT NULL) + (d.ds_hora_carregada_3 IS NOT NULL)
+            + (d.ds_hora_carregada_4 IS NOT NULL), 2) = 1 AND d.fg_liberado = 0) AS fg_pendente
+    FROM tb_ponto_dia d JOIN tb_funcionario f ON f.cd_funcionario = d.cd_funcionario
+    LEFT JOIN tb_ponto_upload u ON u.cd_ponto_upload = d.cd_ponto_upload
+   WHERE d.cd_funcionario = cd_funcionario AND (dt_mes_ponto IS NULL OR MONTH(d.dt_ponto) = dt_mes_ponto)
+     AND (IFNULL(fg_ponto_liberado, 1) = 1 OR d.fg_liberado = 0)
+     AND (dt_ponto_especifico IS NULL OR d.dt_ponto = DATE(dt_ponto_especifico))
+   ORDER BY d.dt_ponto;
+  SELECT t.* FROM tb_ponto_tratamento t JOIN tb_ponto_dia d ON d.cd_ponto_dia = t.cd_ponto_dia
+   WHERE d.cd_funcionario = cd_funcionario AND (dt_mes_ponto IS NULL OR MONTH(d.dt_ponto) = dt_mes_ponto)
+     AND (dt_ponto_especifico IS NULL OR d.dt_ponto = DATE(dt_ponto_especifico))
+   ORDER BY t.cd_ponto_tratamento;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsImplantacao.Excluir: before going live, the test data of each area whose flag is set are wiped (run on the
+-- company's connection, as AtivaProducao's). pr_implantacao_limpa empties the tables of a comma list that exist.
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_implantacao_limpa(IN p_tabelas TEXT)
+BEGIN
+  DECLARE v_tabela VARCHAR(64);
+  DECLARE v_resto TEXT DEFAULT p_tabelas;
+  WHILE v_resto IS NOT NULL AND v_resto <> '' DO
+    SET v_tabela = TRIM(SUBSTRING_INDEX(v_resto, ',', 1));
+    SET v_resto = IF(LOCATE(',', v_resto) > 0, SUBSTRING(v_resto, LOCATE(',', v_resto) + 1), NULL);
+    IF EXISTS (SELECT 1 FROM information_schema.TABLES t WHERE t.TABLE_SCHEMA = DATABASE() AND t.TABLE_NAME = v_tabela) THEN
+      SET @sql_implantacao = CONCAT('DELETE FROM `', v_tabela, '`');
+      PREPARE s_implantacao FROM @sql_implantacao;
+      EXECUTE s_implantacao;
+      DEALLOCATE PREPARE s_implantacao;
+    END IF;
+  END WHILE;
+END$$
+
+-- The addresses of one kind of owner, with the people at them and their phones.
+CREATE OR REPLACE PROCEDURE pr_implantacao_limpa_enderecos(IN p_ds_dono VARCHAR(30))
+BEGIN
+  DELETE t FROM tb_telefone t JOIN tb_pessoa p ON p.cd_pessoa = t.cd_pessoa JOIN tb_endereco e ON e.cd_endereco = p.cd_endereco
+   WHERE e.ds_dono = p_ds_dono;
+  DELETE p FROM tb_pessoa p JOIN tb_endereco e ON e.cd_endereco = p.cd_endereco WHERE e.ds_dono = p_ds_dono;
+  DELETE FROM tb_endereco WHERE ds_dono = p_ds_dono;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_admin_implantacao_exclusao(IN p_fg_estoque TINYINT(1), IN p_fg_pedido_compra TINYINT(1),
+  IN p_fg_pedido_venda TINYINT(1), IN p_fg_faturamento TINYINT(1), IN p_fg_produto TINYINT(1), IN p_fg_conta_receber TINYINT(1),
+  IN p_fg_conta_pagar TINYINT(1), IN p_fg_orcamento TINYINT(1), IN p_fg_cfop TINYINT(1), IN p_fg_ncm TINYINT(1), IN p_fg_qualidade TINYINT(1),
+  IN p_fg_projeto TINYINT(1), IN p_fg_cliente TINYINT(1), IN p_fg_fornecedor TINYINT(1), IN p_fg_transportadora TINYINT(1),
+  IN p_fg_executivo_conta TINYINT(1), IN p_fg_representante TINYINT(1), IN p_fg_materia_prima TINYINT(1), IN p_fg_maquina TINYINT(1),
+  IN p_fg_pedido_devolucao TINYINT(1), IN p_fg_plano_contas TINYINT(1))
+BEGIN
+  IF p_fg_estoque = 1 THEN
+    CALL pr_implantacao_limpa('tb_estoque,tb_estoque_movimentacao,tb_estoque_movimentacao_qualidade,tb_transferencia,tb_wms_lancamento');
+  END IF;
+  IF p_fg_pedido_compra = 1 THEN
+    CALL pr_implantacao_limpa(CONCAT('tb_pedido_compra,tb_pedido_compra_produto,tb_pedido_compra_materia_prima,tb_pedido_compra_rateio,',
+      'tb_pedido_compra_conferencia,tb_pedido_compra_backlog,tb_pedido_compra_lancamento_cheque,tb_backlog_estrategico,tb_requisicao_compra,',
+      'tb_requisicao_compra_item,tb_requisicao_compra_fornecedor,tb_requisicao_compra_item_fornecedor'));
+  END IF;
+  IF p_fg_pedido_venda = 1 THEN
+    CALL pr_implantacao_limpa(CONCAT('tb_pedido_venda,tb_pedido_venda_produto,tb_pedido_venda_condicao_faturamento,',
+      'tb_pedido_venda_condicao_faturamento_parcela,tb_pedido_venda_materia_prima,tb_pedido_venda_caixa,tb_pedido_venda_lancamento_cheque,',
+      'tb_pedido_venda_lancamento_cartao,tb_montagem_carga,tb_montagem_carga_pedido_venda,tb_montagem_carga_retorno,tb_cad_instrucoes_embarque,',
+      'tb_packing_list_embarque,tb_packing_list_embarque_pedido_venda,tb_controle_projeto_pedido_venda,tb_coleta'));
+  END IF;
+  IF p_fg_faturamento = 1 THEN
+    CALL pr_implantacao_limpa(CONCAT('tb_faturamento,tb_faturamento_linha,tb_faturamento_parcela,tb_faturamento_pedido_venda,',
+      'tb_nota_fiscal_eletronica,tb_nota_fiscal_eletronica_lote,tb_carta_correcao_eletronica,tb_nota_fiscal_lancamento'));
+  END IF;
+  IF p_fg_produto = 1 THEN
+    CALL pr_implantacao_limpa(CONCAT('tb_produto,tb_produto_fornecedor,tb_produto_embalagem,tb_produto_kit,tb_produto_cliente,',
+      'tb_cliente_produto,tb_cliente_produto_desconto_adicional,tb_tabela_preco,tb_produto_orcamento,tb_ncm_produto'));
+  END IF;
+  IF p_fg_conta_receber = 1 THEN
+    CALL pr_implantacao_limpa('tb_conta_receber,tb_conta_receber_parcela,tb_conta_receber_parcela_alteracao');
+  END IF;
+  IF p_fg_conta_pagar = 1 THEN
+    CALL pr_implantacao_limpa('tb_conta_pagar,tb_conta_pagar_parcela,tb_conta_pagar_parcela_conta_contabil,tb_conta_pagar_centro_custo');
+  END IF;
+  IF p_fg_orcamento = 1 THEN
+    CALL pr_implantacao_limpa(CONCAT('tb_orcamento,tb_orcamento_produto,tb_orcamento_evento,tb_orcamento_condicao_faturamento,',
+      'tb_orcamento_historico,tb_orcamento_produto_historico,tb_orcamento_evento_historico,tb_orcamento_condicao_faturamento_historico,',
+      'tb_orcamento_servico,tb_orcamento_servico_produto'));
+  END IF;
+  IF p_fg_cfop = 1 THEN
+    CALL pr_implantacao_limpa(CONCAT('tb_operacao_fiscal,tb_operacao_fiscal_excessao_icms,tb_operacao_fiscal_excessao_ipi,',
+      'tb_operacao_fiscal_excessao_pis,tb_operacao_fiscal_excessao_cofins,tb_operacao_fiscal_excecao_produto,',
+      'tb_operacao_fiscal_excecao_pis_cofins_produto'));
+  END IF;
+  IF p_fg_ncm = 1 THEN
+    CALL pr_implantacao_limpa('tb_ncm,tb_ncm_icms,tb_ncm_cnae,tb_ncm_cliente,tb_ncm_produto,tb_ncm_origem_mercadoria');
+  END IF;
+  IF p_fg_qualidade = 1 THEN
+    CALL pr_implantacao_limpa('tb_qualidade,tb_estoque_movimentacao_qualidade,tb_revalidacao');
+  END IF;
+  IF p_fg_projeto = 1 THEN
+    CALL pr_implantacao_limpa(CONCAT('tb_projeto_solicitacao,tb_projeto_solicitacao_concorrente,tb_projeto_solicitacao_briefing,',
+      'tb_projeto_solicitacao_briefing_tipo_produto,tb_projeto_solicitacao_briefing_espec_tecnica,tb_projeto_solicitacao_materia_prima,',
+      'tb_projeto_solicitacao_materia_prima_molde,tb_projeto_solicitacao_procedimento,tb_projeto_desenvolvimento,',
+      'tb_projeto_desenvolvimento_ingrediente,tb_projeto_desenvolvimento_maquina,tb_projeto_desenvolvimento_versao,',
+      'tb_projeto_desenvolvimento_ingrediente_versao,tb_projeto_desenvolvimento_maquina_versao'));
+  END IF;
+  IF p_fg_cliente = 1 THEN
+    CALL pr_implantacao_limpa_enderecos('cliente');
+    CALL pr_implantacao_limpa(CONCAT('tb_cliente,tb_cliente_executivo_conta,tb_cliente_representante,tb_cliente_fornecedor,',
+      'tb_rota_vendas_cliente,tb_cliente_produto,tb_cliente_produto_desconto_adicional,tb_ncm_cliente'));
+  END IF;
+  IF p_fg_fornecedor = 1 THEN
+    CALL pr_implantacao_limpa_enderecos('fornecedor');
+    CALL pr_implantacao_limpa('tb_fornecedor,tb_fornecedor_ncm,tb_produto_fornecedor,tb_materia_prima_fornecedor,tb_cliente_fornecedor');
+  END IF;
+  IF p_fg_transportadora = 1 THEN
+    CALL pr_implantacao_limpa_enderecos('transportadora');
+    CALL pr_implantacao_limpa(CONCAT('tb_transportadora,tb_transportadora_frete,tb_transportadora_placa,tb_transportadora_motorista,',
+      'tb_transportadora_ncm'));
+  END IF;
+  IF p_fg_executivo_conta = 1 THEN
+    CALL pr_implantacao_limpa('tb_executivo_conta,tb_cliente_executivo_conta');
+    DELETE FROM tb_vendedor_regiao WHERE ds_dono = 'executivo';
+    DELETE FROM tb_vendedor_fornecedor WHERE ds_dono = 'executivo';
+    DELETE FROM tb_vendedor_categoria_produto WHERE ds_dono = 'executivo';
+    DELETE FROM tb_vendedor_tabela_preco WHERE ds_dono = 'executivo';
+    DELETE FROM tb_vendedor_faixa_valores WHERE ds_dono = 'executivo';
+  END IF;
+  IF p_fg_representante = 1 THEN
+    CALL pr_implantacao_limpa_enderecos('representante');
+    CALL pr_implantacao_limpa('tb_representante,tb_cliente_representante');
+    DELETE FROM tb_vendedor_regiao WHERE ds_dono = 'representante';
+    DELETE FROM tb_vendedor_fornecedor WHERE ds_dono = 'representante';
+    DELETE FROM tb_vendedor_categoria_produto WHERE ds_dono = 'representante';
+    DELETE FROM tb_vendedor_tabela_preco WHERE ds_dono = 'representante';
+    DELETE FROM tb_vendedor_faixa_valores WHERE ds_dono = 'representante';
+  END IF;
+  IF p_fg_materia_prima = 1 THEN
+    CALL pr_implantacao_limpa(CONCAT('tb_materia_prima,tb_materia_prima_categoria,tb_materia_prima_tipo,tb_materia_prima_fornecedor,',
+      'tb_materia_prima_cliente,tb_materia_prima_formulacao,tb_materia_prima_categoria_abifra,tb_materia_prima_orcamento'));
+  END IF;
+  IF p_fg_maquina = 1 THEN
+    CALL pr_implantacao_limpa(CONCAT('tb_segmento_usinagem_maquina,tb_segmento_usinagem_maquina_manutencao_item,',
+      'tb_segmento_usinagem_maquina_manutencao_item_historico'));
+  END IF;
+  IF p_fg_pedido_devolucao = 1 THEN
+    CALL pr_implantacao_limpa('tb_pedido_devolucao,tb_pedido_devolucao_produto,tb_pedido_devolucao_status,tb_pedido_devolucao_item_motivo');
+  END IF;
+  IF p_fg_plano_contas = 1 THEN
+    CALL pr_implantacao_limpa('tb_conta_contabil,tb_conta_contabil_centro_custo');
+  END IF;
+END$$
+
+-- clsImplantacao.IncluirFuncionalidades: the features given (one code, or codes separated by commas) are released to
+-- the Administrador profile, the one the go-live run works with.
+CREATE OR REPLACE PROCEDURE pr_funcionalidade_libera(IN p_cd_funcionalidade VARCHAR(4000))
+BEGIN
+  INSERT IGNORE INTO tb_perfil_funcionalidade (cd_perfil, cd_funcionalidade)
+  SELECT p.cd_perfil, f.cd_funcionalidade FROM tb_perfil p JOIN tb_funcionalidade f
+   WHERE p.ds_perfil = 'Administrador' AND FIND_IN_SET(f.cd_funcionalidade, REPLACE(p_cd_funcionalidade, ' ', '')) > 0;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsOrcamento: the versions of a quote (kept by pr_orcamento_altera when the change asks for one), the order
+-- backlog, and the standard notes (clsOrcamentoObservacao: xml/observacao/dados).
+-- ---------------------------------------------------------------------------------------------------------------
+-- The quote as it stands, with its lists, becomes its next version.
+CREATE OR REPLACE PROCEDURE pr_orcamento_versao_grava(IN p_cd_orcamento INT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_versao INT DEFAULT (SELECT IFNULL(MAX(h.cd_versao_historico), 0) + 1 FROM tb_orcamento_historico h
+    WHERE h.cd_orcamento = p_cd_orcamento);
+  INSERT INTO tb_orcamento_historico SELECT o.*, v_versao, NOW(), p_cd_usuario FROM tb_orcamento o WHERE o.cd_orcamento = p_cd_orcamento;
+  INSERT INTO tb_orcamento_produto_historico SELECT op.*, v_versao FROM tb_orcamento_produto op WHERE op.cd_orcamento = p_cd_orcamento;
+  INSERT INTO tb_orcamento_evento_historico SELECT e.*, v_versao FROM tb_orcamento_evento e WHERE e.cd_orcamento = p_cd_orcamento;
+  INSERT INTO tb_orcamento_condicao_faturamento_historico SELECT c.*, v_versao FROM tb_orcamento_condicao_faturamento c
+   WHERE c.cd_orcamento = p_cd_orcamento;
+END$$
+
+-- Carregar(codigo, versao): one version of the quote (the latest when none is given), in pr_orcamento_seleciona's
+-- four tables.
+CREATE OR REPLACE PROCEDURE pr_orcamento_historico_seleciona(IN p_cd_orcamento INT, IN p_cd_versao INT)
+BEGIN
+  DECLARE v_versao INT DEFAULT IFNULL(p_cd_versao, (SELECT MAX(h.cd_versao_historico) FROM tb_orcamento_historico h
+    WHERE h.cd_orcamento = p_cd_orcamento));
+  SELECT o.*, o.cd_orcamento_observacao AS cd_observacao, c.ds_razao_social AS ds_razao_social_cliente,
+         c.ds_nome_fantasia AS ds_nome_fantasia_cliente, pe.ds_nome AS ds_nome_executivo_conta, cf.ds_condicao_faturamento,
+         CAST(NULL AS CHAR) AS ds_tipo_documento, f.ds_nome_fantasia AS ds_nome_fantasia_fornecedor, pc.ds_nome
+    FROM tb_orcamento_historico o
+    LEFT JOIN tb_cliente c ON c.cd_cliente = o.cd_cliente
+    LEFT JOIN tb_usuario u ON u.cd_usuario = o.cd_executivo_conta
+    LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = u.cd_pessoa
+    LEFT JOIN tb_condicao_faturamento cf ON cf.cd_condicao_faturamento = o.cd_condicao_faturamento
+    LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = o.cd_fornecedor
+    LEFT JOIN tb_pessoa pc ON pc.cd_pessoa = o.cd_pessoa
+   WHERE o.cd_orcamento = p_cd_orcamento AND o.cd_versao_historico = v_versao;
+  SELECT op.*, p.ds_produto, CAST(NULL AS INT) AS cd_pedido_venda, CAST(NULL AS INT) AS cd_ordem_producao,
+         CAST(NULL AS CHAR) AS nr_ordem_compra, CAST(NULL AS CHAR) AS ds_artigo, CAST(NULL AS CHAR) AS ds_nomenclatura,
+         CAST(NULL AS CHAR) AS ds_cores, CAST(NULL AS CHAR) AS ds_acabamento
+    FROM tb_orcamento_produto_historico op LEFT JOIN tb_produto p ON p.cd_produto = op.cd_produto
+   WHERE op.cd_orcamento = p_cd_orcamento AND op.cd_versao_historico = v_versao ORDER BY op.id_linha;
+  SELECT e.cd_orcamento_condicao_recebimento, e.nr_percentual, e.nr_valor, e.ds_evento
+    FROM tb_orcamento_evento_historico e WHERE e.cd_orcamento = p_cd_orcamento AND e.cd_versao_historico = v_versao
+   ORDER BY e.cd_orcamento_condicao_recebimento;
+  SELECT c.cd_orcamento, c.cd_condicao_faturamento, c.cd_tipo_documento, c.vlr_condicao_faturamento
+    FROM tb_orcamento_condicao_faturamento_historico c WHERE c.cd_orcamento = p_cd_orcamento AND c.cd_versao_historico = v_versao
+   ORDER BY c.id_linha;
+END$$
+
+-- HistoricoSeleciona: the versions of a quote (the version number in cd_versao), newest first; Tables[1]: the total.
+CREATE OR REPLACE PROCEDURE pr_orcamento_historico_seleciona_paginada(IN p_cd_orcamento INT, IN p_page INT, IN p_pagesize INT,
+  IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT h.cd_orcamento, h.cd_versao_historico AS cd_versao, h.nr_versao, h.nr_orcamento, h.dt_versao, h.cd_usuario_versao,
+         p.ds_nome AS ds_usuario_versao, h.ind_status_orcamento, h.vlr_total
+    FROM tb_orcamento_historico h LEFT JOIN tb_usuario u ON u.cd_usuario = h.cd_usuario_versao LEFT JOIN tb_pessoa p ON p.cd_pessoa = u.cd_pessoa
+   WHERE h.cd_orcamento = p_cd_orcamento ORDER BY h.cd_versao_historico DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tb_orcamento_historico h WHERE h.cd_orcamento = p_cd_orcamento;
+END$$
+
+-- PesquisarPedidosCarteira: the order backlog, the sales-order items still to serve (orders not billed), of a
+-- customer and of a supplier (the order's, or one supplying the product).
+CREATE OR REPLACE PROCEDURE pr_consulta_pedidos_carteira(IN p_cd_cliente INT, IN p_cd_fornecedor INT)
+BEGIN
+  SELECT pv.cd_pedido_venda, pv.dt_inclusao, pv.cd_cliente, c.ds_razao_social, pv.nr_ordem_compra, pv.dt_entrega, pv.ind_status_pedido_venda,
+         i.cd_pedido_venda_produto, i.cd_produto, p.nr_codigo_produto, p.ds_produto, i.nr_quantidade,
+         IFNULL(i.nr_quantidade_atendida, 0) AS nr_quantidade_atendida, i.nr_quantidade - IFNULL(i.nr_quantidade_atendida, 0) AS nr_quantidade_saldo,
+         i.vlr_unitario, (i.nr_quantidade - IFNULL(i.nr_quantidade_atendida, 0)) * i.vlr_unitario AS vlr_saldo
+    FROM tb_pedido_venda pv JOIN tb_pedido_venda_produto i ON i.cd_pedido_venda = pv.cd_pedido_venda
+    LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto LEFT JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente
+   WHERE IFNULL(pv.ind_status_pedido_venda, 0) <> 3 AND i.nr_quantidade > IFNULL(i.nr_quantidade_atendida, 0)
+     AND (p_cd_cliente IS NULL OR pv.cd_cliente = p_cd_cliente)
+     AND (p_cd_fornecedor IS NULL OR pv.cd_fornecedor = p_cd_fornecedor OR p.cd_fornecedor = p_cd_fornecedor
+          OR EXISTS (SELECT 1 FROM tb_produto_fornecedor pf WHERE pf.cd_produto = i.cd_produto AND pf.cd_fornecedor = p_cd_fornecedor))
+   ORDER BY pv.dt_entrega, pv.cd_pedido_venda, i.cd_pedido_venda_produto;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_orcamento_observacao_incluir(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  INSERT INTO tb_orcamento_observacao (ds_observacao, cd_usuario_inclusao)
+  VALUES (fn_xml_valor(p_xml, '/xml/observacao/dados/@ds_observacao'), p_cd_usuario);
+  SELECT LAST_INSERT_ID() AS cd_orcamento_observacao;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_orcamento_observacao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_orcamento_observacao SET ds_observacao = fn_xml_valor(p_xml, '/xml/observacao/dados/@ds_observacao'), cd_usuario_alteracao = p_cd_usuario
+   WHERE cd_orcamento_observacao = fn_xml_valor(p_xml, '/xml/observacao/dados/@cd_orcamento_observacao');
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_orcamento_observacao_excluir(IN p_cd_orcamento_observacao INT)
+BEGIN
+  UPDATE tb_orcamento_observacao SET fg_excluido = 1 WHERE cd_orcamento_observacao = p_cd_orcamento_observacao;
+END$$
+
+-- One note by code (even a deleted one, whose flag Carregar reads), or every note not deleted.
+CREATE OR REPLACE PROCEDURE pr_orcamento_observacao_seleciona(IN p_cd_orcamento_observacao INT)
+BEGIN
+  SELECT o.cd_orcamento_observacao, o.ds_observacao, o.dt_data_inclusao, o.fg_excluido, o.cd_usuario_inclusao, o.cd_usuario_alteracao
+    FROM tb_orcamento_observacao o
+   WHERE (p_cd_orcamento_observacao IS NULL AND o.fg_excluido = 0) OR o.cd_orcamento_observacao = p_cd_orcamento_observacao
+   ORDER BY o.cd_orcamento_observacao;
+END$$
+
+-- Pesquisar(codigo, sort, page number, page size): the notes not deleted; Tables[1]: the total.
+CREATE OR REPLACE PROCEDURE pr_orcamento_observacao_paginada(IN p_cd_orcamento_observacao INT, IN p_sortexpression VARCHAR(100),
+  IN p_page INT, IN p_pagesize INT)
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT o.cd_orcamento_observacao, o.ds_observacao, o.dt_data_inclusao, o.fg_excluido, o.cd_usuario_inclusao
+    FROM tb_orcamento_observacao o
+   WHERE o.fg_excluido = 0 AND (p_cd_orcamento_observacao IS NULL OR o.cd_orcamento_observacao = p_cd_orcamento_observacao)
+   ORDER BY o.cd_orcamento_observacao DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tb_orcamento_observacao o
+   WHERE o.fg_excluido = 0 AND (p_cd_orcamento_observacao IS NULL OR o.cd_orcamento_observacao = p_cd_orcamento_observacao);
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsProposta.AlterarItensPedidoCompra (xml/dados_proposta_item_pedido_compra/dado_proposta_item_pedido_compra): each
+-- proposal item sent is tied to its purchase order, with its served quantity when sent (-1 is "not given").
+-- clsPropostaPagamento.Excluir: one payment of a proposal.
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_proposta_altera_itens_pedido_compra(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE l VARCHAR(200);
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/dados_proposta_item_pedido_compra/dado_proposta_item_pedido_compra)') DO
+    SET l = CONCAT('/xml/dados_proposta_item_pedido_compra/dado_proposta_item_pedido_compra[', i, ']/@');
+    UPDATE tb_proposta_item t SET t.cd_pedido_compra = fn_xml_valor(p_xml, CONCAT(l, 'cd_pedido_compra')),
+           t.fg_vinculo_pedido_compra = fn_xml_valor(p_xml, CONCAT(l, 'cd_pedido_compra')) IS NOT NULL,
+           t.nr_quantidade_atendida = IF(fn_xml_valor(p_xml, CONCAT(l, 'nr_quantidade_atendida')) >= 0,
+             fn_xml_valor(p_xml, CONCAT(l, 'nr_quantidade_atendida')), t.nr_quantidade_atendida)
+     WHERE t.cd_produto_proposta = fn_xml_valor(p_xml, CONCAT(l, 'cd_produto_proposta'))
+        OR (fn_xml_valor(p_xml, CONCAT(l, 'cd_produto_proposta')) IS NULL
+            AND t.cd_proposta_comercial = fn_xml_valor(p_xml, CONCAT(l, 'cd_proposta_comercial'))
+            AND t.cd_produto = fn_xml_valor(p_xml, CONCAT(l, 'cd_produto')));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_proposta_pagamento_exclui(IN p_cd_proposta_pagamento INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_proposta_pagamento WHERE cd_proposta_pagamento = p_cd_proposta_pagamento;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsPedidoCompra: receiving extras (orders to receive, entry invoices, blind check, storage addresses), the
+-- EDI and export links to sales orders, attachments and the strategic backlog.
+-- ---------------------------------------------------------------------------------------------------------------
+-- PesquisaraReceber (twelve slots: order, supplier, situation, approval, period, customer, order number, production
+-- order, checked, invoice, reference): the orders not cancelled still to receive (situation 0 or 1 unless one is
+-- asked for). The checked flag set keeps only orders whose blind check was done; unset (false) filters nothing.
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_seleciona_recebimento(IN p_cd_pedido_compra INT, IN p_cd_fornecedor INT, IN p_ind_situacao INT,
+  IN p_fg_aprovado INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_cd_cliente INT, IN p_nr_pedido_compra VARCHAR(100),
+  IN p_cd_ordem_producao INT, IN p_fg_conferido TINYINT(1), IN p_cd_faturamento INT, IN p_nr_referencia VARCHAR(100))
+BEGIN
+  SELECT pc.cd_pedido_compra, pc.nr_pedido_compra, pc.cd_fornecedor, f.ds_razao_social, pc.cd_cliente, c.ds_razao_social AS ds_razao_social_cliente,
+         pc.dt_pedido_compra, pc.dt_previsao_entrega, pc.vlr_total, pc.fg_aprovado, pc.ind_situacao, pc.fg_conferido, pc.nr_referencia,
+         pc.cd_faturamento
+    FROM tb_pedido_compra pc LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = pc.cd_fornecedor LEFT JOIN tb_cliente c ON c.cd_cliente = pc.cd_cliente
+   WHERE pc.dt_cancelamento IS NULL
+     AND (p_ind_situacao IS NULL AND pc.ind_situacao < 2 OR pc.ind_situacao = p_ind_situacao)
+     AND (p_cd_pedido_compra IS NULL OR pc.cd_pedido_compra = p_cd_pedido_compra)
+     AND (p_cd_fornecedor IS NULL OR pc.cd_fornecedor = p_cd_fornecedor) AND (p_fg_aprovado IS NULL OR pc.fg_aprovado = p_fg_aprovado)
+     AND (p_dt_inicial IS NULL OR pc.dt_pedido_compra >= p_dt_inicial) AND (p_dt_final IS NULL OR pc.dt_pedido_compra < p_dt_final + INTERVAL 1 DAY)
+     AND (p_cd_cliente IS NULL OR pc.cd_cliente = p_cd_cliente) AND (p_nr_pedido_compra IS NULL OR pc.nr_pedido_compra = p_nr_pedido_compra)
+     AND (p_cd_ordem_producao IS NULL OR EXISTS (SELECT 1 FROM tb_pedido_compra_produto i WHERE i.cd_pedido_compra = pc.cd_pedido_compra
+            AND i.cd_ordem_producao = p_cd_ordem_producao) OR EXISTS (SELECT 1 FROM tb_pedido_compra_materia_prima i
+            WHERE i.cd_pedido_compra = pc.cd_pedido_compra AND i.cd_ordem_producao = p_cd_ordem_producao))
+     AND (IFNULL(p_fg_conferido, 0) = 0 OR pc.fg_conferido = 1)
+     AND (p_cd_faturamento IS NULL OR pc.cd_faturamento = p_cd_faturamento) AND (p_nr_referencia IS NULL OR pc.nr_referencia = p_nr_referencia)
+   ORDER BY pc.dt_previsao_entrega, pc.cd_pedido_compra;
+END$$
+
+-- Pesquisar(chave, ...): the entry invoices (ind_movimentacao 0) by key, supplier, customer and code, paged
+-- (key, page number, page size, sort, supplier, customer, invoice); Tables[1]: the total.
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_consulta_nota_entrada_paginada(IN p_nr_chave VARCHAR(60), IN p_page INT, IN p_pagesize INT,
+  IN p_sortexpression VARCHAR(100), IN p_cd_fornecedor INT, IN p_cd_cliente INT, IN p_cd_faturamento INT)
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_nota_entrada;
+  CREATE TEMPORARY TABLE tmp_nota_entrada AS
+  SELECT f.cd_faturamento, f.nr_nota_fiscal, f.nr_serie, f.nr_chave, f.dt_emissao, f.dt_saida_entrada, f.cd_fornecedor,
+         fo.ds_razao_social AS ds_razao_social_fornecedor, f.cd_cliente, c.ds_razao_social AS ds_razao_social_cliente, f.cd_condicao_faturamento
+    FROM tb_faturamento f LEFT JOIN tb_fornecedor fo ON fo.cd_fornecedor = f.cd_fornecedor LEFT JOIN tb_cliente c ON c.cd_cliente = f.cd_cliente
+   WHERE f.ind_movimentacao = 0 AND (p_nr_chave IS NULL OR f.nr_chave = p_nr_chave)
+     AND (p_cd_fornecedor IS NULL OR f.cd_fornecedor = p_cd_fornecedor) AND (p_cd_cliente IS NULL OR f.cd_cliente = p_cd_cliente)
+     AND (p_cd_faturamento IS NULL OR f.cd_faturamento = p_cd_faturamento);
+  SELECT * FROM tmp_nota_entrada ORDER BY cd_faturamento DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_nota_entrada;
+END$$
+
+-- PesquisarCondicaoFaturamentoNota: an invoice's billing condition with its instalments.
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_consulta_nota_condicao_faturamento(IN p_cd_faturamento INT)
+BEGIN
+  SELECT f.cd_faturamento, f.nr_nota_fiscal, f.cd_condicao_faturamento, cf.ds_condicao_faturamento, p.cd_faturamento_parcela, p.dt_parcela,
+         p.vlr_parcela
+    FROM tb_faturamento f LEFT JOIN tb_condicao_faturamento cf ON cf.cd_condicao_faturamento = f.cd_condicao_faturamento
+    LEFT JOIN tb_faturamento_parcela p ON p.cd_faturamento = f.cd_faturamento
+   WHERE f.cd_faturamento = p_cd_faturamento ORDER BY p.dt_parcela, p.cd_faturamento_parcela;
+END$$
+
+-- Pesquisar(nota, chave, pedido): Table: the lines of the entry invoice of that number or key; Table1: the order's
+-- items still to receive (kind 1 raw material, 2 product), to be matched with them.
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_consulta_nota_itens(IN p_nr_nota_fiscal VARCHAR(50), IN p_nr_chave VARCHAR(60), IN p_cd_pedido_compra INT)
+BEGIN
+  SELECT l.cd_faturamento_linha, l.cd_faturamento, f.nr_nota_fiscal, f.nr_chave, l.cd_produto, l.cd_materia_prima, l.nr_codigo_item,
+         l.ds_descricao_item, l.ds_unidade, l.nr_quantidade, l.vlr_unitario, l.vlr_total, l.nr_perc_icms, l.nr_perc_ipi
+    FROM tb_faturamento f JOIN tb_faturamento_linha l ON l.cd_faturamento = f.cd_faturamento
+   WHERE f.ind_movimentacao = 0 AND (p_nr_nota_fiscal IS NOT NULL OR p_nr_chave IS NOT NULL)
+     AND (p_nr_nota_fiscal IS NULL OR f.nr_nota_fiscal = p_nr_nota_fiscal) AND (p_nr_chave IS NULL OR f.nr_chave = p_nr_chave)
+   ORDER BY l.cd_faturamento, l.cd_faturamento_linha;
+  SELECT 1 AS ind_tipo, i.id_linha AS cd_item, i.cd_materia_prima AS cd_codigo, mp.nr_codigo_materia_prima AS nr_codigo,
+         mp.ds_materia_prima AS ds_descricao, i.nr_quantidade, i.nr_quantidade_recebida, i.vlr_materia_prima_dolar AS vlr_unitario
+    FROM tb_pedido_compra_materia_prima i LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = i.cd_materia_prima
+   WHERE i.cd_pedido_compra = p_cd_pedido_compra AND i.nr_quantidade > i.nr_quantidade_recebida
+  UNION ALL
+  SELECT 2, i.id_linha, i.cd_produto, p.nr_codigo_produto, p.ds_produto, i.nr_quantidade, i.nr_quantidade_recebida, i.vlr_produto_dolar
+    FROM tb_pedido_compra_produto i LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+   WHERE i.cd_pedido_compra = p_cd_pedido_compra AND i.nr_quantidade > i.nr_quantidade_recebida;
+END$$
+
+-- CarregaDadosNotaFiscalVinculada: Table: the invoice of that key; Table1: the purchase orders tied to it.
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_nota_fiscal_vincualda_seleciona(IN p_nr_chave VARCHAR(60))
+BEGIN
+  SELECT f.cd_faturamento, f.nr_nota_fiscal, f.nr_serie, f.nr_chave, f.dt_emissao, f.cd_fornecedor, fo.ds_razao_social, f.ind_movimentacao
+    FROM tb_faturamento f LEFT JOIN tb_fornecedor fo ON fo.cd_fornecedor = f.cd_fornecedor WHERE f.nr_chave = p_nr_chave;
+  SELECT pc.cd_pedido_compra, pc.nr_pedido_compra, pc.cd_fornecedor, pc.dt_pedido_compra, pc.vlr_total, pc.ind_situacao
+    FROM tb_pedido_compra pc JOIN tb_faturamento f ON f.cd_faturamento = pc.cd_faturamento
+   WHERE f.nr_chave = p_nr_chave ORDER BY pc.cd_pedido_compra;
+END$$
+
+-- CarregarPedidoVenda (EDI): the items of the company's sales order(s) (cd_empresa_admin) not yet tied to another
+-- purchase order, for a purchase order from the supplier (the product's supplier when one is given).
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_carrega_edi(IN p_cd_empresa_admin INT, IN p_cd_pedido_venda INT, IN p_cd_fornecedor INT,
+  IN p_cd_pedido_compra INT)
+BEGIN
+  SELECT pv.cd_pedido_venda, pv.cd_empresa_admin, pv.cd_cliente, i.cd_pedido_venda_produto, i.cd_produto, p.nr_codigo_produto, p.ds_produto,
+         i.nr_quantidade, i.vlr_unitario, i.cd_pedido_compra_edi
+    FROM tb_pedido_venda pv JOIN tb_pedido_venda_produto i ON i.cd_pedido_venda = pv.cd_pedido_venda
+    LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+   WHERE (p_cd_empresa_admin IS NULL OR pv.cd_empresa_admin = p_cd_empresa_admin)
+     AND (p_cd_pedido_venda IS NULL OR pv.cd_pedido_venda = p_cd_pedido_venda)
+     AND (p_cd_fornecedor IS NULL OR p.cd_fornecedor = p_cd_fornecedor
+          OR EXISTS (SELECT 1 FROM tb_produto_fornecedor pf WHERE pf.cd_produto = i.cd_produto AND pf.cd_fornecedor = p_cd_fornecedor))
+     AND (i.cd_pedido_compra_edi IS NULL OR i.cd_pedido_compra_edi = p_cd_pedido_compra)
+   ORDER BY pv.cd_pedido_venda, i.cd_pedido_venda_produto;
+END$$
+
+-- CarregarPedidoCompraOrdemEntradaSaida (EDI): the items of the purchase orders of a supplier (or, with the customer
+-- flag, of a customer) that carry an entry/exit order, or of the one order given.
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_carrega_ordem_entrada_saida_edi(IN p_cd_empresa_admin INT, IN p_cd_pedido_compra INT,
+  IN p_cd_fornecedor_cliente INT, IN p_fg_cliente TINYINT(1))
+BEGIN
+  SELECT pc.cd_pedido_compra, pc.nr_pedido_compra, pc.cd_fornecedor, pc.cd_cliente, pc.cd_pedido_compra_ordem_saida_entrada_edi,
+         i.id_linha AS cd_pedido_compra_produto, i.cd_produto, p.nr_codigo_produto, p.ds_produto, i.nr_quantidade, i.vlr_produto_dolar,
+         i.cd_pedido_venda_edi
+    FROM tb_pedido_compra pc JOIN tb_pedido_compra_produto i ON i.cd_pedido_compra = pc.cd_pedido_compra
+    LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+   WHERE (p_cd_pedido_compra IS NULL AND pc.cd_pedido_compra_ordem_saida_entrada_edi IS NOT NULL OR pc.cd_pedido_compra = p_cd_pedido_compra)
+     AND (p_cd_fornecedor_cliente IS NULL OR IF(IFNULL(p_fg_cliente, 0) = 1, pc.cd_cliente, pc.cd_fornecedor) = p_cd_fornecedor_cliente)
+     AND (p_cd_empresa_admin IS NULL OR pc.cd_pedido_venda IS NULL
+          OR EXISTS (SELECT 1 FROM tb_pedido_venda pv WHERE pv.cd_pedido_venda = pc.cd_pedido_venda AND pv.cd_empresa_admin = p_cd_empresa_admin))
+   ORDER BY pc.cd_pedido_compra, i.id_linha;
+END$$
+
+-- CarregarPedidoVendaExportacao: the export sales order's items, for the purchase order made from it.
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_carrega_pedido_venda_exportacao(IN p_cd_pedido_venda INT)
+BEGIN
+  SELECT pv.cd_pedido_venda, pv.cd_cliente, c.ds_razao_social, pv.ind_incoterms, pv.dt_entrega, i.cd_pedido_venda_produto, i.cd_produto,
+         p.nr_codigo_produto, p.ds_produto, i.nr_quantidade, i.vlr_unitario, p.cd_fornecedor,
+         (SELECT MAX(pc.cd_pedido_compra) FROM tb_pedido_compra pc WHERE pc.cd_pedido_venda_exportacao = pv.cd_pedido_venda) AS cd_pedido_compra
+    FROM tb_pedido_venda pv JOIN tb_pedido_venda_produto i ON i.cd_pedido_venda = pv.cd_pedido_venda
+    LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto LEFT JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente
+   WHERE pv.cd_pedido_venda = p_cd_pedido_venda ORDER BY i.cd_pedido_venda_produto;
+END$$
+
+-- ConsultarPedidosVendaVinculados (EDI): the sales orders each purchase-order item is tied to.
+CREATE OR REPLACE PROCEDURE pr_consulta_vinculacao_pedido_venda_edi(IN p_cd_empresa_admin INT, IN p_cd_pedido_compra INT,
+  IN p_cd_pedido_venda INT)
+BEGIN
+  SELECT i.cd_pedido_compra, i.id_linha AS cd_pedido_compra_produto, i.cd_produto, p.nr_codigo_produto, p.ds_produto, i.nr_quantidade,
+         i.cd_pedido_venda_edi AS cd_pedido_venda, pv.cd_empresa_admin, pv.cd_cliente, pv.dt_inclusao AS dt_pedido_venda
+    FROM tb_pedido_compra_produto i JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = i.cd_pedido_venda_edi
+    LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+   WHERE (p_cd_empresa_admin IS NULL OR pv.cd_empresa_admin = p_cd_empresa_admin)
+     AND (p_cd_pedido_compra IS NULL OR i.cd_pedido_compra = p_cd_pedido_compra)
+     AND (p_cd_pedido_venda IS NULL OR i.cd_pedido_venda_edi = p_cd_pedido_venda)
+   ORDER BY i.cd_pedido_compra, i.id_linha;
+END$$
+
+-- CarregaItensPedidoCompraPrimario: the items of the primary orders listed (dados_pedido_compra_primario/@cd_pedido_compra
+-- elements, as GerarXml writes them): Table: raw materials; Table1: products.
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_primario_seleciona(IN p_xml LONGTEXT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DROP TEMPORARY TABLE IF EXISTS tmp_pedido_primario;
+  CREATE TEMPORARY TABLE tmp_pedido_primario (cd_pedido_compra INT);
+  WHILE i <= fn_xml_texto(p_xml, 'count(//dados_pedido_compra_primario)') DO
+    INSERT INTO tmp_pedido_primario VALUES (fn_xml_valor(p_xml, CONCAT('//dados_pedido_compra_primario[', i, ']/@cd_pedido_compra')));
+    SET i = i + 1;
+  END WHILE;
+  SELECT i.*, i.id_linha AS cd_pedido_compra_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima,
+         i.nr_quantidade - i.nr_quantidade_recebida AS nr_quantidade_saldo
+    FROM tb_pedido_compra_materia_prima i JOIN tmp_pedido_primario t ON t.cd_pedido_compra = i.cd_pedido_compra
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = i.cd_materia_prima ORDER BY i.cd_pedido_compra, i.id_linha;
+  SELECT i.*, i.id_linha AS cd_pedido_compra_produto, p.nr_codigo_produto, p.ds_produto, i.nr_quantidade - i.nr_quantidade_recebida AS nr_quantidade_saldo
+    FROM tb_pedido_compra_produto i JOIN tmp_pedido_primario t ON t.cd_pedido_compra = i.cd_pedido_compra
+    LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto ORDER BY i.cd_pedido_compra, i.id_linha;
+END$$
+
+-- ConferePedidoCompra: the blind check of a receipt (xml/dados_conferencia/dado_conferencia: what was counted of each
+-- item, replacing the order's previous check) and the arrival data (xml/dados_conferencia_recebimento/dado_conferencia:
+-- times, driver, plate, vehicle, carrier); the order is marked checked.
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_conferencia_cega_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_xml_recebimento LONGTEXT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE l VARCHAR(200);
+  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dados_conferencia/dado_conferencia[1]/@cd_pedido_compra');
+  IF v_cd IS NOT NULL THEN
+    CALL pr_xml_linhas_grava(p_xml, '/xml/dados_conferencia/dado_conferencia', 'tb_pedido_compra_conferencia', 'cd_pedido_compra', v_cd);
+    UPDATE tb_pedido_compra_conferencia SET cd_usuario_inclusao = p_cd_usuario WHERE cd_pedido_compra = v_cd;
+    UPDATE tb_pedido_compra SET fg_conferido = 1 WHERE cd_pedido_compra = v_cd;
+  END IF;
+  WHILE i <= IFNULL(fn_xml_texto(p_xml_recebimento, 'count(/xml/dados_conferencia_recebimento/dado_conferencia)'), 0) DO
+    SET l = CONCAT('/xml/dados_conferencia_recebimento/dado_conferencia[', i, ']/@');
+    UPDATE tb_pedido_compra pc SET pc.dt_horario_chegada = fn_xml_valor(p_xml_recebimento, CONCAT(l, 'dt_horario_chegada')),
+           pc.dt_horario_saida = fn_xml_valor(p_xml_recebimento, CONCAT(l, 'dt_horario_saida')),
+           pc.ds_nome_motorista = fn_xml_valor(p_xml_recebimento, CONCAT(l, 'ds_nome_motorista')),
+           pc.ds_placa = fn_xml_valor(p_xml_recebimento, CONCAT(l, 'ds_placa')),
+           pc.ds_veiculo = fn_xml_valor(p_xml_recebimento, CONCAT(l, 'ds_veiculo')),
+           pc.cd_transportadora = IFNULL(fn_xml_valor(p_xml_recebimento, CONCAT(l, 'cd_transportadora')), pc.cd_transportadora), pc.fg_conferido = 1
+     WHERE pc.cd_pedido_compra = fn_xml_valor(p_xml_recebimento, CONCAT(l, 'cd_pedido_compra'));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+-- AtualizaItem: the order's item of that product or raw material is closed at what it received, and the order's
+-- situation counted again.
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_atualiza_item(IN p_cd_pedido_compra INT, IN p_cd_produto INT, IN p_cd_materia_prima INT,
+  IN p_cd_usuario INT)
+BEGIN
+  CALL pr_pedido_compra_recebido_atualiza(p_cd_pedido_compra);
+  UPDATE tb_pedido_compra_produto SET nr_quantidade = nr_quantidade_recebida, nr_situacao = 1
+   WHERE cd_pedido_compra = p_cd_pedido_compra AND p_cd_produto IS NOT NULL AND cd_produto = p_cd_produto;
+  UPDATE tb_pedido_compra_materia_prima SET nr_quantidade = nr_quantidade_recebida, nr_situacao = 1
+   WHERE cd_pedido_compra = p_cd_pedido_compra AND p_cd_materia_prima IS NOT NULL AND cd_materia_prima = p_cd_materia_prima;
+  CALL pr_pedido_compra_recebido_atualiza(p_cd_pedido_compra);
+END$$
+
+-- CarregarColetor: the stock entries of the order (of that invoice when one is given), with where each was put.
+CREATE OR REPLACE PROCEDURE pr_estoque_movimentacao_pedido_compra_enderecamento(IN p_cd_pedido_compra INT, IN p_ds_nf VARCHAR(50))
+BEGIN
+  SELECT m.cd_estoque_movimentacao, m.cd_pedido_compra, m.cd_produto, m.cd_materia_prima,
+         IFNULL(p.nr_codigo_produto, mp.nr_codigo_materia_prima) AS nr_codigo, IFNULL(p.ds_produto, mp.ds_materia_prima) AS ds_descricao,
+         m.nr_quantidade, m.nr_lote, m.dt_validade, m.ds_NF, m.cd_inventario, m.ds_local, m.cd_wms_endereco, m.dt_movimentacao
+    FROM tb_estoque_movimentacao m LEFT JOIN tb_produto p ON p.cd_produto = m.cd_produto
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+   WHERE m.cd_pedido_compra = p_cd_pedido_compra AND m.ind_movimentacao = 0 AND (p_ds_nf IS NULL OR m.ds_NF = p_ds_nf)
+   ORDER BY m.cd_estoque_movimentacao;
+END$$
+
+-- AtualizaLocalEstoque: where each stock movement sent was put (xml/dados_estoque_movimentacao/dado_estoque_movimentacao
+-- with cd_estoque_movimentacao, ds_local and cd_wms_endereco, as the stock classes write movements).
+CREATE OR REPLACE PROCEDURE pr_estoque_movimentacao_enderecamento(IN p_xml LONGTEXT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE l VARCHAR(200);
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/dados_estoque_movimentacao/dado_estoque_movimentacao)') DO
+    SET l = CONCAT('/xml/dados_estoque_movimentacao/dado_estoque_movimentacao[', i, ']/@');
+    UPDATE tb_estoque_movimentacao m SET m.ds_local = fn_xml_valor(p_xml, CONCAT(l, 'ds_local')),
+           m.cd_wms_endereco = fn_xml_valor(p_xml, CONCAT(l, 'cd_wms_endereco'))
+     WHERE m.cd_estoque_movimentacao = fn_xml_valor(p_xml, CONCAT(l, 'cd_estoque_movimentacao'));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+-- AlterarImagem: the order's attachments (xml/codigos_anexos/codigo_anexo: a new one without cd_anexo, a kept one
+-- with its path; xml/codigos_anexos_excluidos/codigo_anexo: removed).
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_pedido_compra_altera_anexos(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE l VARCHAR(200);
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/codigos_anexos_excluidos/codigo_anexo)') DO
+    DELETE FROM tb_anexo WHERE cd_anexo = fn_xml_valor(p_xml, CONCAT('/xml/codigos_anexos_excluidos/codigo_anexo[', i, ']/@cd_anexo'));
+    SET i = i + 1;
+  END WHILE;
+  SET i = 1;
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/codigos_anexos/codigo_anexo)') DO
+    SET l = CONCAT('/xml/codigos_anexos/codigo_anexo[', i, ']/@');
+    IF IFNULL(fn_xml_valor(p_xml, CONCAT(l, 'cd_anexo')), 0) = 0 THEN
+      INSERT INTO tb_anexo (ds_caminho_anexo, cd_pedido_compra, cd_usuario_inclusao)
+      VALUES (fn_xml_valor(p_xml, CONCAT(l, 'ds_caminho_arquivo')), fn_xml_valor(p_xml, CONCAT(l, 'cd_pedido_compra')), p_cd_usuario);
+    ELSE
+      UPDATE tb_anexo SET ds_caminho_anexo = fn_xml_valor(p_xml, CONCAT(l, 'ds_caminho_arquivo'))
+       WHERE cd_anexo = fn_xml_valor(p_xml, CONCAT(l, 'cd_anexo'));
+    END IF;
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+-- CarregarAnexos: an order's attachments, the stored relative path under the image address and the physical folder.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_pedido_compra_seleciona_anexos(IN p_cd_pedido_compra INT, IN p_ds_caminho_imagem VARCHAR(500),
+  IN p_ds_caminho_fisico VARCHAR(500))
+BEGIN
+  SELECT a.cd_anexo, a.cd_pedido_compra, CONCAT(IFNULL(p_ds_caminho_imagem, ''), a.ds_caminho_anexo) AS ds_caminho_arquivo,
+         CONCAT(IFNULL(p_ds_caminho_fisico, ''), a.ds_caminho_anexo) AS ds_caminho_fisico, a.ds_caminho_anexo, a.dt_inclusao
+    FROM tb_anexo a WHERE a.cd_pedido_compra = p_cd_pedido_compra ORDER BY a.cd_anexo;
+END$$
+
+-- The strategic backlog. pr_atualiza_backlog_estrategico_item works out, for a supplier's product (or all its
+-- products), the stock here, what is in transit (open purchase orders from it), the open sales backlog, the average
+-- monthly sales in the window (less the days outside it that are excluded) and the months of reserve.
+CREATE OR REPLACE PROCEDURE pr_atualiza_backlog_estrategico_item(IN p_cd_fornecedor INT, IN p_cd_produto INT, IN p_cd_usuario INT,
+  IN p_dt_inicio_media DATETIME, IN p_dt_final_media DATETIME, IN p_dt_inicio_fora_janela DATETIME, IN p_dt_final_fora_janela DATETIME)
+BEGIN
+  DECLARE v_ini DATETIME DEFAULT IFNULL(p_dt_inicio_media, CURDATE() - INTERVAL 6 MONTH);
+  DECLARE v_fim DATETIME DEFAULT IFNULL(p_dt_final_media, CURDATE());
+  DECLARE v_dias INT DEFAULT GREATEST(DATEDIFF(v_fim, v_ini) + 1
+    - IF(p_dt_inicio_fora_janela IS NULL OR p_dt_final_fora_janela IS NULL, 0,
+         GREATEST(DATEDIFF(LEAST(p_dt_final_fora_janela, v_fim), GREATEST(p_dt_inicio_fora_janela, v_ini)) + 1, 0)), 1);
+  INSERT IGNORE INTO tb_backlog_estrategico (cd_fornecedor, cd_produto)
+  SELECT IFNULL(p_cd_fornecedor, p.cd_fornecedor), p.cd_produto FROM tb_produto p
+   WHERE (p_cd_produto IS NULL OR p.cd_produto = p_cd_produto)
+     AND (p_cd_fornecedor IS NULL OR p.cd_fornecedor = p_cd_fornecedor
+          OR EXISTS (SELECT 1 FROM tb_produto_fornecedor pf WHERE pf.cd_produto = p.cd_produto AND pf.cd_fornecedor = p_cd_fornecedor));
+  UPDATE tb_backlog_estrategico b SET
+    b.nr_quantidade_local = (SELECT IFNULL(SUM(e.nr_quantidade_atual), 0) FROM tb_estoque e WHERE e.cd_produto = b.cd_produto),
+    b.nr_quantidade_transito = (SELECT IFNULL(SUM(i.nr_quantidade - i.nr_quantidade_recebida), 0) FROM tb_pedido_compra_produto i
+      JOIN tb_pedido_compra pc ON pc.cd_pedido_compra = i.cd_pedido_compra
+      WHERE i.cd_produto = b.cd_produto AND pc.dt_cancelamento IS NULL AND pc.ind_situacao < 2 AND pc.cd_fornecedor <=> b.cd_fornecedor),
+    b.nr_quantidade_pedido = (SELECT IFNULL(SUM(i.nr_quantidade - IFNULL(i.nr_quantidade_atendida, 0)), 0) FROM tb_pedido_venda_produto i
+      JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = i.cd_pedido_venda WHERE i.cd_produto = b.cd_produto AND IFNULL(pv.ind_status_pedido_venda, 0) <> 3),
+    b.nr_quantidade_media_venda_mensal = (SELECT IFNULL(SUM(i.nr_quantidade), 0) * 30 / v_dias FROM tb_pedido_venda_produto i
+      JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = i.cd_pedido_venda
+      WHERE i.cd_produto = b.cd_produto AND pv.dt_inclusao >= v_ini AND pv.dt_inclusao < v_fim + INTERVAL 1 DAY
+        AND NOT (p_dt_inicio_fora_janela IS NOT NULL AND p_dt_final_fora_janela IS NOT NULL
+                 AND pv.dt_inclusao >= p_dt_inicio_fora_janela AND pv.dt_inclusao < p_dt_final_fora_janela + INTERVAL 1 DAY)),
+    b.dt_inicio_media = v_ini, b.dt_final_media = v_fim, b.dt_inicio_fora_janela = p_dt_inicio_fora_janela,
+    b.dt_final_fora_janela = p_dt_final_fora_janela, b.dt_ultima_analise = NOW(), b.cd_usuario_alteracao = p_cd_usuario, b.dt_alteracao = NOW()
+   WHERE (p_cd_produto IS NULL OR b.cd_produto = p_cd_produto) AND (p_cd_fornecedor IS NULL OR b.cd_fornecedor = p_cd_fornecedor);
+  UPDATE tb_backlog_estrategico b SET b.nr_meses_reserva = IF(b.nr_quantidade_media_venda_mensal > 0,
+      (b.nr_quantidade_local + IFNULL(b.nr_quantidade_import, 0) + IFNULL(b.nr_quantidade_fob, 0) + b.nr_quantidade_transito
+       - b.nr_quantidade_pedido) / b.nr_quantidade_media_venda_mensal, NULL)
+   WHERE (p_cd_produto IS NULL OR b.cd_produto = p_cd_produto) AND (p_cd_fornecedor IS NULL OR b.cd_fornecedor = p_cd_fornecedor);
+END$$
+
+-- The rows of xml/dados_backlog_estrategico/backlog_estrategico (GerarXmlBackLogEstrategico) saved as sent.
+CREATE OR REPLACE PROCEDURE pr_backlog_estrategico_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE l VARCHAR(200);
+  DECLARE v_cd INT;
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/dados_backlog_estrategico/backlog_estrategico)') DO
+    SET l = CONCAT('/xml/dados_backlog_estrategico/backlog_estrategico[', i, ']');
+    INSERT IGNORE INTO tb_backlog_estrategico (cd_fornecedor, cd_produto)
+    VALUES (fn_xml_valor(p_xml, CONCAT(l, '/@cd_fornecedor')), fn_xml_valor(p_xml, CONCAT(l, '/@cd_produto')));
+    SET v_cd = (SELECT b.cd_backlog_estrategico FROM tb_backlog_estrategico b
+      WHERE b.cd_fornecedor <=> fn_xml_valor(p_xml, CONCAT(l, '/@cd_fornecedor')) AND b.cd_produto = fn_xml_valor(p_xml, CONCAT(l, '/@cd_produto'))
+      LIMIT 1);
+    CALL pr_xml_linha_grava(p_xml, l, 'tb_backlog_estrategico', 'cd_backlog_estrategico', v_cd);
+    UPDATE tb_backlog_estrategico SET cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW() WHERE cd_backlog_estrategico = v_cd;
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+-- AtualizaBackLogEstrategico: the rows sent are saved, then worked out again over their windows.
+CREATE OR REPLACE PROCEDURE pr_atualiza_backlog_estrategico(IN p_cd_usuario INT, IN p_xml LONGTEXT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE l VARCHAR(200);
+  CALL pr_backlog_estrategico_altera(p_xml, p_cd_usuario);
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/dados_backlog_estrategico/backlog_estrategico)') DO
+    SET l = CONCAT('/xml/dados_backlog_estrategico/backlog_estrategico[', i, ']/@');
+    CALL pr_atualiza_backlog_estrategico_item(fn_xml_valor(p_xml, CONCAT(l, 'cd_fornecedor')), fn_xml_valor(p_xml, CONCAT(l, 'cd_produto')),
+      p_cd_usuario, fn_xml_valor(p_xml, CONCAT(l, 'dt_inicio_media')), fn_xml_valor(p_xml, CONCAT(l, 'dt_final_media')),
+      fn_xml_valor(p_xml, CONCAT(l, 'dt_inicio_fora_janela')), fn_xml_valor(p_xml, CONCAT(l, 'dt_final_fora_janela')));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+-- InserirBacklog: the backlog of the products sent by code (xml/dados_backlog_estrategico/backlog_estrategico with
+-- nr_codigo_produto, nr_pedido, vlr_media, nr_quantidade_meses_reserva), under each product's supplier. Returns how
+-- many rows were recorded.
+CREATE OR REPLACE PROCEDURE pr_backlog_estrategico_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT 0;
+  DECLARE l VARCHAR(200);
+  DECLARE v_produto INT;
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/dados_backlog_estrategico/backlog_estrategico)') DO
+    SET l = CONCAT('/xml/dados_backlog_estrategico/backlog_estrategico[', i, ']/@');
+    SET v_produto = (SELECT MIN(p.cd_produto) FROM tb_produto p WHERE p.nr_codigo_produto = fn_xml_valor(p_xml, CONCAT(l, 'nr_codigo_produto')));
+    IF v_produto IS NOT NULL THEN
+      INSERT INTO tb_backlog_estrategico (cd_fornecedor, cd_produto, nr_pedido, nr_quantidade_media_venda_mensal, nr_meses_reserva,
+        cd_usuario_alteracao, dt_alteracao)
+      SELECT p.cd_fornecedor, p.cd_produto, fn_xml_valor(p_xml, CONCAT(l, 'nr_pedido')), fn_xml_valor(p_xml, CONCAT(l, 'vlr_media')),
+             fn_xml_valor(p_xml, CONCAT(l, 'nr_quantidade_meses_reserva')), p_cd_usuario, NOW()
+        FROM tb_produto p WHERE p.cd_produto = v_produto
+      ON DUPLICATE KEY UPDATE nr_pedido = VALUES(nr_pedido), nr_quantidade_media_venda_mensal = VALUES(nr_quantidade_media_venda_mensal),
+        nr_meses_reserva = VALUES(nr_meses_reserva), cd_usuario_alteracao = VALUES(cd_usuario_alteracao), dt_alteracao = VALUES(dt_alteracao);
+      SET n = n + 1;
+    END IF;
+    SET i = i + 1;
+  END WHILE;
+  SELECT n AS nr_quantidade;
+END$$
+
+-- PesquisarBacklogEstrategico: a supplier's (or a product's) backlog rows whose months of reserve are within the
+-- months asked for, with the quantity to order to reach them.
+CREATE OR REPLACE PROCEDURE pr_pedido_backlog_estrategico_seleciona(IN p_cd_fornecedor INT, IN p_cd_produto INT, IN p_nr_meses_reserva INT)
+BEGIN
+  SELECT b.*, p.nr_codigo_produto, p.ds_produto, f.ds_razao_social,
+         GREATEST(IFNULL(p_nr_meses_reserva, 0) * IFNULL(b.nr_quantidade_media_venda_mensal, 0) - (IFNULL(b.nr_quantidade_local, 0)
+           + IFNULL(b.nr_quantidade_import, 0) + IFNULL(b.nr_quantidade_fob, 0) + IFNULL(b.nr_quantidade_transito, 0)
+           - IFNULL(b.nr_quantidade_pedido, 0)), 0) AS nr_quantidade_sugerida
+    FROM tb_backlog_estrategico b JOIN tb_produto p ON p.cd_produto = b.cd_produto LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = b.cd_fornecedor
+   WHERE (p_cd_fornecedor IS NULL OR b.cd_fornecedor = p_cd_fornecedor) AND (p_cd_produto IS NULL OR b.cd_produto = p_cd_produto)
+     AND (p_nr_meses_reserva IS NULL OR b.nr_meses_reserva IS NULL OR b.nr_meses_reserva <= p_nr_meses_reserva)
+   ORDER BY b.nr_meses_reserva, p.ds_produto;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsRequisicaoCompra: the items raised by production orders (their structure positions), the requisitions
+-- available for a purchase order, and an item's last purchase prices.
+-- ---------------------------------------------------------------------------------------------------------------
+-- PesquisarPosicoesOrdemServico: items tied to a production order, by requisition, sales order (the production
+-- order's), production order, inclusion period, requisition status, department (the requisition's cost centre) and
+-- material kind (1 raw material, 2 product).
+CREATE OR REPLACE PROCEDURE pr_requisicao_compra_ordem_servico_seleciona(IN p_cd_requisicao_compra INT, IN p_cd_pedido_venda INT,
+  IN p_cd_ordem_producao INT, IN p_dt_inicio DATETIME, IN p_dt_fim DATETIME, IN p_fg_status INT, IN p_cd_departamento INT, IN p_ind_tipo INT)
+BEGIN
+  SELECT r.cd_requisicao_compra, r.fg_status, r.fg_aprovado, r.cd_centro_custo, r.dt_inclusao, i.id_linha AS cd_requisicao_compra_materia_prima,
+         i.ind_tipo, IFNULL(i.cd_materia_prima, i.cd_produto) AS cd_materia_prima, IFNULL(mp.nr_codigo_materia_prima, p.nr_codigo_produto) AS nr_codigo,
+         IFNULL(mp.ds_materia_prima, p.ds_produto) AS ds_descricao, i.nr_quantidade, i.dt_solicitacao, i.cd_ordem_producao,
+         i.cd_ordem_producao_item_estrutura, i.ind_situacao, op.cd_pedido_venda
+    FROM tb_requisicao_compra r JOIN tb_requisicao_compra_item i ON i.cd_requisicao_compra = r.cd_requisicao_compra
+    LEFT JOIN tb_ordem_producao op ON op.cd_ordem_producao = i.cd_ordem_producao
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = i.cd_materia_prima LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+   WHERE (i.cd_ordem_producao IS NOT NULL OR i.cd_ordem_producao_item_estrutura IS NOT NULL)
+     AND (p_cd_requisicao_compra IS NULL OR r.cd_requisicao_compra = p_cd_requisicao_compra)
+     AND (p_cd_pedido_venda IS NULL OR op.cd_pedido_venda = p_cd_pedido_venda)
+     AND (p_cd_ordem_producao IS NULL OR i.cd_ordem_producao = p_cd_ordem_producao)
+     AND (p_dt_inicio IS NULL OR r.dt_inclusao >= p_dt_inicio) AND (p_dt_fim IS NULL OR r.dt_inclusao < p_dt_fim + INTERVAL 1 DAY)
+     AND (p_fg_status IS NULL OR r.fg_status = p_fg_status) AND (p_cd_departamento IS NULL OR r.cd_centro_custo = p_cd_departamento)
+     AND (p_ind_tipo IS NULL OR i.ind_tipo = p_ind_tipo)
+   ORDER BY r.cd_requisicao_compra, i.id_linha;
+END$$
+
+-- ExcluiPosicaoOrdemServico: the requisition items of one structure position go.
+CREATE OR REPLACE PROCEDURE pr_requisicao_compra_ordem_servico_exclui(IN p_cd_ordem_producao_item_estrutura INT)
+BEGIN
+  DELETE FROM tb_requisicao_compra_item WHERE cd_ordem_producao_item_estrutura = p_cd_ordem_producao_item_estrutura;
+END$$
+
+-- PesquisarRequisicoesDisponiveis: the pending items (situation 0) of approved requisitions, quoted by the supplier
+-- when one is given.
+CREATE OR REPLACE PROCEDURE pr_requisicao_pedido_compra_seleciona(IN p_cd_fornecedor INT)
+BEGIN
+  SELECT r.cd_requisicao_compra, r.ind_prioridade, r.ds_observacao, r.dt_inclusao, i.id_linha AS cd_requisicao_compra_materia_prima, i.ind_tipo,
+         IFNULL(i.cd_materia_prima, i.cd_produto) AS cd_materia_prima, IFNULL(mp.nr_codigo_materia_prima, p.nr_codigo_produto) AS nr_codigo,
+         IFNULL(mp.ds_materia_prima, p.ds_produto) AS ds_descricao, i.nr_quantidade, i.dt_solicitacao,
+         (SELECT MIN(f.vlr_preco_previsto) FROM tb_requisicao_compra_item_fornecedor f WHERE f.cd_requisicao_compra = r.cd_requisicao_compra
+            AND f.cd_fornecedor <=> p_cd_fornecedor AND (f.cd_materia_prima <=> i.cd_materia_prima AND f.cd_produto <=> i.cd_produto))
+           AS vlr_preco_previsto
+    FROM tb_requisicao_compra r JOIN tb_requisicao_compra_item i ON i.cd_requisicao_compra = r.cd_requisicao_compra
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = i.cd_materia_prima LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+   WHERE r.fg_aprovado = 1 AND IFNULL(i.ind_situacao, 0) = 0
+     AND (p_cd_fornecedor IS NULL OR EXISTS (SELECT 1 FROM tb_requisicao_compra_fornecedor f WHERE f.cd_requisicao_compra = r.cd_requisicao_compra
+            AND f.cd_fornecedor = p_cd_fornecedor) OR EXISTS (SELECT 1 FROM tb_requisicao_compra_item_fornecedor f
+            WHERE f.cd_requisicao_compra = r.cd_requisicao_compra AND f.cd_fornecedor = p_cd_fornecedor))
+   ORDER BY r.ind_prioridade DESC, r.cd_requisicao_compra, i.id_linha;
+END$$
+
+-- RetornaUltimoPrecoItem / RetornaUltimosPrecosItem: what an item (kind 1 raw material, 2 product) cost in the
+-- purchase orders not cancelled, newest first: the last one (p_fg_lista 0) or all of them (1).
+CREATE OR REPLACE PROCEDURE pr_requisicao_pedido_compra_retorna_ultimo_preco(IN p_codigo INT, IN p_ind_tipo INT, IN p_fg_lista INT)
+BEGIN
+  DECLARE v_limite INT DEFAULT IF(IFNULL(p_fg_lista, 0) = 1, 1000000, 1);
+  SELECT t.* FROM (
+    SELECT pc.cd_pedido_compra, pc.nr_pedido_compra, pc.dt_pedido_compra, pc.cd_fornecedor, f.ds_razao_social, i.nr_quantidade,
+           i.vlr_materia_prima_dolar AS vlr_ultimo_preco
+      FROM tb_pedido_compra_materia_prima i JOIN tb_pedido_compra pc ON pc.cd_pedido_compra = i.cd_pedido_compra
+      LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = pc.cd_fornecedor
+     WHERE IFNULL(p_ind_tipo, 1) = 1 AND i.cd_materia_prima = p_codigo AND pc.dt_cancelamento IS NULL
+    UNION ALL
+    SELECT pc.cd_pedido_compra, pc.nr_pedido_compra, pc.dt_pedido_compra, pc.cd_fornecedor, f.ds_razao_social, i.nr_quantidade,
+           i.vlr_produto_dolar
+      FROM tb_pedido_compra_produto i JOIN tb_pedido_compra pc ON pc.cd_pedido_compra = i.cd_pedido_compra
+      LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = pc.cd_fornecedor
+     WHERE p_ind_tipo = 2 AND i.cd_produto = p_codigo AND pc.dt_cancelamento IS NULL) t
+   ORDER BY t.dt_pedido_compra DESC, t.cd_pedido_compra DESC LIMIT v_limite;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsTabelaPreco: a price table named by its customer type (cd_preco, as executives and representatives carry it),
+-- the price adjustment of a customer type's table, and the tables as the app reads them.
+-- ---------------------------------------------------------------------------------------------------------------
+-- pr_tabela_preco_atualiza_produto is named by the class beside pr_tabela_preco_atualiza (AtualizarProduto calls
+-- the latter): the same change under this name.
+CREATE OR REPLACE PROCEDURE pr_tabela_preco_atualiza_produto(IN p_cd_cliente INT, IN p_cd_regiao INT, IN p_cd_tipo_cliente INT,
+  IN p_cd_promocao INT, IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_cd_bandeira INT, IN p_nr_perc_comissao DECIMAL(18,4), IN p_cd_fornecedor INT)
+BEGIN
+  CALL pr_tabela_preco_atualiza(p_cd_cliente, p_cd_regiao, p_cd_tipo_cliente, p_cd_promocao, p_xml, p_cd_usuario, p_cd_bandeira,
+    p_nr_perc_comissao, p_cd_fornecedor);
+END$$
+
+-- AtualizarPrecos: the prices sent (GerarXml's rows) become the customer type's prices; each product's previous
+-- price there and the date are kept as its last increase.
+CREATE OR REPLACE PROCEDURE pr_tabela_reajuste_preco(IN p_cd_tipo_cliente INT, IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE l VARCHAR(200);
+  DECLARE v_produto INT;
+  DECLARE v_preco DECIMAL(18,4);
+  WHILE i <= fn_xml_texto(p_xml, 'count(/xml/tabela_preco/item)') DO
+    SET l = CONCAT('/xml/tabela_preco/item[', i, ']/@');
+    SET v_produto = fn_xml_valor(p_xml, CONCAT(l, 'cd_produto'));
+    SET v_preco = fn_xml_valor(p_xml, CONCAT(l, 'vlr_preco'));
+    IF v_produto IS NOT NULL AND v_preco IS NOT NULL THEN
+      UPDATE tb_produto p SET p.vlr_ultimo_preco = (SELECT MAX(t.vlr_preco) FROM tb_tabela_preco t WHERE t.cd_produto = v_produto
+             AND t.cd_tipo_cliente = p_cd_tipo_cliente AND t.cd_cliente IS NULL AND t.cd_regiao IS NULL AND t.cd_promocao IS NULL
+             AND t.cd_bandeira IS NULL AND t.cd_fornecedor IS NULL), p.dt_ultimo_aumento = NOW()
+       WHERE p.cd_produto = v_produto;
+      DELETE FROM tb_tabela_preco WHERE cd_produto = v_produto AND cd_tipo_cliente = p_cd_tipo_cliente AND cd_cliente IS NULL
+         AND cd_regiao IS NULL AND cd_promocao IS NULL AND cd_bandeira IS NULL AND cd_fornecedor IS NULL;
+      INSERT INTO tb_tabela_preco (cd_tipo_cliente, cd_produto, vlr_preco, ds_observacao, vlr_preco_a_vista, vlr_preco_individual, vlr_preco_minimo,
+        cd_usuario_alteracao)
+      VALUES (p_cd_tipo_cliente, v_produto, v_preco, fn_xml_valor(p_xml, CONCAT(l, 'ds_observacao')), fn_xml_valor(p_xml, CONCAT(l, 'vlr_preco_a_vista')),
+        fn_xml_valor(p_xml, CONCAT(l, 'vlr_preco_individual')), fn_xml_valor(p_xml, CONCAT(l, 'vlr_preco_minimo')), p_cd_usuario);
+    END IF;
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+-- ConsultarApp: the customer types' tables with their products and prices.
+CREATE OR REPLACE PROCEDURE pr_tabelas_preco_seleciona_app()
+BEGIN
+  SELECT t.cd_tipo_cliente AS cd_preco, tc.ds_tipo_cliente AS nome_tabela, t.cd_produto, p.nr_codigo_produto, p.ds_produto, t.vlr_preco,
+         t.vlr_preco_a_vista, t.vlr_preco_minimo, t.dt_alteracao
+    FROM tb_tabela_preco t JOIN tb_tipo_cliente tc ON tc.cd_tipo_cliente = t.cd_tipo_cliente JOIN tb_produto p ON p.cd_produto = t.cd_produto
+   WHERE t.cd_cliente IS NULL AND t.cd_regiao IS NULL AND t.cd_promocao IS NULL AND t.cd_bandeira IS NULL AND t.cd_fornecedor IS NULL
+   ORDER BY tc.ds_tipo_cliente, p.ds_produto;
+END$$
+
+-- Gerarcsv(cd_preco, ...): the table's products with its name, price, note and the product's IPI (rate and value
+-- on the price).
+CREATE OR REPLACE PROCEDURE pr_dominio_tabela_preco_gera_arquivo_seleciona(IN p_cd_preco INT)
+BEGIN
+  SELECT tc.ds_tipo_cliente AS nome_tabela, p.nr_codigo_produto AS codigo_produto, p.ds_produto, t.vlr_preco, t.ds_observacao,
+         IFNULL(p.nr_aliquota_ipi, p.nr_ipi) AS nr_perc_ipi, CAST(t.vlr_preco * IFNULL(p.nr_aliquota_ipi, p.nr_ipi) / 100 AS DECIMAL(18,4)) AS vlr_ipi
+    FROM tb_tabela_preco t JOIN tb_tipo_cliente tc ON tc.cd_tipo_cliente = t.cd_tipo_cliente JOIN tb_produto p ON p.cd_produto = t.cd_produto
+   WHERE t.cd_tipo_cliente = p_cd_preco AND t.cd_cliente IS NULL AND t.cd_regiao IS NULL AND t.cd_promocao IS NULL AND t.cd_bandeira IS NULL
+     AND t.cd_fornecedor IS NULL
+   ORDER BY p.ds_produto;
+END$$
+
+-- PesquisarTabela: the tables an executive carries (all when none is given), one of them, and one product's price in
+-- them.
+CREATE OR REPLACE PROCEDURE pr_dominio_tabela_preco_seleciona_executivo(IN p_cd_executivo_conta INT, IN p_cd_preco INT, IN p_cd_produto INT)
+BEGIN
+  SELECT t.cd_tipo_cliente AS cd_preco, tc.ds_tipo_cliente AS nome_tabela, t.cd_produto, p.nr_codigo_produto, p.ds_produto, t.vlr_preco,
+         t.vlr_preco_a_vista, t.vlr_preco_individual, t.vlr_preco_minimo, t.ds_observacao
+    FROM tb_tabela_preco t JOIN tb_tipo_cliente tc ON tc.cd_tipo_cliente = t.cd_tipo_cliente JOIN tb_produto p ON p.cd_produto = t.cd_produto
+   WHERE t.cd_cliente IS NULL AND t.cd_regiao IS NULL AND t.cd_promocao IS NULL AND t.cd_bandeira IS NULL AND t.cd_fornecedor IS NULL
+     AND (p_cd_executivo_conta IS NULL OR EXISTS (SELECT 1 FROM tb_vendedor_tabela_preco v WHERE v.ds_dono = 'executivo'
+            AND v.cd_dono = p_cd_executivo_conta AND v.cd_preco = t.cd_tipo_cliente))
+     AND (p_cd_preco IS NULL OR t.cd_tipo_cliente = p_cd_preco) AND (p_cd_produto IS NULL OR t.cd_produto = p_cd_produto)
+   ORDER BY tc.ds_tipo_cliente, p.ds_produto;
+END$$
+
+-- ---------------------------------------------------------------------------------------------------------------
+-- clsForecast: the raw-material demand of the forecasts (each forecast line of a product whose formula holds the raw
+-- material, at its share of the formula). tipoForecast is the forecast's business: 1 new business, 0 current.
+-- ---------------------------------------------------------------------------------------------------------------
+CREATE OR REPLACE PROCEDURE pr_forecast_materia_prima_filtra(IN p_cd_materia_prima INT, IN p_cd_fornecedor INT, IN p_ind_tipo_forecast INT,
+  IN p_cd_produto INT, IN p_cd_cliente INT, IN p_cd_categoria_produto INT)
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_forecast_materia_prima;
+  CREATE TEMPORARY TABLE tmp_forecast_materia_prima AS
+  SELECT f.cd_forecast, f.dt_forecast, f.fg_novo_negocio, f.cd_cliente, c.ds_razao_social, fp.cd_produto, p.nr_codigo_produto, p.ds_produto,
+         fp.nr_quantidade, fp.dt_previsao_faturamento, i.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima,
+         i.nr_perc_materia_prima, CAST(fp.nr_quantidade * i.nr_perc_materia_prima / 100 AS DECIMAL(18,4)) AS nr_quantidade_materia_prima
+    FROM tb_forecast f JOIN tb_forecast_produto fp ON fp.cd_forecast = f.cd_forecast
+    JOIN tb_produto p ON p.cd_produto = fp.cd_produto
+    JOIN tb_projeto_desenvolvimento_ingrediente i ON i.cd_projeto_desenvolvimento = p.cd_projeto_desenvolvimento AND i.cd_materia_prima IS NOT NULL
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = i.cd_materia_prima LEFT JOIN tb_cliente c ON c.cd_cliente = f.cd_cliente
+   WHERE f.fg_excluido = 0 AND (p_cd_materia_prima IS NULL OR i.cd_materia_prima = p_cd_materia_prima)
+     AND (p_cd_fornecedor IS NULL OR EXISTS (SELECT 1 FROM tb_materia_prima_fornecedor mf WHERE mf.cd_materia_prima = i.cd_materia_prima
+            AND mf.cd_fornecedor = p_cd_fornecedor))
+     AND (p_ind_tipo_forecast IS NULL OR f.fg_novo_negocio = p_ind_tipo_forecast)
+     AND (p_cd_produto IS NULL OR fp.cd_produto = p_cd_produto) AND (p_cd_cliente IS NULL OR f.cd_cliente = p_cd_cliente)
+     AND (p_cd_categoria_produto IS NULL OR p.cd_categoria = p_cd_categoria_produto);
+END$$
+
+-- Pesquisar(materia prima): its demand line by line.
+CREATE OR REPLACE PROCEDURE pr_forecast_consulta(IN p_cd_materia_prima INT)
+BEGIN
+  CALL pr_forecast_materia_prima_filtra(p_cd_materia_prima, NULL, NULL, NULL, NULL, NULL);
+  SELECT * FROM tmp_forecast_materia_prima ORDER BY dt_previsao_faturamento, cd_forecast, cd_produto;
+END$$
+
+-- Pesquisar(raw material, supplier, forecast kind, product, customer, category, page number, page size, sort); Tables[1]:
+-- the total.
+CREATE OR REPLACE PROCEDURE pr_forecast_consulta_paginada(IN p_cd_materia_prima INT, IN p_cd_fornecedor INT, IN p_ind_tipo_forecast INT,
+  IN p_cd_produto INT, IN p_cd_cliente INT, IN p_cd_categoria_produto INT, IN p_page INT, IN p_pagesize INT, IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  CALL pr_forecast_materia_prima_filtra(p_cd_materia_prima, p_cd_fornecedor, p_ind_tipo_forecast, p_cd_produto, p_cd_cliente,
+    p_cd_categoria_produto);
+  SELECT * FROM tmp_forecast_materia_prima ORDER BY dt_previsao_faturamento, cd_forecast, cd_produto LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_forecast_materia_prima;
 END$$
 
 DELIMITER ;
