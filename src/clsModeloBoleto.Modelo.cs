@@ -113,7 +113,9 @@ namespace lormero.Negocio
         /// <summary>
         /// The nosso número of the slip from the sequence numero: padded to the bank's width (or
         /// to tamanho when the bank has none) with its check digit after a hyphen where the bank
-        /// prints one. Bank 001 has none; 104 starts with its two carteira digits.
+        /// prints one. Bank 001 has none; 104 starts with its two carteira digits; Santander's
+        /// (033, 353) and 637's carry their digit without a hyphen, as the registration and its
+        /// callers read them (all but the last character are the sequence).
         /// </summary>
         public string RetornarNossoNumero(string banco, string carteira, int tamanho, string numero)
         {
@@ -125,14 +127,30 @@ namespace lormero.Negocio
             {
                 case "033":
                 case "353":
-                    return seq + "-" + Modulo11(seq, 9, "0", "0", null);
+                case "637":
+                    return seq + Modulo11(seq, 9, "0", "0", null);
                 case "104":
                     seq = Ultimos(Digitos(carteira).PadLeft(2, '1'), 2) + seq;
                     return seq + "-" + Modulo11(seq, 9, "0", "0", null);
                 case "237":
                     return seq + "-" + Modulo11(Ultimos(Digitos(carteira), 2) + seq, 7, "0", "P", null);
                 case "341":
-                    return seq + "-" + Modulo10(Ultimos(Digitos(CodigoAgencia), 4) + ContaItau() + Ultimos(Digitos(carteira), 3) + seq);
+                    {
+                        // Carteiras 126, 131, 146, 150 and 168 take the DAC of carteira and sequence alone.
+                        string cart = Ultimos(Digitos(carteira), 3);
+                        bool semConta = Array.IndexOf(new[] { "126", "131", "146", "150", "168" }, cart) >= 0;
+                        return seq + "-" + Modulo10((semConta ? string.Empty : Ultimos(Digitos(CodigoAgencia), 4) + ContaItau()) + cart + seq);
+                    }
+                case "422":
+                    // Safra: modulo 11, a remainder of 0 gives 1 and of 1 gives 0.
+                    return seq + "-" + Modulo11(seq, 9, "1", "0", null);
+                case "707":
+                    // Daycoval: modulo 10 of agency, carteira and sequence.
+                    return seq + "-" + Modulo10(Ultimos(Digitos(CodigoAgencia), 4) + Ultimos(Digitos(carteira), 3) + seq);
+                case "748":
+                    // Sicredi: modulo 11 of cooperative, posto and beneficiary (the cedente's last
+                    // seven digits) and the year, byte and sequence.
+                    return seq + "-" + Modulo11(Ultimos(Digitos(CodigoAgencia), 4) + Ultimos(Digitos(CodigoCedente), 7) + seq, 9, "0", "0", null);
                 case "756":
                     return seq + "-" + DigitoSicoob(seq);
                 default:
@@ -222,10 +240,11 @@ namespace lormero.Negocio
         {
             switch (banco)
             {
-                case "033": case "353": return 12;
+                case "033": case "353": case "637": return 12;
                 case "104": return 15;
                 case "237": return 11;
-                case "341": return 8;
+                case "336": case "707": return 10;
+                case "041": case "341": case "422": case "748": return 8;
                 case "756": return 7;
                 default: return 0;
             }
@@ -248,8 +267,18 @@ namespace lormero.Negocio
                     return "000000" + Ultimos(cedente, 7) + Ultimos(nn, 10) + Ultimos(cart, 2);
                 case "033":
                 case "353":
-                    // "9", beneficiary code, nosso número with its digit (13), IOF 0, carteira.
+                case "637":
+                    // "9", beneficiary code, nosso número with its digit (13), IOF 0, carteira
+                    // (637 collects on Santander's platform: its return carries this nosso número).
                     return "9" + Ultimos(cedente, 7) + Ultimos(nn, 13) + "0" + Ultimos(cart, 3);
+                case "041":
+                    {
+                        // Banrisul: product 2 (slip issued by the beneficiary), 1, agency (4),
+                        // beneficiary code (7), nosso número without its digits (8), 40, and the
+                        // double check digit of the 23 before it.
+                        string campo = "21" + Ultimos(agencia, 4) + Ultimos(cedente, 7) + Ultimos(semDigito, 8) + "40";
+                        return campo + DuploDigitoBanrisul(campo);
+                    }
                 case "104":
                     {
                         // SIGCB: beneficiary code and its digit, the sequence in three pieces
@@ -263,6 +292,25 @@ namespace lormero.Negocio
                 case "237":
                     // Agency, carteira, nosso número (11, no digit), account (7), 0.
                     return Ultimos(agencia, 4) + Ultimos(cart, 2) + Ultimos(semDigito, 11) + Ultimos(ContaSemDigito(), 7) + "0";
+                case "336":
+                    // C6: beneficiary code (12), nosso número (10), carteira (2), layout 3.
+                    return Ultimos(cedente, 12) + Ultimos(semDigito, 10) + Ultimos(cart, 2) + "3";
+                case "422":
+                    // Safra: system 7, agency (5), account with its digit (9), nosso número with
+                    // its digit (9), 2 for registered collection.
+                    return "7" + Ultimos(agencia, 5) + Ultimos(Digitos(NumeroContaCorrente), 9) + Ultimos(nn, 9) + "2";
+                case "707":
+                    // Daycoval: agency (4), carteira (3), operation (the cedente, 7), nosso número
+                    // with its digit (11).
+                    return Ultimos(agencia, 4) + Ultimos(cart, 3) + Ultimos(cedente, 7) + Ultimos(nn, 11);
+                case "748":
+                    {
+                        // Sicredi: registered collection 1, simple carteira 1, nosso número with its
+                        // digit (9), cooperative (4), posto and beneficiary (7), 1 with a value,
+                        // 0, and the field's modulo 11 digit.
+                        string campo = "11" + Ultimos(nn, 9) + Ultimos(agencia, 4) + Ultimos(cedente, 7) + "10";
+                        return campo + Modulo11(campo, 9, "0", "0", null);
+                    }
                 case "341":
                     {
                         // Carteira, nosso número and its DAC, agency, account and their DAC, 000.
@@ -276,6 +324,22 @@ namespace lormero.Negocio
                         + Ultimos(Digitos(NumeroParcelas) == string.Empty ? "1" : Digitos(NumeroParcelas), 3);
                 default:
                     return Ultimos(cedente + nn, 25);
+            }
+        }
+
+        /// <summary>
+        /// Banrisul's double check digit: modulo 10, then modulo 11 (weights 2 to 7) of the number
+        /// with it; a remainder of 1 raises the first digit by one (10 gives 0) and the second is
+        /// worked out again.
+        /// </summary>
+        private static string DuploDigitoBanrisul(string numero)
+        {
+            int primeiro = Convert.ToInt32(Modulo10(numero));
+            while (true)
+            {
+                int resto = Soma11(numero + primeiro, 7) % 11;
+                if (resto != 1) return primeiro.ToString() + (resto == 0 ? 0 : 11 - resto);
+                primeiro = (primeiro + 1) % 10;
             }
         }
 

@@ -150,7 +150,7 @@ namespace lormero.Negocio
                 throw new Exception("Data de captura inválida. Não pode ser menor que a data de hoje e não pode ultrapassar 3 meses.");
             if (v_ds_assunto_email.Equals(String.Empty))
                 throw new Exception("Assunto do e-mail não informado.");
-            if (v_ds_email.Equals(String.Empty))
+            if (v_ds_corpo_email.Equals(String.Empty))
                 throw new Exception("Corpo do e-mail não informado.");
             if (v_ds_certificado.Equals(String.Empty))
                 throw new Exception("Certificado da loja não informado. Favor verificar a configuração do sistema.");

@@ -245,8 +245,9 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // FIN14: a visit's expenses approved for the executive; a technician's expense with one day and a daily
-        // allowance; an expense budget of two items read back with its title row.
+        // FIN14: a visit's expenses (fuel and a toll, which stays out of the fuel totals) approved for the executive;
+        // a technician's expense with one day and a daily allowance; an expense budget of two items read back with
+        // its title row.
         [Fact]
         public void DespesaAprovadaDespesaTecnicoEPrevisaoDeDespesa()
         {
@@ -263,14 +264,16 @@ namespace lormero.Negocio.Tests
                 visita.Despesas.Columns.Add("nr_litros", typeof(decimal));
                 visita.Despesas.Columns.Add("nr_km", typeof(decimal));
                 visita.Despesas.Rows.Add(0, conta, "Combustível", 100.0, 20m, 240m);
+                visita.Despesas.Rows.Add(0, conta, "Pedágio", 22.5, DBNull.Value, DBNull.Value);
                 visita.InserirCompromissoApp(1);
                 string data = dia.ToString("dd/MM/yyyy");
                 clsDespesa despesa = new clsDespesa();
                 despesa.Carrega(data, data, false, 1);
                 Assert.Equal(12m, despesa.MediaKMs);
+                Assert.Equal(100m, despesa.ValorGastroGasolina);
                 despesa.Aprova(data, data, 1, "Depósito em conta", 1);
                 Assert.Empty(despesa.Seleciona(data, data, false, 1).Rows);
-                Assert.Single(despesa.Seleciona(data, data, true, 1).Rows);
+                Assert.Equal(2, despesa.Seleciona(data, data, true, 1).Rows.Count);
 
                 clsDespesaTecnico tecnico = new clsDespesaTecnico { Nome = "Técnico " + s, HorasJornada = "08:00", TipoMoeda = clsDespesaTecnico.TipoMoedaEnum.Reais, CodigoUsuario = 1 };
                 string[] colunas = { "DiaSemana", "DataFormatada", "DE1", "PARA1", "DE2", "PARA2", "DE3", "PARA3", "DE4", "PARA4", "DE5", "PARA5", "DE6", "PARA6",
@@ -311,8 +314,8 @@ namespace lormero.Negocio.Tests
             public XmlDocument Requisicao() { return GerarXML(); }
         }
 
-        // FIN16: a payment request for a receivable built and signed with the shop's settings, refused when its
-        // capture date is too far, and the gateway's answer logged.
+        // FIN16: a payment request for a receivable built and signed with the shop's settings, refused without an e-mail
+        // body or when its capture date is too far, and the gateway's answer logged.
         [Fact]
         public void PayzenMontaEAssinaARequisicaoEGravaOLog()
         {
@@ -335,6 +338,9 @@ namespace lormero.Negocio.Tests
                     string esperado = string.Concat(new SHA1Managed().ComputeHash(Encoding.Default.GetBytes(assinado)).Select(b => b.ToString("x2")));
                     Assert.Equal(esperado, requisicao.GetElementsByTagName("signature")[0].InnerText);
 
+                    payzen.CorpoEmail = string.Empty;
+                    Assert.Contains("Corpo do e-mail", Assert.ThrowsAny<Exception>(() => payzen.Requisicao()).Message);
+                    payzen.CorpoEmail = "Link de pagamento";
                     payzen.DataValidade = DateTime.Now.AddMonths(4);
                     Assert.Contains("3 meses", Assert.ThrowsAny<Exception>(() => payzen.Requisicao()).Message);
                 }

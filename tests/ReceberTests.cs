@@ -104,6 +104,14 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(clsContaReceberVencimento.EnvioArquivo.Enviado, Parcela(Recarregada(itau), 0).SituacaoRegistro);
                 Assert.Equal("00000001-6", Parcela(Recarregada(itau), 0).NossoNumero);
 
+                // Santander's nosso número keeps its digit unhyphenated; Sicredi's free field (cooperative 0100, posto 02,
+                // beneficiary 12345) holds the nosso número with its digit and the field's own digit.
+                clsModeloBoleto sicredi = new clsModeloBoleto { CodigoAgencia = "0100", CodigoCedente = "0212345" };
+                Assert.Equal("0000000012343", sicredi.RetornarNossoNumero("033", "101", 12, "1234"));
+                string nossoNumero = sicredi.RetornarNossoNumero("748", "1", 8, "25200001");
+                Assert.Equal("1125200001201000212345100", sicredi.RetornaNumeracaoCodigoBarras("748", "1", nossoNumero, "0212345",
+                    new DateTime(2025, 3, 10).ToShortDateString(), "100").Substring(18));
+
                 // Banco do Brasil (agreement 1234567, carteira 17) through its relay.
                 clsContaReceber bb = NovaContaReceber(cliente, "CR-201", 2);
                 Assert.Equal(string.Empty, Boleto(bb, 249.25m, "0000000001", out linha));

@@ -274,12 +274,15 @@ BEGIN
 END$$
 
 -- RelatorioMatriz: the payable instalments due in the period summed by management account and cost centre, one
--- column a month. Tipo 1 counts the amounts paid (by payment date), any other the amounts due.
+-- column a month. Tipo 1 counts the amounts paid (by payment date), any other the amounts due. p_ind_tipo_operacao:
+-- 1 payables only, 2 receivables only, any other both; the receivable instalments (no management account, function,
+-- nature or company: left out when one of those filters is given) count by p_ind_tipo_receber as tipo does.
+-- ind_tipo_operacao tells the rows apart (1 payable, 2 receivable).
 CREATE OR REPLACE PROCEDURE pr_relatorio_matriz(IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_cd_centro_custo INT,
   IN p_cd_conta_contabil INT, IN p_cd_financeiro_funcao INT, IN p_cd_financeiro_natureza INT, IN p_cd_financeiro_empresa INT,
   IN p_ind_tipo INT, IN p_ind_tipo_operacao INT, IN p_ind_tipo_receber INT)
 BEGIN
-  SELECT cp.cd_conta_gerencial, g.nr_conta_gerencial, g.ds_conta_gerencial, cp.cd_centro_custo, cc.ds_centro_custo,
+  SELECT 1 AS ind_tipo_operacao, cp.cd_conta_gerencial, g.nr_conta_gerencial, g.ds_conta_gerencial, cp.cd_centro_custo, cc.ds_centro_custo,
     DATE_FORMAT(IF(p_ind_tipo = 1, pa.dt_pagamento, pa.dt_parcela), '%Y-%m') AS ds_mes,
     SUM(IF(p_ind_tipo = 1, IFNULL(pa.vlr_pago, 0), IFNULL(pa.vlr_parcela, 0))) AS vlr_total
   FROM tb_conta_pagar cp JOIN tb_conta_pagar_parcela pa ON pa.cd_conta_pagar = cp.cd_conta_pagar
@@ -291,8 +294,21 @@ BEGIN
     AND (p_cd_financeiro_funcao IS NULL OR cp.cd_financeiro_funcao = p_cd_financeiro_funcao)
     AND (p_cd_financeiro_natureza IS NULL OR cp.cd_financeiro_natureza = p_cd_financeiro_natureza)
     AND (p_cd_financeiro_empresa IS NULL OR cp.cd_financeiro_empresa = p_cd_financeiro_empresa)
+    AND IFNULL(p_ind_tipo_operacao, 0) <> 2
   GROUP BY cp.cd_conta_gerencial, g.nr_conta_gerencial, g.ds_conta_gerencial, cp.cd_centro_custo, cc.ds_centro_custo, ds_mes
-  ORDER BY g.nr_conta_gerencial, cc.ds_centro_custo, ds_mes;
+  UNION ALL
+  SELECT 2, NULL, NULL, NULL, cr.cd_centro_custo, cc.ds_centro_custo,
+    DATE_FORMAT(IF(p_ind_tipo_receber = 1, p.dt_recebimento, p.dt_parcela), '%Y-%m'),
+    SUM(IF(p_ind_tipo_receber = 1, IFNULL(p.vlr_recebido, 0), IFNULL(p.vlr_parcela, 0)))
+  FROM tb_conta_receber cr JOIN tb_conta_receber_parcela p ON p.cd_conta_receber = cr.cd_conta_receber
+  LEFT JOIN tb_centro_custo cc ON cc.cd_centro_custo = cr.cd_centro_custo
+  WHERE IF(p_ind_tipo_receber = 1, p.dt_recebimento, p.dt_parcela) BETWEEN IFNULL(p_dt_inicial, '1900-01-01') AND IFNULL(p_dt_final, '2999-12-31')
+    AND (p_cd_centro_custo IS NULL OR cr.cd_centro_custo = p_cd_centro_custo)
+    AND (p_cd_conta_contabil IS NULL OR cr.cd_conta_contabil = p_cd_conta_contabil)
+    AND p_cd_financeiro_funcao IS NULL AND p_cd_financeiro_natureza IS NULL AND p_cd_financeiro_empresa IS NULL
+    AND IFNULL(p_ind_tipo_operacao, 0) <> 1
+  GROUP BY cr.cd_centro_custo, cc.ds_centro_custo, 7
+  ORDER BY ind_tipo_operacao, nr_conta_gerencial, ds_centro_custo, ds_mes;
 END$$
 
 -- ===================================================================== financial lookups (FIN10)
@@ -464,6 +480,28 @@ BEGIN
   SELECT e.dt_data, e.vlr_euro_medio FROM tb_euro_medio e WHERE p_dt_data IS NULL OR e.dt_data = DATE(p_dt_data)
   ORDER BY e.dt_data DESC LIMIT v_inicio, v_tamanho;
   SELECT CAST(COUNT(*) AS SIGNED) AS nr_total FROM tb_euro_medio e WHERE p_dt_data IS NULL OR e.dt_data = DATE(p_dt_data);
+END$$
+
+-- The names of clsEuroMedio's header comment (its constants' naming template, "pr_tablename_<acao>_X"): the same
+-- operations as the class's own pr_euro_* procedures, on the same table.
+CREATE OR REPLACE PROCEDURE pr_tablename_inclui_X(dt_data DATETIME, vlr_euro_medio DOUBLE, cd_usuario_inclusao INT)
+BEGIN
+  CALL pr_euro_inclui(dt_data, vlr_euro_medio, cd_usuario_inclusao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_tablename_altera_X(dt_data DATETIME, vlr_euro_medio DOUBLE, cd_usuario_alteracao INT)
+BEGIN
+  CALL pr_euro_altera(dt_data, vlr_euro_medio, cd_usuario_alteracao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_tablename_exclui_X(dt_data DATETIME, cd_usuario_alteracao INT)
+BEGIN
+  CALL pr_euro_exclui(dt_data, cd_usuario_alteracao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_tablename_seleciona_X(dt_data DATETIME, ind_diario TINYINT(1), cd_fornecedor INT)
+BEGIN
+  CALL pr_euro_seleciona(dt_data, ind_diario, cd_fornecedor);
 END$$
 
 -- ===================================================================== receipt plans (FIN11, clsPlanoRecebimento)
@@ -740,17 +778,29 @@ BEGIN
   WHERE l.cd_pedido_compra = p_cd_pedido_compra ORDER BY l.cd_pedido_compra_lancamento_cheque;
 END$$
 
+-- The purchase order's payable instalments cheques can be posted against, with what is already posted on the order.
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_documentos_lancamento_cheque(IN p_cd_pedido_compra INT)
+BEGIN
+  SELECT cp.cd_pedido_compra, pa.cd_conta_pagar, pa.cd_conta_pagar_parcela, pa.nr_numero, pa.dt_parcela AS dt_vencimento, pa.vlr_parcela,
+    (SELECT SUM(c.vlr_cheque) FROM tb_pedido_compra_lancamento_cheque l JOIN tb_cheque c ON c.cd_cheque = l.cd_cheque
+     WHERE l.cd_pedido_compra = cp.cd_pedido_compra) AS vlr_lancado
+  FROM tb_conta_pagar cp JOIN tb_conta_pagar_parcela pa ON pa.cd_conta_pagar = cp.cd_conta_pagar
+  WHERE cp.cd_pedido_compra = p_cd_pedido_compra ORDER BY pa.dt_parcela, pa.cd_conta_pagar_parcela;
+END$$
+
 -- ===================================================================== expenses (FIN14)
 
 -- clsDespesa: the visit expenses (tb_followup_despesa) of an executive's visits dated in the period (dd/mm/yyyy),
--- approved or not. With p_ind_lista = 0, Tables[1] holds the fuel totals (value, litres, km, km per litre).
-CREATE OR REPLACE PROCEDURE pr_despesa_seleciona(IN p_data_inicial VARCHAR(20), IN p_data_final VARCHAR(20), IN p_ind_aprovado TINYINT(1),
-  IN p_cd_executivo_conta INT, IN p_ind_lista INT)
+-- approved or not, in tmp_despesa. clsFollowUp sends -1 for an expense without litres or km: those are NULL here, so
+-- only fuel (with litres) enters the fuel totals.
+CREATE OR REPLACE PROCEDURE pr_despesa_monta(IN p_data_inicial VARCHAR(20), IN p_data_final VARCHAR(20), IN p_ind_aprovado TINYINT(1),
+  IN p_cd_executivo_conta INT)
 BEGIN
   DROP TEMPORARY TABLE IF EXISTS tmp_despesa;
   CREATE TEMPORARY TABLE tmp_despesa AS
     SELECT d.cd_despesa_followup, f.cd_followup, f.dt_agendado, f.cd_responsavel AS cd_executivo_conta, f.cd_cliente,
-      c.ds_razao_social, d.cd_conta_contabil, d.ds_despesa, d.vlr_despesa, d.nr_litros, d.nr_km,
+      c.ds_razao_social, d.cd_conta_contabil, d.ds_despesa, d.vlr_despesa, IF(d.nr_litros < 0, NULL, d.nr_litros) AS nr_litros,
+      IF(d.nr_km < 0, NULL, d.nr_km) AS nr_km,
       a.dt_aprovacao, a.ds_dados_pagamento
     FROM tb_followup_despesa d JOIN tb_followup f ON f.cd_followup = d.cd_followup
     LEFT JOIN tb_cliente c ON c.cd_cliente = f.cd_cliente
@@ -759,6 +809,13 @@ BEGIN
       AND (NULLIF(p_data_final, '') IS NULL OR f.dt_agendado < STR_TO_DATE(p_data_final, '%d/%m/%Y') + INTERVAL 1 DAY)
       AND (p_cd_executivo_conta IS NULL OR f.cd_responsavel = p_cd_executivo_conta)
       AND (p_ind_aprovado IS NULL OR (a.cd_despesa_followup IS NOT NULL) = p_ind_aprovado);
+END$$
+
+-- The expenses; with p_ind_lista = 0, Tables[1] holds the fuel totals (value, litres, km, km per litre).
+CREATE OR REPLACE PROCEDURE pr_despesa_seleciona(IN p_data_inicial VARCHAR(20), IN p_data_final VARCHAR(20), IN p_ind_aprovado TINYINT(1),
+  IN p_cd_executivo_conta INT, IN p_ind_lista INT)
+BEGIN
+  CALL pr_despesa_monta(p_data_inicial, p_data_final, p_ind_aprovado, p_cd_executivo_conta);
   SELECT * FROM tmp_despesa ORDER BY dt_agendado, cd_despesa_followup;
   IF IFNULL(p_ind_lista, 1) = 0 THEN
     SELECT SUM(IF(t.nr_litros IS NULL, NULL, t.vlr_despesa)) AS valor, SUM(t.nr_litros) AS litros, SUM(t.nr_km) AS kms,
@@ -771,7 +828,10 @@ CREATE OR REPLACE PROCEDURE pr_despesa_seleciona_paginada(IN p_data_inicial VARC
   IN p_ind_aprovado TINYINT(1), IN p_cd_executivo_conta INT, IN p_ind_lista INT, IN p_page INT, IN p_pagecount INT,
   IN p_sortexpression VARCHAR(100))
 BEGIN
-  CALL pr_despesa_seleciona(p_data_inicial, p_data_final, p_ind_aprovado, p_cd_executivo_conta, 1);
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  CALL pr_despesa_monta(p_data_inicial, p_data_final, p_ind_aprovado, p_cd_executivo_conta);
+  SELECT * FROM tmp_despesa ORDER BY dt_agendado, cd_despesa_followup LIMIT v_inicio, v_tamanho;
   SELECT CAST(COUNT(*) AS SIGNED) AS nr_total FROM tmp_despesa;
 END$$
 
@@ -779,7 +839,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_despesa_aprova(IN p_data_inicial VARCHAR(20), IN p_data_final VARCHAR(20), IN p_cd_executivo_conta INT,
   IN p_dados_pagamento VARCHAR(1000), IN p_cd_usuario INT)
 BEGIN
-  CALL pr_despesa_seleciona(p_data_inicial, p_data_final, 0, p_cd_executivo_conta, 1);
+  CALL pr_despesa_monta(p_data_inicial, p_data_final, 0, p_cd_executivo_conta);
   INSERT INTO tb_despesa_aprovacao (cd_despesa_followup, ds_dados_pagamento, cd_usuario_aprovacao)
   SELECT t.cd_despesa_followup, p_dados_pagamento, p_cd_usuario FROM tmp_despesa t;
 END$$
@@ -823,6 +883,47 @@ CREATE OR REPLACE PROCEDURE pr_despesa_tecnico_grava_codigo_orcamento(IN p_cd_de
 BEGIN
   UPDATE tb_despesa_tecnico SET cd_orcamento = p_cd_orcamento, cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW()
   WHERE cd_despesa_tecnico = p_cd_despesa_tecnico;
+END$$
+
+-- The names clsDespesaTecnico keeps beside its others, in the form of the proposal's (clsProposta): the quantity of a
+-- product served on the expense (added to what was served), and the expense's items with the purchase order each went
+-- to (/xml/dados_despesa_tecnico_item_pedido_compra/dado_despesa_tecnico_item_pedido_compra, one row a product).
+CREATE OR REPLACE PROCEDURE pr_despesa_tecnico_atualiza_quantidade_atendida(IN p_nr_quantidade DECIMAL(18,4),
+  IN p_cd_despesa_tecnico INT, IN p_cd_produto INT, IN p_cd_usuario INT)
+BEGIN
+  IF NOT EXISTS (SELECT 1 FROM tb_despesa_tecnico_item i WHERE i.cd_despesa_tecnico = p_cd_despesa_tecnico AND i.cd_produto = p_cd_produto) THEN
+    INSERT INTO tb_despesa_tecnico_item (cd_despesa_tecnico, cd_produto) VALUES (p_cd_despesa_tecnico, p_cd_produto);
+  END IF;
+  UPDATE tb_despesa_tecnico_item SET nr_quantidade_atendida = IFNULL(nr_quantidade_atendida, 0) + p_nr_quantidade
+  WHERE cd_despesa_tecnico = p_cd_despesa_tecnico AND cd_produto = p_cd_produto;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_despesa_tecnico_altera_itens_pedido_compra(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, 'count(/xml/dados_despesa_tecnico_item_pedido_compra/dado_despesa_tecnico_item_pedido_compra)'), 0);
+  DECLARE l VARCHAR(200);
+  DECLARE v_despesa INT;
+  DECLARE v_produto INT;
+  WHILE i <= n DO
+    SET l = CONCAT('/xml/dados_despesa_tecnico_item_pedido_compra/dado_despesa_tecnico_item_pedido_compra[', i, ']');
+    SET v_despesa = fn_xml_valor(p_xml, CONCAT(l, '/@cd_despesa_tecnico'));
+    SET v_produto = fn_xml_valor(p_xml, CONCAT(l, '/@cd_produto'));
+    IF NOT EXISTS (SELECT 1 FROM tb_despesa_tecnico_item x WHERE x.cd_despesa_tecnico = v_despesa AND x.cd_produto <=> v_produto) THEN
+      INSERT INTO tb_despesa_tecnico_item (cd_despesa_tecnico, cd_produto) VALUES (v_despesa, v_produto);
+    END IF;
+    UPDATE tb_despesa_tecnico_item x SET
+      x.cd_pedido_compra = fn_xml_valor(p_xml, CONCAT(l, '/@cd_pedido_compra')),
+      x.ds_produto = IFNULL(fn_xml_valor(p_xml, CONCAT(l, '/@ds_produto')), x.ds_produto),
+      x.nr_codigo_produto = IFNULL(fn_xml_valor(p_xml, CONCAT(l, '/@nr_codigo_produto')), x.nr_codigo_produto),
+      x.nr_quantidade = IFNULL(NULLIF(fn_xml_valor(p_xml, CONCAT(l, '/@nr_quantidade')), -1), x.nr_quantidade),
+      x.nr_quantidade_atendida = IFNULL(NULLIF(fn_xml_valor(p_xml, CONCAT(l, '/@nr_quantidade_atendida')), -1), x.nr_quantidade_atendida),
+      x.vlr_unitario = IFNULL(NULLIF(fn_xml_valor(p_xml, CONCAT(l, '/@vlr_unitario')), -1), x.vlr_unitario),
+      x.vlr_total = IFNULL(NULLIF(fn_xml_valor(p_xml, CONCAT(l, '/@vlr_total')), -1), x.vlr_total),
+      x.cd_usuario_alteracao = p_cd_usuario, x.dt_alteracao = NOW()
+    WHERE x.cd_despesa_tecnico = v_despesa AND x.cd_produto <=> v_produto;
+    SET i = i + 1;
+  END WHILE;
 END$$
 
 -- Carregar: the header, the day rows under the grid's column names (times in minutes, as text for the class to
@@ -954,6 +1055,34 @@ BEGIN
   WHERE v.nr_ano = p_ano_origem AND (p_tipo IS NULL OR c.cd_tipo_conta_contabil = p_tipo);
 END$$
 
+-- Atualiza: the budget of the year rolled up the chart of accounts: each parent account's row without cost centre
+-- becomes the sum of its children's rows, repeated for the chart's six levels so the sums climb from the deepest.
+CREATE OR REPLACE PROCEDURE pr_previsao_despesa_atualiza(IN p_nr_ano INT)
+BEGIN
+  DECLARE nivel INT DEFAULT 1;
+  WHILE nivel <= 6 DO
+    DROP TEMPORARY TABLE IF EXISTS tmp_previsao_pai;
+    CREATE TEMPORARY TABLE tmp_previsao_pai AS
+      SELECT c.cd_conta_contabil_pai AS cd_conta_contabil, SUM(v.vlr_previsto_jan) AS jan, SUM(v.vlr_previsto_fev) AS fev,
+        SUM(v.vlr_previsto_mar) AS mar, SUM(v.vlr_previsto_abr) AS abr, SUM(v.vlr_previsto_mai) AS mai, SUM(v.vlr_previsto_jun) AS jun,
+        SUM(v.vlr_previsto_jul) AS jul, SUM(v.vlr_previsto_ago) AS ago, SUM(v.vlr_previsto_set) AS st, SUM(v.vlr_previsto_out) AS ou,
+        SUM(v.vlr_previsto_nov) AS nov, SUM(v.vlr_previsto_dez) AS dez
+      FROM tb_previsao_despesa v JOIN tb_conta_contabil c ON c.cd_conta_contabil = v.cd_conta_contabil
+      WHERE v.nr_ano = p_nr_ano AND c.cd_conta_contabil_pai IS NOT NULL
+      GROUP BY c.cd_conta_contabil_pai;
+    INSERT INTO tb_previsao_despesa (cd_conta_contabil, nr_ano)
+    SELECT t.cd_conta_contabil, p_nr_ano FROM tmp_previsao_pai t
+    WHERE NOT EXISTS (SELECT 1 FROM tb_previsao_despesa v WHERE v.cd_conta_contabil = t.cd_conta_contabil AND v.nr_ano = p_nr_ano
+                      AND v.cd_centro_custo IS NULL);
+    UPDATE tb_previsao_despesa v JOIN tmp_previsao_pai t ON t.cd_conta_contabil = v.cd_conta_contabil
+    SET v.vlr_previsto_jan = t.jan, v.vlr_previsto_fev = t.fev, v.vlr_previsto_mar = t.mar, v.vlr_previsto_abr = t.abr,
+      v.vlr_previsto_mai = t.mai, v.vlr_previsto_jun = t.jun, v.vlr_previsto_jul = t.jul, v.vlr_previsto_ago = t.ago,
+      v.vlr_previsto_set = t.st, v.vlr_previsto_out = t.ou, v.vlr_previsto_nov = t.nov, v.vlr_previsto_dez = t.dez, v.dt_alteracao = NOW()
+    WHERE v.nr_ano = p_nr_ano AND v.cd_centro_custo IS NULL;
+    SET nivel = nivel + 1;
+  END WHILE;
+END$$
+
 -- ===================================================================== accounting export (FIN15)
 
 -- The accounting entries of the payable instalments paid in the year/month (or in [p_dt_de, p_dt_ate] when given;
@@ -1007,6 +1136,54 @@ BEGIN
   SELECT nr_documento, dt_recebimento_pagamento, nr_lancamento, nr_conta_reduzida_debito, nr_conta_reduzida_credito, vlr_valor,
     nr_historico_padrao, ds_complemento
   FROM tmp_exportacao_contabil ORDER BY nr_lancamento;
+END$$
+
+-- The GLANDATA form of the month's export (tipoRelatorio other than NORMAL): Tables[0] the file's header line (the
+-- company's CNPJ and name and the month); Tables[1] the entries, in the first column as the file's lines and then in
+-- the columns of the CSV file. Payable instalments paid in the month debit the expense account (each ledger split)
+-- and credit the paying bank's account; receivable instalments received in it debit the receiving bank's account and
+-- credit the receivable's ledger account. The lines are numbered in date order.
+CREATE OR REPLACE PROCEDURE pr_exportacao_lancamentos_contabeis_glandata(IN p_nr_ano INT, IN p_nr_mes INT)
+BEGIN
+  DECLARE v_de DATETIME DEFAULT STR_TO_DATE(CONCAT(p_nr_ano, '-', p_nr_mes, '-01'), '%Y-%m-%d');
+  DROP TEMPORARY TABLE IF EXISTS tmp_glandata;
+  CREATE TEMPORARY TABLE tmp_glandata AS
+    SELECT pa.dt_pagamento AS dt_lancamento, 1 AS ind_origem, pa.cd_conta_pagar_parcela AS cd_origem,
+      IFNULL(pc.cd_conta_contabil, cp.cd_conta_contabil) AS cd_conta_debito, b.cd_conta_contabil AS cd_conta_credito,
+      IF(pc.id_linha IS NULL, IFNULL(pa.vlr_pago, pa.vlr_parcela), pc.nr_valor_conta_contabil) AS vlr_valor,
+      CONCAT('PAGTO ', IFNULL(cp.nr_documento, ''), ' ', IFNULL(f.ds_razao_social, '')) AS ds_complemento,
+      cc.ds_centro_custo AS ds_centro_debito, CAST(NULL AS CHAR(200)) AS ds_centro_credito
+    FROM tb_conta_pagar_parcela pa JOIN tb_conta_pagar cp ON cp.cd_conta_pagar = pa.cd_conta_pagar
+    LEFT JOIN tb_conta_pagar_parcela_conta_contabil pc ON pc.cd_conta_pagar_parcela = pa.cd_conta_pagar_parcela
+    LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = cp.cd_fornecedor
+    LEFT JOIN tb_banco b ON b.cd_banco = IFNULL(pa.cd_banco, cp.cd_banco)
+    LEFT JOIN tb_centro_custo cc ON cc.cd_centro_custo = cp.cd_centro_custo
+    WHERE pa.ind_recebido = 1 AND pa.dt_pagamento >= v_de AND pa.dt_pagamento < v_de + INTERVAL 1 MONTH
+    UNION ALL
+    SELECT p.dt_recebimento, 2, p.cd_conta_receber_parcela, b.cd_conta_contabil, cr.cd_conta_contabil, IFNULL(p.vlr_recebido, p.vlr_parcela),
+      CONCAT('RECTO ', IFNULL(cr.nr_documento, ''), ' ', IFNULL(c.ds_razao_social, '')), NULL, cc.ds_centro_custo
+    FROM tb_conta_receber_parcela p JOIN tb_conta_receber cr ON cr.cd_conta_receber = p.cd_conta_receber
+    LEFT JOIN tb_cliente c ON c.cd_cliente = cr.cd_cliente
+    LEFT JOIN tb_banco b ON b.cd_banco = IFNULL(p.cd_banco, cr.cd_banco)
+    LEFT JOIN tb_centro_custo cc ON cc.cd_centro_custo = cr.cd_centro_custo
+    WHERE p.ind_recebido = 1 AND p.dt_recebimento >= v_de AND p.dt_recebimento < v_de + INTERVAL 1 MONTH;
+  DROP TEMPORARY TABLE IF EXISTS tmp_glandata_linha;
+  CREATE TEMPORARY TABLE tmp_glandata_linha AS
+    SELECT ROW_NUMBER() OVER (ORDER BY t.dt_lancamento, t.ind_origem, t.cd_origem, t.cd_conta_debito) AS nr_lancamento,
+      DATE_FORMAT(t.dt_lancamento, '%d/%m/%Y') AS dt_recebimento_pagamento, d.nr_conta_reduzida AS nr_conta_reduzida_debito,
+      c.nr_conta_reduzida AS nr_conta_reduzida_credito, CAST(t.vlr_valor AS DECIMAL(18,2)) AS vlr_valor, CAST(NULL AS SIGNED) AS nr_historico_padrao,
+      t.ds_complemento, t.ds_centro_debito AS ds_conta_centro_de_custo_debito, t.ds_centro_credito AS ds_conta_centro_de_custo_credito
+    FROM tmp_glandata t
+    LEFT JOIN tb_conta_contabil d ON d.cd_conta_contabil = t.cd_conta_debito
+    LEFT JOIN tb_conta_contabil c ON c.cd_conta_contabil = t.cd_conta_credito;
+  SELECT CONCAT_WS(';', fn_cnab_numero(c.nr_cnpj, 14), c.ds_razao_social, DATE_FORMAT(v_de, '%m/%Y')) AS ds_linha
+  FROM tb_configuracao c WHERE EXISTS (SELECT 1 FROM tmp_glandata_linha) ORDER BY c.cd_configuracao LIMIT 1;
+  SELECT CONCAT_WS(';', nr_lancamento, dt_recebimento_pagamento, IFNULL(nr_conta_reduzida_debito, ''), IFNULL(nr_conta_reduzida_credito, ''),
+    vlr_valor, IFNULL(nr_historico_padrao, ''), ds_complemento, IFNULL(ds_conta_centro_de_custo_debito, ''),
+    IFNULL(ds_conta_centro_de_custo_credito, '')) AS ds_linha,
+    nr_lancamento, dt_recebimento_pagamento, nr_conta_reduzida_debito, nr_conta_reduzida_credito, vlr_valor, nr_historico_padrao,
+    ds_complemento, ds_conta_centro_de_custo_debito, ds_conta_centro_de_custo_credito
+  FROM tmp_glandata_linha ORDER BY nr_lancamento;
 END$$
 
 -- ===================================================================== Payzen log (FIN16)
@@ -1144,7 +1321,25 @@ BEGIN
   WHERE r.cd_retencao = cd_retencao;
 END$$
 
--- Search by raw-material code, purchase order and inclusion date.
+-- Alterar: each Retencao element (/xml/dados_retencao) changes the retention it names.
+CREATE OR REPLACE PROCEDURE pr_retencao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, 'count(/xml/dados_retencao/Retencao)'), 0);
+  WHILE i <= n DO
+    CALL pr_xml_linha_grava(p_xml, CONCAT('/xml/dados_retencao/Retencao[', i, ']'), 'tb_retencao', 'cd_retencao',
+      fn_xml_valor(p_xml, CONCAT('/xml/dados_retencao/Retencao[', i, ']/@cd_retencao')));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_retencao_exclui(IN p_cd_retencao INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_retencao WHERE cd_retencao = p_cd_retencao;
+END$$
+
+-- Search by raw-material code, purchase order and inclusion date; the lot, production order and invoice are those of
+-- the stock movements of the retained raw material of the purchase order.
 CREATE OR REPLACE PROCEDURE pr_retencao_seleciona_paginada(IN p_nr_codigo_materia_prima VARCHAR(50), IN p_nr_lote VARCHAR(50),
   IN p_cd_ordem_producao INT, IN p_cd_pedido_compra INT, IN p_page INT, IN p_pagecount INT, IN p_sortexpression VARCHAR(100),
   IN p_dt_entrada DATETIME, IN p_nr_nota_fiscal INT, IN p_dt_entrada_final DATETIME)
@@ -1158,6 +1353,12 @@ BEGIN
     FROM tb_retencao r LEFT JOIN tb_materia_prima m ON m.cd_materia_prima = r.cd_materia_prima
     WHERE (NULLIF(p_nr_codigo_materia_prima, '') IS NULL OR m.nr_codigo_materia_prima = p_nr_codigo_materia_prima)
       AND (p_cd_pedido_compra IS NULL OR r.cd_pedido_compra = p_cd_pedido_compra)
+      AND (NULLIF(p_nr_lote, '') IS NULL AND p_cd_ordem_producao IS NULL AND p_nr_nota_fiscal IS NULL
+           OR EXISTS (SELECT 1 FROM tb_estoque_movimentacao em WHERE em.cd_pedido_compra = r.cd_pedido_compra
+                      AND (r.cd_materia_prima IS NULL OR em.cd_materia_prima = r.cd_materia_prima)
+                      AND (NULLIF(p_nr_lote, '') IS NULL OR em.nr_lote = p_nr_lote)
+                      AND (p_cd_ordem_producao IS NULL OR em.cd_ordem_producao = p_cd_ordem_producao)
+                      AND (p_nr_nota_fiscal IS NULL OR em.ds_NF = CAST(p_nr_nota_fiscal AS CHAR))))
       AND (p_dt_entrada IS NULL OR r.dt_inclusao >= p_dt_entrada)
       AND (p_dt_entrada_final IS NULL OR r.dt_inclusao < p_dt_entrada_final + INTERVAL 1 DAY);
   SELECT * FROM tmp_retencao ORDER BY cd_retencao DESC LIMIT v_inicio, v_tamanho;
@@ -1268,6 +1469,18 @@ BEGIN
   CALL pr_conta_pagar_grava(p_xml, p_cd_usuario, v_cd);
 END$$
 
+-- InserirRateioEmpresas: the payable's split among the financial companies (branches). The XML names the payable on
+-- its root element and one company a row: /xml/dados_conta_pagar_rateio_empresa/@cd_conta_pagar and
+-- .../dado_conta_pagar_rateio_empresa (cd_financeiro_empresa, vlr_rateio, nr_perc_rateio); the rows sent replace the
+-- payable's split.
+CREATE OR REPLACE PROCEDURE pr_conta_pagar_inclui_rateio_empresas(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dados_conta_pagar_rateio_empresa/@cd_conta_pagar');
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_conta_pagar_rateio_empresa/dado_conta_pagar_rateio_empresa', 'tb_conta_pagar_rateio_empresa',
+    'cd_conta_pagar', v_cd);
+  UPDATE tb_conta_pagar_rateio_empresa SET cd_usuario_inclusao = p_cd_usuario WHERE cd_conta_pagar = v_cd;
+END$$
+
 -- Excluir: one instalment when its code is given (the payable goes with its last one), otherwise the payable.
 CREATE OR REPLACE PROCEDURE pr_conta_pagar_exclui(IN p_cd_conta_pagar INT, IN p_cd_conta_pagar_parcela INT, IN p_cd_usuario INT)
 BEGIN
@@ -1282,7 +1495,8 @@ BEGIN
 END$$
 
 -- Pesquisar and Carregar: the payables matching the filters (Tables[0], with the names of what they point at), their
--- instalments (Tables[1]), the instalments' ledger split (Tables[2]) and the cost-centre split (Tables[3]).
+-- instalments (Tables[1]), the instalments' ledger split (Tables[2]) and the cost-centre split (Tables[3]). Tables[0]
+-- carries the first document used (the Pipefy card) of the payable's instalments, which CarregaAnexoPipefy selects on.
 -- p_fg_contas_pagas: 1 the payables with a paid instalment, 0 those with an open one.
 CREATE OR REPLACE PROCEDURE pr_conta_pagar_seleciona(IN p_cd_fornecedor INT, IN p_cd_conta_contabil INT, IN p_dt_cadastro_de DATETIME,
   IN p_dt_cadastro_ate DATETIME, IN p_dt_vencimento_de DATETIME, IN p_dt_vencimento_ate DATETIME, IN p_fg_contas_pagas TINYINT(1),
@@ -1305,7 +1519,9 @@ BEGIN
                       AND (p_fg_contas_pagas IS NULL OR pa.ind_recebido = p_fg_contas_pagas)));
   SELECT cp.*, f.ds_razao_social, IFNULL(f.nr_cnpj, f.nr_cpf) AS cnpjcpf, t.ds_razao_social AS ds_razao_social_transportadora,
     pe.ds_nome, g.ds_conta_gerencial, td.ds_tipo_documento, cc.ds_conta_contabil, ce.ds_centro_custo, b.ds_banco,
-    ff.ds_financeiro_funcao, fn.ds_financeiro_natureza, fe.ds_financeiro_empresa
+    ff.ds_financeiro_funcao, fn.ds_financeiro_natureza, fe.ds_financeiro_empresa,
+    (SELECT pu.nr_documento_utilizado FROM tb_conta_pagar_parcela pu WHERE pu.cd_conta_pagar = cp.cd_conta_pagar
+     AND IFNULL(pu.nr_documento_utilizado, '') <> '' ORDER BY pu.cd_conta_pagar_parcela LIMIT 1) AS nr_documento_utilizado
   FROM tmp_conta_pagar x JOIN tb_conta_pagar cp ON cp.cd_conta_pagar = x.cd_conta_pagar
   LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = cp.cd_fornecedor
   LEFT JOIN tb_transportadora t ON t.cd_transportadora = cp.cd_transportadora
@@ -1333,7 +1549,10 @@ BEGIN
 END$$
 
 -- Paged search: one row an instalment, newest first (RetornaUltimoCodigo reads the first). p_fg_contas_pagas: 1 paid,
--- 0 open; p_ind_retorno names the key the screen works on (the instalment's is always returned).
+-- 0 open; p_ind_retorno names the key the screen works on (the instalment's is always returned). The branch is the
+-- payable's financial company; p_fg_remessa_pagamento keeps the open instalments not in a payment remittance (or
+-- released from it); the executive is the payable's responsible user; the logged user sees the payables of the banks
+-- he may see (those listing no user and those listing him).
 CREATE OR REPLACE PROCEDURE pr_conta_pagar_seleciona_paginada(IN p_cd_transportadora INT, IN p_cd_fornecedor INT,
   IN p_cd_conta_contabil INT, IN p_dt_cadastro_de DATETIME, IN p_dt_cadastro_ate DATETIME, IN p_dt_vencimento_de DATETIME,
   IN p_dt_vencimento_ate DATETIME, IN p_fg_contas_pagas TINYINT(1), IN p_nr_documento VARCHAR(100), IN p_vlr_parcela DECIMAL(18,4),
@@ -1365,6 +1584,13 @@ BEGIN
       AND (p_fg_contas_pagas IS NULL OR pa.ind_recebido = p_fg_contas_pagas)
       AND (NULLIF(p_nr_documento, '') IS NULL OR cp.nr_documento LIKE CONCAT('%', p_nr_documento, '%'))
       AND (p_vlr_parcela IS NULL OR pa.vlr_parcela = p_vlr_parcela)
+      AND (p_cd_filial IS NULL OR cp.cd_financeiro_empresa = p_cd_filial)
+      AND (IFNULL(p_fg_remessa_pagamento, 0) = 0 OR pa.ind_recebido = 0 AND NOT EXISTS (SELECT 1 FROM tb_remessa_pagamento_documento rd
+           WHERE rd.cd_conta_pagar_parcela = pa.cd_conta_pagar_parcela AND rd.fg_liberado = 0))
+      AND (p_cd_executivo_conta IS NULL OR cp.cd_usuario_responsavel = p_cd_executivo_conta)
+      AND (p_cd_usuario_logado IS NULL OR IFNULL(pa.cd_banco, cp.cd_banco) IS NULL
+           OR NOT EXISTS (SELECT 1 FROM tb_banco_usuario bu WHERE bu.cd_banco = IFNULL(pa.cd_banco, cp.cd_banco))
+           OR EXISTS (SELECT 1 FROM tb_banco_usuario bu WHERE bu.cd_banco = IFNULL(pa.cd_banco, cp.cd_banco) AND bu.cd_usuario = p_cd_usuario_logado))
       AND (NULLIF(p_nr_documento_utilizado, '') IS NULL OR pa.nr_documento_utilizado = p_nr_documento_utilizado)
       AND (NULLIF(p_cd_pedido_compra, '') IS NULL OR cp.cd_pedido_compra = p_cd_pedido_compra)
       AND (NULLIF(p_ds_nome_obra, '') IS NULL OR cp.ds_nome_obra LIKE CONCAT('%', p_ds_nome_obra, '%'))

@@ -88,6 +88,14 @@ BEGIN
   UPDATE tb_banco b SET b.nr_seguencia = nr_seguencia WHERE b.cd_banco = cd_codigo;
 END$$
 
+-- Excluir: the bank with its users and addresses.
+CREATE OR REPLACE PROCEDURE pr_banco_exclui(IN cd_codigo INT, IN cd_usuario_alteracao INT)
+BEGIN
+  DELETE FROM tb_banco_usuario WHERE tb_banco_usuario.cd_banco = cd_codigo;
+  DELETE FROM tb_endereco WHERE ds_dono = 'banco' AND cd_dono = cd_codigo;
+  DELETE FROM tb_banco WHERE tb_banco.cd_banco = cd_codigo;
+END$$
+
 -- Banks by code, description, bank number, agency and account (empty texts do not filter); a user sees the
 -- banks with no user listed and those that list him. Then their addresses and their users.
 CREATE OR REPLACE PROCEDURE pr_banco_seleciona(IN cd_codigo INT, IN ds_descricao VARCHAR(100), IN nr_banco VARCHAR(3),
@@ -130,6 +138,33 @@ BEGIN
     GREATEST(LENGTH(IFNULL(b.nr_nosso_numero, '')), 1), '0')
   WHERE b.cd_banco = cd_banco;
   SELECT b.nr_nosso_numero FROM tb_banco b WHERE b.cd_banco = cd_banco;
+END$$
+
+-- PegaNossoNumero: the nosso número of a receivable instalment (by its code) or, failing that, the first one given to
+-- the instalments of the receivable with that document number; one row, NULL when there is none.
+CREATE OR REPLACE PROCEDURE pr_conta_receber_seleciona_nosso_numero(IN nr_documento INT)
+BEGIN
+  SELECT IFNULL((SELECT p.nr_nosso_numero FROM tb_conta_receber_parcela p WHERE p.cd_conta_receber_parcela = nr_documento),
+    (SELECT p.nr_nosso_numero FROM tb_conta_receber_parcela p JOIN tb_conta_receber cr ON cr.cd_conta_receber = p.cd_conta_receber
+     WHERE cr.nr_documento = CAST(nr_documento AS CHAR) AND IFNULL(p.nr_nosso_numero, '') <> ''
+     ORDER BY p.cd_conta_receber_parcela LIMIT 1)) AS nr_nosso_numero;
+END$$
+
+-- The drawer/guarantor (sacador avalista) of a slip is a financial company (tb_financeiro_empresa): its CNPJ and name
+-- (clsModeloBoleto.SelecionaEmpresaSacadorAvalista), and the bank account registered under its CNPJ, whose agency,
+-- account and beneficiary code the slip then carries (clsDominioBanco.SelecionaBancoSacadorAvalista).
+CREATE OR REPLACE PROCEDURE pr_financeiro_seleciona_empresa_sacador_avalista(IN p_cd_financeiro_empresa INT)
+BEGIN
+  SELECT e.cd_financeiro_empresa, e.nr_cnpj, e.ds_financeiro_empresa AS ds_razao_social
+  FROM tb_financeiro_empresa e WHERE e.cd_financeiro_empresa = p_cd_financeiro_empresa;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_financeiro_seleciona_banco_sacador_avalista(IN p_cd_financeiro_empresa INT)
+BEGIN
+  SELECT b.cd_banco, b.nr_banco, b.nr_agencia, b.nr_conta, b.nr_cedente, b.nr_carteira, e.nr_cnpj, e.ds_financeiro_empresa AS ds_razao_social
+  FROM tb_financeiro_empresa e JOIN tb_banco b
+    ON REGEXP_REPLACE(IFNULL(b.nr_cnpj, ''), '[^0-9]', '') = REGEXP_REPLACE(IFNULL(e.nr_cnpj, ''), '[^0-9]', '') AND IFNULL(b.nr_cnpj, '') <> ''
+  WHERE e.cd_financeiro_empresa = p_cd_financeiro_empresa ORDER BY b.cd_banco LIMIT 1;
 END$$
 
 -- ---------------------------------------------------------------------------------------------------------------
@@ -271,6 +306,32 @@ BEGIN
       vlr_recebido = IFNULL(vlr_recebido, vlr_parcela)
     WHERE cd_conta_receber = v_cd;
   END IF;
+END$$
+
+-- Excluir: one instalment when its code is given (the receivable goes with its last one), otherwise the receivable.
+CREATE OR REPLACE PROCEDURE pr_conta_receber_exclui(IN p_cd_conta_receber INT, IN p_cd_conta_receber_parcela INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_conta_receber_parcela
+  WHERE cd_conta_receber = p_cd_conta_receber AND (p_cd_conta_receber_parcela IS NULL OR cd_conta_receber_parcela = p_cd_conta_receber_parcela);
+  IF NOT EXISTS (SELECT 1 FROM tb_conta_receber_parcela WHERE cd_conta_receber = p_cd_conta_receber) THEN
+    DELETE FROM tb_conta_receber WHERE cd_conta_receber = p_cd_conta_receber;
+  END IF;
+END$$
+
+-- AlterarDadosImportacaoArquivo: the collection file written for the bank (its sequence number kept as the bank's)
+-- sent the instalments of the nosso números listed (/xml/dados_conta_receber/dado_conta_receber_parcela).
+CREATE OR REPLACE PROCEDURE pr_conta_receber_altera_dados_importacao_arquivo(IN p_xml LONGTEXT, IN p_nr_seguencia INT, IN p_cd_banco INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, 'count(/xml/dados_conta_receber/dado_conta_receber_parcela)'), 0);
+  UPDATE tb_banco b SET b.nr_seguencia = LPAD(p_nr_seguencia, GREATEST(LENGTH(IFNULL(b.nr_seguencia, '')), 1), '0')
+  WHERE b.cd_banco = p_cd_banco AND p_nr_seguencia IS NOT NULL;
+  WHILE i <= n DO
+    UPDATE tb_conta_receber_parcela p SET p.ind_arquivo = 2
+    WHERE IFNULL(p.cd_banco, (SELECT cr.cd_banco FROM tb_conta_receber cr WHERE cr.cd_conta_receber = p.cd_conta_receber)) = p_cd_banco
+      AND p.nr_nosso_numero = fn_xml_valor(p_xml, CONCAT('/xml/dados_conta_receber/dado_conta_receber_parcela[', i, ']/@nr_nosso_numero'));
+    SET i = i + 1;
+  END WHILE;
 END$$
 
 -- Records by customer, cost centre, entry period, instalment due period, received or not (p_fg_recebidas 0 keeps
@@ -503,6 +564,35 @@ BEGIN
   SELECT v_lote AS nr_lote;
 END$$
 
+-- A lot of a return file imported (acao 2, the lots generated being acao 1); its number.
+CREATE OR REPLACE PROCEDURE pr_febraban_240_importa_lote(IN p_ind_conta_pagar_receber INT, IN p_cd_usuario INT)
+BEGIN
+  INSERT INTO tb_febraban_240_lote (ind_conta_pagar_receber, ind_acao_geracao_importacao, cd_usuario_inclusao)
+  VALUES (p_ind_conta_pagar_receber, 2, p_cd_usuario);
+  SELECT LAST_INSERT_ID() AS nr_lote;
+END$$
+
+-- Pesquisar: the lots of the period (by date), of payables or receivables and generated (1) or imported (2), page by
+-- page, with their instalments' count and value; then the total.
+CREATE OR REPLACE PROCEDURE pr_febraban_240_seleciona_paginada(IN p_dt_de DATETIME, IN p_dt_ate DATETIME, IN p_ind_conta_pagar_receber INT,
+  IN p_ind_acao_geracao_importacao INT, IN p_page INT, IN p_pagecount INT, IN p_sortexpression VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagecount, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_febraban_lote;
+  CREATE TEMPORARY TABLE tmp_febraban_lote AS
+    SELECT l.nr_lote, l.ind_conta_pagar_receber, l.ind_acao_geracao_importacao, l.dt_geracao, l.fg_arquivo_gerado, l.cd_usuario_inclusao,
+      CAST((SELECT COUNT(*) FROM tb_febraban_240_lote_parcela lp WHERE lp.nr_lote = l.nr_lote) AS INT) AS nr_titulos,
+      (SELECT SUM(p.vlr_parcela) FROM tb_febraban_240_lote_parcela lp JOIN tb_conta_receber_parcela p
+       ON p.cd_conta_receber_parcela = lp.cd_conta_receber_parcela WHERE lp.nr_lote = l.nr_lote) AS vlr_titulos
+    FROM tb_febraban_240_lote l
+    WHERE (p_dt_de IS NULL OR l.dt_geracao >= DATE(p_dt_de)) AND (p_dt_ate IS NULL OR l.dt_geracao < DATE(p_dt_ate) + INTERVAL 1 DAY)
+      AND (p_ind_conta_pagar_receber IS NULL OR l.ind_conta_pagar_receber = p_ind_conta_pagar_receber)
+      AND (p_ind_acao_geracao_importacao IS NULL OR l.ind_acao_geracao_importacao = p_ind_acao_geracao_importacao);
+  SELECT * FROM tmp_febraban_lote ORDER BY nr_lote DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_febraban_lote;
+END$$
+
 -- The records of the last lot, one file per bank: 0 file header, 1 lot header, 2 segments P, 3 segments Q,
 -- 4 lot trailer, 5 file trailer, 6 the file's sequence (the lot). Each row's columns, joined, are one record
 -- of 240 positions; the lot's instalments are then marked sent.
@@ -671,6 +761,13 @@ BEGIN
   ORDER BY (p.cd_banco = e.cd_banco) DESC, ABS(DATEDIFF(p.dt_parcela, d.dt_lancamento)), p.cd_conta_receber_parcela;
 END$$
 
+-- clsConciliacaoExtratoDetalhe.AtualizaCodigoEmpresa: the statement entry belongs to the logged company (admin code).
+CREATE OR REPLACE PROCEDURE pr_conciliacao_atualiza_codigo_empresa(IN p_cd_empresa_admin INT, IN p_cd_conciliacao_financeira_detalhe INT)
+BEGIN
+  UPDATE tb_conciliacao_financeira_detalhe SET cd_empresa_admin = p_cd_empresa_admin
+  WHERE cd_conciliacao_financeira_detalhe = p_cd_conciliacao_financeira_detalhe;
+END$$
+
 -- ---------------------------------------------------------------------------------------------------------------
 -- Supplier payment remittances (the payable instalments are those of tb_conta_pagar_parcela)
 -- ---------------------------------------------------------------------------------------------------------------
@@ -685,6 +782,33 @@ BEGIN
     cd_usuario_inclusao)
   VALUES (p_cd_banco, p_cd_tipo_documento, p_cd_remessa, p_ind_tipo_documento_pagamento, p_nr_tipo_servico, p_nr_forma_lancamento,
     p_nr_finalidade_doc, p_nr_finalidade_ted, p_nr_finalidade_complementar, p_cd_camara_compensacao, p_cd_historico_credito, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_banco_documento_pagamento_altera(IN p_cd_banco INT, IN p_cd_tipo_documento INT, IN p_cd_remessa INT,
+  IN p_cd_usuario INT, IN p_ind_tipo_documento_pagamento INT, IN p_nr_tipo_servico VARCHAR(2), IN p_nr_forma_lancamento VARCHAR(2),
+  IN p_nr_finalidade_doc VARCHAR(2), IN p_nr_finalidade_ted VARCHAR(5), IN p_nr_finalidade_complementar VARCHAR(2),
+  IN p_cd_camara_compensacao VARCHAR(3), IN p_cd_historico_credito VARCHAR(4))
+BEGIN
+  UPDATE tb_banco_documento_pagamento SET cd_remessa = p_cd_remessa, ind_tipo_documento_pagamento = p_ind_tipo_documento_pagamento,
+    nr_tipo_servico = p_nr_tipo_servico, nr_forma_lancamento = p_nr_forma_lancamento, nr_finalidade_doc = p_nr_finalidade_doc,
+    nr_finalidade_ted = p_nr_finalidade_ted, nr_finalidade_complementar = p_nr_finalidade_complementar,
+    cd_camara_compensacao = p_cd_camara_compensacao, cd_historico_credito = p_cd_historico_credito
+  WHERE cd_banco = p_cd_banco AND cd_tipo_documento = p_cd_tipo_documento;
+END$$
+
+-- Excluir: every document type mapped for the bank.
+CREATE OR REPLACE PROCEDURE pr_banco_documento_pagamento_exclui(IN p_cd_banco INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_banco_documento_pagamento WHERE cd_banco = p_cd_banco;
+END$$
+
+-- PesquisarBancoDocumento: how the bank pays each document type (every bank's when NULL).
+CREATE OR REPLACE PROCEDURE pr_banco_documento_pagamento_seleciona(IN p_cd_banco INT)
+BEGIN
+  SELECT bd.*, td.ds_tipo_documento, b.ds_banco, b.nr_banco
+  FROM tb_banco_documento_pagamento bd LEFT JOIN tb_tipo_documento td ON td.cd_tipo_documento = bd.cd_tipo_documento
+  LEFT JOIN tb_banco b ON b.cd_banco = bd.cd_banco
+  WHERE p_cd_banco IS NULL OR bd.cd_banco = p_cd_banco ORDER BY bd.cd_banco, td.ds_tipo_documento;
 END$$
 
 -- A remittance (/xml/dados_remessa_pagamento) and its documents (dado_documentos_selecionados); its code.
@@ -705,6 +829,102 @@ BEGIN
     SET i = i + 1;
   END WHILE;
   SELECT v_cd AS cd_remessa_pagamento;
+END$$
+
+-- Alterar: the remittance's dates and flag and its documents: those sent stay (with what the bank returned of them),
+-- new ones are added, the others leave it.
+CREATE OR REPLACE PROCEDURE pr_remessa_pagamento_altera(IN p_cd_remessa_pagamento INT, IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, 'count(/xml/dados_remessa_pagamento/dado_documentos_selecionados)'), 0);
+  DECLARE v_mantidos TEXT DEFAULT '';
+  DECLARE v_parcela INT;
+  UPDATE tb_remessa_pagamento SET dt_alteracao = IFNULL(fn_xml_valor(p_xml, '/xml/dados_remessa_pagamento/@dt_alteracao'), NOW()),
+    dt_criacao = IFNULL(fn_xml_valor(p_xml, '/xml/dados_remessa_pagamento/@dt_criacao'), dt_criacao),
+    dt_aprovacao_inicial = fn_xml_valor(p_xml, '/xml/dados_remessa_pagamento/@dt_aprovacao_inicial'),
+    dt_aprovacao_final = fn_xml_valor(p_xml, '/xml/dados_remessa_pagamento/@dt_aprovacao_final'),
+    fg_envia_aprovacao = IFNULL(fn_xml_valor(p_xml, '/xml/dados_remessa_pagamento/@fg_envia_aprovacao'), 0)
+  WHERE cd_remessa_pagamento = p_cd_remessa_pagamento;
+  WHILE i <= n DO
+    SET v_parcela = fn_xml_valor(p_xml, CONCAT('/xml/dados_remessa_pagamento/dado_documentos_selecionados[', i, ']/@cd_conta_pagar_parcela'));
+    INSERT IGNORE INTO tb_remessa_pagamento_documento (cd_remessa_pagamento, cd_conta_pagar, cd_conta_pagar_parcela)
+    VALUES (p_cd_remessa_pagamento, fn_xml_valor(p_xml, CONCAT('/xml/dados_remessa_pagamento/dado_documentos_selecionados[', i, ']/@cd_conta_pagar')),
+      v_parcela);
+    SET v_mantidos = CONCAT(v_mantidos, ',', v_parcela);
+    SET i = i + 1;
+  END WHILE;
+  DELETE FROM tb_remessa_pagamento_documento
+  WHERE cd_remessa_pagamento = p_cd_remessa_pagamento AND FIND_IN_SET(cd_conta_pagar_parcela, v_mantidos) = 0;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_remessa_pagamento_exclui(IN p_cd_remessa_pagamento INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_remessa_pagamento_documento WHERE cd_remessa_pagamento = p_cd_remessa_pagamento;
+  DELETE FROM tb_remessa_pagamento WHERE cd_remessa_pagamento = p_cd_remessa_pagamento;
+END$$
+
+-- Pesquisar: the remittances created in the period, in the situation given (ind_status_remessa_pagamento: 1 open,
+-- 2 file data generated) and approval situation (0 not sent to approval, 1 awaiting the final approval, 2 approved),
+-- with their documents' count and value; then the total. p_cd_usuario is the logged user (every user sees them all).
+CREATE OR REPLACE PROCEDURE pr_remessa_pagamento_seleciona_paginada(IN p_dt_criacao_de DATETIME, IN p_dt_criacao_ate DATETIME,
+  IN p_ind_situacao INT, IN p_ind_situacao_aprovacao INT, IN p_cd_usuario INT)
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_remessa_pagamento;
+  CREATE TEMPORARY TABLE tmp_remessa_pagamento AS
+    SELECT r.*, IF(r.dt_aprovacao_final IS NOT NULL, 2, IF(r.fg_envia_aprovacao = 1, 1, 0)) AS ind_situacao_aprovacao,
+      CAST((SELECT COUNT(*) FROM tb_remessa_pagamento_documento d WHERE d.cd_remessa_pagamento = r.cd_remessa_pagamento) AS INT) AS nr_documentos,
+      (SELECT SUM(pa.vlr_parcela) FROM tb_remessa_pagamento_documento d JOIN tb_conta_pagar_parcela pa
+       ON pa.cd_conta_pagar_parcela = d.cd_conta_pagar_parcela WHERE d.cd_remessa_pagamento = r.cd_remessa_pagamento) AS vlr_documentos
+    FROM tb_remessa_pagamento r
+    WHERE (p_dt_criacao_de IS NULL OR r.dt_criacao >= DATE(p_dt_criacao_de))
+      AND (p_dt_criacao_ate IS NULL OR r.dt_criacao < DATE(p_dt_criacao_ate) + INTERVAL 1 DAY)
+      AND (p_ind_situacao IS NULL OR r.ind_status_remessa_pagamento = p_ind_situacao);
+  SELECT * FROM tmp_remessa_pagamento
+  WHERE p_ind_situacao_aprovacao IS NULL OR ind_situacao_aprovacao = p_ind_situacao_aprovacao ORDER BY cd_remessa_pagamento DESC;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_remessa_pagamento
+  WHERE p_ind_situacao_aprovacao IS NULL OR ind_situacao_aprovacao = p_ind_situacao_aprovacao;
+END$$
+
+-- LiberacaoTitulo: the instalment leaves the remittances it is in (released, with the justification), so a new one
+-- can send it.
+CREATE OR REPLACE PROCEDURE pr_remessa_pagamento_libera_titulo(IN p_cd_conta_pagar_parcela INT, IN p_ds_justificativa VARCHAR(500),
+  IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_remessa_pagamento_documento SET fg_liberado = 1, ds_justificativa_liberacao = p_ds_justificativa, dt_liberacao = NOW(),
+    cd_usuario_liberacao = p_cd_usuario
+  WHERE cd_conta_pagar_parcela = p_cd_conta_pagar_parcela AND fg_liberado = 0;
+END$$
+
+-- LiberacaoTituloNaoRegistrado: a document the bank did not register (its return has no nosso número) is released from
+-- the remittance: it is the payable instalment sent as document number, or else the remittance's document of the
+-- supplier with that CNPJ/CPF.
+CREATE OR REPLACE PROCEDURE pr_remessa_pagamento_libera_titulo_nao_registrado(IN p_cd_remessa_pagamento INT, IN p_nr_documento VARCHAR(30),
+  IN p_nr_documento_fornecedor VARCHAR(20), IN p_ds_justificativa VARCHAR(500), IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_documento BIGINT DEFAULT CAST(NULLIF(REGEXP_REPLACE(IFNULL(p_nr_documento, ''), '[^0-9]', ''), '') AS UNSIGNED);
+  DECLARE v_fornecedor BIGINT DEFAULT CAST(NULLIF(REGEXP_REPLACE(IFNULL(p_nr_documento_fornecedor, ''), '[^0-9]', ''), '') AS UNSIGNED);
+  DECLARE v_parcela INT DEFAULT (SELECT d.cd_conta_pagar_parcela FROM tb_remessa_pagamento_documento d
+    JOIN tb_conta_pagar_parcela pa ON pa.cd_conta_pagar_parcela = d.cd_conta_pagar_parcela
+    JOIN tb_conta_pagar cp ON cp.cd_conta_pagar = pa.cd_conta_pagar LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = cp.cd_fornecedor
+    WHERE d.cd_remessa_pagamento = p_cd_remessa_pagamento
+      AND (d.cd_conta_pagar_parcela = v_documento
+           OR CAST(NULLIF(REGEXP_REPLACE(IFNULL(IFNULL(NULLIF(f.nr_cnpj, ''), f.nr_cpf), ''), '[^0-9]', ''), '') AS UNSIGNED) = v_fornecedor)
+    ORDER BY d.cd_conta_pagar_parcela = v_documento DESC, d.cd_conta_pagar_parcela LIMIT 1);
+  IF v_parcela IS NULL THEN
+    SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'Documento do retorno não pertence à remessa.';
+  END IF;
+  UPDATE tb_remessa_pagamento_documento SET fg_liberado = 1, ds_justificativa_liberacao = p_ds_justificativa, dt_liberacao = NOW(),
+    cd_usuario_liberacao = p_cd_usuario
+  WHERE cd_remessa_pagamento = p_cd_remessa_pagamento AND cd_conta_pagar_parcela = v_parcela;
+END$$
+
+-- ValidaDocumentoCompetencia: 1 when the payable's competence (its expense date, else its issue date) falls after the
+-- last financial closing of every bank, so it may go in a remittance; 0 otherwise.
+CREATE OR REPLACE PROCEDURE pr_remessa_pagamento_valida_documento(IN p_cd_conta_pagar INT)
+BEGIN
+  SELECT CAST(IFNULL(MAX(IFNULL(cp.dt_despesa, cp.dt_emissao) > IFNULL((SELECT MAX(f.dt_fechamento) FROM tb_financeiro_fechamento f
+    WHERE f.cd_banco IS NULL), '1900-01-01')), 0) AS INT) AS fg_valido
+  FROM tb_conta_pagar cp WHERE cp.cd_conta_pagar = p_cd_conta_pagar;
 END$$
 
 -- The remittance, then its documents with the payable instalments and their suppliers.
@@ -748,8 +968,82 @@ BEGIN
   FROM tb_remessa_pagamento_documento d JOIN tb_conta_pagar_parcela pa ON pa.cd_conta_pagar_parcela = d.cd_conta_pagar_parcela
   JOIN tb_conta_pagar cp ON cp.cd_conta_pagar = pa.cd_conta_pagar LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = cp.cd_fornecedor
   LEFT JOIN tb_banco_documento_pagamento bd ON bd.cd_banco = v_cd_banco AND bd.cd_tipo_documento = cp.cd_tipo_documento
-  WHERE d.cd_remessa_pagamento = p_cd_remessa_pagamento ORDER BY cd_segmento_registro, pa.dt_parcela, d.cd_conta_pagar_parcela;
+  WHERE d.cd_remessa_pagamento = p_cd_remessa_pagamento AND d.fg_liberado = 0
+  ORDER BY cd_segmento_registro, pa.dt_parcela, d.cd_conta_pagar_parcela;
   UPDATE tb_remessa_pagamento SET ind_status_remessa_pagamento = 2, dt_alteracao = NOW() WHERE cd_remessa_pagamento = p_cd_remessa_pagamento;
+END$$
+
+-- The data of the FEBRABAN 240 payment file of the other banks, as Itaú's above: Tables[0] the paying account and
+-- company (file and lot headers: the bank's payment agreement, agency and account with their digits apart, the
+-- layout versions the bank publishes; the file's sequence is the remittance), Tables[1] one row a document (segment J
+-- for a slip with a bar code, A for a credit; the forms, purposes, clearing house and credit history of the bank's
+-- mapping of the document type, else FEBRABAN's: 30 slip of the bank, 31 of another, 01 credit at the bank, 41 TED).
+CREATE OR REPLACE PROCEDURE pr_dados_remessa_pagamento_banco(IN p_cd_remessa_pagamento INT, IN p_nr_banco VARCHAR(3),
+  IN p_nr_versao_layout VARCHAR(3), IN p_nr_versao_lote VARCHAR(3), IN p_nr_densidade VARCHAR(5))
+BEGIN
+  DECLARE v_cd_banco INT DEFAULT (SELECT b.cd_banco FROM tb_banco b WHERE b.nr_banco = p_nr_banco ORDER BY b.cd_banco LIMIT 1);
+  SELECT p_nr_banco AS nr_banco, '0000' AS nr_lote_servico_arquivo, '0' AS nr_tipo_registro, SPACE(9) AS filler, '2' AS nr_tipo_inscricao,
+    fn_cnab_numero((SELECT c.nr_cnpj FROM tb_configuracao c ORDER BY c.cd_configuracao LIMIT 1), 14) AS nr_inscricao,
+    fn_cnab_texto(b.ds_codigo_convenio_remessa_pagamento, 20) AS nr_convenio_banco,
+    fn_cnab_numero(SUBSTRING_INDEX(b.nr_agencia, '-', 1), 5) AS nr_agencia,
+    IF(LOCATE('-', b.nr_agencia) > 0, RIGHT(b.nr_agencia, 1), ' ') AS nr_digito_agencia,
+    fn_cnab_numero(SUBSTRING_INDEX(b.nr_conta, '-', 1), 12) AS nr_conta,
+    IF(LOCATE('-', b.nr_conta) > 0, RIGHT(b.nr_conta, 1), ' ') AS nr_digito_conta, ' ' AS nr_digito_agencia_conta,
+    fn_cnab_texto((SELECT c.ds_razao_social FROM tb_configuracao c ORDER BY c.cd_configuracao LIMIT 1), 30) AS ds_nome_empresa,
+    fn_cnab_texto(b.ds_banco, 30) AS ds_nome_banco, '1' AS nr_codigo_remessa, DATE_FORMAT(NOW(), '%d%m%Y') AS dt_geracao_arquivo,
+    DATE_FORMAT(NOW(), '%H%i%s') AS nr_hora_geracao_arquivo, LPAD(p_cd_remessa_pagamento, 6, '0') AS nr_sequencial_arquivo,
+    p_nr_versao_layout AS nr_versao_layout, p_nr_densidade AS nr_densidade_geracao_arquivo, SPACE(20) AS uso_reservado_banco,
+    SPACE(20) AS uso_reservado_empresa, 'C' AS nr_tipo_operacao, p_nr_versao_lote AS nr_versao_lote
+  FROM tb_banco b WHERE b.cd_banco = v_cd_banco;
+  SELECT d.cd_conta_pagar_parcela, IF(IFNULL(pa.ds_codigo_barras, '') <> '', 'J', 'A') AS cd_segmento_registro, '0' AS nr_tipo_movimento,
+    '00' AS cd_instrucao_movimento, IFNULL(bd.nr_tipo_servico, '20') AS nr_tipo_servico,
+    IFNULL(bd.nr_forma_lancamento, IF(IFNULL(pa.ds_codigo_barras, '') <> '', IF(LEFT(pa.ds_codigo_barras, 3) = p_nr_banco, '30', '31'),
+      IF(f.nr_banco = p_nr_banco, '01', '41'))) AS nr_forma_lancamento,
+    IFNULL(bd.cd_camara_compensacao, IF(f.nr_banco = p_nr_banco, '000', '018')) AS cd_camara_compensacao,
+    fn_cnab_numero(f.nr_banco, 3) AS nr_banco_favorecido, fn_cnab_numero(SUBSTRING_INDEX(f.nr_agencia, '-', 1), 5) AS nr_agencia_favorecido,
+    IF(LOCATE('-', f.nr_agencia) > 0, RIGHT(f.nr_agencia, 1), ' ') AS nr_digito_agencia_favorecido,
+    fn_cnab_numero(SUBSTRING_INDEX(f.nr_conta, '-', 1), 12) AS nr_conta_favorecido,
+    IF(LOCATE('-', f.nr_conta) > 0, RIGHT(f.nr_conta, 1), ' ') AS nr_digito_conta_favorecido, ' ' AS nr_digito_agencia_conta_favorecido,
+    fn_cnab_texto(f.ds_razao_social, 30) AS ds_nome_favorecido, IF(IFNULL(f.nr_cnpj, '') <> '', '2', '1') AS nr_tipo_inscricao_favorecido,
+    fn_cnab_numero(IFNULL(NULLIF(f.nr_cnpj, ''), f.nr_cpf), 14) AS nr_inscricao_favorecido,
+    fn_cnab_texto(d.cd_conta_pagar_parcela, 20) AS nr_documento, DATE_FORMAT(pa.dt_parcela, '%d%m%Y') AS dt_pagamento,
+    'BRL' AS nr_tipo_moeda, REPEAT('0', 15) AS nr_quantidade_moeda, fn_cnab_numero(ROUND(pa.vlr_parcela * 100), 15) AS vlr_pagamento,
+    IFNULL(pa.ds_codigo_barras, '') AS ds_codigo_barras, IFNULL(bd.nr_finalidade_doc, '') AS nr_finalidade_doc,
+    IFNULL(bd.nr_finalidade_ted, '') AS nr_finalidade_ted, IFNULL(bd.nr_finalidade_complementar, '') AS nr_finalidade_complementar,
+    IFNULL(bd.cd_historico_credito, '') AS cd_historico_credito, '0' AS ds_emissao_aviso_favorecido
+  FROM tb_remessa_pagamento_documento d JOIN tb_conta_pagar_parcela pa ON pa.cd_conta_pagar_parcela = d.cd_conta_pagar_parcela
+  JOIN tb_conta_pagar cp ON cp.cd_conta_pagar = pa.cd_conta_pagar LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = cp.cd_fornecedor
+  LEFT JOIN tb_banco_documento_pagamento bd ON bd.cd_banco = v_cd_banco AND bd.cd_tipo_documento = cp.cd_tipo_documento
+  WHERE d.cd_remessa_pagamento = p_cd_remessa_pagamento AND d.fg_liberado = 0
+  ORDER BY cd_segmento_registro, pa.dt_parcela, d.cd_conta_pagar_parcela;
+  UPDATE tb_remessa_pagamento SET ind_status_remessa_pagamento = 2, dt_alteracao = NOW() WHERE cd_remessa_pagamento = p_cd_remessa_pagamento;
+END$$
+
+-- clsRemessaPagamento.GeraDadosRemessa, one procedure a bank: Santander (033, this one), Banco do Brasil, Bradesco
+-- (Multipag), BTG Pactual (208) and Banco Inter (077), each with the file and lot layout versions of its manual.
+CREATE OR REPLACE PROCEDURE pr_dados_remessa_pagamento(IN p_cd_remessa_pagamento INT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_dados_remessa_pagamento_banco(p_cd_remessa_pagamento, '033', '060', '031', '00000');
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_dados_remessa_pagamento_bb(IN p_cd_remessa_pagamento INT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_dados_remessa_pagamento_banco(p_cd_remessa_pagamento, '001', '030', '031', '00000');
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_dados_remessa_pagamento_bradesco(IN p_cd_remessa_pagamento INT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_dados_remessa_pagamento_banco(p_cd_remessa_pagamento, '237', '089', '045', '01600');
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_dados_remessa_pagamento_btg(IN p_cd_remessa_pagamento INT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_dados_remessa_pagamento_banco(p_cd_remessa_pagamento, '208', '089', '045', '00000');
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_dados_remessa_pagamento_banco_inter(IN p_cd_remessa_pagamento INT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_dados_remessa_pagamento_banco(p_cd_remessa_pagamento, '077', '107', '046', '01600');
 END$$
 
 -- One document of the bank's return: what it said is kept with the remittance's document (the payable instalment

@@ -297,6 +297,18 @@ CREATE TABLE tb_conta_pagar_centro_custo (
   ds_observacao_rateio VARCHAR(1000) NULL
 );
 
+-- The payable's split among the financial companies (clsContaPagar.InserirRateioEmpresas).
+DROP TABLE IF EXISTS tb_conta_pagar_rateio_empresa;
+CREATE TABLE tb_conta_pagar_rateio_empresa (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_conta_pagar INT NOT NULL,
+  cd_financeiro_empresa INT NULL,
+  vlr_rateio DECIMAL(18,4) NULL,
+  nr_perc_rateio DECIMAL(18,4) NULL,
+  cd_usuario_inclusao INT NULL,
+  KEY (cd_conta_pagar)
+);
+
 -- Financial closing: nothing dated up to dt_fechamento (of a bank, or of every bank when cd_banco is NULL) may change.
 DROP TABLE IF EXISTS tb_financeiro_fechamento;
 CREATE TABLE tb_financeiro_fechamento (
@@ -419,6 +431,24 @@ CREATE TABLE tb_despesa_tecnico_diaria (
   cd_despesa_tecnico INT NOT NULL,
   cd_tipo_diaria INT NULL,
   vlr_diaria DECIMAL(18,4) NULL
+);
+
+-- A technician expense's products: quantity served and the purchase order each went to.
+DROP TABLE IF EXISTS tb_despesa_tecnico_item;
+CREATE TABLE tb_despesa_tecnico_item (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_despesa_tecnico INT NOT NULL,
+  cd_produto INT NULL,
+  nr_codigo_produto VARCHAR(50) NULL,
+  ds_produto VARCHAR(200) NULL,
+  cd_pedido_compra INT NULL,
+  nr_quantidade DECIMAL(18,4) NULL,
+  nr_quantidade_atendida DECIMAL(18,4) NULL,
+  vlr_unitario DECIMAL(18,4) NULL,
+  vlr_total DECIMAL(18,4) NULL,
+  cd_usuario_alteracao INT NULL,
+  dt_alteracao DATETIME NULL,
+  KEY (cd_despesa_tecnico)
 );
 
 DROP TABLE IF EXISTS tb_previsao_despesa;

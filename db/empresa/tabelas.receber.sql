@@ -212,6 +212,8 @@ DROP TABLE IF EXISTS tb_febraban_240_lote;
 CREATE TABLE tb_febraban_240_lote (
   nr_lote INT AUTO_INCREMENT PRIMARY KEY,
   ind_conta_pagar_receber INT NOT NULL,
+  ind_acao_geracao_importacao INT NOT NULL DEFAULT 1,
+  cd_usuario_inclusao INT NULL,
   dt_geracao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
   fg_arquivo_gerado TINYINT(1) NOT NULL DEFAULT 0
 );
@@ -295,6 +297,10 @@ CREATE TABLE tb_remessa_pagamento_documento (
   ds_autenticacao VARCHAR(100) NULL,
   ds_protocolo VARCHAR(50) NULL,
   ds_ocorrencias VARCHAR(50) NULL,
+  fg_liberado TINYINT(1) NOT NULL DEFAULT 0,
+  ds_justificativa_liberacao VARCHAR(500) NULL,
+  dt_liberacao DATETIME NULL,
+  cd_usuario_liberacao INT NULL,
   PRIMARY KEY (cd_remessa_pagamento, cd_conta_pagar_parcela)
 );
 
