@@ -371,7 +371,7 @@ namespace lormero.Negocio.Tests
         }
 
         // PRD14: the point-of-sale and selective price tables written to CSV (a missing folder refused), the supplier's
-        // products and stock text files, and the month's map of controlled chemicals.
+        // stock and products text files (one folder), and the month's map of controlled chemicals.
         [Fact]
         public void TabelasDePrecoArquivosDoFornecedorEMapaControlados()
         {
@@ -401,9 +401,9 @@ namespace lormero.Negocio.Tests
                 Assert.Contains(codigo + ";Tinta Acrílica 18L;" + 175m.ToString("0.0000") + ";" + 12m.ToString("0.0000") + ";", File.ReadAllLines(pasta + "seletiva.csv"));
 
                 new clsEstoque { CodigoProduto = produto, TipoMovimentacao = 0, Quantidade = 7m }.Movimenta(1);
+                string pastaFornecedor = pasta + "fornecedor" + Path.DirectorySeparatorChar;
                 foreach (int tipo in new[] { 3, 5 })
                 {
-                    string pastaFornecedor = pasta + "fornecedor" + tipo + Path.DirectorySeparatorChar;
                     new Bebida.clsArquivoFornecedor().GeraArquivo(int.MinValue, tipo, DateTime.MinValue, DateTime.MinValue, pastaFornecedor, "ARQ" + tipo + ".TXT");
                     string[] linhas = File.ReadAllLines(pastaFornecedor + "ARQ" + tipo + ".TXT");
                     Assert.StartsWith(tipo == 3 ? "HESTOQU" : "HPRODUT", linhas[0]);
@@ -453,7 +453,7 @@ namespace lormero.Negocio.Tests
         }
 
         // PRD7: a product and a raw material with lots moved in and out, their balances searched, a lot suggested
-        // (oldest validity first), and a Tinta movement through its own procedure.
+        // (oldest validity first), a Tinta movement through its own procedure and a Bebida one through the base's.
         [Fact]
         public void EstoqueMovimentaPesquisaSaldoESugereLote()
         {
@@ -478,6 +478,8 @@ namespace lormero.Negocio.Tests
 
                 new Tinta.clsEstoque { CodigoProduto = produto, TipoMovimentacao = 0, Quantidade = 1.5m, NumeroLote = "P2" }.Movimenta(1);
                 Assert.Equal(7.5m, Saldo(new Tinta.clsEstoque().Pesquisar(string.Empty, produto, int.MinValue, int.MinValue, false, int.MinValue, false, false)));
+                new Bebida.clsEstoque { CodigoProduto = produto, TipoMovimentacao = 1, Quantidade = 0.5m }.Movimenta(1);
+                Assert.Equal(7m, Saldo(new clsEstoque().Pesquisar(string.Empty, produto, int.MinValue, int.MinValue, false, int.MinValue, false, false)));
                 Assert.Equal(4, new clsEstoque().PesquisarMovimentacao(int.MinValue, 0, DateTime.Today, DateTime.Today, string.Empty, int.MinValue).Select("cd_produto = " + produto + " OR cd_materia_prima = " + materia).Length);
             });
         }

@@ -48,8 +48,10 @@ BEGIN
   END WHILE;
 END$$
 
--- clsEstoque.Movimenta, and the Bebida/Usinagem overrides (same name).
-CREATE OR REPLACE PROCEDURE pr_estoque_movimentacao(IN p_cd_estoque_movimentacao INT, IN p_xml LONGTEXT, IN p_cd_usuario INT)
+-- clsEstoque.Movimenta, and the Bebida/Usinagem overrides (same name); Segmento.Bebida's, inherited from Tinta, sends a
+-- fourth value (the requisition, as the Tinta and Cosmetico procedures take it).
+CREATE OR REPLACE PROCEDURE pr_estoque_movimentacao(IN p_cd_estoque_movimentacao INT, IN p_xml LONGTEXT, IN p_cd_usuario INT,
+  IN p_cd_requisicao INT)
 BEGIN
   CALL pr_estoque_movimenta_xml(p_xml, '/xml/dados_estoque_movimentacao/dado_estoque_movimentacao', p_cd_usuario);
 END$$

@@ -56,13 +56,8 @@ namespace lormero.Negocio.Segmento.Bebida
             string[] Arquivos = System.IO.Directory.GetFiles(path);
             for (int x = 0; x < Arquivos.Length; x++)
             {
-                sname = Arquivos[x].Substring((Arquivos[x].IndexOf(@"\")), Arquivos[x].Length - Arquivos[x].IndexOf(@"\"));
-                // Strips leading characters until no backslash remains, so sname ends up as the
-                // bare file name.
-                while (sname.IndexOf(@"\") != -1)
-                {
-                    sname = sname.Substring(1, sname.Length - 1);
-                }
+                // The bare file name, after the last separator of either kind (Windows or Mono).
+                sname = Arquivos[x].Substring(Arquivos[x].LastIndexOfAny(new char[] { '\\', '/' }) + 1);
                 // Any file whose name starts with this six-character prefix is deleted, including
                 // one with the same name as the file about to be written. The comparison is
                 // case-sensitive.
