@@ -1168,7 +1168,7 @@ BEGIN
   SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_expedicao;
 END$$
 
--- Segmento.Cosmetico.clsRelatorios.PesquisarCompraMateriaPrima: the raw materials bought (purchase order lines):
+-- Segmento.Cosmetico.clsRelatorios.PesquisarCompraMateriaPrima: the raw materials bought (purchase orders' raw-material lines):
 -- product type, olfactory description and product category (of the raw material), situation (1 received, 0 open),
 -- supplier, purchase day from and to, expected delivery day from and to, raw material code, product code (the
 -- class's own eleven values).
@@ -1177,19 +1177,19 @@ CREATE OR REPLACE PROCEDURE pr_relatorio_compra_materia_prima_seleciona(IN p_cd_
   IN p_dt_compra_final DATETIME, IN p_dt_previsao_inicial DATETIME, IN p_dt_previsao_final DATETIME,
   IN p_nr_codigo_materia_prima VARCHAR(50), IN p_nr_codigo_produto VARCHAR(50))
 BEGIN
-  SELECT pc.cd_pedido_compra, pc.dt_pedido_compra, pc.cd_fornecedor, f.ds_razao_social AS ds_fornecedor, i.cd_produto AS cd_materia_prima,
-         mp.nr_codigo_materia_prima, mp.ds_materia_prima, i.nr_quantidade, IFNULL(i.nr_quantidade_recebida, 0) AS nr_quantidade_recebida,
-         i.vlr_produto_dolar AS vlr_unitario, IFNULL(i.dt_previsao_entrega, pc.dt_previsao_entrega) AS dt_previsao_entrega, pc.dt_recebimento
+  SELECT pc.cd_pedido_compra, pc.dt_pedido_compra, pc.cd_fornecedor, f.ds_razao_social AS ds_fornecedor, i.cd_materia_prima,
+         mp.nr_codigo_materia_prima, mp.ds_materia_prima, i.nr_quantidade, i.nr_quantidade_recebida, i.vlr_materia_prima_dolar AS vlr_unitario,
+         IFNULL(i.dt_previsao_entrega, pc.dt_previsao_entrega) AS dt_previsao_entrega, pc.dt_recebimento
     FROM tb_pedido_compra pc
-    JOIN tb_pedido_compra_produto i ON i.cd_pedido_compra = pc.cd_pedido_compra
-    JOIN tb_materia_prima mp ON mp.cd_materia_prima = i.cd_produto
+    JOIN tb_pedido_compra_materia_prima i ON i.cd_pedido_compra = pc.cd_pedido_compra
+    JOIN tb_materia_prima mp ON mp.cd_materia_prima = i.cd_materia_prima
     LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = pc.cd_fornecedor
    WHERE (p_cd_tipo_produto IS NULL OR EXISTS (SELECT 1 FROM tb_materia_prima_tipo x WHERE x.cd_materia_prima = mp.cd_materia_prima
           AND x.cd_tipo_produto = p_cd_tipo_produto))
      AND (p_cd_descricao_olfativa IS NULL OR mp.cd_descricao_olfativa = p_cd_descricao_olfativa)
      AND (p_cd_categoria_produto IS NULL OR EXISTS (SELECT 1 FROM tb_materia_prima_categoria x WHERE x.cd_materia_prima = mp.cd_materia_prima
           AND x.cd_categoria_produto = p_cd_categoria_produto))
-     AND (p_fg_situacao IS NULL OR (IFNULL(i.nr_quantidade_recebida, 0) >= i.nr_quantidade) = p_fg_situacao)
+     AND (p_fg_situacao IS NULL OR (i.nr_quantidade_recebida >= i.nr_quantidade) = p_fg_situacao)
      AND (p_cd_fornecedor IS NULL OR pc.cd_fornecedor = p_cd_fornecedor)
      AND (p_dt_compra_inicial IS NULL OR pc.dt_pedido_compra >= p_dt_compra_inicial)
      AND (p_dt_compra_final IS NULL OR pc.dt_pedido_compra < p_dt_compra_final + INTERVAL 1 DAY)
