@@ -4,7 +4,7 @@ using System.Data;
 namespace lormero.Negocio
 {
     /// <summary>
-    /// Stock change payload; only value and action are serialized.
+    /// Stock change payload: value, action and, when set, the variant's id.
     /// </summary>
     public class ProductVariantStock
     {
@@ -13,9 +13,9 @@ namespace lormero.Negocio
         private int v_id;
 
         /// <summary>
-        /// Ignored by the serializer, so the variant id never goes into the request body.
+        /// The variant whose stock changes; left at 0 it stays out of the body and the stock goes to every variant.
         /// </summary>
-        [Newtonsoft.Json.JsonIgnore]
+        [Newtonsoft.Json.JsonProperty("id", DefaultValueHandling = Newtonsoft.Json.DefaultValueHandling.Ignore)]
         public int Id { get => v_id; set => v_id = value; }
 
         [Newtonsoft.Json.JsonProperty("value")]
@@ -134,8 +134,8 @@ namespace lormero.Negocio
                     objNuvemShopSetStock.Id = codigoSKUNuvemShop;
                 }
 
-                // Because Id is ignored by the serializer, the body is for example
-                // {"value":5,"action":"replace"} whether or not a SKU was given.
+                // For example {"id":8123,"value":5,"action":"replace"}, or {"value":5,"action":"replace"} when no SKU
+                // was given.
                 bodyPropertiesProductsToUpdate = Newtonsoft.Json.JsonConvert.SerializeObject(objNuvemShopSetStock);
 
                 // The boolean result is not checked, because a failed update throws and lands in

@@ -309,6 +309,9 @@ namespace lormero.Negocio
                                 }
                             }
                             reader.MoveToElement();
+                            // The product closes its item: the item goes into the order and the next one starts.
+                            PedidoVenda.PedidoVendaProduto.Add(PedidoVendaProduto);
+                            PedidoVendaProduto = new clsPedidoVendaProduto();
                         }
                         Console.WriteLine("/>");
                     }
@@ -382,7 +385,6 @@ namespace lormero.Negocio
                 }
             }
 
-            PedidoVenda.PedidoVendaProduto.Add(PedidoVendaProduto);
             //Incluir a venda
             PedidoVenda.Inserir(CodigoUsuario);
           

@@ -22,7 +22,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>ECO1: a customer (address, contact, phone) and then its order, each imported from the store's XML.</summary>
+        /// <summary>ECO1: a customer (address, contact, phone) and then its order of two items, each imported from the store's XML.</summary>
         [Fact]
         public void ClienteEPedidoImportadosDeXml()
         {
@@ -45,16 +45,18 @@ namespace lormero.Negocio.Tests
                 Assert.Equal("32223333", ((clsTelefone)((clsPessoa)endereco.Pessoas[0]).Telefones[0]).Telefone);
 
                 int produto = new clsProduto { NumeroCodigoProduto = "EC-" + DateTime.Now.Ticks, NomeProduto = "Vela Aromática" }.Inserir(1, true);
-                ecommerce.InserePedidoVenda(1, "<pedidos><pedido_venda cd_cliente=\"" + cliente + "\" vlr_total=\"90\" fg_ecommerce=\"1\">"
+                int difusor = new clsProduto { NumeroCodigoProduto = "ED-" + DateTime.Now.Ticks, NomeProduto = "Difusor Cítrico" }.Inserir(1, true);
+                ecommerce.InserePedidoVenda(1, "<pedidos><pedido_venda cd_cliente=\"" + cliente + "\" vlr_total=\"140\" fg_ecommerce=\"1\">"
                     + "<item vlr_unitario=\"30\" nr_quantidade=\"3\" vlr_produto=\"90\"><produto cd_produto=\"" + produto + "\" /></item>"
+                    + "<item vlr_unitario=\"25\" nr_quantidade=\"2\" vlr_produto=\"50\"><produto cd_produto=\"" + difusor + "\" /></item>"
                     + "</pedido_venda></pedidos>", 1);
 
                 DataSet pedidos = new clsPedidoVenda().PesquisarProd(cliente, int.MinValue, clsPedidoVenda.eStatusPedidoVenda.Nulo, int.MinValue, int.MinValue, int.MinValue);
                 Assert.Single(pedidos.Tables[0].Rows);
-                Assert.Equal(90m, Convert.ToDecimal(pedidos.Tables[0].Rows[0]["vlr_total"]));
-                Assert.Single(pedidos.Tables[1].Rows);
-                Assert.Equal(produto, Convert.ToInt32(pedidos.Tables[1].Rows[0]["cd_produto"]));
-                Assert.Equal(3m, Convert.ToDecimal(pedidos.Tables[1].Rows[0]["nr_quantidade"]));
+                Assert.Equal(140m, Convert.ToDecimal(pedidos.Tables[0].Rows[0]["vlr_total"]));
+                DataRow[] itens = pedidos.Tables[1].Select(string.Empty, "cd_produto");
+                Assert.Equal(new[] { produto, difusor }, itens.Select(r => Convert.ToInt32(r["cd_produto"])).ToArray());
+                Assert.Equal(new[] { 3m, 2m }, itens.Select(r => Convert.ToDecimal(r["nr_quantidade"])).ToArray());
             });
         }
 
@@ -390,7 +392,8 @@ namespace lormero.Negocio.Tests
                 Assert.Equal("48201", pedido.codigoPedidoVendaSite);
                 Assert.Equal(2, pedido.PedidoVendaProduto.Count);
                 DataTable receber = new clsContaReceber().Pesquisar(pedido.CodigoCliente, int.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, false, "PV" + codigo);
-                Assert.Single(receber.Rows);
+                // 4 x 12.50 + 2 x 30.00: the items' values, not their unit prices.
+                Assert.Equal(110m, Convert.ToDecimal(receber.Rows.Cast<DataRow>().Single()["vlr_total"]));
 
                 Assert.Empty(new CentralFranqueado.Root().buscaPedidos(portal, "portal-chave-aurora", "Central do Franqueado", integracao, DateTime.Today.AddDays(-7)));
                 // A key the portal does not know gives an error line, not an import.
@@ -399,9 +402,9 @@ namespace lormero.Negocio.Tests
         }
 
         /// <summary>
-        /// ECO6: the Jet import finds its integration row and stops at Jet's own sign-in address (written into the code,
-        /// unreachable here) without importing; the order queue it reads through the relay comes back into the code's
-        /// queue types, and an order's status built as the import builds it is taken by the relay.
+        /// ECO6: the Jet import's local part: its integration row found among the stores' rows and the credentials it signs in
+        /// with at Jet's own address (written into the code, not called here); the order queue it reads through the relay comes
+        /// back into the code's queue types, and an order's status built as the import builds it is taken by the relay.
         /// </summary>
         [Fact]
         public void JetFilaDePedidosEStatusPelaRetransmissora()
@@ -414,9 +417,13 @@ namespace lormero.Negocio.Tests
                     dados.Columns.Add(coluna);
                 dados.Rows.Add(0, "loja-jet-" + s, "integrador@jet", "senha-jet", "loja-aurora", 13, null, null);
                 clsECommerce.Incluir(dados, 1);
-                Assert.Empty(new clsECommerce().ImportacaoPedidosJET(1));
-
-                JetAPI.Credenciais credenciais = new JetAPI.Credenciais("integrador@jet", "senha-jet", "loja-aurora", "loja-jet-" + s);
+                clsECommerce lojas = new clsECommerce();
+                lojas.CarregaDadosWebService(int.MinValue);
+                DataRow jet = lojas.DadosWebService.Select("ds_url_webservice = 'loja-jet-" + s + "'").Single();
+                Assert.Equal(13, Convert.ToInt32(jet["cd_plataforma_ecommerce"]));
+                JetAPI.Credenciais credenciais = new JetAPI.Credenciais(jet["ds_login_webservice"].ToString(), jet["ds_chave_webservice"].ToString(),
+                    jet["ds_indentificador_webservice"].ToString(), jet["ds_url_webservice"].ToString());
+                Assert.Equal("{\"UserName\":\"aW50ZWdyYWRvckBqZXQ=\",\"Password\":\"c2VuaGEtamV0\",\"StoreID\":\"bG9qYS1hdXJvcmE=\"}", Newtonsoft.Json.JsonConvert.SerializeObject(credenciais));
                 string api = "https://adm-pedido-neo1.plataformaneo.com.br/api/v1";
                 ConexaoJet.ConexaoJet relay = new ConexaoJet.ConexaoJet();
                 System.Collections.Generic.List<JetAPI.OrderQueue> fila = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<JetAPI.OrderQueue>>(

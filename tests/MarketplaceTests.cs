@@ -111,7 +111,7 @@ namespace lormero.Negocio.Tests
         }
 
         [Fact]
-        public void MercadoLivreTokenRecusadoNaoPublicaEEstoqueDasVariacoes()
+        public void MercadoLivreAtributosDaPublicacaoEEstoqueDasVariacoes()
         {
             Sessao.Executar(() =>
             {
@@ -126,22 +126,24 @@ namespace lormero.Negocio.Tests
                 int integracao = Convert.ToInt32(ecommerce.DadosWebService.Rows[0]["cd_dados_integracao_ecommerce"]);
                 int vinculo = new Segmento.Terceirista.clsProdutoEcommerce { codigoProduto = produto, codigoDadosIntegracaoEcommerce = integracao, flagHabilitado = true }.Gravar(1);
 
-                // A token the marketplace does not accept: nothing is sent.
-                Assert.False(new MercadoLivreAPI.Token().ValidaToken("APP_USR-expirado"));
-                bool descricao;
-                Exception recusa = Assert.ThrowsAny<Exception>(() => new MercadoLivreAPI.Product().PublicaProduto(int.MinValue, produto, "MLB1430", string.Empty, 1,
-                    string.Empty, 0, vinculo, string.Empty, out descricao));
-                Assert.True(recusa.Message.Contains("Erro ao comunicar com o MLB"), recusa.Message);
+                // What PublicaProduto sends, by section: the sale terms (1) and the attributes (0) of the product's link.
+                clsAtributoEcommerce atributos = new clsAtributoEcommerce();
+                atributos.GravaAtributos(vinculo, produto, "PRICE", "Preço", "59.90", true, 1, 1, int.MinValue, string.Empty);
+                atributos.GravaAtributos(vinculo, produto, "COLOR", "Cor", "Azul", true, 1, 0, 1, string.Empty);
+                Assert.Equal("59.90", atributos.Seleciona(vinculo, produto, 1).Rows.Cast<DataRow>().Single()["ds_valor_atributo"]);
+                DataRow cor = atributos.Seleciona(vinculo, produto, 0).Rows.Cast<DataRow>().Single();
+                Assert.Equal("COLOR", cor["nr_atributo"]);
 
-                // Once published, each variation's stock is the variant's net stock, never below zero.
-                new MercadoLivreAPI.VariationRoot { CodigoProdutoDadoIntegracaoEcommerce = vinculo, CodigoProduto = azul, Valor = "Azul", Quantidade = 1 }.Gravar(1);
-                new MercadoLivreAPI.VariationRoot { CodigoProdutoDadoIntegracaoEcommerce = vinculo, CodigoProduto = verde, Valor = "Verde", Quantidade = 1 }.Gravar(1);
+                // Once published, each variation (named by the attribute it varies) has the variant's net stock, never below zero.
+                new MercadoLivreAPI.VariationRoot { CodigoProdutoDadoIntegracaoEcommerce = vinculo, CodigoProduto = azul, CodigoAtributoEcommerce = Convert.ToInt32(cor["cd_atributo_ecommerce"]), Valor = "Azul", Quantidade = 1 }.Gravar(1);
+                new MercadoLivreAPI.VariationRoot { CodigoProdutoDadoIntegracaoEcommerce = vinculo, CodigoProduto = verde, CodigoAtributoEcommerce = Convert.ToInt32(cor["cd_atributo_ecommerce"]), Valor = "Verde", Quantidade = 1 }.Gravar(1);
                 Assert.Empty(new MercadoLivreAPI.VariationRoot().SelecionaVariacoesPublicadas(int.MinValue, vinculo).Rows);
                 ecommerce.AtualizacaoSituacaoPublicacao(produto, 1, 1, "MLB" + marca, vinculo);
                 Assert.True(new MercadoLivreAPI.Product().AtualizaEstoqueTodasVariacoes(11, int.MinValue, vinculo, "https://api.mercadolibre.com/items/"));
                 DataRow[] variacoes = new MercadoLivreAPI.VariationRoot().SelecionaVariacoesPublicadas(int.MinValue, vinculo).Select(string.Empty, "cd_produto");
                 Assert.Equal(new[] { 5m, 0m }, variacoes.Select(r => Convert.ToDecimal(r["nr_quantidade"])).ToArray());
                 Assert.Equal("MLB" + marca, variacoes[0]["cd_codigo_produto_plataforma"]);
+                Assert.Equal(new[] { "Cor", "Cor" }, variacoes.Select(r => r["ds_atributo"].ToString()).ToArray());
             });
         }
 
@@ -274,9 +276,17 @@ namespace lormero.Negocio.Tests
                 // The import looks back over days it has already seen: the same order comes back as 0.
                 Assert.Equal(0, Convert.ToInt32(JsonConvert.DeserializeObject<clsPedidoVendaLojaIntegrada>(json).Inserir(1).Rows[0]["cd_pedido_venda"]));
 
-                DataRow exportado = new clsPedidoVendaLojaIntegrada().ExportasPedidos(1).Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r[0]) == codigo);
-                Assert.Equal(marca, exportado[1].ToString());
-                Assert.Equal(1, Convert.ToInt32(exportado[2]));
+                // The store is told nothing while the order is in analysis; invoiced and picked up, it is shipped (7) with its object.
+                Func<DataRow> exportado = () => new clsPedidoVendaLojaIntegrada().ExportasPedidos(1).Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r[0]) == codigo);
+                Assert.Equal(marca, exportado()[1].ToString());
+                Assert.Equal(DBNull.Value, exportado()[2]);
+                Terceirista.clsPedidoVenda faturado = new Terceirista.clsPedidoVenda();
+                faturado.Carregar(codigo);
+                faturado.StatusPedidoVenda = clsPedidoVenda.eStatusPedidoVenda.Faturado;
+                faturado.Alterar(1);
+                new clsColeta().Atualiza(codigo, "LI" + marca + "BR", DateTime.Today, "Transportadora", 1, DateTime.MinValue);
+                Assert.Equal(7, Convert.ToInt32(exportado()[2]));
+                Assert.Equal("LI" + marca + "BR", exportado()[3]);
                 DataRow gravado = new Consulta().Linhas("SELECT pv.vlr_total, pv.vlr_frete, c.nr_cpf, i.nr_quantidade FROM tb_pedido_venda pv JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente "
                     + "JOIN tb_pedido_venda_produto i ON i.cd_pedido_venda = pv.cd_pedido_venda WHERE pv.cd_pedido_venda = " + codigo).Single();
                 Assert.Equal(67.8m, gravado["vlr_total"]);

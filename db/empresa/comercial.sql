@@ -80,12 +80,14 @@ BEGIN
   DELETE FROM tb_regiao WHERE cd_regiao = p_codigo;
 END$$
 
--- clsDominioBase(Tipodominio) for tb_condicao_faturamento: description matched by prefix.
-CREATE OR REPLACE PROCEDURE pr_condicao_faturamento_seleciona(IN p_codigo INT, IN p_descricao VARCHAR(100))
+-- clsDominioBase(Tipodominio) for tb_condicao_faturamento: description matched by prefix; clsECommerce's listing
+-- also sends a customer, whose own term it keeps (NULL: any).
+CREATE OR REPLACE PROCEDURE pr_condicao_faturamento_seleciona(IN p_codigo INT, IN p_descricao VARCHAR(100), IN p_cd_cliente INT)
 BEGIN
   SELECT t.cd_condicao_faturamento, t.ds_condicao_faturamento FROM tb_condicao_faturamento t
   WHERE (p_codigo IS NULL OR t.cd_condicao_faturamento = p_codigo)
     AND (p_descricao IS NULL OR t.ds_condicao_faturamento LIKE CONCAT(p_descricao, '%'))
+    AND (p_cd_cliente IS NULL OR EXISTS (SELECT 1 FROM tb_cliente c WHERE c.cd_cliente = p_cd_cliente AND c.cd_condicao_faturamento = t.cd_condicao_faturamento))
   ORDER BY t.ds_condicao_faturamento;
 END$$
 

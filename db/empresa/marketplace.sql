@@ -307,11 +307,13 @@ END$$
 -- ---------------------------------------------------------------------------------------------------------------
 -- clsPedidoVendaLojaIntegrada (platform 5): /xml/dados_pedido/dado_pedido with cliente, endereco_entrega and itens
 -- ---------------------------------------------------------------------------------------------------------------
--- An order already imported (its number) gives cd_pedido_venda 0; the buyer is found by CNPJ/CPF or created with the
--- delivery address, a contact and a phone; each item's product by its code (the store's SKU).
-CREATE OR REPLACE PROCEDURE pr_importar_pedidos_loja_integrada(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+-- An order already imported (its number) gives cd_pedido_venda 0; an item whose SKU no product has refuses the order
+-- before anything is written; the buyer is found by CNPJ/CPF or created with the delivery address, a contact and a
+-- phone; each item's product by its code (the store's SKU). p_cd_empresa_admin: the company the order is for, when
+-- another state's company takes it.
+CREATE OR REPLACE PROCEDURE pr_importar_pedidos_loja_integrada_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_cd_empresa_admin INT,
+  OUT v_cd INT)
 BEGIN
-  DECLARE v_cd INT;
   DECLARE v_cliente INT;
   DECLARE v_endereco INT;
   DECLARE v_pessoa INT;
@@ -323,8 +325,15 @@ BEGIN
   DECLARE v_cnpj VARCHAR(20) DEFAULT REGEXP_REPLACE(IFNULL(fn_xml_valor(p_xml, '/xml/dados_pedido/dado_pedido/cliente/@cnpj'), ''), '[^0-9]', '');
   DECLARE v_cpf VARCHAR(20) DEFAULT REGEXP_REPLACE(IFNULL(fn_xml_valor(p_xml, '/xml/dados_pedido/dado_pedido/cliente/@cpf'), ''), '[^0-9]', '');
   IF EXISTS (SELECT 1 FROM tb_pedido_venda WHERE cd_plataforma_integracao = 5 AND cd_pedido_venda_site = v_numero) THEN
-    SELECT 0 AS cd_pedido_venda;
+    SET v_cd = 0;
   ELSE
+    WHILE i <= n DO
+      IF NOT EXISTS (SELECT 1 FROM tb_produto p WHERE p.nr_codigo_produto = fn_xml_valor(p_xml, CONCAT('/xml/dados_pedido/dado_pedido/itens/item[', i, ']/@sku'))) THEN
+        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'SKU do pedido da Loja Integrada sem produto cadastrado.';
+      END IF;
+      SET i = i + 1;
+    END WHILE;
+    SET i = 1;
     SELECT MIN(cd_cliente) INTO v_cliente FROM tb_cliente
     WHERE (v_cnpj <> '' AND REGEXP_REPLACE(nr_cnpj, '[^0-9]', '') = v_cnpj) OR (v_cnpj = '' AND v_cpf <> '' AND REGEXP_REPLACE(nr_cpf, '[^0-9]', '') = v_cpf);
     IF v_cliente IS NULL THEN
@@ -354,10 +363,10 @@ BEGIN
       SET v_telefone = LAST_INSERT_ID();
     END IF;
     INSERT INTO tb_pedido_venda (cd_usuario_inclusao, cd_cliente, cd_endereco_cliente, cd_endereco_entrega, cd_pessoa, cd_telefone,
-      ind_status_pedido_venda, vlr_total, vlr_frete, ds_obs_comerciais, cd_pedido_venda_site, cd_plataforma_integracao, fg_ecommerce)
+      ind_status_pedido_venda, vlr_total, vlr_frete, ds_obs_comerciais, cd_pedido_venda_site, cd_plataforma_integracao, fg_ecommerce, cd_empresa_admin)
     VALUES (p_cd_usuario, v_cliente, v_endereco, v_endereco, v_pessoa, v_telefone, 1,
       fn_xml_valor(p_xml, '/xml/dados_pedido/dado_pedido/@valor_total'), fn_xml_valor(p_xml, '/xml/dados_pedido/dado_pedido/@valor_envio'),
-      fn_xml_valor(p_xml, '/xml/dados_pedido/dado_pedido/@observacao'), v_numero, 5, 1);
+      fn_xml_valor(p_xml, '/xml/dados_pedido/dado_pedido/@observacao'), v_numero, 5, 1, p_cd_empresa_admin);
     SET v_cd = LAST_INSERT_ID();
     WHILE i <= n DO
       INSERT INTO tb_pedido_venda_produto (cd_pedido_venda, cd_produto, nr_quantidade, vlr_unitario, vlr_produto)
@@ -366,21 +375,35 @@ BEGIN
         fn_xml_valor(p_xml, CONCAT('/xml/dados_pedido/dado_pedido/itens/item[', i, ']/@preco_subtotal'))
       FROM tb_produto p WHERE p.nr_codigo_produto = fn_xml_valor(p_xml, CONCAT('/xml/dados_pedido/dado_pedido/itens/item[', i, ']/@sku'))
       ORDER BY p.cd_produto LIMIT 1;
-      IF ROW_COUNT() = 0 THEN
-        SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'SKU do pedido da Loja Integrada sem produto cadastrado.';
-      END IF;
       SET i = i + 1;
     END WHILE;
-    SELECT v_cd AS cd_pedido_venda;
   END IF;
 END$$
 
--- The imported Loja Integrada orders with what the store is told: code, store number, the order's status (the caller
--- sends 5 as being picked, 7 as shipped) and its Correios object, which no order records here.
+-- clsPedidoVendaLojaIntegrada.Inserir: the order's code in a table; Inserir(usuario, empresa): as a scalar, the order
+-- taken for another state's company.
+CREATE OR REPLACE PROCEDURE pr_importar_pedidos_loja_integrada(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT;
+  CALL pr_importar_pedidos_loja_integrada_grava(p_xml, p_cd_usuario, NULL, v_cd);
+  SELECT v_cd AS cd_pedido_venda;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_importar_pedidos_loja_integrada_outra_uf(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_cd_empresa_admin INT)
+BEGIN
+  DECLARE v_cd INT;
+  CALL pr_importar_pedidos_loja_integrada_grava(p_xml, p_cd_usuario, p_cd_empresa_admin, v_cd);
+  SELECT v_cd AS cd_pedido_venda;
+END$$
+
+-- The imported Loja Integrada orders with what the store is told: code, store number, the store's status (5 being
+-- picked: the order is available for shipping; 7 shipped: it is invoiced; none otherwise) and its Correios object (the
+-- pickup's tracking code).
 CREATE OR REPLACE PROCEDURE pr_exportacao_pedido_venda_loja_integrada(IN p_cd_usuario INT)
 BEGIN
-  SELECT pv.cd_pedido_venda, pv.cd_pedido_venda_site, pv.ind_status_pedido_venda, CAST(NULL AS CHAR(20)) AS nr_objeto
-  FROM tb_pedido_venda pv
+  SELECT pv.cd_pedido_venda, pv.cd_pedido_venda_site,
+    CASE pv.ind_status_pedido_venda WHEN 2 THEN 5 WHEN 3 THEN 7 END AS ind_status_pedido_venda, co.ds_coleta AS nr_objeto
+  FROM tb_pedido_venda pv LEFT JOIN tb_coleta co ON co.cd_pedido_venda = pv.cd_pedido_venda
   WHERE pv.cd_plataforma_integracao = 5 AND pv.cd_pedido_venda_site IS NOT NULL
   ORDER BY pv.cd_pedido_venda;
 END$$
@@ -462,12 +485,14 @@ BEGIN
 END$$
 
 -- ---------------------------------------------------------------------------------------------------------------
--- MercadoLivreAPI.VariationRoot: the variations of a product's integrations
+-- MercadoLivreAPI.VariationRoot: the variations of a product's integrations, each named (ds_atributo) by the store
+-- attribute it varies (clsAtributoEcommerce's tb_atributo_ecommerce)
 -- ---------------------------------------------------------------------------------------------------------------
 CREATE OR REPLACE PROCEDURE pr_variacao_atributo_ecommerce_seleciona(IN p_cd_produto INT, IN p_cd_produto_dado_integracao_ecommerce INT)
 BEGIN
-  SELECT v.*, p.nr_codigo_produto, p.ds_produto, pdi.cd_codigo_produto_plataforma
+  SELECT v.*, a.ds_atributo, p.nr_codigo_produto, p.ds_produto, pdi.cd_codigo_produto_plataforma
   FROM tb_variacao_atributo_ecommerce v JOIN tb_produto p ON p.cd_produto = v.cd_produto
+  LEFT JOIN tb_atributo_ecommerce a ON a.cd_atributo_ecommerce = v.cd_atributo_ecommerce
   LEFT JOIN tb_produto_dado_integracao_ecommerce pdi ON pdi.cd_produto_dado_integracao_ecommerce = v.cd_produto_dado_integracao_ecommerce
   WHERE (p_cd_produto IS NULL OR v.cd_produto = p_cd_produto)
     AND (p_cd_produto_dado_integracao_ecommerce IS NULL OR v.cd_produto_dado_integracao_ecommerce = p_cd_produto_dado_integracao_ecommerce)
@@ -477,8 +502,9 @@ END$$
 -- Those of listings the marketplace has (the integration's cd_codigo_produto_plataforma).
 CREATE OR REPLACE PROCEDURE pr_variacao_atributo_ecommerce_seleciona_publicada(IN p_cd_produto INT, IN p_cd_produto_dado_integracao_ecommerce INT)
 BEGIN
-  SELECT v.*, p.nr_codigo_produto, p.ds_produto, pdi.cd_codigo_produto_plataforma
+  SELECT v.*, a.ds_atributo, p.nr_codigo_produto, p.ds_produto, pdi.cd_codigo_produto_plataforma
   FROM tb_variacao_atributo_ecommerce v JOIN tb_produto p ON p.cd_produto = v.cd_produto
+  LEFT JOIN tb_atributo_ecommerce a ON a.cd_atributo_ecommerce = v.cd_atributo_ecommerce
   JOIN tb_produto_dado_integracao_ecommerce pdi ON pdi.cd_produto_dado_integracao_ecommerce = v.cd_produto_dado_integracao_ecommerce
   WHERE pdi.cd_codigo_produto_plataforma IS NOT NULL AND (p_cd_produto IS NULL OR v.cd_produto = p_cd_produto)
     AND (p_cd_produto_dado_integracao_ecommerce IS NULL OR v.cd_produto_dado_integracao_ecommerce = p_cd_produto_dado_integracao_ecommerce)

@@ -386,7 +386,14 @@ BEGIN
   SELECT p.*, p.ds_classificacao_fiscal AS ds_classificao_fiscal, p.cd_dominio_categoria_produto AS ds_maquinas_producao,
          c.ds_cores, pe.ds_nome AS ds_executivo_conta, CAST(NULL AS CHAR) AS ds_unidade_medida,
          CAST(NULL AS CHAR) AS ds_unidade_medida_exportacao,
-         EXISTS (SELECT 1 FROM tb_produto_kit k WHERE k.cd_produto = p.cd_produto) AS fg_produto_kit
+         EXISTS (SELECT 1 FROM tb_produto_kit k WHERE k.cd_produto = p.cd_produto) AS fg_produto_kit,
+         -- read by clsECommerce's "produto" listing: the e-commerce change date, origin, net weight, the first
+         -- packaging's capacity; no term price, term markup or ST situation is kept per product
+         p.dt_alteracao_ecommercer AS dt_alteracao, p.cd_icms_origem_mercadoria AS nr_origem, p.nr_peso_liquido AS nr_peso_produto,
+         (SELECT e.nr_capacidade FROM tb_produto_embalagem pe2 JOIN tb_embalagem e ON e.cd_embalagem = pe2.cd_embalagem
+           WHERE pe2.cd_produto = p.cd_produto ORDER BY pe2.id_linha LIMIT 1) AS nr_qtde_embalagem,
+         CAST(NULL AS DECIMAL(18,4)) AS vlr_preco_venda_prazo, CAST(NULL AS DECIMAL(18,4)) AS nr_perc_markup_prazo,
+         CAST(NULL AS INT) AS nr_situacao_tributaria_substituicao
     FROM tb_produto p
     LEFT JOIN tb_cores c ON c.cd_cores = p.cd_cores
     LEFT JOIN tb_usuario u ON u.cd_usuario = p.cd_executivo_conta

@@ -5,3 +5,5 @@ INSERT INTO tb_plataforma_ecommerce (cd_plataforma_ecommerce, ds_plataforma_ecom
   (8, 'D Loja Virtual'), (9, 'Tray Corp'), (10, 'Tray API'), (11, 'Mercado Livre'), (13, 'Jet'), (14, 'Shopee'),
   (17, 'NuvemShop'), (18, 'AnyMarket');
 INSERT IGNORE INTO tb_unidade_medida (cd_unidade_medida, ds_unidade_medida) VALUES (1, 'UN'), (2, 'KG'), (3, 'CX');
+-- The company's main stock inventory.
+INSERT INTO tb_inventario (cd_inventario, ds_inventario) VALUES (1, 'Estoque Principal');

@@ -83,3 +83,90 @@ CREATE TABLE IF NOT EXISTS tb_unidade_medida (
   cd_unidade_medida INT AUTO_INCREMENT PRIMARY KEY,
   ds_unidade_medida VARCHAR(50) NOT NULL
 );
+
+-- A product's store attributes in one integration (clsAtributoEcommerce), by section as the store clients read them:
+-- 0 the product's attributes, 1 the listing's main fields and sale terms, 2 and 5 pictures, 3 shipping, warranty and
+-- video, 6 the variants' own fields, 7 the variation attributes. fg_habilitado switches a picture on or off.
+DROP TABLE IF EXISTS tb_atributo_ecommerce;
+CREATE TABLE tb_atributo_ecommerce (
+  cd_atributo_ecommerce INT AUTO_INCREMENT PRIMARY KEY,
+  cd_produto_dado_integracao_ecommerce INT NULL,
+  cd_produto INT NULL,
+  nr_secao INT NOT NULL DEFAULT 0,
+  nr_atributo VARCHAR(100) NOT NULL,
+  ds_atributo VARCHAR(200) NULL,
+  ds_valor_atributo TEXT NULL,
+  fg_obrigatorio TINYINT(1) NOT NULL DEFAULT 0,
+  fg_habilitado TINYINT(1) NOT NULL DEFAULT 1,
+  nr_ordem INT NULL,
+  ds_unidade_medida VARCHAR(20) NULL,
+  cd_usuario_alteracao INT NULL,
+  dt_alteracao DATETIME NULL,
+  KEY (cd_produto_dado_integracao_ecommerce, nr_secao), KEY (cd_produto)
+);
+
+-- The stores' shipping categories and the modes each offers (clsAtributoEcommerce's shipping categories).
+DROP TABLE IF EXISTS tb_atributo_envio;
+CREATE TABLE tb_atributo_envio (
+  cd_atributo_envio INT AUTO_INCREMENT PRIMARY KEY,
+  cd_categoria_envio INT NULL,
+  ds_categoria_envio VARCHAR(200) NULL,
+  cd_modo_envio INT NULL,
+  ds_modo_envio VARCHAR(200) NULL,
+  cd_identificador INT NULL,
+  ind_tipo_envio VARCHAR(20) NULL,
+  fg_habilitado TINYINT(1) NOT NULL DEFAULT 1,
+  cd_usuario_alteracao INT NULL,
+  dt_alteracao DATETIME NULL
+);
+
+-- The e-commerce routines' runs (clsECommerce.LogEcommerceInclui/Altera) and the store orders' errors (RegistraLog).
+DROP TABLE IF EXISTS tb_log_ecommerce;
+CREATE TABLE tb_log_ecommerce (
+  cd_log_ecommerce INT AUTO_INCREMENT PRIMARY KEY,
+  ds_acao_metodo VARCHAR(500) NULL,
+  fg_inicio TINYINT(1) NOT NULL DEFAULT 0,
+  fg_sucesso TINYINT(1) NULL,
+  ds_mensagem TEXT NULL,
+  dt_inicio DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  dt_fim DATETIME NULL,
+  cd_usuario_inclusao INT NULL
+);
+
+DROP TABLE IF EXISTS tb_log_pedido_venda_ecommerce;
+CREATE TABLE tb_log_pedido_venda_ecommerce (
+  cd_log_pedido_venda_ecommerce INT AUTO_INCREMENT PRIMARY KEY,
+  cd_pedido_venda INT NULL,
+  ds_erro TEXT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  KEY (cd_pedido_venda)
+);
+
+-- The brands and groups the store listings offer; a product's own are tb_produto.cd_produto_marca and cd_produto_grupo
+-- (added in ecommerce.sql, since tb_produto is made after this file).
+DROP TABLE IF EXISTS tb_produto_marca;
+CREATE TABLE tb_produto_marca (
+  cd_produto_marca INT AUTO_INCREMENT PRIMARY KEY,
+  ds_produto_marca VARCHAR(100) NOT NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_produto_grupo;
+CREATE TABLE tb_produto_grupo (
+  cd_produto_grupo INT AUTO_INCREMENT PRIMARY KEY,
+  ds_produto_grupo VARCHAR(100) NOT NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- The stock inventories (clsDominioBase Tipodominio.Inventario), each with the VTEX warehouse it feeds
+-- (cd_inventario_vtex, read by VtexAPI.SkuStock).
+DROP TABLE IF EXISTS tb_inventario;
+CREATE TABLE tb_inventario (
+  cd_inventario INT AUTO_INCREMENT PRIMARY KEY,
+  ds_inventario VARCHAR(100) NOT NULL,
+  cd_inventario_vtex VARCHAR(50) NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);

@@ -146,14 +146,14 @@ CREATE TABLE tb_produto_loja_integrada (
 );
 
 -- The variations of a product's integration (MercadoLivreAPI.VariationRoot, Shopee's variations): one record a variant
--- product and attribute value, with its stock, price and the marketplace's variation id.
+-- product and attribute value (the attribute is clsAtributoEcommerce's), with its stock, price and the marketplace's
+-- variation id.
 DROP TABLE IF EXISTS tb_variacao_atributo_ecommerce;
 CREATE TABLE tb_variacao_atributo_ecommerce (
   cd_variacao_atributo_ecommerce INT AUTO_INCREMENT PRIMARY KEY,
   cd_produto_dado_integracao_ecommerce INT NOT NULL,
   cd_produto INT NOT NULL,
   cd_atributo_ecommerce INT NULL,
-  ds_atributo VARCHAR(100) NULL,
   ds_valor VARCHAR(200) NULL,
   nr_quantidade DECIMAL(18,4) NULL,
   vlr_preco DECIMAL(18,4) NULL,

@@ -197,11 +197,9 @@ namespace lormero.Negocio.CentralFranqueado
             objPedido.CodigoCliente = objCliente.Codigo;
             objPedido.DataEntrega = DateTime.Now;
             decimal vlrTotal = 0;
-            // The total sums the unit prices, not ValorProduto. For example, two lines of 2.50 × 4
-            // and 1.00 × 3 give 3.50 instead of 13.00.
             for (int i = 0; i < objPedido.PedidoVendaProduto.Count; i++)
             {
-                vlrTotal += Convert.ToDecimal(((clsPedidoVendaProduto)objPedido.PedidoVendaProduto[i]).ValorUnitario.ToString());
+                vlrTotal += Convert.ToDecimal(((clsPedidoVendaProduto)objPedido.PedidoVendaProduto[i]).ValorProduto.ToString());
             }
             objPedido.ValorTotal = vlrTotal;
             if (!String.IsNullOrEmpty(pedido.ObservacaoEntrega))

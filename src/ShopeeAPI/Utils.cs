@@ -30,7 +30,7 @@ namespace lormero.Negocio.ShopeeAPI
         }
 
         /// <summary>
-        /// Keys are full state names with their accents, matched exactly and case-sensitively.
+        /// Keys are full state names with their accents, matched whatever their case ("SÃO PAULO" is SP).
         /// </summary>
         private static Hashtable _mapeamentoEstados;
 
@@ -39,7 +39,7 @@ namespace lormero.Negocio.ShopeeAPI
             if (_mapeamentoEstados == null)
             {
 
-                _mapeamentoEstados = new Hashtable();
+                _mapeamentoEstados = new Hashtable(StringComparer.OrdinalIgnoreCase);
                 _mapeamentoEstados.Add("Acre", "AC");
                 _mapeamentoEstados.Add("Alagoas", "AL");
                 _mapeamentoEstados.Add("Amapá", "AP");

@@ -3,8 +3,8 @@
 // seeded from Tray/loja.json: the app's keys, order statuses, categories, properties, products with their stock and
 // variants, paid orders). /auth/ gives an access token for the app's consumer key, secret and the store's code; every
 // other call needs a token it gave. Orders are listed by status, payment and date (paged), read complete, changed by a
-// PUT (status by name or status_id, pickup code and date) and get invoices; products and variants are found by
-// reference or id and their stock changed by a PUT; categories come as a tree, whole or under one category.
+// PUT (status by name or status_id, pickup code and date) and get invoices; products and variants are made by a POST,
+// found by reference or id and changed (their stock too) by a PUT; categories come as a tree, whole or under one category.
 // web.config maps Tray/* here.
 using System;
 using System.Collections;
@@ -217,6 +217,25 @@ public class TrayApi : IHttpHandler
                 return Lojas.Json().Serialize(Objeto("message", "Saved", "id", item["id"], "code", 200));
             }
             return Lojas.Json().Serialize(Objeto(chave, item));
+        }
+        if (metodo == "POST")
+        {
+            // A new product (name and price required) or a variant of an existing product: its fields as sent, a new id.
+            Dictionary<string, object> novo = Dados(pedido, corpo);
+            if (novo.ContainsKey(chave) && novo[chave] is Dictionary<string, object>)
+                novo = (Dictionary<string, object>)novo[chave];
+            foreach (string campo in variantes ? new[] { "product_id" } : new[] { "name", "price" })
+                if (!novo.ContainsKey(campo) || Convert.ToString(novo[campo], CultureInfo.InvariantCulture) == string.Empty)
+                    return Erro(out codigo, 400, campo + " is required");
+            if (variantes && Lojas.Achar(Lojas.Lista(loja, "produtos"), "id", Convert.ToString(novo["product_id"])) == null)
+                return Erro(out codigo, 404, "Product not found");
+            Dictionary<string, object> item = new Dictionary<string, object>();
+            foreach (KeyValuePair<string, object> m in novo)
+                item[m.Key] = m.Value is ArrayList ? m.Value : Convert.ToString(m.Value, CultureInfo.InvariantCulture);
+            item["id"] = Convert.ToString(Lojas.Proximo(itens, "id"));
+            itens.Add(item);
+            codigo = 201;
+            return Lojas.Json().Serialize(Objeto("message", "Created", "id", item["id"], "code", 201));
         }
         ArrayList lista = new ArrayList();
         foreach (Dictionary<string, object> item in itens)
