@@ -236,13 +236,10 @@ namespace lormero.Negocio
                     switch (registroType)
                     {
                         case "K230":
-                            // The guard only requires two fields, but campos[3] is read below. A
-                            // K230 line with two or three fields gets past the guard and throws
-                            // IndexOutOfRangeException, which ends the whole parse.
-                            if (campos.Length <= 1) continue; // Mínimo REG + COD_ITEM_PRODUZIDO (SPED Index 3)
+                            if (campos.Length <= 4) continue; // Mínimo REG + DT_INI + DT_FIN + COD_DOC_OP + COD_ITEM (SPED Index 4)
                             {
                                 ItemK230 k230 = new ItemK230();
-                                k230.CodItemProduzido = campos[3].Trim();
+                                k230.CodItemProduzido = campos[4].Trim();
                                 itens.Add(k230);
                                 parentForLevelling = k230;
                                 break;

@@ -1508,7 +1508,7 @@ namespace lormero.Negocio
             if (obj == null) return -1;
             decimal val;
             // Tenta o formato invariante (ponto) e depois o formato da cultura corrente
-            return decimal.TryParse(obj.ToString(), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out val) ? val : (decimal.TryParse(obj.ToString(), out val) ? val : -1);
+            return decimal.TryParse(Convert.ToString(obj, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out val) ? val : (decimal.TryParse(obj.ToString(), out val) ? val : -1);
         }
 
         /// <summary>

@@ -74,6 +74,8 @@ namespace lormero.Negocio
                 decimal outras = Arredonda(Valor(outros, "outras") * parte);
                 decimal desconto = Arredonda(Valor(outros, "valor_desconto") * parte);
                 decimal baseOperacao = valor + frete + seguro + outras - desconto;
+                decimal aliquotaII = importacao ? Aliquota(ncm.AliquotaII) : 0;
+                decimal ii = Arredonda(valor * aliquotaII / 100);
 
                 // ICMS: the state pair's row of the NCM gives the rate, the reduction, the MVA and the poverty fund; the
                 // origin of the goods may set another rate; the operation's exception for the NCM changes the CST.
@@ -117,28 +119,7 @@ namespace lormero.Negocio
                 }
                 if (Array.IndexOf(new string[] { "02", "03", "04", "05", "51", "52", "53", "54", "55" }, cstIpi) >= 0)
                     aliquotaIpi = 0;
-                decimal ipi = Arredonda(baseOperacao * aliquotaIpi / 100);
-
-                decimal reducao = icmsNcm != null && situacao != null && Marcado(situacao, "fg_reducao_base") ? Aliquota(icmsNcm.AliquotaReducaoBase) : 0;
-                decimal baseIcms = tributado ? Arredonda((baseOperacao + (consumidorFinal ? ipi : 0)) * (1 - reducao / 100)) : 0;
-                decimal icms = Arredonda(baseIcms * aliquotaIcms / 100);
-                decimal diferimento = Valor(linha, "diferimento") > 0 ? Valor(linha, "diferimento") : v_diferimento;
-                icms -= Arredonda(icms * diferimento / 100);
-                decimal fundoPobreza = icmsNcm != null ? Aliquota(icmsNcm.PercentualFundoProbreza) : 0;
-
-                // ICMS ST: the customer's MVA for the NCM, else the state pair's; the interstate ST rate when set.
-                decimal mva = 0, baseIcmsSt = 0, icmsSt = 0;
-                if (substituicao && icmsNcm != null)
-                {
-                    mva = Aliquota(icmsNcm.AliquotaMva);
-                    if (ncm.NcmCliente != null)
-                        foreach (clsNcmCliente ivaCliente in ncm.NcmCliente)
-                            if (ivaCliente.CodigoCliente == codigoCliente)
-                                mva = Aliquota(ivaCliente.AliquotaIVA);
-                    decimal aliquotaSt = ufOrigem != ufDestino && Aliquota(icmsNcm.AliquotaICMSOutraUF) > 0 ? icmsNcm.AliquotaICMSOutraUF : aliquotaIcms;
-                    baseIcmsSt = Arredonda((baseOperacao + ipi) * (1 + mva / 100) * (1 - Aliquota(icmsNcm.AliquotaReducaoBaseIcmsSt) / 100));
-                    icmsSt = Math.Max(0, Arredonda(baseIcmsSt * aliquotaSt / 100) - icms);
-                }
+                decimal ipi = Arredonda((baseOperacao + ii) * aliquotaIpi / 100);
 
                 // PIS and COFINS: the operation's CSTs, or its exception for the product; the NCM's rates, or the
                 // operation's exception for the NCM. Only CST 01 and 02 are charged.
@@ -162,7 +143,28 @@ namespace lormero.Negocio
                 decimal pis = cstPis == "01" || cstPis == "02" ? Arredonda(basePisCofins * aliquotaPis / 100) : 0;
                 decimal cofins = cstCofins == "01" || cstCofins == "02" ? Arredonda(basePisCofins * aliquotaCofins / 100) : 0;
 
-                decimal aliquotaII = importacao ? Aliquota(ncm.AliquotaII) : 0;
+                decimal reducao = icmsNcm != null && situacao != null && Marcado(situacao, "fg_reducao_base") ? Aliquota(icmsNcm.AliquotaReducaoBase) : 0;
+                // An import's ICMS base carries the II, the IPI, PIS and COFINS and the ICMS itself.
+                decimal baseIcms = tributado ? Arredonda((importacao ? (baseOperacao + ii + ipi + pis + cofins) / (1 - aliquotaIcms / 100)
+                    : baseOperacao + (consumidorFinal ? ipi : 0)) * (1 - reducao / 100)) : 0;
+                decimal icms = Arredonda(baseIcms * aliquotaIcms / 100);
+                decimal diferimento = Valor(linha, "diferimento") > 0 ? Valor(linha, "diferimento") : v_diferimento;
+                icms -= Arredonda(icms * diferimento / 100);
+                decimal fundoPobreza = icmsNcm != null ? Aliquota(icmsNcm.PercentualFundoProbreza) : 0;
+
+                // ICMS ST: the customer's MVA for the NCM, else the state pair's; the interstate ST rate when set.
+                decimal mva = 0, baseIcmsSt = 0, icmsSt = 0;
+                if (substituicao && icmsNcm != null)
+                {
+                    mva = Aliquota(icmsNcm.AliquotaMva);
+                    if (ncm.NcmCliente != null)
+                        foreach (clsNcmCliente ivaCliente in ncm.NcmCliente)
+                            if (ivaCliente.CodigoCliente == codigoCliente)
+                                mva = Aliquota(ivaCliente.AliquotaIVA);
+                    decimal aliquotaSt = ufOrigem != ufDestino && Aliquota(icmsNcm.AliquotaICMSOutraUF) > 0 ? icmsNcm.AliquotaICMSOutraUF : aliquotaIcms;
+                    baseIcmsSt = Arredonda((baseOperacao + ipi) * (1 + mva / 100) * (1 - Aliquota(icmsNcm.AliquotaReducaoBaseIcmsSt) / 100));
+                    icmsSt = Math.Max(0, Arredonda(baseIcmsSt * aliquotaSt / 100) - icms);
+                }
 
                 DataRow saida = resultado.NewRow();
                 saida["linha"] = linha.IsNull("linha") ? i : linha["linha"];
@@ -194,12 +196,12 @@ namespace lormero.Negocio
                 saida["modalidade_BC"] = icmsNcm != null && icmsNcm.CodigoIcmsModalidadeBaseCalculo != int.MinValue ? icmsNcm.CodigoIcmsModalidadeBaseCalculo : 3;
                 saida["ind_modalidade_BC_substituicao_tributaria"] = icmsNcm != null && icmsNcm.CodigoIcmsModalidadeBaseCalculoSubstituicao != int.MinValue ? icmsNcm.CodigoIcmsModalidadeBaseCalculoSubstituicao : 4;
                 saida["aliquotaipi"] = aliquotaIpi;
-                saida["bcipi"] = aliquotaIpi > 0 ? baseOperacao : 0;
+                saida["bcipi"] = aliquotaIpi > 0 ? baseOperacao + ii : 0;
                 saida["ipi"] = ipi;
                 saida["descricao_ST_IPI"] = cstIpi;
                 saida["aliquotaii"] = aliquotaII;
                 saida["bcii"] = importacao ? valor : 0;
-                saida["ii"] = Arredonda(valor * aliquotaII / 100);
+                saida["ii"] = ii;
                 saida["aliquotapis"] = aliquotaPis;
                 saida["bcpis"] = pis > 0 ? basePisCofins : 0;
                 saida["pis"] = pis;

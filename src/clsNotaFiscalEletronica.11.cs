@@ -645,7 +645,7 @@ namespace lormero.Negocio
                     // The logo path swaps "nfe" for "empresas" in the physical path and uses the
                     // company folder already held in the session. If that session key is missing,
                     // ToString throws.
-                    pagina.Session["caminhoimagem"] = configurationAppSettings.GetValue("lormero.nfe.caminho.fisico", typeof(string)).ToString().Replace("nfe", "empresas") + pagina.Session["v_admin_empresa_pasta"].ToString() + "\\Images\\LogoDanfs.jpg";
+                    pagina.Session["caminhoimagem"] = Path.Combine(configurationAppSettings.GetValue("lormero.nfe.caminho.fisico", typeof(string)).ToString().Replace("nfe", "empresas") + pagina.Session["v_admin_empresa_pasta"].ToString(), "Images", "LogoDanfs.jpg");
 
                     XmlDocument docNFe = new XmlDocument();
                     docNFe.LoadXml(notaFiscal.XmlResposta);
@@ -833,7 +833,7 @@ namespace lormero.Negocio
                     #region DANFE                    
                     // The logo file name here is "LogoDanf.gif" in an "images" folder, which
                     // differs from the service-invoice logo.
-                    pagina.Session["caminhoimagem"] = configurationAppSettings.GetValue("lormero.nfe.caminho.fisico", typeof(string)).ToString().Replace("nfe", "empresas") + pagina.Session["v_admin_empresa_pasta"].ToString() + "\\images\\LogoDanf.gif";
+                    pagina.Session["caminhoimagem"] = Path.Combine(configurationAppSettings.GetValue("lormero.nfe.caminho.fisico", typeof(string)).ToString().Replace("nfe", "empresas") + pagina.Session["v_admin_empresa_pasta"].ToString(), "images", "LogoDanf.gif");
                     XmlDocument docNFe = new XmlDocument();
                     docNFe.LoadXml(notaFiscal.XmlResposta);
                     XPathNavigator navigatorNFe = docNFe.CreateNavigator();

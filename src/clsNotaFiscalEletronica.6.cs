@@ -583,7 +583,7 @@ namespace lormero.Negocio
 
                                                                 string ordemNotaNuvemShopJson = JsonConvert.SerializeObject(ordemNotaNuvemShop);
 
-                                                                ordemNotaNuvemShop.CriaFaturas(credencialNuvemShopUrl, credencialNuvemShopToken, nomeUserAgentNuvemShop, ordemNotaNuvemShopJson, objPedidoVenda.CodigoPedidoVenda.ToString());
+                                                                ordemNotaNuvemShop.CriaFaturas(credencialNuvemShopUrl, nomeUserAgentNuvemShop, credencialNuvemShopToken, ordemNotaNuvemShopJson, objPedidoVenda.CodigoPedidoVenda.ToString());
 
                                                                 objGeraLog.RegistraLog("ECOMMERCE NUVEM SHOP", 0, DateTime.Now, "Envio de XML de NF para e-commerce NUVEM SHOP", "OK", "XML Nota Fiscal Eletrônica enviada com sucesso para e-commerce NUVEM SHOP", "Código da NF-e: " + _CodigoNotaFiscalEletronica, objPedidoVenda.CodigoPedidoVenda.ToString());
                                                             }

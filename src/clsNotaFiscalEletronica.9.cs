@@ -713,7 +713,7 @@ namespace lormero.Negocio
 
                                                     var jsonInvoice = Newtonsoft.Json.JsonConvert.SerializeObject(objInvoice);
 
-                                                    objInvoice.CriaFaturas(storeURL, storeToken, storeCode, jsonInvoice, objPedido.CodigoPedidoVenda.ToString());
+                                                    objInvoice.CriaFaturas(storeURL, storeCode, storeToken, jsonInvoice, objPedido.CodigoPedidoVenda.ToString());
                                                     logSystax.RegistraLog("ECOMMERCE NUVEM SHOP", 0, DateTime.Now, "Envio de XML de NF para e-commerce NUVEM SHOP", "OK", "XML Nota Fiscal Eletrônica enviada com sucesso para e-commerce NUVEM SHOP", "Código da NF-e: " + cd,
                                                      objPedido.CodigoPedidoVenda.ToString()
                                                      );

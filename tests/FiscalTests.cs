@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
@@ -124,8 +125,8 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(new[] { "FAB1", "FAB2" }, lida.Adicoes.Cast<clsDIAdicao>().Select(a => a.CodigoFabricante));
                 Assert.Equal("DU90" + final + "-1", ((clsDIAdicao)lida.AdicoesProdutos[1]).NumeroCodigoItem);
 
-                // The relay stand-in answers two items of NCM 39269090 at the rate 5 + final / 100; the first item's code is a
-                // product here, the second's is not.
+                // The relay stand-in answers two items of NCM 39269090 at the rate 5 + final / 100, the first at 2.50 a unit; the
+                // first item's code is a product here, the second's is not.
                 string numeroDuimp = "24BR39269090" + final;
                 clsDI duimp = new clsDI();
                 duimp.CarregarViaDuimp(numeroDuimp, "1", "cliente", "segredo", "/tmp/lormero/empresa", "senha", "prd", string.Empty);
@@ -136,7 +137,7 @@ namespace lormero.Negocio.Tests
                 Assert.True(duimpLida.Duimp);
                 Assert.Equal(5 + int.Parse(final) / 100m, duimpLida.TaxaMoedaEstrangeira);
                 clsDIAdicao item = (clsDIAdicao)duimpLida.AdicoesProdutos[0];
-                Assert.Equal(new object[] { produto, 39269090, 10m, 2 }, new object[] { item.CodigoItem, item.CodigoNcm, item.QtdeAdicaoItem, duimpLida.Adicoes.Count });
+                Assert.Equal(new object[] { produto, 39269090, 10m, 2.5m, 2 }, new object[] { item.CodigoItem, item.CodigoNcm, item.QtdeAdicaoItem, item.ValorUnitarioItem, duimpLida.Adicoes.Count });
 
                 DataTable produtos = new DataTable();
                 produtos.Columns.Add("cd_produto", typeof(int));
@@ -196,16 +197,34 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(2, fiscal.Count(l => l.StartsWith("|C100|")));
                 Assert.Equal("|9999|" + fiscal.Length + "|", fiscal.Last());
                 Assert.Contains("|0150|" + codigoFornecedor + "|Plasticos Paulista Ltda|", fiscal.Single(l => l.StartsWith("|0150|")));
+                Assert.Contains("|11222333000181||SP|110042490114|", fiscal.First());
 
                 new clsSped().GeraSpedPisCofins(mes, mes.AddMonths(1).AddDays(-1), pasta, "1", 0, 0);
                 string[] contribuicoes = File.ReadAllLines(pasta + "SPEDPISCOFINS.TXT");
                 Assert.Equal(2, contribuicoes.Count(l => l.StartsWith("|C100|")));
                 Assert.Equal("|9999|" + contribuicoes.Length + "|", contribuicoes.Last());
 
-                File.WriteAllLines(pasta + "BLOCOK.TXT", new[] { "|K230|01022024|28022024|OP1|PA-1|100|", "|K235|05022024|MP-1|150||" });
+                // Asked for Bloco K, this month's file carries the stock at its end and a production order as the stock records
+                // it (the product that entered for the order, K230, and the input that left for it, K235).
+                string marca = DateTime.Now.Ticks.ToString().Substring(10);
+                int ordem = 900000000 + (int)(DateTime.Now.Ticks % 1000000);
+                int tampa = new clsProduto { NumeroCodigoProduto = "BKP" + marca, NomeProduto = "Tampa " + marca }.Inserir(1, true);
+                int resina = new clsProduto { NumeroCodigoProduto = "BKI" + marca, NomeProduto = "Resina " + marca }.Inserir(1, true);
+                new clsEstoque { CodigoProduto = resina, TipoMovimentacao = 0, Quantidade = 10m }.Movimenta(1);
+                new clsEstoque { CodigoProduto = resina, TipoMovimentacao = 1, Quantidade = 4m, CodigoOrdemProducao = ordem }.Movimenta(1);
+                new clsEstoque { CodigoProduto = tampa, TipoMovimentacao = 0, Quantidade = 2m, CodigoOrdemProducao = ordem }.Movimenta(1);
+                DateTime hoje = DateTime.Today, inicio = new DateTime(hoje.Year, hoje.Month, 1);
+                new clsSped().GeraSpedFiscal(inicio, inicio.AddMonths(1).AddDays(-1), pasta, "1", 0, 0, string.Empty, 1, 1);
+                List<string> blocoK = File.ReadAllLines(pasta + "SPEDFISCAL.TXT").ToList();
+                int k230 = blocoK.IndexOf("|K230|" + hoje.ToString("ddMMyyyy") + "|" + hoje.ToString("ddMMyyyy") + "|" + ordem + "|BKP" + marca + "|2,000|");
+                Assert.Equal("|K235|" + hoje.ToString("ddMMyyyy") + "|BKI" + marca + "|4,000||", blocoK[k230 + 1]);
+                Assert.Contains("|K200|" + inicio.AddMonths(1).AddDays(-1).ToString("ddMMyyyy") + "|BKI" + marca + "|6,000|0||", blocoK);
+                Assert.Equal("|9900|K230|" + blocoK.Count(l => l.StartsWith("|K230|")) + "|", blocoK.Single(l => l.StartsWith("|9900|K230|")));
+                Assert.Equal("|9999|" + blocoK.Count + "|", blocoK.Last());
+
                 string csv = ExportacaoBlocoK.GenerateCsvFile(pasta, "BlocoK", "Tipo,MesAno,Produzido,Insumo,Quantidade,Perda",
-                    ExportacaoBlocoK.ParseSpedFiscalFile(pasta + "BLOCOK.TXT"), new DateTime(2024, 2, 1), "K230");
-                Assert.Equal("1,02/24,\"OP1\",\"MP-1\",\"150\",\"\"", File.ReadAllLines(csv).Last());
+                    ExportacaoBlocoK.ParseSpedFiscalFile(pasta + "SPEDFISCAL.TXT"), inicio, "K230");
+                Assert.Contains("1," + inicio.ToString("MM/yy") + ",\"BKP" + marca + "\",\"BKI" + marca + "\",\"4,000\",\"\"", File.ReadAllLines(csv));
             });
         }
 

@@ -11,4 +11,23 @@ BEGIN
   SELECT n.ds_ws_nfe_homol_scan_NFeAutorizacao, n.ds_ws_nfe_homol_scan_NFeRecepcaoEvento, n.ds_ws_nfe_homol_scan_NFeRetAutorizacao, n.ds_ws_nfe_homol_scan_NfeRecepcao, n.ds_ws_nfe_homol_scan_NfeRetRecepcao, n.ds_ws_nfe_homol_scan_NfeStatusServico, n.ds_ws_nfe_homol_scan_nfeConsultaNF, n.ds_ws_nfe_homol_sec_consulta, n.ds_ws_nfe_homol_sec_envia, n.ds_ws_nfe_homol_svcrs_NFeAutorizacao, n.ds_ws_nfe_homol_svcrs_NFeRecepcaoEvento, n.ds_ws_nfe_homol_svcrs_NFeRetAutorizacao, n.ds_ws_nfe_homol_svcrs_NfeRecepcao, n.ds_ws_nfe_homol_svcrs_NfeRetRecepcao, n.ds_ws_nfe_homol_svcrs_NfeStatusServico, n.ds_ws_nfe_homol_svcrs_nfeConsultaNF, n.ds_ws_nfe_prod_scan_NFeAutoriza, n.ds_ws_nfe_prod_scan_NFeRecepcaoEvento, n.ds_ws_nfe_prod_scan_NFeRetAutorizacao, n.ds_ws_nfe_prod_scan_NfeRecepcao, n.ds_ws_nfe_prod_scan_NfeRetRecepcao, n.ds_ws_nfe_prod_scan_NfeStatusServico, n.ds_ws_nfe_prod_scan_nfeConsultaNF, n.ds_ws_nfe_prod_sec_consulta, n.ds_ws_nfe_prod_sec_envia, n.ds_ws_nfe_prod_svcrs_NFeAutorizacao, n.ds_ws_nfe_prod_svcrs_NFeRecepcaoEvento, n.ds_ws_nfe_prod_svcrs_NFeRetAutorizacao, n.ds_ws_nfe_prod_svcrs_NfeRecepcao, n.ds_ws_nfe_prod_svcrs_NfeRetRecepcao, n.ds_ws_nfe_prod_svcrs_NfeStatusServico, n.ds_ws_nfe_prod_svcrs_nfeConsultaNF
   FROM tb_empresa_admin_nfe n WHERE n.cd_empresa_admin = p_cd_empresa_admin;
 END$$
+-- clsSystax.GravaCredenciais (admin connection): the company's user, password and code at the tax-rule service.
+CREATE OR REPLACE PROCEDURE pr_admin_empresa_credenciais_systax(IN p_cd_empresa_admin INT, IN p_ds_usuario_systax VARCHAR(100),
+  IN p_ds_senha_systax VARCHAR(100), IN p_cd_empresa_systax VARCHAR(50))
+BEGIN
+  INSERT INTO tb_empresa_admin_systax (cd_empresa_admin, ds_usuario_systax, ds_senha_systax, cd_empresa_systax)
+  VALUES (p_cd_empresa_admin, p_ds_usuario_systax, p_ds_senha_systax, p_cd_empresa_systax)
+  ON DUPLICATE KEY UPDATE ds_usuario_systax = p_ds_usuario_systax, ds_senha_systax = p_ds_senha_systax,
+    cd_empresa_systax = p_cd_empresa_systax, dt_alteracao = NOW();
+END$$
+
+-- clsSystax.CarregaEmpresasSystax (admin connection): the companies with a tax-rule service account (the given one, or
+-- all when none), with their database and credentials.
+CREATE OR REPLACE PROCEDURE pr_admin_seleciona_systax(IN p_cd_empresa_admin INT)
+BEGIN
+  SELECT e.cd_empresa_admin, e.nm_empresa, e.ds_banco, s.ds_usuario_systax, s.ds_senha_systax, s.cd_empresa_systax
+  FROM tb_empresa_admin e JOIN tb_empresa_admin_systax s ON s.cd_empresa_admin = e.cd_empresa_admin
+  WHERE e.fg_ativo = 1 AND (p_cd_empresa_admin IS NULL OR e.cd_empresa_admin = p_cd_empresa_admin)
+  ORDER BY e.cd_empresa_admin;
+END$$
 DELIMITER ;

@@ -89,3 +89,12 @@ CREATE TABLE tb_empresa_admin_nfe (
   ds_ws_nfe_prod_svcrs_NfeStatusServico TEXT NULL,
   ds_ws_nfe_prod_svcrs_nfeConsultaNF TEXT NULL
 );
+
+-- Each company's account at the tax-rule service (clsSystax.GravaCredenciais).
+CREATE TABLE tb_empresa_admin_systax (
+  cd_empresa_admin INT NOT NULL PRIMARY KEY,
+  ds_usuario_systax VARCHAR(100) NULL,
+  ds_senha_systax VARCHAR(100) NULL,
+  cd_empresa_systax VARCHAR(50) NULL,
+  dt_alteracao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);

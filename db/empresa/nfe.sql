@@ -10,7 +10,7 @@ BEGIN
   DECLARE n INT;
   SET n = fn_xml_texto(p_xml, 'count(/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha)');
   WHILE i <= n DO
-    INSERT INTO tb_faturamento_linha (cd_faturamento, cd_produto, cd_materia_prima, nr_codigo_item, ds_descricao_item, ds_clasificao_fiscal, ds_situacao_tributaria, ds_unidade, ds_codigo_barras, nr_codigo_cfop, nr_origem_mercadoria, ind_tipo, nr_quantidade, vlr_unitario, vlr_total, vlr_base_calculo_icms, nr_perc_icms, vlr_icms, ds_situacao_tributaria_IPI, vlr_base_calculo_ipi, nr_perc_ipi, vlr_ipi, ds_situacao_tributaria_PIS, vlr_base_calculo_PIS, nr_aliquota_PIS, vlr_PIS, ds_situacao_tributaria_COFINS, vlr_base_calculo_COFINS, nr_aliquota_COFINS, vlr_COFINS, ds_informacao_adicional_produto)
+    INSERT INTO tb_faturamento_linha (cd_faturamento, cd_produto, cd_materia_prima, nr_codigo_item, ds_descricao_item, ds_clasificao_fiscal, ds_situacao_tributaria, ds_unidade, ds_codigo_barras, nr_codigo_cfop, nr_origem_mercadoria, ind_tipo, nr_quantidade, vlr_unitario, vlr_total, vlr_base_calculo_icms, nr_perc_icms, vlr_icms, ds_situacao_tributaria_IPI, vlr_base_calculo_ipi, nr_perc_ipi, vlr_ipi, ds_situacao_tributaria_PIS, vlr_base_calculo_PIS, nr_aliquota_PIS, vlr_PIS, ds_situacao_tributaria_COFINS, vlr_base_calculo_COFINS, nr_aliquota_COFINS, vlr_COFINS, ds_informacao_adicional_produto, cd_ordem_servico)
     VALUES (p_cd,
       NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@cd_produto')), ''),
       NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@cd_materia_prima')), ''),
@@ -41,7 +41,8 @@ BEGIN
       NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@vlr_base_calculo_COFINS')), ''),
       NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@nr_aliquota_COFINS')), ''),
       NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@vlr_COFINS')), ''),
-      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@ds_informacao_adicional_produto')), ''));
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@ds_informacao_adicional_produto')), ''),
+      NULLIF(fn_xml_texto(p_xml, CONCAT('/xml/dados_faturamento/dado_faturamento/dado_faturamento_linha[', i, ']/@cd_ordem_servico')), ''));
     SET i = i + 1;
   END WHILE;
   SET i = 1;
@@ -330,7 +331,7 @@ CREATE OR REPLACE PROCEDURE pr_relatorio_nota_fiscal_detalhe(IN p_cd_ordem_servi
 BEGIN
   DECLARE v_cd INT;
   DECLARE v_cliente INT;
-  SET v_cd = IFNULL(NULLIF(p_cd_faturamento, 0), (SELECT MAX(l.cd_faturamento) FROM tb_faturamento_linha l WHERE l.cd_faturamento = p_cd_ordem_servico));
+  SET v_cd = IFNULL(NULLIF(p_cd_faturamento, 0), (SELECT MAX(l.cd_faturamento) FROM tb_faturamento_linha l WHERE l.cd_ordem_servico = p_cd_ordem_servico));
   SELECT cd_cliente INTO v_cliente FROM tb_faturamento WHERE cd_faturamento = v_cd;
   SELECT f.cd_faturamento, f.nr_nota_fiscal, f.nr_serie, f.nr_rps AS NFS, f.nr_chave, f.dt_emissao, f.ds_natureza_operacao,
     f.ind_movimentacao, f.fg_complementar, f.ind_frete, f.nr_quantidade, f.ds_especie, f.ds_marca, f.ds_numero, f.nr_peso_liquido,
@@ -654,6 +655,480 @@ BEGIN
       NULLIF(fn_xml_texto(p_xml, '/xml/dados_CTE/@Valor_Prestacao_Servico'), ''),
       NULLIF(LEFT(fn_xml_texto(p_xml, '/xml/dados_CTE/@Data_dhEmitente'), 19), ''), p_xml);
   END IF;
+END$$
+
+-- ===================================================================== billing: further calls (issue 25)
+
+-- clsFaturamento's c_pr_inclui: a billing from its XML, numbered as the automatic billing does.
+CREATE OR REPLACE PROCEDURE pr_faturamento_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_faturamento_gera_automatico(p_xml, p_cd_usuario);
+END$$
+
+-- The segments' Faturar (Bebida, Distribuicao, Usinagem): the same billing. Heat treatment's lines carry the service
+-- order they bill (cd_ordem_servico), which pr_faturamento_grava_itens keeps.
+CREATE OR REPLACE PROCEDURE pr_segmento_bebida_faturamento_gera_automatico(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_faturamento_gera_automatico(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_distribuicao_faturamento_gera_automatico(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_faturamento_gera_automatico(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_faturamento_gera_automatico(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_faturamento_gera_automatico(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tratamentotermico_faturamento_gera_automatico(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_faturamento_gera_automatico(p_xml, p_cd_usuario);
+END$$
+
+-- TratamentoTermico.clsFaturamento.Carregar: the billing (with the customer's state), its instalments, the customer's
+-- phones, the heat-treatment orders its lines bill, and the packaging of the first of them (one row, empty when none).
+CREATE OR REPLACE PROCEDURE pr_segmento_tratamentotermico_faturamento_seleciona(IN p_cd_faturamento INT, IN p_cd_operacao_fiscal INT)
+BEGIN
+  SELECT f.cd_faturamento, f.cd_cliente, IFNULL(c.ds_razao_social, f.ds_cliente) AS ds_razao_social_cliente, f.cd_executivo_conta,
+    CAST(NULL AS CHAR) AS ds_nome_executivo_conta, f.cd_condicao_faturamento, cf.ds_condicao_faturamento,
+    IFNULL(f.vlr_total_prod, 0) AS vlr_total_prod, IFNULL(f.vlr_ipi, 0) AS vlr_ipi, IFNULL(f.vlr_total_nf, 0) AS vlr_total_nf,
+    f.fg_faturado, f.ind_movimentacao, f.ind_frete, IFNULL(f.cd_operacao_fiscal, p_cd_operacao_fiscal) AS cd_operacao_fiscal,
+    f.ds_observacao, f.ds_observacao_operao_fiscal, f.ds_placa, f.ds_uf_placa, f.ds_cliente_fone, f.vlr_dolar_faturamento,
+    IFNULL(f.ind_dolar_faturamento, 0) AS ind_dolar_faturamento, CAST(NULL AS CHAR) AS ds_observacoes_comerciais, f.nr_aliquota_iss,
+    e.ds_uf AS ds_uf_cliente, f.cd_transportadora, f.nr_nota_fiscal
+  FROM tb_faturamento f
+  LEFT JOIN tb_cliente c ON c.cd_cliente = f.cd_cliente
+  LEFT JOIN tb_condicao_faturamento cf ON cf.cd_condicao_faturamento = f.cd_condicao_faturamento
+  LEFT JOIN tb_endereco e ON e.cd_endereco = IFNULL(f.cd_endereco, (SELECT MIN(x.cd_endereco) FROM tb_endereco x WHERE x.ds_dono = 'cliente' AND x.cd_dono = f.cd_cliente))
+  WHERE f.cd_faturamento = p_cd_faturamento;
+  SELECT cd_faturamento_parcela, cd_faturamento, vlr_parcela, dt_parcela, nr_nota_fiscal
+  FROM tb_faturamento_parcela WHERE cd_faturamento = p_cd_faturamento ORDER BY dt_parcela, cd_faturamento_parcela;
+  SELECT t.* FROM tb_telefone t JOIN tb_pessoa p ON p.cd_pessoa = t.cd_pessoa JOIN tb_endereco e ON e.cd_endereco = p.cd_endereco
+  JOIN tb_faturamento f ON e.ds_dono = 'cliente' AND e.cd_dono = f.cd_cliente WHERE f.cd_faturamento = p_cd_faturamento;
+  SELECT o.cd_ordem_producao AS cd_ordem_servico, o.nr_codigo_ordem_producao, o.cd_produto, o.nr_nf_cliente, o.nr_quantidade,
+    o.nr_peso, o.cd_embalagem, o.nr_quantidade_embalagem
+  FROM tb_ordem_producao_tratamento_termico o
+  WHERE o.cd_ordem_producao IN (SELECT l.cd_ordem_servico FROM tb_faturamento_linha l WHERE l.cd_faturamento = p_cd_faturamento)
+  ORDER BY o.cd_ordem_producao;
+  SELECT o.cd_embalagem, o.nr_quantidade_embalagem
+  FROM (SELECT 1 AS um) x
+  LEFT JOIN tb_ordem_producao_tratamento_termico o ON o.cd_ordem_producao =
+    (SELECT MIN(l.cd_ordem_servico) FROM tb_faturamento_linha l WHERE l.cd_faturamento = p_cd_faturamento);
+END$$
+
+-- clsFaturamento.PesqusarPedidosAfins(Packing): the sales orders the billing bills, then their items.
+CREATE OR REPLACE PROCEDURE pr_faturamento_pedido_venda_afim_seleciona(IN p_cd_faturamento INT)
+BEGIN
+  SELECT pv.cd_pedido_venda, pv.cd_pedido_venda_site, pv.dt_inclusao, pv.cd_cliente, c.ds_razao_social, pv.ind_status_pedido_venda,
+    pv.vlr_total, pv.cd_inventario
+  FROM tb_faturamento_pedido_venda fpv
+  JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = fpv.cd_pedido_venda
+  LEFT JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente
+  WHERE fpv.cd_faturamento = p_cd_faturamento ORDER BY pv.cd_pedido_venda;
+  SELECT pvp.cd_pedido_venda, pvp.cd_pedido_venda_produto, pvp.cd_produto, p.nr_codigo_produto, p.ds_produto, p.ds_codigo_barra,
+    pvp.nr_quantidade, pvp.vlr_unitario
+  FROM tb_faturamento_pedido_venda fpv
+  JOIN tb_pedido_venda_produto pvp ON pvp.cd_pedido_venda = fpv.cd_pedido_venda
+  LEFT JOIN tb_produto p ON p.cd_produto = pvp.cd_produto
+  WHERE fpv.cd_faturamento = p_cd_faturamento ORDER BY pvp.cd_pedido_venda, pvp.cd_pedido_venda_produto;
+END$$
+
+-- clsFaturamento.PesqusarOrdensServicoAfins: the service orders the billing's lines bill.
+CREATE OR REPLACE PROCEDURE pr_faturamento_ordem_servico_afim_seleciona(IN p_cd_faturamento INT)
+BEGIN
+  SELECT o.cd_ordem_servico, o.cd_cliente, c.ds_razao_social, o.dt_solicitacao, o.ind_situacao, o.nr_rps, o.ds_observacao
+  FROM tb_ordem_servico o
+  LEFT JOIN tb_cliente c ON c.cd_cliente = o.cd_cliente
+  WHERE o.cd_ordem_servico IN (SELECT l.cd_ordem_servico FROM tb_faturamento_linha l WHERE l.cd_faturamento = p_cd_faturamento)
+  ORDER BY o.cd_ordem_servico;
+END$$
+
+-- clsFaturamento.Retornar: the order leaves the billing and is ready for billing again (status 2); a billing left
+-- without orders is cancelled. Returns 1 when the order was in the billing, else 0.
+CREATE OR REPLACE PROCEDURE pr_pedido_venda_retorna_faturamento(IN p_cd_faturamento INT, IN p_cd_pedido_venda INT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_retornado INT;
+  DELETE FROM tb_faturamento_pedido_venda WHERE cd_faturamento = p_cd_faturamento AND cd_pedido_venda = p_cd_pedido_venda;
+  SET v_retornado = ROW_COUNT();
+  IF v_retornado > 0 THEN
+    UPDATE tb_pedido_venda SET ind_status_pedido_venda = 2, cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW()
+    WHERE cd_pedido_venda = p_cd_pedido_venda;
+    IF NOT EXISTS (SELECT 1 FROM tb_faturamento_pedido_venda WHERE cd_faturamento = p_cd_faturamento) THEN
+      UPDATE tb_faturamento SET fg_cancelado = 1, fg_faturado = 0, cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW()
+      WHERE cd_faturamento = p_cd_faturamento;
+    END IF;
+  END IF;
+  SELECT CAST(v_retornado AS INT) AS ind_retorno;
+END$$
+
+-- clsFaturamento.RecuperaNFe: before the billing's NF-e is built again, the queued documents of its number that SEFAZ
+-- has not authorised (pending or refused) leave the queue and the billing's NF-e status is cleared.
+CREATE OR REPLACE PROCEDURE pr_faturamento_recupera_nfe(IN p_cd_faturamento INT, IN p_cd_empresa_admin INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE n FROM tb_nota_fiscal_eletronica n JOIN tb_faturamento f ON f.nr_nota_fiscal = n.nr_nota_fiscal_eletronica
+  WHERE f.cd_faturamento = p_cd_faturamento AND n.cd_empresa_admin = p_cd_empresa_admin AND n.cd_nota_fiscal_eletronica_tipo = 1
+    AND n.fg_entrada = 0 AND n.cd_nota_fiscal_eletronica_situacao IN (1, 3);
+  UPDATE tb_faturamento SET ind_status_nfe = NULL, cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW()
+  WHERE cd_faturamento = p_cd_faturamento;
+END$$
+
+-- clsFaturamento.ValidaFci: the order's products of imported content (origins 3, 5 and 8) that have no FCI number, or
+-- only those of them named in the XML (any element with cd_produto); empty when none lacks it.
+CREATE OR REPLACE PROCEDURE pr_faturamento_valida_fci(IN p_cd_pedido_venda INT, IN p_xml_produtos LONGTEXT)
+BEGIN
+  DECLARE v_produtos LONGTEXT DEFAULT REPLACE(TRIM(IFNULL(fn_xml_texto(p_xml_produtos, '//*/@cd_produto'), '')), ' ', ',');
+  SELECT IFNULL(CONCAT('Produtos sem FCI: ', GROUP_CONCAT(DISTINCT p.nr_codigo_produto ORDER BY p.nr_codigo_produto SEPARATOR ', ')), '') AS ds_retorno
+  FROM tb_produto p
+  WHERE p.cd_origem_mercadoria IN (3, 5, 8) AND IFNULL(p.nr_fci, '') = ''
+    AND IF(v_produtos = '', p.cd_produto IN (SELECT x.cd_produto FROM tb_pedido_venda_produto x WHERE x.cd_pedido_venda = p_cd_pedido_venda),
+      FIND_IN_SET(p.cd_produto, v_produtos) > 0);
+END$$
+
+-- clsFaturamento.AtualizaEspelho: the mirror (preview) billing becomes the billing, its NF-e typed by hand or not.
+CREATE OR REPLACE PROCEDURE pr_faturamento_atualiza_espelho(IN p_cd_faturamento INT, IN p_fg_nfe_manual TINYINT(1))
+BEGIN
+  UPDATE tb_faturamento SET fg_espelho = 0, fg_nfe_manual = IFNULL(p_fg_nfe_manual, 0), dt_alteracao = NOW()
+  WHERE cd_faturamento = p_cd_faturamento;
+END$$
+
+-- Segmento.Bebida.clsFaturamento.Carregar(nr_rps): the observation, customer and NF-e status of the billing of an RPS.
+CREATE OR REPLACE PROCEDURE pr_faturamento_seleciona_observacao(IN p_nr_rps INT)
+BEGIN
+  SELECT f.ds_observacao, f.cd_cliente, f.ind_status_nfe AS ind_nfe
+  FROM tb_faturamento f WHERE f.nr_rps = p_nr_rps ORDER BY f.cd_faturamento DESC LIMIT 1;
+END$$
+
+-- Segmento.Bebida.clsFaturamento.CarregarItensEntrada: the items of a supplier's inbound invoice, with the given
+-- percentage of each quantity (all of it when none is given).
+CREATE OR REPLACE PROCEDURE pr_faturamento_entrada_seleciona(IN p_nr_nota_fiscal INT, IN p_nr_percentual_quantidade INT, IN p_cd_fornecedor INT)
+BEGIN
+  SELECT l.cd_faturamento_linha, l.cd_faturamento, f.nr_nota_fiscal, f.cd_fornecedor, l.cd_produto, l.cd_materia_prima, l.nr_codigo_item,
+    l.ds_descricao_item, l.ds_unidade, l.nr_quantidade AS nr_quantidade_nota,
+    CAST(l.nr_quantidade * IFNULL(p_nr_percentual_quantidade, 100) / 100 AS DECIMAL(18,4)) AS nr_quantidade, l.vlr_unitario,
+    CAST(l.nr_quantidade * IFNULL(p_nr_percentual_quantidade, 100) / 100 * l.vlr_unitario AS DECIMAL(18,2)) AS vlr_total
+  FROM tb_faturamento f JOIN tb_faturamento_linha l ON l.cd_faturamento = f.cd_faturamento
+  WHERE f.ind_movimentacao = 0 AND f.nr_nota_fiscal = p_nr_nota_fiscal AND (p_cd_fornecedor IS NULL OR f.cd_fornecedor = p_cd_fornecedor)
+  ORDER BY l.cd_faturamento_linha;
+END$$
+
+-- clsFaturamento.RetornaFaturamentoPedidoVenda: the billings of a sales order.
+CREATE OR REPLACE PROCEDURE pr_faturamento_pedido_venda_seleciona(IN p_cd_pedido_venda INT)
+BEGIN
+  SELECT f.cd_faturamento, f.nr_nota_fiscal, f.nr_serie, f.nr_rps, f.nr_chave, f.ind_status_nfe, f.dt_emissao, f.vlr_total_nf,
+    f.fg_cancelado, f.fg_nfc
+  FROM tb_faturamento_pedido_venda fpv JOIN tb_faturamento f ON f.cd_faturamento = fpv.cd_faturamento
+  WHERE fpv.cd_pedido_venda = p_cd_pedido_venda ORDER BY f.cd_faturamento;
+END$$
+
+-- clsFaturamento.PesquisaParcelas: the instalments of the billing of an invoice number, and of a purchase order (the
+-- billing's purchase requisition) when given.
+CREATE OR REPLACE PROCEDURE pr_parcelas_faturamento_seleciona(IN p_nr_nota_fiscal VARCHAR(20), IN p_cd_pedido_compra INT)
+BEGIN
+  SELECT p.cd_faturamento_parcela, p.cd_faturamento, f.nr_nota_fiscal, p.vlr_parcela, p.dt_parcela
+  FROM tb_faturamento_parcela p JOIN tb_faturamento f ON f.cd_faturamento = p.cd_faturamento
+  WHERE (IFNULL(p_nr_nota_fiscal, '') = '' OR f.nr_nota_fiscal = p_nr_nota_fiscal OR p.nr_nota_fiscal = p_nr_nota_fiscal)
+    AND (p_cd_pedido_compra IS NULL OR f.nr_codigo_requisicao_compra = p_cd_pedido_compra)
+  ORDER BY p.dt_parcela, p.cd_faturamento_parcela;
+END$$
+
+-- clsFaturamento.CarregaDadosIntercompany: what a company of the group needs to load the billing's NF-e as an inbound
+-- one: the invoice, its issuer (this company) and its lines.
+CREATE OR REPLACE PROCEDURE pr_carga_nfe_intercompany(IN p_cd_faturamento INT)
+BEGIN
+  SELECT f.cd_faturamento, f.nr_nota_fiscal, f.nr_serie, f.nr_chave, f.dt_emissao, f.vlr_total_prod, f.vlr_ipi, f.vlr_icms,
+    f.vlr_total_nf, cfg.nr_cnpj AS ds_emitente_CNPJ, cfg.ds_razao_social AS ds_emitente_razao_social, c.nr_cnpj AS ds_destinatario_CNPJ,
+    l.cd_faturamento_linha, l.cd_produto, IFNULL(l.nr_codigo_item, p.nr_codigo_produto) AS nr_codigo_item,
+    IFNULL(l.ds_descricao_item, p.ds_produto) AS ds_descricao_item, l.ds_clasificao_fiscal, l.nr_codigo_cfop, l.ds_unidade,
+    l.nr_quantidade, l.vlr_unitario, l.vlr_total, l.vlr_icms, l.vlr_ipi
+  FROM tb_faturamento f
+  JOIN tb_faturamento_linha l ON l.cd_faturamento = f.cd_faturamento
+  LEFT JOIN tb_produto p ON p.cd_produto = l.cd_produto
+  LEFT JOIN tb_cliente c ON c.cd_cliente = f.cd_cliente
+  LEFT JOIN tb_configuracao cfg ON cfg.cd_configuracao = 1
+  WHERE f.cd_faturamento = p_cd_faturamento ORDER BY l.cd_faturamento_linha;
+END$$
+
+-- clsFaturamento.IncluiClienteGrupo: the billing shared between a customer and a customer group; returns its code.
+CREATE OR REPLACE PROCEDURE pr_inclui_faturamento_cliente_grupo(IN p_cd_faturamento INT, IN p_cd_cliente INT, IN p_cd_grupo_cliente INT,
+  IN p_ds_faturamento_cliente VARCHAR(200), IN p_ds_faturamento_grupo VARCHAR(200), IN p_cd_usuario INT)
+BEGIN
+  INSERT INTO tb_faturamento_cliente_grupo (cd_faturamento, cd_cliente, cd_grupo_cliente, ds_faturamento_cliente, ds_faturamento_grupo,
+    cd_usuario_inclusao)
+  VALUES (p_cd_faturamento, p_cd_cliente, p_cd_grupo_cliente, p_ds_faturamento_cliente, p_ds_faturamento_grupo, p_cd_usuario);
+  SELECT CAST(LAST_INSERT_ID() AS INT) AS ds_retorno;
+END$$
+
+-- ===================================================================== billing-condition bands (issue 25)
+
+-- clsFaixaCondicaoFaturamento.Inserir/Alterar (parameters by name): the band (xml/dados_condicao_faturamento_faixa/
+-- dados_faixa/@vlr_faixa) with the conditions tied to it (dado_condicao_faturamento); Alterar replaces them.
+CREATE OR REPLACE PROCEDURE pr_condicao_faturamento_faixa_inclui(IN xml_dados LONGTEXT, IN cd_usuario_inclusao INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE v_base VARCHAR(100) DEFAULT '/xml/dados_condicao_faturamento_faixa/dados_faixa';
+  DECLARE v_faixa DECIMAL(18,2) DEFAULT fn_xml_valor(xml_dados, CONCAT(v_base, '/@vlr_faixa'));
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(xml_dados, CONCAT('count(', v_base, '/dado_condicao_faturamento)')), 0);
+  IF n = 0 THEN
+    INSERT INTO tb_condicao_faturamento_faixa (vlr_faixa, cd_usuario_inclusao) VALUES (v_faixa, cd_usuario_inclusao);
+  END IF;
+  WHILE i <= n DO
+    INSERT INTO tb_condicao_faturamento_faixa (vlr_faixa, cd_condicao_faturamento, cd_usuario_inclusao)
+    VALUES (v_faixa, fn_xml_valor(xml_dados, CONCAT(v_base, '/dado_condicao_faturamento[', i, ']/@cd_condicao_faturamento')), cd_usuario_inclusao);
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_condicao_faturamento_faixa_altera(IN xml_dados LONGTEXT, IN cd_usuario_inclusao INT)
+BEGIN
+  DELETE FROM tb_condicao_faturamento_faixa
+  WHERE vlr_faixa = fn_xml_valor(xml_dados, '/xml/dados_condicao_faturamento_faixa/dados_faixa/@vlr_faixa');
+  CALL pr_condicao_faturamento_faixa_inclui(xml_dados, cd_usuario_inclusao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_condicao_faturamento_faixa_exclui(IN vlr_faixa DECIMAL(18,2))
+BEGIN
+  DELETE FROM tb_condicao_faturamento_faixa WHERE tb_condicao_faturamento_faixa.vlr_faixa = vlr_faixa;
+END$$
+
+-- clsFaixaCondicaoFaturamento.Carregar: the band (any band when none is given) with each condition tied to it, then
+-- the conditions not tied to it.
+CREATE OR REPLACE PROCEDURE pr_condicao_faturamento_faixa_seleciona(IN vlr_faixa DECIMAL(18,2))
+BEGIN
+  DECLARE v_faixa DECIMAL(18,2) DEFAULT vlr_faixa;
+  SELECT f.vlr_faixa, f.cd_condicao_faturamento, c.ds_condicao_faturamento
+  FROM tb_condicao_faturamento_faixa f JOIN tb_condicao_faturamento c ON c.cd_condicao_faturamento = f.cd_condicao_faturamento
+  WHERE v_faixa IS NULL OR f.vlr_faixa = v_faixa ORDER BY f.vlr_faixa, f.cd_condicao_faturamento;
+  SELECT c.cd_condicao_faturamento, c.ds_condicao_faturamento FROM tb_condicao_faturamento c
+  WHERE NOT EXISTS (SELECT 1 FROM tb_condicao_faturamento_faixa f WHERE f.cd_condicao_faturamento = c.cd_condicao_faturamento
+    AND (v_faixa IS NULL OR f.vlr_faixa = v_faixa))
+  ORDER BY c.cd_condicao_faturamento;
+END$$
+
+-- clsFaixaCondicaoFaturamento.SelecionaPaginada: the bands between two values, tied to a condition when given.
+CREATE OR REPLACE PROCEDURE pr_condicao_faturamento_faixa_seleciona_paginada(IN p_vlr_min DECIMAL(18,2), IN p_vlr_max DECIMAL(18,2),
+  IN p_cd_condicao_faturamento INT)
+BEGIN
+  SELECT f.vlr_faixa, CAST(COUNT(f.cd_condicao_faturamento) AS INT) AS nr_condicoes,
+    GROUP_CONCAT(c.ds_condicao_faturamento ORDER BY c.ds_condicao_faturamento SEPARATOR ', ') AS ds_condicoes_faturamento
+  FROM tb_condicao_faturamento_faixa f LEFT JOIN tb_condicao_faturamento c ON c.cd_condicao_faturamento = f.cd_condicao_faturamento
+  WHERE (p_vlr_min IS NULL OR f.vlr_faixa >= p_vlr_min) AND (p_vlr_max IS NULL OR f.vlr_faixa <= p_vlr_max)
+    AND (p_cd_condicao_faturamento IS NULL OR EXISTS (SELECT 1 FROM tb_condicao_faturamento_faixa x WHERE x.vlr_faixa = f.vlr_faixa
+      AND x.cd_condicao_faturamento = p_cd_condicao_faturamento))
+  GROUP BY f.vlr_faixa ORDER BY f.vlr_faixa;
+END$$
+
+-- ===================================================================== correction letters: list, change, letter (issue 25)
+
+-- clsFaturamentoCartaCorrecao.Alterar: the billing's correction letter still waiting for SEFAZ takes the corrections
+-- sent (and a CT-e letter its list of corrected fields, xml/dados_carta_correcao_eletronica/dados_retificacoes_cte).
+CREATE OR REPLACE PROCEDURE pr_faturamento_carta_correcao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_base VARCHAR(100) DEFAULT '/xml/dados_carta_correcao_eletronica/dado_carta_correcao_eletronica';
+  DECLARE v_cd INT;
+  DECLARE v_cte TINYINT(1) DEFAULT IFNULL(fn_xml_valor(p_xml, CONCAT(v_base, '/@fg_cte')), 0);
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, 'count(/xml/dados_carta_correcao_eletronica/dados_retificacoes_cte/dado_retificacoes_cte)'), 0);
+  SELECT MAX(cd_carta_correcao_eletronica) INTO v_cd FROM tb_carta_correcao_eletronica
+  WHERE cd_faturamento = fn_xml_valor(p_xml, CONCAT(v_base, '/@cd_faturamento')) AND cd_status = 1;
+  UPDATE tb_carta_correcao_eletronica SET fg_cte = v_cte,
+    ds_correcao = IFNULL(fn_xml_valor(p_xml, CONCAT(v_base, '/@ds_retificacoes')), ds_correcao),
+    nr_nota_fiscal = IFNULL(fn_xml_valor(p_xml, CONCAT(v_base, '/@nr_nota_fiscal')), nr_nota_fiscal),
+    nr_chave = IFNULL(fn_xml_valor(p_xml, CONCAT(v_base, '/@nr_chave_nfe')), nr_chave),
+    cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW()
+  WHERE cd_carta_correcao_eletronica = v_cd;
+  IF v_cte = 1 AND v_cd IS NOT NULL THEN
+    CALL pr_xml_linhas_grava(p_xml, '/xml/dados_carta_correcao_eletronica/dados_retificacoes_cte/dado_retificacoes_cte',
+      'tb_carta_correcao_eletronica_cte', 'cd_carta_correcao_eletronica', v_cd);
+  END IF;
+END$$
+
+-- The billing's correction letters still waiting for SEFAZ are dropped.
+CREATE OR REPLACE PROCEDURE pr_faturamento_carta_correcao_exclui(IN p_cd_faturamento INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE c FROM tb_carta_correcao_eletronica_cte c JOIN tb_carta_correcao_eletronica l ON l.cd_carta_correcao_eletronica = c.cd_carta_correcao_eletronica
+  WHERE l.cd_faturamento = p_cd_faturamento AND l.cd_status = 1;
+  DELETE FROM tb_carta_correcao_eletronica WHERE cd_faturamento = p_cd_faturamento AND cd_status = 1;
+END$$
+
+-- clsFaturamentoCartaCorrecao.Carregar: the paper letter of the billing: the company's city and the date of its latest
+-- letter (today when none), the letter's kind and the 36 checks of the form unmarked, and the corrections written.
+CREATE OR REPLACE PROCEDURE pr_faturamento_carta_correcao_seleciona(IN p_cd_faturamento INT)
+BEGIN
+  SELECT f.cd_faturamento, IFNULL(cc.fg_cte, 0) AS fg_cte, cfg.ds_cidade AS ds_local, IFNULL(cc.dt_inclusao, NOW()) AS dt_carta, 0 AS fg_tipo,
+    0 AS fg_especificacao1, 0 AS fg_especificacao2, 0 AS fg_especificacao3, 0 AS fg_especificacao4, 0 AS fg_especificacao5,
+    0 AS fg_especificacao6, 0 AS fg_especificacao7, 0 AS fg_especificacao8, 0 AS fg_especificacao9, 0 AS fg_especificacao10,
+    0 AS fg_especificacao11, 0 AS fg_especificacao12, 0 AS fg_especificacao13, 0 AS fg_especificacao14, 0 AS fg_especificacao15,
+    0 AS fg_especificacao16, 0 AS fg_especificacao17, 0 AS fg_especificacao18, 0 AS fg_especificacao19, 0 AS fg_especificacao20,
+    0 AS fg_especificacao21, 0 AS fg_especificacao22, 0 AS fg_especificacao23, 0 AS fg_especificacao24, 0 AS fg_especificacao25,
+    0 AS fg_especificacao26, 0 AS fg_especificacao27, 0 AS fg_especificacao28, 0 AS fg_especificacao29, 0 AS fg_especificacao30,
+    0 AS fg_especificacao31, 0 AS fg_especificacao32, 0 AS fg_especificacao33, 0 AS fg_especificacao34, 0 AS fg_especificacao35,
+    0 AS fg_especificacao36, CAST(NULL AS CHAR) AS ds_irregularidades, cc.ds_correcao AS ds_retificacoes
+  FROM tb_faturamento f
+  LEFT JOIN tb_configuracao cfg ON cfg.cd_configuracao = 1
+  LEFT JOIN tb_carta_correcao_eletronica cc ON cc.cd_carta_correcao_eletronica =
+    (SELECT MAX(x.cd_carta_correcao_eletronica) FROM tb_carta_correcao_eletronica x WHERE x.cd_faturamento = f.cd_faturamento)
+  WHERE f.cd_faturamento = p_cd_faturamento;
+END$$
+
+-- clsFaturamentoCartaCorrecao.Pesquisar and PesquisarCCe: billings filtered by customer, instalment dates, only those
+-- with a letter, account executive and invoice number (PesquisarCCe also by the CT-e number of a CT-e letter), with
+-- their latest letter; one page, then the total count.
+CREATE OR REPLACE PROCEDURE pr_faturamento_carta_correcao_seleciona_paginada(IN p_cd_cliente INT, IN p_dt_parcela_de DATETIME,
+  IN p_dt_parcela_ate DATETIME, IN p_fg_com_carta TINYINT(1), IN p_ds_reservado VARCHAR(100), IN p_cd_executivo_conta INT,
+  IN p_nr_nota_fiscal INT, IN p_nr_cte INT, IN p_page_number INT, IN p_page_size INT, IN p_sort VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_page_size, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page_number, 1), 1) - 1) * v_tamanho;
+  CREATE OR REPLACE TEMPORARY TABLE tmp_carta_pesquisa AS
+  SELECT f.cd_faturamento, f.nr_nota_fiscal, f.nr_serie, f.nr_chave, f.dt_emissao, f.cd_cliente,
+    IFNULL(c.ds_razao_social, f.ds_cliente) AS ds_razao_social_cliente, f.vlr_total_nf, cc.cd_carta_correcao_eletronica,
+    cc.fg_cte, cc.nr_nota_fiscal AS nr_cte, cc.ds_correcao AS ds_retificacoes, cc.cd_status AS ind_cce, cc.nr_protocolo,
+    cc.dt_inclusao AS dt_carta,
+    (SELECT CAST(COUNT(*) AS INT) FROM tb_carta_correcao_eletronica x WHERE x.cd_faturamento = f.cd_faturamento) AS nr_quantidade_correcao
+  FROM tb_faturamento f
+  LEFT JOIN tb_cliente c ON c.cd_cliente = f.cd_cliente
+  LEFT JOIN tb_carta_correcao_eletronica cc ON cc.cd_carta_correcao_eletronica =
+    (SELECT MAX(x.cd_carta_correcao_eletronica) FROM tb_carta_correcao_eletronica x WHERE x.cd_faturamento = f.cd_faturamento)
+  WHERE f.ind_movimentacao = 1 AND f.nr_nota_fiscal IS NOT NULL
+    AND (p_cd_cliente IS NULL OR f.cd_cliente = p_cd_cliente)
+    AND (p_cd_executivo_conta IS NULL OR f.cd_executivo_conta = p_cd_executivo_conta)
+    AND (p_nr_nota_fiscal IS NULL OR f.nr_nota_fiscal = p_nr_nota_fiscal)
+    AND (IFNULL(p_fg_com_carta, 0) = 0 OR cc.cd_carta_correcao_eletronica IS NOT NULL)
+    AND (p_nr_cte IS NULL OR EXISTS (SELECT 1 FROM tb_carta_correcao_eletronica x WHERE x.cd_faturamento = f.cd_faturamento
+      AND x.fg_cte = 1 AND x.nr_nota_fiscal = p_nr_cte))
+    AND (p_dt_parcela_de IS NULL OR EXISTS (SELECT 1 FROM tb_faturamento_parcela x WHERE x.cd_faturamento = f.cd_faturamento AND x.dt_parcela >= p_dt_parcela_de))
+    AND (p_dt_parcela_ate IS NULL OR EXISTS (SELECT 1 FROM tb_faturamento_parcela x WHERE x.cd_faturamento = f.cd_faturamento AND x.dt_parcela <= p_dt_parcela_ate));
+  SELECT * FROM tmp_carta_pesquisa ORDER BY cd_faturamento DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total_registros FROM tmp_carta_pesquisa;
+  DROP TEMPORARY TABLE tmp_carta_pesquisa;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_faturamento_carta_correcao_eletronica_seleciona_paginada(IN p_cd_cliente INT, IN p_dt_parcela_de DATETIME,
+  IN p_dt_parcela_ate DATETIME, IN p_fg_com_carta TINYINT(1), IN p_ds_reservado VARCHAR(100), IN p_cd_executivo_conta INT,
+  IN p_nr_nota_fiscal INT, IN p_nr_cte INT, IN p_page_number INT, IN p_page_size INT, IN p_sort VARCHAR(100))
+BEGIN
+  CALL pr_faturamento_carta_correcao_seleciona_paginada(p_cd_cliente, p_dt_parcela_de, p_dt_parcela_ate, p_fg_com_carta, p_ds_reservado,
+    p_cd_executivo_conta, p_nr_nota_fiscal, p_nr_cte, p_page_number, p_page_size, p_sort);
+END$$
+
+-- ===================================================================== NF-e queue: further calls (issue 25)
+
+-- clsNotaFiscalEletronica.CarregarChave: the queued documents of an access key, with the billing of their number.
+CREATE OR REPLACE PROCEDURE pr_chave_seleciona(IN p_nr_chave VARCHAR(60))
+BEGIN
+  SELECT n.cd_nota_fiscal_eletronica, n.cd_empresa_admin, n.cd_nota_fiscal_eletronica_tipo, n.cd_nota_fiscal_eletronica_situacao,
+    n.nr_chave, n.nr_nota_fiscal_eletronica, n.nr_protocolo, n.nr_protocolo_autorizacao, n.nr_codigo_retorno, n.ds_retorno,
+    n.nr_tpemissao, n.fg_entrada, n.dt_emissao, n.dt_resposta, f.cd_faturamento, f.cd_cliente, f.vlr_total_nf
+  FROM tb_nota_fiscal_eletronica n
+  LEFT JOIN tb_faturamento f ON f.nr_chave = n.nr_chave
+  WHERE n.nr_chave = TRIM(p_nr_chave) ORDER BY n.cd_nota_fiscal_eletronica;
+END$$
+
+-- clsNotaFiscalEletronica.RetornaPedidoVendaDaNota: the sales orders of the billing of an access key.
+CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_retorna_pedido_venda(IN p_nr_chave VARCHAR(60))
+BEGIN
+  SELECT pv.cd_pedido_venda, pv.cd_pedido_venda_site, pv.cd_cliente, f.cd_faturamento, f.nr_nota_fiscal, f.nr_chave
+  FROM tb_faturamento f
+  JOIN tb_faturamento_pedido_venda fpv ON fpv.cd_faturamento = f.cd_faturamento
+  JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = fpv.cd_pedido_venda
+  WHERE f.nr_chave = TRIM(p_nr_chave) ORDER BY pv.cd_pedido_venda;
+END$$
+
+-- clsNotaFiscalEletronica.RetornarNFSe: the NFS-e of that number goes back to be sent again: its billing's status is
+-- cleared and its service documents not authorised leave the queue.
+CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_retornar_nfse(IN p_nr_nota_fiscal INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_nota_fiscal_eletronica WHERE cd_nota_fiscal_eletronica_tipo IN (5, 6) AND cd_nota_fiscal_eletronica_situacao <> 2
+    AND (nr_nota_fiscal_eletronica = p_nr_nota_fiscal
+      OR nr_rps IN (SELECT f.nr_rps FROM tb_faturamento f WHERE f.nr_referencia = p_nr_nota_fiscal));
+  UPDATE tb_faturamento SET ind_status_nfe = NULL, cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW()
+  WHERE nr_rps IS NOT NULL AND (nr_referencia = p_nr_nota_fiscal OR nr_nota_fiscal = p_nr_nota_fiscal);
+END$$
+
+-- clsNotaFiscalEletronica.CarregarStatusCancelamento: 1 when the RPS's NFS-e was cancelled (its cancellation
+-- authorised, a status set on it, or its billing's NF-e status 4), else 0; always one row.
+CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_seleciona_cancelamento(IN p_cd_empresa_admin INT, IN p_nr_rps INT)
+BEGIN
+  SELECT CAST(CASE WHEN EXISTS (SELECT 1 FROM tb_nota_fiscal_eletronica n WHERE n.cd_empresa_admin = p_cd_empresa_admin AND n.nr_rps = p_nr_rps
+        AND ((n.cd_nota_fiscal_eletronica_tipo = 6 AND n.cd_nota_fiscal_eletronica_situacao = 2) OR n.cd_status_cancelamento = 1))
+      OR EXISTS (SELECT 1 FROM tb_faturamento f WHERE f.nr_rps = p_nr_rps AND f.ind_status_nfe = 4)
+    THEN 1 ELSE 0 END AS INT) AS cd_status_cancelamento;
+END$$
+
+-- clsNotaFiscalEletronica.RelatorioNotaFiscalConsumidor: what the NFC-e of a billing prints: the sale with its issuer,
+-- customer and the queued document of the given type (1, the NF-e/NFC-e, when none) with its key and protocol; its
+-- items; its payments.
+CREATE OR REPLACE PROCEDURE pr_relatorio_nota_fiscal_consumidor_detalhe(IN p_cd_faturamento INT, IN p_cd_tipo INT)
+BEGIN
+  SELECT f.cd_faturamento, f.nr_nota_fiscal, f.nr_serie, f.dt_emissao, f.vlr_total_prod, f.vlr_total_desconto, f.vlr_frete,
+    f.vlr_total_nf, f.fg_nfc, cfg.ds_razao_social, cfg.nr_cnpj, cfg.nr_ie, cfg.ds_endereco, cfg.nr_numero, cfg.ds_bairro,
+    cfg.ds_cidade, cfg.ds_UF, IFNULL(c.ds_razao_social, f.ds_cliente) AS ds_cliente, IFNULL(c.nr_cnpj, c.nr_cpf) AS nr_documento_cliente,
+    IFNULL(n.nr_chave, f.nr_chave) AS nr_chave, n.nr_protocolo_autorizacao, n.dt_resposta AS dt_autorizacao, n.nr_tpemissao,
+    (SELECT CAST(COUNT(*) AS INT) FROM tb_faturamento_linha l WHERE l.cd_faturamento = f.cd_faturamento) AS nr_itens
+  FROM tb_faturamento f
+  LEFT JOIN tb_configuracao cfg ON cfg.cd_configuracao = 1
+  LEFT JOIN tb_cliente c ON c.cd_cliente = f.cd_cliente
+  LEFT JOIN tb_nota_fiscal_eletronica n ON n.cd_nota_fiscal_eletronica = (SELECT MAX(x.cd_nota_fiscal_eletronica) FROM tb_nota_fiscal_eletronica x
+    WHERE x.nr_nota_fiscal_eletronica = f.nr_nota_fiscal AND x.cd_nota_fiscal_eletronica_tipo = IFNULL(p_cd_tipo, 1) AND x.fg_entrada = 0)
+  WHERE f.cd_faturamento = p_cd_faturamento;
+  SELECT l.cd_faturamento_linha, IFNULL(l.nr_codigo_item, p.nr_codigo_produto) AS nr_codigo_produto,
+    IFNULL(l.ds_descricao_item, p.ds_produto) AS ds_produto, IFNULL(l.ds_unidade, 'UN') AS ds_unidade, l.nr_quantidade, l.vlr_unitario, l.vlr_total
+  FROM tb_faturamento_linha l LEFT JOIN tb_produto p ON p.cd_produto = l.cd_produto
+  WHERE l.cd_faturamento = p_cd_faturamento ORDER BY l.cd_faturamento_linha;
+  SELECT cd_faturamento_parcela, dt_parcela, vlr_parcela FROM tb_faturamento_parcela
+  WHERE cd_faturamento = p_cd_faturamento ORDER BY dt_parcela, cd_faturamento_parcela;
+END$$
+
+-- ===================================================================== documents found: list, status, delete (issue 25)
+
+-- clsNotaFiscalEletronicaBusca.AtualizaStatus: a document whose whole NF-e is now recorded as an inbound billing counts
+-- as complete, and one with a conclusive manifest (confirmed, unknown or denied) as concluded.
+CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_busca_atualiza_status()
+BEGIN
+  UPDATE tb_nota_fiscal_eletronica_busca b SET b.fg_xml_completo = 1
+  WHERE b.fg_xml_completo = 0 AND EXISTS (SELECT 1 FROM tb_faturamento f WHERE f.nr_chave = b.nr_chave AND f.ind_movimentacao = 0);
+  UPDATE tb_nota_fiscal_eletronica_busca SET fg_manifestacao_conclusiva = 1
+  WHERE fg_manifestacao_conclusiva = 0 AND ind_status_manifestacao IN (2, 3, 4);
+END$$
+
+-- clsNotaFiscalEletronicaBusca.Excluir: the document of that key leaves the list; returns its code (NULL when none).
+CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_busca_exclui(IN p_nr_chave VARCHAR(60))
+BEGIN
+  DECLARE v_cd INT;
+  SELECT cd_nota_fiscal_eletronica_busca INTO v_cd FROM tb_nota_fiscal_eletronica_busca WHERE nr_chave = p_nr_chave;
+  DELETE FROM tb_nota_fiscal_eletronica_busca WHERE nr_chave = p_nr_chave;
+  SELECT v_cd AS cd_nota_fiscal_eletronica_busca;
+END$$
+
+-- clsNotaFiscalEletronicaBusca.Pesquisar: documents found, by issuer CNPJ, number, manifest status, kind (NF-e/CT-e),
+-- issue and inclusion dates; PesquisarNotasBusca (p_fg_pendente) only those whose whole XML is still to be fetched.
+-- One page, then the total count.
+CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_busca_seleciona_paginada(IN p_nr_cnpj VARCHAR(20), IN p_nr_nota_fiscal INT,
+  IN p_ind_status_manifestacao INT, IN p_tipo_xml INT, IN p_dt_emissao_de DATETIME, IN p_dt_emissao_ate DATETIME,
+  IN p_dt_inclusao_de DATETIME, IN p_dt_inclusao_ate DATETIME, IN p_fg_pendente TINYINT(1), IN p_page_number INT, IN p_page_size INT,
+  IN p_sort VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_page_size, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page_number, 1), 1) - 1) * v_tamanho;
+  CREATE OR REPLACE TEMPORARY TABLE tmp_busca_pesquisa AS
+  SELECT b.cd_nota_fiscal_eletronica_busca, b.nr_chave, b.nr_cnpj, b.nr_inscricao_estadual_emitente, b.nr_protocolo,
+    b.nr_nota_fiscal_eletronica, b.nr_serie, b.ds_emitente, b.ds_uf_origem, b.nr_valor_total_nf, b.dt_emissao, b.dt_autorizacao,
+    b.dt_realizacao_ciencia, b.ind_status_manifestacao, b.tipo_xml, b.fg_xml_completo, b.fg_manifestacao_conclusiva, b.dt_inclusao
+  FROM tb_nota_fiscal_eletronica_busca b
+  WHERE (IFNULL(p_nr_cnpj, '') = '' OR b.nr_cnpj = REPLACE(REPLACE(REPLACE(p_nr_cnpj, '.', ''), '/', ''), '-', ''))
+    AND (p_nr_nota_fiscal IS NULL OR b.nr_nota_fiscal_eletronica = p_nr_nota_fiscal)
+    AND (p_ind_status_manifestacao IS NULL OR b.ind_status_manifestacao = p_ind_status_manifestacao)
+    AND (p_tipo_xml IS NULL OR b.tipo_xml = p_tipo_xml)
+    AND (p_dt_emissao_de IS NULL OR b.dt_emissao >= p_dt_emissao_de)
+    AND (p_dt_emissao_ate IS NULL OR b.dt_emissao < p_dt_emissao_ate + INTERVAL 1 DAY)
+    AND (p_dt_inclusao_de IS NULL OR b.dt_inclusao >= p_dt_inclusao_de)
+    AND (p_dt_inclusao_ate IS NULL OR b.dt_inclusao < p_dt_inclusao_ate + INTERVAL 1 DAY)
+    AND (IFNULL(p_fg_pendente, 0) = 0 OR b.fg_xml_completo = 0);
+  SELECT * FROM tmp_busca_pesquisa ORDER BY dt_emissao DESC, cd_nota_fiscal_eletronica_busca DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total_registros FROM tmp_busca_pesquisa;
+  DROP TEMPORARY TABLE tmp_busca_pesquisa;
 END$$
 
 DELIMITER ;

@@ -305,6 +305,30 @@ CREATE TABLE tb_systax_mapa_produto (
   dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
+-- The products as the tax-rule service (Systax) knows them: one row a product, with its last sending and answer.
+CREATE TABLE tb_systax_produto (
+  cd_systax_produto INT AUTO_INCREMENT PRIMARY KEY,
+  cd_produto INT NOT NULL,
+  fg_ativar TINYINT(1) NOT NULL DEFAULT 1,
+  fg_desativar TINYINT(1) NOT NULL DEFAULT 0,
+  dt_envio_systax DATETIME NULL,
+  dt_retorno_systax DATETIME NULL,
+  cd_retorno VARCHAR(50) NULL,
+  ds_retorno TEXT NULL,
+  cd_usuario_alteracao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  UNIQUE KEY (cd_produto)
+);
+
+-- The service's tax scenarios (clsSystax.GravaRegraFiscal, xml/dado_cenario) with the pointer each answers to.
+CREATE TABLE tb_systax_cenario (
+  id_cenario VARCHAR(100) NOT NULL PRIMARY KEY,
+  cd_empresa_admin INT NULL,
+  ds_ponteiro VARCHAR(300) NULL,
+  ds_cenario VARCHAR(300) NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
 -- Import declarations (DI and DUIMP): additions, their items and the import expenses.
 CREATE TABLE tb_di (
   cd_di INT AUTO_INCREMENT PRIMARY KEY,

@@ -63,6 +63,7 @@ CREATE TABLE tb_faturamento (
   fg_presente TINYINT(1) NOT NULL DEFAULT 0,
   fg_nfc TINYINT(1) NOT NULL DEFAULT 0,
   fg_carga_nfe_nota_cliente TINYINT(1) NOT NULL DEFAULT 0,
+  fg_nfe_manual TINYINT(1) NOT NULL DEFAULT 0,
   cd_usuario_inclusao INT NULL,
   dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
   cd_usuario_alteracao INT NULL,
@@ -104,6 +105,7 @@ CREATE TABLE tb_faturamento_linha (
   nr_aliquota_COFINS DECIMAL(18,4) NULL,
   vlr_COFINS DECIMAL(18,4) NULL,
   ds_informacao_adicional_produto VARCHAR(500) NULL,
+  cd_ordem_servico INT NULL,
   KEY (cd_faturamento)
 );
 
@@ -120,6 +122,30 @@ CREATE TABLE tb_faturamento_pedido_venda (
   cd_faturamento INT NOT NULL,
   cd_pedido_venda INT NOT NULL,
   PRIMARY KEY (cd_faturamento, cd_pedido_venda)
+);
+
+-- A billing shared between a customer and a customer group (clsFaturamento.IncluiClienteGrupo).
+CREATE TABLE tb_faturamento_cliente_grupo (
+  cd_faturamento_cliente_grupo INT AUTO_INCREMENT PRIMARY KEY,
+  cd_faturamento INT NULL,
+  cd_cliente INT NULL,
+  cd_grupo_cliente INT NULL,
+  ds_faturamento_cliente VARCHAR(200) NULL,
+  ds_faturamento_grupo VARCHAR(200) NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  KEY (cd_faturamento)
+);
+
+-- Billing-condition bands (clsFaixaCondicaoFaturamento): a band is its value; one row per condition tied to it (a band
+-- with none keeps one row without a condition).
+CREATE TABLE tb_condicao_faturamento_faixa (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  vlr_faixa DECIMAL(18,2) NOT NULL,
+  cd_condicao_faturamento INT NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  KEY (vlr_faixa)
 );
 
 -- The NF-e queue: one row a document (NF-e, event, voiding, RPS), its XML and SEFAZ's answer kept as bytes.
@@ -174,6 +200,8 @@ CREATE TABLE tb_nota_fiscal_eletronica_lote (
 CREATE TABLE tb_carta_correcao_eletronica (
   cd_carta_correcao_eletronica INT AUTO_INCREMENT PRIMARY KEY,
   cd_faturamento INT NULL,
+  fg_cte TINYINT(1) NOT NULL DEFAULT 0,
+  nr_nota_fiscal INT NULL,
   nr_chave VARCHAR(60) NULL,
   nr_sequencia INT NULL,
   ds_correcao TEXT NULL,
@@ -185,6 +213,17 @@ CREATE TABLE tb_carta_correcao_eletronica (
   cd_usuario_alteracao INT NULL,
   dt_alteracao DATETIME NULL,
   KEY (nr_chave)
+);
+
+-- The corrections of a CT-e's letter: group, field, new value and item of each.
+CREATE TABLE tb_carta_correcao_eletronica_cte (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_carta_correcao_eletronica INT NOT NULL,
+  ds_grupo VARCHAR(100) NULL,
+  ds_campo VARCHAR(100) NULL,
+  ds_novo_valor VARCHAR(1000) NULL,
+  ds_numero_item INT NULL,
+  KEY (cd_carta_correcao_eletronica)
 );
 
 CREATE TABLE tb_nsu (

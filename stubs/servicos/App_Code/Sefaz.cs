@@ -3,7 +3,7 @@
 // DF-e download call) and ConexaoNova/Conexao.asmx (the vendor relay that carries the 4.00 layout to them).
 // Every answer is worked out of the request and of what was sent before, kept as files under /tmp/lormero/sefaz
 // (emptied by .ci/servicos when it reloads the databases), in the published layouts (retEnviNFe, retConsReciNFe,
-// retConsSitNFe, retConsStatServ, retEnvEvento, retInutNFe, retCTe, retDistDFeInt):
+// retConsSitNFe, retConsStatServ, retEnvEvento, retInutNFe, retCTe, retDistDFeInt, retDPEC):
 // - a document (NF-e, CT-e, event, voiding) is refused unless its key's check digit, the key's parts (ide) and its
 //   XML signature (the certificate in KeyInfo) hold; a key authorised before is a duplicate;
 // - an authorised NF-e gets its protocol; a lot with indSinc=1 is answered at once, otherwise by receipt number;
@@ -344,6 +344,50 @@ public static class Sefaz
             {
                 Importar(ret, Achar(Ler(ArquivoNFe(chave)), "protNFe"));
                 foreach (string e in Eventos(chave, "*")) Importar(ret, Ler(e).DocumentElement);
+            }
+            return ret;
+        }
+    }
+
+    // ---------------------------------------------------------------- prior declaration of issue in contingency (DPEC)
+
+    /// <summary>
+    /// The retDPEC of an envDPEC: registered (124, with its number and time, and kept under dpec) when the declaration
+    /// is signed, names its declarer's CNPJ in its Id and each NF-e summary's key holds (check digit, the declarer's
+    /// CNPJ, issue type 4) and was not authorised before; otherwise the rejection.
+    /// </summary>
+    public static XmlElement RegistrarDPEC(XmlNode pedido)
+    {
+        lock (trava)
+        {
+            XmlElement env = Achar(pedido, "envDPEC");
+            XmlElement inf = Achar(env, "infDPEC");
+            XmlElement ide = Achar(inf, "ideDec");
+            string cnpj = Valor(ide, "CNPJ");
+            int cStat = env == null || inf == null ? 215 : Assinatura(env);
+            string motivo = cStat == 215 ? "Rejeição: Falha no schema XML" : Motivo(cStat);
+            if (cStat == 0 && inf.GetAttribute("Id") != "DPEC" + cnpj) { cStat = 502; motivo = Motivo(502); }
+            foreach (XmlElement res in Filhos(inf, "resNFe"))
+            {
+                if (cStat != 0) break;
+                string chave = Valor(res, "chNFe");
+                if (chave.Length != 44 || Dv(chave.Substring(0, 43)) != chave.Substring(43)) { cStat = 253; motivo = Motivo(253); }
+                else if (chave.Substring(6, 14) != cnpj || chave.Substring(34, 1) != "4") { cStat = 502; motivo = Motivo(502); }
+                else if (File.Exists(ArquivoNFe(chave))) { cStat = 204; motivo = "Rejeição: Duplicidade de NF-e [" + chave + "]"; }
+            }
+            XmlElement ret = Raiz("retDPEC", NFe, env == null ? "1.01" : env.GetAttribute("versao"));
+            XmlElement reg = Filho(ret, "infDPECReg", null);
+            reg.SetAttribute("Id", "RETDPEC" + cnpj);
+            Filho(reg, "tpAmb", Valor(ide, "tpAmb"));
+            Filho(reg, "verAplic", VerAplic);
+            Filho(reg, "cStat", cStat == 0 ? "124" : cStat.ToString());
+            Filho(reg, "xMotivo", cStat == 0 ? "DPEC recebido pelo Sistema de Contingência Eletrônica" : motivo);
+            if (cStat == 0)
+            {
+                string nReg = Valor(ide, "cUF").PadLeft(2, '0') + DateTime.Now.ToString("yy") + Proximo("dpec").ToString("0000000000");
+                Filho(reg, "dhRegDPEC", Agora());
+                Filho(reg, "nRegDPEC", nReg);
+                Gravar(env, Path.Combine(Pasta("dpec"), nReg + ".xml"));
             }
             return ret;
         }

@@ -27,6 +27,7 @@ public class ConexaoNuvemShop : WebService
         public List<Dictionary<string, object>> Metacampos = new List<Dictionary<string, object>>();
         public List<Dictionary<string, object>> Pedidos = new List<Dictionary<string, object>>();
         public int Proximo = 1000;
+        public string Token;
     }
 
     static readonly Dictionary<string, Loja> lojas = new Dictionary<string, Loja>();
@@ -255,7 +256,9 @@ public class ConexaoNuvemShop : WebService
         lock (lojas)
         {
             Loja loja;
-            if (!lojas.TryGetValue(chave, out loja)) lojas[chave] = loja = Nova();
+            if (!lojas.TryGetValue(chave, out loja)) { lojas[chave] = loja = Nova(); loja.Token = token; }
+            // The store answers only the access token it was opened with (its app's token).
+            if (loja.Token != token) return "Erro: 401 Unauthorized: Invalid access token";
             try { return json.Serialize(operacao(loja)); }
             catch (Exception e) { return "Erro: " + e.Message; }
         }
