@@ -439,10 +439,9 @@ namespace lormero.Negocio
                 vDoc.LoadXml(this.Xml);
                 if (this.XmlAssinado)
                 {
-                    // Here the NFe root is taken as the document's first child, with the signature
-                    // as its second child.
-                    XmlNode sig = vDoc.ChildNodes[0].ChildNodes[1];
-                    vDoc.ChildNodes[0].RemoveChild(sig);
+                    // The signature is the NFe root's second child.
+                    XmlNode sig = vDoc.DocumentElement.ChildNodes[1];
+                    vDoc.DocumentElement.RemoveChild(sig);
                 }
 
                 XPathNavigator navigator = vDoc.CreateNavigator();

@@ -898,8 +898,8 @@ CREATE OR REPLACE PROCEDURE pr_condicao_faturamento_faixa_seleciona(IN vlr_faixa
 BEGIN
   DECLARE v_faixa DECIMAL(18,2) DEFAULT vlr_faixa;
   SELECT f.vlr_faixa, f.cd_condicao_faturamento, c.ds_condicao_faturamento
-  FROM tb_condicao_faturamento_faixa f JOIN tb_condicao_faturamento c ON c.cd_condicao_faturamento = f.cd_condicao_faturamento
-  WHERE v_faixa IS NULL OR f.vlr_faixa = v_faixa ORDER BY f.vlr_faixa, f.cd_condicao_faturamento;
+  FROM tb_condicao_faturamento_faixa f LEFT JOIN tb_condicao_faturamento c ON c.cd_condicao_faturamento = f.cd_condicao_faturamento
+  WHERE (v_faixa IS NULL OR f.vlr_faixa = v_faixa) AND f.cd_condicao_faturamento IS NOT NULL ORDER BY f.vlr_faixa, f.cd_condicao_faturamento;
   SELECT c.cd_condicao_faturamento, c.ds_condicao_faturamento FROM tb_condicao_faturamento c
   WHERE NOT EXISTS (SELECT 1 FROM tb_condicao_faturamento_faixa f WHERE f.cd_condicao_faturamento = c.cd_condicao_faturamento
     AND (v_faixa IS NULL OR f.vlr_faixa = v_faixa))
@@ -956,7 +956,7 @@ END$$
 -- letter (today when none), the letter's kind and the 36 checks of the form unmarked, and the corrections written.
 CREATE OR REPLACE PROCEDURE pr_faturamento_carta_correcao_seleciona(IN p_cd_faturamento INT)
 BEGIN
-  SELECT f.cd_faturamento, IFNULL(cc.fg_cte, 0) AS fg_cte, cfg.ds_cidade AS ds_local, IFNULL(cc.dt_inclusao, NOW()) AS dt_carta, 0 AS fg_tipo,
+  SELECT f.cd_faturamento, cc.fg_cte, cfg.ds_cidade AS ds_local, IFNULL(cc.dt_inclusao, NOW()) AS dt_carta, 0 AS fg_tipo,
     0 AS fg_especificacao1, 0 AS fg_especificacao2, 0 AS fg_especificacao3, 0 AS fg_especificacao4, 0 AS fg_especificacao5,
     0 AS fg_especificacao6, 0 AS fg_especificacao7, 0 AS fg_especificacao8, 0 AS fg_especificacao9, 0 AS fg_especificacao10,
     0 AS fg_especificacao11, 0 AS fg_especificacao12, 0 AS fg_especificacao13, 0 AS fg_especificacao14, 0 AS fg_especificacao15,
@@ -1015,6 +1015,12 @@ END$$
 
 -- ===================================================================== NF-e queue: further calls (issue 25)
 
+-- The company's billing of an NF-e access key: the one that carries it, or the one of its series and number.
+CREATE OR REPLACE FUNCTION fn_faturamento_da_chave(p_nr_chave VARCHAR(60)) RETURNS INT READS SQL DATA
+RETURN IFNULL((SELECT MAX(f.cd_faturamento) FROM tb_faturamento f WHERE f.nr_chave = p_nr_chave),
+  (SELECT MAX(f.cd_faturamento) FROM tb_faturamento f WHERE f.ind_movimentacao = 1 AND LENGTH(p_nr_chave) = 44
+     AND f.nr_nota_fiscal = CAST(SUBSTRING(p_nr_chave, 26, 9) AS INT) AND LPAD(f.nr_serie, 3, '0') = SUBSTRING(p_nr_chave, 23, 3)))$$
+
 -- clsNotaFiscalEletronica.CarregarChave: the queued documents of an access key, with the billing of their number.
 CREATE OR REPLACE PROCEDURE pr_chave_seleciona(IN p_nr_chave VARCHAR(60))
 BEGIN
@@ -1022,7 +1028,7 @@ BEGIN
     n.nr_chave, n.nr_nota_fiscal_eletronica, n.nr_protocolo, n.nr_protocolo_autorizacao, n.nr_codigo_retorno, n.ds_retorno,
     n.nr_tpemissao, n.fg_entrada, n.dt_emissao, n.dt_resposta, f.cd_faturamento, f.cd_cliente, f.vlr_total_nf
   FROM tb_nota_fiscal_eletronica n
-  LEFT JOIN tb_faturamento f ON f.nr_chave = n.nr_chave
+  LEFT JOIN tb_faturamento f ON f.cd_faturamento = fn_faturamento_da_chave(n.nr_chave)
   WHERE n.nr_chave = TRIM(p_nr_chave) ORDER BY n.cd_nota_fiscal_eletronica;
 END$$
 
@@ -1033,7 +1039,7 @@ BEGIN
   FROM tb_faturamento f
   JOIN tb_faturamento_pedido_venda fpv ON fpv.cd_faturamento = f.cd_faturamento
   JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = fpv.cd_pedido_venda
-  WHERE f.nr_chave = TRIM(p_nr_chave) ORDER BY pv.cd_pedido_venda;
+  WHERE f.cd_faturamento = fn_faturamento_da_chave(TRIM(p_nr_chave)) ORDER BY pv.cd_pedido_venda;
 END$$
 
 -- clsNotaFiscalEletronica.RetornarNFSe: the NFS-e of that number goes back to be sent again: its billing's status is

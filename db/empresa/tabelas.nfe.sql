@@ -20,7 +20,7 @@ CREATE TABLE tb_faturamento (
   ind_movimentacao INT NOT NULL DEFAULT 1,
   ind_frete INT NULL,
   ind_tipo_faturamento INT NULL,
-  ind_dolar_faturamento INT NULL,
+  ind_dolar_faturamento INT NOT NULL DEFAULT 0,
   vlr_dolar_faturamento DECIMAL(18,4) NULL,
   dt_emissao DATETIME NULL,
   dt_saida_entrada DATETIME NULL,

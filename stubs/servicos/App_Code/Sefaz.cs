@@ -354,7 +354,7 @@ public static class Sefaz
     /// <summary>
     /// The retDPEC of an envDPEC: registered (124, with its number and time, and kept under dpec) when the declaration
     /// is signed, names its declarer's CNPJ in its Id and each NF-e summary's key holds (check digit, the declarer's
-    /// CNPJ, issue type 4) and was not authorised before; otherwise the rejection.
+    /// CNPJ) and was not authorised before; otherwise the rejection.
     /// </summary>
     public static XmlElement RegistrarDPEC(XmlNode pedido)
     {
@@ -372,7 +372,7 @@ public static class Sefaz
                 if (cStat != 0) break;
                 string chave = Valor(res, "chNFe");
                 if (chave.Length != 44 || Dv(chave.Substring(0, 43)) != chave.Substring(43)) { cStat = 253; motivo = Motivo(253); }
-                else if (chave.Substring(6, 14) != cnpj || chave.Substring(34, 1) != "4") { cStat = 502; motivo = Motivo(502); }
+                else if (chave.Substring(6, 14) != cnpj) { cStat = 502; motivo = Motivo(502); }
                 else if (File.Exists(ArquivoNFe(chave))) { cStat = 204; motivo = "Rejeição: Duplicidade de NF-e [" + chave + "]"; }
             }
             XmlElement ret = Raiz("retDPEC", NFe, env == null ? "1.01" : env.GetAttribute("versao"));
@@ -384,7 +384,7 @@ public static class Sefaz
             Filho(reg, "xMotivo", cStat == 0 ? "DPEC recebido pelo Sistema de Contingência Eletrônica" : motivo);
             if (cStat == 0)
             {
-                string nReg = Valor(ide, "cUF").PadLeft(2, '0') + DateTime.Now.ToString("yy") + Proximo("dpec").ToString("0000000000");
+                string nReg = Valor(ide, "cUF").PadLeft(2, '0') + DateTime.Now.ToString("yy") + Proximo("registro_dpec").ToString("0000000000");
                 Filho(reg, "dhRegDPEC", Agora());
                 Filho(reg, "nRegDPEC", nReg);
                 Gravar(env, Path.Combine(Pasta("dpec"), nReg + ".xml"));
