@@ -150,6 +150,7 @@ namespace lormero.Negocio
                     cabecMsgNFe.Append("</cabecMsg>");
 
                     var xmlEnvioTMP = new StringBuilder();
+                    var versaoFS = ConfiguracaoSistema.Versao310 == string.Empty ? ConfiguracaoSistema.VersaoNFe : ConfiguracaoSistema.Versao310;
 
                     foreach (DataRow row in emissoesContingenciaFS)
                     {
@@ -167,9 +168,8 @@ namespace lormero.Negocio
                             if ((i > 3) || (xmlEnvioTMP.ToString().Length + cabecMsgNFe.ToString().Length + row["ds_xml"].ToString().Length > c_tamanho_maximo_arquivo))
                             {
                                 xmlEnvioTMP.Append("</enviNFe>");
-                                // i is shared by every batching section and is never reset between
-                                // them. A later section therefore starts counting from wherever
-                                // the previous loop left it.
+                                // i is shared with the SVC section below; it is set back to 0 after
+                                // this section's last lot too.
                                 i = 0;
                                 try
                                 {
@@ -181,15 +181,18 @@ namespace lormero.Negocio
 
                             intNumeroLote = RetornaLote(codigoEmpresaAdmin, codigoUsuario);
 
-                            xmlEnvioTMP.Append("<enviNFe xmlns=\"http://www.portalfiscal.inf.br/nfe\" versao=\"1.10\">");
+                            xmlEnvioTMP.Append("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
+                            xmlEnvioTMP.Append("<enviNFe xmlns=\"http://www.portalfiscal.inf.br/nfe\" versao=\"" + versaoFS + "\">");
                             xmlEnvioTMP.Append("<idLote>" + intNumeroLote.ToString() + "</idLote>");
+                            if (ConfiguracaoSistema.Versao310 != string.Empty)
+                                xmlEnvioTMP.Append("<indSinc>1</indSinc>");
                         }
 
                         // Faz a validação do XML...
                         xmlEnvio.LoadXml(row["ds_xml"].ToString());
-                        // Contingency FS rows are always validated against the 1.10 schema and
-                        // wrapped with versao="1.10", whatever version is configured.
-                        xmlEnvio.Schemas.Add("http://www.portalfiscal.inf.br/nfe", v_caminhoFisicaoNFe + "xsd\\nfe_v1.10.xsd");
+                        // The lot and its NF-e go in the configured version, the one DisparaLote validates the lot against
+                        // (1.10 is never sent: EnviarLote returns above).
+                        xmlEnvio.Schemas.Add("http://www.portalfiscal.inf.br/nfe", v_caminhoFisicaoNFe + "xsd\\" + versaoFS + "\\nfe_v" + versaoFS + ".xsd");
 
                         var eventHandler = new ValidationEventHandler(this.ValidationEventHandler);
                         HasValidXML = string.Empty;
@@ -213,6 +216,7 @@ namespace lormero.Negocio
                         DisparaLote(cabecMsgNFe.ToString(), xmlEnvioTMP.ToString(), codigoUsuario, true, codigoEmpresaAdmin, tipoNF);
                     }
                     catch (Exception ex) { throw new Exception("(1) Falha disparando lote - tpEmis=2: " + ex.Message); }
+                    i = 0;
                 }
 
                 // DPEC

@@ -56,6 +56,12 @@ namespace lormero.Negocio.Tests
                     assinado = new AssinaturaDigital().Assinar(xml, "infInut", certificado);
                 else if (xml.Contains("<infNFe"))
                     assinado = new AssinaturaDigital().Assinar(xml, "infNFe", certificado);
+                else if (xml.Contains("<envDPEC"))
+                {
+                    AssinaturaDigital dpec = new AssinaturaDigital();
+                    dpec.Assinar(certificado, xml, "infDPEC", certificado);
+                    assinado = dpec.XMLStringAssinado;
+                }
                 else
                     clsNotaFiscalEletronica.Assinatura(xml, "infEvento", certificado, out mensagem, out assinado, out documento);
                 new clsNotaFiscalEletronica().AlterarAssinada(1, 1, Convert.ToInt32(pendente["cd_nota_fiscal_eletronica"]), assinado);
@@ -100,19 +106,29 @@ namespace lormero.Negocio.Tests
 
         // FIS4: an NF-e waiting in the queue while its SEFAZ is out is issued again in the virtual contingency SEFAZ (SVC,
         // the contingency of layout 4.00): new key with tpEmis 6, authorised there; the number's situation then
-        // reports the issue in contingency and the billing carries the contingency key.
+        // reports the issue in contingency and the billing carries the contingency key. In the same run an NF-e moved to
+        // security paper (FS, tpEmis 2) goes in its own lot, which SEFAZ answers, and the prior declaration (DPEC) of a
+        // third is registered, its NF-e back in the queue with tpEmis 4.
         [Fact]
         public void NFeEmitidaEmContingenciaSvcEConciliada()
         {
             Sessao.Executar(() =>
             {
                 int cliente;
-                int notaFiscal;
+                int notaFiscal, notaFS, notaDPEC;
                 int codigo = Faturar(new clsFaturamento(), PedidoDeDoisItens(out cliente), out notaFiscal);
                 new clsFaturamento().EnviaNFe(codigo, 1, 1, true, false, string.Empty);
+                new clsFaturamento().EnviaNFe(Faturar(new clsFaturamento(), PedidoDeDoisItens(out cliente), out notaFS), 1, 1, true, false, string.Empty);
+                new clsFaturamento().EnviaNFe(Faturar(new clsFaturamento(), PedidoDeDoisItens(out cliente), out notaDPEC), 1, 1, true, false, string.Empty);
                 clsNotaFiscalEletronica original = new clsNotaFiscalEletronica();
                 original.Carregar(1, notaFiscal, true);
                 new clsNotaFiscalEletronica().ContingenciaSCAN(1, original.CodigoNotaFiscalEletronica, 1);
+                clsNotaFiscalEletronica fs = new clsNotaFiscalEletronica();
+                fs.Carregar(1, notaFS, true);
+                new clsNotaFiscalEletronica().ContingenciaFS(1, fs.CodigoNotaFiscalEletronica, 1);
+                clsNotaFiscalEletronica dpec = new clsNotaFiscalEletronica();
+                dpec.Carregar(1, notaDPEC, true);
+                new clsNotaFiscalEletronica().ContingenciaDPEC(new System.Collections.Generic.List<int> { dpec.CodigoNotaFiscalEletronica }, 1, 1);
                 AssinarPendentes();
                 new clsNotaFiscalEletronica().EnviarLote(1, 1);
 
@@ -127,6 +143,14 @@ namespace lormero.Negocio.Tests
                 DataTable faturamento = new clsFaturamento().Pesquisar(int.MinValue, DateTime.MinValue, DateTime.MinValue, false, int.MinValue, notaFiscal,
                     int.MinValue, null, null, int.MinValue, 10, 1, string.Empty).Tables[0];
                 Assert.Equal(contingencia.ChaveAcesso, faturamento.Rows[0]["nr_chave"].ToString());
+
+                fs.Carregar(1, notaFS, true);
+                Assert.Equal(2, fs.TipoEmissao);
+                Assert.NotEqual(clsNotaFiscalEletronica.Situacao.Pendente, fs.CodigoNotaFiscalEletronicaSituacao);
+                Assert.True(fs.CodigoResposta > 0);
+                dpec.Carregar(1, notaDPEC, true);
+                Assert.Equal(4, dpec.TipoEmissao);
+                Assert.Equal(clsNotaFiscalEletronica.Situacao.Pendente, dpec.CodigoNotaFiscalEletronicaSituacao);
             });
         }
 
