@@ -190,8 +190,8 @@ namespace lormero.Negocio
 
                         // Faz a validação do XML...
                         xmlEnvio.LoadXml(row["ds_xml"].ToString());
-                        // The lot and its NF-e go in the configured version, the one DisparaLote validates the lot against
-                        // (1.10 is never sent: EnviarLote returns above).
+                        // The lot and its NF-e go in the configured version, the one DisparaLote
+                        // validates the lot against (1.10 is never sent: EnviarLote returns above).
                         xmlEnvio.Schemas.Add("http://www.portalfiscal.inf.br/nfe", v_caminhoFisicaoNFe + "xsd\\" + versaoFS + "\\nfe_v" + versaoFS + ".xsd");
 
                         var eventHandler = new ValidationEventHandler(this.ValidationEventHandler);
