@@ -57,6 +57,16 @@ BEGIN
   END WHILE;
 END$$
 
+-- The next invoice number of a series in the company's own numbering: its outbound invoices and the inbound ones it
+-- issues itself (an import's), not the inbound ones recorded from another issuer's NF-e (whose key names that CNPJ).
+CREATE OR REPLACE FUNCTION fn_faturamento_proximo_numero(p_nr_serie INT) RETURNS INT READS SQL DATA
+BEGIN
+  DECLARE v_cnpj VARCHAR(20);
+  SELECT REGEXP_REPLACE(nr_cnpj, '[^0-9]', '') INTO v_cnpj FROM tb_configuracao WHERE cd_configuracao = 1;
+  RETURN (SELECT IFNULL(MAX(nr_nota_fiscal), 0) + 1 FROM tb_faturamento
+          WHERE nr_serie = p_nr_serie AND (ind_movimentacao = 1 OR IFNULL(SUBSTRING(nr_chave, 7, 14), v_cnpj) = v_cnpj));
+END$$
+
 -- clsFaturamento.Faturar: the billing of the orders named in the XML. Lines the XML doesn't carry come from the
 -- orders' items; the totals from the lines; the next invoice number of the series (or the RPS number for a
 -- service billing). The orders become billed (status 3). Returns the invoice number, the billing and the RPS.
@@ -66,6 +76,7 @@ BEGIN
   DECLARE i INT DEFAULT 1;
   DECLARE n INT;
   DECLARE v_serie INT;
+  DECLARE v_numero INT;
   INSERT INTO tb_faturamento (cd_usuario_inclusao, dt_emissao, dt_saida_entrada) VALUES (p_cd_usuario, NOW(), NOW());
   SET v_cd = LAST_INSERT_ID();
   UPDATE tb_faturamento f SET
@@ -166,9 +177,8 @@ BEGIN
     UPDATE tb_faturamento SET nr_rps = (SELECT IFNULL(MAX(x.nr_rps), 0) + 1 FROM (SELECT nr_rps FROM tb_faturamento WHERE cd_faturamento <> v_cd) x)
     WHERE cd_faturamento = v_cd;
   END IF;
-  UPDATE tb_faturamento SET nr_nota_fiscal = (SELECT IFNULL(MAX(x.nr_nota_fiscal), 0) + 1 FROM
-      (SELECT nr_nota_fiscal FROM tb_faturamento WHERE ind_movimentacao = 1 AND nr_serie = IFNULL(v_serie, 1) AND cd_faturamento <> v_cd) x)
-  WHERE cd_faturamento = v_cd AND nr_nota_fiscal IS NULL;
+  SET v_numero = fn_faturamento_proximo_numero(IFNULL(v_serie, 1));
+  UPDATE tb_faturamento SET nr_nota_fiscal = v_numero WHERE cd_faturamento = v_cd AND nr_nota_fiscal IS NULL;
   UPDATE tb_pedido_venda pv JOIN tb_faturamento_pedido_venda fpv ON fpv.cd_pedido_venda = pv.cd_pedido_venda
   SET pv.ind_status_pedido_venda = 3 WHERE fpv.cd_faturamento = v_cd;
   SELECT nr_nota_fiscal, cd_faturamento, nr_rps FROM tb_faturamento WHERE cd_faturamento = v_cd;
@@ -1135,6 +1145,177 @@ BEGIN
   SELECT * FROM tmp_busca_pesquisa ORDER BY dt_emissao DESC, cd_nota_fiscal_eletronica_busca DESC LIMIT v_inicio, v_tamanho;
   SELECT CAST(COUNT(*) AS INT) AS nr_total_registros FROM tmp_busca_pesquisa;
   DROP TEMPORARY TABLE tmp_busca_pesquisa;
+END$$
+
+-- The lines of an NF-e (its det elements, in the NF-e layout, alone or inside nfeProc) as a billing's lines, each
+-- product found by its code (cProd): the import and outsourcing billings below.
+CREATE OR REPLACE PROCEDURE pr_faturamento_grava_itens_nfe(IN p_xml LONGTEXT, IN p_cd INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE d VARCHAR(40);
+  WHILE i <= fn_xml_texto(p_xml, 'count(//det)') DO
+    SET d = CONCAT('//det[', i, ']/');
+    INSERT INTO tb_faturamento_linha (cd_faturamento, cd_produto, nr_codigo_item, ds_descricao_item, ds_codigo_barras,
+      ds_clasificao_fiscal, nr_codigo_cfop, ds_unidade, nr_quantidade, vlr_unitario, vlr_total, nr_origem_mercadoria,
+      ds_situacao_tributaria, vlr_base_calculo_icms, nr_perc_icms, vlr_icms, ds_situacao_tributaria_IPI, vlr_base_calculo_ipi,
+      nr_perc_ipi, vlr_ipi, ds_situacao_tributaria_PIS, vlr_base_calculo_PIS, nr_aliquota_PIS, vlr_PIS,
+      ds_situacao_tributaria_COFINS, vlr_base_calculo_COFINS, nr_aliquota_COFINS, vlr_COFINS, ds_informacao_adicional_produto)
+    VALUES (p_cd,
+      (SELECT MIN(p.cd_produto) FROM tb_produto p WHERE p.nr_codigo_produto = fn_xml_valor(p_xml, CONCAT(d, 'prod/cProd'))),
+      fn_xml_valor(p_xml, CONCAT(d, 'prod/cProd')), fn_xml_valor(p_xml, CONCAT(d, 'prod/xProd')),
+      NULLIF(fn_xml_valor(p_xml, CONCAT(d, 'prod/cEAN')), 'SEM GTIN'), fn_xml_valor(p_xml, CONCAT(d, 'prod/NCM')),
+      fn_xml_valor(p_xml, CONCAT(d, 'prod/CFOP')), fn_xml_valor(p_xml, CONCAT(d, 'prod/uCom')),
+      fn_xml_valor(p_xml, CONCAT(d, 'prod/qCom')), fn_xml_valor(p_xml, CONCAT(d, 'prod/vUnCom')),
+      fn_xml_valor(p_xml, CONCAT(d, 'prod/vProd')), fn_xml_valor(p_xml, CONCAT(d, 'imposto/ICMS/*/orig')),
+      NULLIF(CONCAT(fn_xml_texto(p_xml, CONCAT(d, 'imposto/ICMS/*/orig')), fn_xml_texto(p_xml, CONCAT(d, 'imposto/ICMS/*/CST')),
+        fn_xml_texto(p_xml, CONCAT(d, 'imposto/ICMS/*/CSOSN'))), ''),
+      fn_xml_valor(p_xml, CONCAT(d, 'imposto/ICMS/*/vBC')), fn_xml_valor(p_xml, CONCAT(d, 'imposto/ICMS/*/pICMS')),
+      fn_xml_valor(p_xml, CONCAT(d, 'imposto/ICMS/*/vICMS')), fn_xml_valor(p_xml, CONCAT(d, 'imposto/IPI/*/CST')),
+      fn_xml_valor(p_xml, CONCAT(d, 'imposto/IPI/IPITrib/vBC')), fn_xml_valor(p_xml, CONCAT(d, 'imposto/IPI/IPITrib/pIPI')),
+      fn_xml_valor(p_xml, CONCAT(d, 'imposto/IPI/IPITrib/vIPI')), fn_xml_valor(p_xml, CONCAT(d, 'imposto/PIS/*/CST')),
+      fn_xml_valor(p_xml, CONCAT(d, 'imposto/PIS/*/vBC')), fn_xml_valor(p_xml, CONCAT(d, 'imposto/PIS/*/pPIS')),
+      fn_xml_valor(p_xml, CONCAT(d, 'imposto/PIS/*/vPIS')), fn_xml_valor(p_xml, CONCAT(d, 'imposto/COFINS/*/CST')),
+      fn_xml_valor(p_xml, CONCAT(d, 'imposto/COFINS/*/vBC')), fn_xml_valor(p_xml, CONCAT(d, 'imposto/COFINS/*/pCOFINS')),
+      fn_xml_valor(p_xml, CONCAT(d, 'imposto/COFINS/*/vCOFINS')), fn_xml_valor(p_xml, CONCAT(d, 'infAdProd')));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+-- clsFaturamento.Faturar(xmlNfe, user, supplier, observations, carrier, volume): the company's own inbound NF-e of an
+-- import, from the data of that NF-e (NF-e layout: its operation, freight, items with their taxes, totals): an inbound
+-- billing (ind_movimentacao 0) of the foreign supplier, with the carrier, the volume count and the observations given,
+-- each line's CFOP 3102 unless the XML names one, the totals the XML leaves out summed from the lines, and the next
+-- number of the company's series. Returns the invoice number and the billing.
+CREATE OR REPLACE PROCEDURE pr_geracao_automatica_nfe_importacao(IN p_xml LONGTEXT, IN p_cd_usuario INT, IN p_cd_fornecedor INT,
+  IN p_ds_observacao TEXT, IN p_cd_transportadora INT, IN p_nr_volume INT)
+BEGIN
+  DECLARE v_cd INT;
+  DECLARE v_serie INT DEFAULT IFNULL((SELECT nr_serie_nota_fiscal FROM tb_configuracao WHERE cd_configuracao = 1), 1);
+  DECLARE v_numero INT;
+  INSERT INTO tb_faturamento (ind_movimentacao, cd_fornecedor, cd_transportadora, nr_quantidade, ds_observacao, nr_serie,
+    dt_emissao, dt_saida_entrada, ds_natureza_operacao, ind_frete, vlr_base_icms, vlr_icms, vlr_base_icms_substituicao,
+    vlr_icms_substituicao, vlr_total_prod, vlr_frete, vlr_seguro, vlr_despesas, vlr_total_desconto, vlr_II, vlr_ipi, vlr_PIS,
+    vlr_COFINS, vlr_total_nf, cd_usuario_inclusao)
+  VALUES (0, p_cd_fornecedor, p_cd_transportadora, p_nr_volume, NULLIF(p_ds_observacao, ''), v_serie, NOW(), NOW(),
+    IFNULL(fn_xml_valor(p_xml, '//ide/natOp'), 'Importacao'), fn_xml_valor(p_xml, '//transp/modFrete'),
+    fn_xml_valor(p_xml, '//ICMSTot/vBC'), fn_xml_valor(p_xml, '//ICMSTot/vICMS'), fn_xml_valor(p_xml, '//ICMSTot/vBCST'),
+    fn_xml_valor(p_xml, '//ICMSTot/vST'), fn_xml_valor(p_xml, '//ICMSTot/vProd'), fn_xml_valor(p_xml, '//ICMSTot/vFrete'),
+    fn_xml_valor(p_xml, '//ICMSTot/vSeg'), fn_xml_valor(p_xml, '//ICMSTot/vOutro'), fn_xml_valor(p_xml, '//ICMSTot/vDesc'),
+    fn_xml_valor(p_xml, '//ICMSTot/vII'), fn_xml_valor(p_xml, '//ICMSTot/vIPI'), fn_xml_valor(p_xml, '//ICMSTot/vPIS'),
+    fn_xml_valor(p_xml, '//ICMSTot/vCOFINS'), fn_xml_valor(p_xml, '//ICMSTot/vNF'), p_cd_usuario);
+  SET v_cd = LAST_INSERT_ID();
+  CALL pr_faturamento_grava_itens_nfe(p_xml, v_cd);
+  UPDATE tb_faturamento_linha SET nr_codigo_cfop = IFNULL(nr_codigo_cfop, 3102) WHERE cd_faturamento = v_cd;
+  UPDATE tb_faturamento f
+    JOIN (SELECT SUM(vlr_total) AS prod, SUM(IFNULL(vlr_base_calculo_icms, 0)) AS bc, SUM(IFNULL(vlr_icms, 0)) AS icms,
+            SUM(IFNULL(vlr_ipi, 0)) AS ipi, SUM(IFNULL(vlr_PIS, 0)) AS pis, SUM(IFNULL(vlr_COFINS, 0)) AS cofins
+          FROM tb_faturamento_linha WHERE cd_faturamento = v_cd) t
+  SET f.vlr_total_prod = IFNULL(f.vlr_total_prod, t.prod), f.vlr_base_icms = IFNULL(f.vlr_base_icms, t.bc),
+      f.vlr_icms = IFNULL(f.vlr_icms, t.icms), f.vlr_ipi = IFNULL(f.vlr_ipi, t.ipi), f.vlr_PIS = IFNULL(f.vlr_PIS, t.pis),
+      f.vlr_COFINS = IFNULL(f.vlr_COFINS, t.cofins),
+      f.vlr_total_nf = IFNULL(f.vlr_total_nf, IFNULL(t.prod, 0) + IFNULL(f.vlr_II, 0) + IFNULL(t.ipi, 0) + IFNULL(f.vlr_frete, 0)
+        + IFNULL(f.vlr_seguro, 0) + IFNULL(f.vlr_despesas, 0) + IFNULL(f.vlr_icms_substituicao, 0) - IFNULL(f.vlr_total_desconto, 0))
+  WHERE f.cd_faturamento = v_cd;
+  SET v_numero = fn_faturamento_proximo_numero(v_serie);
+  UPDATE tb_faturamento SET nr_nota_fiscal = v_numero WHERE cd_faturamento = v_cd;
+  SELECT nr_nota_fiscal, cd_faturamento FROM tb_faturamento WHERE cd_faturamento = v_cd;
+END$$
+
+-- clsFaturamento.FaturarTerceirizacao(body, user, customer, order): the NF-e of an outsourcing (industrialisation done
+-- for another company) for the customer and of the order given, from the data of that NF-e in the body (NF-e layout:
+-- operation, freight, items with their taxes, complementary information); with no items there, the order's items as
+-- Faturar takes them.
+-- Each line's CFOP 5124 (6124 to another state) unless the body names one, the totals summed from the lines, the next
+-- number of the company's series; the order becomes billed (status 3). Returns the invoice number and the billing.
+CREATE OR REPLACE PROCEDURE pr_geracao_automatica_nfe_terceirizacao(IN p_body LONGTEXT, IN p_cd_usuario INT, IN p_cd_cliente INT,
+  IN p_cd_pedido_venda INT)
+BEGIN
+  DECLARE v_cd INT;
+  DECLARE v_serie INT DEFAULT IFNULL((SELECT nr_serie_nota_fiscal FROM tb_configuracao WHERE cd_configuracao = 1), 1);
+  DECLARE v_numero INT;
+  INSERT INTO tb_faturamento (ind_movimentacao, cd_cliente, cd_condicao_faturamento, cd_executivo_conta, nr_serie, dt_emissao,
+    dt_saida_entrada, ds_natureza_operacao, ind_frete, ds_observacao, cd_usuario_inclusao)
+  SELECT 1, IFNULL(p_cd_cliente, pv.cd_cliente), pv.cd_condicao_faturamento, pv.cd_executivo_conta, v_serie, NOW(), NOW(),
+    IFNULL(fn_xml_valor(p_body, '//ide/natOp'), 'Industrializacao efetuada para outra empresa'),
+    fn_xml_valor(p_body, '//transp/modFrete'), fn_xml_valor(p_body, '//infAdic/infCpl'), p_cd_usuario
+  FROM (SELECT 1 AS um) x LEFT JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = p_cd_pedido_venda;
+  SET v_cd = LAST_INSERT_ID();
+  IF p_cd_pedido_venda IS NOT NULL THEN
+    INSERT IGNORE INTO tb_faturamento_pedido_venda (cd_faturamento, cd_pedido_venda) VALUES (v_cd, p_cd_pedido_venda);
+  END IF;
+  CALL pr_faturamento_grava_itens_nfe(p_body, v_cd);
+  IF NOT EXISTS (SELECT 1 FROM tb_faturamento_linha WHERE cd_faturamento = v_cd) THEN
+    INSERT INTO tb_faturamento_linha (cd_faturamento, cd_produto, nr_codigo_item, ds_descricao_item, ds_clasificao_fiscal,
+      ds_situacao_tributaria, ds_unidade, ds_codigo_barras, nr_origem_mercadoria, ind_tipo, nr_quantidade, vlr_unitario, vlr_total,
+      nr_perc_icms, vlr_base_calculo_icms, vlr_icms, nr_perc_ipi, vlr_base_calculo_ipi, vlr_ipi)
+    SELECT v_cd, pvp.cd_produto, p.nr_codigo_produto, p.ds_produto, p.ds_classificacao_fiscal,
+      CASE WHEN IFNULL(pvp.nr_icms, 0) > 0 THEN '000' ELSE '040' END, 'UN', p.ds_codigo_barra, IFNULL(p.cd_origem_mercadoria, 0),
+      pvp.ind_tipo, pvp.nr_quantidade, pvp.vlr_unitario, ROUND(pvp.nr_quantidade * pvp.vlr_unitario, 2),
+      IFNULL(pvp.nr_icms, 0), CASE WHEN IFNULL(pvp.nr_icms, 0) > 0 THEN ROUND(pvp.nr_quantidade * pvp.vlr_unitario, 2) ELSE 0 END,
+      ROUND(pvp.nr_quantidade * pvp.vlr_unitario * IFNULL(pvp.nr_icms, 0) / 100, 2),
+      IFNULL(pvp.nr_ipi, 0), CASE WHEN IFNULL(pvp.nr_ipi, 0) > 0 THEN ROUND(pvp.nr_quantidade * pvp.vlr_unitario, 2) ELSE 0 END,
+      ROUND(pvp.nr_quantidade * pvp.vlr_unitario * IFNULL(pvp.nr_ipi, 0) / 100, 2)
+    FROM tb_pedido_venda_produto pvp
+    LEFT JOIN tb_produto p ON p.cd_produto = pvp.cd_produto
+    WHERE pvp.cd_pedido_venda = p_cd_pedido_venda
+    ORDER BY pvp.cd_pedido_venda_produto;
+  END IF;
+  UPDATE tb_faturamento_linha l
+    LEFT JOIN tb_faturamento f ON f.cd_faturamento = l.cd_faturamento
+    LEFT JOIN tb_endereco e ON e.cd_endereco = (SELECT MIN(x.cd_endereco) FROM tb_endereco x WHERE x.ds_dono = 'cliente' AND x.cd_dono = f.cd_cliente)
+    LEFT JOIN tb_configuracao cfg ON cfg.cd_configuracao = 1
+  SET l.nr_codigo_cfop = IFNULL(l.nr_codigo_cfop, CASE WHEN e.ds_uf IS NULL OR e.ds_uf = cfg.ds_UF THEN 5124 ELSE 6124 END)
+  WHERE l.cd_faturamento = v_cd;
+  UPDATE tb_faturamento f
+    JOIN (SELECT SUM(vlr_total) AS prod, SUM(IFNULL(vlr_base_calculo_icms, 0)) AS bc, SUM(IFNULL(vlr_icms, 0)) AS icms,
+            SUM(IFNULL(vlr_ipi, 0)) AS ipi, SUM(IFNULL(vlr_PIS, 0)) AS pis, SUM(IFNULL(vlr_COFINS, 0)) AS cofins
+          FROM tb_faturamento_linha WHERE cd_faturamento = v_cd) t
+  SET f.vlr_total_prod = t.prod, f.vlr_base_icms = t.bc, f.vlr_icms = t.icms, f.vlr_ipi = t.ipi, f.vlr_PIS = t.pis,
+      f.vlr_COFINS = t.cofins, f.vlr_total_nf = IFNULL(t.prod, 0) + IFNULL(t.ipi, 0)
+  WHERE f.cd_faturamento = v_cd;
+  SET v_numero = fn_faturamento_proximo_numero(v_serie);
+  UPDATE tb_faturamento SET nr_nota_fiscal = v_numero WHERE cd_faturamento = v_cd;
+  UPDATE tb_pedido_venda SET ind_status_pedido_venda = 3 WHERE cd_pedido_venda = p_cd_pedido_venda;
+  SELECT nr_nota_fiscal, cd_faturamento FROM tb_faturamento WHERE cd_faturamento = v_cd;
+END$$
+
+-- clsFaturamento.FaturarUsina(billing, proposal, CFOP): a billing of an order tied to a plant's proposal (Faturar's
+-- faturar_usina): the billing takes the fiscal operation given, its lines that operation's CFOP, and the proposal the
+-- invoice's number and the billing's order.
+CREATE OR REPLACE PROCEDURE pr_faturamento_usina_mtr(IN p_cd_faturamento INT, IN p_cd_proposta_comercial INT, IN p_cd_operacao_fiscal INT)
+BEGIN
+  UPDATE tb_faturamento SET cd_operacao_fiscal = IFNULL(p_cd_operacao_fiscal, cd_operacao_fiscal) WHERE cd_faturamento = p_cd_faturamento;
+  UPDATE tb_faturamento_linha l JOIN tb_operacao_fiscal o ON o.cd_operacao_fiscal = p_cd_operacao_fiscal
+  SET l.nr_codigo_cfop = REGEXP_REPLACE(o.ds_codigo_operacao_fiscal, '[^0-9]', '')
+  WHERE l.cd_faturamento = p_cd_faturamento AND REGEXP_REPLACE(o.ds_codigo_operacao_fiscal, '[^0-9]', '') <> '';
+  UPDATE tb_proposta p JOIN tb_faturamento f ON f.cd_faturamento = p_cd_faturamento
+  SET p.nr_nota_fiscal = f.nr_nota_fiscal,
+      p.cd_pedido_venda = IFNULL((SELECT MIN(x.cd_pedido_venda) FROM tb_faturamento_pedido_venda x WHERE x.cd_faturamento = p_cd_faturamento), p.cd_pedido_venda)
+  WHERE p.cd_proposta_comercial = p_cd_proposta_comercial;
+END$$
+
+-- braveLia NotaFiscalVertical (its servicoConjugada subreport, an NF-e conjugated with services), by the invoice's
+-- number: the service lines (products with a service code) of the latest outbound billing of that number, each with its
+-- service, NCM, CFOP, unit, quantity, prices and ISS, and on every row the company's municipal registration and the
+-- services' total and ISS that the subreport's footer binds.
+CREATE OR REPLACE PROCEDURE pr_relatorio_nota_fiscal_conjugada_servico_detalhe(IN p_nr_nota_fiscal VARCHAR(20))
+BEGIN
+  DECLARE v_cd INT DEFAULT (SELECT MAX(cd_faturamento) FROM tb_faturamento
+    WHERE nr_nota_fiscal = CAST(NULLIF(TRIM(p_nr_nota_fiscal), '') AS INT) AND ind_movimentacao = 1 AND fg_cancelado = 0);
+  SELECT p.cd_servico, IFNULL(p.ds_servico, l.ds_descricao_item) AS ds_servico, l.ds_clasificao_fiscal, l.nr_codigo_cfop,
+    IFNULL(l.ds_unidade, 'UN') AS ds_unidade, l.nr_quantidade, l.vlr_unitario, l.vlr_total,
+    IFNULL(f.nr_aliquota_iss, 0) AS nr_aliquota_iss, ROUND(l.vlr_total * IFNULL(f.nr_aliquota_iss, 0) / 100, 2) AS vlr_iss,
+    cfg.nr_IM AS nr_inscricao_municipal, t.vlr_total_servicos, t.vlr_total_iss
+  FROM tb_faturamento f
+  JOIN tb_faturamento_linha l ON l.cd_faturamento = f.cd_faturamento
+  JOIN tb_produto p ON p.cd_produto = l.cd_produto AND p.cd_servico IS NOT NULL
+  JOIN (SELECT SUM(x.vlr_total) AS vlr_total_servicos, ROUND(SUM(x.vlr_total) * IFNULL(MAX(y.nr_aliquota_iss), 0) / 100, 2) AS vlr_total_iss
+        FROM tb_faturamento_linha x JOIN tb_produto xp ON xp.cd_produto = x.cd_produto AND xp.cd_servico IS NOT NULL
+        JOIN tb_faturamento y ON y.cd_faturamento = x.cd_faturamento
+        WHERE x.cd_faturamento = v_cd) t
+  LEFT JOIN tb_configuracao cfg ON cfg.cd_configuracao = 1
+  WHERE f.cd_faturamento = v_cd
+  ORDER BY l.cd_faturamento_linha;
 END$$
 
 DELIMITER ;
