@@ -1354,7 +1354,7 @@ BEGIN
 END$$
 
 -- clsRelatorios.RelatorioInventarioMensal: the month's inventory (balances at the month's last day) of products
--- (p_ind_filtro 1), raw materials (2) or both; p_fg_zera_estoque 1 keeps the items with no balance (0 leaves them out);
+-- (p_ind_filtro 2), raw materials (1) or both; p_fg_zera_estoque 1 keeps the items with no balance (0 leaves them out);
 -- p_ds_ordenacao 'ds_descricao', 'nr_codigo' or 'vlr_total' (optionally ' DESC') orders it, else the description.
 CREATE OR REPLACE PROCEDURE pr_relatorio_inventario_mensal(IN p_nr_ano VARCHAR(4), IN p_nr_mes VARCHAR(2), IN p_fg_zera_estoque INT, IN p_ind_filtro INT,
   IN p_ds_ordenacao VARCHAR(100))
@@ -1372,7 +1372,7 @@ BEGIN
       LEFT JOIN tmp_estoque_data e ON e.ind_tipo_material = i.ind_tipo_material
              AND ((i.ind_tipo_material = 0 AND e.cd_produto = i.cd_produto) OR (i.ind_tipo_material = 1 AND e.cd_materia_prima = i.cd_materia_prima))
       LEFT JOIN tb_unidade_medida u ON u.cd_unidade_medida = i.cd_unidade_medida
-     WHERE p_ind_filtro IS NULL OR p_ind_filtro NOT IN (1, 2) OR i.ind_tipo_material = p_ind_filtro - 1
+     WHERE p_ind_filtro IS NULL OR p_ind_filtro NOT IN (1, 2) OR i.ind_tipo_material = IF(p_ind_filtro = 1, 1, 0)
      GROUP BY i.ind_tipo_material, i.cd_produto, i.cd_materia_prima, i.nr_codigo, i.ds_descricao, u.ds_unidade_medida, i.vlr_unitario_medio) x
    WHERE IFNULL(p_fg_zera_estoque, 0) = 1 OR x.nr_quantidade <> 0
    ORDER BY CASE WHEN v_desc = 0 AND v_campo = 'nr_codigo' THEN x.nr_codigo END, CASE WHEN v_desc = 1 AND v_campo = 'nr_codigo' THEN x.nr_codigo END DESC,
@@ -1420,7 +1420,7 @@ END$$
 -- ===================================================================== SqlHelper reports (SIS6): products, projects, production
 
 -- clsRelatorios.RelatorioPosicaoCadastros: the registered items with their unit, NCM, cost, price and balance:
--- p_ind_filtro 1 products, 2 raw materials, else both; p_cd_tipo_material the type (the product's, or the raw material's
+-- p_ind_filtro 1 raw materials, 2 products, else both; p_cd_tipo_material the type (the product's, or the raw material's
 -- types); p_ind_situacao 1 active, 0 inactive, else both.
 CREATE OR REPLACE PROCEDURE pr_relatorio_posicao_cadastros(IN p_cd_materia_prima INT, IN p_cd_produto INT, IN p_ind_filtro INT,
   IN p_cd_tipo_material INT, IN p_ind_situacao INT)
@@ -1433,7 +1433,7 @@ BEGIN
     LEFT JOIN tb_materia_prima m ON m.cd_materia_prima = i.cd_materia_prima
     LEFT JOIN tb_unidade_medida u ON u.cd_unidade_medida = i.cd_unidade_medida
     LEFT JOIN tb_categoria_produto c ON c.cd_categoria_produto = i.cd_categoria
-   WHERE (p_ind_filtro IS NULL OR p_ind_filtro NOT IN (1, 2) OR i.ind_tipo_material = p_ind_filtro - 1)
+   WHERE (p_ind_filtro IS NULL OR p_ind_filtro NOT IN (1, 2) OR i.ind_tipo_material = IF(p_ind_filtro = 1, 1, 0))
      AND (p_cd_materia_prima IS NULL OR i.cd_materia_prima = p_cd_materia_prima) AND (p_cd_produto IS NULL OR i.cd_produto = p_cd_produto)
      AND (p_cd_tipo_material IS NULL OR i.cd_tipo_produto = p_cd_tipo_material
           OR EXISTS (SELECT 1 FROM tb_materia_prima_tipo t WHERE t.cd_materia_prima = i.cd_materia_prima AND t.cd_tipo_produto = p_cd_tipo_material))
@@ -1441,7 +1441,7 @@ BEGIN
    ORDER BY i.ind_tipo_material, i.ds_descricao;
 END$$
 
--- clsRelatorios.RelatorioPosicaoCadastrosIdeal: the products (p_ind_filtro 1), raw materials (2) or both, active or not,
+-- clsRelatorios.RelatorioPosicaoCadastrosIdeal: the raw materials (p_ind_filtro 1), products (2) or both, active or not,
 -- of the departments and families the XML lists: any root with one element a pair, attributes cd_departamento and
 -- cd_familia (either may be left out); no XML (or no pair) means every one.
 CREATE OR REPLACE PROCEDURE pr_empresa_ideal_mecanica_relatorio_posicao_cadastros(IN p_cd_materia_prima INT, IN p_cd_produto INT,
@@ -1461,7 +1461,7 @@ BEGIN
     FROM vw_relatorio_estoque_item i
     LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
     LEFT JOIN tb_unidade_medida u ON u.cd_unidade_medida = i.cd_unidade_medida
-   WHERE (p_ind_filtro IS NULL OR p_ind_filtro NOT IN (1, 2) OR i.ind_tipo_material = p_ind_filtro - 1)
+   WHERE (p_ind_filtro IS NULL OR p_ind_filtro NOT IN (1, 2) OR i.ind_tipo_material = IF(p_ind_filtro = 1, 1, 0))
      AND (p_cd_materia_prima IS NULL OR i.cd_materia_prima = p_cd_materia_prima) AND (p_cd_produto IS NULL OR i.cd_produto = p_cd_produto)
      AND (p_ind_situacao IS NULL OR p_ind_situacao NOT IN (0, 1) OR IFNULL(i.fg_ativo, 1) = p_ind_situacao)
      AND (NOT EXISTS (SELECT 1 FROM tmp_departamento_familia) OR EXISTS (SELECT 1 FROM tmp_departamento_familia d
