@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using Xunit;
+using Cosmetico = lormero.Negocio.Segmento.Cosmetico;
 using Terceirista = lormero.Negocio.Segmento.Terceirista;
 using Tinta = lormero.Negocio.Segmento.Tinta;
 using Usinagem = lormero.Negocio.Segmento.Usinagem;
@@ -137,7 +138,7 @@ namespace lormero.Negocio.Tests
         }
 
         // COM12: a load with one order is saved, loaded with the order, found by the order, and gets back a
-        // returned product; a return without a load is refused.
+        // returned product; a return without a load is refused. A Cosmetico load of the same order saves with it.
         [Fact]
         public void MontagemDeCargaComPedidoERetorno()
         {
@@ -158,6 +159,9 @@ namespace lormero.Negocio.Tests
                 DataTable achadas = lida.Pesquisar(int.MinValue, null, null, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue,
                     int.MinValue, int.MinValue, pedido, 10, 1, string.Empty).Tables[0];
                 Assert.Equal(codigo, Convert.ToInt32(achadas.Rows[0]["cd_montagem_carga"]));
+                Cosmetico.clsMontagemCarga cosmetico = new Cosmetico.clsMontagemCarga { PedidosCarga = lida.PedidoVenda };
+                cosmetico.Carregar(cosmetico.Inserir(1));
+                Assert.Equal(pedido, Convert.ToInt32(cosmetico.PedidosCarga.Rows[0]["cd_pedido_venda"]));
 
                 DataTable retorno = new DataTable();
                 retorno.Columns.Add("cd_produto");

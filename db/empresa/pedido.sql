@@ -926,14 +926,27 @@ BEGIN
   ORDER BY d.dt_aprovacao;
 END$$
 
--- clsMontagemCarga: load header and its orders from the XML of GerarXml; p_cd NULL inserts.
+-- clsMontagemCarga: load header and its orders from the XML of GerarXml; p_cd NULL inserts. Segmento.Cosmetico's
+-- clsMontagemCarga writes no header, only one /xml/dados_montagem_carga row per order (cd_montagem_carga,
+-- cd_pedido_venda): those rows are the load's orders and the header stays as it is.
 CREATE OR REPLACE PROCEDURE pr_montagem_carga_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
-BEGIN
+grava: BEGIN
   DECLARE i INT DEFAULT 1;
   DECLARE n INT;
+  DECLARE v_cosmetico TINYINT(1) DEFAULT fn_xml_texto(p_xml, 'count(/xml/dados_montagem_carga/dados_pedidos_venda)') = 0;
   IF p_cd IS NULL THEN
     INSERT INTO tb_montagem_carga (cd_usuario_inclusao) VALUES (p_cd_usuario);
     SET p_cd = LAST_INSERT_ID();
+  END IF;
+  IF v_cosmetico THEN
+    DELETE FROM tb_montagem_carga_pedido_venda WHERE tb_montagem_carga_pedido_venda.cd_montagem_carga = p_cd;
+    SET n = fn_xml_texto(p_xml, 'count(/xml/dados_montagem_carga[@cd_pedido_venda])');
+    WHILE i <= n DO
+      INSERT INTO tb_montagem_carga_pedido_venda (cd_montagem_carga, cd_pedido_venda)
+      VALUES (p_cd, fn_xml_texto(p_xml, CONCAT('/xml/dados_montagem_carga[@cd_pedido_venda][', i, ']/@cd_pedido_venda')));
+      SET i = i + 1;
+    END WHILE;
+    LEAVE grava;
   END IF;
   UPDATE tb_montagem_carga m SET
     m.ds_motorista = NULLIF(fn_xml_texto(p_xml, '/xml/dados_montagem_carga/@ds_motorista'), ''),
@@ -984,8 +997,10 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_montagem_carga_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT DEFAULT NULLIF(fn_xml_texto(p_xml, '/xml/dados_montagem_carga/@cd_montagem_carga'), '');
-  CALL pr_montagem_carga_grava(p_xml, p_cd_usuario, v_cd);
+  DECLARE v_cd INT DEFAULT NULLIF(fn_xml_texto(p_xml, '/xml/dados_montagem_carga[1]/@cd_montagem_carga'), '');
+  IF v_cd IS NOT NULL THEN
+    CALL pr_montagem_carga_grava(p_xml, p_cd_usuario, v_cd);
+  END IF;
 END$$
 
 CREATE OR REPLACE PROCEDURE pr_montagem_carga_exclui(IN p_cd_montagem_carga INT, IN p_cd_usuario INT)
@@ -995,18 +1010,26 @@ BEGIN
   SELECT 1 AS retorno;
 END$$
 
--- Carregar: the load header, then its orders in the columns GerarXml writes back.
+-- Carregar (clsMontagemCarga, by the load; Segmento.Cosmetico's, by the load with customer and order NULL) and
+-- Segmento.Cosmetico's Pesquisar(load, customer, order): the loads (the one given, or those holding a customer's or an
+-- order's orders), then their orders in the columns GerarXml writes back.
 CREATE OR REPLACE PROCEDURE pr_montagem_carga_seleciona(IN p_cd_montagem_carga INT, IN p_cd_cliente INT, IN p_cd_pedido_venda INT)
 BEGIN
-  SELECT m.* FROM tb_montagem_carga m WHERE m.cd_montagem_carga = p_cd_montagem_carga;
-  SELECT mp.cd_pedido_venda, mp.nr_peso_bruto, mp.fg_entregue, mp.nr_sequencia, mp.ds_informacao, mp.fg_reentrega,
+  SELECT m.* FROM tb_montagem_carga m
+  WHERE (p_cd_montagem_carga IS NULL OR m.cd_montagem_carga = p_cd_montagem_carga)
+    AND (p_cd_cliente IS NULL OR EXISTS (SELECT 1 FROM tb_montagem_carga_pedido_venda x JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = x.cd_pedido_venda
+         WHERE x.cd_montagem_carga = m.cd_montagem_carga AND pv.cd_cliente = p_cd_cliente))
+    AND (p_cd_pedido_venda IS NULL OR EXISTS (SELECT 1 FROM tb_montagem_carga_pedido_venda x
+         WHERE x.cd_montagem_carga = m.cd_montagem_carga AND x.cd_pedido_venda = p_cd_pedido_venda))
+  ORDER BY m.cd_montagem_carga DESC;
+  SELECT mp.cd_montagem_carga, mp.cd_pedido_venda, mp.nr_peso_bruto, mp.fg_entregue, mp.nr_sequencia, mp.ds_informacao, mp.fg_reentrega,
     mp.nr_localizacao_latitude, mp.nr_localizacao_longitude, mp.ds_tipo_rota, mp.ds_recebedor, mp.ds_observacao, pv.cd_cliente,
     (SELECT c.ds_razao_social FROM tb_cliente c WHERE c.cd_cliente = pv.cd_cliente) AS ds_razao_social_cliente, pv.vlr_total
   FROM tb_montagem_carga_pedido_venda mp LEFT JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = mp.cd_pedido_venda
-  WHERE mp.cd_montagem_carga = p_cd_montagem_carga
+  WHERE (p_cd_montagem_carga IS NULL OR mp.cd_montagem_carga = p_cd_montagem_carga)
     AND (p_cd_cliente IS NULL OR pv.cd_cliente = p_cd_cliente)
     AND (p_cd_pedido_venda IS NULL OR mp.cd_pedido_venda = p_cd_pedido_venda)
-  ORDER BY mp.nr_sequencia, mp.cd_pedido_venda;
+  ORDER BY mp.cd_montagem_carga DESC, mp.nr_sequencia, mp.cd_pedido_venda;
 END$$
 
 CREATE OR REPLACE PROCEDURE pr_montagem_carga_seleciona_paginada(IN p_cd_montagem_carga INT, IN p_ds_motorista VARCHAR(200),
