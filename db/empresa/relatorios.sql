@@ -2775,6 +2775,79 @@ BEGIN
    ORDER BY m.ind_movimentacao, ds_descricao, m.nr_lote, m.cd_estoque_movimentacao;
 END$$
 
+-- clsRelatorios.DataMatrix (called as "pr_relatorio_etiqueta_postagem "): a sales order's posting label, ds_data_matrix
+-- its text: p_fg_data_matrix 1 the Correios DataMatrix layout (destination CEP and number, sender CEP and number, the
+-- destination CEP's check digit, the object's label, which no table keeps for an order and stays blank, additional
+-- services, posting card, the code of the service type given or else the configured one, number, complement, phone,
+-- the order and product in the customer's reserve); else only the destination CEP, the label's bar code. The product is
+-- the one given or the order's first.
+CREATE OR REPLACE PROCEDURE pr_relatorio_etiqueta_postagem(IN p_cd_pedido_venda INT, IN p_cd_tipo_servico_postagem INT, IN p_cd_produto INT,
+  IN p_fg_data_matrix TINYINT(1))
+BEGIN
+  DECLARE v_cep VARCHAR(8);
+  DECLARE v_soma INT DEFAULT 0;
+  DECLARE i INT DEFAULT 1;
+  SELECT LPAD(LEFT(REGEXP_REPLACE(IFNULL(e.nr_cep, ''), '[^0-9]', ''), 8), 8, '0') INTO v_cep
+    FROM tb_pedido_venda pv
+    LEFT JOIN tb_endereco e ON e.cd_endereco = IFNULL(pv.cd_endereco_entrega, (SELECT MIN(x.cd_endereco) FROM tb_endereco x
+                                                       WHERE x.ds_dono = 'cliente' AND x.cd_dono = pv.cd_cliente))
+   WHERE pv.cd_pedido_venda = p_cd_pedido_venda;
+  WHILE i <= 8 DO
+    SET v_soma = v_soma + CAST(SUBSTRING(IFNULL(v_cep, '00000000'), i, 1) AS INT);
+    SET i = i + 1;
+  END WHILE;
+  SELECT pv.cd_pedido_venda, pr.cd_produto, pr.nr_codigo_produto, pr.ds_produto, c.ds_razao_social, e.ds_endereco, e.nr_numero, e.ds_complemento,
+         e.ds_bairro, e.ds_cidade, e.ds_uf, e.nr_cep, COALESCE(t.nr_codigo_tipo_servico_etiqueta, cfg2.ds_sigep_codigo_servico) AS nr_codigo_servico,
+         CAST(CASE WHEN IFNULL(p_fg_data_matrix, 0) = 1 THEN CONCAT(
+           v_cep, LPAD(LEFT(REGEXP_REPLACE(IFNULL(e.nr_numero, ''), '[^0-9]', ''), 5), 5, '0'),
+           LPAD(LEFT(REGEXP_REPLACE(IFNULL(cfg.nr_cep, ''), '[^0-9]', ''), 8), 8, '0'),
+           LPAD(LEFT(REGEXP_REPLACE(IFNULL(cfg.nr_numero, ''), '[^0-9]', ''), 5), 5, '0'),
+           (10 - v_soma MOD 10) MOD 10, '51', REPEAT(' ', 13), '0000000000',
+           LPAD(LEFT(REGEXP_REPLACE(IFNULL(cfg2.ds_sigep_cartao_postagem, ''), '[^0-9]', ''), 10), 10, '0'),
+           LPAD(LEFT(REGEXP_REPLACE(IFNULL(COALESCE(t.nr_codigo_tipo_servico_etiqueta, cfg2.ds_sigep_codigo_servico), ''), '[^0-9]', ''), 5), 5, '0'), '00',
+           LPAD(LEFT(REGEXP_REPLACE(IFNULL(e.nr_numero, ''), '[^0-9]', ''), 5), 5, '0'), RPAD(LEFT(IFNULL(e.ds_complemento, ''), 20), 20, ' '), '00000',
+           LPAD(LEFT(CONCAT(IFNULL(tel.nr_ddd, ''), REGEXP_REPLACE(IFNULL(tel.nr_telefone, ''), '[^0-9]', '')), 12), 12, '0'),
+           '-00.000000', '-00.000000', '|', RPAD(LEFT(CONCAT(pv.cd_pedido_venda, ' ', IFNULL(pr.nr_codigo_produto, '')), 30), 30, ' '))
+         ELSE v_cep END AS CHAR(200)) AS ds_data_matrix
+    FROM tb_pedido_venda pv
+    LEFT JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente
+    LEFT JOIN tb_endereco e ON e.cd_endereco = IFNULL(pv.cd_endereco_entrega, (SELECT MIN(x.cd_endereco) FROM tb_endereco x
+                                                       WHERE x.ds_dono = 'cliente' AND x.cd_dono = pv.cd_cliente))
+    LEFT JOIN tb_telefone tel ON tel.cd_telefone = IFNULL(pv.cd_telefone_entrega, pv.cd_telefone)
+    LEFT JOIN tb_produto pr ON pr.cd_produto = IFNULL(p_cd_produto, (SELECT MIN(x.cd_produto) FROM tb_pedido_venda_produto x
+                                                      WHERE x.cd_pedido_venda = pv.cd_pedido_venda))
+    LEFT JOIN tb_tipo_servico_etiqueta t ON t.cd_tipo_servico_etiqueta = p_cd_tipo_servico_postagem
+    LEFT JOIN tb_configuracao cfg ON cfg.cd_configuracao = 1
+    LEFT JOIN tb_configuracao_2 cfg2 ON cfg2.cd_configuracao_2 = 1
+   WHERE pv.cd_pedido_venda = p_cd_pedido_venda;
+END$$
+
+-- braveLia.Relatorios servicoConjugada and servicoConjugadaHorizontal: the design-time data source of the service section
+-- ("pr_segmento_terceirista_relatorio_ordem_producao 69"; NotaFiscalVertical gives servicoConjugada its invoice's
+-- pr_relatorio_nota_fiscal_conjugada_servico_detalhe at run time): a production order's items with their product, quantity
+-- and the unit price of their sales-order line, and the fields the section binds: the company's municipal registration,
+-- the items' total and its ISS at the rate of the order's last invoice (0 before one).
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_relatorio_ordem_producao(IN p_cd_ordem_producao INT)
+BEGIN
+  DECLARE v_aliquota DECIMAL(18,4) DEFAULT IFNULL((SELECT f.nr_aliquota_iss FROM tb_ordem_producao op
+    JOIN tb_faturamento_pedido_venda fp ON fp.cd_pedido_venda = op.cd_pedido_venda
+    JOIN tb_faturamento f ON f.cd_faturamento = fp.cd_faturamento AND f.fg_cancelado = 0
+   WHERE op.cd_ordem_producao = p_cd_ordem_producao ORDER BY f.cd_faturamento DESC LIMIT 1), 0);
+  SELECT x.*, CAST(x.nr_quantidade * x.vlr_unitario AS DECIMAL(18,4)) AS vlr_total, cfg.nr_IM AS nr_inscricao_municipal,
+         CAST(SUM(x.nr_quantidade * x.vlr_unitario) OVER () AS DECIMAL(18,4)) AS vlr_total_servicos,
+         CAST(ROUND(SUM(x.nr_quantidade * x.vlr_unitario) OVER () * v_aliquota / 100, 2) AS DECIMAL(18,4)) AS vlr_total_iss
+    FROM (SELECT op.cd_ordem_producao, op.cd_pedido_venda, i.cd_ordem_producao_item, i.cd_produto, p.nr_codigo_produto, p.ds_produto, i.nr_lote,
+                 CAST(IFNULL(i.nr_quantidade, 0) AS DECIMAL(18,4)) AS nr_quantidade,
+                 CAST(IFNULL((SELECT MAX(v.vlr_unitario) FROM tb_pedido_venda_produto v WHERE v.cd_pedido_venda = IFNULL(i.cd_pedido_venda, op.cd_pedido_venda)
+                                AND v.cd_produto = i.cd_produto), 0) AS DECIMAL(18,4)) AS vlr_unitario
+            FROM tb_ordem_producao op
+            JOIN tb_ordem_producao_item i ON i.cd_ordem_producao = op.cd_ordem_producao
+            LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+           WHERE op.cd_ordem_producao = p_cd_ordem_producao) x
+    LEFT JOIN tb_configuracao cfg ON cfg.cd_configuracao = 1
+   ORDER BY x.cd_ordem_producao_item;
+END$$
+
 -- clsRelatorios.PesquisaGeralAgendamento: the follow-ups (visits and calls): recorded (attendance) dates, who recorded
 -- them, customer, product, scheduled dates.
 CREATE OR REPLACE PROCEDURE pr_relatorio_geral_agendamento(IN p_dt_atendimento_inicial DATETIME, IN p_dt_atendimento_final DATETIME,
