@@ -534,7 +534,7 @@ BEGIN
 END$$
 
 
--- clsDominioBase(Tipodominio) for tb_unidade_medida (tabelas.vendas.sql; pr_unidade_medida_seleciona in vendas.sql and ecommerce.sql).
+-- clsDominioBase(Tipodominio) for tb_unidade_medida (tabelas.vendas.sql; pr_unidade_medida_seleciona in vendas.sql).
 CREATE OR REPLACE PROCEDURE pr_unidade_medida_seleciona_paginada(IN p_codigo INT, IN p_descricao VARCHAR(50), IN p_page INT,
   IN p_pagecount INT, IN p_sortexpression VARCHAR(100))
 BEGIN

@@ -2,20 +2,7 @@
 -- Segmento.Terceirista.clsProdutoEcommerce and the store clients that read them: TrayAPI, VtexAPI, JetAPI,
 -- CentralFranqueado).
 
--- A product's brand and group for the store listings (tb_produto_marca, tb_produto_grupo in tabelas.ecommerce.sql):
--- added here, as tb_produto is made by tabelas.produto.sql, which loads after the e-commerce tables.
-ALTER TABLE tb_produto ADD COLUMN IF NOT EXISTS cd_produto_grupo INT NULL, ADD COLUMN IF NOT EXISTS cd_produto_marca INT NULL;
-
 DELIMITER $$
-
--- Store listing of the units of measure (clsECommerce TipoConsulta "unidade_medida").
-CREATE OR REPLACE PROCEDURE pr_unidade_medida_seleciona(IN p_cd_unidade_medida INT, IN p_ds_unidade_medida VARCHAR(50))
-BEGIN
-  SELECT u.cd_unidade_medida, u.ds_unidade_medida FROM tb_unidade_medida u
-  WHERE (p_cd_unidade_medida IS NULL OR u.cd_unidade_medida = p_cd_unidade_medida)
-    AND (p_ds_unidade_medida IS NULL OR u.ds_unidade_medida LIKE CONCAT(p_ds_unidade_medida, '%'))
-  ORDER BY u.ds_unidade_medida;
-END$$
 
 -- Stock balance of the products for the store files: all products, one (p_cd_produto), one inventory's balance
 -- (p_cd_inventario), only those shown on the site (p_fg_disponivel_site).

@@ -341,10 +341,13 @@ END$$
 -- ===================================================================== products (COM5, PRD5)
 
 -- Saves one product element (the base class writes xml/dados_produto/dado_produto, the Bebida one xml/dado_produto)
--- with its suppliers, packaging boxes, kit parts and customer rows.
+-- with its suppliers, packaging boxes, kit parts and customer rows. clsProduto writes its production machines
+-- (MaquinasProducao) as cd_dominio_categoria_produto and reads them back as ds_maquinas_producao.
 CREATE OR REPLACE PROCEDURE pr_produto_grava(IN p_xml LONGTEXT, IN p_caminho VARCHAR(100), IN p_cd_produto INT)
 BEGIN
   CALL pr_xml_linha_grava(p_xml, p_caminho, 'tb_produto', 'cd_produto', p_cd_produto);
+  UPDATE tb_produto SET ds_maquinas_producao = cd_dominio_categoria_produto
+   WHERE cd_produto = p_cd_produto AND fn_xml_texto(p_xml, CONCAT('count(', p_caminho, '/@cd_dominio_categoria_produto)')) > 0;
   CALL pr_xml_linhas_grava(p_xml, CONCAT(p_caminho, '/fornecedor'), 'tb_produto_fornecedor', 'cd_produto', p_cd_produto);
   CALL pr_xml_linhas_grava(p_xml, CONCAT(p_caminho, '/caixa_embalagem'), 'tb_produto_embalagem', 'cd_produto', p_cd_produto);
   CALL pr_xml_linhas_grava(p_xml, CONCAT(p_caminho, '/dado_segmento_bebida_produto_kit'), 'tb_produto_kit', 'cd_produto', p_cd_produto);
@@ -383,17 +386,13 @@ CREATE OR REPLACE PROCEDURE pr_produto_seleciona(IN p_nr_codigo_produto VARCHAR(
   IN p_vlr_custo DECIMAL(18,4), IN p_fg_ativo INT, IN p_cd_cliente INT, IN p_cd_produto INT, IN p_cd_ordem_producao INT,
   IN p_cd_executivo_conta INT, IN p_cd_fornecedor INT)
 BEGIN
-  SELECT p.*, p.ds_classificacao_fiscal AS ds_classificao_fiscal, p.cd_dominio_categoria_produto AS ds_maquinas_producao,
+  SELECT p.*, p.ds_classificacao_fiscal AS ds_classificao_fiscal,
          c.ds_cores, pe.ds_nome AS ds_executivo_conta, CAST(NULL AS CHAR) AS ds_unidade_medida,
          CAST(NULL AS CHAR) AS ds_unidade_medida_exportacao,
          EXISTS (SELECT 1 FROM tb_produto_kit k WHERE k.cd_produto = p.cd_produto) AS fg_produto_kit,
-         -- read by clsECommerce's "produto" listing: the e-commerce change date, origin, net weight, the first
-         -- packaging's capacity; no term price, term markup or ST situation is kept per product
-         p.dt_alteracao_ecommercer AS dt_alteracao, p.cd_icms_origem_mercadoria AS nr_origem, p.nr_peso_liquido AS nr_peso_produto,
-         (SELECT e.nr_capacidade FROM tb_produto_embalagem pe2 JOIN tb_embalagem e ON e.cd_embalagem = pe2.cd_embalagem
-           WHERE pe2.cd_produto = p.cd_produto ORDER BY pe2.id_linha LIMIT 1) AS nr_qtde_embalagem,
-         CAST(NULL AS DECIMAL(18,4)) AS vlr_preco_venda_prazo, CAST(NULL AS DECIMAL(18,4)) AS nr_perc_markup_prazo,
-         CAST(NULL AS INT) AS nr_situacao_tributaria_substituicao
+         -- read by clsECommerce's "produto" listing: the e-commerce change date and origin (its weight, packaging
+         -- quantity, term price, term markup and ST situation are tb_produto's own columns)
+         p.dt_alteracao_ecommercer AS dt_alteracao, p.cd_icms_origem_mercadoria AS nr_origem
     FROM tb_produto p
     LEFT JOIN tb_cores c ON c.cd_cores = p.cd_cores
     LEFT JOIN tb_usuario u ON u.cd_usuario = p.cd_executivo_conta
@@ -575,17 +574,13 @@ BEGIN
 END$$
 
 -- clsMateriaPrima Carregar (code in the sixth slot) and Pesquisar (ten slots; raw-material code in the tenth). Table:
--- raw materials; Table1 categories; Table2 product types; Table3 suppliers. Segmento.Usinagem's hardness,
--- conductivity, diameter and weight per metre are kept by no table: they come back empty.
+-- raw materials; Table1 categories; Table2 product types; Table3 suppliers.
 CREATE OR REPLACE PROCEDURE pr_materia_prima_seleciona(IN p_ds_materia_prima VARCHAR(200),
   IN p_cd_categoria_produto INT, IN p_cd_tipo_produto INT, IN p_vlr_custo DECIMAL(18,4), IN p_cd_fornecedor INT,
   IN p_cd_materia_prima INT, IN p_vlr_custo_ate DECIMAL(18,4), IN p_fg_insumo_interno INT, IN p_fg_em_estoque INT,
   IN p_nr_codigo_materia_prima VARCHAR(50))
 BEGIN
-  SELECT m.*, CAST(NULL AS CHAR) AS ds_tipo_produto, CAST(NULL AS CHAR) AS ds_unidade_medida,
-         CAST(NULL AS INT) AS nr_dureza_maxima, CAST(NULL AS INT) AS nr_dureza_minima, CAST(NULL AS INT) AS nr_condutividade_maxima,
-         CAST(NULL AS INT) AS nr_condutividade_minima, CAST(NULL AS CHAR) AS nr_diametro_polegada,
-         CAST(NULL AS DECIMAL(18,4)) AS nr_diamento_mm, CAST(NULL AS DECIMAL(18,4)) AS vlr_peso_metro
+  SELECT m.*, CAST(NULL AS CHAR) AS ds_tipo_produto, CAST(NULL AS CHAR) AS ds_unidade_medida
     FROM tb_materia_prima m
    WHERE (p_cd_materia_prima IS NULL OR m.cd_materia_prima = p_cd_materia_prima)
      AND (p_ds_materia_prima IS NULL OR m.ds_materia_prima LIKE CONCAT('%', p_ds_materia_prima, '%'))

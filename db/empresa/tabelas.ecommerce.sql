@@ -142,8 +142,7 @@ CREATE TABLE tb_log_pedido_venda_ecommerce (
   KEY (cd_pedido_venda)
 );
 
--- The brands and groups the store listings offer; a product's own are tb_produto.cd_produto_marca and cd_produto_grupo
--- (added in ecommerce.sql, since tb_produto is made after this file).
+-- The brands and groups the store listings offer; a product's own are tb_produto.cd_produto_marca and cd_produto_grupo.
 DROP TABLE IF EXISTS tb_produto_marca;
 CREATE TABLE tb_produto_marca (
   cd_produto_marca INT AUTO_INCREMENT PRIMARY KEY,

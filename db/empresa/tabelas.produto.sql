@@ -181,6 +181,9 @@ CREATE TABLE tb_produto (
   cd_conta_contabil INT NULL,
   cd_classificacao_tributaria_is INT NULL,
   cd_classificacao_tributaria_ibs_cbs INT NULL,
+  -- the store listings' brand and group (tb_produto_marca, tb_produto_grupo)
+  cd_produto_grupo INT NULL,
+  cd_produto_marca INT NULL,
   -- Bebida
   ds_atributo1 VARCHAR(200) NULL,
   ds_atributo12 VARCHAR(200) NULL,

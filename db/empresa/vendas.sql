@@ -2314,7 +2314,8 @@ BEGIN
    ORDER BY c.ds_cargo;
 END$$
 
--- Store listing of the units of measure (clsECommerce TipoConsulta "unidade_medida").
+-- clsDominioBase(Tipodominio.UnidadeMedida) (description by prefix) and the store listing of the units of measure
+-- (clsECommerce TipoConsulta "unidade_medida", no values: all of them).
 CREATE OR REPLACE PROCEDURE pr_unidade_medida_seleciona(IN p_cd_unidade_medida INT, IN p_ds_unidade_medida VARCHAR(50))
 BEGIN
   SELECT u.cd_unidade_medida, u.ds_unidade_medida FROM tb_unidade_medida u
