@@ -27,7 +27,8 @@ CREATE OR REPLACE VIEW vw_projeto_solicitacao_briefing AS SELECT b.*,
     CAST(NULL AS CHAR) AS ds_descricao_olfativa,
     (SELECT cp.ds_categoria_produto FROM tb_categoria_produto cp WHERE cp.cd_categoria_produto = b.cd_categoria_produto) AS ds_categoria_produto,
     (SELECT bm.ds_benchmark FROM tb_benchmark bm WHERE bm.cd_benchmark = b.cd_benchmark) AS ds_benchmark,
-    CAST(NULL AS CHAR) AS ds_dominio_paleta_cor, CAST(NULL AS CHAR) AS ds_dominio_fator_brilho
+    CAST(NULL AS CHAR) AS ds_dominio_paleta_cor, CAST(NULL AS CHAR) AS ds_dominio_fator_brilho,
+    (SELECT tp.ds_tipo_produto FROM tb_tipo_produto tp WHERE tp.cd_tipo_produto = b.cd_tipo_produto) AS ds_tipo_produto
   FROM tb_projeto_solicitacao_briefing b;
 
 -- Development header with the request code and the product whose formula it is (tb_produto.cd_projeto_desenvolvimento).
@@ -318,6 +319,20 @@ BEGIN
   DROP TEMPORARY TABLE tmp_versao;
 END$$
 
+-- The quality items under the development element (dado_qualidade_item), kept with its latest version.
+CREATE OR REPLACE PROCEDURE pr_projeto_desenvolvimento_qualidade_grava(IN p_xml LONGTEXT, IN p_raiz VARCHAR(100), IN p_cd INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, CONCAT('count(', p_raiz, '//dado_qualidade_item)')), 0);
+  DECLARE v_versao INT DEFAULT (SELECT MAX(nr_versao) FROM tb_projeto_desenvolvimento_versao WHERE cd_projeto_desenvolvimento = p_cd);
+  WHILE i <= n DO
+    INSERT INTO tb_projeto_desenvolvimento_qualidade_versao (cd_projeto_desenvolvimento, nr_versao) VALUES (p_cd, v_versao);
+    CALL pr_xml_linha_grava(p_xml, CONCAT(p_raiz, '//dado_qualidade_item[', i, ']'), 'tb_projeto_desenvolvimento_qualidade_versao',
+      'id_linha', LAST_INSERT_ID());
+    SET i = i + 1;
+  END WHILE;
+END$$
+
 -- Writes a development's XML: the header element at p_raiz, and the ingredient and machine elements found under it
 -- (directly, or under its product element); then keeps the formula as a new version. p_cd NULL inserts.
 CREATE OR REPLACE PROCEDURE pr_projeto_desenvolvimento_grava(IN p_xml LONGTEXT, IN p_raiz VARCHAR(100), IN p_cd_usuario INT, INOUT p_cd INT)
@@ -330,6 +345,7 @@ BEGIN
   CALL pr_xml_linhas_grava(p_xml, CONCAT(p_raiz, '//dado_projeto_desenvolvimento_ingrediente'), 'tb_projeto_desenvolvimento_ingrediente', 'cd_projeto_desenvolvimento', p_cd);
   CALL pr_xml_linhas_grava(p_xml, CONCAT(p_raiz, '//dado_projeto_desenvolvimento_maquina'), 'tb_projeto_desenvolvimento_maquina', 'cd_projeto_desenvolvimento', p_cd);
   CALL pr_projeto_desenvolvimento_versao_grava(p_cd, p_cd_usuario);
+  CALL pr_projeto_desenvolvimento_qualidade_grava(p_xml, p_raiz, p_cd);
 END$$
 
 -- The _inclui procedures return the new code; the _altera ones the code they saved.
@@ -730,4 +746,384 @@ BEGIN
   SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto, p.cd_icms_origem_mercadoria, p.vlr_icms, p.vlr_aliquota,
          p.nr_perc_reducao_base_icms, p.vlr_icms_St
     FROM tb_produto p WHERE p.cd_produto = p_cd_produto;
+END$$
+
+-- ===================================================================== project requests: delete, development lists, briefings (PRD1)
+
+-- clsSolicitacaoProjeto.Excluir: the request and everything kept under it.
+CREATE OR REPLACE PROCEDURE pr_projeto_solicitacao_exclui(IN p_cd_projeto_solicitacao INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE t FROM tb_projeto_solicitacao_briefing_tipo_produto t JOIN tb_projeto_solicitacao_briefing b
+      ON b.cd_projeto_solicitacao_briefing = t.cd_projeto_solicitacao_briefing
+   WHERE b.cd_projeto_solicitacao = p_cd_projeto_solicitacao;
+  DELETE FROM tb_projeto_solicitacao_briefing WHERE cd_projeto_solicitacao = p_cd_projeto_solicitacao;
+  DELETE FROM tb_projeto_solicitacao_briefing_espec_tecnica WHERE cd_projeto_solicitacao = p_cd_projeto_solicitacao;
+  DELETE FROM tb_projeto_solicitacao_concorrente WHERE cd_projeto_solicitacao = p_cd_projeto_solicitacao;
+  DELETE FROM tb_projeto_solicitacao_materia_prima WHERE cd_projeto_solicitacao = p_cd_projeto_solicitacao;
+  DELETE FROM tb_projeto_solicitacao_materia_prima_molde WHERE cd_projeto_solicitacao = p_cd_projeto_solicitacao;
+  DELETE FROM tb_projeto_solicitacao_procedimento WHERE cd_projeto_solicitacao = p_cd_projeto_solicitacao;
+  DELETE FROM tb_projeto_solicitacao WHERE cd_projeto_solicitacao = p_cd_projeto_solicitacao;
+END$$
+
+-- clsSolicitacaoProjeto.PesquisarDesenvolvimento: the briefings of the requests in development, one row each with its
+-- request and how many formulas it has. The overloads send 14, 15, 16 or 18 values: the ten base slots (the
+-- development lists pass 4 as the decision and 1 in the development slot), the normal-priority flag, then
+--   14 values: page number, page size, sort (no request code);
+--   15/16 values: request code, page number, page size, sort, project name;
+--   18 values: request code, formula code, development (recipe) code, page number, page size, sort, project name.
+-- The tail slots are read by what they hold: page number and size are numbers, the sort is text.
+-- Table: the page; Table1: the total.
+CREATE OR REPLACE PROCEDURE pr_projeto_solicitacao_desenvolvimento_seleciona_paginada(IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_dt_entrada DATETIME, IN p_dt_submissao DATETIME, IN p_ind_tipo_solicitacao INT, IN p_ind_tipo_modelo INT,
+  IN p_fg_finalizado TINYINT(1), IN p_fg_envia_aprovacao TINYINT(1), IN p_ind_aprovacao_decisao INT, IN p_fg_desenvolvimento INT,
+  IN p_fg_prioridade_normal INT, IN p12 VARCHAR(200), IN p13 VARCHAR(200), IN p14 VARCHAR(200), IN p15 VARCHAR(200),
+  IN p16 VARCHAR(200), IN p17 VARCHAR(200), IN p18 VARCHAR(200))
+BEGIN
+  DECLARE v_codigo, v_nome, v_sort VARCHAR(200);
+  DECLARE v_formula, v_receita, v_pagina, v_tamanho_pagina INT;
+  DECLARE v_tamanho, v_inicio INT;
+  IF p15 REGEXP '^-?[0-9]+$' AND p16 REGEXP '^-?[0-9]+$' THEN
+    SET v_codigo = p12, v_formula = p13, v_receita = p14, v_pagina = p15, v_tamanho_pagina = p16, v_sort = p17, v_nome = p18;
+  ELSEIF p14 REGEXP '^-?[0-9]+$' THEN
+    SET v_codigo = p12, v_pagina = p13, v_tamanho_pagina = p14, v_sort = p15, v_nome = p16;
+  ELSE
+    SET v_pagina = p12, v_tamanho_pagina = p13, v_sort = p14;
+  END IF;
+  SET v_tamanho = IFNULL(NULLIF(v_tamanho_pagina, 0), 1000000);
+  SET v_inicio = (GREATEST(IFNULL(v_pagina, 1), 1) - 1) * v_tamanho;
+  CALL pr_projeto_solicitacao_filtra(p_cd_cliente, p_cd_executivo_conta, p_dt_entrada, p_dt_submissao, p_ind_tipo_solicitacao,
+    p_ind_tipo_modelo, p_fg_finalizado, p_fg_envia_aprovacao, p_ind_aprovacao_decisao, p_fg_desenvolvimento, v_codigo, NULL);
+  DROP TEMPORARY TABLE IF EXISTS tmp_projeto_briefing;
+  CREATE TEMPORARY TABLE tmp_projeto_briefing AS
+  SELECT b.cd_projeto_solicitacao_briefing, b.cd_projeto_solicitacao FROM tb_projeto_solicitacao_briefing b
+    JOIN tmp_projeto_solicitacao t ON t.cd_projeto_solicitacao = b.cd_projeto_solicitacao
+    JOIN tb_projeto_solicitacao s ON s.cd_projeto_solicitacao = b.cd_projeto_solicitacao
+   WHERE (p_fg_prioridade_normal IS NULL OR s.fg_prioridade_normal = p_fg_prioridade_normal)
+     AND (NULLIF(v_nome, '') IS NULL OR b.ds_nome_projeto LIKE CONCAT('%', v_nome, '%'))
+     AND (v_formula IS NULL OR EXISTS (SELECT 1 FROM tb_formulacao f WHERE f.cd_projeto_solicitacao_briefing = b.cd_projeto_solicitacao_briefing
+                                          AND f.cd_formulacao = v_formula))
+     AND (v_receita IS NULL OR EXISTS (SELECT 1 FROM tb_projeto_desenvolvimento d WHERE d.cd_projeto_solicitacao_briefing = b.cd_projeto_solicitacao_briefing
+                                          AND d.cd_projeto_desenvolvimento = v_receita));
+  SELECT s.*, b.cd_projeto_solicitacao_briefing, b.ds_nome_projeto, b.cd_categoria_produto, b.ds_categoria_produto, b.cd_benchmark,
+         b.ds_benchmark, b.vlr_preco_final, b.nr_qtde_potencial,
+         CAST((SELECT COUNT(*) FROM tb_projeto_desenvolvimento d WHERE d.cd_projeto_solicitacao_briefing = b.cd_projeto_solicitacao_briefing) AS INT)
+           AS nr_desenvolvimentos
+    FROM tmp_projeto_briefing t
+    JOIN vw_projeto_solicitacao s ON s.cd_projeto_solicitacao = t.cd_projeto_solicitacao
+    JOIN vw_projeto_solicitacao_briefing b ON b.cd_projeto_solicitacao_briefing = t.cd_projeto_solicitacao_briefing
+   ORDER BY s.cd_projeto_solicitacao DESC, b.cd_projeto_solicitacao_briefing LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_projeto_briefing;
+  DROP TEMPORARY TABLE tmp_projeto_briefing;
+END$$
+
+-- pr_segmento_tinta_projeto_solicitacao_desenvolvimento_seleciona_paginada (a name over 64 characters: see SqlHelper.NomeProcedure)
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_projeto_solicitacao_desenvolvimento_s_9387fbc7(IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_dt_entrada DATETIME, IN p_dt_submissao DATETIME, IN p_ind_tipo_solicitacao INT, IN p_ind_tipo_modelo INT,
+  IN p_fg_finalizado TINYINT(1), IN p_fg_envia_aprovacao TINYINT(1), IN p_ind_aprovacao_decisao INT, IN p_fg_desenvolvimento INT,
+  IN p_fg_prioridade_normal INT, IN p12 VARCHAR(200), IN p13 VARCHAR(200), IN p14 VARCHAR(200), IN p15 VARCHAR(200),
+  IN p16 VARCHAR(200), IN p17 VARCHAR(200), IN p18 VARCHAR(200))
+BEGIN
+  CALL pr_projeto_solicitacao_desenvolvimento_seleciona_paginada(p_cd_cliente, p_cd_executivo_conta, p_dt_entrada, p_dt_submissao,
+    p_ind_tipo_solicitacao, p_ind_tipo_modelo, p_fg_finalizado, p_fg_envia_aprovacao, p_ind_aprovacao_decisao, p_fg_desenvolvimento,
+    p_fg_prioridade_normal, p12, p13, p14, p15, p16, p17, p18);
+END$$
+
+-- pr_segmento_terceirista_projeto_solicitacao_desenvolvimento_seleciona_paginada (a name over 64 characters: see SqlHelper.NomeProcedure)
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_projeto_solicitacao_desenvolvim_50a4e9c4(IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_dt_entrada DATETIME, IN p_dt_submissao DATETIME, IN p_ind_tipo_solicitacao INT, IN p_ind_tipo_modelo INT,
+  IN p_fg_finalizado TINYINT(1), IN p_fg_envia_aprovacao TINYINT(1), IN p_ind_aprovacao_decisao INT, IN p_fg_desenvolvimento INT,
+  IN p_fg_prioridade_normal INT, IN p12 VARCHAR(200), IN p13 VARCHAR(200), IN p14 VARCHAR(200), IN p15 VARCHAR(200),
+  IN p16 VARCHAR(200), IN p17 VARCHAR(200), IN p18 VARCHAR(200))
+BEGIN
+  CALL pr_projeto_solicitacao_desenvolvimento_seleciona_paginada(p_cd_cliente, p_cd_executivo_conta, p_dt_entrada, p_dt_submissao,
+    p_ind_tipo_solicitacao, p_ind_tipo_modelo, p_fg_finalizado, p_fg_envia_aprovacao, p_ind_aprovacao_decisao, p_fg_desenvolvimento,
+    p_fg_prioridade_normal, p12, p13, p14, p15, p16, p17, p18);
+END$$
+
+-- Segmento.Terceirista.clsSolicitacaoProjeto: the base request document (with the supplier columns), its load (the
+-- request, competitors, briefings, approval) and its paged search (the base slots).
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_projeto_solicitacao_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_projeto_solicitacao_inclui(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_projeto_solicitacao_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_projeto_solicitacao_altera(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_projeto_solicitacao_seleciona(IN p_cd_projeto_solicitacao INT)
+BEGIN
+  CALL pr_segmento_tinta_projeto_solicitacao_seleciona(p_cd_projeto_solicitacao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_projeto_solicitacao_seleciona_paginada(IN p_cd_cliente INT, IN p_cd_executivo_conta INT,
+  IN p_dt_entrada DATETIME, IN p_dt_submissao DATETIME, IN p_ind_tipo_solicitacao INT, IN p_ind_tipo_modelo INT,
+  IN p_fg_finalizado TINYINT(1), IN p_fg_envia_aprovacao TINYINT(1), IN p_ind_aprovacao_decisao INT,
+  IN p_fg_desenvolvimento INT, IN p_cd_projeto_solicitacao VARCHAR(50), IN p_page INT, IN p_pagesize INT,
+  IN p_sort VARCHAR(100), IN p_ds_nome_projeto VARCHAR(200), IN p_extra VARCHAR(100))
+BEGIN
+  CALL pr_projeto_solicitacao_seleciona_paginada(p_cd_cliente, p_cd_executivo_conta, p_dt_entrada, p_dt_submissao,
+    p_ind_tipo_solicitacao, p_ind_tipo_modelo, p_fg_finalizado, p_fg_envia_aprovacao, p_ind_aprovacao_decisao,
+    p_fg_desenvolvimento, p_cd_projeto_solicitacao, p_page, p_pagesize, p_sort, p_ds_nome_projeto, p_extra);
+END$$
+
+-- clsSolicitacaoProjetoBriefing.Carregar: the briefing, then its product types.
+CREATE OR REPLACE PROCEDURE pr_projeto_solicitacao_briefing_seleciona(IN p_cd_projeto_solicitacao_briefing INT)
+BEGIN
+  SELECT b.* FROM vw_projeto_solicitacao_briefing b WHERE b.cd_projeto_solicitacao_briefing = p_cd_projeto_solicitacao_briefing;
+  SELECT t.cd_projeto_solicitacao_briefing, t.cd_tipo_produto, tp.ds_tipo_produto
+    FROM tb_projeto_solicitacao_briefing_tipo_produto t LEFT JOIN tb_tipo_produto tp ON tp.cd_tipo_produto = t.cd_tipo_produto
+   WHERE t.cd_projeto_solicitacao_briefing = p_cd_projeto_solicitacao_briefing ORDER BY t.id_linha;
+END$$
+
+-- The Terceirista and Tinta briefings read the briefing row alone (with the product type's name).
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_projeto_solicitacao_briefing_seleciona(IN p_cd_projeto_solicitacao_briefing INT)
+BEGIN
+  SELECT b.* FROM vw_projeto_solicitacao_briefing b WHERE b.cd_projeto_solicitacao_briefing = p_cd_projeto_solicitacao_briefing;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_projeto_solicitacao_briefing_seleciona(IN p_cd_projeto_solicitacao_briefing INT)
+BEGIN
+  SELECT b.* FROM vw_projeto_solicitacao_briefing b WHERE b.cd_projeto_solicitacao_briefing = p_cd_projeto_solicitacao_briefing;
+END$$
+
+-- Segmento.Tinta.clsSolicitacaoProjetoBriefing.CarregarEspecTecnica: the technical specification values of the briefing.
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_projeto_briefing_seleciona(IN p_cd_projeto_solicitacao_briefing INT)
+BEGIN
+  SELECT e.cd_projeto_solicitacao, e.cd_projeto_solicitacao_briefing, e.cd_especificacao_tecnica, et.ds_especificacao_tecnica,
+         IFNULL(e.ds_valor_padrao, et.ds_valor_padrao) AS ds_valor_padrao, et.nr_ordem
+    FROM tb_projeto_solicitacao_briefing_espec_tecnica e
+    LEFT JOIN tb_especificacao_tecnica et ON et.cd_especificacao_tecnica = e.cd_especificacao_tecnica
+   WHERE e.cd_projeto_solicitacao_briefing = p_cd_projeto_solicitacao_briefing ORDER BY et.nr_ordem, e.id_linha;
+END$$
+
+-- ===================================================================== Terceirista and Tinta formulas (PRD2)
+
+-- Writes the formula document of Segmento.Terceirista and Segmento.Tinta clsDesenvolvimentoProjetoFormula
+-- (xml/dado_projeto_desenvolvimento with its dado_produto): the header; the ingredients and machines when the document
+-- holds any; the product it is the formula of; then keeps the formula as a new version. p_cd NULL inserts.
+CREATE OR REPLACE PROCEDURE pr_projeto_desenvolvimento_formula_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
+BEGIN
+  DECLARE v_raiz VARCHAR(100) DEFAULT '/xml/dado_projeto_desenvolvimento';
+  DECLARE v_cd_produto INT DEFAULT fn_xml_valor(p_xml, '/xml/dado_projeto_desenvolvimento/dado_produto/@cd_produto');
+  IF p_cd IS NULL OR NOT EXISTS (SELECT 1 FROM tb_projeto_desenvolvimento WHERE cd_projeto_desenvolvimento = p_cd) THEN
+    INSERT INTO tb_projeto_desenvolvimento (cd_usuario_inclusao) VALUES (p_cd_usuario);
+    SET p_cd = LAST_INSERT_ID();
+  END IF;
+  CALL pr_xml_linha_grava(p_xml, v_raiz, 'tb_projeto_desenvolvimento', 'cd_projeto_desenvolvimento', p_cd);
+  IF fn_xml_texto(p_xml, CONCAT('count(', v_raiz, '//dado_projeto_desenvolvimento_ingrediente)')) > 0 THEN
+    CALL pr_xml_linhas_grava(p_xml, CONCAT(v_raiz, '//dado_projeto_desenvolvimento_ingrediente'), 'tb_projeto_desenvolvimento_ingrediente',
+      'cd_projeto_desenvolvimento', p_cd);
+  END IF;
+  IF fn_xml_texto(p_xml, CONCAT('count(', v_raiz, '//dado_projeto_desenvolvimento_maquina)')) > 0 THEN
+    CALL pr_xml_linhas_grava(p_xml, CONCAT(v_raiz, '//dado_projeto_desenvolvimento_maquina'), 'tb_projeto_desenvolvimento_maquina',
+      'cd_projeto_desenvolvimento', p_cd);
+  END IF;
+  IF v_cd_produto IS NOT NULL THEN
+    UPDATE tb_produto SET cd_projeto_desenvolvimento = p_cd WHERE cd_produto = v_cd_produto;
+  END IF;
+  CALL pr_projeto_desenvolvimento_versao_grava(p_cd, p_cd_usuario);
+  CALL pr_projeto_desenvolvimento_qualidade_grava(p_xml, v_raiz, p_cd);
+END$$
+
+-- Inserir/Alterar read the code back as the first cell.
+CREATE OR REPLACE PROCEDURE pr_segmento_cosmetico_projeto_desenvolvimento_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_projeto_desenvolvimento_formula_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_projeto_desenvolvimento;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_cosmetico_projeto_desenvolvimento_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dado_projeto_desenvolvimento/@cd_projeto_desenvolvimento');
+  CALL pr_projeto_desenvolvimento_formula_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_projeto_desenvolvimento;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_projeto_desenvolvimento_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_segmento_cosmetico_projeto_desenvolvimento_inclui(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_projeto_desenvolvimento_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_segmento_cosmetico_projeto_desenvolvimento_altera(p_xml, p_cd_usuario);
+END$$
+
+-- The developments of a request and briefing (the first two slots), the one development given in the third slot, or
+-- the one of the fourth slot, a development code or the code of the product it is the formula of (Terceirista
+-- Carregar(string)). Table: developments (with the customer's trade name and the file under the names Carregar
+-- reads); Table1: ingredients; Table2: machines; Table3: the quality items of their latest versions.
+CREATE OR REPLACE PROCEDURE pr_segmento_cosmetico_projeto_desenvolvimento_seleciona(IN p_cd_projeto_solicitacao INT,
+  IN p_cd_projeto_solicitacao_briefing INT, IN p_cd_projeto_desenvolvimento INT, IN p_codigo VARCHAR(50))
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_projeto_desenvolvimento;
+  CREATE TEMPORARY TABLE tmp_projeto_desenvolvimento AS
+  SELECT d.cd_projeto_desenvolvimento FROM tb_projeto_desenvolvimento d
+   WHERE (p_cd_projeto_desenvolvimento IS NOT NULL AND d.cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento)
+      OR (p_cd_projeto_desenvolvimento IS NULL AND p_codigo IS NOT NULL
+          AND (CAST(d.cd_projeto_desenvolvimento AS CHAR) = p_codigo
+               OR EXISTS (SELECT 1 FROM tb_produto p WHERE p.cd_projeto_desenvolvimento = d.cd_projeto_desenvolvimento
+                             AND p.nr_codigo_produto = p_codigo)))
+      OR (p_cd_projeto_desenvolvimento IS NULL AND p_codigo IS NULL
+          AND (p_cd_projeto_solicitacao IS NULL OR d.cd_projeto_solicitacao = p_cd_projeto_solicitacao)
+          AND (p_cd_projeto_solicitacao_briefing IS NULL OR d.cd_projeto_solicitacao_briefing = p_cd_projeto_solicitacao_briefing));
+  SELECT d.*, c.ds_nome_fantasia, d.ds_nome_arquivo AS ds_caminho_arquivo
+    FROM vw_projeto_desenvolvimento d JOIN tmp_projeto_desenvolvimento t ON t.cd_projeto_desenvolvimento = d.cd_projeto_desenvolvimento
+    LEFT JOIN tb_cliente c ON c.cd_cliente = d.cd_cliente
+   ORDER BY d.cd_projeto_desenvolvimento;
+  SELECT i.* FROM vw_projeto_desenvolvimento_ingrediente i JOIN tmp_projeto_desenvolvimento t ON t.cd_projeto_desenvolvimento = i.cd_projeto_desenvolvimento
+   ORDER BY i.nr_ordem, i.id_linha;
+  SELECT m.* FROM vw_projeto_desenvolvimento_maquina m JOIN tmp_projeto_desenvolvimento t ON t.cd_projeto_desenvolvimento = m.cd_projeto_desenvolvimento
+   ORDER BY m.nr_ordem, m.id_linha;
+  SELECT q.* FROM tb_projeto_desenvolvimento_qualidade_versao q JOIN tmp_projeto_desenvolvimento t ON t.cd_projeto_desenvolvimento = q.cd_projeto_desenvolvimento
+   WHERE q.nr_versao = (SELECT MAX(v.nr_versao) FROM tb_projeto_desenvolvimento_versao v WHERE v.cd_projeto_desenvolvimento = q.cd_projeto_desenvolvimento)
+   ORDER BY q.nr_ordem, q.id_linha;
+  DROP TEMPORARY TABLE tmp_projeto_desenvolvimento;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_projeto_desenvolvimento_seleciona(IN p_cd_projeto_solicitacao INT,
+  IN p_cd_projeto_solicitacao_briefing INT, IN p_cd_projeto_desenvolvimento INT)
+BEGIN
+  CALL pr_segmento_cosmetico_projeto_desenvolvimento_seleciona(p_cd_projeto_solicitacao, p_cd_projeto_solicitacao_briefing,
+    p_cd_projeto_desenvolvimento, NULL);
+END$$
+
+-- clsDesenvolvimentoProjetoFormula.Excluir: the development, its formula, machines and versions; its product keeps no formula.
+CREATE OR REPLACE PROCEDURE pr_projeto_desenvolvimento_exclui(IN p_cd_projeto_desenvolvimento INT, IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_produto SET cd_projeto_desenvolvimento = NULL WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento;
+  DELETE FROM tb_projeto_desenvolvimento_ingrediente WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento;
+  DELETE FROM tb_projeto_desenvolvimento_maquina WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento;
+  DELETE FROM tb_projeto_desenvolvimento_ingrediente_versao WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento;
+  DELETE FROM tb_projeto_desenvolvimento_maquina_versao WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento;
+  DELETE FROM tb_projeto_desenvolvimento_qualidade_versao WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento;
+  DELETE FROM tb_projeto_desenvolvimento_versao WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento;
+  DELETE FROM tb_projeto_desenvolvimento WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento;
+END$$
+
+-- Ingredients of a Terceirista formula: the base rows with the raw material's last entry and the development's ANVISA
+-- flag (the version marked as the ANVISA standard).
+-- pr_segmento_terceirista_projeto_desenvolvimento_ingrediente_seleciona (a name over 64 characters: see SqlHelper.NomeProcedure)
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_projeto_desenvolvimento_ingredi_3b027e92(IN p_cd_projeto_desenvolvimento INT,
+  IN p_cd_materia_prima INT)
+BEGIN
+  SELECT i.*, mp.dt_ultima_entrada,
+         EXISTS (SELECT 1 FROM tb_projeto_desenvolvimento_versao v WHERE v.cd_projeto_desenvolvimento = i.cd_projeto_desenvolvimento
+                    AND v.fg_padrao_anvisa = 1) AS fg_padrao_anvisa
+    FROM vw_projeto_desenvolvimento_ingrediente i LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = i.cd_materia_prima
+   WHERE i.cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento
+     AND (p_cd_materia_prima IS NULL OR i.cd_materia_prima = p_cd_materia_prima)
+   ORDER BY i.nr_ordem, i.id_linha;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_projeto_desenvolvimento_ingrediente_seleciona(IN p_cd_projeto_desenvolvimento INT,
+  IN p_cd_materia_prima INT)
+BEGIN
+  CALL pr_projeto_desenvolvimento_ingrediente_seleciona(p_cd_projeto_desenvolvimento, p_cd_materia_prima);
+END$$
+
+-- Terceirista formula machines (the Tinta machine class with this procedure).
+CREATE OR REPLACE PROCEDURE pr_segmento_cosmetico_projeto_desenvolvimento_maquina_seleciona(IN p_cd_projeto_desenvolvimento INT, IN p_cd_maquina INT)
+BEGIN
+  CALL pr_segmento_usinagem_projeto_desenvolvimento_maquina_seleciona(p_cd_projeto_desenvolvimento, p_cd_maquina);
+END$$
+
+-- clsDesenvolvimentoProjeto.PesquisarHistoricoQualidade: the versions of a development (or the one given) with, in
+-- Table1, their quality items.
+CREATE OR REPLACE PROCEDURE pr_projeto_desenvolvimento_qualidade_versao_seleciona(IN p_cd_projeto_desenvolvimento INT, IN p_nr_versao INT)
+BEGIN
+  SELECT v.* FROM tb_projeto_desenvolvimento_versao v
+   WHERE v.cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento AND (p_nr_versao IS NULL OR v.nr_versao = p_nr_versao)
+   ORDER BY v.nr_versao;
+  SELECT q.* FROM tb_projeto_desenvolvimento_qualidade_versao q
+   WHERE q.cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento AND (p_nr_versao IS NULL OR q.nr_versao = p_nr_versao)
+   ORDER BY q.nr_versao, q.nr_ordem, q.id_linha;
+END$$
+
+-- ===================================================================== formulation and costing: deletes, paged searches (PRD3)
+
+-- clsFormulacao.Excluir: the formula with its ingredients and olfactory descriptions.
+CREATE OR REPLACE PROCEDURE pr_ingrediente_formulacao_exclui(IN p_cd_formulacao INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_formulacao_ingrediente WHERE cd_formulacao = p_cd_formulacao;
+  DELETE FROM tb_formulacao_descricao_olfativa WHERE cd_formulacao = p_cd_formulacao;
+  DELETE FROM tb_formulacao WHERE cd_formulacao = p_cd_formulacao;
+END$$
+
+-- clsFormulacao paged search: formula code, description, request, briefing (project) name, open projects only,
+-- olfactory description, cost from/to, customer, finished, page number, page size, sort, category, and the
+-- subcategory of the product made from the formula. Table: the page; Table1: the total.
+CREATE OR REPLACE PROCEDURE pr_ingrediente_formulacao_seleciona_paginada(IN p_nr_codigo_formula VARCHAR(50), IN p_ds_formula VARCHAR(200),
+  IN p_cd_projeto_solicitacao INT, IN p_ds_projeto VARCHAR(200), IN p_projeto_pendente INT, IN p_cd_descricao_olfativa INT,
+  IN p_vlr_custo DECIMAL(18,4), IN p_vlr_custo_ate DECIMAL(18,4), IN p_cd_cliente INT, IN p_fg_finalizado INT, IN p_page INT,
+  IN p_pagesize INT, IN p_sort VARCHAR(100), IN p_cd_categoria_produto INT, IN p_cd_subcategoria INT)
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_formulacao;
+  CREATE TEMPORARY TABLE tmp_formulacao AS
+  SELECT f.cd_formulacao FROM vw_formulacao f
+    LEFT JOIN tb_projeto_solicitacao_briefing b ON b.cd_projeto_solicitacao_briefing = f.cd_projeto_solicitacao_briefing
+   WHERE (p_nr_codigo_formula IS NULL OR f.nr_codigo_formula LIKE CONCAT(p_nr_codigo_formula, '%'))
+     AND (p_ds_formula IS NULL OR f.ds_formula LIKE CONCAT('%', p_ds_formula, '%'))
+     AND (p_cd_projeto_solicitacao IS NULL OR b.cd_projeto_solicitacao = p_cd_projeto_solicitacao)
+     AND (p_ds_projeto IS NULL OR f.ds_projeto LIKE CONCAT('%', p_ds_projeto, '%'))
+     AND (IFNULL(p_projeto_pendente, 0) = 0 OR (f.cd_projeto_solicitacao_briefing IS NOT NULL AND f.fg_finalizado = 0))
+     AND (p_cd_descricao_olfativa IS NULL OR f.cd_descricao_olfativa = p_cd_descricao_olfativa
+          OR EXISTS (SELECT 1 FROM tb_formulacao_descricao_olfativa d WHERE d.cd_formulacao = f.cd_formulacao
+                        AND d.cd_descricao_olfativa = p_cd_descricao_olfativa))
+     AND (p_vlr_custo IS NULL OR f.vlr_custo >= p_vlr_custo)
+     AND (p_vlr_custo_ate IS NULL OR f.vlr_custo <= p_vlr_custo_ate)
+     AND (p_cd_cliente IS NULL OR f.cd_cliente = p_cd_cliente)
+     AND (p_fg_finalizado IS NULL OR f.fg_finalizado = p_fg_finalizado)
+     AND (p_cd_categoria_produto IS NULL OR f.cd_categoria_produto = p_cd_categoria_produto)
+     AND (p_cd_subcategoria IS NULL OR EXISTS (SELECT 1 FROM tb_produto p WHERE p.nr_codigo_produto = f.ds_codigo_produto_criado
+                                                  AND p.cd_subcategoria = p_cd_subcategoria));
+  SELECT f.* FROM vw_formulacao f JOIN tmp_formulacao t ON t.cd_formulacao = f.cd_formulacao
+   ORDER BY f.cd_formulacao DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_formulacao;
+  DROP TEMPORARY TABLE tmp_formulacao;
+END$$
+
+-- clsIngrediente.Excluir: the ingredient and its suppliers (the formulas that used it keep their rows).
+CREATE OR REPLACE PROCEDURE pr_ingrediente_exclui(IN p_cd_ingrediente INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_ingrediente_fornecedor WHERE cd_ingrediente = p_cd_ingrediente;
+  DELETE FROM tb_ingrediente WHERE cd_ingrediente = p_cd_ingrediente;
+END$$
+
+-- clsIngrediente paged search: code, description, nickname, olfactory description, supplier, cost from/to, storage
+-- address, page number, page size, sort. Table: the page; Table1: the total.
+CREATE OR REPLACE PROCEDURE pr_ingrediente_seleciona_paginada(IN p_nr_codigo_ingrediente VARCHAR(50), IN p_ds_ingrediente VARCHAR(200),
+  IN p_ds_apelido VARCHAR(100), IN p_cd_descricao_olfativa INT, IN p_cd_fornecedor INT, IN p_vlr_custo DECIMAL(18,4),
+  IN p_vlr_custo_ate DECIMAL(18,4), IN p_ds_endereco VARCHAR(100), IN p_page INT, IN p_pagesize INT, IN p_sort VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_ingrediente;
+  CREATE TEMPORARY TABLE tmp_ingrediente AS
+  SELECT i.cd_ingrediente FROM tb_ingrediente i
+   WHERE (p_nr_codigo_ingrediente IS NULL OR i.nr_codigo_ingrediente LIKE CONCAT(p_nr_codigo_ingrediente, '%'))
+     AND (p_ds_ingrediente IS NULL OR i.ds_ingrediente LIKE CONCAT('%', p_ds_ingrediente, '%'))
+     AND (p_ds_apelido IS NULL OR i.ds_apelido LIKE CONCAT('%', p_ds_apelido, '%'))
+     AND (p_cd_descricao_olfativa IS NULL OR i.cd_descricao_olfativa = p_cd_descricao_olfativa)
+     AND (p_cd_fornecedor IS NULL OR i.cd_fornecedor = p_cd_fornecedor
+          OR EXISTS (SELECT 1 FROM tb_ingrediente_fornecedor x WHERE x.cd_ingrediente = i.cd_ingrediente AND x.cd_fornecedor = p_cd_fornecedor))
+     AND (p_vlr_custo IS NULL OR i.vlr_custo >= p_vlr_custo)
+     AND (p_vlr_custo_ate IS NULL OR i.vlr_custo <= p_vlr_custo_ate)
+     AND (p_ds_endereco IS NULL OR i.ds_endereco LIKE CONCAT('%', p_ds_endereco, '%'));
+  SELECT i.*, (SELECT f.ds_nome_fantasia FROM tb_fornecedor f WHERE f.cd_fornecedor = i.cd_fornecedor) AS ds_nome_fantasia
+    FROM tb_ingrediente i JOIN tmp_ingrediente t ON t.cd_ingrediente = i.cd_ingrediente
+   ORDER BY i.ds_ingrediente LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_ingrediente;
+  DROP TEMPORARY TABLE tmp_ingrediente;
+END$$
+
+-- clsCusteio.Excluir: the estimate row.
+CREATE OR REPLACE PROCEDURE pr_custo_estimativa_exclui(IN p_cd_estimativa_custo INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_estimativa_custo WHERE cd_estimativa_custo = p_cd_estimativa_custo;
 END$$

@@ -71,6 +71,12 @@ CREATE TABLE tb_projeto_solicitacao (
   dt_plano_embalagem DATETIME NULL,
   vlr_hora_molde DECIMAL(18,4) NULL,
   ind_status INT NULL,
+  ds_forma_entrega VARCHAR(200) NULL,
+  cd_fornecedor INT NULL,
+  cd_endereco_fornecedor INT NULL,
+  cd_pessoa_fornecedor INT NULL,
+  cd_condicao_faturamento_fornecedor INT NULL,
+  cd_telefone_fornecedor INT NULL,
   cd_usuario_inclusao INT NULL,
   dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
@@ -113,6 +119,11 @@ CREATE TABLE tb_projeto_solicitacao_briefing (
   nr_codigo_cliente VARCHAR(50) NULL,
   fg_preco_restrito TINYINT(1) NOT NULL DEFAULT 0,
   nr_quantidade DECIMAL(18,4) NULL,
+  ds_codigo_barra VARCHAR(50) NULL,
+  cd_tipo_produto INT NULL,
+  fg_piramide_olfativa TINYINT(1) NOT NULL DEFAULT 0,
+  fg_laudo TINYINT(1) NOT NULL DEFAULT 0,
+  ds_direcao_olfativa VARCHAR(200) NULL,
   KEY (cd_projeto_solicitacao)
 );
 
@@ -196,6 +207,13 @@ CREATE TABLE tb_projeto_desenvolvimento (
   fg_estrutura_finalizada TINYINT(1) NOT NULL DEFAULT 0,
   nr_molde VARCHAR(50) NULL,
   nr_produto_reciclado DECIMAL(18,4) NULL,
+  vlr_custo_total_st DECIMAL(18,4) NULL,
+  cd_cliente INT NULL,
+  vlr_perc_imposto DECIMAL(18,4) NULL,
+  ds_olfativa VARCHAR(200) NULL,
+  ds_observacoes TEXT NULL,
+  fg_padrao_anvisa TINYINT(1) NOT NULL DEFAULT 0,
+  nr_enchimento DECIMAL(18,4) NULL,
   cd_usuario_inclusao INT NULL,
   dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
@@ -257,6 +275,25 @@ ALTER TABLE tb_projeto_desenvolvimento_ingrediente_versao ADD nr_versao INT NOT 
 DROP TABLE IF EXISTS tb_projeto_desenvolvimento_maquina_versao;
 CREATE TABLE tb_projeto_desenvolvimento_maquina_versao LIKE tb_projeto_desenvolvimento_maquina;
 ALTER TABLE tb_projeto_desenvolvimento_maquina_versao ADD nr_versao INT NOT NULL AFTER cd_projeto_desenvolvimento;
+
+-- The quality items of a development (Talbevex writes them with its formula), kept with each version.
+DROP TABLE IF EXISTS tb_projeto_desenvolvimento_qualidade_versao;
+CREATE TABLE tb_projeto_desenvolvimento_qualidade_versao (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_projeto_desenvolvimento INT NOT NULL,
+  nr_versao INT NOT NULL,
+  cd_qualidade INT NULL,
+  nr_ordem INT NULL,
+  ds_caracteristica VARCHAR(200) NULL,
+  ds_metodo VARCHAR(200) NULL,
+  ds_especificacao VARCHAR(200) NULL,
+  ds_caracteristica_utilizada VARCHAR(200) NULL,
+  ds_especificacao_utilizada VARCHAR(200) NULL,
+  ds_resultado VARCHAR(200) NULL,
+  ind_aprovado TINYINT UNSIGNED NULL,
+  ind_tipo_analise_qualidade INT NULL,
+  KEY (cd_projeto_desenvolvimento, nr_versao)
+);
 
 -- The machine register that the development's machines name (Segmento.Usinagem.clsMaquina, issue 13's area):
 -- created only when absent, with the columns read here.
