@@ -614,15 +614,24 @@ BEGIN
   CALL pr_ordem_producao_item_grava(p_xml, '/xml/dado_ordem_producao_item', NULL, p_cd_usuario, v_cd);
 END$$
 
--- Terceirista item: the item, raw materials, volumes, procedures, quality, failures, occurrences, logbook, packing weights.
+-- Terceirista item: the item, raw materials, volumes, procedures (the machine steps of the product's formula, each
+-- with whether it was done), quality results, failures, occurrences, logbook, packing weights.
 CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_ordem_producao_item_seleciona(IN p_cd_ordem_producao_item INT)
 BEGIN
   SELECT v.* FROM vw_ordem_producao_item v WHERE v.cd_ordem_producao_item = p_cd_ordem_producao_item;
   CALL pr_ordem_producao_item_materia_prima_seleciona(p_cd_ordem_producao_item);
   SELECT v.cd_ordem_producao_item, v.nr_volume, v.cd_materia_prima, v.nr_peso, v.nr_tara, v.nr_lote, v.nr_quantidade
     FROM tb_ordem_producao_item_volume v WHERE v.cd_ordem_producao_item = p_cd_ordem_producao_item ORDER BY v.id_linha;
-  SELECT CAST(NULL AS INT) AS cd_ordem_producao_item, CAST(NULL AS INT) AS cd_maquina, CAST(NULL AS INT) AS nr_ordem FROM DUAL WHERE FALSE;
-  SELECT CAST(NULL AS INT) AS cd_qualidade FROM DUAL WHERE FALSE;
+  SELECT i.cd_ordem_producao_item, m.id_linha AS cd_procedimento, m.cd_segmento_usinagem_maquina AS cd_maquina, m.nr_ordem,
+         mq.ds_nome, mq.ds_nome AS ds_maquina, m.ds_procedimento, m.cd_projeto_desenvolvimento,
+         EXISTS (SELECT 1 FROM tb_ordem_producao_item_procedimento r WHERE r.cd_ordem_producao_item = i.cd_ordem_producao_item
+                    AND r.cd_procedimento = m.id_linha) AS fg_realizado
+    FROM tb_ordem_producao_item i JOIN tb_produto p ON p.cd_produto = i.cd_produto
+    JOIN tb_projeto_desenvolvimento_maquina m ON m.cd_projeto_desenvolvimento = p.cd_projeto_desenvolvimento
+    LEFT JOIN tb_segmento_usinagem_maquina mq ON mq.cd_segmento_usinagem_maquina = m.cd_segmento_usinagem_maquina
+   WHERE i.cd_ordem_producao_item = p_cd_ordem_producao_item ORDER BY m.nr_ordem, m.id_linha;
+  SELECT q.cd_qualidade, q.ds_caracteristica, q.ds_metodo, q.ds_especificacao, q.ds_resultado, q.ind_resultado, q.cd_usuario_inclusao, q.dt_inclusao
+    FROM tb_ordem_producao_item_qualidade q WHERE q.cd_ordem_producao_item = p_cd_ordem_producao_item ORDER BY q.id_linha;
   SELECT CAST(NULL AS INT) AS cd_ordem_producao_item, CAST(NULL AS DATETIME) AS dt_data FROM DUAL WHERE FALSE;
   SELECT CAST(NULL AS INT) AS cd_ordem_producao_item, CAST(NULL AS DATETIME) AS dt_data FROM DUAL WHERE FALSE;
   SELECT CAST(NULL AS INT) AS cd_ordem_producao_item, CAST(NULL AS INT) AS cd_usuario FROM DUAL WHERE FALSE;
@@ -938,15 +947,20 @@ BEGIN
   UPDATE tb_estoque_movimentacao SET ind_movimentacao_quantidade_liberada_qualidade = 1 WHERE cd_estoque_movimentacao = v_cd;
 END$$
 
--- pr_segmento_terceirista_estoque_movimentacao_somente_qualidade_inclui
+-- pr_segmento_terceirista_estoque_movimentacao_somente_qualidade_inclui: the base class sends the analysis under
+-- xml/dados_estoque_movimentacao_qualidade, Segmento.Terceirista's straight under xml (with its quality items).
 CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_estoque_movimentacao_somente_qu_8dacbc4c(IN xml_dados_estoque_movimentacao_qualidade LONGTEXT,
   IN cd_usuario_inclusao INT)
 BEGIN
   DECLARE v_xml LONGTEXT DEFAULT xml_dados_estoque_movimentacao_qualidade;
-  INSERT INTO tb_estoque_movimentacao_qualidade (cd_estoque_movimentacao, cd_usuario_inclusao)
-  VALUES (fn_xml_texto(v_xml, '/xml/dados_estoque_movimentacao_qualidade/dado_estoque_movimentacao_qualidade/@cd_estoque_movimentacao'), cd_usuario_inclusao);
-  CALL pr_xml_linha_grava(v_xml, '/xml/dados_estoque_movimentacao_qualidade/dado_estoque_movimentacao_qualidade',
-    'tb_estoque_movimentacao_qualidade', 'cd_estoque_movimentacao_qualidade', LAST_INSERT_ID());
+  DECLARE v_cd INT;
+  INSERT INTO tb_estoque_movimentacao_qualidade (cd_estoque_movimentacao, cd_usuario_inclusao, fg_somente_qualidade)
+  VALUES (fn_xml_texto(v_xml, '/descendant::dado_estoque_movimentacao_qualidade[1]/@cd_estoque_movimentacao'), cd_usuario_inclusao, 1);
+  SET v_cd = LAST_INSERT_ID();
+  CALL pr_xml_linha_grava(v_xml, '/descendant::dado_estoque_movimentacao_qualidade[1]',
+    'tb_estoque_movimentacao_qualidade', 'cd_estoque_movimentacao_qualidade', v_cd);
+  CALL pr_xml_linhas_grava(v_xml, '/descendant::dado_estoque_movimentacao_qualidade[1]/dado_qualidade_item',
+    'tb_segmento_autopeca_qualidade_item', 'cd_estoque_movimentacao_qualidade', v_cd);
 END$$
 
 -- clsEstoqueQualidade.Carregar: the latest analysis, the movement's analysis values, what kind of item it is.
@@ -2380,4 +2394,978 @@ BEGIN
    WHERE cd_ordem_producao_item = p_cd_ordem_producao_item;
 END$$
 
-DELIMITER ;
+-- ===================================================================== quality control: Terceirista analyses (PRD8)
+
+-- Segmento.Terceirista.clsEstoqueQualidade.Inserir (xml/dado_estoque_movimentacao_qualidade with its quality items):
+-- a new analysis of the movement; the movement's quantity is released to stock unless the analysis rejected it
+-- (ind_aprovado 3).
+-- pr_segmento_terceirista_estoque_movimentacao_qualidade_inclui (parameters by name)
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_estoque_movimentacao_qualidade_inclui(IN xml_dados_estoque_movimentacao_qualidade LONGTEXT,
+  IN cd_usuario_inclusao INT)
+BEGIN
+  DECLARE v_xml LONGTEXT DEFAULT xml_dados_estoque_movimentacao_qualidade;
+  DECLARE v_raiz VARCHAR(60) DEFAULT '/descendant::dado_estoque_movimentacao_qualidade[1]';
+  DECLARE v_cd_movimentacao INT DEFAULT fn_xml_valor(v_xml, '/descendant::dado_estoque_movimentacao_qualidade[1]/@cd_estoque_movimentacao');
+  DECLARE v_cd INT;
+  INSERT INTO tb_estoque_movimentacao_qualidade (cd_estoque_movimentacao, cd_usuario_inclusao) VALUES (v_cd_movimentacao, cd_usuario_inclusao);
+  SET v_cd = LAST_INSERT_ID();
+  CALL pr_xml_linha_grava(v_xml, v_raiz, 'tb_estoque_movimentacao_qualidade', 'cd_estoque_movimentacao_qualidade', v_cd);
+  CALL pr_xml_linhas_grava(v_xml, CONCAT(v_raiz, '/dado_qualidade_item'), 'tb_segmento_autopeca_qualidade_item',
+    'cd_estoque_movimentacao_qualidade', v_cd);
+  UPDATE tb_estoque_movimentacao m JOIN tb_estoque_movimentacao_qualidade q ON q.cd_estoque_movimentacao_qualidade = v_cd
+     SET m.ind_movimentacao_quantidade_liberada_qualidade = 1
+   WHERE m.cd_estoque_movimentacao = v_cd_movimentacao AND NOT (q.ind_aprovado <=> 3);
+END$$
+
+-- Carregar (parameters by name): Table: the analysis given, or the movement's latest of the kind asked (type of
+-- analysis, customer-service re-analysis); Table1: its quality items.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_estoque_movimentacao_qualidade_seleciona(IN cd_estoque_movimentacao INT,
+  IN fg_tipo_analise TINYINT(1), IN ind_nova_analise_sac INT, IN cd_estoque_movimentacao_qualidade INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT IFNULL(cd_estoque_movimentacao_qualidade,
+    (SELECT MAX(q.cd_estoque_movimentacao_qualidade) FROM tb_estoque_movimentacao_qualidade q
+      WHERE q.cd_estoque_movimentacao = cd_estoque_movimentacao
+        AND (fg_tipo_analise IS NULL OR q.fg_tipo_analise = fg_tipo_analise)
+        AND IFNULL(q.ind_nova_analise_sac, 0) = IFNULL(ind_nova_analise_sac, 0)));
+  SELECT q.*, m.nr_lote, m.dt_fabricacao, m.dt_validade, m.cd_produto, m.cd_materia_prima
+    FROM tb_estoque_movimentacao_qualidade q JOIN tb_estoque_movimentacao m ON m.cd_estoque_movimentacao = q.cd_estoque_movimentacao
+   WHERE q.cd_estoque_movimentacao_qualidade = v_cd;
+  SELECT i.cd_qualidade, i.nr_ordem, i.ds_caracteristica, i.ds_metodo, i.ds_especificacao, i.ds_caracteristica_utilizada,
+         i.ds_especificacao_utilizada, i.ds_resultado, i.ind_aprovado, qu.ds_referencia_farmacopeia
+    FROM tb_segmento_autopeca_qualidade_item i LEFT JOIN tb_qualidade qu ON qu.cd_qualidade = i.cd_qualidade
+   WHERE i.cd_estoque_movimentacao_qualidade = v_cd ORDER BY i.nr_ordem, i.id_linha;
+END$$
+
+-- Pesquisar (fourteen positional slots): product or raw-material code, entry type (1 raw materials), lot, analysed
+-- or not, purchase or sales order, production order, type of analysis, page number, page size, sort, re-analysis,
+-- entry from, invoice number, entry to. Table: the entries with their latest analysis; Table1: the total.
+-- pr_segmento_terceirista_estoque_movimentacao_qualidade_seleciona_paginada (a name over 64 characters: see SqlHelper.NomeProcedure)
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_estoque_movimentacao_qualidade__f59b65c6(IN p_nr_codigo VARCHAR(50),
+  IN p_ind_tipo_entrada INT, IN p_nr_lote VARCHAR(50), IN p_fg_aferido TINYINT(1), IN p_cd_pedido INT, IN p_cd_ordem_producao INT,
+  IN p_fg_tipo_analise INT, IN p_nr_pagina INT, IN p_nr_tamanho_pagina INT, IN p_ds_ordenacao VARCHAR(100), IN p_ind_nova_analise_sac INT,
+  IN p_dt_entrada DATETIME, IN p_nr_nota_fiscal INT, IN p_dt_entrada_final DATETIME)
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_nr_tamanho_pagina, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_nr_pagina, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_qualidade;
+  CREATE TEMPORARY TABLE tmp_qualidade AS
+  SELECT m.cd_estoque_movimentacao,
+         (SELECT MAX(q.cd_estoque_movimentacao_qualidade) FROM tb_estoque_movimentacao_qualidade q
+           WHERE q.cd_estoque_movimentacao = m.cd_estoque_movimentacao
+             AND (p_fg_tipo_analise IS NULL OR q.fg_tipo_analise = p_fg_tipo_analise)
+             AND IFNULL(q.ind_nova_analise_sac, 0) = IFNULL(p_ind_nova_analise_sac, 0)) AS cd_estoque_movimentacao_qualidade
+    FROM tb_estoque_movimentacao m
+    LEFT JOIN tb_produto p ON p.cd_produto = m.cd_produto
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+   WHERE m.ind_movimentacao = 0
+     AND (p_nr_codigo IS NULL OR p.nr_codigo_produto = p_nr_codigo OR mp.nr_codigo_materia_prima = p_nr_codigo)
+     AND (p_ind_tipo_entrada IS NULL OR (p_ind_tipo_entrada = 1) = (m.cd_materia_prima IS NOT NULL))
+     AND (p_nr_lote IS NULL OR m.nr_lote = p_nr_lote)
+     AND (p_cd_pedido IS NULL OR m.cd_pedido_compra = p_cd_pedido OR m.cd_pedido_venda = p_cd_pedido)
+     AND (p_cd_ordem_producao IS NULL OR m.cd_ordem_producao = p_cd_ordem_producao)
+     AND (p_dt_entrada IS NULL OR m.dt_movimentacao >= p_dt_entrada)
+     AND (p_dt_entrada_final IS NULL OR m.dt_movimentacao < p_dt_entrada_final + INTERVAL 1 DAY)
+     AND (p_nr_nota_fiscal IS NULL OR m.ds_NF = CAST(p_nr_nota_fiscal AS CHAR));
+  DELETE FROM tmp_qualidade WHERE p_fg_aferido IS NOT NULL AND p_fg_aferido <> (cd_estoque_movimentacao_qualidade IS NOT NULL);
+  SELECT m.cd_estoque_movimentacao, m.dt_movimentacao, m.cd_produto, m.cd_materia_prima,
+         COALESCE(p.nr_codigo_produto, mp.nr_codigo_materia_prima) AS nr_codigo, COALESCE(p.ds_produto, mp.ds_materia_prima) AS ds_descricao,
+         m.nr_lote, m.nr_quantidade, m.ds_NF, m.cd_pedido_compra, m.cd_pedido_venda, m.cd_ordem_producao,
+         m.ind_movimentacao_quantidade_liberada_qualidade, t.cd_estoque_movimentacao_qualidade, q.ind_aprovado, q.fg_finalizado,
+         q.fg_tipo_analise, q.dt_inclusao AS dt_qualidade
+    FROM tmp_qualidade t
+    JOIN tb_estoque_movimentacao m ON m.cd_estoque_movimentacao = t.cd_estoque_movimentacao
+    LEFT JOIN tb_estoque_movimentacao_qualidade q ON q.cd_estoque_movimentacao_qualidade = t.cd_estoque_movimentacao_qualidade
+    LEFT JOIN tb_produto p ON p.cd_produto = m.cd_produto
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+   ORDER BY m.cd_estoque_movimentacao DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_qualidade;
+  DROP TEMPORARY TABLE tmp_qualidade;
+END$$
+
+-- PesquisaUltimoCodigoMovimentacaoQualidade: the movement's latest analysis (0 when it has none).
+-- pr_segmento_terceirista_estoque_movimentacao_qualidade_seleciona_ultimo_codigo_movimentacao_qualidade (a name over 64
+-- characters: see SqlHelper.NomeProcedure)
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_estoque_movimentacao_qualidade__3416a6fd(IN p_cd_estoque_movimentacao INT)
+BEGIN
+  SELECT CAST(IFNULL(MAX(q.cd_estoque_movimentacao_qualidade), 0) AS INT) AS cd_estoque_movimentacao_qualidade
+    FROM tb_estoque_movimentacao_qualidade q WHERE q.cd_estoque_movimentacao = p_cd_estoque_movimentacao;
+END$$
+
+-- clsEstoqueQualidade's change (the segments name their own; parameters by name, the document of Inserir): the
+-- movement's latest analysis and its analysis values.
+CREATE OR REPLACE PROCEDURE pr_estoque_movimentacao_qualidade_altera(IN xml_dados_estoque_movimentacao_qualidade LONGTEXT, IN cd_usuario_inclusao INT)
+BEGIN
+  DECLARE v_xml LONGTEXT DEFAULT xml_dados_estoque_movimentacao_qualidade;
+  DECLARE v_cd_movimentacao INT DEFAULT fn_xml_texto(v_xml, '/xml/dados_estoque_movimentacao_qualidade/dado_estoque_movimentacao_qualidade/@cd_estoque_movimentacao');
+  DECLARE v_cd INT DEFAULT (SELECT MAX(cd_estoque_movimentacao_qualidade) FROM tb_estoque_movimentacao_qualidade
+                             WHERE cd_estoque_movimentacao = v_cd_movimentacao);
+  IF v_cd IS NULL THEN
+    CALL pr_estoque_movimentacao_qualidade_inclui(v_xml, cd_usuario_inclusao);
+  ELSE
+    CALL pr_xml_linha_grava(v_xml, '/xml/dados_estoque_movimentacao_qualidade/dado_estoque_movimentacao_qualidade',
+      'tb_estoque_movimentacao_qualidade', 'cd_estoque_movimentacao_qualidade', v_cd);
+    CALL pr_xml_linha_grava(v_xml, '/xml/dados_estoque_movimentacao/dado_estoque_movimentacao', 'tb_estoque_movimentacao',
+      'cd_estoque_movimentacao', v_cd_movimentacao);
+  END IF;
+END$$
+
+-- Deletes one analysis with its items; a movement left with no analysis is no longer released by quality.
+CREATE OR REPLACE PROCEDURE pr_estoque_movimentacao_qualidade_exclui(IN cd_estoque_movimentacao_qualidade INT, IN cd_usuario_alteracao INT)
+BEGIN
+  DECLARE v_cd_movimentacao INT DEFAULT (SELECT q.cd_estoque_movimentacao FROM tb_estoque_movimentacao_qualidade q
+                                          WHERE q.cd_estoque_movimentacao_qualidade = cd_estoque_movimentacao_qualidade);
+  DELETE FROM tb_segmento_autopeca_qualidade_item WHERE tb_segmento_autopeca_qualidade_item.cd_estoque_movimentacao_qualidade = cd_estoque_movimentacao_qualidade;
+  DELETE FROM tb_estoque_movimentacao_qualidade WHERE tb_estoque_movimentacao_qualidade.cd_estoque_movimentacao_qualidade = cd_estoque_movimentacao_qualidade;
+  UPDATE tb_estoque_movimentacao m SET m.ind_movimentacao_quantidade_liberada_qualidade = 0
+   WHERE m.cd_estoque_movimentacao = v_cd_movimentacao
+     AND NOT EXISTS (SELECT 1 FROM tb_estoque_movimentacao_qualidade q WHERE q.cd_estoque_movimentacao = v_cd_movimentacao);
+END$$
+
+-- ===================================================================== catalogue lookups: paged searches (PRD12)
+-- Parameters by name; the page number and size come as text. Table: the page; Table1: the total.
+
+-- clsAcabamento.PesquisarAcabamentos
+CREATE OR REPLACE PROCEDURE pr_acabamento_seleciona_paginada(IN cd_acabamento INT, IN nr_codigo_acabamento VARCHAR(50), IN ds_acabamento VARCHAR(100),
+  IN cd_fornecedor INT, IN cd_colecao INT, IN PAGE INT, IN PAGECOUNT INT, IN SORTEXPRESSION VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(PAGECOUNT, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(PAGE, 1), 1) - 1) * v_tamanho;
+  SELECT a.cd_acabamento, a.nr_codigo_acabamento, a.ds_acabamento, a.cd_fornecedor, f.ds_razao_social AS ds_fornecedor, a.cd_colecao
+    FROM tb_acabamento a LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = a.cd_fornecedor
+   WHERE (cd_acabamento IS NULL OR a.cd_acabamento = cd_acabamento)
+     AND (nr_codigo_acabamento IS NULL OR a.nr_codigo_acabamento LIKE CONCAT(nr_codigo_acabamento, '%'))
+     AND (ds_acabamento IS NULL OR a.ds_acabamento LIKE CONCAT('%', ds_acabamento, '%'))
+     AND (cd_fornecedor IS NULL OR a.cd_fornecedor = cd_fornecedor)
+     AND (cd_colecao IS NULL OR a.cd_colecao = cd_colecao)
+   ORDER BY a.ds_acabamento LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tb_acabamento a
+   WHERE (cd_acabamento IS NULL OR a.cd_acabamento = cd_acabamento)
+     AND (nr_codigo_acabamento IS NULL OR a.nr_codigo_acabamento LIKE CONCAT(nr_codigo_acabamento, '%'))
+     AND (ds_acabamento IS NULL OR a.ds_acabamento LIKE CONCAT('%', ds_acabamento, '%'))
+     AND (cd_fornecedor IS NULL OR a.cd_fornecedor = cd_fornecedor)
+     AND (cd_colecao IS NULL OR a.cd_colecao = cd_colecao);
+END$$
+
+-- clsArtigo.PesquisarArtigos
+CREATE OR REPLACE PROCEDURE pr_artigo_seleciona_paginada(IN Cd_artigo INT, IN Nr_Codigo_artigo VARCHAR(50), IN Ds_artigo VARCHAR(100),
+  IN cd_fornecedor INT, IN cd_colecao INT, IN PAGE INT, IN PAGECOUNT INT, IN SORTEXPRESSION VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(PAGECOUNT, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(PAGE, 1), 1) - 1) * v_tamanho;
+  SELECT a.cd_artigo, a.nr_codigo_artigo, a.ds_artigo, a.cd_fornecedor, f.ds_razao_social AS ds_fornecedor, a.cd_colecao
+    FROM tb_artigo a LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = a.cd_fornecedor
+   WHERE (Cd_artigo IS NULL OR a.cd_artigo = Cd_artigo)
+     AND (Nr_Codigo_artigo IS NULL OR a.nr_codigo_artigo LIKE CONCAT(Nr_Codigo_artigo, '%'))
+     AND (Ds_artigo IS NULL OR a.ds_artigo LIKE CONCAT('%', Ds_artigo, '%'))
+     AND (cd_fornecedor IS NULL OR a.cd_fornecedor = cd_fornecedor)
+     AND (cd_colecao IS NULL OR a.cd_colecao = cd_colecao)
+   ORDER BY a.ds_artigo LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tb_artigo a
+   WHERE (Cd_artigo IS NULL OR a.cd_artigo = Cd_artigo)
+     AND (Nr_Codigo_artigo IS NULL OR a.nr_codigo_artigo LIKE CONCAT(Nr_Codigo_artigo, '%'))
+     AND (Ds_artigo IS NULL OR a.ds_artigo LIKE CONCAT('%', Ds_artigo, '%'))
+     AND (cd_fornecedor IS NULL OR a.cd_fornecedor = cd_fornecedor)
+     AND (cd_colecao IS NULL OR a.cd_colecao = cd_colecao);
+END$$
+
+-- clsCor.PesquisarCores
+CREATE OR REPLACE PROCEDURE pr_cores_seleciona_paginada(IN cd_codigo INT, IN ds_descricao VARCHAR(100), IN cd_fornecedor INT,
+  IN PAGE INT, IN PAGECOUNT INT, IN SORTEXPRESSION VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(PAGECOUNT, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(PAGE, 1), 1) - 1) * v_tamanho;
+  SELECT c.cd_cores, c.ds_cores, c.cd_fornecedor, f.ds_razao_social AS ds_fornecedor, c.nr_codigo_cores
+    FROM tb_cores c LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = c.cd_fornecedor
+   WHERE (cd_codigo IS NULL OR c.cd_cores = cd_codigo)
+     AND (ds_descricao IS NULL OR c.ds_cores LIKE CONCAT('%', ds_descricao, '%'))
+     AND (cd_fornecedor IS NULL OR c.cd_fornecedor = cd_fornecedor)
+   ORDER BY c.ds_cores LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tb_cores c
+   WHERE (cd_codigo IS NULL OR c.cd_cores = cd_codigo)
+     AND (ds_descricao IS NULL OR c.ds_cores LIKE CONCAT('%', ds_descricao, '%'))
+     AND (cd_fornecedor IS NULL OR c.cd_fornecedor = cd_fornecedor);
+END$$
+
+-- clsDominioBenchmark.Pesquisar(codigoPlataforma): the benchmarks with a category on the e-commerce platform
+-- (ePlataformaEcommerce: 3 VTEX, 10 Tray, 11 Mercado Livre, 13 Jet, 14 Shopee, 17 NuvemShop), with that category's
+-- code and name as cd_categoria_ecommerce and ds_categoria_ecommerce.
+CREATE OR REPLACE PROCEDURE pr_benchmark_seleciona_ecommerce(IN p_cd_plataforma_ecommerce INT)
+BEGIN
+  SELECT x.* FROM (
+    SELECT b.*, CAST(CASE p_cd_plataforma_ecommerce WHEN 3 THEN b.cd_categoria_vtex WHEN 10 THEN b.cd_categoria_tray
+                  WHEN 11 THEN b.nr_codigo_categoria_ml WHEN 13 THEN b.cd_categoria_jetcommerce WHEN 14 THEN b.cd_categoria_shopee
+                  WHEN 17 THEN b.cd_categoria_nuvem_shop END AS CHAR(50)) AS cd_categoria_ecommerce,
+           CASE p_cd_plataforma_ecommerce WHEN 3 THEN b.ds_categoria_vtex WHEN 10 THEN b.ds_categoria_tray WHEN 11 THEN b.ds_categoria_ml
+                  WHEN 13 THEN b.ds_categoria_jetcommerce WHEN 14 THEN b.ds_categoria_shopee WHEN 17 THEN b.ds_categoria_nuvem_shop
+           END AS ds_categoria_ecommerce
+      FROM tb_benchmark b) x
+   WHERE p_cd_plataforma_ecommerce IS NULL OR x.cd_categoria_ecommerce IS NOT NULL
+   ORDER BY x.ds_benchmark;
+END$$
+
+-- ===================================================================== stock queries (PRD7)
+
+-- Stock of a product or raw material (all inventories, or the one given).
+CREATE OR REPLACE FUNCTION fn_estoque_saldo(p_cd_produto INT, p_cd_materia_prima INT, p_cd_inventario INT) RETURNS DECIMAL(18,4) READS SQL DATA
+RETURN (SELECT IFNULL(SUM(e.nr_quantidade_atual), 0) FROM tb_estoque e
+         WHERE e.cd_produto <=> p_cd_produto AND e.cd_materia_prima <=> p_cd_materia_prima
+           AND (p_cd_inventario IS NULL OR e.cd_inventario = p_cd_inventario))$$
+
+-- clsEstoque.PesquisarPaginada: every balance with its item and inventory (of the inventory given, or all).
+CREATE OR REPLACE PROCEDURE pr_estoque_consulta_paginada(IN p_cd_inventario INT)
+BEGIN
+  SELECT e.cd_estoque, e.cd_inventario, e.cd_produto, e.cd_materia_prima,
+         COALESCE(p.nr_codigo_produto, mp.nr_codigo_materia_prima) AS nr_codigo, COALESCE(p.ds_produto, mp.ds_materia_prima) AS ds_descricao,
+         e.nr_quantidade_atual, e.dt_alteracao
+    FROM tb_estoque e
+    LEFT JOIN tb_produto p ON p.cd_produto = e.cd_produto
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = e.cd_materia_prima
+   WHERE p_cd_inventario IS NULL OR e.cd_inventario = p_cd_inventario
+   ORDER BY ds_descricao, e.cd_inventario;
+END$$
+
+-- clsEstoque.PesquisarEstoquePedidoVenda (and Segmento.Tinta's): the order's products with the quantity ordered, the
+-- stock of each (in the order's inventory when it has one), what the order has reserved and what is missing.
+CREATE OR REPLACE PROCEDURE pr_estoque_consulta_pedido_venda(IN p_cd_pedido_venda INT)
+BEGIN
+  SELECT x.*, CAST(GREATEST(x.nr_quantidade - x.nr_quantidade_estoque, 0) AS DECIMAL(18,4)) AS nr_quantidade_faltante
+    FROM (SELECT i.cd_pedido_venda_produto, i.cd_pedido_venda, i.cd_produto, p.nr_codigo_produto, p.ds_produto, i.nr_lote, i.nr_quantidade,
+                 CAST(fn_estoque_saldo(i.cd_produto, NULL, pv.cd_inventario) AS DECIMAL(18,4)) AS nr_quantidade_estoque,
+                 CAST((SELECT IFNULL(SUM(r.nr_quantidade), 0) FROM tb_reserva_expedicao r
+                        WHERE r.cd_pedido_venda = i.cd_pedido_venda AND r.cd_produto = i.cd_produto) AS DECIMAL(18,4)) AS nr_quantidade_reservada
+            FROM tb_pedido_venda_produto i
+            JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = i.cd_pedido_venda
+            LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+           WHERE i.cd_pedido_venda = p_cd_pedido_venda) x
+   ORDER BY x.cd_pedido_venda_produto;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_estoque_consulta_pedido_venda(IN p_cd_pedido_venda INT)
+BEGIN
+  CALL pr_estoque_consulta_pedido_venda(p_cd_pedido_venda);
+END$$
+
+-- The raw materials a quantity of products takes (the formula's share of each ingredient), into tmp_necessidade.
+CREATE OR REPLACE PROCEDURE pr_estoque_necessidade_materia_prima(IN p_cd_produto INT, IN p_nr_quantidade DECIMAL(18,4), IN p_nr_versao INT)
+BEGIN
+  INSERT INTO tmp_necessidade (cd_produto, cd_materia_prima, nr_perc_materia_prima, nr_quantidade_necessaria)
+  SELECT p.cd_produto, i.cd_materia_prima, i.nr_perc_materia_prima, CAST(p_nr_quantidade * IFNULL(i.nr_perc_materia_prima, 0) / 100 AS DECIMAL(18,4))
+    FROM tb_produto p JOIN tb_projeto_desenvolvimento_ingrediente i ON i.cd_projeto_desenvolvimento = p.cd_projeto_desenvolvimento
+   WHERE p.cd_produto = p_cd_produto AND p_nr_versao IS NULL AND i.cd_materia_prima IS NOT NULL
+  UNION ALL
+  SELECT p.cd_produto, i.cd_materia_prima, i.nr_perc_materia_prima, CAST(p_nr_quantidade * IFNULL(i.nr_perc_materia_prima, 0) / 100 AS DECIMAL(18,4))
+    FROM tb_produto p JOIN tb_projeto_desenvolvimento_ingrediente_versao i ON i.cd_projeto_desenvolvimento = p.cd_projeto_desenvolvimento
+   WHERE p.cd_produto = p_cd_produto AND i.nr_versao = p_nr_versao AND i.cd_materia_prima IS NOT NULL;
+END$$
+
+-- clsEstoque.PesquisarEstoquePedidoVendaMP: the raw materials the order's products take (each product's quantity, or
+-- p_nr_quantidade of each when given) against their stock. p_ind_tipo_pesquisa 1: one row a product and raw
+-- material; otherwise one row a raw material.
+CREATE OR REPLACE PROCEDURE pr_estoque_formulacao_consulta_pedido_venda(IN p_cd_pedido_venda INT, IN p_ind_tipo_pesquisa INT,
+  IN p_nr_quantidade DECIMAL(18,4))
+BEGIN
+  DECLARE v_fim INT DEFAULT 0;
+  DECLARE v_cd_produto INT;
+  DECLARE v_qtd DECIMAL(18,4);
+  DECLARE c CURSOR FOR SELECT i.cd_produto, SUM(i.nr_quantidade) FROM tb_pedido_venda_produto i
+                        WHERE i.cd_pedido_venda = p_cd_pedido_venda AND i.cd_produto IS NOT NULL GROUP BY i.cd_produto;
+  DECLARE CONTINUE HANDLER FOR NOT FOUND SET v_fim = 1;
+  CREATE OR REPLACE TEMPORARY TABLE tmp_necessidade (cd_produto INT, cd_materia_prima INT, nr_perc_materia_prima DECIMAL(18,6),
+    nr_quantidade_necessaria DECIMAL(18,4));
+  OPEN c;
+  l: LOOP
+    FETCH c INTO v_cd_produto, v_qtd;
+    IF v_fim = 1 THEN LEAVE l; END IF;
+    CALL pr_estoque_necessidade_materia_prima(v_cd_produto, IFNULL(p_nr_quantidade, v_qtd), NULL);
+  END LOOP;
+  CLOSE c;
+  IF p_ind_tipo_pesquisa = 1 THEN
+    SELECT n.cd_produto, p.nr_codigo_produto, p.ds_produto, n.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima,
+           n.nr_perc_materia_prima, n.nr_quantidade_necessaria,
+           CAST(fn_estoque_saldo(NULL, n.cd_materia_prima, NULL) AS DECIMAL(18,4)) AS nr_quantidade_estoque
+      FROM tmp_necessidade n LEFT JOIN tb_produto p ON p.cd_produto = n.cd_produto
+      LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = n.cd_materia_prima
+     ORDER BY p.ds_produto, mp.ds_materia_prima;
+  ELSE
+    SELECT x.*, CAST(GREATEST(x.nr_quantidade_necessaria - x.nr_quantidade_estoque, 0) AS DECIMAL(18,4)) AS nr_quantidade_faltante
+      FROM (SELECT n.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima,
+                   CAST(SUM(n.nr_quantidade_necessaria) AS DECIMAL(18,4)) AS nr_quantidade_necessaria,
+                   CAST(fn_estoque_saldo(NULL, n.cd_materia_prima, NULL) AS DECIMAL(18,4)) AS nr_quantidade_estoque
+              FROM tmp_necessidade n LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = n.cd_materia_prima
+             GROUP BY n.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima) x
+     ORDER BY x.ds_materia_prima;
+  END IF;
+  DROP TEMPORARY TABLE tmp_necessidade;
+END$$
+
+-- clsEstoque.PesquisarEstoquePedidoVendaProdutoQtde: the raw materials a quantity of the product takes (by its formula,
+-- or the formula's version p_nr_versao) against their stock (in the inventory given when p_fg_inventario_proprio is
+-- set, otherwise in all); p_fg_relatorio 1 keeps only the raw materials whose stock falls short.
+CREATE OR REPLACE PROCEDURE pr_estoque_consulta_pedido_venda_produto_quantidade(IN p_cd_produto INT, IN p_nr_quantidade DECIMAL(18,4),
+  IN p_cd_inventario INT, IN p_fg_inventario_proprio TINYINT(1), IN p_nr_versao INT, IN p_fg_relatorio TINYINT(1))
+BEGIN
+  CREATE OR REPLACE TEMPORARY TABLE tmp_necessidade (cd_produto INT, cd_materia_prima INT, nr_perc_materia_prima DECIMAL(18,6),
+    nr_quantidade_necessaria DECIMAL(18,4));
+  CALL pr_estoque_necessidade_materia_prima(p_cd_produto, IFNULL(p_nr_quantidade, 0), p_nr_versao);
+  SELECT x.*, CAST(GREATEST(x.nr_quantidade_necessaria - x.nr_quantidade_estoque, 0) AS DECIMAL(18,4)) AS nr_quantidade_faltante,
+         x.nr_quantidade_estoque >= x.nr_quantidade_necessaria AS fg_disponivel
+    FROM (SELECT n.cd_produto, n.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima, n.nr_perc_materia_prima,
+                 n.nr_quantidade_necessaria,
+                 CAST(fn_estoque_saldo(NULL, n.cd_materia_prima, IF(IFNULL(p_fg_inventario_proprio, 0) = 1, p_cd_inventario, NULL)) AS DECIMAL(18,4))
+                   AS nr_quantidade_estoque
+            FROM tmp_necessidade n LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = n.cd_materia_prima) x
+   WHERE IFNULL(p_fg_relatorio, 0) = 0 OR x.nr_quantidade_estoque < x.nr_quantidade_necessaria
+   ORDER BY x.ds_materia_prima;
+  DROP TEMPORARY TABLE tmp_necessidade;
+END$$
+
+-- clsEstoque.PesquisarEstoquePedidoVendaProduto(VELROVEL): the order's lines (of one product, or all) with the stock,
+-- what the order has reserved and what remains to serve; with p_fg_producao also what open production orders of the
+-- order still make of each product.
+CREATE OR REPLACE PROCEDURE pr_estoque_consulta_pedido_venda_produto(IN p_cd_pedido_venda INT, IN p_cd_produto INT, IN p_fg_producao INT)
+BEGIN
+  SELECT i.cd_pedido_venda_produto, i.cd_pedido_venda, i.cd_produto, p.nr_codigo_produto, p.ds_produto, i.nr_lote, i.nr_quantidade,
+         i.nr_quantidade_atendida,
+         CAST(GREATEST(IFNULL(i.nr_quantidade, 0) - IFNULL(i.nr_quantidade_atendida, 0), 0) AS DECIMAL(18,4)) AS nr_quantidade_pendente,
+         CAST(fn_estoque_saldo(i.cd_produto, NULL, pv.cd_inventario) AS DECIMAL(18,4)) AS nr_quantidade_estoque,
+         CAST((SELECT IFNULL(SUM(r.nr_quantidade), 0) FROM tb_reserva_expedicao r
+                WHERE r.cd_pedido_venda = i.cd_pedido_venda AND r.cd_produto = i.cd_produto) AS DECIMAL(18,4)) AS nr_quantidade_reservada,
+         CAST(IF(IFNULL(p_fg_producao, 0) = 1,
+                 (SELECT IFNULL(SUM(oi.nr_quantidade - IFNULL(oi.nr_quantidade_produzida, 0)), 0) FROM tb_ordem_producao_item oi
+                    JOIN tb_ordem_producao op ON op.cd_ordem_producao = oi.cd_ordem_producao
+                   WHERE oi.cd_produto = i.cd_produto AND op.fg_cancelado = 0 AND oi.fg_finalizado <> 2
+                     AND IFNULL(oi.cd_pedido_venda, op.cd_pedido_venda) = i.cd_pedido_venda), 0) AS DECIMAL(18,4)) AS nr_quantidade_producao
+    FROM tb_pedido_venda_produto i
+    JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = i.cd_pedido_venda
+    LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+   WHERE i.cd_pedido_venda = p_cd_pedido_venda AND (p_cd_produto IS NULL OR i.cd_produto = p_cd_produto)
+   ORDER BY i.cd_pedido_venda_produto;
+END$$
+
+-- clsEstoque.PesquisarReservaPedidoVendaProduto: the order's reservations (of one product, or all) by lot and address.
+CREATE OR REPLACE PROCEDURE pr_estoque_consulta_reserva_pedido_venda_produto(IN p_cd_pedido_venda INT, IN p_cd_produto INT, IN p_fg_producao INT)
+BEGIN
+  SELECT r.cd_reserva_expedicao, r.cd_pedido_venda, r.cd_produto, p.nr_codigo_produto, p.ds_produto, r.cd_produto_kit, r.nr_lote,
+         r.dt_validade, r.cd_inventario, r.cd_wms_endereco, w.ds_endereco, r.nr_quantidade, r.fg_picking_wms, r.dt_inclusao
+    FROM tb_reserva_expedicao r
+    LEFT JOIN tb_produto p ON p.cd_produto = r.cd_produto
+    LEFT JOIN tb_wms_endereco w ON w.cd_wms_endereco = r.cd_wms_endereco
+   WHERE r.cd_pedido_venda = p_cd_pedido_venda AND (p_cd_produto IS NULL OR r.cd_produto = p_cd_produto)
+   ORDER BY r.cd_reserva_expedicao;
+END$$
+
+-- clsEstoque.PesquisarReservaExpedicao: Table: the reservations; Table1: per product, the quantity ordered, reserved
+-- and still to reserve.
+CREATE OR REPLACE PROCEDURE pr_consulta_reserva_expedicao_produto(IN p_cd_pedido_venda INT, IN p_cd_produto INT)
+BEGIN
+  CALL pr_estoque_consulta_reserva_pedido_venda_produto(p_cd_pedido_venda, p_cd_produto, 0);
+  SELECT x.*, CAST(GREATEST(x.nr_quantidade - x.nr_quantidade_reservada, 0) AS DECIMAL(18,4)) AS nr_quantidade_reservar
+    FROM (SELECT i.cd_produto, p.nr_codigo_produto, p.ds_produto, CAST(SUM(i.nr_quantidade) AS DECIMAL(18,4)) AS nr_quantidade,
+                 CAST((SELECT IFNULL(SUM(r.nr_quantidade), 0) FROM tb_reserva_expedicao r
+                        WHERE r.cd_pedido_venda = p_cd_pedido_venda AND r.cd_produto = i.cd_produto) AS DECIMAL(18,4)) AS nr_quantidade_reservada
+            FROM tb_pedido_venda_produto i LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+           WHERE i.cd_pedido_venda = p_cd_pedido_venda AND (p_cd_produto IS NULL OR i.cd_produto = p_cd_produto)
+           GROUP BY i.cd_produto, p.nr_codigo_produto, p.ds_produto) x
+   ORDER BY x.ds_produto;
+END$$
+
+-- clsEstoque.PesquisarEstoquePainel(code, quantity): the raw materials (by code, start) with their stock, minimum and
+-- maximum; with a quantity, those whose stock is at or below it.
+CREATE OR REPLACE PROCEDURE pr_painel_estoque(IN p_nr_codigo_materia_prima VARCHAR(50), IN p_nr_quantidade_atual DECIMAL(18,4))
+BEGIN
+  SELECT x.* FROM (
+    SELECT mp.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima, mp.nr_quantidade_minima_estoque,
+           mp.nr_quantidade_maxima_estoque, CAST(fn_estoque_saldo(NULL, mp.cd_materia_prima, NULL) AS DECIMAL(18,4)) AS nr_quantidade_atual
+      FROM tb_materia_prima mp
+     WHERE p_nr_codigo_materia_prima IS NULL OR mp.nr_codigo_materia_prima LIKE CONCAT(p_nr_codigo_materia_prima, '%')) x
+   WHERE p_nr_quantidade_atual IS NULL OR x.nr_quantidade_atual <= p_nr_quantidade_atual
+   ORDER BY x.ds_materia_prima;
+END$$
+
+-- clsEstoque.PesquisarEstoquePainel(product[, inventory]): the product's stock in each inventory, what open sales
+-- orders still want of it, what open production orders still make of it, and what is free.
+CREATE OR REPLACE PROCEDURE pr_painel_estoque_produto(IN p_cd_produto INT, IN p_cd_inventario INT)
+BEGIN
+  SELECT x.*, CAST(x.nr_quantidade_atual - x.nr_quantidade_pedido + x.nr_quantidade_producao AS DECIMAL(18,4)) AS nr_quantidade_disponivel
+    FROM (SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto, e.cd_inventario, CAST(IFNULL(e.nr_quantidade_atual, 0) AS DECIMAL(18,4)) AS nr_quantidade_atual,
+                 CAST((SELECT IFNULL(SUM(GREATEST(IFNULL(i.nr_quantidade, 0) - IFNULL(i.nr_quantidade_atendida, 0), 0)), 0)
+                         FROM tb_pedido_venda_produto i JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = i.cd_pedido_venda
+                        WHERE i.cd_produto = p.cd_produto AND IFNULL(pv.ind_status_pedido_venda, 1) IN (1, 2)
+                          AND (e.cd_inventario IS NULL OR pv.cd_inventario IS NULL OR pv.cd_inventario = e.cd_inventario)) AS DECIMAL(18,4))
+                   AS nr_quantidade_pedido,
+                 CAST((SELECT IFNULL(SUM(oi.nr_quantidade - IFNULL(oi.nr_quantidade_produzida, 0)), 0) FROM tb_ordem_producao_item oi
+                         JOIN tb_ordem_producao op ON op.cd_ordem_producao = oi.cd_ordem_producao
+                        WHERE oi.cd_produto = p.cd_produto AND op.fg_cancelado = 0 AND oi.fg_finalizado <> 2) AS DECIMAL(18,4))
+                   AS nr_quantidade_producao
+            FROM tb_produto p LEFT JOIN tb_estoque e ON e.cd_produto = p.cd_produto
+           WHERE p.cd_produto = p_cd_produto AND (p_cd_inventario IS NULL OR e.cd_inventario = p_cd_inventario)) x
+   ORDER BY x.cd_inventario;
+END$$
+
+-- clsEstoque.PesquisarEstoquePedidoEmAberto: the open sales orders (in analysis or available for shipping) with the
+-- product, and what each still wants of it.
+CREATE OR REPLACE PROCEDURE pr_estoque_consulta_pedidos_em_aberto(IN p_cd_produto INT)
+BEGIN
+  SELECT pv.cd_pedido_venda, pv.dt_inclusao AS dt_pedido, pv.dt_entrega, pv.ind_status_pedido_venda, pv.cd_cliente, c.ds_razao_social,
+         i.cd_produto, p.nr_codigo_produto, p.ds_produto, i.nr_quantidade, i.nr_quantidade_atendida,
+         CAST(GREATEST(IFNULL(i.nr_quantidade, 0) - IFNULL(i.nr_quantidade_atendida, 0), 0) AS DECIMAL(18,4)) AS nr_quantidade_pendente
+    FROM tb_pedido_venda pv
+    JOIN tb_pedido_venda_produto i ON i.cd_pedido_venda = pv.cd_pedido_venda
+    LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+    LEFT JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente
+   WHERE i.cd_produto = p_cd_produto AND IFNULL(pv.ind_status_pedido_venda, 1) IN (1, 2)
+     AND IFNULL(i.nr_quantidade, 0) > IFNULL(i.nr_quantidade_atendida, 0)
+   ORDER BY pv.dt_entrega, pv.cd_pedido_venda;
+END$$
+
+-- clsEstoque.ConsultaEstoquePontual: the stock of the products named in the document (any element with a cd_produto
+-- or nr_codigo_produto attribute), or of every product when no document comes.
+CREATE OR REPLACE PROCEDURE pr_estoque_pontual_consulta(IN p_xml LONGTEXT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, 'count(/descendant::*[@cd_produto or @nr_codigo_produto])'), 0);
+  CREATE OR REPLACE TEMPORARY TABLE tmp_pontual (cd_produto INT, nr_codigo_produto VARCHAR(50));
+  WHILE i <= n DO
+    INSERT INTO tmp_pontual VALUES (fn_xml_valor(p_xml, CONCAT('/descendant::*[@cd_produto or @nr_codigo_produto][', i, ']/@cd_produto')),
+      fn_xml_valor(p_xml, CONCAT('/descendant::*[@cd_produto or @nr_codigo_produto][', i, ']/@nr_codigo_produto')));
+    SET i = i + 1;
+  END WHILE;
+  SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto, CAST(fn_estoque_saldo(p.cd_produto, NULL, NULL) AS DECIMAL(18,4)) AS nr_quantidade_atual
+    FROM tb_produto p
+   WHERE p_xml IS NULL OR EXISTS (SELECT 1 FROM tmp_pontual t WHERE t.cd_produto = p.cd_produto OR t.nr_codigo_produto = p.nr_codigo_produto)
+   ORDER BY p.ds_produto;
+  DROP TEMPORARY TABLE tmp_pontual;
+END$$
+
+-- clsEstoque.AtualizaCustoMovimentacao: the unit cost of a movement (of the movements of its lot, when it has none given).
+CREATE OR REPLACE PROCEDURE pr_empresa_dradedor_atualiza_custo_estoque_movimentacao(IN p_cd_estoque_movimentacao INT, IN p_nr_lote VARCHAR(50),
+  IN p_vlr_custo_unitario DECIMAL(18,4))
+BEGIN
+  UPDATE tb_estoque_movimentacao m SET m.vlr_custo_unitario = p_vlr_custo_unitario
+   WHERE (p_cd_estoque_movimentacao IS NOT NULL AND m.cd_estoque_movimentacao = p_cd_estoque_movimentacao)
+      OR (p_cd_estoque_movimentacao IS NULL AND p_nr_lote IS NOT NULL AND m.nr_lote = p_nr_lote);
+END$$
+
+-- clsEstoque.consultaDisponibilidadeEstoqueDI: the lots that cover the quantity (as the base suggestion), of the
+-- entries of the import (DI) given when one is.
+CREATE OR REPLACE PROCEDURE pr_retornar_estoque_movimentacao_sugestao_lotes_DI(IN p_cd_produto INT, IN p_cd_materia_prima INT,
+  IN p_nr_quantidade DECIMAL(18,4), IN p_cd_inventario INT, IN p_fg_relatorio TINYINT(1), IN p_cd_di INT)
+BEGIN
+  DECLARE v_sep VARCHAR(2) DEFAULT IF((SELECT UPPER(ds_segmento_empresa) FROM tb_configuracao_2 LIMIT 1) = 'TERCEIRISTA', '**', '|');
+  SELECT IFNULL(GROUP_CONCAT(CONCAT(l.nr_lote, v_sep, IFNULL(DATE_FORMAT(l.dt_validade, '%d/%m/%Y'), ''), v_sep,
+           CAST(LEAST(l.nr_quantidade, p_nr_quantidade - l.anterior) AS DECIMAL(18,4))) ORDER BY l.ordem SEPARATOR '#'), '') AS ds_lotes
+    FROM (SELECT s.*, IFNULL(SUM(s.nr_quantidade) OVER (ORDER BY s.ordem ROWS BETWEEN UNBOUNDED PRECEDING AND 1 PRECEDING), 0) AS anterior
+            FROM (SELECT m.nr_lote, MAX(m.dt_validade) AS dt_validade, SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade) AS nr_quantidade,
+                         ROW_NUMBER() OVER (ORDER BY MAX(m.dt_validade) IS NULL, MAX(m.dt_validade), MIN(m.cd_estoque_movimentacao)) AS ordem
+                    FROM tb_estoque_movimentacao m
+                   WHERE m.cd_produto <=> p_cd_produto AND m.cd_materia_prima <=> p_cd_materia_prima AND m.nr_lote IS NOT NULL
+                     AND (p_cd_inventario IS NULL OR m.cd_inventario = p_cd_inventario)
+                     AND (p_cd_di IS NULL OR m.nr_lote IN (SELECT e.nr_lote FROM tb_estoque_movimentacao e
+                                                            JOIN tb_pedido_compra pc ON pc.cd_pedido_compra = e.cd_pedido_compra
+                                                           WHERE pc.cd_DI = p_cd_di AND e.nr_lote IS NOT NULL))
+                   GROUP BY m.nr_lote HAVING SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade) > 0) s) l
+   WHERE l.anterior < p_nr_quantidade;
+END$$
+
+-- clsEstoque.VerificaLoteRelatorio: the lots of the item (by code, or by its product or raw-material code) that cover
+-- the quantity, 'lot|validity|quantity#...'.
+CREATE OR REPLACE PROCEDURE pr_retornar_estoque_sugestao_lotes_relatorio(IN p_cd_item INT, IN p_nr_codigo_item VARCHAR(50), IN p_nr_quantidade DECIMAL(18,4))
+BEGIN
+  DECLARE v_lotes LONGTEXT;
+  DECLARE v_cd_produto INT DEFAULT (SELECT p.cd_produto FROM tb_produto p
+                                     WHERE (p_cd_item IS NOT NULL AND p.cd_produto = p_cd_item) OR (p_cd_item IS NULL AND p.nr_codigo_produto = p_nr_codigo_item)
+                                     LIMIT 1);
+  DECLARE v_cd_materia_prima INT DEFAULT IF(v_cd_produto IS NULL,
+    (SELECT mp.cd_materia_prima FROM tb_materia_prima mp
+      WHERE (p_cd_item IS NOT NULL AND mp.cd_materia_prima = p_cd_item) OR (p_cd_item IS NULL AND mp.nr_codigo_materia_prima = p_nr_codigo_item)
+      LIMIT 1), NULL);
+  CALL pr_estoque_lotes_sugeridos(v_cd_produto, v_cd_materia_prima, IFNULL(p_nr_quantidade, 0), NULL, '|', v_lotes);
+  SELECT v_lotes AS ds_lotes;
+END$$
+
+-- Segmento.Terceirista stock (clsEstoque.PesquisarEstoque/PesquisarEstoqueEmpenho, eleven slots): the balances as the
+-- base search gives them (with the lots when asked), of the production order's raw materials when p_cd_ordem_producao
+-- is given; Table1: what the order's items take of each raw material.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_estoque_consulta(IN p_cd_produto INT, IN p_cd_materia_prima INT, IN p_cd_fornecedor INT,
+  IN p_ds_codigo_barras VARCHAR(50), IN p_fg_amostra INT, IN p_cd_ingrediente INT, IN p_fg_formula_produto TINYINT(1),
+  IN p_cd_cliente INT, IN p_fg_apresentar_lotes TINYINT(1), IN p_cd_inventario INT, IN p_cd_ordem_producao INT)
+BEGIN
+  DECLARE v_lotes TINYINT(1) DEFAULT IFNULL(p_fg_apresentar_lotes, 0);
+  SELECT e.cd_estoque, e.cd_produto, e.cd_materia_prima, e.cd_inventario,
+         COALESCE(p.nr_codigo_produto, mp.nr_codigo_materia_prima) AS nr_codigo, COALESCE(p.ds_produto, mp.ds_materia_prima) AS ds_descricao,
+         IF(v_lotes, l.nr_lote, NULL) AS nr_lote, l.dt_validade,
+         IF(v_lotes, l.nr_quantidade, e.nr_quantidade_atual) AS nr_quantidade_atual
+    FROM tb_estoque e
+    LEFT JOIN tb_produto p ON p.cd_produto = e.cd_produto
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = e.cd_materia_prima
+    LEFT JOIN (SELECT m.cd_estoque, m.nr_lote, MAX(m.dt_validade) AS dt_validade,
+                      CAST(SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade) AS DECIMAL(18,4)) AS nr_quantidade
+                 FROM tb_estoque_movimentacao m GROUP BY m.cd_estoque, m.nr_lote) l ON l.cd_estoque = e.cd_estoque AND v_lotes
+   WHERE (p_cd_produto IS NULL OR e.cd_produto = p_cd_produto)
+     AND (p_cd_materia_prima IS NULL OR e.cd_materia_prima = p_cd_materia_prima)
+     AND (p_cd_inventario IS NULL OR e.cd_inventario = p_cd_inventario)
+     AND (p_ds_codigo_barras IS NULL OR p.ds_codigo_barra = p_ds_codigo_barras OR mp.ds_codigo_barras = p_ds_codigo_barras)
+     AND (p_cd_fornecedor IS NULL OR EXISTS (SELECT 1 FROM tb_materia_prima_fornecedor f WHERE f.cd_materia_prima = e.cd_materia_prima
+                                                AND f.cd_fornecedor = p_cd_fornecedor)
+          OR EXISTS (SELECT 1 FROM tb_produto_fornecedor f WHERE f.cd_produto = e.cd_produto AND f.cd_fornecedor = p_cd_fornecedor))
+     AND (p_cd_cliente IS NULL OR EXISTS (SELECT 1 FROM tb_materia_prima_cliente c WHERE c.cd_materia_prima = e.cd_materia_prima
+                                             AND c.cd_cliente = p_cd_cliente)
+          OR EXISTS (SELECT 1 FROM tb_cliente_produto c WHERE c.cd_produto = e.cd_produto AND c.cd_cliente = p_cd_cliente))
+     AND (p_cd_ordem_producao IS NULL OR EXISTS (SELECT 1 FROM tb_ordem_producao_item oi
+                                                   JOIN tb_ordem_producao_item_materia_prima om ON om.cd_ordem_producao_item = oi.cd_ordem_producao_item
+                                                  WHERE oi.cd_ordem_producao = p_cd_ordem_producao AND om.cd_materia_prima = e.cd_materia_prima))
+     AND (NOT v_lotes OR l.nr_quantidade <> 0)
+   ORDER BY ds_descricao, l.nr_lote;
+  SELECT om.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima, CAST(SUM(om.nr_quantidade) AS DECIMAL(18,4)) AS nr_quantidade_necessaria
+    FROM tb_ordem_producao_item oi
+    JOIN tb_ordem_producao_item_materia_prima om ON om.cd_ordem_producao_item = oi.cd_ordem_producao_item
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = om.cd_materia_prima
+   WHERE oi.cd_ordem_producao = p_cd_ordem_producao
+   GROUP BY om.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima
+   ORDER BY mp.ds_materia_prima;
+END$$
+
+-- ===================================================================== MRP: third-party stock and purchase orders (PRD6)
+
+-- clsMRP2.PesquisarEstoqueTerceiros: the raw materials (by part of the description) with their stock, the quantity
+-- to produce and what is missing, beside the group company the purchase goes to (by name; every company when none).
+CREATE OR REPLACE PROCEDURE pr_mrp_consulta_estoque_externo(IN p_ds_materia_prima VARCHAR(200), IN p_nr_quantidade_produzir DECIMAL(18,4),
+  IN p_ds_empresa_destino VARCHAR(200))
+BEGIN
+  SELECT g.cd_empresa_admin, g.nm_empresa, x.*,
+         CAST(GREATEST(IFNULL(p_nr_quantidade_produzir, 0) - x.nr_quantidade_estoque, 0) AS DECIMAL(18,4)) AS nr_quantidade_faltante
+    FROM (SELECT mp.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima,
+                 CAST(IFNULL(p_nr_quantidade_produzir, 0) AS DECIMAL(18,4)) AS nr_quantidade_produzir,
+                 CAST(fn_estoque_saldo(NULL, mp.cd_materia_prima, NULL) AS DECIMAL(18,4)) AS nr_quantidade_estoque
+            FROM tb_materia_prima mp
+           WHERE p_ds_materia_prima IS NULL OR mp.ds_materia_prima LIKE CONCAT('%', p_ds_materia_prima, '%')) x
+    JOIN tb_empresa_grupo g ON p_ds_empresa_destino IS NULL OR g.nm_empresa = p_ds_empresa_destino
+                            OR CAST(g.cd_empresa_admin AS CHAR) = p_ds_empresa_destino
+   ORDER BY x.ds_materia_prima, g.nm_empresa;
+END$$
+
+-- clsMRP2.InserirOS: a purchase order (of kind p_ind_tipo, with the order code p_nr_pedido_compra and the destination
+-- company as its reference) for the MRP items given (their id_linha, comma separated), each for what it has to
+-- produce. The new order's code.
+CREATE OR REPLACE PROCEDURE pr_pedido_compra_destinacao_inclui(IN p_nr_pedido_compra INT, IN p_ds_empresa_destino VARCHAR(100),
+  IN p_cd_usuario INT, IN p_ind_tipo INT, IN p_ds_mrp_itens VARCHAR(1000))
+BEGIN
+  DECLARE v_cd INT;
+  INSERT INTO tb_pedido_compra (nr_pedido_compra, nr_referencia, ind_tipo, dt_pedido_compra, cd_usuario_responsavel, cd_usuario_inclusao)
+  VALUES (p_nr_pedido_compra, p_ds_empresa_destino, p_ind_tipo, NOW(), p_cd_usuario, p_cd_usuario);
+  SET v_cd = LAST_INSERT_ID();
+  INSERT INTO tb_pedido_compra_produto (cd_pedido_compra, cd_produto, nr_quantidade, cd_ordem_producao)
+  SELECT v_cd, m.cd_produto, IFNULL(m.nr_quantidade_produzir, m.nr_quantidade_solicitada), m.cd_ordem_producao
+    FROM tb_mrp_produto m WHERE FIND_IN_SET(m.id_linha, REPLACE(IFNULL(p_ds_mrp_itens, ''), ' ', '')) AND m.cd_produto IS NOT NULL;
+  SELECT v_cd AS cd_pedido_compra;
+END$$
+
+-- ===================================================================== production-order items: changes and Terceirista steps (PRD6)
+
+-- clsOrdemProducaoItem's change: the item document (its element anywhere under xml).
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT;
+  CALL pr_ordem_producao_item_grava(p_xml, '/descendant::dado_ordem_producao_item[1]',
+    NULLIF(fn_xml_texto(p_xml, '/descendant::dado_ordem_producao_item[1]/@cd_ordem_producao'), ''), p_cd_usuario, v_cd);
+END$$
+
+-- Deletes an item not finished yet (fg_finalizado 2) with everything recorded on it; says whether it did.
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_exclui(IN p_cd_ordem_producao_item INT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_pode TINYINT(1) DEFAULT EXISTS (SELECT 1 FROM tb_ordem_producao_item WHERE cd_ordem_producao_item = p_cd_ordem_producao_item
+                                              AND NOT (fg_finalizado <=> 2));
+  IF v_pode THEN
+    DELETE FROM tb_ordem_producao_item_materia_prima WHERE cd_ordem_producao_item = p_cd_ordem_producao_item;
+    DELETE FROM tb_ordem_producao_item_volume WHERE cd_ordem_producao_item = p_cd_ordem_producao_item;
+    DELETE FROM tb_ordem_producao_item_controle_pesagem_envase WHERE cd_ordem_producao_item = p_cd_ordem_producao_item;
+    DELETE FROM tb_ordem_producao_item_qualidade WHERE cd_ordem_producao_item = p_cd_ordem_producao_item;
+    DELETE FROM tb_ordem_producao_item_procedimento WHERE cd_ordem_producao_item = p_cd_ordem_producao_item;
+    DELETE FROM tb_ordem_producao_item WHERE cd_ordem_producao_item = p_cd_ordem_producao_item;
+  END IF;
+  SELECT v_pode AS fg_excluido;
+END$$
+
+-- Segmento.Terceirista.clsOrdemProducaoItem: insert (the item document), cancel (CancelarItem: the item leaves the order
+-- unless finished).
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_ordem_producao_item_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT;
+  CALL pr_ordem_producao_item_grava(p_xml, '/descendant::dado_ordem_producao_item[1]',
+    NULLIF(fn_xml_texto(p_xml, '/descendant::dado_ordem_producao_item[1]/@cd_ordem_producao'), ''), p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_ordem_producao_item;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_ordem_producao_item_exclui(IN p_cd_ordem_producao_item INT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_ordem_producao_item_exclui(p_cd_ordem_producao_item, p_cd_usuario);
+END$$
+
+-- The item takes a new quantity; its raw-material lines follow in proportion.
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_quantidade_grava(IN p_cd_ordem_producao_item INT, IN p_nr_quantidade DECIMAL(18,4))
+BEGIN
+  UPDATE tb_ordem_producao_item_materia_prima m JOIN tb_ordem_producao_item i ON i.cd_ordem_producao_item = m.cd_ordem_producao_item
+     SET m.nr_quantidade = m.nr_quantidade * p_nr_quantidade / i.nr_quantidade
+   WHERE m.cd_ordem_producao_item = p_cd_ordem_producao_item AND IFNULL(i.nr_quantidade, 0) <> 0;
+  UPDATE tb_ordem_producao_item SET nr_quantidade = p_nr_quantidade WHERE cd_ordem_producao_item = p_cd_ordem_producao_item;
+END$$
+
+-- AlterarQuantidade: quantity, item, user.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_ordem_producao_item_altera_quantidade(IN p_nr_quantidade DECIMAL(18,4),
+  IN p_cd_ordem_producao_item INT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_ordem_producao_item_quantidade_grava(p_cd_ordem_producao_item, p_nr_quantidade);
+END$$
+
+-- AlterarQntdItem: the item of the order given goes from the requested to the desired quantity.
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_altera_quantidade(IN p_cd_ordem_producao_item INT, IN p_cd_ordem_producao INT,
+  IN p_nr_quantidade_solicitada DECIMAL(18,4), IN p_nr_quantidade_desejada DECIMAL(18,4), IN p_cd_usuario INT)
+BEGIN
+  IF EXISTS (SELECT 1 FROM tb_ordem_producao_item WHERE cd_ordem_producao_item = p_cd_ordem_producao_item
+               AND (p_cd_ordem_producao IS NULL OR cd_ordem_producao = p_cd_ordem_producao)) THEN
+    CALL pr_ordem_producao_item_quantidade_grava(p_cd_ordem_producao_item, IFNULL(p_nr_quantidade_desejada, p_nr_quantidade_solicitada));
+  END IF;
+END$$
+
+-- MovimentaPlanilha: the weighing sheet leaves the stock. Each raw-material line of the item document goes out of
+-- stock for the production order, by the lots used ('L1|L2' with quantities '5|3') or, with none, its whole quantity
+-- (its own lot); the item is saved with the lines, which are marked as moved.
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_movimenta_planilha(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_item VARCHAR(60) DEFAULT '/descendant::dado_ordem_producao_item[1]';
+  DECLARE i, j, n_lotes INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, 'count(/descendant::dado_ordem_producao_item[1]/dado_ordem_producao_item_materia_prima)'), 0);
+  DECLARE v_linha VARCHAR(200);
+  DECLARE v_cd_item, v_cd_op, v_cd_mp, v_ind_produto, v_cd_inventario INT;
+  DECLARE v_lotes, v_qtds VARCHAR(1000);
+  DECLARE v_qtd DECIMAL(18,4);
+  CALL pr_ordem_producao_item_grava(p_xml, v_item, NULLIF(fn_xml_texto(p_xml, CONCAT(v_item, '/@cd_ordem_producao')), ''), p_cd_usuario, v_cd_item);
+  SELECT cd_ordem_producao INTO v_cd_op FROM tb_ordem_producao_item WHERE cd_ordem_producao_item = v_cd_item;
+  WHILE i <= n DO
+    SET v_linha = CONCAT(v_item, '/dado_ordem_producao_item_materia_prima[', i, ']');
+    SET v_cd_mp = fn_xml_valor(p_xml, CONCAT(v_linha, '/@cd_materia_prima'));
+    SET v_ind_produto = IFNULL(fn_xml_valor(p_xml, CONCAT(v_linha, '/@ind_produto')), 0);
+    SET v_cd_inventario = fn_xml_valor(p_xml, CONCAT(v_linha, '/@cd_inventario'));
+    SET v_lotes = fn_xml_valor(p_xml, CONCAT(v_linha, '/@ds_lote_utilizado'));
+    SET v_qtds = fn_xml_valor(p_xml, CONCAT(v_linha, '/@ds_quantidade_utilizado'));
+    SET n_lotes = IF(v_lotes IS NULL, 1, LENGTH(v_lotes) - LENGTH(REPLACE(v_lotes, '|', '')) + 1);
+    SET j = 1;
+    WHILE j <= n_lotes DO
+      SET v_qtd = IF(v_lotes IS NULL, fn_xml_valor(p_xml, CONCAT(v_linha, '/@nr_quantidade')),
+                     NULLIF(SUBSTRING_INDEX(SUBSTRING_INDEX(IFNULL(v_qtds, ''), '|', j), '|', -1), ''));
+      IF v_cd_mp IS NOT NULL AND IFNULL(v_qtd, 0) <> 0 THEN
+        INSERT INTO tb_estoque_movimentacao (cd_usuario_inclusao, cd_produto, cd_materia_prima, ind_movimentacao, nr_quantidade, nr_lote,
+          cd_inventario, cd_ordem_producao, cd_ordem_producao_item, ds_observacoes)
+        VALUES (p_cd_usuario, IF(v_ind_produto = 1, v_cd_mp, NULL), IF(v_ind_produto = 1, NULL, v_cd_mp), 1, v_qtd,
+          IF(v_lotes IS NULL, NULL, SUBSTRING_INDEX(SUBSTRING_INDEX(v_lotes, '|', j), '|', -1)), v_cd_inventario, v_cd_op, v_cd_item,
+          CONCAT('Pesagem da ordem de produção ', IFNULL(v_cd_op, '')));
+        CALL pr_estoque_saldo_atualiza(LAST_INSERT_ID());
+      END IF;
+      SET j = j + 1;
+    END WHILE;
+    SET i = i + 1;
+  END WHILE;
+  UPDATE tb_ordem_producao_item_materia_prima SET fg_movimentacao = 1 WHERE cd_ordem_producao_item = v_cd_item;
+END$$
+
+-- validaEntrada: the raw material's lines in the production order's items (weighed or not, the lots used); no row
+-- when the order does not take that raw material.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_producao_valida_pesagem(IN p_cd_materia_prima INT, IN p_cd_ordem_producao INT)
+BEGIN
+  SELECT oi.cd_ordem_producao, oi.cd_ordem_producao_item, m.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima,
+         m.nr_quantidade, m.nr_lote, m.ds_lotes, m.fg_movimentacao
+    FROM tb_ordem_producao_item oi
+    JOIN tb_ordem_producao_item_materia_prima m ON m.cd_ordem_producao_item = oi.cd_ordem_producao_item
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+   WHERE oi.cd_ordem_producao = p_cd_ordem_producao AND m.cd_materia_prima = p_cd_materia_prima
+   ORDER BY oi.cd_ordem_producao_item, m.id_linha;
+END$$
+
+-- VerificaMovimentacaoEstoque: the stock movements recorded for the production order.
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_verifica_estoque_movimentacao(IN p_cd_ordem_producao INT)
+BEGIN
+  SELECT m.cd_estoque_movimentacao, m.dt_movimentacao, m.ind_movimentacao, m.cd_ordem_producao_item, m.cd_produto, m.cd_materia_prima,
+         COALESCE(p.nr_codigo_produto, mp.nr_codigo_materia_prima) AS nr_codigo, COALESCE(p.ds_produto, mp.ds_materia_prima) AS ds_descricao,
+         m.nr_lote, m.nr_quantidade, m.cd_inventario
+    FROM tb_estoque_movimentacao m
+    LEFT JOIN tb_produto p ON p.cd_produto = m.cd_produto
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+   WHERE m.cd_ordem_producao = p_cd_ordem_producao
+   ORDER BY m.cd_estoque_movimentacao;
+END$$
+
+-- IncluirQualidade: the quality results of the item (its rows replaced by the document's).
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_qualidade_incluir(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dado_ordem_producao_item/item[1]/@cd_ordem_producao_item');
+  IF v_cd IS NOT NULL THEN
+    CALL pr_xml_linhas_grava(p_xml, '/xml/dado_ordem_producao_item/item', 'tb_ordem_producao_item_qualidade', 'cd_ordem_producao_item', v_cd);
+  END IF;
+END$$
+
+-- IncluirProcedimento: the procedures done on the item (only the new ones come).
+CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_procedimento_incluir(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, 'count(/xml/dado_ordem_producao_item/item)'), 0);
+  DECLARE v_caminho VARCHAR(100);
+  WHILE i <= n DO
+    SET v_caminho = CONCAT('/xml/dado_ordem_producao_item/item[', i, ']');
+    INSERT INTO tb_ordem_producao_item_procedimento (cd_ordem_producao_item, cd_procedimento, cd_usuario_inclusao)
+    VALUES (fn_xml_valor(p_xml, CONCAT(v_caminho, '/@cd_ordem_producao_item')), fn_xml_valor(p_xml, CONCAT(v_caminho, '/@cd_procedimento')),
+            IFNULL(fn_xml_valor(p_xml, CONCAT(v_caminho, '/@cd_usuario_inclusao')), p_cd_usuario));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+-- ConsultarEmbalagensOrdemProducao: the item's packaging (its raw-material lines that are packaging).
+CREATE OR REPLACE PROCEDURE pr_embalagem_ordem_producao_seleciona(IN p_cd_ordem_producao_item INT)
+BEGIN
+  SELECT m.cd_ordem_producao_item, m.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima, m.nr_quantidade, m.nr_lote,
+         m.ds_lotes, mp.nr_peso, CAST(fn_estoque_saldo(NULL, m.cd_materia_prima, NULL) AS DECIMAL(18,4)) AS nr_quantidade_estoque
+    FROM tb_ordem_producao_item_materia_prima m JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+   WHERE m.cd_ordem_producao_item = p_cd_ordem_producao_item AND mp.fg_embalagem = 1
+   ORDER BY m.id_linha;
+END$$
+
+-- Segmento.Terceirista.clsOrdemProducao.RelatorioPesagem: the weighing sheet of the item (its raw materials with the
+-- quantity to weigh and the lots); p_fg_resumo 1 gives one row a raw material.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_relatorio_pesagem(IN p_cd_ordem_producao_item INT, IN p_fg_resumo INT)
+BEGIN
+  IF IFNULL(p_fg_resumo, 0) = 1 THEN
+    SELECT m.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima, CAST(SUM(m.nr_quantidade) AS DECIMAL(18,4)) AS nr_quantidade
+      FROM tb_ordem_producao_item_materia_prima m LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+     WHERE m.cd_ordem_producao_item = p_cd_ordem_producao_item
+     GROUP BY m.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima ORDER BY mp.ds_materia_prima;
+  ELSE
+    SELECT v.cd_ordem_producao, v.cd_ordem_producao_item, v.nr_codigo_produto, v.ds_produto, v.nr_lote AS nr_lote_produto,
+           v.nr_quantidade AS nr_quantidade_produto, v.dt_fabricacao, v.dt_validade, v.ds_razao_social,
+           m.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima, m.nr_perc_materia_prima, m.nr_quantidade, m.nr_lote,
+           m.ds_lotes, m.ds_observacao, m.fg_movimentacao
+      FROM vw_ordem_producao_item v
+      JOIN tb_ordem_producao_item_materia_prima m ON m.cd_ordem_producao_item = v.cd_ordem_producao_item
+      LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+     WHERE v.cd_ordem_producao_item = p_cd_ordem_producao_item
+     ORDER BY m.id_linha;
+  END IF;
+END$$
+
+-- Segmento.Terceirista.clsOrdemProducao.RelatorioOperacao: the stages of the item (1 weighing, 2 production, 3 process
+-- quality, 4 production release, 5 filling, 6 labelling) with their start, end and user; p_ind_tipo one stage.
+CREATE OR REPLACE PROCEDURE pr_relatorio_producao_operacao(IN p_cd_ordem_producao_item INT, IN p_ind_tipo INT)
+BEGIN
+  SELECT x.* FROM (
+    SELECT 1 AS ind_tipo, 'Pesagem' AS ds_etapa, i.dt_inicio_pesagem AS dt_inicio, i.dt_termino_pesagem AS dt_termino, i.cd_usuario_pesagem AS cd_usuario,
+           i.cd_ordem_producao, i.cd_ordem_producao_item, i.cd_produto, i.nr_lote, i.nr_quantidade FROM tb_ordem_producao_item i
+     WHERE i.cd_ordem_producao_item = p_cd_ordem_producao_item
+    UNION ALL SELECT 2, 'Produção', i.dt_inicio_producao, i.dt_termino_producao, i.cd_usuario_producao, i.cd_ordem_producao, i.cd_ordem_producao_item,
+           i.cd_produto, i.nr_lote, i.nr_quantidade FROM tb_ordem_producao_item i WHERE i.cd_ordem_producao_item = p_cd_ordem_producao_item
+    UNION ALL SELECT 3, 'Controle de qualidade do processo', i.dt_inicio_qualidade, i.dt_termino_qualidade, i.cd_usuario_qualidade, i.cd_ordem_producao,
+           i.cd_ordem_producao_item, i.cd_produto, i.nr_lote, i.nr_quantidade FROM tb_ordem_producao_item i WHERE i.cd_ordem_producao_item = p_cd_ordem_producao_item
+    UNION ALL SELECT 4, 'Liberação da produção', i.dt_liberacao_producao, i.dt_termino_liberacao_producao, i.cd_usuario_liberacao, i.cd_ordem_producao,
+           i.cd_ordem_producao_item, i.cd_produto, i.nr_lote, i.nr_quantidade FROM tb_ordem_producao_item i WHERE i.cd_ordem_producao_item = p_cd_ordem_producao_item
+    UNION ALL SELECT 5, 'Envase', i.dt_inicio_envase, i.dt_termino_envase, i.cd_usuario_envase, i.cd_ordem_producao, i.cd_ordem_producao_item,
+           i.cd_produto, i.nr_lote, i.nr_quantidade FROM tb_ordem_producao_item i WHERE i.cd_ordem_producao_item = p_cd_ordem_producao_item
+    UNION ALL SELECT 6, 'Rotulagem', i.dt_inicio_rotulagem, i.dt_termino_rotulagem, i.cd_usuario_rotulagem, i.cd_ordem_producao, i.cd_ordem_producao_item,
+           i.cd_produto, i.nr_lote, i.nr_quantidade FROM tb_ordem_producao_item i WHERE i.cd_ordem_producao_item = p_cd_ordem_producao_item) x
+   WHERE p_ind_tipo IS NULL OR p_ind_tipo = 0 OR x.ind_tipo = p_ind_tipo
+   ORDER BY x.ind_tipo;
+END$$
+
+-- ===================================================================== raw materials: base, Terceirista, Tinta (PRD4)
+
+-- clsMateriaPrima.Inserir/Alterar (xml/dados_materia_prima: dado_materia_prima with its quality items, and the
+-- categories, product types and suppliers beside it). Inserir returns the new code.
+CREATE OR REPLACE PROCEDURE pr_materia_prima_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT;
+  INSERT INTO tb_materia_prima (cd_usuario_inclusao) VALUES (p_cd_usuario);
+  SET v_cd = LAST_INSERT_ID();
+  CALL pr_materia_prima_grava(p_xml, v_cd);
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_materia_prima/dado_materia_prima/dado_qualidade_item', 'tb_segmento_autopeca_qualidade_item',
+    'cd_materia_prima', v_cd);
+  SELECT v_cd AS cd_materia_prima;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_materia_prima_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dados_materia_prima/dado_materia_prima/@cd_materia_prima');
+  CALL pr_materia_prima_grava(p_xml, v_cd);
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_materia_prima/dado_materia_prima/dado_qualidade_item', 'tb_segmento_autopeca_qualidade_item',
+    'cd_materia_prima', v_cd);
+END$$
+
+-- clsMateriaPrima.Excluir: the raw material and the rows kept under it.
+CREATE OR REPLACE PROCEDURE pr_materia_prima_exclui(IN p_cd_materia_prima INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_materia_prima_categoria WHERE cd_materia_prima = p_cd_materia_prima;
+  DELETE FROM tb_materia_prima_tipo WHERE cd_materia_prima = p_cd_materia_prima;
+  DELETE FROM tb_materia_prima_fornecedor WHERE cd_materia_prima = p_cd_materia_prima;
+  DELETE FROM tb_materia_prima_cliente WHERE cd_materia_prima = p_cd_materia_prima;
+  DELETE FROM tb_materia_prima_formulacao WHERE cd_materia_prima_formula = p_cd_materia_prima;
+  DELETE FROM tb_materia_prima_categoria_abifra WHERE cd_materia_prima = p_cd_materia_prima;
+  DELETE FROM tb_materia_prima_incompativel WHERE cd_materia_prima_origem = p_cd_materia_prima;
+  DELETE FROM tb_materia_prima_arquivo_fornecedor WHERE cd_materia_prima = p_cd_materia_prima;
+  DELETE FROM tb_segmento_autopeca_qualidade_item WHERE cd_materia_prima = p_cd_materia_prima;
+  DELETE FROM tb_materia_prima WHERE cd_materia_prima = p_cd_materia_prima;
+END$$
+
+-- clsMateriaPrima paged searches (seventeen slots): code (start), description (part), category (or line) and product
+-- type (or function), cost from and to, internal input, supplier, in stock (1 with stock, 2 without), page number,
+-- page size, sort, olfactory type (no register of olfactory descriptions is kept: not a filter), situation (active
+-- flag), formulation (1: those with a composition), packaging, trade name. Table: the page; Table1: the total.
+CREATE OR REPLACE PROCEDURE pr_materia_prima_seleciona_paginada(IN p_nr_codigo_materia_prima VARCHAR(50),
+  IN p_ds_materia_prima VARCHAR(200), IN p_cd_categoria_produto INT, IN p_cd_tipo_produto INT, IN p_vlr_custo DECIMAL(18,4),
+  IN p_vlr_custo_ate DECIMAL(18,4), IN p_fg_insumo_interno INT, IN p_cd_fornecedor INT, IN p_fg_em_estoque INT, IN p_page INT,
+  IN p_pagesize INT, IN p_sort VARCHAR(100), IN p_ds_descricao_olfativa VARCHAR(100), IN p_cd_situacao INT, IN p_fg_formulacao INT,
+  IN p_fg_embalagem INT, IN p_ds_nome_comercial_mp VARCHAR(200))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_materia_prima;
+  CREATE TEMPORARY TABLE tmp_materia_prima AS
+  SELECT m.cd_materia_prima, fn_estoque_saldo(NULL, m.cd_materia_prima, NULL) AS nr_quantidade_estoque FROM tb_materia_prima m
+   WHERE (p_nr_codigo_materia_prima IS NULL OR m.nr_codigo_materia_prima LIKE CONCAT(p_nr_codigo_materia_prima, '%'))
+     AND (p_ds_materia_prima IS NULL OR m.ds_materia_prima LIKE CONCAT('%', p_ds_materia_prima, '%'))
+     AND (p_cd_categoria_produto IS NULL OR EXISTS (SELECT 1 FROM tb_materia_prima_categoria x
+          WHERE x.cd_materia_prima = m.cd_materia_prima AND x.cd_categoria_produto = p_cd_categoria_produto))
+     AND (p_cd_tipo_produto IS NULL OR EXISTS (SELECT 1 FROM tb_materia_prima_tipo x
+          WHERE x.cd_materia_prima = m.cd_materia_prima AND x.cd_tipo_produto = p_cd_tipo_produto))
+     AND (p_vlr_custo IS NULL OR m.vlr_custo >= p_vlr_custo)
+     AND (p_vlr_custo_ate IS NULL OR m.vlr_custo <= p_vlr_custo_ate)
+     AND (p_fg_insumo_interno IS NULL OR m.fg_insumo_interno = p_fg_insumo_interno)
+     AND (p_cd_fornecedor IS NULL OR EXISTS (SELECT 1 FROM tb_materia_prima_fornecedor x
+          WHERE x.cd_materia_prima = m.cd_materia_prima AND x.cd_fornecedor = p_cd_fornecedor))
+     AND (p_cd_situacao IS NULL OR m.fg_ativo = p_cd_situacao)
+     AND (IFNULL(p_fg_formulacao, 0) = 0 OR EXISTS (SELECT 1 FROM tb_materia_prima_formulacao x WHERE x.cd_materia_prima_formula = m.cd_materia_prima))
+     AND (p_fg_embalagem IS NULL OR m.fg_embalagem = p_fg_embalagem)
+     AND (p_ds_nome_comercial_mp IS NULL OR m.ds_nome_comercial_mp LIKE CONCAT('%', p_ds_nome_comercial_mp, '%'));
+  DELETE FROM tmp_materia_prima WHERE (p_fg_em_estoque = 1 AND nr_quantidade_estoque <= 0) OR (p_fg_em_estoque = 2 AND nr_quantidade_estoque > 0);
+  SELECT m.cd_materia_prima, m.nr_codigo_materia_prima, m.ds_materia_prima, m.ds_nome_comercial_mp, m.vlr_custo, m.vlr_preco_venda,
+         m.fg_insumo_interno, m.fg_embalagem, m.fg_ativo, CAST(t.nr_quantidade_estoque AS DECIMAL(18,4)) AS nr_quantidade_estoque
+    FROM tb_materia_prima m JOIN tmp_materia_prima t ON t.cd_materia_prima = m.cd_materia_prima
+   ORDER BY m.ds_materia_prima LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_materia_prima;
+  DROP TEMPORARY TABLE tmp_materia_prima;
+END$$
+
+-- clsMateriaPrima.PesquisarFormulacao: the raw materials a raw material is made of, with their share and cost.
+CREATE OR REPLACE PROCEDURE pr_materia_prima_formulacao_seleciona(IN p_cd_materia_prima INT)
+BEGIN
+  SELECT x.cd_materia_prima_formula, x.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima, x.vlr_formula_perc,
+         x.vlr_custo_total, x.nr_ordem, x.ds_fase, mp.vlr_custo
+    FROM tb_materia_prima_formulacao x LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = x.cd_materia_prima
+   WHERE x.cd_materia_prima_formula = p_cd_materia_prima ORDER BY x.nr_ordem, x.id_linha;
+END$$
+
+-- Segmento.Terceirista.clsMateriaPrima.RetornaValorCustoEstoque: the average unit cost of the raw material's entries
+-- (of the inventory given, or all), its register cost when it has none.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_materia_prima_seleciona_custo_estoque(IN p_cd_materia_prima INT, IN p_cd_inventario INT)
+BEGIN
+  SELECT CAST(IFNULL(SUM(m.nr_quantidade * COALESCE(m.vlr_custo_unitario, m.vlr_valor_unitario)) / NULLIF(SUM(m.nr_quantidade), 0),
+                     (SELECT mp.vlr_custo FROM tb_materia_prima mp WHERE mp.cd_materia_prima = p_cd_materia_prima)) AS DECIMAL(18,4)) AS vlr_custo
+    FROM tb_estoque_movimentacao m
+   WHERE m.cd_materia_prima = p_cd_materia_prima AND m.ind_movimentacao = 0
+     AND COALESCE(m.vlr_custo_unitario, m.vlr_valor_unitario) IS NOT NULL
+     AND (p_cd_inventario IS NULL OR m.cd_inventario = p_cd_inventario);
+END$$
+
+-- Segmento.Terceirista.clsMateriaPrima.InserirEmbalagem: the packaging leaves the stock (of the inventory given) for
+-- the sales order, at its cost.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_movimenta_embalagens(IN p_cd_materia_prima INT, IN p_vlr_custo DECIMAL(18,4),
+  IN p_cd_inventario INT, IN p_cd_pedido_venda INT, IN p_cd_usuario INT, IN p_nr_quantidade DECIMAL(18,4))
+BEGIN
+  INSERT INTO tb_estoque_movimentacao (cd_usuario_inclusao, cd_materia_prima, ind_movimentacao, nr_quantidade, vlr_custo_unitario,
+    cd_inventario, cd_pedido_venda, ds_observacoes)
+  VALUES (p_cd_usuario, p_cd_materia_prima, 1, p_nr_quantidade, p_vlr_custo, p_cd_inventario, p_cd_pedido_venda,
+    CONCAT('Embalagem do pedido de venda ', IFNULL(p_cd_pedido_venda, '')));
+  CALL pr_estoque_saldo_atualiza(LAST_INSERT_ID());
+  SELECT LAST_INSERT_ID() AS cd_estoque_movimentacao;
+END$$
+
+-- Segmento.Tinta.clsMateriaPrima (xml/dado_materia_prima): quality items, incompatible raw materials, suppliers and
+-- supplier files (each list replaced by the one sent).
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_materia_prima_grava(IN p_xml LONGTEXT, IN p_cd INT)
+BEGIN
+  DECLARE v_raiz VARCHAR(30) DEFAULT '/xml/dado_materia_prima';
+  CALL pr_xml_linha_grava(p_xml, v_raiz, 'tb_materia_prima', 'cd_materia_prima', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, CONCAT(v_raiz, '/dado_qualidade_item'), 'tb_segmento_autopeca_qualidade_item', 'cd_materia_prima', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, CONCAT(v_raiz, '/dado_materia_prima_incompativel'), 'tb_materia_prima_incompativel',
+    'cd_materia_prima_origem', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, CONCAT(v_raiz, '/fornecedor'), 'tb_materia_prima_fornecedor', 'cd_materia_prima', p_cd);
+  CALL pr_xml_linhas_grava(p_xml, CONCAT(v_raiz, '/arq_fornecedor[@cd_fornecedor]'), 'tb_materia_prima_arquivo_fornecedor',
+    'cd_materia_prima', p_cd);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_materia_prima_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT;
+  INSERT INTO tb_materia_prima (cd_usuario_inclusao) VALUES (p_cd_usuario);
+  SET v_cd = LAST_INSERT_ID();
+  CALL pr_segmento_tinta_materia_prima_grava(p_xml, v_cd);
+  SELECT v_cd AS cd_materia_prima;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_materia_prima_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_segmento_tinta_materia_prima_grava(p_xml, fn_xml_valor(p_xml, '/xml/dado_materia_prima/@cd_materia_prima'));
+END$$
+
+-- Carregar/Pesquisar(code): Table: the raw material with its NCM and unit (the line, category, palette, function and
+-- family domains are kept by no register here: their names come back empty); Table1: its suppliers with their files;
+-- Table2: quality items; Table3: incompatible raw materials.
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_materia_prima_seleciona(IN p_cd_materia_prima INT)
+BEGIN
+  SELECT m.*, n.ds_ncm, u.ds_unidade_medida, CAST(NULL AS CHAR) AS ds_dominio_linha, CAST(NULL AS CHAR) AS ds_dominio_categoria,
+         CAST(NULL AS CHAR) AS ds_dominio_paleta_cor, CAST(NULL AS CHAR) AS ds_dominio_funcao, CAST(NULL AS CHAR) AS ds_dominio_familia
+    FROM tb_materia_prima m
+    LEFT JOIN tb_ncm n ON n.cd_ncm = m.cd_ncm
+    LEFT JOIN tb_unidade_medida u ON u.cd_unidade_medida = m.cd_unidade_medida
+   WHERE m.cd_materia_prima = p_cd_materia_prima;
+  SELECT x.cd_fornecedor, f.ds_razao_social, x.ds_observacao, x.dt_referencia, x.vlr_materia_prima, x.ds_descricao,
+         x.cd_icms_origem_mercadoria, x.cd_unidade_medida, x.nr_fator_conversao, a.ds_session_id_fispq, a.ds_arq_fispq,
+         a.ds_session_id_ficha, a.ds_arq_ficha
+    FROM tb_materia_prima_fornecedor x
+    LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = x.cd_fornecedor
+    LEFT JOIN tb_materia_prima_arquivo_fornecedor a ON a.id_linha = (SELECT MAX(a2.id_linha) FROM tb_materia_prima_arquivo_fornecedor a2
+              WHERE a2.cd_materia_prima = x.cd_materia_prima AND a2.cd_fornecedor = x.cd_fornecedor)
+   WHERE x.cd_materia_prima = p_cd_materia_prima ORDER BY x.id_linha;
+  SELECT q.* FROM tb_segmento_autopeca_qualidade_item q WHERE q.cd_materia_prima = p_cd_materia_prima ORDER BY q.nr_ordem, q.id_linha;
+  SELECT i.cd_materia_prima, mp.ds_materia_prima, mp.nr_codigo_materia_prima, i.cd_tp_compatibilidade
+    FROM tb_materia_prima_incompativel i LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = i.cd_materia_prima
+   WHERE i.cd_materia_prima_origem = p_cd_materia_prima ORDER BY i.id_linha;
+END$$
+
+-- Pesquisar: code (start), description (part), line and function, cost from and to, internal input, supplier, in
+-- stock, packaging (these three: 1 yes, 0 or 2 no), status (active flag), page number, page size, sort. Table: the
+-- page; Table1: the total.
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_materia_prima_seleciona_paginada(IN p_nr_codigo_materia_prima VARCHAR(50),
+  IN p_ds_materia_prima VARCHAR(200), IN p_cd_linha INT, IN p_cd_funcao INT, IN p_vlr_custo DECIMAL(18,4), IN p_vlr_custo_ate DECIMAL(18,4),
+  IN p_fg_insumo_interno INT, IN p_cd_fornecedor INT, IN p_fg_em_estoque INT, IN p_fg_embalagem INT, IN p_fg_ativo INT,
+  IN p_page INT, IN p_pagesize INT, IN p_sort VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  DROP TEMPORARY TABLE IF EXISTS tmp_materia_prima;
+  CREATE TEMPORARY TABLE tmp_materia_prima AS
+  SELECT m.cd_materia_prima, fn_estoque_saldo(NULL, m.cd_materia_prima, NULL) AS nr_quantidade_estoque
+    FROM tb_materia_prima m
+   WHERE (p_nr_codigo_materia_prima IS NULL OR m.nr_codigo_materia_prima LIKE CONCAT(p_nr_codigo_materia_prima, '%'))
+     AND (p_ds_materia_prima IS NULL OR m.ds_materia_prima LIKE CONCAT('%', p_ds_materia_prima, '%'))
+     AND (p_cd_linha IS NULL OR m.cd_dominio_linha = p_cd_linha)
+     AND (p_cd_funcao IS NULL OR m.cd_dominio_funcao = p_cd_funcao)
+     AND (p_vlr_custo IS NULL OR m.vlr_custo >= p_vlr_custo)
+     AND (p_vlr_custo_ate IS NULL OR m.vlr_custo <= p_vlr_custo_ate)
+     AND (p_fg_insumo_interno IS NULL OR m.fg_insumo_interno = (p_fg_insumo_interno = 1))
+     AND (p_cd_fornecedor IS NULL OR EXISTS (SELECT 1 FROM tb_materia_prima_fornecedor x
+          WHERE x.cd_materia_prima = m.cd_materia_prima AND x.cd_fornecedor = p_cd_fornecedor))
+     AND (p_fg_embalagem IS NULL OR m.fg_embalagem = (p_fg_embalagem = 1))
+     AND (p_fg_ativo IS NULL OR m.fg_ativo = p_fg_ativo);
+  DELETE FROM tmp_materia_prima WHERE (p_fg_em_estoque = 1 AND nr_quantidade_estoque <= 0) OR (p_fg_em_estoque IN (0, 2) AND nr_quantidade_estoque > 0);
+  SELECT m.cd_materia_prima, m.nr_codigo_materia_prima, m.ds_materia_prima, m.vlr_custo, m.vlr_preco_venda, m.fg_insumo_interno,
+         m.fg_embalagem, m.fg_ativo, m.cd_dominio_linha, m.cd_dominio_funcao, CAST(t.nr_quantidade_estoque AS DECIMAL(18,4)) AS nr_quantidade_estoque
+    FROM tb_materia_prima m JOIN tmp_materia_prima t ON t.cd_materia_prima = m.cd_materia_prima
+   ORDER BY m.ds_materia_prima LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_materia_prima;
+  DROP TEMPORARY TABLE tmp_materia_prima;
+END$$

@@ -466,9 +466,42 @@ CREATE TABLE tb_estoque_movimentacao_qualidade (
   ind_densidade_qualidade INT NULL,
   ind_refracao_qualidade INT NULL,
   ds_observacoes VARCHAR(1000) NULL,
+  ds_quantidade_retida VARCHAR(100) NULL,
+  fg_tipo_analise TINYINT(1) NOT NULL DEFAULT 0,
+  ind_nova_analise_sac INT NULL,
+  ind_aprovado TINYINT UNSIGNED NULL,
+  fg_finalizado TINYINT(1) NOT NULL DEFAULT 0,
+  nr_volume DECIMAL(18,4) NULL,
+  nr_quantidade_amostrada DECIMAL(18,4) NULL,
+  nr_quantidade_desvio DECIMAL(18,4) NULL,
+  fg_somente_qualidade TINYINT(1) NOT NULL DEFAULT 0,
   cd_usuario_inclusao INT NULL,
   dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
   KEY (cd_estoque_movimentacao)
+);
+
+-- The quality items (dado_qualidade_item) of an analysis, of a raw material or of a product. The same table as
+-- tabelas.segmento.sql's (Segmento.Autopeca), made here only when that file has not made it.
+CREATE TABLE IF NOT EXISTS tb_segmento_autopeca_qualidade_item (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_materia_prima INT NULL,
+  cd_produto INT NULL,
+  cd_estoque_movimentacao_qualidade INT NULL,
+  cd_qualidade INT NULL,
+  nr_ordem INT NULL,
+  ds_caracteristica VARCHAR(200) NULL,
+  ds_metodo VARCHAR(200) NULL,
+  ds_especificacao VARCHAR(200) NULL,
+  ds_caracteristica_utilizada VARCHAR(200) NULL,
+  ds_especificacao_utilizada VARCHAR(200) NULL,
+  ds_resultado VARCHAR(200) NULL,
+  ind_aprovado TINYINT UNSIGNED NULL,
+  ds_quota VARCHAR(100) NULL,
+  nr_limite_inferior DECIMAL(18,4) NULL,
+  nr_limite_superior DECIMAL(18,4) NULL,
+  cd_segmento_usinagem_maquina INT NULL,
+  ds_frequencia_medicao VARCHAR(100) NULL,
+  KEY (cd_materia_prima), KEY (cd_produto), KEY (cd_estoque_movimentacao_qualidade)
 );
 
 DROP TABLE IF EXISTS tb_qualidade;
@@ -852,4 +885,146 @@ CREATE TABLE tb_segmento_usinagem_ordem_producao_item_procedimento (
   fg_segmentacao TINYINT(1) NOT NULL DEFAULT 0,
   cd_usuario_inclusao INT NULL,
   KEY (cd_ordem_producao_item)
+);
+
+-- Quality results and procedures recorded on a Terceirista production-order item (IncluirQualidade,
+-- IncluirProcedimento); cd_procedimento is a machine line of the product's formula.
+DROP TABLE IF EXISTS tb_ordem_producao_item_qualidade;
+CREATE TABLE tb_ordem_producao_item_qualidade (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_ordem_producao_item INT NOT NULL,
+  cd_qualidade INT NULL,
+  ds_caracteristica VARCHAR(200) NULL,
+  ds_metodo VARCHAR(200) NULL,
+  ds_especificacao VARCHAR(200) NULL,
+  ds_resultado VARCHAR(200) NULL,
+  ind_resultado INT NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  KEY (cd_ordem_producao_item)
+);
+
+DROP TABLE IF EXISTS tb_ordem_producao_item_procedimento;
+CREATE TABLE tb_ordem_producao_item_procedimento (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_ordem_producao_item INT NOT NULL,
+  cd_procedimento INT NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  KEY (cd_ordem_producao_item)
+);
+
+-- Shipping reservations of a sales order's products (by lot and, for WMS picking, by address).
+DROP TABLE IF EXISTS tb_reserva_expedicao;
+CREATE TABLE tb_reserva_expedicao (
+  cd_reserva_expedicao INT AUTO_INCREMENT PRIMARY KEY,
+  cd_pedido_venda INT NOT NULL,
+  cd_produto INT NULL,
+  cd_produto_kit INT NULL,
+  nr_lote VARCHAR(50) NULL,
+  dt_validade DATETIME NULL,
+  cd_inventario INT NULL,
+  cd_wms_endereco INT NULL,
+  nr_quantidade DECIMAL(18,4) NULL,
+  fg_picking_wms TINYINT(1) NOT NULL DEFAULT 0,
+  cd_usuario_inclusao INT NULL,
+  dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  KEY (cd_pedido_venda), KEY (cd_produto)
+);
+
+-- Storeroom requests (Segmento.Terceirista.clsSolicitacaoAlmoxarifado) and their items (a product or, with fg_produto
+-- off, a raw material).
+DROP TABLE IF EXISTS tb_requisicao_almoxarifado;
+CREATE TABLE tb_requisicao_almoxarifado (
+  cd_requisicao_almoxarifado INT AUTO_INCREMENT PRIMARY KEY,
+  ds_observacao VARCHAR(1000) NULL,
+  ds_departamento VARCHAR(200) NULL,
+  fg_excluido TINYINT(1) NOT NULL DEFAULT 0,
+  cd_cliente INT NULL,
+  cd_usuario_inclusao INT NULL,
+  dt_data_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+DROP TABLE IF EXISTS tb_requisicao_almoxarifado_item;
+CREATE TABLE tb_requisicao_almoxarifado_item (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_requisicao_almoxarifado INT NOT NULL,
+  cd_codigo_item INT NULL,
+  fg_produto TINYINT(1) NOT NULL DEFAULT 0,
+  nr_quantidade DECIMAL(18,4) NULL,
+  nr_quantidade_devolvida DECIMAL(18,4) NULL,
+  nr_quantidade_faturada DECIMAL(18,4) NULL,
+  nr_lote VARCHAR(50) NULL,
+  KEY (cd_requisicao_almoxarifado)
+);
+
+-- Segmento.Terceirista sales orders: the billing split of an order between customers (GravarClientesProdutosFaturamento).
+DROP TABLE IF EXISTS tb_pedido_venda_cliente_faturamento;
+CREATE TABLE tb_pedido_venda_cliente_faturamento (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_pedido_venda INT NOT NULL,
+  cd_cliente INT NULL,
+  ds_cliente VARCHAR(200) NULL,
+  vlr_total DECIMAL(18,4) NULL,
+  cd_endereco INT NULL,
+  cd_condicao_faturamento INT NULL,
+  KEY (cd_pedido_venda)
+);
+
+DROP TABLE IF EXISTS tb_pedido_venda_cliente_produto_faturamento;
+CREATE TABLE tb_pedido_venda_cliente_produto_faturamento (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_pedido_venda INT NOT NULL,
+  cd_cliente INT NULL,
+  cd_produto INT NULL,
+  nr_codigo_produto VARCHAR(50) NULL,
+  ds_produto VARCHAR(200) NULL,
+  nr_quantidade DECIMAL(18,4) NULL,
+  vlr_produto DECIMAL(18,4) NULL,
+  vlr_total DECIMAL(18,4) NULL,
+  KEY (cd_pedido_venda)
+);
+
+-- Segmento.Tinta sales orders: the measures of each product of the order (dado_medida_produto_especificacao).
+DROP TABLE IF EXISTS tb_pedido_venda_medida_produto;
+CREATE TABLE tb_pedido_venda_medida_produto (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_pedido_venda INT NOT NULL,
+  cd_produto INT NULL,
+  cd_produto_kit INT NULL,
+  fg_brinde TINYINT(1) NOT NULL DEFAULT 0,
+  fg_servico TINYINT(1) NOT NULL DEFAULT 0,
+  nr_comprimento DECIMAL(18,4) NULL,
+  nr_altura DECIMAL(18,4) NULL,
+  ind_especificacao INT NULL,
+  ind_posicao INT NULL,
+  ds_acabamento VARCHAR(200) NULL,
+  ind_tipo_acabamento INT NULL,
+  KEY (cd_pedido_venda)
+);
+
+-- Columns of other areas' tables that the Terceirista and Tinta classes write.
+ALTER TABLE tb_pedido_venda
+  ADD COLUMN IF NOT EXISTS ds_responsavel_picking VARCHAR(200) NULL;
+
+-- A raw material's incompatible raw materials and its suppliers' files: the same tables as tabelas.segmento.sql's,
+-- made here only when that file has not made them.
+CREATE TABLE IF NOT EXISTS tb_materia_prima_incompativel (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_materia_prima_origem INT NOT NULL,
+  cd_materia_prima INT NULL,
+  cd_tp_compatibilidade INT NULL,
+  KEY (cd_materia_prima_origem)
+);
+
+CREATE TABLE IF NOT EXISTS tb_materia_prima_arquivo_fornecedor (
+  id_linha INT AUTO_INCREMENT PRIMARY KEY,
+  cd_materia_prima INT NULL,
+  cd_produto INT NULL,
+  cd_fornecedor INT NULL,
+  ds_session_id_fispq VARCHAR(100) NULL,
+  ds_arq_fispq VARCHAR(300) NULL,
+  ds_session_id_ficha VARCHAR(100) NULL,
+  ds_arq_ficha VARCHAR(300) NULL,
+  KEY (cd_materia_prima), KEY (cd_produto)
 );

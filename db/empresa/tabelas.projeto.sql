@@ -458,3 +458,13 @@ CREATE TABLE tb_estimativa_custo (
   dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
   KEY (cd_licitacao)
 );
+
+-- Segmento.Tinta raw materials (loaded after tabelas.produto.sql, which makes the table; the same columns tabelas.segmento2.sql adds for the classes built on it).
+ALTER TABLE tb_materia_prima
+  ADD COLUMN IF NOT EXISTS cd_dominio_linha INT NULL,
+  ADD COLUMN IF NOT EXISTS cd_dominio_categoria INT NULL,
+  ADD COLUMN IF NOT EXISTS ds_padrao_cor VARCHAR(100) NULL,
+  ADD COLUMN IF NOT EXISTS cd_dominio_funcao INT NULL,
+  ADD COLUMN IF NOT EXISTS cd_dominio_familia INT NULL,
+  ADD COLUMN IF NOT EXISTS ds_observacao VARCHAR(1000) NULL,
+  ADD COLUMN IF NOT EXISTS nr_concentracao DECIMAL(18,4) NULL;
