@@ -176,8 +176,9 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // PRD8: a quality analysis of a raw-material entry; a quality table row, an analytical method, a technical spec with
-        // a sub-spec and a hazard standard; the lot revalidated to a new validity.
+        // PRD8: a quality analysis of a raw-material entry and a Terceirista quality-only analysis of it, read back; a quality
+        // table row, an analytical method, a technical spec with a sub-spec and a hazard standard; the lot revalidated to a
+        // new validity.
         [Fact]
         public void QualidadeAnaliseCadastrosERevalidacaoDeLote()
         {
@@ -194,6 +195,16 @@ namespace lormero.Negocio.Tests
                 Assert.Equal("Aprovado", analise.Observacoes);
                 Assert.Equal(0.931m, analise.DensidadeResultado);
                 Assert.Equal(clsEstoqueQualidade.TiposProduto.MateriaPrima, analise.TipoProduto);
+
+                Terceirista.clsEstoqueQualidade somente = new Terceirista.clsEstoqueQualidade { CodigoEstoqueMovimentacao = movimento, Observacoes = "Somente qualidade", Finalizada = true, Volume = 2.5m, CodigoUsuario = 1 };
+                somente.QualidadeItem.Add(new clsQualidadeItem { CodigoQualidade = 1, Caracteristica = "Aspecto", Resultado = "Límpido", Aprovacao = clsQualidadeItem.Aprovado.Restricao });
+                somente.InserirSomenteQualidade();
+                Terceirista.clsEstoqueQualidade relida = new Terceirista.clsEstoqueQualidade();
+                relida.Carregar(movimento, false, 0);
+                Assert.Equal("Somente qualidade", relida.Observacoes);
+                Assert.True(relida.Finalizada);
+                Assert.Equal(2.5m, relida.Volume);
+                Assert.Equal("Límpido", Assert.Single(relida.QualidadeItem).Resultado);
 
                 new clsTabelaQualidade { Caracteristica = "Índice de acidez", Metodo = "Titulação", Especificacao = "< 4 mg KOH/g", CodigoUsuario = 1 }.Inserir();
                 Assert.Single(new clsTabelaQualidade { Caracteristica = "Índice de acidez" }.Pesquisar().Tables[0].Rows);

@@ -3369,3 +3369,1148 @@ BEGIN
   SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_materia_prima;
   DROP TEMPORARY TABLE tmp_materia_prima;
 END$$
+
+-- ===================================================================== Terceirista and Tinta sales orders: shipping, reservations, PCP (PRD6, PRD7)
+
+-- Reserves for the order what its products still lack (ordered less reserved), lot by lot, oldest validity first, from
+-- the stock of the inventory given (or all); with p_fg_picking_wms the lots come from the WMS addresses that hold
+-- them (p_fg_sem_endereco: with no address). Reserves only whole lines unless p_fg_parcial is set.
+CREATE OR REPLACE PROCEDURE pr_reserva_expedicao_grava(IN p_cd_pedido_venda INT, IN p_fg_parcial INT, IN p_fg_picking_wms TINYINT(1),
+  IN p_fg_sem_endereco TINYINT(1), IN p_cd_inventario INT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_fim INT DEFAULT 0;
+  DECLARE v_cd_produto INT;
+  DECLARE v_falta, v_estoque DECIMAL(18,4);
+  DECLARE c CURSOR FOR
+    SELECT i.cd_produto, SUM(i.nr_quantidade) - IFNULL((SELECT SUM(r.nr_quantidade) FROM tb_reserva_expedicao r
+                                                         WHERE r.cd_pedido_venda = p_cd_pedido_venda AND r.cd_produto = i.cd_produto), 0)
+      FROM tb_pedido_venda_produto i WHERE i.cd_pedido_venda = p_cd_pedido_venda AND i.cd_produto IS NOT NULL GROUP BY i.cd_produto;
+  DECLARE CONTINUE HANDLER FOR NOT FOUND SET v_fim = 1;
+  OPEN c;
+  l: LOOP
+    FETCH c INTO v_cd_produto, v_falta;
+    IF v_fim = 1 THEN LEAVE l; END IF;
+    SET v_estoque = fn_estoque_saldo(v_cd_produto, NULL, p_cd_inventario)
+        - IFNULL((SELECT SUM(r.nr_quantidade) FROM tb_reserva_expedicao r WHERE r.cd_produto = v_cd_produto
+                    AND (p_cd_inventario IS NULL OR r.cd_inventario = p_cd_inventario)), 0);
+    IF v_falta > 0 AND v_estoque > 0 AND (IFNULL(p_fg_parcial, 0) = 1 OR v_estoque >= v_falta) THEN
+      IF IFNULL(p_fg_picking_wms, 0) = 1 AND IFNULL(p_fg_sem_endereco, 0) = 0 THEN
+        INSERT INTO tb_reserva_expedicao (cd_pedido_venda, cd_produto, nr_lote, cd_wms_endereco, nr_quantidade, fg_picking_wms, cd_usuario_inclusao)
+        SELECT p_cd_pedido_venda, v_cd_produto, w.nr_lote, w.cd_wms_endereco,
+               LEAST(w.nr_quantidade, LEAST(v_falta, v_estoque) - w.anterior), 1, p_cd_usuario
+          FROM (SELECT e.*, IFNULL(SUM(e.nr_quantidade) OVER (ORDER BY e.cd_wms_endereco_produto ROWS BETWEEN UNBOUNDED PRECEDING AND 1 PRECEDING), 0) AS anterior
+                  FROM tb_wms_endereco_produto e WHERE e.cd_produto = v_cd_produto AND e.nr_quantidade > 0
+                   AND (e.cd_pedido_venda IS NULL OR e.cd_pedido_venda = p_cd_pedido_venda)) w
+         WHERE w.anterior < LEAST(v_falta, v_estoque);
+      ELSE
+        INSERT INTO tb_reserva_expedicao (cd_pedido_venda, cd_produto, nr_lote, dt_validade, cd_inventario, nr_quantidade, fg_picking_wms, cd_usuario_inclusao)
+        SELECT p_cd_pedido_venda, v_cd_produto, l.nr_lote, l.dt_validade, p_cd_inventario,
+               LEAST(l.nr_quantidade, LEAST(v_falta, v_estoque) - l.anterior), IFNULL(p_fg_picking_wms, 0), p_cd_usuario
+          FROM (SELECT s.*, IFNULL(SUM(s.nr_quantidade) OVER (ORDER BY s.ordem ROWS BETWEEN UNBOUNDED PRECEDING AND 1 PRECEDING), 0) AS anterior
+                  FROM (SELECT m.nr_lote, MAX(m.dt_validade) AS dt_validade, SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade) AS nr_quantidade,
+                               ROW_NUMBER() OVER (ORDER BY MAX(m.dt_validade) IS NULL, MAX(m.dt_validade), MIN(m.cd_estoque_movimentacao)) AS ordem
+                          FROM tb_estoque_movimentacao m
+                         WHERE m.cd_produto = v_cd_produto AND (p_cd_inventario IS NULL OR m.cd_inventario = p_cd_inventario)
+                         GROUP BY m.nr_lote HAVING SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade) > 0) s) l
+         WHERE l.anterior < LEAST(v_falta, v_estoque);
+      END IF;
+    END IF;
+  END LOOP;
+  CLOSE c;
+END$$
+
+-- The reservations of Segmento.Terceirista.clsPedidoVenda (order, user): by lot, by WMS address, by WMS without address.
+CREATE OR REPLACE PROCEDURE pr_reserva_expedicao_inclui(IN p_cd_pedido_venda INT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_reserva_expedicao_grava(p_cd_pedido_venda, 1, 0, 0, NULL, p_cd_usuario);
+  CALL pr_estoque_consulta_reserva_pedido_venda_produto(p_cd_pedido_venda, NULL, 0);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_reserva_expedicao_inclui_picking_wms(IN p_cd_pedido_venda INT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_reserva_expedicao_grava(p_cd_pedido_venda, 1, 1, 0, NULL, p_cd_usuario);
+  CALL pr_estoque_consulta_reserva_pedido_venda_produto(p_cd_pedido_venda, NULL, 0);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_reserva_expedicao_inclui_picking_wms_sem_endereco(IN p_cd_pedido_venda INT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_reserva_expedicao_grava(p_cd_pedido_venda, 1, 1, 1, NULL, p_cd_usuario);
+  CALL pr_estoque_consulta_reserva_pedido_venda_produto(p_cd_pedido_venda, NULL, 0);
+END$$
+
+-- Segmento.Terceirista.clsPedidoVenda.carregarDisponibilidades: each product of the order with what it wants, the
+-- stock (of the inventory given), what is reserved for it and what can be shipped. With p_fg_reserva 1 the stock is
+-- reserved first (whole lines, or partly with p_fg_parcial 1; by WMS address with p_fg_picking_wms, without one with
+-- p_fg_sem_endereco). p_fg_aplicativo: the lines of the app's orders are the same lines.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_relatorio_expedicao(IN p_cd_pedido_venda INT, IN p_fg_reserva INT, IN p_fg_parcial INT,
+  IN p_fg_picking_wms TINYINT(1), IN p_fg_sem_endereco TINYINT(1), IN p_fg_aplicativo TINYINT(1), IN p_cd_inventario INT)
+BEGIN
+  IF IFNULL(p_fg_reserva, 0) = 1 THEN
+    CALL pr_reserva_expedicao_grava(p_cd_pedido_venda, p_fg_parcial, p_fg_picking_wms, p_fg_sem_endereco, p_cd_inventario, NULL);
+  END IF;
+  SELECT x.*, CAST(LEAST(x.nr_quantidade, x.nr_quantidade_reservada + GREATEST(x.nr_quantidade_estoque - x.nr_quantidade_reservada_outros
+                         - x.nr_quantidade_reservada, 0)) AS DECIMAL(18,4)) AS nr_quantidade_disponivel,
+         x.nr_quantidade_reservada >= x.nr_quantidade AS fg_reservado
+    FROM (SELECT i.cd_produto, p.nr_codigo_produto, p.ds_produto, p.ds_codigo_barra, CAST(SUM(i.nr_quantidade) AS DECIMAL(18,4)) AS nr_quantidade,
+                 CAST(fn_estoque_saldo(i.cd_produto, NULL, p_cd_inventario) AS DECIMAL(18,4)) AS nr_quantidade_estoque,
+                 CAST((SELECT IFNULL(SUM(r.nr_quantidade), 0) FROM tb_reserva_expedicao r
+                        WHERE r.cd_pedido_venda = p_cd_pedido_venda AND r.cd_produto = i.cd_produto) AS DECIMAL(18,4)) AS nr_quantidade_reservada,
+                 CAST((SELECT IFNULL(SUM(r.nr_quantidade), 0) FROM tb_reserva_expedicao r
+                        WHERE r.cd_pedido_venda <> p_cd_pedido_venda AND r.cd_produto = i.cd_produto) AS DECIMAL(18,4)) AS nr_quantidade_reservada_outros
+            FROM tb_pedido_venda_produto i LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+           WHERE i.cd_pedido_venda = p_cd_pedido_venda AND i.cd_produto IS NOT NULL
+           GROUP BY i.cd_produto, p.nr_codigo_produto, p.ds_produto, p.ds_codigo_barra) x
+   ORDER BY x.ds_produto;
+END$$
+
+-- carregarDisponibilidadesFeira: the same for a fair order (no app, any inventory).
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_relatorio_expedicao_feira(IN p_cd_pedido_venda INT, IN p_fg_reserva INT, IN p_fg_parcial INT,
+  IN p_fg_picking_wms TINYINT(1), IN p_fg_sem_endereco TINYINT(1))
+BEGIN
+  CALL pr_segmento_terceirista_relatorio_expedicao(p_cd_pedido_venda, p_fg_reserva, p_fg_parcial, p_fg_picking_wms, p_fg_sem_endereco, 0, NULL);
+END$$
+
+-- Segmento.Tinta.clsPedidoVenda.carregarDisponibilidades: the order's availability, nothing reserved.
+CREATE OR REPLACE PROCEDURE pr_segmento_autopeca_relatorio_expedicao(IN p_cd_pedido_venda INT)
+BEGIN
+  CALL pr_segmento_terceirista_relatorio_expedicao(p_cd_pedido_venda, 0, 0, 0, 0, 0, NULL);
+END$$
+
+-- ExcluirPVFeira: a fair order (fg_feira) not yet invoiced leaves with its lines and reservations; says whether it did.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_excluir_pedido_venda_feira(IN p_cd_pedido_venda INT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_pode TINYINT(1) DEFAULT EXISTS (SELECT 1 FROM tb_pedido_venda WHERE cd_pedido_venda = p_cd_pedido_venda AND fg_feira = 1
+                                              AND NOT (ind_status_pedido_venda <=> 3));
+  IF v_pode THEN
+    DELETE FROM tb_reserva_expedicao WHERE cd_pedido_venda = p_cd_pedido_venda;
+    DELETE FROM tb_pedido_venda_materia_prima WHERE cd_pedido_venda = p_cd_pedido_venda;
+    DELETE FROM tb_pedido_venda_produto WHERE cd_pedido_venda = p_cd_pedido_venda;
+    DELETE FROM tb_pedido_venda WHERE cd_pedido_venda = p_cd_pedido_venda;
+  END IF;
+  SELECT v_pode AS fg_excluido, IF(v_pode, 'Pedido excluído.', 'Pedido de feira não encontrado ou já faturado.') AS ds_mensagem;
+END$$
+
+-- IncluirResponsavelPickingApp: who picks the order in the app.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_pedido_venda_inclui_responsavel(IN p_ds_responsavel VARCHAR(200), IN p_cd_pedido_venda INT,
+  IN p_cd_usuario INT)
+BEGIN
+  UPDATE tb_pedido_venda SET ds_responsavel_picking = p_ds_responsavel, cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW()
+   WHERE cd_pedido_venda = p_cd_pedido_venda;
+END$$
+
+-- AlterarImagem: the order's attachments sent are kept (a new one added, a known one's file changed); those in
+-- codigos_anexos_excluidos are deleted.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_pedido_venda_altera_anexos(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, 'count(/xml/codigos_anexos/codigo_anexo)'), 0);
+  DECLARE v_caminho VARCHAR(100);
+  DECLARE v_cd INT;
+  WHILE i <= n DO
+    SET v_caminho = CONCAT('/xml/codigos_anexos/codigo_anexo[', i, ']');
+    SET v_cd = fn_xml_valor(p_xml, CONCAT(v_caminho, '/@cd_anexo'));
+    IF v_cd IS NULL OR NOT EXISTS (SELECT 1 FROM tb_anexo WHERE cd_anexo = v_cd) THEN
+      INSERT INTO tb_anexo (cd_pedido_venda, ds_caminho_anexo, cd_usuario_inclusao)
+      VALUES (fn_xml_valor(p_xml, CONCAT(v_caminho, '/@cd_pedido_venda')), fn_xml_valor(p_xml, CONCAT(v_caminho, '/@ds_caminho_arquivo')), p_cd_usuario);
+    ELSE
+      UPDATE tb_anexo SET ds_caminho_anexo = fn_xml_valor(p_xml, CONCAT(v_caminho, '/@ds_caminho_arquivo')),
+             cd_pedido_venda = IFNULL(fn_xml_valor(p_xml, CONCAT(v_caminho, '/@cd_pedido_venda')), cd_pedido_venda)
+       WHERE cd_anexo = v_cd;
+    END IF;
+    SET i = i + 1;
+  END WHILE;
+  SET i = 1;
+  SET n = IFNULL(fn_xml_texto(p_xml, 'count(/xml/codigos_anexos_excluidos/codigo_anexo)'), 0);
+  WHILE i <= n DO
+    DELETE FROM tb_anexo WHERE cd_anexo = fn_xml_valor(p_xml, CONCAT('/xml/codigos_anexos_excluidos/codigo_anexo[', i, ']/@cd_anexo'));
+    SET i = i + 1;
+  END WHILE;
+END$$
+
+-- CarregarAnexos: the order's attachments with their web address (under p_ds_caminho_imagem) and their file (under
+-- p_ds_caminho_fisico).
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_pedido_venda_seleciona_anexos(IN p_cd_pedido_venda INT, IN p_ds_caminho_imagem VARCHAR(500),
+  IN p_ds_caminho_fisico VARCHAR(500))
+BEGIN
+  SELECT a.cd_anexo, a.cd_pedido_venda, a.cd_tipo_anexo, CONCAT(IFNULL(p_ds_caminho_imagem, ''), a.ds_caminho_anexo) AS ds_caminho_arquivo,
+         CONCAT(IFNULL(p_ds_caminho_fisico, ''), a.ds_caminho_anexo) AS ds_caminho_fisico, a.ds_caminho_anexo, a.dt_inclusao
+    FROM tb_anexo a WHERE a.cd_pedido_venda = p_cd_pedido_venda ORDER BY a.cd_anexo;
+END$$
+
+-- CarregarProdutosPvOutraBase: an order of a group company (every company's orders are kept in this database): Table:
+-- the order; Table1: its products.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_pedido_venda_seleciona_outra_base(IN p_cd_pedido_venda INT, IN p_cd_empresa_admin INT)
+BEGIN
+  SELECT pv.cd_pedido_venda, pv.cd_empresa_admin, g.nm_empresa, pv.cd_cliente, c.ds_razao_social, pv.dt_inclusao AS dt_pedido, pv.dt_entrega,
+         pv.ind_status_pedido_venda, pv.vlr_total
+    FROM tb_pedido_venda pv LEFT JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente
+    LEFT JOIN tb_empresa_grupo g ON g.cd_empresa_admin = pv.cd_empresa_admin
+   WHERE pv.cd_pedido_venda = p_cd_pedido_venda AND (p_cd_empresa_admin IS NULL OR IFNULL(pv.cd_empresa_admin, p_cd_empresa_admin) = p_cd_empresa_admin);
+  SELECT i.cd_pedido_venda_produto, i.cd_produto, p.nr_codigo_produto, p.ds_produto, p.ds_codigo_barra, i.nr_quantidade, i.vlr_unitario,
+         i.nr_lote, i.nr_ipi, i.nr_icms
+    FROM tb_pedido_venda_produto i JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = i.cd_pedido_venda
+    LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+   WHERE i.cd_pedido_venda = p_cd_pedido_venda AND (p_cd_empresa_admin IS NULL OR IFNULL(pv.cd_empresa_admin, p_cd_empresa_admin) = p_cd_empresa_admin)
+   ORDER BY i.cd_pedido_venda_produto;
+END$$
+
+-- GravarClientesProdutosFaturamento: how the order is billed between customers (each customer and its products),
+-- replacing what was recorded.
+-- pr_segmento_terceirista_pedido_venda_grava_clientes_produtos_faturamento (a name over 64 characters: see SqlHelper.NomeProcedure)
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_pedido_venda_grava_clientes_pro_8e9b2759(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dados_pedido_venda/@cd_pedido_venda');
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_clientes_faturamento/dado_cliente_faturamento', 'tb_pedido_venda_cliente_faturamento',
+    'cd_pedido_venda', v_cd);
+  CALL pr_xml_linhas_grava(p_xml, '/xml/dados_clientes_produtos_faturamento/dado_cliente_produto_faturamento',
+    'tb_pedido_venda_cliente_produto_faturamento', 'cd_pedido_venda', v_cd);
+END$$
+
+-- CarregaPartilhaClientes: the customers the order is billed to, each product line with its customer.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_pedido_venda_retorna_dados_partilha(IN p_cd_pedido_venda INT)
+BEGIN
+  SELECT c.cd_pedido_venda, c.cd_cliente, IFNULL(c.ds_cliente, cl.ds_razao_social) AS ds_cliente, c.vlr_total AS vlr_total_cliente,
+         c.cd_endereco, c.cd_condicao_faturamento, p.cd_produto, p.nr_codigo_produto, p.ds_produto, p.nr_quantidade, p.vlr_produto, p.vlr_total
+    FROM tb_pedido_venda_cliente_faturamento c
+    LEFT JOIN tb_cliente cl ON cl.cd_cliente = c.cd_cliente
+    LEFT JOIN tb_pedido_venda_cliente_produto_faturamento p ON p.cd_pedido_venda = c.cd_pedido_venda AND p.cd_cliente <=> c.cd_cliente
+   WHERE c.cd_pedido_venda = p_cd_pedido_venda ORDER BY c.id_linha, p.id_linha;
+END$$
+
+-- CarregaPlanoRecebimento: the active receiving plans that take the order's value (between their minimum and maximum),
+-- leaving out those closed to defaulting customers when the customer has overdue instalments; Table1: their
+-- interest and fine bands.
+CREATE OR REPLACE PROCEDURE pr_pedido_venda_consulta_plano_recebimento(IN p_cd_cliente INT, IN p_cd_tipo_cliente INT, IN p_vlr_total DECIMAL(18,4))
+BEGIN
+  DECLARE v_inadimplente TINYINT(1) DEFAULT EXISTS (SELECT 1 FROM tb_conta_receber r JOIN tb_conta_receber_parcela p ON p.cd_conta_receber = r.cd_conta_receber
+                                                     WHERE r.cd_cliente = p_cd_cliente AND p.dt_parcela < CURDATE() AND IFNULL(p.ind_recebido, 0) = 0);
+  CREATE OR REPLACE TEMPORARY TABLE tmp_plano AS
+  SELECT pr.cd_plano_recebimento FROM tb_plano_recebimento pr
+   WHERE IFNULL(pr.fg_ativo, 1) = 1
+     AND (p_vlr_total IS NULL OR ((pr.vlr_minino_recebimento IS NULL OR p_vlr_total >= pr.vlr_minino_recebimento)
+                                  AND (pr.vlr_maximo_recebimento IS NULL OR p_vlr_total <= pr.vlr_maximo_recebimento)))
+     AND (NOT v_inadimplente OR IFNULL(pr.fg_plano_liberado_cliente_inadimplente, 0) = 1);
+  SELECT pr.* FROM tb_plano_recebimento pr JOIN tmp_plano t ON t.cd_plano_recebimento = pr.cd_plano_recebimento ORDER BY pr.ds_plano_recebimento;
+  SELECT j.* FROM tb_plano_recebimento_juro_multa j JOIN tmp_plano t ON t.cd_plano_recebimento = j.cd_plano_recebimento
+   ORDER BY j.cd_plano_recebimento, j.nr_ordem;
+  DROP TEMPORARY TABLE tmp_plano;
+END$$
+
+-- CarregaPlanoEntrega: the active delivery policies of the customer's commercial model and region, with the freight of
+-- the band the order's value (or its number of items) falls in.
+CREATE OR REPLACE PROCEDURE pr_pedido_venda_consulta_plano_entrega(IN p_cd_cliente INT, IN p_cd_modelo_comercial INT, IN p_vlr_total DECIMAL(18,4),
+  IN p_nr_quantidade_itens INT)
+BEGIN
+  SELECT pe.cd_politica_entrega, pe.nr_codigo_politica_entrega, pe.ds_politica_entrega, pe.cd_transportadora, pe.fg_frete,
+         pe.nr_quantidade_dia_prazo_entrega, pe.ind_tipo,
+         (SELECT f.vlr_frete FROM tb_politica_entrega_frete f WHERE f.cd_politica_entrega = pe.cd_politica_entrega
+             AND p_vlr_total BETWEEN f.vlr_faixa_inicial AND f.vlr_faixa_final ORDER BY f.nr_ordem LIMIT 1) AS vlr_frete,
+         (SELECT f.vlr_frete_qtde FROM tb_politica_entrega_frete f WHERE f.cd_politica_entrega = pe.cd_politica_entrega
+             AND p_nr_quantidade_itens BETWEEN f.vlr_faixa_inicial_qtde AND f.vlr_faixa_final_qtde ORDER BY f.nr_ordem LIMIT 1) AS vlr_frete_qtde
+    FROM tb_politica_entrega pe
+   WHERE IFNULL(pe.fg_ativo, 1) = 1
+     AND (p_cd_modelo_comercial IS NULL OR NOT EXISTS (SELECT 1 FROM tb_politica_entrega_modelo_comercial m WHERE m.cd_politica_entrega = pe.cd_politica_entrega)
+          OR EXISTS (SELECT 1 FROM tb_politica_entrega_modelo_comercial m WHERE m.cd_politica_entrega = pe.cd_politica_entrega
+                        AND m.cd_modelo_comercial = p_cd_modelo_comercial))
+     AND (p_cd_cliente IS NULL OR NOT EXISTS (SELECT 1 FROM tb_politica_entrega_regiao r WHERE r.cd_politica_entrega = pe.cd_politica_entrega)
+          OR EXISTS (SELECT 1 FROM tb_politica_entrega_regiao r JOIN tb_cliente c ON c.cd_regiao = r.cd_regiao
+                      WHERE r.cd_politica_entrega = pe.cd_politica_entrega AND c.cd_cliente = p_cd_cliente))
+   ORDER BY pe.ds_politica_entrega;
+END$$
+
+-- CarregaProgramaMilha: the active points programmes of the customer's type with the points the order's value earns.
+CREATE OR REPLACE PROCEDURE pr_pedido_venda_consulta_programa_milha(IN p_cd_cliente INT, IN p_cd_tipo_cliente INT, IN p_vlr_total DECIMAL(18,4))
+BEGIN
+  SELECT pm.cd_programa_milha, pm.nr_codigo_programa_milha, pm.ds_programa_milha, pm.ind_tipo_programa, pm.ds_tipo_programa,
+         pm.cd_tipo_cliente, pm.fg_concessao_ponto, pm.vlr_divide_total_pedido,
+         CAST(IF(IFNULL(pm.vlr_divide_total_pedido, 0) > 0, FLOOR(IFNULL(p_vlr_total, 0) / pm.vlr_divide_total_pedido),
+                 (SELECT pp.nr_quantidade_ponto FROM tb_programa_milha_ponto pp WHERE pp.cd_programa_milha = pm.cd_programa_milha
+                     AND p_vlr_total BETWEEN pp.vlr_pedido_venda_faixa_inicial AND pp.vlr_pedido_venda_faixa_final LIMIT 1)) AS INT) AS nr_quantidade_ponto
+    FROM tb_programa_milha pm
+   WHERE IFNULL(pm.fg_ativo, 1) = 1
+     AND (pm.cd_tipo_cliente IS NULL OR pm.cd_tipo_cliente = IFNULL(p_cd_tipo_cliente,
+          (SELECT c.cd_tipo_cliente FROM tb_cliente c WHERE c.cd_cliente = p_cd_cliente)))
+   ORDER BY pm.ds_programa_milha;
+END$$
+
+-- CarregaTabelaSeletiva: the products (by code, part of the name, cost up to) with their selective-table price and
+-- quantity; p_fg_tipo_produto 1 only those in the selective table, p_fg_situacao the active flag. Table: the products.
+CREATE OR REPLACE PROCEDURE pr_pedido_venda_consulta_tabela_seletiva(IN p_nr_codigo_produto VARCHAR(50), IN p_ds_produto VARCHAR(200),
+  IN p_vlr_custo DECIMAL(18,4), IN p_fg_tipo_produto TINYINT(1), IN p_fg_situacao TINYINT(1))
+BEGIN
+  SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto, p.vlr_preco_custo, p.vlr_preco_venda, s.vlr_preco, s.nr_quantidade
+    FROM tb_produto p LEFT JOIN tb_tabela_seletiva s ON s.cd_produto = p.cd_produto
+   WHERE (p_nr_codigo_produto IS NULL OR p.nr_codigo_produto LIKE CONCAT(p_nr_codigo_produto, '%'))
+     AND (p_ds_produto IS NULL OR p.ds_produto LIKE CONCAT('%', p_ds_produto, '%'))
+     AND (p_vlr_custo IS NULL OR p_vlr_custo <= 0 OR p.vlr_preco_custo <= p_vlr_custo)
+     AND (IFNULL(p_fg_tipo_produto, 0) = 0 OR s.cd_produto IS NOT NULL)
+     AND (p_fg_situacao IS NULL OR IFNULL(p.fg_ativo, 1) = p_fg_situacao)
+   ORDER BY p.ds_produto;
+END$$
+
+-- RecarregaProdutoPremioPromocao: the prize products of the active promotions whose required products the order's
+-- lines (any element with cd_produto and nr_quantidade) all meet.
+CREATE OR REPLACE PROCEDURE pr_recarrega_produto_premio_promocao(IN p_xml LONGTEXT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, 'count(/descendant::*[@cd_produto])'), 0);
+  CREATE OR REPLACE TEMPORARY TABLE tmp_pedido_item (cd_produto INT, nr_quantidade DECIMAL(18,4));
+  WHILE i <= n DO
+    INSERT INTO tmp_pedido_item VALUES (fn_xml_valor(p_xml, CONCAT('/descendant::*[@cd_produto][', i, ']/@cd_produto')),
+      IFNULL(fn_xml_valor(p_xml, CONCAT('/descendant::*[@cd_produto][', i, ']/@nr_quantidade')), 0));
+    SET i = i + 1;
+  END WHILE;
+  SELECT pr.cd_promocao, pr.nr_codigo_promocao, pr.ds_promocao, it.cd_produto, p.nr_codigo_produto, p.ds_produto, it.nr_quantidade,
+         it.fg_tipo_premio, it.nr_percentual_desconto
+    FROM tb_promocao pr
+    JOIN tb_promocao_item it ON it.cd_promocao = pr.cd_promocao AND it.fg_premio = 1
+    LEFT JOIN tb_produto p ON p.cd_produto = it.cd_produto
+   WHERE IFNULL(pr.fg_ativo, 1) = 1
+     AND NOT EXISTS (SELECT 1 FROM tb_promocao_item req WHERE req.cd_promocao = pr.cd_promocao AND IFNULL(req.fg_premio, 0) = 0
+                        AND req.cd_produto IS NOT NULL
+                        AND IFNULL((SELECT SUM(t.nr_quantidade) FROM tmp_pedido_item t WHERE t.cd_produto = req.cd_produto), 0) < IFNULL(req.nr_quantidade, 1))
+   ORDER BY pr.cd_promocao, it.nr_ordem;
+  DROP TEMPORARY TABLE tmp_pedido_item;
+END$$
+
+-- Segmento.Tinta.clsPedidoVenda.CarregarMedidas: the measures of a product of the order.
+CREATE OR REPLACE PROCEDURE pr_segmento_autopeca_pedido_venda_seleciona_medidas_produto(IN p_cd_pedido_venda INT, IN p_cd_produto INT)
+BEGIN
+  SELECT m.cd_pedido_venda, m.cd_produto, m.cd_produto_kit, m.fg_brinde, m.fg_servico, m.nr_comprimento, m.nr_altura, m.ind_especificacao,
+         m.ind_posicao, m.ds_acabamento, m.ind_tipo_acabamento
+    FROM tb_pedido_venda_medida_produto m
+   WHERE m.cd_pedido_venda = p_cd_pedido_venda AND (p_cd_produto IS NULL OR m.cd_produto = p_cd_produto OR m.cd_produto_kit = p_cd_produto)
+   ORDER BY m.id_linha;
+END$$
+
+-- The Tinta order's PCP: what production orders make of each of its products (consulta), and a production order with
+-- an item for each of its products that has none yet (envia; the new order's code).
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_pedido_venda_consulta_PCP(IN p_cd_pedido_venda INT)
+BEGIN
+  SELECT i.cd_produto, p.nr_codigo_produto, p.ds_produto, CAST(SUM(i.nr_quantidade) AS DECIMAL(18,4)) AS nr_quantidade,
+         CAST((SELECT IFNULL(SUM(oi.nr_quantidade), 0) FROM tb_ordem_producao_item oi JOIN tb_ordem_producao op ON op.cd_ordem_producao = oi.cd_ordem_producao
+                WHERE op.fg_cancelado = 0 AND oi.cd_produto = i.cd_produto AND IFNULL(oi.cd_pedido_venda, op.cd_pedido_venda) = p_cd_pedido_venda)
+              AS DECIMAL(18,4)) AS nr_quantidade_producao,
+         CAST((SELECT IFNULL(SUM(oi.nr_quantidade_produzida), 0) FROM tb_ordem_producao_item oi JOIN tb_ordem_producao op ON op.cd_ordem_producao = oi.cd_ordem_producao
+                WHERE op.fg_cancelado = 0 AND oi.cd_produto = i.cd_produto AND IFNULL(oi.cd_pedido_venda, op.cd_pedido_venda) = p_cd_pedido_venda)
+              AS DECIMAL(18,4)) AS nr_quantidade_produzida
+    FROM tb_pedido_venda_produto i LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+   WHERE i.cd_pedido_venda = p_cd_pedido_venda AND i.cd_produto IS NOT NULL
+   GROUP BY i.cd_produto, p.nr_codigo_produto, p.ds_produto ORDER BY p.ds_produto;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_pedido_venda_envia_PCP(IN p_cd_pedido_venda INT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT NULL;
+  IF EXISTS (SELECT 1 FROM tb_pedido_venda_produto i WHERE i.cd_pedido_venda = p_cd_pedido_venda AND i.cd_produto IS NOT NULL
+               AND NOT EXISTS (SELECT 1 FROM tb_ordem_producao_item oi JOIN tb_ordem_producao op ON op.cd_ordem_producao = oi.cd_ordem_producao
+                                WHERE op.fg_cancelado = 0 AND oi.cd_produto = i.cd_produto AND IFNULL(oi.cd_pedido_venda, op.cd_pedido_venda) = p_cd_pedido_venda)) THEN
+    INSERT INTO tb_ordem_producao (cd_pedido_venda, dt_pedido, dt_saida, cd_usuario_inclusao)
+    SELECT pv.cd_pedido_venda, pv.dt_inclusao, pv.dt_entrega, p_cd_usuario FROM tb_pedido_venda pv WHERE pv.cd_pedido_venda = p_cd_pedido_venda;
+    SET v_cd = LAST_INSERT_ID();
+    INSERT INTO tb_ordem_producao_item (cd_ordem_producao, cd_pedido_venda, cd_produto, nr_quantidade, fg_finalizado, cd_usuario_inclusao)
+    SELECT v_cd, p_cd_pedido_venda, i.cd_produto, SUM(i.nr_quantidade), 1, p_cd_usuario FROM tb_pedido_venda_produto i
+     WHERE i.cd_pedido_venda = p_cd_pedido_venda AND i.cd_produto IS NOT NULL
+       AND NOT EXISTS (SELECT 1 FROM tb_ordem_producao_item oi JOIN tb_ordem_producao op ON op.cd_ordem_producao = oi.cd_ordem_producao
+                        WHERE op.fg_cancelado = 0 AND op.cd_ordem_producao <> v_cd AND oi.cd_produto = i.cd_produto
+                          AND IFNULL(oi.cd_pedido_venda, op.cd_pedido_venda) = p_cd_pedido_venda)
+     GROUP BY i.cd_produto;
+  END IF;
+  SELECT v_cd AS cd_ordem_producao;
+END$$
+
+-- GeraNecessidadeCompra: a purchase requisition of the raw materials the order's products take (by their formulas)
+-- beyond the stock.
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_pedido_venda_gera_necessidade_compra(IN p_cd_pedido_venda INT)
+BEGIN
+  DECLARE v_fim INT DEFAULT 0;
+  DECLARE v_cd_produto, v_cd INT;
+  DECLARE v_qtd DECIMAL(18,4);
+  DECLARE c CURSOR FOR SELECT i.cd_produto, SUM(i.nr_quantidade) FROM tb_pedido_venda_produto i
+                        WHERE i.cd_pedido_venda = p_cd_pedido_venda AND i.cd_produto IS NOT NULL GROUP BY i.cd_produto;
+  DECLARE CONTINUE HANDLER FOR NOT FOUND SET v_fim = 1;
+  CREATE OR REPLACE TEMPORARY TABLE tmp_necessidade (cd_produto INT, cd_materia_prima INT, nr_perc_materia_prima DECIMAL(18,6),
+    nr_quantidade_necessaria DECIMAL(18,4));
+  OPEN c;
+  l: LOOP
+    FETCH c INTO v_cd_produto, v_qtd;
+    IF v_fim = 1 THEN LEAVE l; END IF;
+    CALL pr_estoque_necessidade_materia_prima(v_cd_produto, v_qtd, NULL);
+  END LOOP;
+  CLOSE c;
+  CREATE OR REPLACE TEMPORARY TABLE tmp_falta AS
+  SELECT x.cd_materia_prima, x.nr_quantidade - fn_estoque_saldo(NULL, x.cd_materia_prima, NULL) AS nr_quantidade
+    FROM (SELECT n.cd_materia_prima, SUM(n.nr_quantidade_necessaria) AS nr_quantidade FROM tmp_necessidade n GROUP BY n.cd_materia_prima) x;
+  DELETE FROM tmp_falta WHERE nr_quantidade <= 0;
+  IF EXISTS (SELECT 1 FROM tmp_falta) THEN
+    INSERT INTO tb_requisicao_compra (fg_status, ds_observacao, ind_tipo, dt_inclusao)
+    VALUES (0, CONCAT('Necessidade de compra do pedido de venda ', p_cd_pedido_venda), 1, NOW());
+    SET v_cd = LAST_INSERT_ID();
+    INSERT INTO tb_requisicao_compra_item (cd_requisicao_compra, cd_materia_prima, nr_quantidade, dt_solicitacao, ind_tipo)
+    SELECT v_cd, f.cd_materia_prima, f.nr_quantidade, NOW(), 1 FROM tmp_falta f;
+  END IF;
+  DROP TEMPORARY TABLE tmp_falta;
+  DROP TEMPORARY TABLE tmp_necessidade;
+END$$
+
+-- verificaPedidoNumerario: retorno 1 when the order is in a cash advance (numerário), 0 when not.
+CREATE OR REPLACE PROCEDURE pr_verifica_pedido_numerario(IN p_cd_pedido_venda INT)
+BEGIN
+  SELECT CAST(EXISTS (SELECT 1 FROM tb_numerario_pedido_venda n WHERE n.cd_pedido_venda = p_cd_pedido_venda) AS INT) AS retorno;
+END$$
+
+-- Segmento.Tinta.clsPedidoVendaProduto.PesquisaOrdemServicoProduto: the service orders of the product (of the order's
+-- budget, when the order has one) with their status.
+CREATE OR REPLACE PROCEDURE pr_ordem_servico_produto_seleciona(IN p_cd_produto INT, IN p_cd_pedido_venda INT)
+BEGIN
+  SELECT os.cd_ordem_servico, os.ind_situacao, os.ind_fase, os.cd_cliente, os.dt_solicitacao, os.cd_orcamento, p.cd_produto, p.nr_quantidade,
+         p.vlr_unitario, p.dt_prazo_entrega, p.fg_aprovado
+    FROM tb_ordem_servico os JOIN tb_ordem_servico_produto p ON p.cd_ordem_servico = os.cd_ordem_servico
+   WHERE p.cd_produto = p_cd_produto
+     AND (p_cd_pedido_venda IS NULL OR os.cd_orcamento <=> (SELECT pv.cd_orcamento FROM tb_pedido_venda pv WHERE pv.cd_pedido_venda = p_cd_pedido_venda)
+          OR os.cd_cliente = (SELECT pv.cd_cliente FROM tb_pedido_venda pv WHERE pv.cd_pedido_venda = p_cd_pedido_venda))
+   ORDER BY os.cd_ordem_servico DESC;
+END$$
+
+-- ===================================================================== Terceirista and Tinta products; storeroom requests (PRD5, PRD6)
+
+-- Segmento.Terceirista.clsProduto.Inserir/Alterar and Segmento.Tinta.clsProduto: the base product document
+-- (xml/dados_produto/dado_produto); Inserir returns the new code.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_produto_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_produto_inclui(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_produto_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_produto_altera(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_produto_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_produto_inclui(p_xml, p_cd_usuario);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_produto_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  CALL pr_produto_altera(p_xml, p_cd_usuario);
+END$$
+
+-- The base product's nine search slots and twelve paged-search slots.
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_produto_seleciona(IN p_nr_codigo_produto VARCHAR(50), IN p_ds_produto VARCHAR(200),
+  IN p_vlr_custo DECIMAL(18,4), IN p_fg_ativo INT, IN p_cd_cliente INT, IN p_cd_produto INT, IN p_cd_ordem_producao INT,
+  IN p_cd_executivo_conta INT, IN p_cd_fornecedor INT)
+BEGIN
+  CALL pr_produto_seleciona(p_nr_codigo_produto, p_ds_produto, p_vlr_custo, p_fg_ativo, p_cd_cliente, p_cd_produto, p_cd_ordem_producao,
+    p_cd_executivo_conta, p_cd_fornecedor);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_produto_seleciona_paginada(IN p_nr_codigo_produto VARCHAR(50), IN p_ds_produto VARCHAR(200),
+  IN p_vlr_custo DECIMAL(18,4), IN p_fg_ativo INT, IN p_page INT, IN p_pagesize INT, IN p_sort VARCHAR(100),
+  IN p_cd_icms_origem_mercadoria INT, IN p_ds_enderecamento VARCHAR(100), IN p_modelo INT, IN p_cd_cliente INT, IN p_ind_tipo INT)
+BEGIN
+  CALL pr_produto_seleciona_paginada(p_nr_codigo_produto, p_ds_produto, p_vlr_custo, p_fg_ativo, p_page, p_pagesize, p_sort,
+    p_cd_icms_origem_mercadoria, p_ds_enderecamento, p_modelo, p_cd_cliente, p_ind_tipo);
+END$$
+
+-- Segmento.Terceirista.clsProdutoEcommerce.SelecionaProduto: the product's store links; Table1: the stores it has no
+-- link with.
+-- pr_segmento_terceirista_produto_dado_integracao_ecommerce_seleciona_produto (a name over 64 characters: see SqlHelper.NomeProcedure)
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_produto_dado_integracao_ecommer_3ecd39b7(IN p_cd_produto INT)
+BEGIN
+  SELECT pd.cd_produto_dado_integracao_ecommerce, pd.cd_produto, p.nr_codigo_produto AS nr_produto, p.ds_produto, pd.cd_dados_integracao_ecommerce,
+         d.cd_plataforma_ecommerce, pl.ds_plataforma_ecommerce, pd.fg_habilitado, pd.cd_status_publicacao, pd.cd_codigo_produto_plataforma
+    FROM tb_produto_dado_integracao_ecommerce pd
+    JOIN tb_produto p ON p.cd_produto = pd.cd_produto
+    LEFT JOIN tb_dados_integracao_ecommerce d ON d.cd_dados_integracao_ecommerce = pd.cd_dados_integracao_ecommerce
+    LEFT JOIN tb_plataforma_ecommerce pl ON pl.cd_plataforma_ecommerce = d.cd_plataforma_ecommerce
+   WHERE pd.cd_produto = p_cd_produto ORDER BY pd.cd_produto_dado_integracao_ecommerce;
+  SELECT d.cd_dados_integracao_ecommerce, d.cd_plataforma_ecommerce, pl.ds_plataforma_ecommerce
+    FROM tb_dados_integracao_ecommerce d LEFT JOIN tb_plataforma_ecommerce pl ON pl.cd_plataforma_ecommerce = d.cd_plataforma_ecommerce
+   WHERE NOT EXISTS (SELECT 1 FROM tb_produto_dado_integracao_ecommerce pd WHERE pd.cd_produto = p_cd_produto
+                        AND pd.cd_dados_integracao_ecommerce = d.cd_dados_integracao_ecommerce)
+   ORDER BY d.cd_dados_integracao_ecommerce;
+END$$
+
+-- ExcluiProduto: the product's link with a store (the one given, or all of the product's).
+-- pr_segmento_terceirista_produto_dado_integracao_ecommerce_exclui_item (a name over 64 characters: see SqlHelper.NomeProcedure)
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_produto_dado_integracao_ecommer_59db8169(IN p_cd_produto INT,
+  IN p_cd_produto_dado_integracao_ecommerce INT, IN p_cd_usuario INT)
+BEGIN
+  DELETE FROM tb_produto_dado_integracao_ecommerce
+   WHERE cd_produto = p_cd_produto
+     AND (p_cd_produto_dado_integracao_ecommerce IS NULL OR cd_produto_dado_integracao_ecommerce = p_cd_produto_dado_integracao_ecommerce);
+  SELECT ROW_COUNT() AS nr_excluidos;
+END$$
+
+-- AtualizaProduto: the link's store and enabled flag (a new link when the code given is none); the link back.
+-- pr_segmento_terceirista_produto_dado_integracao_ecommerce_atualiza (a name over 64 characters: see SqlHelper.NomeProcedure)
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_produto_dado_integracao_ecommer_7fa7f356(IN p_cd_produto INT,
+  IN p_cd_produto_dado_integracao_ecommerce INT, IN p_cd_dados_integracao_ecommerce INT, IN p_fg_habilitado TINYINT(1), IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT DEFAULT p_cd_produto_dado_integracao_ecommerce;
+  IF v_cd IS NULL OR NOT EXISTS (SELECT 1 FROM tb_produto_dado_integracao_ecommerce WHERE cd_produto_dado_integracao_ecommerce = v_cd) THEN
+    INSERT INTO tb_produto_dado_integracao_ecommerce (cd_produto, cd_dados_integracao_ecommerce, fg_habilitado, cd_usuario_alteracao, dt_alteracao)
+    VALUES (p_cd_produto, p_cd_dados_integracao_ecommerce, IFNULL(p_fg_habilitado, 0), p_cd_usuario, NOW());
+    SET v_cd = LAST_INSERT_ID();
+  ELSE
+    UPDATE tb_produto_dado_integracao_ecommerce
+       SET cd_produto = IFNULL(p_cd_produto, cd_produto),
+           cd_dados_integracao_ecommerce = IFNULL(p_cd_dados_integracao_ecommerce, cd_dados_integracao_ecommerce),
+           fg_habilitado = IFNULL(p_fg_habilitado, fg_habilitado), cd_usuario_alteracao = p_cd_usuario, dt_alteracao = NOW()
+     WHERE cd_produto_dado_integracao_ecommerce = v_cd;
+  END IF;
+  SELECT pd.* FROM tb_produto_dado_integracao_ecommerce pd WHERE pd.cd_produto_dado_integracao_ecommerce = v_cd;
+END$$
+
+-- Segmento.Terceirista.clsSolicitacaoAlmoxarifado.Incluir (xml/requisicao: dados and itens/item): the request and its
+-- items; each item leaves the stock (what comes back returns to it) under the request. The new code.
+CREATE OR REPLACE PROCEDURE pr_requisicao_almoxarifado_incluir(IN p_xml LONGTEXT, IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_cd INT;
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml, 'count(/xml/requisicao/itens/item)'), 0);
+  DECLARE v_caminho VARCHAR(100);
+  DECLARE v_item, v_produto INT;
+  DECLARE v_qtd, v_devolvida DECIMAL(18,4);
+  DECLARE v_lote VARCHAR(50);
+  INSERT INTO tb_requisicao_almoxarifado (cd_usuario_inclusao) VALUES (p_cd_usuario);
+  SET v_cd = LAST_INSERT_ID();
+  CALL pr_xml_linha_grava(p_xml, '/xml/requisicao/dados', 'tb_requisicao_almoxarifado', 'cd_requisicao_almoxarifado', v_cd);
+  CALL pr_xml_linhas_grava(p_xml, '/xml/requisicao/itens/item', 'tb_requisicao_almoxarifado_item', 'cd_requisicao_almoxarifado', v_cd);
+  WHILE i <= n DO
+    SET v_caminho = CONCAT('/xml/requisicao/itens/item[', i, ']');
+    SET v_item = fn_xml_valor(p_xml, CONCAT(v_caminho, '/@cd_codigo_item'));
+    SET v_produto = IFNULL(fn_xml_valor(p_xml, CONCAT(v_caminho, '/@fg_produto')), 0);
+    SET v_qtd = IFNULL(fn_xml_valor(p_xml, CONCAT(v_caminho, '/@nr_quantidade')), 0);
+    SET v_devolvida = IFNULL(fn_xml_valor(p_xml, CONCAT(v_caminho, '/@nr_quantidade_devolvida')), 0);
+    SET v_lote = fn_xml_valor(p_xml, CONCAT(v_caminho, '/@nr_lote'));
+    IF v_item IS NOT NULL AND v_qtd <> 0 THEN
+      INSERT INTO tb_estoque_movimentacao (cd_usuario_inclusao, cd_produto, cd_materia_prima, ind_movimentacao, nr_quantidade, nr_lote,
+        cd_requisicao_almoxarifado, ds_observacoes)
+      VALUES (p_cd_usuario, IF(v_produto = 1, v_item, NULL), IF(v_produto = 1, NULL, v_item), 1, v_qtd, v_lote, v_cd,
+        CONCAT('Requisição de almoxarifado ', v_cd));
+      CALL pr_estoque_saldo_atualiza(LAST_INSERT_ID());
+    END IF;
+    IF v_item IS NOT NULL AND v_devolvida > 0 THEN
+      INSERT INTO tb_estoque_movimentacao (cd_usuario_inclusao, cd_produto, cd_materia_prima, ind_movimentacao, nr_quantidade, nr_lote,
+        cd_requisicao_almoxarifado, ds_observacoes)
+      VALUES (p_cd_usuario, IF(v_produto = 1, v_item, NULL), IF(v_produto = 1, NULL, v_item), 0, v_devolvida, v_lote, v_cd,
+        CONCAT('Devolução da requisição de almoxarifado ', v_cd));
+      CALL pr_estoque_saldo_atualiza(LAST_INSERT_ID());
+    END IF;
+    SET i = i + 1;
+  END WHILE;
+  SELECT v_cd AS cd_requisicao_almoxarifado;
+END$$
+
+-- Excluir sends only the user: the requests this user saved marked as deleted (fg_excluido) go, with their items.
+CREATE OR REPLACE PROCEDURE pr_requisicao_almoxarifado_excluir(IN p_cd_usuario INT)
+BEGIN
+  DELETE i FROM tb_requisicao_almoxarifado_item i JOIN tb_requisicao_almoxarifado r ON r.cd_requisicao_almoxarifado = i.cd_requisicao_almoxarifado
+   WHERE r.cd_usuario_inclusao <=> p_cd_usuario AND r.fg_excluido = 1;
+  DELETE FROM tb_requisicao_almoxarifado WHERE cd_usuario_inclusao <=> p_cd_usuario AND fg_excluido = 1;
+END$$
+
+-- Carregar: Table: the request; Table1: its items.
+CREATE OR REPLACE PROCEDURE pr_requisicao_almoxarifado_seleciona(IN p_cd_requisicao_almoxarifado INT)
+BEGIN
+  SELECT r.* FROM tb_requisicao_almoxarifado r WHERE r.cd_requisicao_almoxarifado = p_cd_requisicao_almoxarifado;
+  SELECT i.*, COALESCE(p.nr_codigo_produto, mp.nr_codigo_materia_prima) AS nr_codigo_item, COALESCE(p.ds_produto, mp.ds_materia_prima) AS ds_item
+    FROM tb_requisicao_almoxarifado_item i
+    LEFT JOIN tb_produto p ON p.cd_produto = i.cd_codigo_item AND i.fg_produto = 1
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = i.cd_codigo_item AND i.fg_produto = 0
+   WHERE i.cd_requisicao_almoxarifado = p_cd_requisicao_almoxarifado ORDER BY i.id_linha;
+END$$
+
+-- Pesquisar (code, sort, page number, page size): the requests not deleted. Table: the page; Table1: the total.
+CREATE OR REPLACE PROCEDURE pr_requisicao_almoxarifado_seleciona_paginada(IN p_cd_requisicao_almoxarifado INT, IN p_sort VARCHAR(100),
+  IN p_page INT, IN p_pagesize INT)
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  SELECT r.cd_requisicao_almoxarifado, r.ds_departamento, r.ds_observacao, r.cd_cliente, c.ds_razao_social, r.cd_usuario_inclusao,
+         r.dt_data_inclusao, CAST((SELECT COUNT(*) FROM tb_requisicao_almoxarifado_item i
+                                    WHERE i.cd_requisicao_almoxarifado = r.cd_requisicao_almoxarifado) AS INT) AS nr_itens
+    FROM tb_requisicao_almoxarifado r LEFT JOIN tb_cliente c ON c.cd_cliente = r.cd_cliente
+   WHERE r.fg_excluido = 0 AND (p_cd_requisicao_almoxarifado IS NULL OR r.cd_requisicao_almoxarifado = p_cd_requisicao_almoxarifado)
+   ORDER BY r.cd_requisicao_almoxarifado DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tb_requisicao_almoxarifado r
+   WHERE r.fg_excluido = 0 AND (p_cd_requisicao_almoxarifado IS NULL OR r.cd_requisicao_almoxarifado = p_cd_requisicao_almoxarifado);
+END$$
+
+-- ===================================================================== Terceirista and Tinta report data (PRD13)
+
+-- Current stock of the stock reports: one row an item (and inventory unless consolidated; and lot when asked) with its
+-- balance, average entry cost and value. p_ind_filtro 0 products, 1 raw materials, else both; p_ind_estoque 1 only
+-- what has stock, 2 only what has none; p_fg_insumo, p_fg_situacao the raw material's internal-input and active
+-- flags; p_cd_cliente, p_fg_amostra and p_ds_local the movements' customer, sample flag and place; the brand is
+-- kept by no register (not a filter).
+CREATE OR REPLACE PROCEDURE pr_relatorio_estoque_atual_dados(IN p_ind_filtro INT, IN p_cd_materia_prima INT, IN p_cd_produto INT,
+  IN p_cd_fornecedor INT, IN p_vlr_medio DECIMAL(18,4), IN p_vlr_medio_ate DECIMAL(18,4), IN p_ind_estoque INT, IN p_fg_insumo INT,
+  IN p_cd_cliente INT, IN p_fg_amostra INT, IN p_fg_situacao INT, IN p_cd_inventario INT, IN p_cd_categoria INT, IN p_cd_subcategoria INT,
+  IN p_cd_tipo_produto INT, IN p_cd_marca INT, IN p_cd_executivo_conta INT, IN p_fg_lote TINYINT(1), IN p_fg_consolidado TINYINT(1),
+  IN p_ds_local VARCHAR(100))
+BEGIN
+  SELECT x.*, CAST(x.nr_quantidade_atual * IFNULL(x.vlr_unitario_medio, 0) AS DECIMAL(18,4)) AS vlr_total
+    FROM (SELECT IF(m.cd_materia_prima IS NULL, 0, 1) AS ind_tipo, m.cd_produto, m.cd_materia_prima,
+                 COALESCE(p.nr_codigo_produto, mp.nr_codigo_materia_prima) AS nr_codigo, COALESCE(p.ds_produto, mp.ds_materia_prima) AS ds_descricao,
+                 IF(IFNULL(p_fg_consolidado, 0) = 1, NULL, m.cd_inventario) AS cd_inventario,
+                 IF(IFNULL(p_fg_lote, 0) = 1, m.nr_lote, NULL) AS nr_lote, IF(IFNULL(p_fg_lote, 0) = 1, MAX(m.dt_validade), NULL) AS dt_validade,
+                 CAST(SUM(IF(m.ind_movimentacao = 1, -1, 1) * m.nr_quantidade) AS DECIMAL(18,4)) AS nr_quantidade_atual,
+                 CAST(SUM(IF(m.ind_movimentacao = 1, 0, m.nr_quantidade * COALESCE(m.vlr_custo_unitario, m.vlr_valor_unitario)))
+                      / NULLIF(SUM(IF(m.ind_movimentacao = 1 OR COALESCE(m.vlr_custo_unitario, m.vlr_valor_unitario) IS NULL, 0, m.nr_quantidade)), 0)
+                      AS DECIMAL(18,4)) AS vlr_unitario_medio,
+                 COALESCE(mp.nr_quantidade_minima_estoque, p.nr_estoque_minimo) AS nr_estoque_minimo
+            FROM tb_estoque_movimentacao m
+            LEFT JOIN tb_produto p ON p.cd_produto = m.cd_produto
+            LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+           WHERE (p_ind_filtro IS NULL OR p_ind_filtro NOT IN (0, 1) OR (p_ind_filtro = 1) = (m.cd_materia_prima IS NOT NULL))
+             AND (p_cd_materia_prima IS NULL OR m.cd_materia_prima = p_cd_materia_prima)
+             AND (p_cd_produto IS NULL OR m.cd_produto = p_cd_produto)
+             AND (p_cd_fornecedor IS NULL OR EXISTS (SELECT 1 FROM tb_materia_prima_fornecedor f WHERE f.cd_materia_prima = m.cd_materia_prima
+                                                        AND f.cd_fornecedor = p_cd_fornecedor)
+                  OR EXISTS (SELECT 1 FROM tb_produto_fornecedor f WHERE f.cd_produto = m.cd_produto AND f.cd_fornecedor = p_cd_fornecedor))
+             AND (p_fg_insumo IS NULL OR mp.fg_insumo_interno = p_fg_insumo)
+             AND (p_cd_cliente IS NULL OR m.cd_cliente = p_cd_cliente)
+             AND (p_fg_amostra IS NULL OR IFNULL(m.fg_amostra, 0) = p_fg_amostra)
+             AND (p_fg_situacao IS NULL OR COALESCE(mp.fg_ativo, p.fg_ativo, 1) = p_fg_situacao)
+             AND (p_cd_inventario IS NULL OR m.cd_inventario = p_cd_inventario)
+             AND (p_cd_categoria IS NULL OR p.cd_categoria = p_cd_categoria
+                  OR EXISTS (SELECT 1 FROM tb_materia_prima_categoria c WHERE c.cd_materia_prima = m.cd_materia_prima AND c.cd_categoria_produto = p_cd_categoria))
+             AND (p_cd_subcategoria IS NULL OR p.cd_subcategoria = p_cd_subcategoria)
+             AND (p_cd_tipo_produto IS NULL OR p.ind_tipo = p_cd_tipo_produto
+                  OR EXISTS (SELECT 1 FROM tb_materia_prima_tipo t WHERE t.cd_materia_prima = m.cd_materia_prima AND t.cd_tipo_produto = p_cd_tipo_produto))
+             AND (p_cd_executivo_conta IS NULL OR p.cd_executivo_conta = p_cd_executivo_conta)
+             AND (p_ds_local IS NULL OR m.ds_local = p_ds_local)
+           GROUP BY IF(m.cd_materia_prima IS NULL, 0, 1), m.cd_produto, m.cd_materia_prima, nr_codigo, ds_descricao,
+                    IF(IFNULL(p_fg_consolidado, 0) = 1, NULL, m.cd_inventario), IF(IFNULL(p_fg_lote, 0) = 1, m.nr_lote, NULL), nr_estoque_minimo) x
+   WHERE (p_vlr_medio IS NULL OR x.vlr_unitario_medio >= p_vlr_medio)
+     AND (p_vlr_medio_ate IS NULL OR x.vlr_unitario_medio <= p_vlr_medio_ate)
+     AND (p_ind_estoque IS NULL OR p_ind_estoque NOT IN (1, 2) OR (p_ind_estoque = 1) = (x.nr_quantidade_atual > 0))
+   ORDER BY x.ind_tipo, x.ds_descricao, x.cd_inventario, x.nr_lote;
+END$$
+
+-- Segmento.Terceirista.clsRelatorios.PesquisarEstoqueAtual (nineteen or twenty values: the place last).
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_relatorio_estoque_atual(IN p_ind_filtro INT, IN p_cd_materia_prima INT, IN p_cd_produto INT,
+  IN p_cd_fornecedor INT, IN p_vlr_medio DECIMAL(18,4), IN p_vlr_medio_ate DECIMAL(18,4), IN p_ind_estoque INT, IN p_fg_insumo INT,
+  IN p_cd_cliente INT, IN p_fg_amostra INT, IN p_fg_situacao INT, IN p_cd_inventario INT, IN p_cd_categoria INT, IN p_cd_subcategoria INT,
+  IN p_cd_tipo_produto INT, IN p_cd_marca INT, IN p_cd_executivo_conta INT, IN p_fg_lote TINYINT(1), IN p_fg_consolidado TINYINT(1),
+  IN p_ds_local VARCHAR(100))
+BEGIN
+  CALL pr_relatorio_estoque_atual_dados(p_ind_filtro, p_cd_materia_prima, p_cd_produto, p_cd_fornecedor, p_vlr_medio, p_vlr_medio_ate,
+    p_ind_estoque, p_fg_insumo, p_cd_cliente, p_fg_amostra, p_fg_situacao, p_cd_inventario, p_cd_categoria, p_cd_subcategoria,
+    p_cd_tipo_produto, p_cd_marca, p_cd_executivo_conta, p_fg_lote, p_fg_consolidado, p_ds_local);
+END$$
+
+-- Segmento.Tinta.clsRelatorios.PesquisarEstoqueAtual (eleven values).
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_relatorio_estoque_atual(IN p_ind_filtro INT, IN p_cd_materia_prima INT, IN p_cd_produto INT,
+  IN p_cd_fornecedor INT, IN p_vlr_medio DECIMAL(18,4), IN p_vlr_medio_ate DECIMAL(18,4), IN p_ind_estoque INT, IN p_fg_insumo INT,
+  IN p_fg_amostra INT, IN p_cd_inventario INT, IN p_fg_situacao INT)
+BEGIN
+  CALL pr_relatorio_estoque_atual_dados(p_ind_filtro, p_cd_materia_prima, p_cd_produto, p_cd_fornecedor, p_vlr_medio, p_vlr_medio_ate,
+    p_ind_estoque, p_fg_insumo, NULL, p_fg_amostra, p_fg_situacao, p_cd_inventario, NULL, NULL, NULL, NULL, NULL, 0, 0, NULL);
+END$$
+
+-- RetornaSaldo: the balance after a movement (p_ind_tipo_operacao 1: of its lot; otherwise of its item).
+-- pr_segmento_terceirista_relatorio_estoque_movimentacao_retorna_saldo (a name over 64 characters: see SqlHelper.NomeProcedure)
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_relatorio_estoque_movimentacao__40ac2fc8(IN p_cd_estoque_movimentacao INT,
+  IN p_ind_tipo_operacao INT)
+BEGIN
+  SELECT CAST(SUM(IF(a.ind_movimentacao = 1, -1, 1) * a.nr_quantidade) AS DECIMAL(18,4)) AS nr_saldo
+    FROM tb_estoque_movimentacao m
+    JOIN tb_estoque_movimentacao a ON a.cd_produto <=> m.cd_produto AND a.cd_materia_prima <=> m.cd_materia_prima
+     AND a.cd_estoque_movimentacao <= m.cd_estoque_movimentacao AND (IFNULL(p_ind_tipo_operacao, 0) <> 1 OR a.nr_lote <=> m.nr_lote)
+   WHERE m.cd_estoque_movimentacao = p_cd_estoque_movimentacao;
+END$$
+
+-- Stock replenishment: the items whose stock is below their minimum (p_fg_produto 1 products, 0 raw materials, NULL
+-- both), with what is missing; the cost, category, subcategory, type, customer (its products, its raw materials),
+-- inventory and item filters, and the validity of their lots in stock.
+CREATE OR REPLACE PROCEDURE pr_relatorio_estoque_reposicao_dados(IN p_dt_validade DATETIME, IN p_dt_validade_ate DATETIME, IN p_vlr_custo DECIMAL(18,4),
+  IN p_vlr_custo_ate DECIMAL(18,4), IN p_fg_produto INT, IN p_cd_cliente INT, IN p_cd_categoria INT, IN p_cd_subcategoria INT,
+  IN p_cd_tipo_produto INT, IN p_cd_inventario INT, IN p_cd_materia_prima INT, IN p_cd_produto INT)
+BEGIN
+  SELECT x.*, CAST(x.nr_estoque_minimo - x.nr_quantidade_atual AS DECIMAL(18,4)) AS nr_quantidade_repor
+    FROM (SELECT 0 AS ind_tipo, p.cd_produto, NULL AS cd_materia_prima, p.nr_codigo_produto AS nr_codigo, p.ds_produto AS ds_descricao,
+                 p.nr_estoque_minimo, CAST(fn_estoque_saldo(p.cd_produto, NULL, p_cd_inventario) AS DECIMAL(18,4)) AS nr_quantidade_atual,
+                 COALESCE(p.vlr_custo_total, p.vlr_preco_custo) AS vlr_custo
+            FROM tb_produto p
+           WHERE IFNULL(p_fg_produto, 1) = 1 AND p.nr_estoque_minimo IS NOT NULL
+             AND (p_cd_produto IS NULL OR p.cd_produto = p_cd_produto)
+             AND (p_cd_categoria IS NULL OR p.cd_categoria = p_cd_categoria)
+             AND (p_cd_subcategoria IS NULL OR p.cd_subcategoria = p_cd_subcategoria)
+             AND (p_cd_tipo_produto IS NULL OR p.ind_tipo = p_cd_tipo_produto)
+             AND (p_cd_cliente IS NULL OR EXISTS (SELECT 1 FROM tb_cliente_produto c WHERE c.cd_produto = p.cd_produto AND c.cd_cliente = p_cd_cliente))
+             AND (p_dt_validade IS NULL AND p_dt_validade_ate IS NULL OR EXISTS (SELECT 1 FROM tb_estoque_movimentacao m WHERE m.cd_produto = p.cd_produto
+                    AND (p_dt_validade IS NULL OR m.dt_validade >= p_dt_validade) AND (p_dt_validade_ate IS NULL OR m.dt_validade < p_dt_validade_ate + INTERVAL 1 DAY)))
+          UNION ALL
+          SELECT 1, NULL, mp.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima, mp.nr_quantidade_minima_estoque,
+                 CAST(fn_estoque_saldo(NULL, mp.cd_materia_prima, p_cd_inventario) AS DECIMAL(18,4)), mp.vlr_custo
+            FROM tb_materia_prima mp
+           WHERE IFNULL(p_fg_produto, 0) = 0 AND mp.nr_quantidade_minima_estoque IS NOT NULL
+             AND (p_cd_materia_prima IS NULL OR mp.cd_materia_prima = p_cd_materia_prima)
+             AND (p_cd_categoria IS NULL OR EXISTS (SELECT 1 FROM tb_materia_prima_categoria c WHERE c.cd_materia_prima = mp.cd_materia_prima
+                                                       AND c.cd_categoria_produto = p_cd_categoria))
+             AND (p_cd_tipo_produto IS NULL OR EXISTS (SELECT 1 FROM tb_materia_prima_tipo t WHERE t.cd_materia_prima = mp.cd_materia_prima
+                                                          AND t.cd_tipo_produto = p_cd_tipo_produto))
+             AND (p_cd_cliente IS NULL OR EXISTS (SELECT 1 FROM tb_materia_prima_cliente c WHERE c.cd_materia_prima = mp.cd_materia_prima
+                                                     AND c.cd_cliente = p_cd_cliente))
+             AND (p_dt_validade IS NULL AND p_dt_validade_ate IS NULL OR EXISTS (SELECT 1 FROM tb_estoque_movimentacao m WHERE m.cd_materia_prima = mp.cd_materia_prima
+                    AND (p_dt_validade IS NULL OR m.dt_validade >= p_dt_validade) AND (p_dt_validade_ate IS NULL OR m.dt_validade < p_dt_validade_ate + INTERVAL 1 DAY)))) x
+   WHERE x.nr_quantidade_atual < x.nr_estoque_minimo
+     AND (p_vlr_custo IS NULL OR x.vlr_custo >= p_vlr_custo) AND (p_vlr_custo_ate IS NULL OR x.vlr_custo <= p_vlr_custo_ate)
+   ORDER BY x.ind_tipo, x.ds_descricao;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_relatorio_estoque_reposicao(IN p_dt_validade DATETIME, IN p_dt_validade_ate DATETIME,
+  IN p_vlr_custo DECIMAL(18,4), IN p_vlr_custo_ate DECIMAL(18,4), IN p_fg_produto TINYINT(1), IN p_cd_cliente INT, IN p_cd_categoria INT,
+  IN p_cd_subcategoria INT, IN p_cd_tipo_produto INT, IN p_cd_inventario INT)
+BEGIN
+  CALL pr_relatorio_estoque_reposicao_dados(p_dt_validade, p_dt_validade_ate, p_vlr_custo, p_vlr_custo_ate, p_fg_produto, p_cd_cliente,
+    p_cd_categoria, p_cd_subcategoria, p_cd_tipo_produto, p_cd_inventario, NULL, NULL);
+END$$
+
+-- Tinta: validity, cost, raw material, product and the item kind (1 products, 0 raw materials, else both).
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_relatorio_estoque_reposicao(IN p_dt_validade DATETIME, IN p_dt_validade_ate DATETIME,
+  IN p_vlr_custo DECIMAL(18,4), IN p_vlr_custo_ate DECIMAL(18,4), IN p_cd_materia_prima INT, IN p_cd_produto INT, IN p_ind_produto INT)
+BEGIN
+  CALL pr_relatorio_estoque_reposicao_dados(p_dt_validade, p_dt_validade_ate, p_vlr_custo, p_vlr_custo_ate,
+    IF(p_ind_produto IN (0, 1), p_ind_produto, NULL), NULL, NULL, NULL, NULL, NULL, p_cd_materia_prima, p_cd_produto);
+END$$
+
+-- Tinta's quality-control and stock-movement reports: the Terceirista and base ones.
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_relatorio_controle_qualidade(IN p_ind_tipo INT, IN p_nr_lote VARCHAR(50), IN p_cd_pedido_compra INT,
+  IN p_cd_fornecedor INT, IN p_cd_pedido_venda INT, IN p_cd_ordem_producao INT, IN p_cd_cliente INT, IN p_nr_codigo VARCHAR(50),
+  IN p_dt_inicial_qualidade DATETIME, IN p_dt_final_qualidade DATETIME, IN p_dt_inicial_producao DATETIME, IN p_dt_final_producao DATETIME)
+BEGIN
+  CALL pr_segmento_terceirista_relatorio_controle_qualidade(p_ind_tipo, p_nr_lote, p_cd_pedido_compra, p_cd_fornecedor, p_cd_pedido_venda,
+    p_cd_ordem_producao, p_cd_cliente, p_nr_codigo, p_dt_inicial_qualidade, p_dt_final_qualidade, p_dt_inicial_producao, p_dt_final_producao);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_relatorio_estoque_movimentacao(IN p_ind_tipo INT, IN p_dt_inicial DATETIME, IN p_dt_final DATETIME,
+  IN p_nr_lote VARCHAR(50), IN p_cd_codigo INT, IN p_ind_tipo_material INT)
+BEGIN
+  CALL pr_relatorio_estoque_movimentacao(p_ind_tipo, p_dt_inicial, p_dt_final, p_nr_lote, p_cd_codigo, p_ind_tipo_material);
+END$$
+
+-- Raw-material purchases: the purchase orders' raw-material lines (p_ind_tipo_pesquisa 2: product lines; 0 or NULL:
+-- both) by situation (1 received, 0 still to receive), supplier, order, expected-delivery and receipt dates,
+-- raw-material code, customer, the raw materials of a product's formula, category and the departments or families
+-- of the document (any element with cd_departamento or cd_familia); p_ind_ordem 1 by supplier, 2 by date;
+-- p_fg_simplificado one row an order.
+CREATE OR REPLACE PROCEDURE pr_relatorio_compra_materia_prima_dados(IN p_ind_situacao INT, IN p_cd_fornecedor INT, IN p_dt_compra DATETIME,
+  IN p_dt_compra_ate DATETIME, IN p_dt_previsao DATETIME, IN p_dt_previsao_ate DATETIME, IN p_nr_codigo_materia_prima VARCHAR(50),
+  IN p_cd_cliente INT, IN p_nr_codigo_produto VARCHAR(50), IN p_ind_tipo_pesquisa INT, IN p_ind_ordem INT, IN p_cd_categoria INT,
+  IN p_fg_simplificado TINYINT(1), IN p_dt_recebimento DATETIME, IN p_dt_recebimento_ate DATETIME, IN p_xml_departamento_familia LONGTEXT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT IFNULL(fn_xml_texto(p_xml_departamento_familia, 'count(/descendant::*[@cd_departamento or @cd_familia])'), 0);
+  CREATE OR REPLACE TEMPORARY TABLE tmp_departamento_familia (cd_departamento INT, cd_familia INT);
+  WHILE i <= n DO
+    INSERT INTO tmp_departamento_familia VALUES (
+      fn_xml_valor(p_xml_departamento_familia, CONCAT('/descendant::*[@cd_departamento or @cd_familia][', i, ']/@cd_departamento')),
+      fn_xml_valor(p_xml_departamento_familia, CONCAT('/descendant::*[@cd_departamento or @cd_familia][', i, ']/@cd_familia')));
+    SET i = i + 1;
+  END WHILE;
+  CREATE OR REPLACE TEMPORARY TABLE tmp_compra AS
+  SELECT pc.cd_pedido_compra, pc.nr_pedido_compra, pc.dt_pedido_compra, pc.cd_fornecedor, f.ds_razao_social AS ds_fornecedor, pc.dt_recebimento,
+         pc.cd_cliente, l.tipo AS ind_tipo, l.cd_item, l.nr_codigo, l.ds_descricao, l.nr_quantidade, l.nr_quantidade_recebida, l.vlr_unitario,
+         CAST(IFNULL(l.nr_quantidade, 0) * IFNULL(l.vlr_unitario, 0) AS DECIMAL(18,4)) AS vlr_total, l.dt_previsao_entrega
+    FROM tb_pedido_compra pc
+    LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = pc.cd_fornecedor
+    JOIN (SELECT x.cd_pedido_compra, 1 AS tipo, x.cd_materia_prima AS cd_item, mp.nr_codigo_materia_prima AS nr_codigo, mp.ds_materia_prima AS ds_descricao,
+                 x.nr_quantidade, x.nr_quantidade_recebida, x.vlr_materia_prima_dolar AS vlr_unitario, x.dt_previsao_entrega
+            FROM tb_pedido_compra_materia_prima x LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = x.cd_materia_prima
+           WHERE IFNULL(p_ind_tipo_pesquisa, 0) IN (0, 1)
+             AND (p_nr_codigo_materia_prima IS NULL OR mp.nr_codigo_materia_prima = p_nr_codigo_materia_prima)
+             AND (p_cd_categoria IS NULL OR EXISTS (SELECT 1 FROM tb_materia_prima_categoria c WHERE c.cd_materia_prima = x.cd_materia_prima
+                                                       AND c.cd_categoria_produto = p_cd_categoria))
+             AND (p_nr_codigo_produto IS NULL OR EXISTS (SELECT 1 FROM tb_produto p JOIN tb_projeto_desenvolvimento_ingrediente d
+                                                            ON d.cd_projeto_desenvolvimento = p.cd_projeto_desenvolvimento
+                                                          WHERE p.nr_codigo_produto = p_nr_codigo_produto AND d.cd_materia_prima = x.cd_materia_prima))
+             AND (n = 0 OR EXISTS (SELECT 1 FROM tmp_departamento_familia t WHERE t.cd_departamento = mp.cd_departamento
+                                                                              OR t.cd_familia = mp.cd_dominio_familia))
+          UNION ALL
+          SELECT x.cd_pedido_compra, 2, x.cd_produto, p.nr_codigo_produto, p.ds_produto, x.nr_quantidade, x.nr_quantidade_recebida,
+                 x.vlr_produto_dolar, x.dt_previsao_entrega
+            FROM tb_pedido_compra_produto x LEFT JOIN tb_produto p ON p.cd_produto = x.cd_produto
+           WHERE IFNULL(p_ind_tipo_pesquisa, 0) IN (0, 2) AND p_nr_codigo_materia_prima IS NULL AND n = 0
+             AND (p_nr_codigo_produto IS NULL OR p.nr_codigo_produto = p_nr_codigo_produto)
+             AND (p_cd_categoria IS NULL OR p.cd_categoria = p_cd_categoria)) l ON l.cd_pedido_compra = pc.cd_pedido_compra
+   WHERE (p_cd_fornecedor IS NULL OR pc.cd_fornecedor = p_cd_fornecedor)
+     AND (p_dt_compra IS NULL OR pc.dt_pedido_compra >= p_dt_compra) AND (p_dt_compra_ate IS NULL OR pc.dt_pedido_compra < p_dt_compra_ate + INTERVAL 1 DAY)
+     AND (p_dt_previsao IS NULL OR l.dt_previsao_entrega >= p_dt_previsao)
+     AND (p_dt_previsao_ate IS NULL OR l.dt_previsao_entrega < p_dt_previsao_ate + INTERVAL 1 DAY)
+     AND (p_dt_recebimento IS NULL OR pc.dt_recebimento >= p_dt_recebimento)
+     AND (p_dt_recebimento_ate IS NULL OR pc.dt_recebimento < p_dt_recebimento_ate + INTERVAL 1 DAY)
+     AND (p_cd_cliente IS NULL OR pc.cd_cliente = p_cd_cliente)
+     AND (p_ind_situacao IS NULL OR p_ind_situacao NOT IN (0, 1)
+          OR (p_ind_situacao = 1) = (pc.dt_recebimento IS NOT NULL OR IFNULL(l.nr_quantidade_recebida, 0) >= IFNULL(l.nr_quantidade, 0)));
+  IF IFNULL(p_fg_simplificado, 0) = 1 THEN
+    SELECT c.cd_pedido_compra, c.nr_pedido_compra, c.dt_pedido_compra, c.cd_fornecedor, c.ds_fornecedor, c.dt_recebimento,
+           CAST(SUM(c.vlr_total) AS DECIMAL(18,4)) AS vlr_total, CAST(COUNT(*) AS INT) AS nr_itens
+      FROM tmp_compra c GROUP BY c.cd_pedido_compra, c.nr_pedido_compra, c.dt_pedido_compra, c.cd_fornecedor, c.ds_fornecedor, c.dt_recebimento
+     ORDER BY CASE p_ind_ordem WHEN 1 THEN c.ds_fornecedor END, CASE p_ind_ordem WHEN 2 THEN c.dt_pedido_compra END, c.cd_pedido_compra;
+  ELSE
+    SELECT c.* FROM tmp_compra c
+     ORDER BY CASE p_ind_ordem WHEN 1 THEN c.ds_fornecedor END, CASE p_ind_ordem WHEN 2 THEN c.dt_pedido_compra END, c.cd_pedido_compra, c.ds_descricao;
+  END IF;
+  DROP TEMPORARY TABLE tmp_compra;
+  DROP TEMPORARY TABLE tmp_departamento_familia;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_relatorio_compra_materia_prima(IN p_ind_situacao INT, IN p_cd_fornecedor INT,
+  IN p_dt_compra DATETIME, IN p_dt_compra_ate DATETIME, IN p_dt_previsao DATETIME, IN p_dt_previsao_ate DATETIME,
+  IN p_nr_codigo_materia_prima VARCHAR(50), IN p_cd_cliente INT, IN p_nr_codigo_produto VARCHAR(50), IN p_ind_tipo_pesquisa INT,
+  IN p_ind_ordem INT, IN p_cd_categoria INT, IN p_fg_simplificado TINYINT(1))
+BEGIN
+  CALL pr_relatorio_compra_materia_prima_dados(p_ind_situacao, p_cd_fornecedor, p_dt_compra, p_dt_compra_ate, p_dt_previsao, p_dt_previsao_ate,
+    p_nr_codigo_materia_prima, p_cd_cliente, p_nr_codigo_produto, p_ind_tipo_pesquisa, p_ind_ordem, p_cd_categoria, p_fg_simplificado,
+    NULL, NULL, NULL);
+END$$
+
+-- Tinta: situation (1 received), supplier, order dates, expected-delivery dates, raw-material code, receipt dates.
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_relatorio_compra_materia_prima(IN p_fg_situacao TINYINT(1), IN p_cd_fornecedor INT,
+  IN p_dt_compra DATETIME, IN p_dt_compra_ate DATETIME, IN p_dt_previsao DATETIME, IN p_dt_previsao_ate DATETIME,
+  IN p_nr_codigo_materia_prima VARCHAR(50), IN p_dt_recebimento DATETIME, IN p_dt_recebimento_ate DATETIME)
+BEGIN
+  CALL pr_relatorio_compra_materia_prima_dados(p_fg_situacao, p_cd_fornecedor, p_dt_compra, p_dt_compra_ate, p_dt_previsao, p_dt_previsao_ate,
+    p_nr_codigo_materia_prima, NULL, NULL, 1, NULL, NULL, 0, p_dt_recebimento, p_dt_recebimento_ate, NULL);
+END$$
+
+-- The Ideal company's: the same, of the departments and families of the document.
+CREATE OR REPLACE PROCEDURE pr_empresa_ideal_relatorio_compra_materia_prima(IN p_fg_situacao TINYINT(1), IN p_cd_fornecedor INT,
+  IN p_dt_compra DATETIME, IN p_dt_compra_ate DATETIME, IN p_dt_previsao DATETIME, IN p_dt_previsao_ate DATETIME,
+  IN p_nr_codigo_materia_prima VARCHAR(50), IN p_dt_recebimento DATETIME, IN p_dt_recebimento_ate DATETIME, IN p_xml_departamento_familia LONGTEXT)
+BEGIN
+  CALL pr_relatorio_compra_materia_prima_dados(p_fg_situacao, p_cd_fornecedor, p_dt_compra, p_dt_compra_ate, p_dt_previsao, p_dt_previsao_ate,
+    p_nr_codigo_materia_prima, NULL, NULL, 1, NULL, NULL, 0, p_dt_recebimento, p_dt_recebimento_ate, p_xml_departamento_familia);
+END$$
+
+-- PesquisarProdutoProducaoDetalhe: the production order's items (of the product given); Table1: their raw materials.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_relatorio_produto_producao_detalhe(IN p_cd_ordem_producao INT, IN p_cd_produto INT)
+BEGIN
+  SELECT v.* FROM vw_ordem_producao_item v
+   WHERE (p_cd_ordem_producao IS NULL OR v.cd_ordem_producao = p_cd_ordem_producao) AND (p_cd_produto IS NULL OR v.cd_produto = p_cd_produto)
+   ORDER BY v.cd_ordem_producao, v.cd_ordem_producao_item;
+  SELECT m.cd_ordem_producao_item, m.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima, m.nr_perc_materia_prima, m.nr_quantidade,
+         m.nr_lote, m.ds_lotes, m.fg_movimentacao
+    FROM tb_ordem_producao_item_materia_prima m JOIN tb_ordem_producao_item i ON i.cd_ordem_producao_item = m.cd_ordem_producao_item
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+   WHERE (p_cd_ordem_producao IS NULL OR i.cd_ordem_producao = p_cd_ordem_producao) AND (p_cd_produto IS NULL OR i.cd_produto = p_cd_produto)
+   ORDER BY m.cd_ordem_producao_item, m.id_linha;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_relatorio_produto_producao_detalhe(IN p_cd_ordem_producao INT, IN p_cd_produto INT)
+BEGIN
+  CALL pr_segmento_terceirista_relatorio_produto_producao_detalhe(p_cd_ordem_producao, p_cd_produto);
+END$$
+
+-- PesquisarFichaProduto: the products (the one given, or by active flag, category, subcategory and type); Table1:
+-- their formulas' ingredients.
+CREATE OR REPLACE PROCEDURE pr_relatorio_ficha_produto(IN p_cd_produto INT, IN p_fg_situacao INT, IN p_cd_categoria INT, IN p_cd_subcategoria INT,
+  IN p_cd_tipo_produto INT)
+BEGIN
+  CREATE OR REPLACE TEMPORARY TABLE tmp_ficha AS
+  SELECT p.cd_produto FROM tb_produto p
+   WHERE (p_cd_produto IS NULL OR p.cd_produto = p_cd_produto) AND (p_fg_situacao IS NULL OR IFNULL(p.fg_ativo, 1) = p_fg_situacao)
+     AND (p_cd_categoria IS NULL OR p.cd_categoria = p_cd_categoria) AND (p_cd_subcategoria IS NULL OR p.cd_subcategoria = p_cd_subcategoria)
+     AND (p_cd_tipo_produto IS NULL OR p.ind_tipo = p_cd_tipo_produto);
+  SELECT p.*, n.ds_ncm, u.ds_unidade_medida FROM tb_produto p JOIN tmp_ficha t ON t.cd_produto = p.cd_produto
+    LEFT JOIN tb_ncm n ON n.cd_ncm = p.cd_ncm LEFT JOIN tb_unidade_medida u ON u.cd_unidade_medida = p.cd_unidade_medida
+   ORDER BY p.ds_produto;
+  SELECT p.cd_produto, i.cd_materia_prima, i.nr_codigo_materia_prima, i.ds_materia_prima, i.nr_ordem, i.ds_fase, i.nr_perc_materia_prima,
+         i.vlr_formula
+    FROM tb_produto p JOIN tmp_ficha t ON t.cd_produto = p.cd_produto
+    JOIN vw_projeto_desenvolvimento_ingrediente i ON i.cd_projeto_desenvolvimento = p.cd_projeto_desenvolvimento
+   ORDER BY p.cd_produto, i.nr_ordem, i.id_linha;
+  DROP TEMPORARY TABLE tmp_ficha;
+END$$
+
+-- Controlled items (the configured controlled category's products and raw materials, or every item moved when none is
+-- configured): their movements in the period (LivroPsicoativos) and, per item, the opening balance, entries, exits
+-- and closing balance (BalancoPsicoativos); by product, raw material, customer, supplier, inventory and invoice.
+CREATE OR REPLACE PROCEDURE pr_relatorio_psicoativos_movimentos(IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_cd_produto INT,
+  IN p_cd_materia_prima INT, IN p_cd_cliente INT, IN p_cd_fornecedor INT, IN p_cd_inventario INT, IN p_nr_nota INT)
+BEGIN
+  DECLARE v_categoria INT DEFAULT (SELECT cd_categoria_controlado FROM tb_configuracao LIMIT 1);
+  CREATE OR REPLACE TEMPORARY TABLE tmp_psicoativo AS
+  SELECT m.*, COALESCE(p.nr_codigo_produto, mp.nr_codigo_materia_prima) AS nr_codigo, COALESCE(p.ds_produto, mp.ds_materia_prima) AS ds_descricao
+    FROM tb_estoque_movimentacao m
+    LEFT JOIN tb_produto p ON p.cd_produto = m.cd_produto
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+   WHERE (p_dt_final IS NULL OR m.dt_movimentacao < p_dt_final + INTERVAL 1 DAY)
+     AND (v_categoria IS NULL OR p.cd_categoria = v_categoria
+          OR EXISTS (SELECT 1 FROM tb_materia_prima_categoria c WHERE c.cd_materia_prima = m.cd_materia_prima AND c.cd_categoria_produto = v_categoria))
+     AND (p_cd_produto IS NULL OR m.cd_produto = p_cd_produto) AND (p_cd_materia_prima IS NULL OR m.cd_materia_prima = p_cd_materia_prima)
+     AND (p_cd_cliente IS NULL OR m.cd_cliente = p_cd_cliente) AND (p_cd_fornecedor IS NULL OR m.cd_fornecedor = p_cd_fornecedor)
+     AND (p_cd_inventario IS NULL OR m.cd_inventario = p_cd_inventario) AND (p_nr_nota IS NULL OR m.ds_NF = CAST(p_nr_nota AS CHAR));
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_relatorio_ficha_psicoativos(IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_cd_produto INT,
+  IN p_cd_materia_prima INT, IN p_cd_cliente INT, IN p_cd_fornecedor INT, IN p_cd_inventario INT, IN p_nr_nota INT)
+BEGIN
+  CALL pr_relatorio_psicoativos_movimentos(p_dt_inicial, p_dt_final, p_cd_produto, p_cd_materia_prima, p_cd_cliente, p_cd_fornecedor,
+    p_cd_inventario, p_nr_nota);
+  SELECT t.cd_estoque_movimentacao, t.dt_movimentacao, t.ind_movimentacao, t.cd_produto, t.cd_materia_prima, t.nr_codigo, t.ds_descricao,
+         t.nr_lote, t.nr_quantidade, t.ds_NF, t.cd_cliente, t.cd_fornecedor, t.cd_inventario,
+         CAST(SUM(IF(t.ind_movimentacao = 1, -1, 1) * t.nr_quantidade) OVER (PARTITION BY t.cd_produto, t.cd_materia_prima
+              ORDER BY t.cd_estoque_movimentacao) AS DECIMAL(18,4)) AS nr_saldo
+    FROM tmp_psicoativo t
+   WHERE p_dt_inicial IS NULL OR t.dt_movimentacao >= p_dt_inicial
+   ORDER BY t.ds_descricao, t.cd_estoque_movimentacao;
+  DROP TEMPORARY TABLE tmp_psicoativo;
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_relatorio_banco_psicoativos(IN p_dt_inicial DATETIME, IN p_dt_final DATETIME, IN p_cd_produto INT,
+  IN p_cd_materia_prima INT, IN p_cd_cliente INT, IN p_cd_fornecedor INT, IN p_cd_inventario INT, IN p_nr_nota INT)
+BEGIN
+  CALL pr_relatorio_psicoativos_movimentos(p_dt_inicial, p_dt_final, p_cd_produto, p_cd_materia_prima, p_cd_cliente, p_cd_fornecedor,
+    p_cd_inventario, p_nr_nota);
+  SELECT t.cd_produto, t.cd_materia_prima, t.nr_codigo, t.ds_descricao,
+         CAST(SUM(IF(t.dt_movimentacao < p_dt_inicial, IF(t.ind_movimentacao = 1, -1, 1) * t.nr_quantidade, 0)) AS DECIMAL(18,4)) AS nr_saldo_anterior,
+         CAST(SUM(IF(p_dt_inicial IS NULL OR t.dt_movimentacao >= p_dt_inicial, IF(t.ind_movimentacao = 1, 0, t.nr_quantidade), 0)) AS DECIMAL(18,4)) AS nr_entradas,
+         CAST(SUM(IF(p_dt_inicial IS NULL OR t.dt_movimentacao >= p_dt_inicial, IF(t.ind_movimentacao = 1, t.nr_quantidade, 0), 0)) AS DECIMAL(18,4)) AS nr_saidas,
+         CAST(SUM(IF(t.ind_movimentacao = 1, -1, 1) * t.nr_quantidade) AS DECIMAL(18,4)) AS nr_saldo_final
+    FROM tmp_psicoativo t
+   GROUP BY t.cd_produto, t.cd_materia_prima, t.nr_codigo, t.ds_descricao
+   ORDER BY t.ds_descricao;
+  DROP TEMPORARY TABLE tmp_psicoativo;
+END$$
+
+-- PesquisarRelatorioRomaneio (order, customer, printed, page size, page number, sort): the orders ready to ship or
+-- shipped (status 2 or 3) with their weight and volume count. Table: the page; Table1: the total.
+CREATE OR REPLACE PROCEDURE pr_relatorio_romaneio_seleciona_paginada(IN p_cd_pedido_venda INT, IN p_cd_cliente INT, IN p_fg_impresso TINYINT(1),
+  IN p_pagesize INT, IN p_page INT, IN p_sort VARCHAR(100))
+BEGIN
+  DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
+  DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
+  CREATE OR REPLACE TEMPORARY TABLE tmp_romaneio AS
+  SELECT pv.cd_pedido_venda FROM tb_pedido_venda pv
+   WHERE pv.ind_status_pedido_venda IN (2, 3)
+     AND (p_cd_pedido_venda IS NULL OR pv.cd_pedido_venda = p_cd_pedido_venda) AND (p_cd_cliente IS NULL OR pv.cd_cliente = p_cd_cliente)
+     AND (p_fg_impresso IS NULL OR IFNULL(pv.fg_impresso, 0) = p_fg_impresso);
+  SELECT pv.cd_pedido_venda, pv.cd_cliente, c.ds_razao_social, pv.dt_inclusao AS dt_pedido, pv.dt_entrega, pv.ind_status_pedido_venda,
+         pv.fg_impresso, pv.nr_peso_bruto_pedido, pv.vlr_total,
+         CAST((SELECT IFNULL(SUM(i.nr_quantidade), 0) FROM tb_pedido_venda_produto i WHERE i.cd_pedido_venda = pv.cd_pedido_venda) AS DECIMAL(18,4)) AS nr_quantidade
+    FROM tb_pedido_venda pv JOIN tmp_romaneio t ON t.cd_pedido_venda = pv.cd_pedido_venda
+    LEFT JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente
+   ORDER BY pv.cd_pedido_venda DESC LIMIT v_inicio, v_tamanho;
+  SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_romaneio;
+  DROP TEMPORARY TABLE tmp_romaneio;
+END$$
+
+-- EmiteOrcamento (Terceirista): the budget with its customer, executive and condition; Table1: its products.
+CREATE OR REPLACE PROCEDURE pr_orcamento_ficha_relatorio(IN p_cd_orcamento INT)
+BEGIN
+  SELECT o.*, c.ds_razao_social, c.ds_nome_fantasia, c.nr_cnpj, pe.ds_nome AS ds_executivo_conta, cf.ds_condicao_faturamento
+    FROM tb_orcamento o
+    LEFT JOIN tb_cliente c ON c.cd_cliente = o.cd_cliente
+    LEFT JOIN tb_usuario u ON u.cd_usuario = o.cd_executivo_conta LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = u.cd_pessoa
+    LEFT JOIN tb_condicao_faturamento cf ON cf.cd_condicao_faturamento = o.cd_condicao_faturamento
+   WHERE o.cd_orcamento = p_cd_orcamento;
+  SELECT op.*, p.nr_codigo_produto, p.ds_produto,
+         CAST(IFNULL(op.nr_quantidade, 0) * IFNULL(op.vlr_unitario, 0) AS DECIMAL(18,4)) AS vlr_total
+    FROM tb_orcamento_produto op LEFT JOIN tb_produto p ON p.cd_produto = op.cd_produto
+   WHERE op.cd_orcamento = p_cd_orcamento ORDER BY IFNULL(op.nr_sequencia_digitacao, op.id_linha), op.id_linha;
+END$$
+
+-- Delivery reports (PesquisarPedidoEntrega/Consolidado/Detalhe): the order lines of the filters into tmp_pedido_entrega
+-- (customer; order dates; invoice issue dates and invoice exit dates; invoiced 1 or not 0; branch, the company of
+-- the order; order; product code; category, subcategory, type; the customer's state; detail 1 lines still to serve,
+-- 2 lines served; executive; sample orders or not).
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_pedido_entrega_filtra(IN p_cd_cliente INT, IN p_dt_pedido DATETIME, IN p_dt_pedido_ate DATETIME,
+  IN p_dt_faturamento DATETIME, IN p_dt_faturamento_ate DATETIME, IN p_dt_saida DATETIME, IN p_dt_saida_ate DATETIME, IN p_ind_faturado INT,
+  IN p_cd_filial INT, IN p_cd_pedido_venda INT, IN p_nr_codigo_produto VARCHAR(50), IN p_cd_categoria INT, IN p_cd_subcategoria INT,
+  IN p_cd_tipo_produto INT, IN p_ds_uf VARCHAR(2), IN p_ind_tipo_detalhamento INT, IN p_cd_executivo_conta INT, IN p_fg_pedido_amostra TINYINT(1))
+BEGIN
+  CREATE OR REPLACE TEMPORARY TABLE tmp_pedido_entrega AS
+  SELECT pv.cd_pedido_venda, pv.dt_inclusao AS dt_pedido, pv.dt_entrega, pv.ind_status_pedido_venda, pv.cd_cliente, c.ds_razao_social, e.ds_uf,
+         pv.cd_executivo_conta, pe.ds_nome AS ds_executivo_conta, pv.cd_empresa_admin, i.cd_pedido_venda_produto, i.cd_produto, p.nr_codigo_produto,
+         p.ds_produto, i.nr_quantidade, i.nr_quantidade_atendida,
+         CAST(GREATEST(IFNULL(i.nr_quantidade, 0) - IFNULL(i.nr_quantidade_atendida, 0), 0) AS DECIMAL(18,4)) AS nr_quantidade_pendente,
+         i.vlr_unitario, CAST(IFNULL(i.nr_quantidade, 0) * IFNULL(i.vlr_unitario, 0) AS DECIMAL(18,4)) AS vlr_total,
+         f.cd_faturamento, f.nr_nota_fiscal, f.dt_emissao, f.dt_saida_entrada
+    FROM tb_pedido_venda pv
+    JOIN tb_pedido_venda_produto i ON i.cd_pedido_venda = pv.cd_pedido_venda
+    LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
+    LEFT JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente
+    LEFT JOIN tb_endereco e ON e.cd_endereco = (SELECT MIN(x.cd_endereco) FROM tb_endereco x WHERE x.ds_dono = 'cliente' AND x.cd_dono = pv.cd_cliente)
+    LEFT JOIN tb_usuario u ON u.cd_usuario = pv.cd_executivo_conta LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = u.cd_pessoa
+    LEFT JOIN tb_faturamento f ON f.cd_faturamento = (SELECT MAX(fp.cd_faturamento) FROM tb_faturamento_pedido_venda fp
+                                                      JOIN tb_faturamento f2 ON f2.cd_faturamento = fp.cd_faturamento AND IFNULL(f2.fg_cancelado, 0) = 0
+                                                     WHERE fp.cd_pedido_venda = pv.cd_pedido_venda)
+   WHERE (p_cd_cliente IS NULL OR pv.cd_cliente = p_cd_cliente)
+     AND (p_dt_pedido IS NULL OR pv.dt_inclusao >= p_dt_pedido) AND (p_dt_pedido_ate IS NULL OR pv.dt_inclusao < p_dt_pedido_ate + INTERVAL 1 DAY)
+     AND (p_dt_faturamento IS NULL OR f.dt_emissao >= p_dt_faturamento)
+     AND (p_dt_faturamento_ate IS NULL OR f.dt_emissao < p_dt_faturamento_ate + INTERVAL 1 DAY)
+     AND (p_dt_saida IS NULL OR f.dt_saida_entrada >= p_dt_saida) AND (p_dt_saida_ate IS NULL OR f.dt_saida_entrada < p_dt_saida_ate + INTERVAL 1 DAY)
+     AND (p_ind_faturado IS NULL OR p_ind_faturado NOT IN (0, 1) OR (IFNULL(pv.ind_status_pedido_venda, 0) = 3) = (p_ind_faturado = 1))
+     AND (p_cd_filial IS NULL OR pv.cd_empresa_admin = p_cd_filial)
+     AND (p_cd_pedido_venda IS NULL OR pv.cd_pedido_venda = p_cd_pedido_venda)
+     AND (p_nr_codigo_produto IS NULL OR p.nr_codigo_produto = p_nr_codigo_produto)
+     AND (p_cd_categoria IS NULL OR p.cd_categoria = p_cd_categoria) AND (p_cd_subcategoria IS NULL OR p.cd_subcategoria = p_cd_subcategoria)
+     AND (p_cd_tipo_produto IS NULL OR p.ind_tipo = p_cd_tipo_produto) AND (p_ds_uf IS NULL OR e.ds_uf = p_ds_uf)
+     AND (p_ind_tipo_detalhamento IS NULL OR p_ind_tipo_detalhamento NOT IN (1, 2)
+          OR (p_ind_tipo_detalhamento = 1) = (IFNULL(i.nr_quantidade, 0) > IFNULL(i.nr_quantidade_atendida, 0)))
+     AND (p_cd_executivo_conta IS NULL OR pv.cd_executivo_conta = p_cd_executivo_conta)
+     AND (p_fg_pedido_amostra IS NULL OR IFNULL(pv.fg_pedido_amostra, 0) = p_fg_pedido_amostra);
+END$$
+
+-- The lines (p_fg_mapa: per product, the quantities and values), sorted by customer (p_ind_ordem 1), delivery (2) or order.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_relatorio_pedido_entrega(IN p_cd_cliente INT, IN p_dt_pedido DATETIME, IN p_dt_pedido_ate DATETIME,
+  IN p_ind_ordem INT, IN p_dt_faturamento DATETIME, IN p_dt_faturamento_ate DATETIME, IN p_dt_saida DATETIME, IN p_dt_saida_ate DATETIME,
+  IN p_ind_faturado INT, IN p_cd_filial INT, IN p_cd_pedido_venda INT, IN p_nr_codigo_produto VARCHAR(50), IN p_cd_categoria INT,
+  IN p_cd_subcategoria INT, IN p_cd_tipo_produto INT, IN p_ds_uf VARCHAR(2), IN p_ind_tipo_detalhamento INT, IN p_cd_executivo_conta INT,
+  IN p_fg_pedido_amostra TINYINT(1), IN p_fg_mapa TINYINT(1))
+BEGIN
+  CALL pr_segmento_terceirista_pedido_entrega_filtra(p_cd_cliente, p_dt_pedido, p_dt_pedido_ate, p_dt_faturamento, p_dt_faturamento_ate, p_dt_saida,
+    p_dt_saida_ate, p_ind_faturado, p_cd_filial, p_cd_pedido_venda, p_nr_codigo_produto, p_cd_categoria, p_cd_subcategoria, p_cd_tipo_produto,
+    p_ds_uf, p_ind_tipo_detalhamento, p_cd_executivo_conta, p_fg_pedido_amostra);
+  IF IFNULL(p_fg_mapa, 0) = 1 THEN
+    SELECT t.cd_produto, t.nr_codigo_produto, t.ds_produto, CAST(SUM(t.nr_quantidade) AS DECIMAL(18,4)) AS nr_quantidade,
+           CAST(SUM(t.nr_quantidade_pendente) AS DECIMAL(18,4)) AS nr_quantidade_pendente, CAST(SUM(t.vlr_total) AS DECIMAL(18,4)) AS vlr_total
+      FROM tmp_pedido_entrega t GROUP BY t.cd_produto, t.nr_codigo_produto, t.ds_produto ORDER BY t.ds_produto;
+  ELSE
+    SELECT t.* FROM tmp_pedido_entrega t
+     ORDER BY CASE p_ind_ordem WHEN 1 THEN t.ds_razao_social END, CASE p_ind_ordem WHEN 2 THEN t.dt_entrega END, t.cd_pedido_venda,
+              t.cd_pedido_venda_produto;
+  END IF;
+  DROP TEMPORARY TABLE tmp_pedido_entrega;
+END$$
+
+-- One row an order, with its totals.
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_relatorio_pedido_entrega_consolidado(IN p_cd_cliente INT, IN p_dt_pedido DATETIME,
+  IN p_dt_pedido_ate DATETIME, IN p_ind_ordem INT, IN p_dt_faturamento DATETIME, IN p_dt_faturamento_ate DATETIME, IN p_dt_saida DATETIME,
+  IN p_dt_saida_ate DATETIME, IN p_ind_faturado INT, IN p_cd_filial INT, IN p_cd_pedido_venda INT, IN p_nr_codigo_produto VARCHAR(50),
+  IN p_cd_categoria INT, IN p_cd_subcategoria INT, IN p_cd_tipo_produto INT, IN p_ds_uf VARCHAR(2), IN p_ind_tipo_detalhamento INT,
+  IN p_cd_executivo_conta INT, IN p_fg_pedido_amostra TINYINT(1))
+BEGIN
+  CALL pr_segmento_terceirista_pedido_entrega_filtra(p_cd_cliente, p_dt_pedido, p_dt_pedido_ate, p_dt_faturamento, p_dt_faturamento_ate, p_dt_saida,
+    p_dt_saida_ate, p_ind_faturado, p_cd_filial, p_cd_pedido_venda, p_nr_codigo_produto, p_cd_categoria, p_cd_subcategoria, p_cd_tipo_produto,
+    p_ds_uf, p_ind_tipo_detalhamento, p_cd_executivo_conta, p_fg_pedido_amostra);
+  SELECT t.cd_pedido_venda, t.dt_pedido, t.dt_entrega, t.ind_status_pedido_venda, t.cd_cliente, t.ds_razao_social, t.ds_uf, t.cd_executivo_conta,
+         t.ds_executivo_conta, t.nr_nota_fiscal, t.dt_emissao, CAST(SUM(t.nr_quantidade) AS DECIMAL(18,4)) AS nr_quantidade,
+         CAST(SUM(t.nr_quantidade_pendente) AS DECIMAL(18,4)) AS nr_quantidade_pendente, CAST(SUM(t.vlr_total) AS DECIMAL(18,4)) AS vlr_total
+    FROM tmp_pedido_entrega t
+   GROUP BY t.cd_pedido_venda, t.dt_pedido, t.dt_entrega, t.ind_status_pedido_venda, t.cd_cliente, t.ds_razao_social, t.ds_uf,
+            t.cd_executivo_conta, t.ds_executivo_conta, t.nr_nota_fiscal, t.dt_emissao
+   ORDER BY CASE p_ind_ordem WHEN 1 THEN t.ds_razao_social END, CASE p_ind_ordem WHEN 2 THEN t.dt_entrega END, t.cd_pedido_venda;
+  DROP TEMPORARY TABLE tmp_pedido_entrega;
+END$$
+
+-- The lines with each invoice line that billed them (p_fg_mapa: per product and invoice).
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_relatorio_pedido_entrega_detalhe(IN p_cd_cliente INT, IN p_dt_pedido DATETIME,
+  IN p_dt_pedido_ate DATETIME, IN p_ind_ordem INT, IN p_dt_faturamento DATETIME, IN p_dt_faturamento_ate DATETIME, IN p_dt_saida DATETIME,
+  IN p_dt_saida_ate DATETIME, IN p_ind_faturado INT, IN p_cd_filial INT, IN p_cd_pedido_venda INT, IN p_nr_codigo_produto VARCHAR(50),
+  IN p_cd_categoria INT, IN p_cd_subcategoria INT, IN p_cd_tipo_produto INT, IN p_ds_uf VARCHAR(2), IN p_ind_tipo_detalhamento INT,
+  IN p_cd_executivo_conta INT, IN p_fg_pedido_amostra TINYINT(1), IN p_fg_mapa TINYINT(1))
+BEGIN
+  CALL pr_segmento_terceirista_pedido_entrega_filtra(p_cd_cliente, p_dt_pedido, p_dt_pedido_ate, p_dt_faturamento, p_dt_faturamento_ate, p_dt_saida,
+    p_dt_saida_ate, p_ind_faturado, p_cd_filial, p_cd_pedido_venda, p_nr_codigo_produto, p_cd_categoria, p_cd_subcategoria, p_cd_tipo_produto,
+    p_ds_uf, p_ind_tipo_detalhamento, p_cd_executivo_conta, p_fg_pedido_amostra);
+  SELECT t.*, fl.cd_faturamento AS cd_faturamento_linha_faturamento, ff.nr_nota_fiscal AS nr_nota_fiscal_linha, ff.dt_emissao AS dt_emissao_linha,
+         fl.nr_quantidade AS nr_quantidade_faturada, fl.vlr_unitario AS vlr_unitario_faturado, fl.vlr_total AS vlr_total_faturado
+    FROM tmp_pedido_entrega t
+    LEFT JOIN tb_faturamento_pedido_venda fp ON fp.cd_pedido_venda = t.cd_pedido_venda
+    LEFT JOIN tb_faturamento ff ON ff.cd_faturamento = fp.cd_faturamento AND IFNULL(ff.fg_cancelado, 0) = 0
+    LEFT JOIN tb_faturamento_linha fl ON fl.cd_faturamento = ff.cd_faturamento AND fl.cd_produto = t.cd_produto
+   WHERE IFNULL(p_fg_mapa, 0) = 0 OR fl.cd_faturamento_linha IS NOT NULL
+   ORDER BY CASE p_ind_ordem WHEN 1 THEN t.ds_razao_social END, CASE p_ind_ordem WHEN 2 THEN t.dt_entrega END, t.cd_pedido_venda,
+            t.cd_pedido_venda_produto, fl.cd_faturamento_linha;
+  DROP TEMPORARY TABLE tmp_pedido_entrega;
+END$$
+
+-- PesquisarLaudoAnalise: the analysis certificate of an entry (the movement given, or the production order's entries
+-- of the product, or the product's latest entry): Table: the entry with its item and latest analysis; Table1: the
+-- analysis' quality items.
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_relatorio_laudo_analise_seleciona(IN p_cd_estoque_movimentacao INT, IN p_cd_ordem_producao INT,
+  IN p_cd_produto INT)
+BEGIN
+  CREATE OR REPLACE TEMPORARY TABLE tmp_laudo AS
+  SELECT m.cd_estoque_movimentacao,
+         (SELECT MAX(q.cd_estoque_movimentacao_qualidade) FROM tb_estoque_movimentacao_qualidade q
+           WHERE q.cd_estoque_movimentacao = m.cd_estoque_movimentacao) AS cd_estoque_movimentacao_qualidade
+    FROM tb_estoque_movimentacao m
+   WHERE (p_cd_estoque_movimentacao IS NOT NULL AND m.cd_estoque_movimentacao = p_cd_estoque_movimentacao)
+      OR (p_cd_estoque_movimentacao IS NULL AND p_cd_ordem_producao IS NOT NULL AND m.cd_ordem_producao = p_cd_ordem_producao AND m.ind_movimentacao = 0
+          AND (p_cd_produto IS NULL OR m.cd_produto = p_cd_produto))
+      OR (p_cd_estoque_movimentacao IS NULL AND p_cd_ordem_producao IS NULL AND m.cd_estoque_movimentacao =
+          (SELECT MAX(m2.cd_estoque_movimentacao) FROM tb_estoque_movimentacao m2 WHERE m2.cd_produto = p_cd_produto AND m2.ind_movimentacao = 0));
+  SELECT m.cd_estoque_movimentacao, m.dt_movimentacao, m.cd_produto, m.cd_materia_prima, m.cd_ordem_producao,
+         COALESCE(p.nr_codigo_produto, mp.nr_codigo_materia_prima) AS nr_codigo, COALESCE(p.ds_produto, mp.ds_materia_prima) AS ds_descricao,
+         m.nr_lote, m.nr_quantidade, m.dt_fabricacao, m.dt_validade, m.nr_analise_densidade_minima, m.nr_analise_densidade_maxima,
+         m.nr_analise_densidade_resultado, m.nr_analise_refracao_minima, m.nr_analise_refracao_maxima, m.nr_analise_refracao_resultado,
+         q.cd_estoque_movimentacao_qualidade, q.ds_observacoes, q.ind_aprovado, q.dt_inclusao AS dt_analise
+    FROM tmp_laudo t JOIN tb_estoque_movimentacao m ON m.cd_estoque_movimentacao = t.cd_estoque_movimentacao
+    LEFT JOIN tb_estoque_movimentacao_qualidade q ON q.cd_estoque_movimentacao_qualidade = t.cd_estoque_movimentacao_qualidade
+    LEFT JOIN tb_produto p ON p.cd_produto = m.cd_produto LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = m.cd_materia_prima
+   ORDER BY m.cd_estoque_movimentacao;
+  SELECT i.cd_estoque_movimentacao_qualidade, i.cd_qualidade, i.nr_ordem, i.ds_caracteristica, i.ds_metodo, i.ds_especificacao,
+         i.ds_caracteristica_utilizada, i.ds_especificacao_utilizada, i.ds_resultado, i.ind_aprovado
+    FROM tmp_laudo t JOIN tb_segmento_autopeca_qualidade_item i ON i.cd_estoque_movimentacao_qualidade = t.cd_estoque_movimentacao_qualidade
+   ORDER BY i.cd_estoque_movimentacao_qualidade, i.nr_ordem, i.id_linha;
+  DROP TEMPORARY TABLE tmp_laudo;
+END$$
+
+-- EmiteOrcamento (Tinta): the project request as a quotation: Table: the request; Table1: its briefings; Table2: their
+-- developments with the product and final price; Table3: the user who prints it.
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_relatorio_emite_orcamento(IN p_cd_projeto_solicitacao INT, IN p_cd_usuario INT)
+BEGIN
+  SELECT s.* FROM vw_projeto_solicitacao s WHERE s.cd_projeto_solicitacao = p_cd_projeto_solicitacao;
+  SELECT b.* FROM vw_projeto_solicitacao_briefing b WHERE b.cd_projeto_solicitacao = p_cd_projeto_solicitacao ORDER BY b.cd_projeto_solicitacao_briefing;
+  SELECT d.cd_projeto_desenvolvimento, d.cd_projeto_solicitacao_briefing, d.cd_produto, d.nr_codigo_produto, d.ds_produto, d.vlr_custo_materia_prima,
+         d.vlr_mao_obra, d.vlr_custo_maquina, d.vlr_preco_final, d.fg_selecionado
+    FROM vw_projeto_desenvolvimento d WHERE d.cd_projeto_solicitacao = p_cd_projeto_solicitacao ORDER BY d.cd_projeto_desenvolvimento;
+  SELECT u.cd_usuario, pe.ds_nome, u.ds_email FROM tb_usuario u LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = u.cd_pessoa WHERE u.cd_usuario = p_cd_usuario;
+END$$
+
+-- Segmento.Tinta.clsRelatorios EmitePedidoCompra (Cosmetico's): the sales order as the customer's purchase order:
+-- Table: the order with its customer, executive and condition; Table1: its products; Table2: the user who prints it.
+CREATE OR REPLACE PROCEDURE pr_segmento_cosmetico_relatorio_pedido_compra_detalhe(IN p_cd_pedido_venda INT, IN p_cd_usuario INT)
+BEGIN
+  SELECT pv.cd_pedido_venda, pv.nr_ordem_compra, pv.dt_inclusao AS dt_pedido, pv.dt_entrega, pv.cd_cliente, c.ds_razao_social, c.ds_nome_fantasia,
+         c.nr_cnpj, c.nr_inscricao_estadual, pv.cd_executivo_conta, pe.ds_nome AS ds_nome_executivo_conta, pv.cd_condicao_faturamento,
+         cf.ds_condicao_faturamento, pv.vlr_total, pv.ds_obs_comerciais
+    FROM tb_pedido_venda pv
+    LEFT JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente
+    LEFT JOIN tb_usuario u ON u.cd_usuario = pv.cd_executivo_conta LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = u.cd_pessoa
+    LEFT JOIN tb_condicao_faturamento cf ON cf.cd_condicao_faturamento = pv.cd_condicao_faturamento
+   WHERE pv.cd_pedido_venda = p_cd_pedido_venda;
+  SELECT x.cd_pedido_venda_produto, x.cd_produto, p.nr_codigo_produto, p.ds_produto, x.nr_quantidade, x.vlr_unitario,
+         CAST(IFNULL(x.nr_quantidade, 0) * IFNULL(x.vlr_unitario, 0) AS DECIMAL(18,4)) AS vlr_total, x.nr_ipi, x.nr_icms, x.nr_lote
+    FROM tb_pedido_venda_produto x LEFT JOIN tb_produto p ON p.cd_produto = x.cd_produto
+   WHERE x.cd_pedido_venda = p_cd_pedido_venda ORDER BY IFNULL(x.nr_sequencia_digitacao, x.cd_pedido_venda_produto), x.cd_pedido_venda_produto;
+  SELECT u.cd_usuario, pe.ds_nome, u.ds_email FROM tb_usuario u LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = u.cd_pessoa WHERE u.cd_usuario = p_cd_usuario;
+END$$
+
+-- PesquisarCartaAcompanhamento: the product with the development it is the formula of, its request and briefing;
+-- Table1: the formula's ingredients.
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_relatorio_carta_acompanhamento_seleciona(IN p_cd_produto INT)
+BEGIN
+  SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto, d.cd_projeto_desenvolvimento, d.cd_projeto_solicitacao, d.cd_projeto_solicitacao_briefing,
+         d.ds_letra_cor, d.ds_letra_linha, d.ds_observacao_amostra, d.nr_caixa_amostra, d.vlr_preco_final, b.ds_nome_projeto, b.ds_substrato,
+         b.ds_secagem, b.ds_padrao_cor, b.ds_modo_aplicacao, s.cd_cliente, s.ds_nome_cliente, s.ds_pessoa, s.ds_nome_executivo_conta
+    FROM tb_produto p
+    LEFT JOIN tb_projeto_desenvolvimento d ON d.cd_projeto_desenvolvimento = p.cd_projeto_desenvolvimento
+    LEFT JOIN vw_projeto_solicitacao_briefing b ON b.cd_projeto_solicitacao_briefing = d.cd_projeto_solicitacao_briefing
+    LEFT JOIN vw_projeto_solicitacao s ON s.cd_projeto_solicitacao = d.cd_projeto_solicitacao
+   WHERE p.cd_produto = p_cd_produto;
+  SELECT i.* FROM tb_produto p JOIN vw_projeto_desenvolvimento_ingrediente i ON i.cd_projeto_desenvolvimento = p.cd_projeto_desenvolvimento
+   WHERE p.cd_produto = p_cd_produto ORDER BY i.nr_ordem, i.id_linha;
+END$$
+
+-- Formula (the Solvatec company's): the product; Table1: its formula's raw materials with their share and cost.
+CREATE OR REPLACE PROCEDURE pr_empresa_solvatec_relatorio_formulacao(IN p_cd_produto INT)
+BEGIN
+  SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto, p.cd_projeto_desenvolvimento, p.vlr_custo_total, p.vlr_preco_venda
+    FROM tb_produto p WHERE p.cd_produto = p_cd_produto;
+  SELECT i.cd_materia_prima, i.nr_codigo_materia_prima, i.ds_materia_prima, i.nr_ordem, i.ds_fase, i.nr_perc_materia_prima, i.vlr_formula,
+         mp.vlr_custo, CAST(IFNULL(i.nr_perc_materia_prima, 0) * IFNULL(mp.vlr_custo, 0) / 100 AS DECIMAL(18,4)) AS vlr_custo_formula
+    FROM tb_produto p JOIN vw_projeto_desenvolvimento_ingrediente i ON i.cd_projeto_desenvolvimento = p.cd_projeto_desenvolvimento
+    LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = i.cd_materia_prima
+   WHERE p.cd_produto = p_cd_produto ORDER BY i.nr_ordem, i.id_linha;
+END$$
+
+DELIMITER ;

@@ -660,8 +660,8 @@ BEGIN
    ORDER BY mp.ds_materia_prima, nr_ano, nr_mes;
 END$$
 
--- Segment maps: Distribuicao and Usinagem take the base's parameters; Tinta's semi-finished, category-domain and line
--- filters have no landed column.
+-- Segment maps: Distribuicao and Usinagem take the base's parameters; in Tinta's product map the semi-finished,
+-- category-domain and line filters have no landed column.
 CREATE OR REPLACE PROCEDURE pr_segmento_Distribuicao_relatorio_mapa_produto(IN p_dt_periodo DATETIME, IN p_cd_cliente INT,
   IN p_cd_materia_prima INT, IN p_cd_categoria_produto INT, IN p_cd_tipo_produto INT, IN p_fg_12meses INT)
 BEGIN
@@ -692,10 +692,25 @@ BEGIN
   CALL pr_relatorio_mapa_produto(p_dt_periodo, p_cd_cliente, p_cd_materia_prima, NULL, NULL, p_fg_12meses);
 END$$
 
+-- Tinta's raw-material map: the semi-finished slot holds the product sold (the class sends the product there); the
+-- category-domain and line filters are the raw material's (cd_dominio_categoria, cd_dominio_linha).
 CREATE OR REPLACE PROCEDURE pr_segmento_tinta_relatorio_mapa_materia_prima(IN p_dt_periodo DATETIME, IN p_cd_cliente INT,
   IN p_cd_materia_prima INT, IN p_cd_semi_acabado INT, IN p_cd_dominio_categoria_produto INT, IN p_cd_dominio_linha INT, IN p_fg_12meses INT)
 BEGIN
-  CALL pr_relatorio_mapa_materia_prima(p_dt_periodo, p_cd_cliente, p_cd_materia_prima, NULL, NULL, p_fg_12meses);
+  DECLARE v_fim DATE DEFAULT DATE_FORMAT(IFNULL(p_dt_periodo, CURDATE()), '%Y-%m-01') + INTERVAL 1 MONTH;
+  SELECT YEAR(v.dt_pedido) AS nr_ano, MONTH(v.dt_pedido) AS nr_mes, mp.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima,
+         CAST(SUM(IFNULL(v.nr_quantidade, 0) * d.nr_perc_materia_prima / 100) AS DECIMAL(18,4)) AS nr_quantidade,
+         CAST(SUM(IFNULL(v.nr_quantidade, 0) * d.nr_perc_materia_prima / 100 * IFNULL(mp.vlr_custo, 0)) AS DECIMAL(18,4)) AS vlr_custo
+    FROM vw_relatorio_venda_item v
+    JOIN tb_projeto_desenvolvimento_ingrediente d ON d.cd_projeto_desenvolvimento = v.cd_projeto_desenvolvimento
+    JOIN tb_materia_prima mp ON mp.cd_materia_prima = d.cd_materia_prima
+   WHERE v.dt_pedido >= v_fim - INTERVAL IF(p_fg_12meses = 1, 12, 1) MONTH AND v.dt_pedido < v_fim
+     AND (p_cd_cliente IS NULL OR v.cd_cliente = p_cd_cliente) AND (p_cd_materia_prima IS NULL OR d.cd_materia_prima = p_cd_materia_prima)
+     AND (p_cd_semi_acabado IS NULL OR v.cd_produto = p_cd_semi_acabado)
+     AND (p_cd_dominio_categoria_produto IS NULL OR mp.cd_dominio_categoria = p_cd_dominio_categoria_produto)
+     AND (p_cd_dominio_linha IS NULL OR mp.cd_dominio_linha = p_cd_dominio_linha)
+   GROUP BY YEAR(v.dt_pedido), MONTH(v.dt_pedido), mp.cd_materia_prima, mp.nr_codigo_materia_prima, mp.ds_materia_prima
+   ORDER BY mp.ds_materia_prima, nr_ano, nr_mes;
 END$$
 
 -- PesquisarProdutoFormulacao: the products with their formula's raw materials (a row each), by cost range; p_ind_vendido 1

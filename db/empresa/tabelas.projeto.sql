@@ -459,7 +459,8 @@ CREATE TABLE tb_estimativa_custo (
   KEY (cd_licitacao)
 );
 
--- Segmento.Tinta raw materials (loaded after tabelas.produto.sql, which makes the table; the same columns tabelas.segmento2.sql adds for the classes built on it).
+-- Segmento.Tinta raw materials and the Ideal company's department (loaded after tabelas.produto.sql, which makes the
+-- table; the same columns tabelas.segmento.sql and tabelas.segmento2.sql add for the classes built on it).
 ALTER TABLE tb_materia_prima
   ADD COLUMN IF NOT EXISTS cd_dominio_linha INT NULL,
   ADD COLUMN IF NOT EXISTS cd_dominio_categoria INT NULL,
@@ -467,4 +468,5 @@ ALTER TABLE tb_materia_prima
   ADD COLUMN IF NOT EXISTS cd_dominio_funcao INT NULL,
   ADD COLUMN IF NOT EXISTS cd_dominio_familia INT NULL,
   ADD COLUMN IF NOT EXISTS ds_observacao VARCHAR(1000) NULL,
-  ADD COLUMN IF NOT EXISTS nr_concentracao DECIMAL(18,4) NULL;
+  ADD COLUMN IF NOT EXISTS nr_concentracao DECIMAL(18,4) NULL,
+  ADD COLUMN IF NOT EXISTS cd_departamento INT NULL;
