@@ -77,10 +77,24 @@ namespace lormero.Negocio.Tests
                 item.Produto.CodigoProduto = 301;
                 item.Quantidade = 4m;
                 pedido.PedidoVendaProduto.Add(item);
+                DataTable medidas = new DataTable();
+                foreach (string coluna in new[] { "cd_produto", "cd_produto_kit", "ind_especificacao", "ind_posicao" })
+                    medidas.Columns.Add(coluna, typeof(int));
+                medidas.Columns.Add("fg_brinde", typeof(bool));
+                medidas.Columns.Add("fg_servico", typeof(bool));
+                medidas.Columns.Add("nr_comprimento", typeof(decimal));
+                medidas.Columns.Add("nr_altura", typeof(decimal));
+                medidas.Rows.Add(301, 301, 1, 2, false, false, 2.5m, DBNull.Value);
+                DataSet conjunto = new DataSet();
+                conjunto.Tables.Add(medidas);
+                pedido.DicMedidas = new System.Collections.Generic.Dictionary<int, DataSet> { { 301, conjunto } };
                 int codigo = pedido.Inserir(1);
 
                 Tinta.clsPedidoVenda lido = new Tinta.clsPedidoVenda();
                 lido.Carregar(codigo);
+                lido.CarregarMedidas(codigo, 301);
+                Assert.Equal(2.5m, lido.Medidas.Tables[0].Rows[0]["nr_comprimento"]);
+                Assert.Equal(-1m, lido.Medidas.Tables[0].Rows[0]["nr_altura"]);
                 Assert.Equal(900007, lido.CodigoCliente);
                 Assert.Equal("OC-TINTA-1", lido.OrdemCompra);
                 Assert.Equal(clsPedidoVenda.eStatusPedidoVenda.Analise, lido.StatusPedidoVenda);

@@ -369,6 +369,7 @@ CREATE OR REPLACE PROCEDURE pr_segmento_tinta_pedido_venda_inclui(IN p_xml LONGT
 BEGIN
   DECLARE v_cd INT DEFAULT NULL;
   CALL pr_pedido_venda_grava(p_xml, p_cd_usuario, v_cd);
+  CALL pr_segmento_tinta_pedido_venda_medidas_grava(p_xml, v_cd);
   SELECT v_cd AS cd_pedido_venda;
 END$$
 
@@ -376,6 +377,17 @@ CREATE OR REPLACE PROCEDURE pr_segmento_tinta_pedido_venda_altera(IN p_xml LONGT
 BEGIN
   DECLARE v_cd INT DEFAULT NULLIF(fn_xml_texto(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/@cd_pedido_venda'), '');
   CALL pr_pedido_venda_grava(p_xml, p_cd_usuario, v_cd);
+  CALL pr_segmento_tinta_pedido_venda_medidas_grava(p_xml, v_cd);
+END$$
+
+-- The Tinta order's product measures (DicMedidas: dados_medidas/dado_medida_produto/dado_medida_produto_especificacao),
+-- which CarregarMedidas reads back: replaced by the ones sent when the order carries any.
+CREATE OR REPLACE PROCEDURE pr_segmento_tinta_pedido_venda_medidas_grava(IN p_xml LONGTEXT, IN p_cd_pedido_venda INT)
+BEGIN
+  IF fn_xml_texto(p_xml, 'count(/xml/dados_pedido_venda/dado_pedido_venda/dados_medidas)') > 0 THEN
+    CALL pr_xml_linhas_grava(p_xml, '/xml/dados_pedido_venda/dado_pedido_venda/dados_medidas/dado_medida_produto/dado_medida_produto_especificacao',
+      'tb_pedido_venda_medida_produto', 'cd_pedido_venda', p_cd_pedido_venda);
+  END IF;
 END$$
 
 CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_pedido_venda_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
@@ -1415,6 +1427,31 @@ BEGIN
          pv.nr_peso_liquido_nota_fiscal = (SELECT SUM(c.nr_peso_liquido) FROM tb_pedido_venda_caixa c WHERE c.cd_pedido_venda = pv.cd_pedido_venda),
          pv.nr_peso_bruto_nota_fiscal = (SELECT SUM(c.nr_peso_bruto) FROM tb_pedido_venda_caixa c WHERE c.cd_pedido_venda = pv.cd_pedido_venda),
          pv.cd_usuario_alteracao = p_cd_usuario, pv.dt_alteracao = NOW();
+END$$
+
+-- Terceirista RetornaCodigoBarrasExpedicao (the name is called with a trailing space): what a bar code read at the
+-- packing check stands for among the order's items (of the product given, when given): the product's own EAN is one
+-- unit; a logistics box of it (tb_produto_embalagem), by the box's EAN or its DUN-14 (the logistics digit, the
+-- product's EAN without its check digit, a check digit), is the box's capacity. With what the order asks and what its
+-- closed boxes already hold.
+CREATE OR REPLACE PROCEDURE pr_pedido_venda_packing_retorna_codigo_barra_expedicao(IN p_cd_pedido_venda INT, IN p_cd_produto INT,
+  IN p_ds_codigo_barra VARCHAR(50))
+BEGIN
+  SELECT i.cd_pedido_venda, i.cd_pedido_venda_produto, i.cd_produto, p.nr_codigo_produto, p.ds_produto, x.cd_embalagem,
+         CAST(x.nr_quantidade_caixa AS DECIMAL(18,4)) AS nr_quantidade_caixa, i.nr_quantidade,
+         CAST(IFNULL((SELECT SUM(c.nr_quantidade) FROM tb_pedido_venda_caixa c WHERE c.cd_pedido_venda = i.cd_pedido_venda
+                       AND c.cd_produto = i.cd_produto), 0) AS DECIMAL(18,4)) AS nr_quantidade_embalada,
+         p_ds_codigo_barra AS ds_codigo_barra
+    FROM tb_pedido_venda_produto i JOIN tb_produto p ON p.cd_produto = i.cd_produto
+    JOIN (SELECT p2.cd_produto, NULL AS cd_embalagem, 1 AS nr_quantidade_caixa FROM tb_produto p2 WHERE p2.ds_codigo_barra = p_ds_codigo_barra
+          UNION ALL
+          SELECT pe.cd_produto, pe.cd_embalagem, IFNULL(e.nr_capacidade, 1) FROM tb_produto_embalagem pe
+            JOIN tb_produto p3 ON p3.cd_produto = pe.cd_produto LEFT JOIN tb_embalagem e ON e.cd_embalagem = pe.cd_embalagem
+           WHERE pe.ds_codigo_barra_caixa = p_ds_codigo_barra
+              OR (LENGTH(p_ds_codigo_barra) = 14 AND LEFT(p_ds_codigo_barra, 13) = CONCAT(pe.nr_digito_logistica, LEFT(p3.ds_codigo_barra, 12)))) x
+      ON x.cd_produto = i.cd_produto
+   WHERE i.cd_pedido_venda = p_cd_pedido_venda AND (p_cd_produto IS NULL OR i.cd_produto = p_cd_produto)
+   ORDER BY i.cd_pedido_venda_produto;
 END$$
 
 DELIMITER ;

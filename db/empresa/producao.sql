@@ -4029,7 +4029,7 @@ END$$
 -- Stock replenishment: the items whose stock is below their minimum (p_fg_produto 1 products, 0 raw materials, NULL
 -- both), with what is missing; the cost, category, subcategory, type, customer (its products, its raw materials),
 -- inventory and item filters, and the validity of their lots in stock.
-CREATE OR REPLACE PROCEDURE pr_relatorio_estoque_reposicao_dados(IN p_dt_validade DATETIME, IN p_dt_validade_ate DATETIME, IN p_vlr_custo DECIMAL(18,4),
+CREATE OR REPLACE PROCEDURE pr_relatorio_estoque_reposicao_itens(IN p_dt_validade DATETIME, IN p_dt_validade_ate DATETIME, IN p_vlr_custo DECIMAL(18,4),
   IN p_vlr_custo_ate DECIMAL(18,4), IN p_fg_produto INT, IN p_cd_cliente INT, IN p_cd_categoria INT, IN p_cd_subcategoria INT,
   IN p_cd_tipo_produto INT, IN p_cd_inventario INT, IN p_cd_materia_prima INT, IN p_cd_produto INT)
 BEGIN
@@ -4069,7 +4069,7 @@ CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_relatorio_estoque_reposicao(
   IN p_vlr_custo DECIMAL(18,4), IN p_vlr_custo_ate DECIMAL(18,4), IN p_fg_produto TINYINT(1), IN p_cd_cliente INT, IN p_cd_categoria INT,
   IN p_cd_subcategoria INT, IN p_cd_tipo_produto INT, IN p_cd_inventario INT)
 BEGIN
-  CALL pr_relatorio_estoque_reposicao_dados(p_dt_validade, p_dt_validade_ate, p_vlr_custo, p_vlr_custo_ate, p_fg_produto, p_cd_cliente,
+  CALL pr_relatorio_estoque_reposicao_itens(p_dt_validade, p_dt_validade_ate, p_vlr_custo, p_vlr_custo_ate, p_fg_produto, p_cd_cliente,
     p_cd_categoria, p_cd_subcategoria, p_cd_tipo_produto, p_cd_inventario, NULL, NULL);
 END$$
 
@@ -4077,7 +4077,7 @@ END$$
 CREATE OR REPLACE PROCEDURE pr_segmento_tinta_relatorio_estoque_reposicao(IN p_dt_validade DATETIME, IN p_dt_validade_ate DATETIME,
   IN p_vlr_custo DECIMAL(18,4), IN p_vlr_custo_ate DECIMAL(18,4), IN p_cd_materia_prima INT, IN p_cd_produto INT, IN p_ind_produto INT)
 BEGIN
-  CALL pr_relatorio_estoque_reposicao_dados(p_dt_validade, p_dt_validade_ate, p_vlr_custo, p_vlr_custo_ate,
+  CALL pr_relatorio_estoque_reposicao_itens(p_dt_validade, p_dt_validade_ate, p_vlr_custo, p_vlr_custo_ate,
     IF(p_ind_produto IN (0, 1), p_ind_produto, NULL), NULL, NULL, NULL, NULL, NULL, p_cd_materia_prima, p_cd_produto);
 END$$
 

@@ -38,13 +38,13 @@ CREATE OR REPLACE VIEW vw_projeto_desenvolvimento AS SELECT d.*,
     p.cd_produto, p.nr_codigo_produto, p.ds_produto, p.ds_codigo_barra, p.fg_ativo, p.vlr_custo_total, p.cd_ncm,
     p.cd_icms_origem_mercadoria, p.cd_unidade_medida, p.vlr_preco_custo, p.vlr_preco_venda, p.nr_estoque_minimo,
     p.fg_qualidade, p.ds_enderecamento, p.ds_observacao,
-    -- product columns Segmento.Autopeca reads that tb_produto does not keep
-    NULL AS ds_descricao_produto_ingles, NULL AS ds_descricao_produto_espanhol, NULL AS vlr_preco_venda_tabela,
-    NULL AS nr_estoque_maximo, NULL AS ds_ncm, NULL AS ds_arq_imagem, NULL AS nr_peso_especifico, NULL AS ds_cor,
-    NULL AS fg_estufar, NULL AS nr_cavidades_peca, NULL AS cd_tipo_de_producao, NULL AS nr_peso_produto_bruto,
-    NULL AS nr_peso_produto, NULL AS cd_cavidades_ativas, NULL AS fg_existe_diretorio, NULL AS fg_insumo_interno,
-    NULL AS nr_cubagem_altura, NULL AS nr_cubagem_comprimento, NULL AS nr_cubagem_largura, NULL AS vlr_preco_venda_euro,
-    NULL AS vlr_preco_venda_dolar, NULL AS ds_maquinas_producao
+    -- the product columns Segmento.Autopeca reads (tabelas.segmento.sql adds them to tb_produto; no NCM text is kept)
+    p.ds_descricao_produto_ingles, p.ds_descricao_produto_espanhol, p.vlr_preco_venda_tabela,
+    p.nr_estoque_maximo, NULL AS ds_ncm, p.ds_arq_imagem, p.nr_peso_especifico, p.ds_cor,
+    p.fg_estufar, p.nr_cavidades_peca, p.cd_tipo_de_producao, p.nr_peso_produto_bruto,
+    p.nr_peso_produto, p.cd_cavidades_ativas, p.fg_existe_diretorio, p.fg_insumo_interno,
+    p.nr_cubagem_altura, p.nr_cubagem_comprimento, p.nr_cubagem_largura, p.vlr_preco_venda_euro,
+    p.vlr_preco_venda_dolar, p.ds_maquinas_producao
   FROM tb_projeto_desenvolvimento d
   LEFT JOIN tb_produto p ON p.cd_produto = (SELECT MIN(p2.cd_produto) FROM tb_produto p2 WHERE p2.cd_projeto_desenvolvimento = d.cd_projeto_desenvolvimento);
 
@@ -377,10 +377,13 @@ BEGIN
   SELECT v_cd AS cd_projeto_desenvolvimento;
 END$$
 
--- Empresas.Talbevex.clsDesenvolvimentoProjeto.Inserir: the header (its request and the columns kept here).
+-- Empresas.Talbevex.clsDesenvolvimentoProjeto.Inserir: the header with its costing and lists, as Alterar keeps them
+-- (pr_empresa_talbevex_projeto_desenvolvimento_grava, segmento2.sql); the new code.
 CREATE OR REPLACE PROCEDURE pr_empresa_talbevex_projeto_desenvolvimento_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  CALL pr_segmento_autopeca_projeto_desenvolvimento_inclui(p_xml, p_cd_usuario);
+  DECLARE v_cd INT DEFAULT NULL;
+  CALL pr_empresa_talbevex_projeto_desenvolvimento_grava(p_xml, p_cd_usuario, v_cd);
+  SELECT v_cd AS cd_projeto_desenvolvimento;
 END$$
 
 -- The developments of a request and briefing, or the one development in the third slot (whatever the first two

@@ -7,18 +7,6 @@ DELIMITER $$
 
 -- ===================================================================== project development (PRD2)
 
--- clsDesenvolvimentoProjetoFormula.Excluir (Autopeca, Tinta, Terceirista, Empresas.GalraRix): the development, its
--- formula and its versions.
-CREATE OR REPLACE PROCEDURE pr_projeto_desenvolvimento_exclui(IN p_cd_projeto_desenvolvimento INT, IN p_cd_usuario INT)
-BEGIN
-  DELETE FROM tb_projeto_desenvolvimento_ingrediente_versao WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento;
-  DELETE FROM tb_projeto_desenvolvimento_maquina_versao WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento;
-  DELETE FROM tb_projeto_desenvolvimento_versao WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento;
-  DELETE FROM tb_projeto_desenvolvimento_ingrediente WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento;
-  DELETE FROM tb_projeto_desenvolvimento_maquina WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento;
-  DELETE FROM tb_projeto_desenvolvimento WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento;
-END$$
-
 -- Segmento.Usinagem.clsDesenvolvimentoProjetoFormula.Excluir
 CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_projeto_desenvolvimento_exclui(IN p_cd_projeto_desenvolvimento INT, IN p_cd_usuario INT)
 BEGIN

@@ -3,8 +3,7 @@
 -- analysis, the segments' and companies' products, raw materials, samples and price tables, the Cosmetico load
 -- assembly, the company variants of project requests and developments, and the segments' reports. Tables:
 -- tabelas.segmento2.sql.
--- A procedure that another area's class also names (Segmento.Tinta, the base clsEstoque, Segmento.Autopeca) is made
--- here with CREATE PROCEDURE IF NOT EXISTS: the one of that area's file, loaded first, stands.
+-- A procedure that another area's class also names (Segmento.Tinta, the base clsEstoque) stands in that area's file.
 
 DELIMITER $$
 
@@ -15,20 +14,6 @@ CREATE OR REPLACE PROCEDURE pr_movimentacao_consulta(IN p_cd_estoque INT, IN p_i
   IN p_dt_final DATETIME, IN p_nr_lote VARCHAR(50), IN p_cd_inventario INT)
 BEGIN
   CALL pr_estoque_movimentacao_consulta(p_cd_estoque, p_ind_movimentacao, p_dt_inicial, p_dt_final, p_nr_lote, p_cd_inventario);
-END$$
-
--- clsEstoque.PesquisarEstoquePedidoVenda (base, Segmento.Bebida, Segmento.Cosmetico): the order's products with the
--- quantity ordered and the stock of each (in the order's inventory when it has one).
-CREATE PROCEDURE IF NOT EXISTS pr_estoque_consulta_pedido_venda(IN p_cd_pedido_venda INT)
-BEGIN
-  SELECT i.cd_pedido_venda_produto, i.cd_pedido_venda, i.cd_produto, p.nr_codigo_produto, p.ds_produto, i.nr_lote, i.nr_quantidade,
-         CAST((SELECT IFNULL(SUM(e.nr_quantidade_atual), 0) FROM tb_estoque e WHERE e.cd_produto = i.cd_produto
-                  AND (pv.cd_inventario IS NULL OR e.cd_inventario = pv.cd_inventario)) AS DECIMAL(18,4)) AS nr_quantidade_estoque
-    FROM tb_pedido_venda_produto i
-    JOIN tb_pedido_venda pv ON pv.cd_pedido_venda = i.cd_pedido_venda
-    LEFT JOIN tb_produto p ON p.cd_produto = i.cd_produto
-   WHERE i.cd_pedido_venda = p_cd_pedido_venda
-   ORDER BY i.cd_pedido_venda_produto;
 END$$
 
 -- Segmento.Distribuicao.clsEstoque.PesquisarEstoquePedidoVenda: the same.
@@ -613,7 +598,7 @@ END$$
 
 -- Segmento.Bebida and Segmento.Tinta clsPedidoVendaProduto.PesquisarDadosFaturamento: the order's items with what its
 -- billings have already billed of each product and what remains.
-CREATE PROCEDURE IF NOT EXISTS pr_segmento_bebida_pedido_venda_seleciona_faturamento(IN p_cd_pedido_venda INT)
+CREATE OR REPLACE PROCEDURE pr_segmento_bebida_pedido_venda_seleciona_faturamento(IN p_cd_pedido_venda INT)
 BEGIN
   SELECT i.cd_pedido_venda_produto, i.cd_pedido_venda, i.cd_produto, p.nr_codigo_produto, p.ds_produto, i.nr_quantidade, i.vlr_unitario,
          i.vlr_produto, i.nr_ipi, i.nr_icms, i.nr_lote, x.nr_quantidade_faturada,
@@ -801,21 +786,6 @@ BEGIN
     p_fg_prioridade_normal, p_cd_projeto_solicitacao, p_page, p_pagesize, p_sort);
 END$$
 
--- Segmento.Tinta and Empresas.GalraRix clsSolicitacaoProjetoBriefing.Carregar: the briefing.
-CREATE PROCEDURE IF NOT EXISTS pr_segmento_tinta_projeto_solicitacao_briefing_seleciona(IN p_cd_projeto_solicitacao_briefing INT)
-BEGIN
-  SELECT b.* FROM vw_projeto_solicitacao_briefing b WHERE b.cd_projeto_solicitacao_briefing = p_cd_projeto_solicitacao_briefing;
-END$$
-
--- CarregarEspecTecnica: the briefing's technical specification values.
-CREATE PROCEDURE IF NOT EXISTS pr_segmento_tinta_projeto_briefing_seleciona(IN p_cd_projeto_solicitacao_briefing INT)
-BEGIN
-  SELECT e.cd_projeto_solicitacao_briefing, e.cd_especificacao_tecnica, et.ds_especificacao_tecnica, e.ds_valor_padrao
-    FROM tb_projeto_solicitacao_briefing_espec_tecnica e
-    LEFT JOIN tb_especificacao_tecnica et ON et.cd_especificacao_tecnica = e.cd_especificacao_tecnica
-   WHERE e.cd_projeto_solicitacao_briefing = p_cd_projeto_solicitacao_briefing ORDER BY e.id_linha;
-END$$
-
 -- Empresas.Solvatec.clsSolicitacaoProjetoBriefing.Carregar(briefing, product code): the briefing given, or the one
 -- whose product (its own code or its development's product code) is the code given.
 CREATE OR REPLACE PROCEDURE pr_empresa_solvatec_projeto_solicitacao_briefing_seleciona(IN p_cd_projeto_solicitacao_briefing INT,
@@ -841,50 +811,7 @@ END$$
 
 -- ===================================================================== project development and formulas (PRD2)
 
--- Segmento.Tinta and Empresas.GalraRix clsDesenvolvimentoProjetoFormula (xml/dado_projeto_desenvolvimento with its
--- product): the header, its ingredients and machines; Inserir and Alterar read back the development's code.
-CREATE PROCEDURE IF NOT EXISTS pr_segmento_tinta_projeto_desenvolvimento_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
-BEGIN
-  DECLARE v_cd INT DEFAULT NULL;
-  CALL pr_projeto_desenvolvimento_grava(p_xml, '/xml/dado_projeto_desenvolvimento', p_cd_usuario, v_cd);
-  SELECT v_cd AS cd_projeto_desenvolvimento;
-END$$
-
-CREATE PROCEDURE IF NOT EXISTS pr_segmento_tinta_projeto_desenvolvimento_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
-BEGIN
-  DECLARE v_cd INT DEFAULT fn_xml_valor(p_xml, '/xml/dado_projeto_desenvolvimento/@cd_projeto_desenvolvimento');
-  CALL pr_projeto_desenvolvimento_grava(p_xml, '/xml/dado_projeto_desenvolvimento', p_cd_usuario, v_cd);
-  SELECT v_cd AS cd_projeto_desenvolvimento;
-END$$
-
--- Segmento.Tinta and Empresas.GalraRix clsDesenvolvimentoProjeto(Formula): the developments of a request and briefing,
--- or the one in the third slot (the base development search's tables).
-CREATE PROCEDURE IF NOT EXISTS pr_segmento_tinta_projeto_desenvolvimento_seleciona(IN p_cd_projeto_solicitacao INT,
-  IN p_cd_projeto_solicitacao_briefing INT, IN p_cd_projeto_desenvolvimento INT)
-BEGIN
-  CALL pr_projeto_desenvolvimento_seleciona(p_cd_projeto_solicitacao, p_cd_projeto_solicitacao_briefing, p_cd_projeto_desenvolvimento);
-END$$
-
--- Segmento.Tinta and Empresas.GalraRix clsDesenvolvimentoProjetoFormulaIngrediente: the ingredients of a development.
-CREATE PROCEDURE IF NOT EXISTS pr_segmento_tinta_projeto_desenvolvimento_ingrediente_seleciona(IN p_cd_projeto_desenvolvimento INT,
-  IN p_cd_materia_prima INT)
-BEGIN
-  CALL pr_projeto_desenvolvimento_ingrediente_seleciona(p_cd_projeto_desenvolvimento, p_cd_materia_prima);
-END$$
-
--- clsDesenvolvimentoProjetoFormula.Excluir (Segmento.Tinta, Terceirista, Autopeca, Empresas.GalraRix): the development,
--- its formula and its versions.
-CREATE PROCEDURE IF NOT EXISTS pr_projeto_desenvolvimento_exclui(IN p_cd_projeto_desenvolvimento INT, IN p_cd_usuario INT)
-BEGIN
-  DELETE FROM tb_projeto_desenvolvimento_ingrediente_versao WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento;
-  DELETE FROM tb_projeto_desenvolvimento_maquina_versao WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento;
-  DELETE FROM tb_projeto_desenvolvimento_versao WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento;
-  DELETE FROM tb_projeto_desenvolvimento_ingrediente WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento;
-  DELETE FROM tb_projeto_desenvolvimento_maquina WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento;
-  DELETE FROM tb_projeto_desenvolvimento WHERE cd_projeto_desenvolvimento = p_cd_projeto_desenvolvimento;
-END$$
-
--- Empresas.Solvatec (the Segmento.Tinta classes with the company's names): the same.
+-- Empresas.Solvatec (the Segmento.Tinta classes with the company's names): the Tinta procedures (projeto.sql).
 CREATE OR REPLACE PROCEDURE pr_empresa_solvatec_projeto_desenvolvimento_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   CALL pr_segmento_tinta_projeto_desenvolvimento_inclui(p_xml, p_cd_usuario);
@@ -1110,7 +1037,7 @@ END$$
 
 -- Segmento.Bebida and Segmento.Tinta clsRelatorios.EmitePedidoCompra(Bebida): the sales order as the customer's
 -- purchase order.
-CREATE PROCEDURE IF NOT EXISTS pr_segmento_bebida_relatorio_pedido_compra_detalhe(IN p_cd_pedido_venda INT, IN p_cd_usuario INT)
+CREATE OR REPLACE PROCEDURE pr_segmento_bebida_relatorio_pedido_compra_detalhe(IN p_cd_pedido_venda INT, IN p_cd_usuario INT)
 BEGIN
   CALL pr_segmento2_relatorio_pedido_venda(p_cd_pedido_venda, p_cd_usuario);
 END$$

@@ -480,30 +480,6 @@ CREATE TABLE tb_estoque_movimentacao_qualidade (
   KEY (cd_estoque_movimentacao)
 );
 
--- The quality items (dado_qualidade_item) of an analysis, of a raw material or of a product. The same table as
--- tabelas.segmento.sql's (Segmento.Autopeca), made here only when that file has not made it.
-CREATE TABLE IF NOT EXISTS tb_segmento_autopeca_qualidade_item (
-  id_linha INT AUTO_INCREMENT PRIMARY KEY,
-  cd_materia_prima INT NULL,
-  cd_produto INT NULL,
-  cd_estoque_movimentacao_qualidade INT NULL,
-  cd_qualidade INT NULL,
-  nr_ordem INT NULL,
-  ds_caracteristica VARCHAR(200) NULL,
-  ds_metodo VARCHAR(200) NULL,
-  ds_especificacao VARCHAR(200) NULL,
-  ds_caracteristica_utilizada VARCHAR(200) NULL,
-  ds_especificacao_utilizada VARCHAR(200) NULL,
-  ds_resultado VARCHAR(200) NULL,
-  ind_aprovado TINYINT UNSIGNED NULL,
-  ds_quota VARCHAR(100) NULL,
-  nr_limite_inferior DECIMAL(18,4) NULL,
-  nr_limite_superior DECIMAL(18,4) NULL,
-  cd_segmento_usinagem_maquina INT NULL,
-  ds_frequencia_medicao VARCHAR(100) NULL,
-  KEY (cd_materia_prima), KEY (cd_produto), KEY (cd_estoque_movimentacao_qualidade)
-);
-
 DROP TABLE IF EXISTS tb_qualidade;
 CREATE TABLE tb_qualidade (
   cd_qualidade INT AUTO_INCREMENT PRIMARY KEY,
@@ -1006,25 +982,3 @@ CREATE TABLE tb_pedido_venda_medida_produto (
 -- Columns of other areas' tables that the Terceirista and Tinta classes write.
 ALTER TABLE tb_pedido_venda
   ADD COLUMN IF NOT EXISTS ds_responsavel_picking VARCHAR(200) NULL;
-
--- A raw material's incompatible raw materials and its suppliers' files: the same tables as tabelas.segmento.sql's,
--- made here only when that file has not made them.
-CREATE TABLE IF NOT EXISTS tb_materia_prima_incompativel (
-  id_linha INT AUTO_INCREMENT PRIMARY KEY,
-  cd_materia_prima_origem INT NOT NULL,
-  cd_materia_prima INT NULL,
-  cd_tp_compatibilidade INT NULL,
-  KEY (cd_materia_prima_origem)
-);
-
-CREATE TABLE IF NOT EXISTS tb_materia_prima_arquivo_fornecedor (
-  id_linha INT AUTO_INCREMENT PRIMARY KEY,
-  cd_materia_prima INT NULL,
-  cd_produto INT NULL,
-  cd_fornecedor INT NULL,
-  ds_session_id_fispq VARCHAR(100) NULL,
-  ds_arq_fispq VARCHAR(300) NULL,
-  ds_session_id_ficha VARCHAR(100) NULL,
-  ds_arq_ficha VARCHAR(300) NULL,
-  KEY (cd_materia_prima), KEY (cd_produto)
-);

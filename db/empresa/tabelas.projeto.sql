@@ -295,13 +295,6 @@ CREATE TABLE tb_projeto_desenvolvimento_qualidade_versao (
   KEY (cd_projeto_desenvolvimento, nr_versao)
 );
 
--- The machine register that the development's machines name (Segmento.Usinagem.clsMaquina, issue 13's area):
--- created only when absent, with the columns read here.
-CREATE TABLE IF NOT EXISTS tb_segmento_usinagem_maquina (
-  cd_segmento_usinagem_maquina INT AUTO_INCREMENT PRIMARY KEY,
-  ds_nome VARCHAR(100) NULL
-);
-
 -- Formulation and costing (PRD3): formulas with their raw materials or ingredients and olfactory descriptions,
 -- the ingredient register, dated supplier budget prices of ingredients and raw materials, and the cost
 -- estimates of a tender.

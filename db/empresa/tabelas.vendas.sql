@@ -1120,13 +1120,8 @@ CREATE TABLE tb_ponto_tratamento (
 
 -- ---------------------------------------------------------------------------------------------------------------
 -- COM15: the product domains the go-live product template reads (clsDominioBase UnidadeMedida, TipoProduto).
--- tb_unidade_medida is the same as issue 16's (tabelas.ecommerce.sql): whichever loads first stands.
+-- tb_unidade_medida is in tabelas.ecommerce.sql.
 -- ---------------------------------------------------------------------------------------------------------------
-CREATE TABLE IF NOT EXISTS tb_unidade_medida (
-  cd_unidade_medida INT AUTO_INCREMENT PRIMARY KEY,
-  ds_unidade_medida VARCHAR(50) NOT NULL
-);
-
 CREATE TABLE IF NOT EXISTS tb_tipo_produto (
   cd_tipo_produto INT AUTO_INCREMENT PRIMARY KEY,
   ds_tipo_produto VARCHAR(100) NOT NULL
