@@ -1880,19 +1880,7 @@ END$$
 -- its products; Table2: the user who prints it.
 CREATE OR REPLACE PROCEDURE pr_segmento_tinta_relatorio_pedido_compra_detalhe(IN p_cd_pedido_venda INT, IN p_cd_usuario INT)
 BEGIN
-  SELECT pv.cd_pedido_venda, pv.nr_ordem_compra, pv.dt_inclusao AS dt_pedido, pv.dt_entrega, pv.cd_cliente, c.ds_razao_social, c.ds_nome_fantasia,
-         c.nr_cnpj, c.nr_inscricao_estadual, pv.cd_executivo_conta, pe.ds_nome AS ds_nome_executivo_conta, pv.cd_condicao_faturamento,
-         cf.ds_condicao_faturamento, pv.vlr_total, pv.ds_obs_comerciais
-    FROM tb_pedido_venda pv
-    LEFT JOIN tb_cliente c ON c.cd_cliente = pv.cd_cliente
-    LEFT JOIN tb_usuario u ON u.cd_usuario = pv.cd_executivo_conta LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = u.cd_pessoa
-    LEFT JOIN tb_condicao_faturamento cf ON cf.cd_condicao_faturamento = pv.cd_condicao_faturamento
-   WHERE pv.cd_pedido_venda = p_cd_pedido_venda;
-  SELECT x.cd_pedido_venda_produto, x.cd_produto, p.nr_codigo_produto, p.ds_produto, x.nr_quantidade, x.vlr_unitario,
-         CAST(IFNULL(x.nr_quantidade, 0) * IFNULL(x.vlr_unitario, 0) AS DECIMAL(18,4)) AS vlr_total, x.nr_ipi, x.nr_icms, x.nr_lote
-    FROM tb_pedido_venda_produto x LEFT JOIN tb_produto p ON p.cd_produto = x.cd_produto
-   WHERE x.cd_pedido_venda = p_cd_pedido_venda ORDER BY IFNULL(x.nr_sequencia_digitacao, x.cd_pedido_venda_produto), x.cd_pedido_venda_produto;
-  SELECT u.cd_usuario, pe.ds_nome, u.ds_email FROM tb_usuario u LEFT JOIN tb_pessoa pe ON pe.cd_pessoa = u.cd_pessoa WHERE u.cd_usuario = p_cd_usuario;
+  CALL pr_segmento_cosmetico_relatorio_pedido_compra_detalhe(p_cd_pedido_venda, p_cd_usuario);
 END$$
 
 -- ===================================================================== SqlHelper reports (SIS6): finance

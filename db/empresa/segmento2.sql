@@ -444,59 +444,21 @@ END$$
 
 -- ===================================================================== raw materials and samples (PRD4)
 
--- Segmento.TratamentoTermico.clsMateriaPrima (the Segmento.Tinta raw material, xml/dado_materia_prima): quality items,
--- incompatible raw materials, suppliers and supplier files (each list replaced by the one sent), in the tables of
--- the Segmento.Autopeca raw material (tabelas.segmento.sql).
-CREATE OR REPLACE PROCEDURE pr_segmento_tratamentotermico_materia_prima_grava(IN p_xml LONGTEXT, IN p_cd INT)
-BEGIN
-  DECLARE v_raiz VARCHAR(30) DEFAULT '/xml/dado_materia_prima';
-  CALL pr_xml_linha_grava(p_xml, v_raiz, 'tb_materia_prima', 'cd_materia_prima', p_cd);
-  CALL pr_xml_linhas_grava(p_xml, CONCAT(v_raiz, '/dado_qualidade_item'), 'tb_segmento_autopeca_qualidade_item', 'cd_materia_prima', p_cd);
-  CALL pr_xml_linhas_grava(p_xml, CONCAT(v_raiz, '/dado_materia_prima_incompativel'), 'tb_materia_prima_incompativel',
-    'cd_materia_prima_origem', p_cd);
-  CALL pr_xml_linhas_grava(p_xml, CONCAT(v_raiz, '/fornecedor'), 'tb_materia_prima_fornecedor', 'cd_materia_prima', p_cd);
-  CALL pr_xml_linhas_grava(p_xml, CONCAT(v_raiz, '/arq_fornecedor[@cd_fornecedor]'), 'tb_materia_prima_arquivo_fornecedor',
-    'cd_materia_prima', p_cd);
-END$$
-
--- Inserir returns the new code.
+-- Segmento.TratamentoTermico.clsMateriaPrima (the Segmento.Tinta raw material, xml/dado_materia_prima): the Tinta
+-- procedures (producao.sql), which keep its quality items, incompatible raw materials, suppliers and their files.
 CREATE OR REPLACE PROCEDURE pr_segmento_tratamentotermico_materia_prima_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  DECLARE v_cd INT;
-  INSERT INTO tb_materia_prima (cd_usuario_inclusao) VALUES (p_cd_usuario);
-  SET v_cd = LAST_INSERT_ID();
-  CALL pr_segmento_tratamentotermico_materia_prima_grava(p_xml, v_cd);
-  SELECT v_cd AS cd_materia_prima;
+  CALL pr_segmento_tinta_materia_prima_inclui(p_xml, p_cd_usuario);
 END$$
 
 CREATE OR REPLACE PROCEDURE pr_segmento_tratamentotermico_materia_prima_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
-  CALL pr_segmento_tratamentotermico_materia_prima_grava(p_xml, fn_xml_valor(p_xml, '/xml/dado_materia_prima/@cd_materia_prima'));
+  CALL pr_segmento_tinta_materia_prima_altera(p_xml, p_cd_usuario);
 END$$
 
--- Carregar/Pesquisar(code): Table: the raw material with its NCM and unit (the domains are kept by no table here:
--- their names come back empty); Table1: its suppliers with their files; Table2: quality items; Table3: incompatible
--- raw materials.
 CREATE OR REPLACE PROCEDURE pr_segmento_tratamentotermico_materia_prima_seleciona(IN p_cd_materia_prima INT)
 BEGIN
-  SELECT m.*, n.ds_ncm, u.ds_unidade_medida, CAST(NULL AS CHAR) AS ds_dominio_linha, CAST(NULL AS CHAR) AS ds_dominio_categoria,
-         CAST(NULL AS CHAR) AS ds_dominio_paleta_cor, CAST(NULL AS CHAR) AS ds_dominio_funcao, CAST(NULL AS CHAR) AS ds_dominio_familia
-    FROM tb_materia_prima m
-    LEFT JOIN tb_ncm n ON n.cd_ncm = m.cd_ncm
-    LEFT JOIN tb_unidade_medida u ON u.cd_unidade_medida = m.cd_unidade_medida
-   WHERE m.cd_materia_prima = p_cd_materia_prima;
-  SELECT x.cd_fornecedor, f.ds_razao_social, x.ds_observacao, x.dt_referencia, x.vlr_materia_prima, x.ds_descricao,
-         x.cd_icms_origem_mercadoria, x.cd_unidade_medida, x.nr_fator_conversao, a.ds_session_id_fispq, a.ds_arq_fispq,
-         a.ds_session_id_ficha, a.ds_arq_ficha
-    FROM tb_materia_prima_fornecedor x
-    LEFT JOIN tb_fornecedor f ON f.cd_fornecedor = x.cd_fornecedor
-    LEFT JOIN tb_materia_prima_arquivo_fornecedor a ON a.id_linha = (SELECT MAX(a2.id_linha) FROM tb_materia_prima_arquivo_fornecedor a2
-              WHERE a2.cd_materia_prima = x.cd_materia_prima AND a2.cd_fornecedor = x.cd_fornecedor)
-   WHERE x.cd_materia_prima = p_cd_materia_prima ORDER BY x.id_linha;
-  SELECT q.* FROM tb_segmento_autopeca_qualidade_item q WHERE q.cd_materia_prima = p_cd_materia_prima ORDER BY q.nr_ordem, q.id_linha;
-  SELECT i.cd_materia_prima, mp.ds_materia_prima, mp.nr_codigo_materia_prima, i.cd_tp_compatibilidade
-    FROM tb_materia_prima_incompativel i LEFT JOIN tb_materia_prima mp ON mp.cd_materia_prima = i.cd_materia_prima
-   WHERE i.cd_materia_prima_origem = p_cd_materia_prima ORDER BY i.id_linha;
+  CALL pr_segmento_tinta_materia_prima_seleciona(p_cd_materia_prima);
 END$$
 
 -- Pesquisar: code (start), description (part), line (category) and function (type), cost from and to, internal
