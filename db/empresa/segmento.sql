@@ -286,17 +286,26 @@ BEGIN
 END$$
 
 -- Removes one file (type 1 the safety data sheet, 2 the technical sheet, none both) of the item's supplier; a
--- supplier left with no file loses its row.
+-- supplier left with no file loses its row. The item is a raw material or (pr_segmento_autopeca_produto_exclui) a
+-- product: pr_arquivo_fornecedor_exclui.
 CREATE OR REPLACE PROCEDURE pr_materia_prima_arquivo_fornecedor_exclui(IN p_cd_fornecedor INT, IN p_cd_materia_prima INT, IN p_cd_tipo_arquivo INT)
+BEGIN
+  CALL pr_arquivo_fornecedor_exclui(p_cd_fornecedor, p_cd_materia_prima, NULL, p_cd_tipo_arquivo);
+END$$
+
+CREATE OR REPLACE PROCEDURE pr_arquivo_fornecedor_exclui(IN p_cd_fornecedor INT, IN p_cd_materia_prima INT, IN p_cd_produto INT,
+  IN p_cd_tipo_arquivo INT)
 BEGIN
   UPDATE tb_materia_prima_arquivo_fornecedor a
      SET a.ds_arq_fispq = IF(IFNULL(p_cd_tipo_arquivo, 1) = 1, NULL, a.ds_arq_fispq),
          a.ds_session_id_fispq = IF(IFNULL(p_cd_tipo_arquivo, 1) = 1, NULL, a.ds_session_id_fispq),
          a.ds_arq_ficha = IF(IFNULL(p_cd_tipo_arquivo, 2) = 2, NULL, a.ds_arq_ficha),
          a.ds_session_id_ficha = IF(IFNULL(p_cd_tipo_arquivo, 2) = 2, NULL, a.ds_session_id_ficha)
-   WHERE a.cd_materia_prima = p_cd_materia_prima AND (p_cd_fornecedor IS NULL OR a.cd_fornecedor = p_cd_fornecedor);
+   WHERE (a.cd_materia_prima = p_cd_materia_prima OR a.cd_produto = p_cd_produto)
+     AND (p_cd_fornecedor IS NULL OR a.cd_fornecedor = p_cd_fornecedor);
   DELETE FROM tb_materia_prima_arquivo_fornecedor
-   WHERE cd_materia_prima = p_cd_materia_prima AND (p_cd_fornecedor IS NULL OR cd_fornecedor = p_cd_fornecedor)
+   WHERE (cd_materia_prima = p_cd_materia_prima OR cd_produto = p_cd_produto)
+     AND (p_cd_fornecedor IS NULL OR cd_fornecedor = p_cd_fornecedor)
      AND IFNULL(ds_arq_fispq, '') = '' AND IFNULL(ds_arq_ficha, '') = '';
 END$$
 
@@ -412,15 +421,7 @@ END$$
 -- product itself is deleted by the base class's Excluir, pr_produto_exclui.)
 CREATE OR REPLACE PROCEDURE pr_segmento_autopeca_produto_exclui(IN p_cd_fornecedor INT, IN p_cd_produto INT, IN p_cd_tipo_arquivo INT)
 BEGIN
-  UPDATE tb_materia_prima_arquivo_fornecedor a
-     SET a.ds_arq_fispq = IF(IFNULL(p_cd_tipo_arquivo, 1) = 1, NULL, a.ds_arq_fispq),
-         a.ds_session_id_fispq = IF(IFNULL(p_cd_tipo_arquivo, 1) = 1, NULL, a.ds_session_id_fispq),
-         a.ds_arq_ficha = IF(IFNULL(p_cd_tipo_arquivo, 2) = 2, NULL, a.ds_arq_ficha),
-         a.ds_session_id_ficha = IF(IFNULL(p_cd_tipo_arquivo, 2) = 2, NULL, a.ds_session_id_ficha)
-   WHERE a.cd_produto = p_cd_produto AND (p_cd_fornecedor IS NULL OR a.cd_fornecedor = p_cd_fornecedor);
-  DELETE FROM tb_materia_prima_arquivo_fornecedor
-   WHERE cd_produto = p_cd_produto AND (p_cd_fornecedor IS NULL OR cd_fornecedor = p_cd_fornecedor)
-     AND IFNULL(ds_arq_fispq, '') = '' AND IFNULL(ds_arq_ficha, '') = '';
+  CALL pr_arquivo_fornecedor_exclui(p_cd_fornecedor, NULL, p_cd_produto, p_cd_tipo_arquivo);
 END$$
 
 -- Segmento.Autopeca.clsProduto.Carregar: Table: the product (with its descriptions, development and request, typed
