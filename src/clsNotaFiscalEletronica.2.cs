@@ -138,8 +138,9 @@ namespace lormero.Negocio
 
                 try
                 {
-                    // Caso ja exista a busca não passa por essa etapa
+                    // Caso ja exista a busca completa não passa por essa etapa; um resumo guardado fica completo
                     objNotaFiscalEBusca.Carregar(chavenfe);
+                    if (!objNotaFiscalEBusca.XmlCompleto) PreencheObjBusca(xmlCompleto);
                 }
                 catch
                 {

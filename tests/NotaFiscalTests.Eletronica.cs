@@ -238,6 +238,11 @@ namespace lormero.Negocio.Tests
                 entrada.Carregar(chaveNFe);
                 Assert.True(entrada.NFEntrada);
                 Assert.Contains("Chapa de aco", entrada.Xml);
+                resumo.Carregar(chaveNFe);
+                Assert.True(resumo.XmlCompleto);
+                Assert.Equal(numero, resumo.NumeroNotaFiscal);
+                Assert.Equal(1, resumo.Pesquisar("99888777000166", numero, NotaFiscalBusca.clsNotaFiscalEletronicaBusca.StatusManifestacao.CienciaDaOperacao,
+                    NotaFiscalBusca.clsNotaFiscalEletronicaBusca.Tipo.NFe, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, 1, 10, string.Empty).Tables[0].Rows.Count);
 
                 new clsNotaFiscalEletronica().SearchCTeSefaz();
                 clsNotaFiscalEletronica conhecimento = new clsNotaFiscalEletronica();

@@ -604,13 +604,23 @@ BEGIN
 END$$
 
 
--- clsNotaFiscalEletronicaBusca.Inserir: a document found in the national environment (its XML as bytes, when given).
+-- clsNotaFiscalEletronicaBusca.Inserir: a document found in the national environment (its XML as bytes, when given). The whole
+-- NF-e of a key already stored takes that row (keeping its manifest status and ciência date when it brings none).
 CREATE OR REPLACE PROCEDURE pr_nota_fiscal_eletronica_busca_inclui(IN p_xml LONGTEXT, IN p_ds_xml LONGBLOB)
 BEGIN
   INSERT INTO tb_nota_fiscal_eletronica_busca (nr_chave, nr_cnpj, nr_inscricao_estadual_emitente, nr_protocolo, nr_nota_fiscal_eletronica, nr_serie, ds_emitente, ds_uf_origem, nr_valor_total_nf, dt_emissao, dt_autorizacao, ind_status_manifestacao, dt_realizacao_ciencia, fg_manifestacao_conclusiva, tipo_xml, fg_xml_completo, ds_xml)
   VALUES (NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_chave'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_cnpj'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_inscricao_estadual_emitente'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_protocolo'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_nota_fiscal_eletronica'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_serie'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@ds_emitente'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@ds_uf_origem'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@nr_valor_total_nf'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@dt_emissao'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@dt_autorizacao'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@ind_status_manifestacao'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@dt_realizacao_ciencia'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@fg_manifestacao_conclusiva'), ''), NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@tipo'), ''),
     IFNULL(NULLIF(fn_xml_texto(p_xml, '/xml/dados_nfe_busca/dado_nfe_busca/@fg_completo'), ''), 0), p_ds_xml)
-  ON DUPLICATE KEY UPDATE cd_nota_fiscal_eletronica_busca = LAST_INSERT_ID(cd_nota_fiscal_eletronica_busca);
+  ON DUPLICATE KEY UPDATE cd_nota_fiscal_eletronica_busca = LAST_INSERT_ID(cd_nota_fiscal_eletronica_busca),
+    nr_cnpj = IF(VALUES(fg_xml_completo) = 1, VALUES(nr_cnpj), nr_cnpj), nr_inscricao_estadual_emitente = IF(VALUES(fg_xml_completo) = 1, VALUES(nr_inscricao_estadual_emitente), nr_inscricao_estadual_emitente),
+    nr_protocolo = IF(VALUES(fg_xml_completo) = 1, VALUES(nr_protocolo), nr_protocolo), nr_nota_fiscal_eletronica = IF(VALUES(fg_xml_completo) = 1, VALUES(nr_nota_fiscal_eletronica), nr_nota_fiscal_eletronica),
+    nr_serie = IF(VALUES(fg_xml_completo) = 1, VALUES(nr_serie), nr_serie), ds_emitente = IF(VALUES(fg_xml_completo) = 1, VALUES(ds_emitente), ds_emitente),
+    ds_uf_origem = IF(VALUES(fg_xml_completo) = 1, VALUES(ds_uf_origem), ds_uf_origem), nr_valor_total_nf = IF(VALUES(fg_xml_completo) = 1, VALUES(nr_valor_total_nf), nr_valor_total_nf),
+    dt_emissao = IF(VALUES(fg_xml_completo) = 1, VALUES(dt_emissao), dt_emissao), dt_autorizacao = IF(VALUES(fg_xml_completo) = 1, VALUES(dt_autorizacao), dt_autorizacao),
+    ind_status_manifestacao = IF(VALUES(fg_xml_completo) = 1, IFNULL(VALUES(ind_status_manifestacao), ind_status_manifestacao), ind_status_manifestacao),
+    dt_realizacao_ciencia = IF(VALUES(fg_xml_completo) = 1, IFNULL(VALUES(dt_realizacao_ciencia), dt_realizacao_ciencia), dt_realizacao_ciencia),
+    tipo_xml = IF(VALUES(fg_xml_completo) = 1, VALUES(tipo_xml), tipo_xml), ds_xml = IF(VALUES(fg_xml_completo) = 1, VALUES(ds_xml), ds_xml),
+    fg_xml_completo = IF(VALUES(fg_xml_completo) = 1, 1, fg_xml_completo);
   SELECT LAST_INSERT_ID();
 END$$
 
