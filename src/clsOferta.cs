@@ -1175,6 +1175,11 @@ namespace lormero.Negocio
                                 clsUtil.EscreverAtributo(w, "dt_publicacao_real", PublicacaoRealizada);
                                 clsUtil.EscreverAtributo(w, "nr_quantidade_real", QuantidadeRealizada);
                             }
+                            else
+                            {
+                                clsUtil.EscreverAtributo(w, "dt_publicacao_real", dr1["dt_publicacao_real"] == System.DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(dr1["dt_publicacao_real"]));
+                                clsUtil.EscreverAtributo(w, "nr_quantidade_real", dr1["nr_quantidade_real"] == System.DBNull.Value ? int.MinValue : Convert.ToInt32(dr1["nr_quantidade_real"]));
+                            }
                             
                             w.WriteEndElement();
                         }

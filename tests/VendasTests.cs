@@ -191,10 +191,12 @@ namespace lormero.Negocio.Tests
                 foreach (string coluna in new[] { "cd_produto", "nr_codigo_produto", "ds_oferta_produto", "nr_quantidade" })
                     ofertaProdutos.Columns.Add(coluna);
                 ofertaProdutos.Rows.Add("1", "OA-" + sufixo, "Creme em oferta", "30");
+                ofertaProdutos.Rows.Add("2", "OB-" + sufixo, "Loção em oferta", "50");
                 DataTable publicacoes = oferta.Produtos.Tables.Add();
                 foreach (string coluna in new[] { "cd_produto", "dt_publicacao_prev", "nr_quantidade_prev", "dt_publicacao_real", "nr_quantidade_real" })
                     publicacoes.Columns.Add(coluna);
                 publicacoes.Rows.Add("1", new DateTime(2030, 2, 10).ToString(), "30", new DateTime(2030, 2, 11).ToString(), "28");
+                publicacoes.Rows.Add("2", new DateTime(2030, 3, 10).ToString(), "50", new DateTime(2030, 3, 11).ToString(), "45");
                 oferta.Inserir();
                 Func<clsOferta.eStatusOferta, DataTable> aprovar = status => new clsOferta().PesquisaAprova(int.MinValue, int.MinValue, int.MinValue, cliente, int.MinValue, int.MinValue,
                     null, null, DateTime.MinValue, status, 10, 1, null).Tables[0];
@@ -208,6 +210,10 @@ namespace lormero.Negocio.Tests
                 string site = new clsOferta().GerarXmlRetornoOferta(cdOferta);
                 Assert.Contains("<cd_cnpj_canal_varejo>" + sufixo.Substring(4, 14) + "</cd_cnpj_canal_varejo>", site);
                 Assert.Contains("<nr_quantidade_real>28</nr_quantidade_real>", site);
+                new clsOferta().atualizaPublicacao("<xml><p cd_oferta=\"" + cdOferta + "\" nr_codigo_produto=\"OA-" + sufixo + "\" dt_publicacao_prev=\"2030-02-10\" dt_publicacao_real=\"2030-02-12\" nr_quantidade_real=\"29\"/></xml>", 1);
+                site = new clsOferta().GerarXmlRetornoOferta(cdOferta);
+                Assert.Contains("<nr_quantidade_real>29</nr_quantidade_real>", site);
+                Assert.Contains("<nr_quantidade_real>45</nr_quantidade_real>", site);
 
                 new clsLicitacao { NumeroLicitacao = 77, CodigoCliente = cliente, DataLicitacao = new DateTime(2030, 4, 1), Status = 1 }.Inserir(1);
                 DataTable licitacoes = new clsLicitacao().Pesquisar(77, cliente, int.MinValue, DateTime.MinValue, null, int.MinValue, 10, 1, null).Tables[0];
