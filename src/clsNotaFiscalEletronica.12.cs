@@ -56,14 +56,15 @@ namespace lormero.Negocio
             it = navigator.Select("/nfe:NFe/nfe:infNFe/nfe:emit/nfe:enderEmit/nfe:UF", manager);
             it.MoveNext();
             // The random code is built from the emitter's UF abbreviation. Convert.ToInt32
-            // requires the generated string to be all digits and to fit in an int.
+            // requires the generated string to be all digits and to fit in an int, and drops the
+            // leading zeros of the seconds.
             cNF = System.Convert.ToInt32(GeranumeroAleatorio(it.Current.Value));
 
             it = navigator.Select("/nfe:NFe/nfe:infNFe/nfe:ide/nfe:cNF", manager);
             it.MoveNext();
-            // cNF is cut to its first 8 digits here and again in the key, so both places carry the
-            // same code. cNF must have at least 8 digits, or Substring throws.
-            it.Current.SetValue(cNF.ToString().Substring(0, 8));
+            // cNF is padded with zeros to at least 8 digits and cut to its first 8 here and again in
+            // the key, so both places carry the same code.
+            it.Current.SetValue(cNF.ToString("D8").Substring(0, 8));
 
             it = navigator.Select("/nfe:NFe/nfe:infNFe/nfe:ide/nfe:serie", manager);
             it.MoveNext();
@@ -120,7 +121,7 @@ namespace lormero.Negocio
             // series has at most 3 digits and the number at most 9.
             idNF = cUF.ToString() + AAMM + CNPJ + "55" + System.Convert.ToString( "000" + vSerie.ToString()).Substring(vSerie.ToString().Length)
                 + System.Convert.ToString("000000000" + vNumero.ToString()).Substring(vNumero.ToString().Length)
-                + tpEmis.ToString() + cNF.ToString().Substring(0, 8);
+                + tpEmis.ToString() + cNF.ToString("D8").Substring(0, 8);
 
             cDV = string.Empty;
             cDV = RetornaDV(idNF);
