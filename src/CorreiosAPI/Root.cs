@@ -290,7 +290,7 @@ namespace lormero.Negocio.CorreiosAPI
                 // Labels are requested while the XML is being built. Each product line costs two
                 // service calls, and the labels are taken before the list is submitted, so they
                 // stay allocated if the submission later fails.
-                solicitaEtiquetas("sigep", clsStaticConfiguracaoSistema.objConfig.CartaoPostagem, out resultNode5, out semDv);
+                solicitaEtiquetas("sigep", clsStaticConfiguracaoSistema.objConfig.SenhaSIGEP, out resultNode5, out semDv);
                 // etiquetas1 and etiquetasRet are filled in product-line order. EmiteEtiqueta
                 // relies on the n-th entry of each describing the same object.
                 etiquetas1.Add(semDv);
