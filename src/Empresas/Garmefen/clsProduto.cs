@@ -141,9 +141,8 @@ namespace lormero.Negocio.Empresas.Garmefen
         #region Constructor
 
         /// <summary>
-        /// Only this constructor sets the stored procedure names; an instance built from a DataRow
-        /// keeps whatever names the base sets, so Carregar and saving on such an instance would not
-        /// use these procedures.
+        /// Both constructors set the stored procedure names, so Carregar and saving use these
+        /// procedures on any instance.
         /// </summary>
         public clsProduto()
         {
@@ -160,6 +159,10 @@ namespace lormero.Negocio.Empresas.Garmefen
         /// </summary>
         public clsProduto(DataRow dr)
         {
+            c_pr_altera = "pr_empresa_garmefen_produto_altera";
+            c_pr_seleciona = "pr_empresa_garmefen_produto_seleciona";
+            c_pr_inclui = "pr_empresa_garmefen_produto_inclui";
+
             InicializaVariaveis();
             CarregarDados(dr);
         }
@@ -439,14 +442,16 @@ namespace lormero.Negocio.Empresas.Garmefen
             return SqlHelper.ExecuteDataset(this.v_connectionstring
             , c_pr_seleciona_paginada
             , MinValueToNull(codigoNumeroProduto
-            , String.Empty
             , nomeProduto
             , valorCusto
-            , codigoCliente
             , statusProduto == true ? 1 : 0
             , 1
             , 2000
-            , String.Empty)).Tables[0];
+            , String.Empty
+            , Int32.MinValue
+            , Int32.MinValue
+            , 0
+            , codigoCliente)).Tables[0];
         }
 
 
