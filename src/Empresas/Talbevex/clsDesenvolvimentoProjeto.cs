@@ -852,6 +852,7 @@ namespace lormero.Negocio.Empresas.Talbevex
             clsUtil.EscreverAtributo(xmlDados, "produto_existente", this.v_cd_produto_existente);
             clsUtil.EscreverAtributo(xmlDados, "cd_cliente", this.v_cd_cliente);
             clsUtil.EscreverAtributo(xmlDados, "fg_molde_amortizado", this.v_fg_molde_amortizado);
+            clsUtil.EscreverAtributo(xmlDados, "nr_molde", this.v_nr_molde);
             clsUtil.EscreverAtributo(xmlDados, "ds_observacao_embalagem", this.v_ds_observacao_embalagem);
             clsUtil.EscreverAtributo(xmlDados, "cd_tapecaria_maquina", this.v_cd_tapecaria_maquina);
             clsUtil.EscreverAtributo(xmlDados, "nr_tapecaria_qtde_hora", this.v_nr_tapecaria_qtde_hora);
@@ -873,7 +874,7 @@ namespace lormero.Negocio.Empresas.Talbevex
                 // procedure treats the row as belonging to a new DesenvolvimentoProjeto, as the
                 // MateriaisModelagem remarks describe. The same rule repeats for every table
                 // below.
-                if (item["cd_projeto_desenvolvimento"] != null && Convert.ToInt32(item["cd_projeto_desenvolvimento"]) != int.MinValue )
+                if (item["cd_projeto_desenvolvimento"] != DBNull.Value && Convert.ToInt32(item["cd_projeto_desenvolvimento"]) != int.MinValue )
                 {
                     clsUtil.EscreverAtributo(xmlDados, "cd_projeto_desenvolvimento", Convert.ToInt32(item["cd_projeto_desenvolvimento"]));
                 }
@@ -889,7 +890,7 @@ namespace lormero.Negocio.Empresas.Talbevex
             foreach (DataRow item in v_dt_materiais_formagem.Rows)
             {
                 xmlDados.WriteStartElement("materiais_formagem");
-                if (item["cd_projeto_desenvolvimento"] != null && Convert.ToInt32(item["cd_projeto_desenvolvimento"]) != int.MinValue)
+                if (item["cd_projeto_desenvolvimento"] != DBNull.Value && Convert.ToInt32(item["cd_projeto_desenvolvimento"]) != int.MinValue)
                 {
                     clsUtil.EscreverAtributo(xmlDados, "cd_projeto_desenvolvimento", Convert.ToInt32(item["cd_projeto_desenvolvimento"]));
                 }
@@ -912,7 +913,7 @@ namespace lormero.Negocio.Empresas.Talbevex
             foreach (DataRow item in v_dt_materiais_tapecaria.Rows)
             {
                 xmlDados.WriteStartElement("materiais_tapecaria");
-                if (item["cd_projeto_desenvolvimento"] != null && Convert.ToInt32(item["cd_projeto_desenvolvimento"]) != int.MinValue)
+                if (item["cd_projeto_desenvolvimento"] != DBNull.Value && Convert.ToInt32(item["cd_projeto_desenvolvimento"]) != int.MinValue)
                 {
                     clsUtil.EscreverAtributo(xmlDados, "cd_projeto_desenvolvimento", Convert.ToInt32(item["cd_projeto_desenvolvimento"]));
                 }
@@ -925,7 +926,7 @@ namespace lormero.Negocio.Empresas.Talbevex
             foreach (DataRow item in v_dt_materiais_finalizacao.Rows)
             {
                 xmlDados.WriteStartElement("materiais_finalizacao");
-                if (item["cd_projeto_desenvolvimento"] != null && Convert.ToInt32(item["cd_projeto_desenvolvimento"]) != int.MinValue)
+                if (item["cd_projeto_desenvolvimento"] != DBNull.Value && Convert.ToInt32(item["cd_projeto_desenvolvimento"]) != int.MinValue)
                 {
                     clsUtil.EscreverAtributo(xmlDados, "cd_projeto_desenvolvimento", Convert.ToInt32(item["cd_projeto_desenvolvimento"]));
                 }
@@ -938,7 +939,7 @@ namespace lormero.Negocio.Empresas.Talbevex
             foreach (DataRow item in v_dt_materiais_embalagem.Rows)
             {
                 xmlDados.WriteStartElement("materiais_embalagem");
-                if (item["cd_projeto_desenvolvimento"] != null && Convert.ToInt32(item["cd_projeto_desenvolvimento"]) != int.MinValue)
+                if (item["cd_projeto_desenvolvimento"] != DBNull.Value && Convert.ToInt32(item["cd_projeto_desenvolvimento"]) != int.MinValue)
                 {
                     clsUtil.EscreverAtributo(xmlDados, "cd_projeto_desenvolvimento", Convert.ToInt32(item["cd_projeto_desenvolvimento"]));
                 }
@@ -953,7 +954,7 @@ namespace lormero.Negocio.Empresas.Talbevex
             foreach (DataRow item in v_dt_operacoes_tapecaria.Rows)
             {
                 xmlDados.WriteStartElement("operacoes_tapecaria");
-                if (item["cd_projeto_desenvolvimento"] != null && Convert.ToInt32(item["cd_projeto_desenvolvimento"]) != int.MinValue)
+                if (item["cd_projeto_desenvolvimento"] != DBNull.Value && Convert.ToInt32(item["cd_projeto_desenvolvimento"]) != int.MinValue)
                 {
                     clsUtil.EscreverAtributo(xmlDados, "cd_projeto_desenvolvimento", Convert.ToInt32(item["cd_projeto_desenvolvimento"]));
                 }
@@ -970,7 +971,7 @@ namespace lormero.Negocio.Empresas.Talbevex
             foreach (DataRow item in v_dt_operacoes_formagem.Rows)
             {
                 xmlDados.WriteStartElement("operacoes_formagem");
-                if (item["cd_projeto_desenvolvimento"] != null && Convert.ToInt32(item["cd_projeto_desenvolvimento"]) != int.MinValue)
+                if (item["cd_projeto_desenvolvimento"] != DBNull.Value && Convert.ToInt32(item["cd_projeto_desenvolvimento"]) != int.MinValue)
                 {
                     clsUtil.EscreverAtributo(xmlDados, "cd_projeto_desenvolvimento", Convert.ToInt32(item["cd_projeto_desenvolvimento"]));
                 }
@@ -985,7 +986,7 @@ namespace lormero.Negocio.Empresas.Talbevex
             foreach (DataRow item in v_dt_qualidade.Rows)
             {
                 xmlDados.WriteStartElement("dado_qualidade_item");
-                if (item["cd_projeto_desenvolvimento"] != null && Convert.ToInt32(item["cd_projeto_desenvolvimento"]) != int.MinValue)
+                if (item["cd_projeto_desenvolvimento"] != DBNull.Value && Convert.ToInt32(item["cd_projeto_desenvolvimento"]) != int.MinValue)
                 {
                     clsUtil.EscreverAtributo(xmlDados, "cd_projeto_desenvolvimento", Convert.ToInt32(item["cd_projeto_desenvolvimento"]));
                 }
