@@ -448,10 +448,9 @@ namespace lormero.Negocio
                     if (item is ItemK230 k230_item)
                     {
                         bool isFirstInsumo = true;
-                        // A K230 with insumos is written whatever tipoFixoParaBotao says. The
-                        // filter only applies to parents without children, so a K250 export still
-                        // emits K230 rows that have K235 children.
-                        if (k230_item.InsumosK235 != null && k230_item.InsumosK235.Count > 0)
+                        // K230 rows, with or without insumos, are written only when K230 is
+                        // selected.
+                        if (tipoFixoParaBotao == "K230" && k230_item.InsumosK235 != null && k230_item.InsumosK235.Count > 0)
                         {
                             foreach (var insumo in k230_item.InsumosK235)
                             {
@@ -473,7 +472,7 @@ namespace lormero.Negocio
                     else if (item is ItemK250 k250_item)
                     {
                         bool isFirstComponente = true;
-                        if (k250_item.InsumosK255 != null && k250_item.InsumosK255.Count > 0)
+                        if (tipoFixoParaBotao == "K250" && k250_item.InsumosK255 != null && k250_item.InsumosK255.Count > 0)
                         {
                             foreach (var componente in k250_item.InsumosK255)
                             {
@@ -494,7 +493,7 @@ namespace lormero.Negocio
                     else if (item is ItemK210 k210_item)
                     {
                         bool isFirstComponenteDesmont = true;
-                        if (k210_item.ItensK215 != null && k210_item.ItensK215.Count > 0)
+                        if (tipoFixoParaBotao == "K210" && k210_item.ItensK215 != null && k210_item.ItensK215.Count > 0)
                         {
                             foreach (var parsedK215 in k210_item.ItensK215)
                             {
@@ -528,7 +527,7 @@ namespace lormero.Negocio
                     else if (item is ItemK291 k291_item)
                     {
                         bool isFirstK292 = true;
-                        if (k291_item.ItensK292 != null && k291_item.ItensK292.Count > 0)
+                        if (tipoFixoParaBotao == "K291" && k291_item.ItensK292 != null && k291_item.ItensK292.Count > 0)
                         {
                             foreach (var subK292 in k291_item.ItensK292)
                             {
@@ -554,8 +553,8 @@ namespace lormero.Negocio
                     }
                     else if (item is ItemK301 k301_item)
                     {
-                        // K301 is the only grouped type whose rows, with or without children, are
-                        // emitted solely when K301 is selected.
+                        // As with the other grouped types, K301 rows, with or without children,
+                        // are emitted solely when K301 is selected.
                         if (tipoFixoParaBotao == "K301")
                         {
                             bool isFirstK275 = true;
