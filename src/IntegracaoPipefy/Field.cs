@@ -43,7 +43,7 @@ namespace lormero.Negocio.IntegracaoPipefy
         }
         /// <summary>
         /// This is the order under construction. DescarregarParametros fills it and CargaRecebiveis
-        /// inserts it, and the same instance serves every card in a run.
+        /// inserts it, and DescarregarParametros starts a new instance for every card in a run.
         /// </summary>
         private lormero.Negocio.Segmento.Terceirista.clsPedidoVenda objPedido = new lormero.Negocio.Segmento.Terceirista.clsPedidoVenda();
         private clsContaReceber objContaReceber = new clsContaReceber();
@@ -108,7 +108,7 @@ namespace lormero.Negocio.IntegracaoPipefy
 
             foreach (string key in formFields)
             {
-                formParams.Add(key + "=" + formFields[key]);
+                formParams.Add(key + "=" + Uri.EscapeDataString(formFields[key] ?? string.Empty));
             }
 
             // Every field travels in the query string of a GET request, in the order it was added.
@@ -493,7 +493,7 @@ namespace lormero.Negocio.IntegracaoPipefy
 
                     // The next page is requested with endCursor. Outside production the loop ends
                     // right after that request, so only the first page is processed there.
-                    if (root.Data.Phase.Cards.PageInfo.hasNextPage || root.Data.Phase.Cards.PageInfo.hasPreviousPage)
+                    if (root.Data.Phase.Cards.PageInfo.hasNextPage)
                     {
                         root = objField.ConsultarCards(phaseID, root.Data.Phase.Cards.PageInfo.endCursor.ToString());
                         if(clsParametrosSistema.AmbienteNFe != 1)
@@ -572,6 +572,7 @@ namespace lormero.Negocio.IntegracaoPipefy
 
                 //Atribuindo os dados Ficticios enquanto não é possível a agregação dos records no card sales force.
 
+                objPedido = new lormero.Negocio.Segmento.Terceirista.clsPedidoVenda();
                 objPedido.CodigoCondicaoFaturamento = CondicaoFaturamento;
                 objPedido.CodigoUsuario = 1;
                 objPedido.DolarFaturamento = clsPedidoVenda.eDolar.Medio;
@@ -751,7 +752,7 @@ namespace lormero.Negocio.IntegracaoPipefy
                                 }
                                 else
                                 {
-                                    foreach (ChildRelation childRelation1 in childRelation.Cards[j].ChildRelations)
+                                    foreach (ChildRelation childRelation1 in childRelation.Cards[j].ChildRelations ?? Enumerable.Empty<ChildRelation>())
                                     {
                                         for (int k = 0; k < childRelation1.Cards.Count; k++)
                                         {
@@ -846,6 +847,7 @@ namespace lormero.Negocio.IntegracaoPipefy
                     objCliente.carregar(codigoCliente);
                     if (objCliente.ExecutivosConta.Rows.Count > 0)
                     {
+                        dtbExecutivoConta = objCliente.ExecutivosConta.Copy();
                         for (int count = 0; count < objCliente.ExecutivosConta.Rows.Count; count++)
                         {
 
