@@ -157,10 +157,10 @@ namespace lormero.Negocio.JetAPI
             this.Categories = categorias;
             this.Brand = marca;
             this.ConfiguredOrdering = ordemExibicao;
-            // The summary parameter goes to DescriptionDetail and the detailed parameter to
-            // DescriptionDetailSummary, as written.
-            this.DescriptionDetail = sumarioDescricao;
-            this.DescriptionDetailSummary = descricaoDetalhada;
+            // The detailed parameter goes to DescriptionDetail and the summary parameter to
+            // DescriptionDetailSummary.
+            this.DescriptionDetail = descricaoDetalhada;
+            this.DescriptionDetailSummary = sumarioDescricao;
             this.Active = ativo;
             this.FlagShipping = flagshipping;
             this.CrossDocking = crossDocking;
