@@ -262,12 +262,12 @@ namespace lormero.Negocio.MercadoLivreAPI
            // "camisa%20azul%20" with a trailing separator; a null name throws on Split.
            string nome = string.Empty;
 
-           // Only spaces are replaced; other characters such as "&" or "#" go into the query
-           // string as typed and can change its meaning.
+           // Each word is escaped so characters such as "&" or "#" keep their meaning inside the
+           // query string value.
            string[] v = nomeProduto.Split(' ');
            foreach (string vr in v)
            {
-               nome = nome + vr + "%20";
+               nome = nome + Uri.EscapeDataString(vr) + "%20";
            }
 
 
