@@ -24,9 +24,9 @@ namespace lormero.Negocio.MercadoLivreAPI
         }
 
         /// <summary>
-        /// Mapped to "OrderReturn", so a reply with a lowercase "return" key leaves this null.
+        /// Mapped to the lowercase "return" key of the reply.
         /// </summary>
-        [JsonProperty("OrderReturn")]
+        [JsonProperty("return")]
         public object OrderReturn
         {
             get
