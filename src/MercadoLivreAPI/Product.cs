@@ -1100,7 +1100,7 @@ namespace lormero.Negocio.MercadoLivreAPI
                         {
                             conexao.RegistraLog("ECOMMERCE MELI", 2, DateTime.Now, "AtualizaEstoqueVariacao", "NOK", "Falha ao consultar o estoque", "Não houve retorno de estoque, favor verificar o estoque do produto", "Número Código do Produto: " + produto.NumeroCodigoProduto.ToString());
                         }
-                        conexao.RegistraLog("ECOMMERCE MELI", 1, DateTime.Now, "Consultando Estoque do Produto.", "", "Estoque Consultado", string.Empty, "Quantidade Líquida no Estoque : " + estoque.Rows[0]["estoque_liquida"].ToString() + " - Número Código do Produto: " + produto.NumeroCodigoProduto.ToString());
+                        conexao.RegistraLog("ECOMMERCE MELI", 1, DateTime.Now, "Consultando Estoque do Produto.", "", "Estoque Consultado", string.Empty, "Quantidade Líquida no Estoque : " + (estoque.Rows.Count > 0 ? estoque.Rows[0]["estoque_liquida"].ToString() : "0") + " - Número Código do Produto: " + produto.NumeroCodigoProduto.ToString());
 
                         bool retorno = false;
 
@@ -1119,15 +1119,14 @@ namespace lormero.Negocio.MercadoLivreAPI
                         }
                         else
                         {
-                            // With no stock row, 0 is sent using cd_produto as the publication
-                            // code, not the platform code used elsewhere.
-                            retorno = product.AtualizaEstoque(URL, dt.Rows[i]["cd_produto"].ToString(), 0);
+                            // With no stock row, 0 is sent for the publication's platform code.
+                            retorno = product.AtualizaEstoque(URL, dt.Rows[i]["cd_codigo_produto_plataforma"].ToString(), 0);
                         }
                         
                         
                         if (retorno)
                         {
-                            conexao.RegistraLog("ECOMMERCE MELI", 0, DateTime.Now, "Atualização da publicação foi efetuada com sucesso.", "OK", "", string.Empty, "Número Código do Produto: " + produto.NumeroCodigoProduto.ToString() + " - Quantidade: " + estoque.Rows[0]["estoque_liquida"].ToString());
+                            conexao.RegistraLog("ECOMMERCE MELI", 0, DateTime.Now, "Atualização da publicação foi efetuada com sucesso.", "OK", "", string.Empty, "Número Código do Produto: " + produto.NumeroCodigoProduto.ToString() + " - Quantidade: " + (estoque.Rows.Count > 0 ? estoque.Rows[0]["estoque_liquida"].ToString() : "0"));
                         }
                         else
                         {
@@ -1223,7 +1222,7 @@ namespace lormero.Negocio.MercadoLivreAPI
                     {
                         conexao.RegistraLog("ECOMMERCE MELI", 2, DateTime.Now, "AtualizaEstoqueVariacao", "NOK", "Falha ao consultar o estoque", "Não houve retorno de estoque, favor verificar o estoque do produto", "Número Código do Produto: " + produto.NumeroCodigoProduto.ToString());
                     }
-                    conexao.RegistraLog("ECOMMERCE MELI", 1, DateTime.Now, "Consultando Estoque do Produto na Empresa Filial.", "", "Estoque Consultado", string.Empty, "Quantidade Líquida no Estoque : " + estoque.Rows[0]["estoque_liquida"].ToString() + " - Número Código do Produto: " + produto.NumeroCodigoProduto.ToString());
+                    conexao.RegistraLog("ECOMMERCE MELI", 1, DateTime.Now, "Consultando Estoque do Produto na Empresa Filial.", "", "Estoque Consultado", string.Empty, "Quantidade Líquida no Estoque : " + (estoque.Rows.Count > 0 ? estoque.Rows[0]["estoque_liquida"].ToString() : "0") + " - Número Código do Produto: " + produto.NumeroCodigoProduto.ToString());
 
                     bool retorno = false;
 
@@ -1233,11 +1232,11 @@ namespace lormero.Negocio.MercadoLivreAPI
                     }
                     else
                     {
-                        retorno = product.AtualizaEstoque(URL, dt.Rows[i]["cd_produto"].ToString(), 0);
+                        retorno = product.AtualizaEstoque(URL, dt.Rows[i]["cd_codigo_produto_plataforma"].ToString(), 0);
                     }
                     if (retorno)
                     {
-                        conexao.RegistraLog("ECOMMERCE MELI", 0, DateTime.Now, "Atualização da publicação da empresa Filial foi efetuada com sucesso.", "OK", "Estoque atualizado com sucesso na empresa filial", string.Empty, "Número Código do Produto: " + produto.NumeroCodigoProduto.ToString()+" - Quantidade:" +estoque.Rows[0]["estoque_liquida"].ToString());
+                        conexao.RegistraLog("ECOMMERCE MELI", 0, DateTime.Now, "Atualização da publicação da empresa Filial foi efetuada com sucesso.", "OK", "Estoque atualizado com sucesso na empresa filial", string.Empty, "Número Código do Produto: " + produto.NumeroCodigoProduto.ToString()+" - Quantidade:" +(estoque.Rows.Count > 0 ? estoque.Rows[0]["estoque_liquida"].ToString() : "0"));
                     }
                     else
                     {
@@ -1561,7 +1560,11 @@ namespace lormero.Negocio.MercadoLivreAPI
                         // While at least one attribute was written, the array is still open and
                         // ends in a comma. Dropping that comma and closing the bracket keeps the
                         // JSON well formed.
-                        if (!temAtributos)
+                        if (!temAtributos && postData.EndsWith("\"attributes\": ["))
+                        {
+                            postData = postData.Substring(0, postData.Length - "\"attributes\": [".Length - 1);
+                        }
+                        else if (!temAtributos)
                         {
                             // When the loop added no attribute item, this trims the trailing comma
                             // left by the shipping block, so the body still ends in a valid
@@ -1576,6 +1579,10 @@ namespace lormero.Negocio.MercadoLivreAPI
                             // the comma after the shipping block is trimmed.
                             postData = postData.Substring(0, postData.Length - 1);
                         }
+                    }
+                    else
+                    {
+                        postData = postData.Substring(0, postData.Length - 1);
                     }
 
                     // Variations go in when the product already has published variations or the
@@ -1811,9 +1818,9 @@ namespace lormero.Negocio.MercadoLivreAPI
                             case "COR PRINCIPAL":
                                 CodDePara = "MAIN_COLOR";
                                 break;
-                            // The switch compares the upper-cased name, so this mixed-case label
-                            // can never match.
-                            case "Código universal de produto (GTIN)":
+                            // The switch compares the upper-cased name, so this label is written
+                            // upper-case.
+                            case "CÓDIGO UNIVERSAL DE PRODUTO (GTIN)":
                                 CodDePara = "GTIN";
                                 break;
                             case "JAN":
@@ -2085,7 +2092,11 @@ namespace lormero.Negocio.MercadoLivreAPI
                             postData = postData.Substring(0, postData.Length - 1);
                         }
                     }
-                    postData += ", \"variations\": [{";
+                    else
+                    {
+                        postData = postData.Substring(0, postData.Length - 1);
+                    }
+                    postData += ", \"variations\": [";
                     bool temVariacoes = false;
                     string[] vetorGtin;
                     vetorGtin = Gtins.Split(',');
@@ -2101,9 +2112,9 @@ namespace lormero.Negocio.MercadoLivreAPI
                             break;
                         }
                     }
-                    postData = postData + "\"attribute_combinations\": [";
                     for (int i = 0; i < dtVariacao.Rows.Count; i++)
                     {
+                        postData = postData + "{\"attribute_combinations\": [";
                         produtoVariante.Carregar(Convert.ToInt32(dtVariacao.Rows[i]["cd_produto"]));
                         bool primeiraVez = true;
                         for (int j = 0; j < dtIdCaracteristicas.Rows.Count; j++)
@@ -2124,7 +2135,10 @@ namespace lormero.Negocio.MercadoLivreAPI
                                 postData += "},";
                             }
                         }
-                        postData = postData.Substring(0, postData.Length - 1);
+                        if (!postData.EndsWith("["))
+                        {
+                            postData = postData.Substring(0, postData.Length - 1);
+                        }
                         postData += "],";
 
                         postData = postData + "\"price\": " + dtVariacao.Rows[i]["vlr_preco"].ToString().Replace(",", ".") + ", ";
@@ -2157,23 +2171,36 @@ namespace lormero.Negocio.MercadoLivreAPI
                                 }
                             }
                         }
-                        postData = postData.Substring(0, postData.Length - 1);
-                        postData += "]";
+                        if (primeiraVezCaract)
+                        {
+                            postData = postData.Substring(0, postData.Length - 2);
+                        }
+                        else
+                        {
+                            if (!postData.EndsWith("["))
+                            {
+                                postData = postData.Substring(0, postData.Length - 1);
+                            }
+                            postData += "]";
+                        }
                         postData += "}";
                         if (temVariacoes)
                         {
-                            postData += ",";
                             temVariacoes = false;
                             // Separators are decided by looking ahead for a row with a different
                             // product. After the last distinct product no comma is written, so the
                             // array closes cleanly.
-                            for (int j = i; j < dtVariacao.Rows.Count; j++)
+                            for (int j = i + 1; j < dtVariacao.Rows.Count; j++)
                             {
                                 if (dtVariacao.Rows[i]["cd_produto"].ToString() != dtVariacao.Rows[j]["cd_produto"].ToString())
                                 {
                                     temVariacoes = true;
                                     break;
                                 }
+                            }
+                            if (temVariacoes)
+                            {
+                                postData += ",";
                             }
                         }
                     }
@@ -2269,9 +2296,8 @@ namespace lormero.Negocio.MercadoLivreAPI
                                 throw new Exception("Falha ao publicar produto: " + produtoErro.message + "    Status: " + produtoErro.status);
                             }
                         }
-                        // Without a response body, the exception text is returned in place of a
-                        // publication code. Callers receive a string, not an exception.
-                        return ex.ToString();
+                        // Without a response body, the exception text is thrown.
+                        throw new Exception("Falha ao publicar produto: " + ex.ToString());
                     }
                 }
                 else
@@ -2313,6 +2339,7 @@ namespace lormero.Negocio.MercadoLivreAPI
                     if (estoque.Rows.Count <= 0)
                     {
                         conexao.RegistraLog("ECOMMERCE MELI", 2, DateTime.Now, "AtualizaEstoqueVariacao", "NOK", "Falha ao consultar o estoque", "Não houve retorno de estoque, favor verificar o estoque do produto", "Número Código do Produto: " + produto.NumeroCodigoProduto.ToString());
+                        continue;
                     }
                     conexao.RegistraLog("ECOMMERCE MELI", 1, DateTime.Now, "AtualizaEstoqueVariacao", "", "Estoque Consultado", string.Empty, "Quantidade Líquida no Estoque : " + estoque.Rows[0]["estoque_liquida"].ToString() + " - Número Código do Produto: " + produto.NumeroCodigoProduto.ToString());
 
@@ -2657,6 +2684,7 @@ namespace lormero.Negocio.MercadoLivreAPI
                     if (estoque.Rows.Count <= 0)
                     {
                         conexao.RegistraLog("ECOMMERCE MELI", 2, DateTime.Now, "AtualizaEstoqueVariacao", "NOK", "Falha ao consultar o estoque", "Não houve retorno de estoque, favor verificar o estoque do produto", "Número Código do Produto: " + produto.NumeroCodigoProduto.ToString());
+                        continue;
                     }
                     conexao.RegistraLog("ECOMMERCE MELI", 1, DateTime.Now, "AtualizaEstoqueVariacao", "", "Estoque Consultado", string.Empty, "Quantidade Líquida no Estoque : " + estoque.Rows[0]["estoque_liquida"].ToString() + " - Número Código do Produto: " + produto.NumeroCodigoProduto.ToString());
 
@@ -3244,8 +3272,8 @@ namespace lormero.Negocio.MercadoLivreAPI
             }
             else
             {
-                // The user and item ids are wrapped in single quotes inside the path.
-                string pagina = "https://api.mercadolibre.com/users/'" + appId + "'/items/'" + produtoId + "'";
+                // The user and item ids are placed directly in the path.
+                string pagina = "https://api.mercadolibre.com/users/" + appId + "/items/" + produtoId;
 
                 HttpWebRequest requisicao = WebRequest.Create(pagina) as HttpWebRequest;
                 requisicao.Method = "GET";
