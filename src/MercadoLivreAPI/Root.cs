@@ -62,11 +62,21 @@ namespace lormero.Negocio.MercadoLivreAPI {
                 Stream receiveStream = response.GetResponseStream();
                 StreamReader readStream = new StreamReader(receiveStream);
                 string json = readStream.ReadToEnd();
-                // Deserializes into a list of ProductRoot, one code/body pair per requested id.
-                // This matches the items?ids= response.
-                List<ProductRoot> produto = JsonConvert.DeserializeObject<List<ProductRoot>>(json);
                 readStream.Close();
                 response.Close();
+                if (!string.IsNullOrEmpty(codigoAnuncio)) {
+                    // Deserializes into a list of ProductRoot, one code/body pair per requested id.
+                    // This matches the items?ids= response.
+                    return JsonConvert.DeserializeObject<List<ProductRoot>>(json);
+                }
+                // The scan search returns an object whose results hold listing ids.
+                PublicacaoRoot publicacao = JsonConvert.DeserializeObject<PublicacaoRoot>(json);
+                List<ProductRoot> produto = new List<ProductRoot>();
+                if (publicacao != null && publicacao.results != null) {
+                    foreach (string id in publicacao.results) {
+                        produto.AddRange(buscaPublicacoes(token, id, codigoAnunciante));
+                    }
+                }
                 return produto;
             } catch (Exception e) {
                 // Rethrows with the message only, so the exception type, for example WebException,
