@@ -128,7 +128,8 @@ namespace lormero.Negocio.MercadoLivreAPI
         }
 
         /// <summary>
-        /// Trades a refresh token for a new pair and saves it. On any failure it returns an empty
+        /// Trades a refresh token for a new pair and saves it. If the pair is received but saving
+        /// fails, the received Token is still returned; on any other failure it returns an empty
         /// Token whose fields are null, so callers must check accessToken instead of catching.
         /// </summary>
         public Token AtualizarToken(int codigoDadosIntegracaoEcommerce, int codigoPlataforma, string refreshToken, string appId, string secretKey, int codigoUsuarioLogado)
@@ -154,13 +155,15 @@ namespace lormero.Negocio.MercadoLivreAPI
             HttpWebRequest request = WebRequest.Create(url + "?" + strParam) as HttpWebRequest;
             request.Method = "POST";
 
+            Token resultado = null;
+
                 try
                 {
                     HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 
                     string json = lerRetorno(response);
 
-                    Token resultado = new Token();
+                    resultado = new Token();
 
                     resultado = JsonConvert.DeserializeObject<Token>(json);
 
@@ -202,12 +205,11 @@ namespace lormero.Negocio.MercadoLivreAPI
                     webResponse = webEx != null ? webEx.Response : null;
                     if (webResponse != null)
                     {
-                        // The parsed error goes nowhere; the method returns the empty Token either
-                        // way.
+                        // The parsed error goes nowhere; the method returns the received or an
+                        // empty Token either way.
                         resultadoErro = JsonConvert.DeserializeObject<Error>(lerRetorno(webResponse));
                     }
-                    Token resultado = new Token();
-                    return resultado;
+                    return resultado != null ? resultado : new Token();
                 }
         }
 
