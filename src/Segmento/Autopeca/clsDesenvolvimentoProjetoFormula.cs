@@ -267,6 +267,7 @@ namespace lormero.Negocio.Segmento.Autopeca
             v_vlr_custo_materia_prima = CarregaDataRowDecimal(dr, "vlr_custo_materia_prima");
             v_fg_selecionado = CarregaDataRowBoolean(dr, "fg_selecionado");
             v_ds_nome_arquivo = CarregaDataRowString(dr, "ds_nome_arquivo");
+            v_ds_nome_empresa = CarregaDataRowString(dr, "ds_nome_empresa");
             v_vlr_mao_obra = CarregaDataRowDecimal(dr, "vlr_mao_obra");
             v_vlr_preco_final = CarregaDataRowDecimal(dr, "vlr_preco_final");
             v_vlr_custo_maquina = CarregaDataRowDecimal(dr, "vlr_custo_maquina");
