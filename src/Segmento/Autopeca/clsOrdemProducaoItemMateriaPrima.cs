@@ -78,6 +78,10 @@ namespace lormero.Negocio.Segmento.Autopeca
             if (v_ds_lotes != string.Empty)
             {
                 string[] arr_lotes = v_ds_lotes.Split(new char[] { '#' });
+                if (v_ds_quantidade_utilizado != string.Empty)
+                {
+                    v_ds_quantidade_utilizado += "|";
+                }
                 foreach (string lote in arr_lotes)
                 {
                     string[] lote_quantidade = lote.Split(new char[] { '|' });
@@ -112,7 +116,7 @@ namespace lormero.Negocio.Segmento.Autopeca
                     string[] lote_quantidade = lote.Split(new char[] { '|' });
                     v_ds_lote_sugerido += lote_quantidade[0] + "|";
                     // Entries with four or more fields take their quantity from field 2. Entries
-                    // with two or three fields use field 0, which is the lot itself. Entries with
+                    // with two or three fields use field 1, the quantity after the lot. Entries with
                     // a single field add a lot but no quantity, so the two lists can then differ
                     // in length.
                     if (lote_quantidade.Length > 3) //caso tenha 4 trata sintaxe do estoque
@@ -121,7 +125,7 @@ namespace lormero.Negocio.Segmento.Autopeca
                     }
                     else if (lote_quantidade.Length > 1) //caso tenha 2 trata sintaxe do pedido
                     {
-                        v_ds_quantidade_sugerido += lote_quantidade[0] + "|";
+                        v_ds_quantidade_sugerido += lote_quantidade[1] + "|";
                     }
                 }
 
@@ -302,6 +306,8 @@ namespace lormero.Negocio.Segmento.Autopeca
                                                                         null,
                                                                         CodigoProduto,
                                                                         Int32.MinValue,
+                                                                        int.MinValue,
+                                                                        int.MinValue,
                                                                         int.MinValue,
                                                                         int.MinValue,
                                                                         int.MinValue,
