@@ -286,11 +286,11 @@ BEGIN
 END$$
 
 -- Removes one file (type 1 the safety data sheet, 2 the technical sheet, none both) of the item's supplier; a
--- supplier left with no file loses its row. The item is a raw material or (pr_segmento_autopeca_produto_exclui) a
--- product: pr_arquivo_fornecedor_exclui.
+-- supplier left with no file loses its row. The item is a raw material or (Segmento.Autopeca.clsProduto.Excluir) a
+-- product, as in pr_materia_prima_arquivo_fornecedor_seleciona: pr_arquivo_fornecedor_exclui.
 CREATE OR REPLACE PROCEDURE pr_materia_prima_arquivo_fornecedor_exclui(IN p_cd_fornecedor INT, IN p_cd_materia_prima INT, IN p_cd_tipo_arquivo INT)
 BEGIN
-  CALL pr_arquivo_fornecedor_exclui(p_cd_fornecedor, p_cd_materia_prima, NULL, p_cd_tipo_arquivo);
+  CALL pr_arquivo_fornecedor_exclui(p_cd_fornecedor, p_cd_materia_prima, p_cd_materia_prima, p_cd_tipo_arquivo);
 END$$
 
 CREATE OR REPLACE PROCEDURE pr_arquivo_fornecedor_exclui(IN p_cd_fornecedor INT, IN p_cd_materia_prima INT, IN p_cd_produto INT,
@@ -416,12 +416,11 @@ BEGIN
   CALL pr_segmento_autopeca_produto_grava(p_xml, fn_xml_valor(p_xml, '/xml/dado_produto/@cd_produto'));
 END$$
 
--- Segmento.Autopeca.clsProduto.Excluir(supplier, product, file type): the product's supplier file of that type (1
--- the safety data sheet, 2 the technical sheet, none both); a supplier left with no file loses its row. (The
--- product itself is deleted by the base class's Excluir, pr_produto_exclui.)
-CREATE OR REPLACE PROCEDURE pr_segmento_autopeca_produto_exclui(IN p_cd_fornecedor INT, IN p_cd_produto INT, IN p_cd_tipo_arquivo INT)
+-- The base class's Excluir: the product and its rows. (Segmento.Autopeca.clsProduto.Excluir(supplier, product, file
+-- type) removes a supplier file through pr_materia_prima_arquivo_fornecedor_exclui.)
+CREATE OR REPLACE PROCEDURE pr_segmento_autopeca_produto_exclui(IN p_cd_produto INT, IN p_cd_usuario INT)
 BEGIN
-  CALL pr_arquivo_fornecedor_exclui(p_cd_fornecedor, NULL, p_cd_produto, p_cd_tipo_arquivo);
+  CALL pr_produto_exclui(p_cd_produto, p_cd_usuario);
 END$$
 
 -- Segmento.Autopeca.clsProduto.Carregar: Table: the product (with its descriptions, development and request, typed

@@ -451,7 +451,7 @@ namespace lormero.Negocio.Segmento.Autopeca
 			this.c_pr_altera = "pr_segmento_autopeca_produto_altera";
 			this.c_pr_seleciona = "pr_segmento_autopeca_produto_seleciona";
 			this.c_pr_seleciona_paginada = "pr_segmento_autopeca_produto_seleciona_paginada";
-			this.c_pr_exclui = "pr_segmento_autopeca_produto_exclui";
+			base.c_pr_exclui = "pr_segmento_autopeca_produto_exclui";
 			// Inicializa Variáveis
 			this.InicializaVariaveis ();
 		}
@@ -781,8 +781,8 @@ namespace lormero.Negocio.Segmento.Autopeca
 			{
 				for ( int i = 0; i < v_nr_cd_embalagem_caixa.Count; i ++ )
 				{
-					// A failure while writing one box is swallowed. An element may then be left
-					// open, which shifts every later element in the output.
+					// A failure while writing one box is passed on to the caller, so no partial
+					// document is produced.
 					try
 					{
 						writer.WriteStartElement("caixa_embalagem");
@@ -790,7 +790,7 @@ namespace lormero.Negocio.Segmento.Autopeca
 						clsUtil.EscreverAtributo(writer, "cd_usuario_inclusao",Page.Session["CodigoUsuario"].ToString());
 						writer.WriteEndElement();
 					}
-					catch{}
+					catch{ throw; }
 				}
 			}
 
