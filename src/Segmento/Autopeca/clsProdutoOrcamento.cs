@@ -306,7 +306,7 @@ namespace lormero.Negocio.Segmento.Autopeca
             clsUtil.EscreverAtributo(writer, "perc_verba_negociacao", v_perc_verba_negociacao);
             clsUtil.EscreverAtributo(writer, "perc_comissao", v_perc_comissao);
             clsUtil.EscreverAtributo(writer, "vlr_total_mao_obra", ValorMaoDeObra);
-            clsUtil.EscreverAtributo(writer, "vlr_total", ValorMaoDeObra);
+            clsUtil.EscreverAtributo(writer, "vlr_total_produtos", ValorTotal);
             writer.WriteEndElement();
 
             writer.WriteStartElement("itens");
