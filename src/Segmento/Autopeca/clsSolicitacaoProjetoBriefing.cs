@@ -501,6 +501,7 @@ namespace lormero.Negocio.Segmento.Autopeca
             this.v_fg_amostra_cliente = (dr["fg_amostra_cliente"] == DBNull.Value ? false : System.Convert.ToBoolean(dr["fg_amostra_cliente"]));
             this.v_ds_secagem = (dr["ds_secagem"] == DBNull.Value ? string.Empty : dr["ds_secagem"].ToString());
             this.v_ds_caminho_arquivo = (dr["ds_caminho_arquivo"] == DBNull.Value ? string.Empty : dr["ds_caminho_arquivo"].ToString());
+            this.v_ds_padrao_cor = (dr["ds_padrao_cor"] == DBNull.Value ? string.Empty : dr["ds_padrao_cor"].ToString());
             this.v_cd_dominio_fator_brilho = (dr["cd_dominio_fator_brilho"] == DBNull.Value ? Int32.MinValue : System.Convert.ToInt32(dr["cd_dominio_fator_brilho"]));
             this.v_ds_dominio_paleta_cor = (dr["ds_dominio_paleta_cor"] == DBNull.Value ? string.Empty : dr["ds_dominio_paleta_cor"].ToString());
             this.v_ds_dominio_fator_brilho = (dr["ds_dominio_fator_brilho"] == DBNull.Value ? string.Empty : dr["ds_dominio_fator_brilho"].ToString());
