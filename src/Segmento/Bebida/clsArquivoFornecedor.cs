@@ -131,7 +131,7 @@ namespace lormero.Negocio.Segmento.Bebida
             Campo = Campo.Replace("Û", "U").Replace("û", "u").Replace("Ú", "U").Replace("ú", "u").Replace("Ù", "U").Replace("ù", "u").Replace("Ü", "U").Replace("ü", "u");
 
             // A tab or newline inside a value would otherwise split or shift the output line.
-            Campo = Campo.Replace("\t", "").Replace("\n", "");
+            Campo = Campo.Replace("\t", "").Replace("\r", "").Replace("\n", "");
 
             Campo = Campo.Replace("°", ":");
 
