@@ -232,7 +232,7 @@ namespace lormero.Negocio.Segmento.Bebida
                 {
                     // Rows whose raw material is int.MinValue are treated as unset and skipped, so
                     // the element may hold fewer children than the table has rows.
-                    if (Convert.ToInt32(v_tb_embalagens_expedicao.Rows[i]["cd_materia_prima"]) != int.MinValue)
+                    if (v_tb_embalagens_expedicao.Rows[i]["cd_materia_prima"] != DBNull.Value && Convert.ToInt32(v_tb_embalagens_expedicao.Rows[i]["cd_materia_prima"]) != int.MinValue)
                     {
                         writer.WriteStartElement("dado_embalagem_expedicao");
 
@@ -338,6 +338,7 @@ namespace lormero.Negocio.Segmento.Bebida
             v_fg_excecao_faturamento_automatico = clsBase.CarregaDataRowBoolean(dt.Tables[0].Rows[0], "fg_excecao_faturamento_automatico");
 
             clsPedidoVendaProduto clsPedidoVendaProduto;
+            v_pedido_venda_produto.Clear();
             // Items are appended to v_pedido_venda_produto through newClsPedidoVendaProduto, so a
             // subclass can supply its own item type by overriding that factory.
             foreach (DataRow dr in dt.Tables[1].Rows)
@@ -416,8 +417,8 @@ namespace lormero.Negocio.Segmento.Bebida
             p[10] = string.Empty;
             p[11] = codigoFornecedor;
             p[12] = codigoOrdemServico;
-            p[13] = ind_tipo_pedido_venda;
-            p[14] = codigoOrcamento;
+            p[13] = codigoOrcamento;
+            p[14] = ind_tipo_pedido_venda;
             p[15] = pageNumber;
             p[16] = pageSize;
             p[17] = strSortExpression;
