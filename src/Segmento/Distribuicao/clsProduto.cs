@@ -185,6 +185,11 @@ namespace lormero.Negocio.Segmento.Distribuicao
 		/// </summary>
         public clsProduto(DataRow dr)
         {
+            c_pr_inclui = "pr_segmento_distribuicao_produto_inclui";
+            c_pr_altera = "pr_segmento_distribuicao_produto_altera";
+            c_pr_seleciona = "pr_segmento_distribuicao_produto_seleciona";
+            c_pr_seleciona_paginada = "pr_segmento_distribuicao_produto_seleciona_paginada";
+            v_cliente_produto = new Dictionary<int, clsClienteProduto>();
             v_cd_produto = (dr["cd_produto"] == Convert.DBNull) ? Int32.MinValue : Convert.ToInt32(dr["cd_produto"]);
             v_nr_codigo_produto = (dr["nr_codigo_produto"] == Convert.DBNull) ? String.Empty : Convert.ToString(dr["nr_codigo_produto"]);
             v_ds_produto = (dr["ds_produto"] == Convert.DBNull) ? String.Empty : dr["ds_produto"].ToString();
@@ -370,15 +375,15 @@ namespace lormero.Negocio.Segmento.Distribuicao
         }
 
         /// <summary>
-        /// Paged search filtering by the kit flag (1 or 0) instead of customer type. This array has
-        /// only ten values, one fewer than the other paged overloads.
+        /// Paged search filtering by the kit flag (1 or 0) instead of customer type. The customer
+        /// type is sent as null.
         /// </summary>
         public DataSet Pesquisar(int codigoProduto, int codigoProdutoGrupo, int codigoProdutoMarca, bool ativo, string codigoBarra
                                     , int pageSize, int pageNumber, string strSortExpression,string numeroCodigoProduto, bool produtoKit)
         {
             return SqlHelper.ExecuteDataset(v_connectionstring,
                 this.c_pr_seleciona_paginada,
-                clsBase.MinValueToNull(new object[] { codigoProduto, codigoProdutoGrupo, codigoProdutoMarca, (ativo) ? 1 : 0, codigoBarra, pageNumber, pageSize, strSortExpression, numeroCodigoProduto, (produtoKit) ? 1 : 0 }));
+                clsBase.MinValueToNull(new object[] { codigoProduto, codigoProdutoGrupo, codigoProdutoMarca, (ativo) ? 1 : 0, codigoBarra, pageNumber, pageSize, strSortExpression, numeroCodigoProduto, (produtoKit) ? 1 : 0, Int32.MinValue }));
         }
 
         /// <summary>
