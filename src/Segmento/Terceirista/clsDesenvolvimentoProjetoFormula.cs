@@ -261,8 +261,7 @@ namespace lormero.Negocio.Segmento.Terceirista
         /// <summary>
         /// Looks up by the integer code in the third of four procedure parameters. If the procedure
         /// returns no row, Rows[0] throws. Columns checked with Contains may be missing from the
-        /// result set; when they are absent, the fields keep their current values. This overload
-        /// does not read fg_padrao_anvisa, so PadraoAnvisa keeps whatever value it already had.
+        /// result set; when they are absent, the fields keep their current values.
         /// </summary>
         public void Carregar(int codigoDesenvolvimentoProjeto)
         {
@@ -296,6 +295,11 @@ namespace lormero.Negocio.Segmento.Terceirista
                 v_nr_enchimento = CarregaDataRowDecimal(dr, "nr_enchimento");
             }
 
+            if (dr.Table.Columns.Contains("fg_padrao_anvisa"))
+            {
+                v_padrao_anvisa = CarregaDataRowBoolean(dr, "fg_padrao_anvisa");
+            }
+
             // The product loads from the same DataSet, so the DataSet must not be disposed until
             // this call returns.
             v_produto.CarregarDesenvolvimento(ds);
@@ -304,7 +308,7 @@ namespace lormero.Negocio.Segmento.Terceirista
 
         /// <summary>
         /// Looks up by a string code in the fourth procedure parameter. Otherwise it is the same as
-        /// the integer overload, except that it also reads fg_padrao_anvisa when that column is
+        /// the integer overload, including the read of fg_padrao_anvisa when that column is
         /// present.
         /// </summary>
         public void Carregar(string codigoDesenvolvimentoProjeto)
