@@ -45,8 +45,8 @@ namespace lormero.Negocio.Segmento.Terceirista
             this.c_pr_calcula = "pr_segmento_terceirista_calcula_estoque_PCP";
             this.c_pr_cancela = "pr_segmento_terceirista_ordem_producao_cancela";
 
-            // Created here so GerarXml and Carregar never meet a null map; Carregar adds keys from
-            // 0 without clearing, so a second load on the same instance throws on a duplicate key.
+            // Created here so GerarXml and Carregar never meet a null map; Carregar clears it and
+            // adds keys from 0, so a second load on the same instance replaces the items.
             this.v_ordem_producao_item = new Dictionary<int, clsOrdemProducaoItem>();
         }
         #endregion
@@ -129,6 +129,7 @@ namespace lormero.Negocio.Segmento.Terceirista
                 v_dt_inicio_producao = clsBase.CarregaDataRowDateTime(dr, "dt_inicio_producao");
             }
 
+            this.v_ordem_producao_item.Clear();
             int indice = 0;
             foreach (DataRow dado in objDataset.Tables[1].Rows)
             {
