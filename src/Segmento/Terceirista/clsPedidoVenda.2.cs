@@ -425,9 +425,6 @@ namespace lormero.Negocio.Segmento.Terceirista
             // wrappers with the same name.
             if (v_tb_embalagens_expedicao != null)
             {
-                // Only the first row is checked for DBNull in cd_materia_prima. Later rows go
-                // straight into Convert.ToInt32 below, which throws on DBNull, so they must hold a
-                // number or the Int32.MinValue sentinel.
                 if (v_tb_embalagens_expedicao.Rows.Count > 0 && v_tb_embalagens_expedicao.Rows[0]["cd_materia_prima"] != DBNull.Value)
                 {
                     xmlWriter.WriteStartElement("dados_embalagem_expedicao");
@@ -436,8 +433,8 @@ namespace lormero.Negocio.Segmento.Terceirista
                         // A row is written when either the raw material or the product is set,
                         // meaning not the Int32.MinValue sentinel. A row where both are sentinels
                         // is skipped entirely, including its box breakdown.
-                        if (Convert.ToInt32(v_tb_embalagens_expedicao.Rows[i]["cd_materia_prima"]) != Int32.MinValue
-                            || Convert.ToInt32(v_tb_embalagens_expedicao.Rows[i]["cd_produto"]) != Int32.MinValue)
+                        if ((v_tb_embalagens_expedicao.Rows[i]["cd_materia_prima"] != DBNull.Value && Convert.ToInt32(v_tb_embalagens_expedicao.Rows[i]["cd_materia_prima"]) != Int32.MinValue)
+                            || (v_tb_embalagens_expedicao.Rows[i]["cd_produto"] != DBNull.Value && Convert.ToInt32(v_tb_embalagens_expedicao.Rows[i]["cd_produto"]) != Int32.MinValue))
                         {
                             xmlWriter.WriteStartElement("dado_embalagem_expedicao");
                             clsUtil.EscreverAtributo(xmlWriter, "cd_materia_prima", v_tb_embalagens_expedicao.Rows[i]["cd_materia_prima"]);
@@ -489,12 +486,12 @@ namespace lormero.Negocio.Segmento.Terceirista
                             // the order of the rows that RetornaCaixasProduto returns.
                             if (dtCaixasProduto.Rows.Count > 1)
                             {
-                                // Both values are computed in decimal, so nrQuantidade keeps its
-                                // fraction. With a quantity of 25 and a largest capacity of 10,
-                                // nrModulo = 5 and nrQuantidade = 2.5, and 2.5 is what gets
+                                // Both values are computed in decimal, and nrQuantidade is rounded
+                                // down to whole boxes. With a quantity of 25 and a largest capacity
+                                // of 10, nrModulo = 5 and nrQuantidade = 2, and 2 is what gets
                                 // written.
                                 decimal nrModulo = Convert.ToInt32(v_tb_embalagens_expedicao.Rows[i]["nr_quantidade"]) % Convert.ToDecimal(dtCaixasProduto.Rows[0]["nr_capacidade"]);
-                                decimal nrQuantidade = Convert.ToInt32(v_tb_embalagens_expedicao.Rows[i]["nr_quantidade"]) / Convert.ToDecimal(dtCaixasProduto.Rows[0]["nr_capacidade"]);
+                                decimal nrQuantidade = Math.Floor(Convert.ToInt32(v_tb_embalagens_expedicao.Rows[i]["nr_quantidade"]) / Convert.ToDecimal(dtCaixasProduto.Rows[0]["nr_capacidade"]));
                                 int cdEmbalagemMenorCapacidade = 0;
 
                                 // When the whole quantity fits in less than the largest box, one
@@ -617,11 +614,11 @@ namespace lormero.Negocio.Segmento.Terceirista
                             }
                             else if (dtCaixasProduto.Rows.Count == 1 && !clsStaticConfiguracaoSistema.objConfig.ReservaLotePv)
                             {
-                                // The count is rounded up by adding 1 to the decimal quotient when
+                                // The count is rounded up by adding 1 to the whole-box quotient when
                                 // anything is left over. With a quantity of 25 and a capacity of
-                                // 10, 2.5 + 1 = 3.5 is written. With 20, the result is exactly 2.
+                                // 10, 2 + 1 = 3 is written. With 20, the result is exactly 2.
                                 decimal nrModulo = Convert.ToDecimal(v_tb_embalagens_expedicao.Rows[i]["nr_quantidade"]) % Convert.ToDecimal(dtCaixasProduto.Rows[0]["nr_capacidade"]);
-                                decimal nrQuantidade = Convert.ToInt32(v_tb_embalagens_expedicao.Rows[i]["nr_quantidade"]) / Convert.ToDecimal(dtCaixasProduto.Rows[0]["nr_capacidade"]);
+                                decimal nrQuantidade = Math.Floor(Convert.ToInt32(v_tb_embalagens_expedicao.Rows[i]["nr_quantidade"]) / Convert.ToDecimal(dtCaixasProduto.Rows[0]["nr_capacidade"]));
                                 if (nrModulo > 0)
                                     nrQuantidade = nrQuantidade + 1;
 
@@ -695,7 +692,7 @@ namespace lormero.Negocio.Segmento.Terceirista
                             if (dtCaixasProduto.Rows.Count > 1)
                             {
                                 decimal nrModulo = Convert.ToInt32(v_tb_reserva_expedicao.Rows[i]["nr_quantidade"]) % Convert.ToDecimal(dtCaixasProduto.Rows[0]["nr_capacidade"]);
-                                decimal nrQuantidade = Convert.ToInt32(v_tb_reserva_expedicao.Rows[i]["nr_quantidade"]) / Convert.ToDecimal(dtCaixasProduto.Rows[0]["nr_capacidade"]);
+                                decimal nrQuantidade = Math.Floor(Convert.ToInt32(v_tb_reserva_expedicao.Rows[i]["nr_quantidade"]) / Convert.ToDecimal(dtCaixasProduto.Rows[0]["nr_capacidade"]));
                                 int cdEmbalagemMenorCapacidade = 0;
 
                                 if (Convert.ToInt32(v_tb_reserva_expedicao.Rows[i]["nr_quantidade"]) < Convert.ToDecimal(dtCaixasProduto.Rows[0]["nr_capacidade"]))
@@ -806,7 +803,7 @@ namespace lormero.Negocio.Segmento.Terceirista
                                 // modulo, where the shipping block uses Convert.ToDecimal.
                                 // Fractional quantities are rounded first.
                                 decimal nrModulo = Convert.ToInt32(v_tb_reserva_expedicao.Rows[i]["nr_quantidade"]) % Convert.ToDecimal(dtCaixasProduto.Rows[0]["nr_capacidade"]);
-                                decimal nrQuantidade = Convert.ToInt32(v_tb_reserva_expedicao.Rows[i]["nr_quantidade"]) / Convert.ToDecimal(dtCaixasProduto.Rows[0]["nr_capacidade"]);
+                                decimal nrQuantidade = Math.Floor(Convert.ToInt32(v_tb_reserva_expedicao.Rows[i]["nr_quantidade"]) / Convert.ToDecimal(dtCaixasProduto.Rows[0]["nr_capacidade"]));
                                 if (nrModulo > 0)
                                     nrQuantidade = nrQuantidade + 1;
 
