@@ -3906,12 +3906,11 @@ BEGIN
   SELECT v_cd AS cd_requisicao_almoxarifado;
 END$$
 
--- Excluir sends only the user: the requests this user saved marked as deleted (fg_excluido) go, with their items.
-CREATE OR REPLACE PROCEDURE pr_requisicao_almoxarifado_excluir(IN p_cd_usuario INT)
+-- Excluir (request, user): the request goes, with its items.
+CREATE OR REPLACE PROCEDURE pr_requisicao_almoxarifado_excluir(IN p_cd_requisicao_almoxarifado INT, IN p_cd_usuario INT)
 BEGIN
-  DELETE i FROM tb_requisicao_almoxarifado_item i JOIN tb_requisicao_almoxarifado r ON r.cd_requisicao_almoxarifado = i.cd_requisicao_almoxarifado
-   WHERE r.cd_usuario_inclusao <=> p_cd_usuario AND r.fg_excluido = 1;
-  DELETE FROM tb_requisicao_almoxarifado WHERE cd_usuario_inclusao <=> p_cd_usuario AND fg_excluido = 1;
+  DELETE FROM tb_requisicao_almoxarifado_item WHERE cd_requisicao_almoxarifado = p_cd_requisicao_almoxarifado;
+  DELETE FROM tb_requisicao_almoxarifado WHERE cd_requisicao_almoxarifado = p_cd_requisicao_almoxarifado;
 END$$
 
 -- Carregar: Table: the request; Table1: its items.

@@ -74,9 +74,8 @@ namespace lormero.Negocio.Segmento.Terceirista
         }
         public void Excluir(int codigoUsuario)
         {
-            // Only the user code is passed, so the procedure must resolve which request to delete
-            // by other means; this object's own code is not sent.
-            SqlHelper.ExecuteNonQuery(v_connectionstring, c_pr_excluir, MinValueToNull(codigoUsuario));
+            // This object's own code identifies the request to delete, followed by the user code.
+            SqlHelper.ExecuteNonQuery(v_connectionstring, c_pr_excluir, MinValueToNull(v_cd_solicitacaoAlmoxarifado, codigoUsuario));
         }
         public static DataSet Pesquisar(int Codigo, string strSortExpression, int pageNumber, int pageSize)
         {
