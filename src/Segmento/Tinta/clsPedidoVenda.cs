@@ -711,11 +711,11 @@ namespace lormero.Negocio.Segmento.Tinta
                 for (int i = 0; i < v_tb_embalagens_expedicao.Rows.Count; i++)
                 {
                     // A row is written when either code is present and either code is different
-                    // from int.MinValue. If one column is DBNull while the other passes the first
-                    // check, Convert.ToInt32 turns the null into 0 rather than failing.
+                    // from int.MinValue. A code that is DBNull counts as int.MinValue in the second
+                    // check.
                     if (v_tb_embalagens_expedicao.Rows[i]["cd_materia_prima"] != DBNull.Value || v_tb_embalagens_expedicao.Rows[i]["cd_produto"] != DBNull.Value)
                     {
-                        if (Convert.ToInt32(v_tb_embalagens_expedicao.Rows[i]["cd_materia_prima"]) != int.MinValue || Convert.ToInt32(v_tb_embalagens_expedicao.Rows[i]["cd_produto"]) != int.MinValue)
+                        if ((v_tb_embalagens_expedicao.Rows[i]["cd_materia_prima"] != DBNull.Value && Convert.ToInt32(v_tb_embalagens_expedicao.Rows[i]["cd_materia_prima"]) != int.MinValue) || (v_tb_embalagens_expedicao.Rows[i]["cd_produto"] != DBNull.Value && Convert.ToInt32(v_tb_embalagens_expedicao.Rows[i]["cd_produto"]) != int.MinValue))
                         {
                             xtw.WriteStartElement("dado_embalagem_expedicao");
                             clsUtil.EscreverAtributo(xtw, "cd_materia_prima", v_tb_embalagens_expedicao.Rows[i]["cd_materia_prima"]);
@@ -959,17 +959,18 @@ namespace lormero.Negocio.Segmento.Tinta
             v_fg_item_pendente = CarregaDataRowBoolean(dsDados.Tables[0].Rows[0], "fg_item_pendente");
             v_ds_nome_obra = CarregaDataRowString(dsDados.Tables[0].Rows[0], "ds_nome_obra");
             v_ds_end_obra = CarregaDataRowString(dsDados.Tables[0].Rows[0], "ds_end_obra");
-            // The column is added to table 0 right before being read, so a result set that does
+            // The column is added to table 0 only when missing, so a result set that does
             // not already carry it gets a new all-null column and the field falls back to
-            // int.MinValue; if the procedure already returns this column, Add throws a
-            // DuplicateNameException and the load fails.
-            dsDados.Tables[0].Columns.Add("cd_plataforma_integracao", typeof(int));
+            // int.MinValue; a column the procedure already returns is read as it stands.
+            if (!dsDados.Tables[0].Columns.Contains("cd_plataforma_integracao"))
+                dsDados.Tables[0].Columns.Add("cd_plataforma_integracao", typeof(int));
             v_cd_plataforma_integracao = dsDados.Tables[0].Rows[0]["cd_plataforma_integracao"] == Convert.DBNull
                                             ? int.MinValue
                                             : Convert.ToInt32(dsDados.Tables[0].Rows[0]["cd_plataforma_integracao"]);
             // Same pattern as cd_plataforma_integracao: the added column reads as DBNull, giving
-            // int.MinValue, and a result set that already has the column makes Add throw.
-            dsDados.Tables[0].Columns.Add("cd_pedido_venda_site", typeof(int));
+            // int.MinValue, and a column already present is read as it stands.
+            if (!dsDados.Tables[0].Columns.Contains("cd_pedido_venda_site"))
+                dsDados.Tables[0].Columns.Add("cd_pedido_venda_site", typeof(int));
             v_cd_pedido_venda_site = dsDados.Tables[0].Rows[0]["cd_pedido_venda_site"] == Convert.DBNull
                                             ? int.MinValue
                                             : Convert.ToInt32(dsDados.Tables[0].Rows[0]["cd_pedido_venda_site"]);
@@ -1091,11 +1092,12 @@ namespace lormero.Negocio.Segmento.Tinta
             Ipadraopagina v_ohPage = new Ipadraopagina();
 
             // Carrega os dados dos produtos.
+            v_pedido_venda_produto.Clear();
             if ((v_consulta_especifica_picking == 0) || (Convert.ToBoolean(((Page)v_ohPage).Session["FG_CONTROLA_KIT_SEPARADO"]) && ((Page)v_ohPage).Session["v_admin_empresa_segmento_pasta"].ToString().ToUpper() == "AUTOPECA"))
             {
-                // Products are appended to v_pedido_venda_produto without clearing it first, so
-                // calling any Carregar overload twice on the same instance accumulates the items
-                // of both loads.
+                // Products are appended to v_pedido_venda_produto after it is cleared, so
+                // calling any Carregar overload twice on the same instance keeps only the items
+                // of the last load.
                 foreach (System.Data.DataRow dr in dsDados.Tables[1].Rows)
                 {
                     clsPedidoVendaProduto pv_produto = (clsPedidoVendaProduto) newClsPedidoVendaProduto(dr);
@@ -1120,14 +1122,14 @@ namespace lormero.Negocio.Segmento.Tinta
             if (dsDados.Tables[4].Columns.Count != 1)
                 v_tb_produtos_picking = dsDados.Tables[4];
 
-            // Events and the export payment plan are replaced only when their tables have rows; an
-            // empty result keeps whatever values were held before, so GerarXml writes the old
-            // rows.
-            if (dsDados.Tables[6].Rows.Count > 0)
-                v_dtEvento = dsDados.Tables[6];
+            // Events are always replaced; the export payment plan is replaced when its table has
+            // rows and cleared otherwise, so GerarXml never writes rows from an earlier load.
+            v_dtEvento = dsDados.Tables[6];
 
             if (dsDados.Tables[7].Rows.Count > 0)
                 v_tb_plano_recebimento_exportacao = dsDados.Tables[7];
+            else
+                v_tb_plano_recebimento_exportacao = null;
 
             #region
 
@@ -1380,9 +1382,8 @@ namespace lormero.Negocio.Segmento.Tinta
         /// <returns></returns>
         public DataSet Pesquisar(int codigoCliente, string codigoOrdemCompraCliente, string codigoProposta, int codigoExecutivoConta, clsPedidoVenda.eStatusPedidoVenda statusPedidoVenda, int codigoCategoriaProduto, int codigoPedidoVendaPesq, DateTime dataInclusao, DateTime dataInclusaoFinal, int codigoFornecedor, int codigoOrdemServico, int ind_tipo_pedido_venda, int codigoOrcamento, int pageSize, int pageNumber, string strSortExpression)
         {
-            // This overload sends 18 arguments instead of 24, with pageNumber in the seventeenth
-            // position where the other overloads pass atualizaStatus. It depends on the procedure
-            // accepting that shorter layout.
+            // This overload sends the same 23 arguments as the others, passing false for
+            // atualizaStatus and the budget flag, and no situation or delivery dates.
             return SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona_paginada,
                                             MinValueToNull(new object[] { 
                                                                         codigoCliente,
@@ -1397,9 +1398,14 @@ namespace lormero.Negocio.Segmento.Tinta
                                                                         dataInclusaoFinal,
                                                                         string.Empty,
                                                                         codigoFornecedor,
+                                                                        codigoOrcamento,
                                                                         codigoOrdemServico,
                                                                         ind_tipo_pedido_venda,
-                                                                        codigoOrcamento,
+                                                                        false,
+                                                                        false,
+                                                                        null,
+                                                                        DateTime.MinValue,
+                                                                        DateTime.MinValue,
                                                                         pageNumber,
                                                                         pageSize,
                                                                         strSortExpression
@@ -1408,8 +1414,8 @@ namespace lormero.Negocio.Segmento.Tinta
 
         public DataSet Pesquisar(int codigoCliente, string codigoOrdemCompraCliente, string codigoProposta, int codigoExecutivoConta, clsPedidoVenda.eStatusPedidoVenda statusPedidoVenda, int codigoCategoriaProduto, int codigoPedidoVendaPesq, DateTime dataInclusao, DateTime dataInclusaoFinal, int pageSize, int pageNumber, string strSortExpression)
         {
-            // This overload ignores any end date and always sends DateTime.MinValue, so only the
-            // start date filters the search.
+            // This overload sends the start and end dates with the same 23 arguments as the
+            // others.
             return SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona_paginada,
                                             MinValueToNull(new object[] { 
                                                                         codigoCliente,
@@ -1421,12 +1427,17 @@ namespace lormero.Negocio.Segmento.Tinta
                                                                         codigoPedidoVendaPesq, 
                                                                         null,
                                                                         dataInclusao,
-                                                                        DateTime.MinValue,
+                                                                        dataInclusaoFinal,
                                                                         string.Empty,
                                                                         int.MinValue,
                                                                         int.MinValue,
                                                                         int.MinValue,
                                                                         int.MinValue,
+                                                                        false,
+                                                                        false,
+                                                                        null,
+                                                                        DateTime.MinValue,
+                                                                        DateTime.MinValue,
                                                                         pageNumber,
                                                                         pageSize,
                                                                         strSortExpression
