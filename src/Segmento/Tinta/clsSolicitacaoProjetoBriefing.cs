@@ -132,6 +132,7 @@ namespace lormero.Negocio.Segmento.Tinta
             this.v_ds_modo_aplicacao = string.Empty;
             this.v_nr_codigo_cliente = string.Empty;
             this.v_fg_preco_restrito = false;
+            this.v_nr_quantidade = decimal.MinValue;
             // The four column names must match what consumers of EspecTecnica expect. The columns
             // are untyped, so values are stored as strings.
             this.v_dt_espec_tecnica = new DataTable();
@@ -171,9 +172,8 @@ namespace lormero.Negocio.Segmento.Tinta
         }
 
         /// <summary>
-        /// Attribute names must match what the save procedure parses. fg_amostra_cliente, the
-        /// palette and gloss descriptions, and the briefing description are loaded but never
-        /// written here.
+        /// Attribute names must match what the save procedure parses. The palette and gloss
+        /// descriptions, and the briefing description are loaded but never written here.
         /// </summary>
         public override void GerarXml(XmlWriter writer)
         {
@@ -192,6 +192,7 @@ namespace lormero.Negocio.Segmento.Tinta
             // This is written as vlr_laboratorio but loaded from the column vlr_laboratorio_dolar.
             clsUtil.EscreverAtributo(writer, "vlr_laboratorio", this.v_vlr_laboratorio);
             clsUtil.EscreverAtributo(writer, "ds_substrato", this.v_ds_substrato);
+            clsUtil.EscreverAtributo(writer, "fg_amostra_cliente", this.v_fg_amostra_cliente);
             clsUtil.EscreverAtributo(writer, "ds_secagem", this.v_ds_secagem);
             clsUtil.EscreverAtributo(writer, "ds_caminho_arquivo", this.v_ds_caminho_arquivo);
             clsUtil.EscreverAtributo(writer, "ds_padrao_cor", this.v_ds_padrao_cor);
