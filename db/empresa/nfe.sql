@@ -707,8 +707,9 @@ BEGIN
   CALL pr_faturamento_gera_automatico(p_xml, p_cd_usuario);
 END$$
 
--- TratamentoTermico.clsFaturamento.Carregar: the billing (with the customer's state), its instalments, the customer's
--- phones, the heat-treatment orders its lines bill, and the packaging of the first of them (one row, empty when none).
+-- TratamentoTermico.clsFaturamento.Carregar: the billing (with the customer's state, its services' total and ISS), its
+-- instalments, the customer's phones, the heat-treatment orders its lines bill, and the packaging of the first of them
+-- (one row, empty when none).
 CREATE OR REPLACE PROCEDURE pr_segmento_tratamentotermico_faturamento_seleciona(IN p_cd_faturamento INT, IN p_cd_operacao_fiscal INT)
 BEGIN
   SELECT f.cd_faturamento, f.cd_cliente, IFNULL(c.ds_razao_social, f.ds_cliente) AS ds_razao_social_cliente, f.cd_executivo_conta,
@@ -717,11 +718,15 @@ BEGIN
     f.fg_faturado, f.ind_movimentacao, f.ind_frete, IFNULL(f.cd_operacao_fiscal, p_cd_operacao_fiscal) AS cd_operacao_fiscal,
     f.ds_observacao, f.ds_observacao_operao_fiscal, f.ds_placa, f.ds_uf_placa, f.ds_cliente_fone, f.vlr_dolar_faturamento,
     IFNULL(f.ind_dolar_faturamento, 0) AS ind_dolar_faturamento, CAST(NULL AS CHAR) AS ds_observacoes_comerciais, f.nr_aliquota_iss,
+    t.vlr_total_servicos, ROUND(t.vlr_total_servicos * f.nr_aliquota_iss / 100, 2) AS vlr_total_iss,
     e.ds_uf AS ds_uf_cliente, f.cd_transportadora, f.nr_nota_fiscal
   FROM tb_faturamento f
   LEFT JOIN tb_cliente c ON c.cd_cliente = f.cd_cliente
   LEFT JOIN tb_condicao_faturamento cf ON cf.cd_condicao_faturamento = f.cd_condicao_faturamento
   LEFT JOIN tb_endereco e ON e.cd_endereco = IFNULL(f.cd_endereco, (SELECT MIN(x.cd_endereco) FROM tb_endereco x WHERE x.ds_dono = 'cliente' AND x.cd_dono = f.cd_cliente))
+  JOIN (SELECT SUM(x.vlr_total) AS vlr_total_servicos FROM tb_faturamento_linha x
+        JOIN tb_produto xp ON xp.cd_produto = x.cd_produto AND xp.cd_servico IS NOT NULL
+        WHERE x.cd_faturamento = p_cd_faturamento) t
   WHERE f.cd_faturamento = p_cd_faturamento;
   SELECT cd_faturamento_parcela, cd_faturamento, vlr_parcela, dt_parcela, nr_nota_fiscal
   FROM tb_faturamento_parcela WHERE cd_faturamento = p_cd_faturamento ORDER BY dt_parcela, cd_faturamento_parcela;

@@ -64,10 +64,9 @@ namespace lormero.Negocio.Segmento.TratamentoTermico
             v_ind_dolar_faturamento = System.Convert.ToInt32(ds.Tables[0].Rows[0]["ind_dolar_faturamento"]);
             v_ds_observacoes_comerciais_pedido_venda = ds.Tables[0].Rows[0]["ds_observacoes_comerciais"] == DBNull.Value ? String.Empty : ds.Tables[0].Rows[0]["ds_observacoes_comerciais"].ToString();
             v_nr_aliquota_iss = ds.Tables[0].Rows[0]["nr_aliquota_iss"] == DBNull.Value ? decimal.MinValue : System.Convert.ToDecimal(ds.Tables[0].Rows[0]["nr_aliquota_iss"]);
-            // The ISS total and the services total are both filled from nr_aliquota_iss, so all
-            // three fields end up with the same value.
-            v_vlr_total_iss = ds.Tables[0].Rows[0]["nr_aliquota_iss"] == DBNull.Value ? decimal.MinValue : System.Convert.ToDecimal(ds.Tables[0].Rows[0]["nr_aliquota_iss"]);
-            v_vlr_total_servicos = ds.Tables[0].Rows[0]["nr_aliquota_iss"] == DBNull.Value ? decimal.MinValue : System.Convert.ToDecimal(ds.Tables[0].Rows[0]["nr_aliquota_iss"]);
+            // The ISS total and the services total are each filled from their own columns.
+            v_vlr_total_iss = ds.Tables[0].Rows[0]["vlr_total_iss"] == DBNull.Value ? decimal.MinValue : System.Convert.ToDecimal(ds.Tables[0].Rows[0]["vlr_total_iss"]);
+            v_vlr_total_servicos = ds.Tables[0].Rows[0]["vlr_total_servicos"] == DBNull.Value ? decimal.MinValue : System.Convert.ToDecimal(ds.Tables[0].Rows[0]["vlr_total_servicos"]);
             v_ds_uf_cliente = ds.Tables[0].Rows[0]["ds_uf_cliente"] == DBNull.Value ? String.Empty : ds.Tables[0].Rows[0]["ds_uf_cliente"].ToString();
 
             // Only the first packaging row is read, and any further rows are ignored.
