@@ -864,26 +864,25 @@ namespace lormero.Negocio.Segmento.TratamentoTermico
             {
                 v_nr_quantidade_produzida = Convert.ToDecimal(CarregaDataRowDecimal(dr, "nr_quantidade_produzida"));
             }
-            // This follows the same "has a value" check. The decimal read here passes through
-            // Convert.ToInt32 before it is stored back into a decimal field, so any fraction goes
-            // through an int conversion first.
+            // This follows the same "has a value" check. The decimal read here is stored as a
+            // decimal, so any fraction is kept.
             if (CarregaDataRowDecimal(dr, "nr_qtde_gramas") != decimal.MinValue)
             {
-                v_nr_qtde_gramas = Convert.ToInt32(CarregaDataRowDecimal(dr, "nr_qtde_gramas"));
+                v_nr_qtde_gramas = Convert.ToDecimal(CarregaDataRowDecimal(dr, "nr_qtde_gramas"));
             }
-            // Furnace hours also go through Convert.ToInt32 before they are stored. A column with
+            // Furnace hours are also stored as decimals, keeping any fraction. A column with
             // no value leaves the field untouched.
             if (CarregaDataRowDecimal(dr, "nr_qtde_horas_forno1") != decimal.MinValue)
             {
-                v_nr_qtde_horas_forno1 = Convert.ToInt32(CarregaDataRowDecimal(dr, "nr_qtde_horas_forno1"));
+                v_nr_qtde_horas_forno1 = Convert.ToDecimal(CarregaDataRowDecimal(dr, "nr_qtde_horas_forno1"));
             }
             if (CarregaDataRowDecimal(dr, "nr_qtde_horas_forno2") != decimal.MinValue)
             {
-                v_nr_qtde_horas_forno2 = Convert.ToInt32(CarregaDataRowDecimal(dr, "nr_qtde_horas_forno2"));
+                v_nr_qtde_horas_forno2 = Convert.ToDecimal(CarregaDataRowDecimal(dr, "nr_qtde_horas_forno2"));
             }
             if (CarregaDataRowDecimal(dr, "nr_qtde_horas_forno4") != decimal.MinValue)
             {
-                v_nr_qtde_horas_forno4 = Convert.ToInt32(CarregaDataRowDecimal(dr, "nr_qtde_horas_forno4"));
+                v_nr_qtde_horas_forno4 = Convert.ToDecimal(CarregaDataRowDecimal(dr, "nr_qtde_horas_forno4"));
             }
         }
 
