@@ -217,9 +217,10 @@ namespace lormero.Negocio.Segmento.TratamentoTermico
 
         /// <summary>
         /// Builds a product straight from a row already read, for example one line of a list. It
-        /// fills the fields from that row but never sets the procedure names.
+        /// sets this segment's procedure names and fills the fields from that row.
         /// </summary>
         public clsProduto(System.Data.DataRow dr)
+            : this()
         {
             this.InicializaVariaveis();
             // Initialization must run first so any field the row does not touch still holds its
