@@ -96,10 +96,8 @@ namespace lormero.Negocio.Segmento.Usinagem
             clsUtil.EscreverAtributo(writer, "nr_quantidade_horas_maquina", v_nr_quantidade_horas_maquina);
             clsUtil.EscreverAtributo(writer, "ds_procedimento", v_ds_procedimento);
             clsUtil.EscreverAtributo(writer, "vlr_custo_maquina", v_vlr_custo_maquina);
-            // The attribute name here ends with a space, unlike the column name read in Carregar;
-            // a consumer matching on "vlr_custo_setup_padrao" must account for the name exactly as
-            // written.
-            clsUtil.EscreverAtributo(writer, "vlr_custo_setup_padrao ", v_vlr_custo_setup_padrao);
+            // The attribute name here matches the column name read in Carregar.
+            clsUtil.EscreverAtributo(writer, "vlr_custo_setup_padrao", v_vlr_custo_setup_padrao);
             // Written in this order after the costs, so readers that rely on attribute order see
             // dt_setup_padrao after vlr_custo_setup_padrao.
             clsUtil.EscreverAtributo(writer, "dt_setup_padrao", v_dt_setup_padrao);
