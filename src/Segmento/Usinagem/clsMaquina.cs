@@ -368,7 +368,7 @@ namespace lormero.Negocio.Segmento.Usinagem
             clsUtil.EscreverAtributo(xtw, "nr_custo_hora", v_nr_custo_hora_interno);
             clsUtil.EscreverAtributo(xtw, "fg_operacao", v_fg_operacao);
             clsUtil.EscreverAtributo(xtw, "nr_custo_hora_externo", v_nr_custo_hora_externo);
-            clsUtil.EscreverAtributo(xtw, "nr_perda_partida ", v_nr_perda_partida);
+            clsUtil.EscreverAtributo(xtw, "nr_perda_partida", v_nr_perda_partida);
             clsUtil.EscreverAtributo(xtw, "nr_capacidade", v_nr_capacidade);
             clsUtil.EscreverAtributo(xtw, "nr_capacidade_minima", v_nr_capacidade_minima);
             clsUtil.EscreverAtributo(xtw, "nr_fileiras", v_nr_numero_fileiras);
