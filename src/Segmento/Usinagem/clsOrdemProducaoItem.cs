@@ -330,8 +330,9 @@ namespace lormero.Negocio.Segmento.Usinagem
             }
 
             // Always written, even with no rows, so the procedure gets an empty volumes element.
-            // If Volumes was left null by Carregar, the loop throws NullReferenceException.
+            // If Volumes was left null by Carregar, the volumes element is written empty.
             xmlWriter.WriteStartElement("volumes");
+            if (v_dt_volumes != null)
             foreach (System.Data.DataRow dr_volume in v_dt_volumes.Rows)
             {
                 xmlWriter.WriteStartElement("volume");
