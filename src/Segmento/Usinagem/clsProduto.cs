@@ -154,9 +154,9 @@ namespace lormero.Negocio.Segmento.Usinagem
 
         /// <summary>
         /// Builds a product from a search or list row. Only the columns read here are filled.
-        /// Fields this constructor does not set, such as the customer links, machines and project
-        /// codes, keep the language defaults (null or 0) and not the MinValue markers that the
-        /// parameterless constructor sets.
+        /// The customer links start empty. Other fields this constructor does not set, such as the
+        /// machines and project codes, keep the language defaults (null or 0) and not the MinValue
+        /// markers that the parameterless constructor sets.
         /// </summary>
         public clsProduto(DataRow dr)
         {
@@ -178,6 +178,7 @@ namespace lormero.Negocio.Segmento.Usinagem
             this.v_cd_executivo_conta = dr["cd_executivo_conta"] == DBNull.Value ? int.MinValue : Convert.ToInt32(dr["cd_executivo_conta"]);
             this.v_nr_codigo_projeto_solicitacao = clsBase.CarregaDataRowString(dr, "nr_codigo_projeto_solicitacao");
             this.v_ds_caminho_arquivo = clsBase.CarregaDataRowString(dr, "ds_caminho_arquivo");
+            this.v_produto_cliente = new Dictionary<int, clsProdutoCliente>();
 
         }
 
