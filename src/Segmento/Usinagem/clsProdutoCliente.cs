@@ -47,9 +47,8 @@ namespace lormero.Negocio.Segmento.Usinagem
             // DBNull.Value is a single shared instance, so comparing references is enough to
             // detect a null column.
             v_cd_produto = dr["cd_produto"] == DBNull.Value ? int.MinValue : Convert.ToInt32(dr["cd_produto"]);
-            // The value is read as a 16-bit integer and then widened, so cd_cliente must lie
-            // between -32768 and 32767 or Convert throws OverflowException.
-            v_cd_cliente = dr["cd_cliente"] == DBNull.Value ? int.MinValue : Convert.ToInt16(dr["cd_cliente"]);
+            // The value is read as a 32-bit integer, matching the type of the field.
+            v_cd_cliente = dr["cd_cliente"] == DBNull.Value ? int.MinValue : Convert.ToInt32(dr["cd_cliente"]);
             // Convert.ToBoolean also accepts numbers, where any non-zero value is true, and the
             // strings "True" or "False".
             v_fg_contrato_fornecimento = dr["fg_contrato_fornecimento"] == DBNull.Value ? false : Convert.ToBoolean(dr["fg_contrato_fornecimento"]);
