@@ -183,6 +183,7 @@ namespace lormero.Negocio.Segmento.Usinagem
             v_fg_contrato_fornecimento = false;
             v_nr_codigo_cliente = string.Empty;
             v_fg_preco_restrito = false;
+            v_nr_quantidade = int.MinValue;
         }
 
         /// <summary>
