@@ -214,8 +214,8 @@ namespace lormero.Negocio.ShopeeAPI
         /// </summary>
         public void DownloadFileResponse(HttpWebResponse response, string savePath, string fileName)
         {
-            // The status and error collected here are never returned, so callers cannot tell
-            // whether the file was written. An error reply only leaves no file behind, or a
+            // The status and error collected here are not returned; a failure is raised as an
+            // IOException after the response is closed. An error reply leaves no file behind, or a
             // partial file if the copy failed partway.
             ResponseHelperShopee<string> responseHelper = new ResponseHelperShopee<string>();
             try
@@ -261,6 +261,10 @@ namespace lormero.Negocio.ShopeeAPI
             // The response is always closed here, even after an error, so the caller must not read
             // or close it again.
             response.Close();
+            if (!responseHelper.Status)
+            {
+                throw new IOException(responseHelper.Error?.Message);
+            }
         }
 
     }
