@@ -55,10 +55,9 @@ namespace lormero.Negocio.ShopeeAPI
     public class DiscountItemList
     {
         /// <summary>
-        /// Declared as int, while other classes in these files hold item ids as long; an id above
-        /// int.MaxValue will not fit here.
+        /// Declared as long, like the other classes in these files that hold item ids.
         /// </summary>
-        private int v_itemId;
+        private long v_itemId;
         private int v_item_promotion_stock;
         private double v_item_promotion_price;
         private int v_purchaseLimit;
@@ -84,7 +83,7 @@ namespace lormero.Negocio.ShopeeAPI
         }
 
         [Newtonsoft.Json.JsonPropertyAttribute("item_id")]
-        public int ItemId
+        public long ItemId
         {
             get { return v_itemId; }
             set { v_itemId = value; }
@@ -173,13 +172,13 @@ namespace lormero.Negocio.ShopeeAPI
 
     public class ErrorDiscount
     {
-        public int v_itemId;
+        public long v_itemId;
         public long v_modelId;
         public string v_failMessage;
         public string v_failError;
 
         [Newtonsoft.Json.JsonPropertyAttribute("item_id")]
-        public int ItemId
+        public long ItemId
         {
             get { return v_itemId; }
             set { v_itemId = value; }
@@ -274,16 +273,18 @@ namespace lormero.Negocio.ShopeeAPI
     }
     public class RemoveDiscountItem
     {
-        private int v_discount_id;
-        private int v_item_id;
+        private long v_discount_id;
+        private long v_item_id;
         private int v_model_id;
 
         /// <summary>
-        /// These two have no JsonProperty attribute, so Json.NET writes them as "Discount_id" and
-        /// "Item_id".
+        /// These two carry JsonProperty attributes, so Json.NET writes them as "discount_id" and
+        /// "item_id".
         /// </summary>
-        public int Discount_id { get => v_discount_id; set => v_discount_id = value; }
-        public int Item_id { get => v_item_id; set => v_item_id = value; }
+        [Newtonsoft.Json.JsonPropertyAttribute("discount_id")]
+        public long Discount_id { get => v_discount_id; set => v_discount_id = value; }
+        [Newtonsoft.Json.JsonPropertyAttribute("item_id")]
+        public long Item_id { get => v_item_id; set => v_item_id = value; }
         /// <summary>
         /// Being a non-nullable int, model_id is always written, as 0 when no model is set.
         /// </summary>
@@ -292,13 +293,13 @@ namespace lormero.Negocio.ShopeeAPI
     }
     public class RemoveDiscountItemError
     {
-        private int v_item_id;
+        private long v_item_id;
         private int v_model_id;
         private string v_fail_message;
         private string v_fail_error;
 
         [Newtonsoft.Json.JsonPropertyAttribute("item_id")]
-        public int Item_id
+        public long Item_id
         {
             get { return v_item_id; }
             set { v_item_id = value; }
@@ -338,11 +339,11 @@ namespace lormero.Negocio.ShopeeAPI
         }
 
         /// <summary>
-        /// Json.NET fills this private property because it carries an explicit JsonProperty
-        /// attribute, yet no public member exposes it.
+        /// Json.NET fills this property because it carries an explicit JsonProperty
+        /// attribute, and callers can read it.
         /// </summary>
         [Newtonsoft.Json.JsonPropertyAttribute("error_list")]
-        private List<RemoveDiscountItemError> Error_list
+        public List<RemoveDiscountItemError> Error_list
         {
             get { return v_error_list; }
             set { v_error_list = value; }
