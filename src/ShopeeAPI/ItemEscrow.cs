@@ -36,9 +36,9 @@ namespace lormero.Negocio.ShopeeAPI
         private int v_QuantityPurchased;
         private decimal v_SellerDiscount;
         /// <summary>
-        /// Unlike the other discounts this is an int, so it holds only whole amounts.
+        /// Like the other discounts this is a decimal, so it keeps its cents.
         /// </summary>
-        private int v_ShopeeDiscount;
+        private decimal v_ShopeeDiscount;
 
         [JsonProperty("activity_id")]
         public int ActivityId { get => v_ActivityId; set => v_ActivityId = value; }
@@ -102,7 +102,7 @@ namespace lormero.Negocio.ShopeeAPI
         public decimal SellerDiscount { get => v_SellerDiscount; set => v_SellerDiscount = value; }
 
         [JsonProperty("shopee_discount")]
-        public int ShopeeDiscount { get => v_ShopeeDiscount; set => v_ShopeeDiscount = value; }
+        public decimal ShopeeDiscount { get => v_ShopeeDiscount; set => v_ShopeeDiscount = value; }
 
     }
 }
