@@ -781,7 +781,6 @@ public class OrderControllerShopee
                                             produto.Carregar(Convert.ToInt32(((clsPedidoVendaProduto)clsPedidoVenda.PedidoVendaProduto[i]).Produto.CodigoProduto));
                                             clienteConsulta.carregar(cdCliente);
 
-                                            xml.WriteStartElement("dado_linha");
                                             // A line is written only for a product that is not a
                                             // kit, or for a kit when kits are not billed
                                             // separately and the accessory-specific display is
@@ -790,6 +789,7 @@ public class OrderControllerShopee
                                             // the same order.
                                             if (!produto.ProdutoKit || (produto.ProdutoKit && !config.ControlaKitSeparadoFaturamento && !clsStaticConfiguracaoSistema.objConfig.ExibicaoEspecificaAcessorioKit))
                                             {
+                                                xml.WriteStartElement("dado_linha");
                                                 clsUtil.EscreverElemento(xml, "tipo", 1);
                                                 clsUtil.EscreverElemento(xml, "excecao_exterior", 0);
                                                 clsUtil.EscreverElemento(xml, "codigo", produto.CodigoProduto);
@@ -1263,7 +1263,7 @@ public class OrderControllerShopee
                                             for (int i = 0; i < clsPedidoVenda.PedidoVendaProduto.Count; i++)
                                             {
 
-                                                produto.Carregar(Convert.ToInt32(produto.CodigoProduto));
+                                                produto.Carregar(Convert.ToInt32(((clsPedidoVendaProduto)clsPedidoVenda.PedidoVendaProduto[i]).Produto.CodigoProduto));
                                                 xml.WriteStartElement("dado_linha");
                                                 clsUtil.EscreverElemento(xml, "tipo", 1);
                                                 clsUtil.EscreverElemento(xml, "codigo", produto.CodigoProduto);
