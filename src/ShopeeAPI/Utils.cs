@@ -82,9 +82,9 @@ namespace lormero.Negocio.ShopeeAPI
             //remove os espaços em branco do início e do fim da string
             var estado = nomeEstadoCompleto.Trim();
 
-            // For a name not in the table, the Hashtable returns null and ToString throws a
-            // NullReferenceException.
-            var retorno =  _mapeamentoEstados[estado].ToString();
+            // For a name not in the table, the Hashtable returns null and an empty string is
+            // returned.
+            var retorno =  Convert.ToString(_mapeamentoEstados[estado]);
 
             return retorno;
         }
