@@ -9,6 +9,7 @@ using Newtonsoft.Json;
 using System.Web;
 using lormero.Negocio;
 using System.Threading;
+using System.Globalization;
 
 namespace lormero.Negocio.TrayAPI
 {
@@ -620,8 +621,8 @@ namespace lormero.Negocio.TrayAPI
                 string dias = "";
                 // The body is built by hand as {"Product": { ... }}. Each field adds a trailing
                 // comma, and the final "available" entry carries none, so that entry must stay
-                // last to keep the JSON well formed. Values are not escaped, so a quote or
-                // backslash in a stored value ends up in the body as is.
+                // last to keep the JSON well formed. The string values of the attribute groups
+                // and the warranty are escaped; the reference and image paths are not.
                 string json = "{";
 
                 json += "\"Product\": {";
@@ -662,7 +663,7 @@ namespace lormero.Negocio.TrayAPI
                         }
                         else
                         {
-                            json += " \"" + dtAtributos.Rows[i]["nr_atributo"].ToString().ToLower() + "\": \"" + dtAtributos.Rows[i]["ds_valor_atributo"].ToString() + "\",";
+                            json += " \"" + dtAtributos.Rows[i]["nr_atributo"].ToString().ToLower() + "\": " + JsonConvert.ToString(dtAtributos.Rows[i]["ds_valor_atributo"].ToString()) + ",";
                         }
                     }
                 }
@@ -682,7 +683,7 @@ namespace lormero.Negocio.TrayAPI
                         }
                         else 
                         {
-                            json += " \"" + dtAtributosProduto.Rows[i]["nr_atributo"].ToString().ToLower() + "\": \"" + dtAtributosProduto.Rows[i]["ds_valor_atributo"].ToString() + "\",";
+                            json += " \"" + dtAtributosProduto.Rows[i]["nr_atributo"].ToString().ToLower() + "\": " + JsonConvert.ToString(dtAtributosProduto.Rows[i]["ds_valor_atributo"].ToString()) + ",";
                         }    
                     }
                 }
@@ -710,7 +711,7 @@ namespace lormero.Negocio.TrayAPI
                         }
                         else
                         {
-                            json += " \"" + dtAtributosVideo.Rows[i]["nr_atributo"].ToString().ToLower() + "\": \"" + dtAtributosVideo.Rows[i]["ds_valor_atributo"].ToString() + "\",";
+                            json += " \"" + dtAtributosVideo.Rows[i]["nr_atributo"].ToString().ToLower() + "\": " + JsonConvert.ToString(dtAtributosVideo.Rows[i]["ds_valor_atributo"].ToString()) + ",";
                         }
                        
                     }
@@ -729,7 +730,7 @@ namespace lormero.Negocio.TrayAPI
 
                 // Example: WARRANTY "Garantia de fábrica" and WARRANTY_TIME "90" give "Garantia de
                 // fábrica 90". With neither value set, a single space is sent.
-                json += " \"warranty\": \"" + msgErro + " " + dias + "\",";
+                json += " \"warranty\": " + JsonConvert.ToString(msgErro + " " + dias) + ",";
 
                 //Flag para definir se produto está ativo ou não
                 json += " \"available\": 1";
@@ -1125,6 +1126,7 @@ namespace lormero.Negocio.TrayAPI
                             stream.ReadToEnd();
                         }
                     }
+                    throw;
                 }
 
                 objSystax.RegistraLog("ECOMMERCE TRAY", 2, DateTime.Now, "Pausar Publicação", "OK", "Publicação Pausada com sucesso", "", "Código da Publicacao: " + codigoProdutoTray);
@@ -1241,13 +1243,14 @@ namespace lormero.Negocio.TrayAPI
                                     break;
                                 }
 
-                                // This runs for each row of the current group that does not match.
-                                // It selects that product's rows which already have an id and
-                                // posts them to the creation endpoint.
-                                if (!processou)
+                                // This runs once the row has matched no row of the current group.
+                                // It selects that product's rows which have no id yet, posts them
+                                // to the creation endpoint and marks the row as handled.
+                                if (!processou && i == drVariacaoAtributoEcommerce.Length - 1)
                                 {
+                                    processou = true;
                                     drVariacaoAtributoEcommerce = new DataRow[0];
-                                    drVariacaoAtributoEcommerce = dtResult.Select("cd_produto = " + dtResult.Rows[j]["cd_produto"].ToString() + " AND id_variacao IS NOT NULL");
+                                    drVariacaoAtributoEcommerce = dtResult.Select("cd_produto = " + dtResult.Rows[j]["cd_produto"].ToString() + " AND id_variacao IS NULL");
                                     retorno = string.Empty;
 
                                     if (drVariacaoAtributoEcommerce.Length > 0)
@@ -1369,16 +1372,16 @@ namespace lormero.Negocio.TrayAPI
 
                 // Weight and dimensions are rounded to 3 decimals, so 1.23456 is sent as "1.235".
                 // A dimension of -1 means "not set", and that field is left out.
-                json += "   \"weight\": \"" + Math.Round(objProd.PesoEmbalagem, 3).ToString() + "\",";
+                json += "   \"weight\": \"" + Math.Round(objProd.PesoEmbalagem, 3).ToString(CultureInfo.InvariantCulture) + "\",";
 
                 if (objProd.NumeroCubagemComprimento != -1)
-                json += "   \"length\": \"" + Math.Round(objProd.NumeroCubagemComprimento, 3).ToString() + "\",";
+                json += "   \"length\": \"" + Math.Round(objProd.NumeroCubagemComprimento, 3).ToString(CultureInfo.InvariantCulture) + "\",";
 
                 if (objProd.NumeroCubagemLargura != -1)
-                json += "   \"width\": \"" + Math.Round(objProd.NumeroCubagemLargura, 3).ToString() + "\",";
+                json += "   \"width\": \"" + Math.Round(objProd.NumeroCubagemLargura, 3).ToString(CultureInfo.InvariantCulture) + "\",";
 
                 if (objProd.NumeroCubagemAltura != -1)
-                json += "   \"height\": \"" + Math.Round(objProd.NumeroCubagemAltura, 3).ToString() + "\",";
+                json += "   \"height\": \"" + Math.Round(objProd.NumeroCubagemAltura, 3).ToString(CultureInfo.InvariantCulture) + "\",";
 
                 // For attribute row i, two pairs are written: the selector 6 name/value and the dr
                 // name/value. A blank selector 6 value drops both.
@@ -1503,16 +1506,16 @@ namespace lormero.Negocio.TrayAPI
 
                 json += "   \"reference\": \"" + objProd.NumeroCodigoProduto.ToString() + "\",";
 
-                json += "   \"weight\": \"" + Math.Round(objProd.PesoEmbalagem, 3).ToString() + "\",";
+                json += "   \"weight\": \"" + Math.Round(objProd.PesoEmbalagem, 3).ToString(CultureInfo.InvariantCulture) + "\",";
 
                 if (objProd.NumeroCubagemComprimento != -1)
-                    json += "   \"length\": \"" + Math.Round(objProd.NumeroCubagemComprimento, 3).ToString() + "\",";
+                    json += "   \"length\": \"" + Math.Round(objProd.NumeroCubagemComprimento, 3).ToString(CultureInfo.InvariantCulture) + "\",";
 
                 if (objProd.NumeroCubagemLargura != -1)
-                    json += "   \"width\": \"" + Math.Round(objProd.NumeroCubagemLargura, 3).ToString() + "\",";
+                    json += "   \"width\": \"" + Math.Round(objProd.NumeroCubagemLargura, 3).ToString(CultureInfo.InvariantCulture) + "\",";
 
                 if (objProd.NumeroCubagemAltura != -1)
-                    json += "   \"height\": \"" + Math.Round(objProd.NumeroCubagemAltura, 3).ToString() + "\",";
+                    json += "   \"height\": \"" + Math.Round(objProd.NumeroCubagemAltura, 3).ToString(CultureInfo.InvariantCulture) + "\",";
 
                 for (int i = 0; i < dr.Length; i++)
                 {
