@@ -234,6 +234,8 @@ namespace lormero.Negocio.TrayAPI
             }
             catch(Exception ex)
             {
+                System.Net.WebException webEx = ex as System.Net.WebException;
+                if (webEx != null && webEx.Response != null) webEx.Response.Close();
                 // Any exception, including network, HTTP status or stream errors, is logged with
                 // its message appended after the platform label. Nothing is rethrown, so callers
                 // cannot tell success from failure.
