@@ -214,15 +214,15 @@ namespace lormero.Negocio.TrayAPI
                     retorno = reader.ReadToEnd();
                     root = JsonConvert.DeserializeObject<Root>(retorno);
                     // The first request only reads the paging block: Total and Limit. The orders
-                    // themselves are fetched again by the loop below, starting from page 1.
+                    // themselves are fetched again by the loop below, starting from the last page.
                     totalPaginas = root.Paging.Total;
                     int limit = root.Paging.Limit;
-                    proximaPagina = 1;
+                    proximaPagina = (totalPaginas + limit - 1) / limit;
 
                     reader.Close();
                     response.Close();
 
-                    while (paginaAtual <= totalPaginas)
+                    while (proximaPagina >= 1)
                     {
                         url = urlWebService + "/orders";
                         retorno = string.Empty;
@@ -285,7 +285,17 @@ namespace lormero.Negocio.TrayAPI
 
                                 request = WebRequest.Create(url + "?" + paramImplode);
                                 request.Credentials = CredentialCache.DefaultCredentials;
-                                response = request.GetResponse();
+                                try
+                                {
+                                    response = request.GetResponse();
+                                }
+                                catch (Exception ex)
+                                {
+                                    if (ex is WebException && ((WebException)ex).Response != null) ((WebException)ex).Response.Close();
+                                    resposta += " Pedido não importado, codigo: " + codigoPedido.ToString() + " - " + ex.Message + Environment.NewLine;
+                                    paginaAtual++;
+                                    continue;
+                                }
 
                                 if (((HttpWebResponse)response).StatusDescription == "OK")
                                 {
@@ -308,13 +318,15 @@ namespace lormero.Negocio.TrayAPI
                                     {
                                         Segmento.Terceirista.clsPedidoVenda objPedidoVenda = new Segmento.Terceirista.clsPedidoVenda();
                                         // Looks for an existing ERP sales order carrying this
-                                        // store order code. If one exists, the order is skipped
-                                        // without inserting it or touching its status, so
-                                        // re-running the import over the same date window does not
-                                        // create duplicates.
+                                        // store order code. If one exists, the order is not
+                                        // inserted again and only its store status update is
+                                        // retried, so re-running the import over the same date
+                                        // window does not create duplicates.
                                         DataTable dtbVendaSIte = objPedidoVenda.Pesquisar(int.MinValue, string.Empty, string.Empty, int.MinValue, clsPedidoVenda.eStatusPedidoVenda.TODOS, int.MinValue, int.MinValue, codigoPedido.ToString(), System.DateTime.MinValue, System.DateTime.MinValue, int.MinValue, false, clsPedidoVenda.eEcommerce.Nulo, false, int.MinValue, int.MinValue, int.MinValue, int.MinValue, int.MinValue, int.MinValue, int.MinValue, int.MinValue, 10, 1, string.Empty, 2, false, int.MinValue, System.DateTime.MinValue, System.DateTime.MinValue, int.MinValue, int.MinValue, false, int.MinValue, false, string.Empty, int.MinValue, int.MinValue).Tables[0];
                                         if (dtbVendaSIte.Rows.Count > 0)
                                         {
+                                            if (clsEcommerce.atualizaStatusIntegracaoFlag && clsEcommerce.statusIntegracaoCodigo != int.MinValue)
+                                                atualizaStatus(codigoPedido, clsEcommerce.statusIntegracaoCodigo, acessToken, urlWebService);
                                             paginaAtual++;
                                             continue;
                                         }
@@ -347,11 +359,10 @@ namespace lormero.Negocio.TrayAPI
                                             catch (Exception ex)
                                             {
                                                 clsLog.RegistraLog("ECOMMERCE", (int)enum_log_tiporetorno.FALHA, System.DateTime.Now, "Atualização de status na integração do Pedido de Venda", "NOK", "Problema ao efetuar atualização de status", ex.Message, "Código do pedido no e-Commerce: " + codigoPedido);
-                                                // This rethrow is caught by the catch around the
-                                                // whole order block. The order is then listed in
-                                                // "resposta" as not imported, even though Inserir
-                                                // has already created it in the ERP.
-                                                throw new Exception("Falha ao atualizar status dos Pedidos de Venda no e-Commerce durante a integração: " + ex.Message);
+                                                // The order already exists in the ERP, so it is
+                                                // listed in "resposta" as imported without the
+                                                // store status update.
+                                                resposta += " Pedido importado sem atualização de status no e-Commerce, codigo: " + codigoPedido.ToString() + " - " + ex.Message + Environment.NewLine;
                                             }
                                         }
 
@@ -376,7 +387,7 @@ namespace lormero.Negocio.TrayAPI
 
                         }
 
-                        proximaPagina++;
+                        proximaPagina--;
                     }
                 }
                 else
