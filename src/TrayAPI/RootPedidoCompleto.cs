@@ -151,9 +151,9 @@ namespace lormero.Negocio.TrayAPI
                         //Aqui é o fluxo de gravar desconto caso tenha, foi recalculado para ter o valor do preço sem desconto
                         if (Order.Discount > 0 && Order.ProductsSold.Count == 1)
                         {
-                            objPedidoVendaProduto.ValorAdicional = -(Order.Discount);
+                            objPedidoVendaProduto.ValorAdicional = -(Order.Discount / objPedidoVendaProduto.Quantidade);
                             decimal percentualDescontoGeradoIntegracao = 0;
-                            percentualDescontoGeradoIntegracao = Convert.ToDecimal(Math.Round((Order.Discount / pdt.ProductsSold.Price) * 100, 2));
+                            percentualDescontoGeradoIntegracao = Convert.ToDecimal(Math.Round((Order.Discount / objPedidoVendaProduto.Quantidade / pdt.ProductsSold.Price) * 100, 2));
                             objPedidoVendaProduto.PercentualDesconto = percentualDescontoGeradoIntegracao;
                         }
 
@@ -197,9 +197,9 @@ namespace lormero.Negocio.TrayAPI
                                 //Aqui é o fluxo de gravar desconto caso tenha, foi recalculado para ter o valor do preço sem desconto
                                 if (Order.Discount > 0 && Order.ProductsSold.Count == 1)
                                 {
-                                    objPedidoVendaProduto.ValorAdicional = -(Order.Discount);
+                                    objPedidoVendaProduto.ValorAdicional = -(Order.Discount / objPedidoVendaProduto.Quantidade);
                                     decimal percentualDescontoGeradoIntegracao = 0;
-                                    percentualDescontoGeradoIntegracao = Convert.ToDecimal(Math.Round((Order.Discount / pdt.ProductsSold.Price) * 100, 2));
+                                    percentualDescontoGeradoIntegracao = Convert.ToDecimal(Math.Round((Order.Discount / objPedidoVendaProduto.Quantidade / pdt.ProductsSold.Price) * 100, 2));
                                     objPedidoVendaProduto.PercentualDesconto = percentualDescontoGeradoIntegracao;
                                 }
 
@@ -765,8 +765,8 @@ namespace lormero.Negocio.TrayAPI
 
             // For these company codes the customer and address text is stored in upper case.
             // Observacoes must be non-null here, or ToUpper throws. For an existing customer,
-            // carregar reloads from the database, which discards the address changes made above
-            // before they are saved by Alterar.
+            // the changes made above are saved by Alterar before carregar reloads from the
+            // database.
             if ((Convert.ToInt32(page.Session["v_admin_empresa_codigo"]) == 286) || (Convert.ToInt32(page.Session["v_admin_empresa_codigo"]) == 300))
             {
                 objCliente.RazaoSocial = objCliente.RazaoSocial.ToUpper();
@@ -774,6 +774,8 @@ namespace lormero.Negocio.TrayAPI
                 objCliente.Observacoes = objCliente.Observacoes.ToUpper();
                 if (cdCliente != int.MinValue)
                 {
+                    objCliente.Alterar();
+                    objCliente.Endereco.Clear();
                     objCliente.carregar(cdCliente);
                     for (int i = 0; i < objCliente.Endereco.Count; i++)
                     {
@@ -952,17 +954,18 @@ namespace lormero.Negocio.TrayAPI
                 XmlWriter xw = new XmlTextWriter(sw);
 
                 xw.WriteStartElement("dados");
+                List<int> linhasImposto = new List<int>();
 
                 for (int l = 0; l < objPedidoVenda.PedidoVendaProduto.Count; l++)
                 {
                     objProduto.Carregar(Convert.ToInt32(((Negocio.Segmento.Terceirista.clsPedidoVendaProduto)objPedidoVenda.PedidoVendaProduto[l]).Produto.CodigoProduto));
                     objCliente.carregar(cdCliente);
-                    xw.WriteStartElement("dado_linha");
                     // Kit products get a tax line only when kits are not invoiced separately and
-                    // specific kit-accessory display is off. Otherwise no "dado_linha" is written,
-                    // but one element has already been opened with WriteStartElement at 878.
+                    // specific kit-accessory display is off. Otherwise no "dado_linha" is written.
                     if (objProduto.ProdutoKit == false || (objProduto.ProdutoKit == true && (objConfiguracaoSistema.ControlaKitSeparadoFaturamento == false && clsStaticConfiguracaoSistema.objConfig.ExibicaoEspecificaAcessorioKit == false)))
                     {
+                        xw.WriteStartElement("dado_linha");
+                        linhasImposto.Add(l);
                         clsUtil.EscreverElemento(xw, "tipo", 1);
                         clsUtil.EscreverElemento(xw, "excecao_exterior", 0);
                         clsUtil.EscreverElemento(xw, "codigo", objProduto.CodigoProduto);
@@ -1604,8 +1607,7 @@ namespace lormero.Negocio.TrayAPI
 
                     // The second run reuses the same clsImposto instance, so objImposto.Impostos
                     // and the tables read below now hold the results computed from the reduced
-                    // unit prices. The totals read at 1241-1245 come from the first run and are
-                    // not refreshed here.
+                    // unit prices. The totals are read again from this run below.
                     strprin = objImposto.CalculaImpostos(sw2.ToString());
                     dsImpostos = objImposto.Impostos;
 
@@ -1616,15 +1618,26 @@ namespace lormero.Negocio.TrayAPI
 
                     reader = new StringReader(strprin);
                     dsImpostos.ReadXml(reader, System.Data.XmlReadMode.IgnoreSchema);
+
+                    totalSt = Convert.ToDecimal(tbTotaisNota.Rows[0].ItemArray[31]);
+                    totalIPI = Convert.ToDecimal(tbTotaisNota.Rows[0].ItemArray[32]);
+                    totalICMS = Convert.ToDecimal(tbTotaisNota.Rows[0].ItemArray[2]);
+                    totalFCP = Convert.ToDecimal(tbTotaisNota.Rows[0].ItemArray[6]);
+                    vlTotalNota = Convert.ToDecimal(tbTotaisNota.Rows[0].ItemArray[33]);
                 }
 
-                // Rows in the tax result are matched to order items by position only, so item l
-                // takes row l. This assumes the tax engine returns exactly one "dado_linha" row
-                // per item, in the same order they were written. Kit items skipped by the
-                // condition above write no line, which shifts every later row.
+                // Rows in the tax result are matched to order items by position. This assumes
+                // the tax engine returns exactly one "dado_linha" row per written item, in the
+                // same order they were written. Kit items skipped by the first run's condition
+                // write no line and get no tax values from it.
                 for (int l = 0; l < objPedidoVenda.PedidoVendaProduto.Count; l++)
                 {
-                    DataRow dr = tbEntradas.Rows[l];
+                    int linhaImposto = objCliente.EfetuaDescontoSTeIPI ? l : linhasImposto.IndexOf(l);
+                    if (linhaImposto < 0)
+                    {
+                        continue;
+                    }
+                    DataRow dr = tbEntradas.Rows[linhaImposto];
 
                     ((clsPedidoVendaProduto)objPedidoVenda.PedidoVendaProduto[l]).PrevisaoBaseCalculoSt = Convert.ToDecimal(dr["bcicmsst"]);
                     ((clsPedidoVendaProduto)objPedidoVenda.PedidoVendaProduto[l]).PrevisaoPobrezaST = Convert.ToDecimal(dr["icmspobrezast"]);
@@ -1936,9 +1949,16 @@ namespace lormero.Negocio.TrayAPI
 
             #region   [ CONTAS A PAGAR]
 
-            // valorComprasReceber is the order total minus the sum of platform payments. sum stays
-            // 0 when receivables are not created, so the whole order total then counts. Example:
+            // valorComprasReceber is the order total minus the sum of platform payments. When
+            // receivables are not created, sum is taken from the platform payments here. Example:
             // total 100 and payments summing to 96 give a payable of 4.
+            if (!objParametros.contaReceberLancadoIntegracao)
+            {
+                foreach (var pagamento in this.Order.Payment)
+                {
+                    sum += pagamento.Payment.Value;
+                }
+            }
             var valorComprasReceber = objPedidoVenda.ValorTotal - sum;
 
             #region [LANÇA CENTRO CUSTO]
