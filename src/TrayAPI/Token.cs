@@ -76,11 +76,11 @@ namespace lormero.Negocio.TrayAPI
             parameters.Add("code", loginWebservice);
 
             var encodedParameters = new System.Collections.Generic.List<string>();
-            // Values are written into the form body without URL-encoding, so a key containing '&',
-            // '=' or '+' would split or alter the posted fields.
+            // Values are URL-encoded into the form body, so a key containing '&', '=' or '+'
+            // keeps the posted fields intact.
             foreach (string key in parameters)
             {
-                encodedParameters.Add(key + "=" + parameters[key]);
+                encodedParameters.Add(key + "=" + System.Web.HttpUtility.UrlEncode(parameters[key]));
             }
             var queryParameters = string.Join("&", encodedParameters.ToArray());
 
