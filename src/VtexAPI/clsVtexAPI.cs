@@ -117,9 +117,7 @@ namespace lormero.Negocio.VtexAPI
             }
             catch (System.Net.WebException ex)
             {
-                string retorno;
-                retorno =  "Ocorreu um erro ao solicitar o TOKEN na Vtex" + ex;
-                return retorno;
+                throw new System.Exception("Ocorreu um erro ao solicitar o TOKEN na Vtex", ex);
             }
         }
         #endregion
