@@ -398,10 +398,8 @@ namespace braveLia.Relatorios
             _contadorPaginas++;
             label29.Text = _contadorPaginas.ToString() + "/" + _totalPaginas.ToString();
 
-            // Session["v_admin_empresa_codigo"] must be present. Calling ToString on a missing key
-            // throws NullReferenceException, and this handler has no catch outside the logo block.
             // The listed codes keep a literal "0" instead of "ÚNICA".
-            if (textBox7.Text == "0" && objPage.Session["v_admin_empresa_codigo"].ToString() != "10005" && objPage.Session["v_admin_empresa_codigo"].ToString() != "21" && objPage.Session["v_admin_empresa_codigo"].ToString() != "38" && objPage.Session["v_admin_empresa_codigo"].ToString() != "39" && objPage.Session["v_admin_empresa_codigo"].ToString() != "44" && objPage.Session["v_admin_empresa_codigo"].ToString() != "78")
+            if (textBox7.Text == "0" && System.Convert.ToString(objPage.Session["v_admin_empresa_codigo"]) != "10005" && System.Convert.ToString(objPage.Session["v_admin_empresa_codigo"]) != "21" && System.Convert.ToString(objPage.Session["v_admin_empresa_codigo"]) != "38" && System.Convert.ToString(objPage.Session["v_admin_empresa_codigo"]) != "39" && System.Convert.ToString(objPage.Session["v_admin_empresa_codigo"]) != "44" && System.Convert.ToString(objPage.Session["v_admin_empresa_codigo"]) != "78")
             {
                 textBox7.Text = "ÚNICA";
             }
@@ -432,9 +430,9 @@ namespace braveLia.Relatorios
 
 
             // Optional parts carry their own separators: the complement adds " - X - " and the CEP
-            // adds " CEP: ". An empty complement leaves "street, number" followed directly by the
-            // next part, with no stray dash.
-            textBox9.Text = textBox11.Text + ", " + textBox12.Text + ((textBox13.Text != "") ? " - " + textBox13.Text + " - " : "") + textBox14.Text + " - " + textBox68.Text + " - " + textBox69.Text + ((textBox70.Text != "") ? " CEP: " + EditBox.Formatar(textBox70.Text, EditBox.FormatList.Cep) : "");
+            // adds " CEP: ". An empty complement leaves a single " - " between the number and the
+            // next part.
+            textBox9.Text = textBox11.Text + ", " + textBox12.Text + ((textBox13.Text != "") ? " - " + textBox13.Text + " - " : " - ") + textBox14.Text + " - " + textBox68.Text + " - " + textBox69.Text + ((textBox70.Text != "") ? " CEP: " + EditBox.Formatar(textBox70.Text, EditBox.FormatList.Cep) : "");
 
             // Upper-casing runs after composition, so the "CEP:" label and the formatted CEP are
             // upper-cased along with the address.
@@ -457,7 +455,7 @@ namespace braveLia.Relatorios
             if (textBox92.Text != null && textBox92.Text != "" && textBox92.Text.IndexOf("-") < 0)
             {
                 // Only this company code gets the PABX label with a fixed fax number appended.
-                if (objPage.Session["v_admin_empresa_codigo"].ToString() == "57")
+                if (System.Convert.ToString(objPage.Session["v_admin_empresa_codigo"]) == "57")
                 {
                     // Eight digits use the 8-digit phone format. Any other length goes to the
                     // general phone format.
