@@ -114,10 +114,10 @@ namespace braveLia.Relatorios
 
             if (p.Session["v_admin_empresa_codigo"] != null)
             {
-                if (p.Session["v_admin_empresa_codigo"].ToString().Equals("205") || p.Session["v_admin_empresa_codigo"].ToString().Equals("260")
-                    || p.Session["v_admin_empresa_codigo"].ToString().Equals("204") || p.Session["v_admin_empresa_codigo"].ToString().Equals("208")
-                    || p.Session["v_admin_empresa_codigo"].ToString().Equals("207") || p.Session["v_admin_empresa_codigo"].ToString().Equals("206")
-                    || p.Session["v_admin_empresa_codigo"].ToString().Equals("262") || p.Session["v_admin_empresa_codigo"].ToString().Equals("373"))
+                if (System.Convert.ToString(p.Session["v_admin_empresa_codigo"]).Equals("205") || System.Convert.ToString(p.Session["v_admin_empresa_codigo"]).Equals("260")
+                    || System.Convert.ToString(p.Session["v_admin_empresa_codigo"]).Equals("204") || System.Convert.ToString(p.Session["v_admin_empresa_codigo"]).Equals("208")
+                    || System.Convert.ToString(p.Session["v_admin_empresa_codigo"]).Equals("207") || System.Convert.ToString(p.Session["v_admin_empresa_codigo"]).Equals("206")
+                    || System.Convert.ToString(p.Session["v_admin_empresa_codigo"]).Equals("262") || System.Convert.ToString(p.Session["v_admin_empresa_codigo"]).Equals("373"))
                     label4.Visible = false;
             }
 
@@ -146,13 +146,13 @@ namespace braveLia.Relatorios
             #region fornecedor
             // This sets lblmsg for every company, so any later change to lblmsg has to come after
             // it.
-            if (p.Session["v_admin_empresa_codigo"].ToString()=="10005" || p.Session["v_admin_empresa_codigo"].ToString()=="10006")
+            if (System.Convert.ToString(p.Session["v_admin_empresa_codigo"])=="10005" || System.Convert.ToString(p.Session["v_admin_empresa_codigo"])=="10006")
                 lblmsg.Visible = true;
             else
                 lblmsg.Visible = false;
             #endregion fornecedor
 
-            if (p.Session["v_admin_empresa_codigo"].ToString() == "10007")
+            if (System.Convert.ToString(p.Session["v_admin_empresa_codigo"]) == "10007")
             {
                 label4.Alignment = TextAlignment.Center;
                 label4.Text = "Form 155-Rev.01";
@@ -160,7 +160,7 @@ namespace braveLia.Relatorios
 
             // This must stay after the block above, or that block would hide the message again for
             // this company.
-            if (p.Session["v_admin_empresa_codigo"].ToString() == "45")
+            if (System.Convert.ToString(p.Session["v_admin_empresa_codigo"]) == "45")
             {
                 lblmsg.ForeColor = System.Drawing.Color.Black;
                 lblmsg.BackColor = System.Drawing.Color.White;
@@ -175,15 +175,15 @@ namespace braveLia.Relatorios
         {
             Page p = new Page();
             // label11 is bound to ide/serie. Series "0" prints as "ÚNICA" except for the listed
-            // company codes. A missing company code in the session throws here.
+            // company codes.
             if (label11.Text == "0" 
-                && p.Session["v_admin_empresa_codigo"].ToString() != "10005"
-                && p.Session["v_admin_empresa_codigo"].ToString() != "21"
-                && p.Session["v_admin_empresa_codigo"].ToString() != "38"
-                && p.Session["v_admin_empresa_codigo"].ToString() != "39"
-                && p.Session["v_admin_empresa_codigo"].ToString() != "69"
-                && p.Session["v_admin_empresa_codigo"].ToString() != "68"
-                && p.Session["v_admin_empresa_codigo"].ToString() != "63"
+                && System.Convert.ToString(p.Session["v_admin_empresa_codigo"]) != "10005"
+                && System.Convert.ToString(p.Session["v_admin_empresa_codigo"]) != "21"
+                && System.Convert.ToString(p.Session["v_admin_empresa_codigo"]) != "38"
+                && System.Convert.ToString(p.Session["v_admin_empresa_codigo"]) != "39"
+                && System.Convert.ToString(p.Session["v_admin_empresa_codigo"]) != "69"
+                && System.Convert.ToString(p.Session["v_admin_empresa_codigo"]) != "68"
+                && System.Convert.ToString(p.Session["v_admin_empresa_codigo"]) != "63"
                 )
                     label11.Text = "ÚNICA";
         }
