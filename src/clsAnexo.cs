@@ -360,7 +360,7 @@ namespace lormero.Negocio
         public virtual DataTable pesquisarImagemEntrega(int codigoMontagemCarga, int codigoPedidoVenda)
         {
 
-            return SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona, MinValueToNull(null, null, null, null, null, null, null, null, null, codigoMontagemCarga, null, codigoPedidoVenda, null, null, null, null, null)).Tables[0];
+            return SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona, MinValueToNull(null, null, null, null, null, null, null, null, null, codigoMontagemCarga, null, codigoPedidoVenda, null, null, null, null, null, null, null)).Tables[0];
         }
 
 
@@ -578,7 +578,7 @@ namespace lormero.Negocio
         public void Carregar(int codigoAnexo)
         {
           
-            DataSet ds = SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona, MinValueToNull(codigoAnexo, null, null, null, null));
+            DataSet ds = SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona, MinValueToNull(codigoAnexo, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null));
             // Tables[0] is read before any check on the table count, so a call that returns no
             // table throws here.
             if (ds.Tables[0].Rows.Count > 0)
@@ -602,6 +602,16 @@ namespace lormero.Negocio
                 v_cd_materia_prima = ds.Tables[0].Rows[0]["cd_materia_prima"] == DBNull.Value ? int.MinValue : Convert.ToInt32(ds.Tables[0].Rows[0]["cd_materia_prima"]);
                 v_cd_montagem_carga = ds.Tables[0].Rows[0]["cd_montagem_carga"] == DBNull.Value ? int.MinValue : Convert.ToInt32(ds.Tables[0].Rows[0]["cd_montagem_carga"]);
                 v_cd_pedido_compra = ds.Tables[0].Rows[0]["cd_pedido_compra"] == DBNull.Value ? int.MinValue : Convert.ToInt32(ds.Tables[0].Rows[0]["cd_pedido_compra"]);
+                v_cd_pedido_venda = ds.Tables[0].Rows[0]["cd_pedido_venda"] == DBNull.Value ? int.MinValue : Convert.ToInt32(ds.Tables[0].Rows[0]["cd_pedido_venda"]);
+                v_fg_imprime = ds.Tables[0].Rows[0]["fg_imprime"] == DBNull.Value ? false : Convert.ToBoolean(ds.Tables[0].Rows[0]["fg_imprime"]);
+                v_dt_validade_documento = ds.Tables[0].Rows[0]["dt_validade_documento"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(ds.Tables[0].Rows[0]["dt_validade_documento"]);
+                v_cd_transportadora = ds.Tables[0].Rows[0]["cd_transportadora"] == DBNull.Value ? int.MinValue : Convert.ToInt32(ds.Tables[0].Rows[0]["cd_transportadora"]);
+                v_cd_segmento_usinagem_maquina = ds.Tables[0].Rows[0]["cd_segmento_usinagem_maquina"] == DBNull.Value ? int.MinValue : Convert.ToInt32(ds.Tables[0].Rows[0]["cd_segmento_usinagem_maquina"]);
+                v_cd_estoque_movimentacao = ds.Tables[0].Rows[0]["cd_estoque_movimentacao"] == DBNull.Value ? int.MinValue : Convert.ToInt32(ds.Tables[0].Rows[0]["cd_estoque_movimentacao"]);
+                v_cd_projeto_solicitacao = ds.Tables[0].Rows[0]["cd_projeto_solicitacao"] == DBNull.Value ? int.MinValue : Convert.ToInt32(ds.Tables[0].Rows[0]["cd_projeto_solicitacao"]);
+                v_cd_requisicao_compra = ds.Tables[0].Rows[0]["cd_requisicao_compra"] == DBNull.Value ? int.MinValue : Convert.ToInt32(ds.Tables[0].Rows[0]["cd_requisicao_compra"]);
+                v_cd_di = ds.Tables[0].Rows[0]["cd_di"] == DBNull.Value ? int.MinValue : Convert.ToInt32(ds.Tables[0].Rows[0]["cd_di"]);
+                v_cd_metodo_analitico = ds.Tables[0].Rows[0]["cd_metodo_analitico"] == DBNull.Value ? int.MinValue : Convert.ToInt32(ds.Tables[0].Rows[0]["cd_metodo_analitico"]);
             }
             else
             {
