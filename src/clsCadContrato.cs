@@ -31,8 +31,8 @@ namespace lormero.Negocio
         private int v_cd_forma_pagamento;
         private string v_ds_forma_pagamento;
         /// <summary>
-        /// Never assigned in this class, so it stays false unless a derived class sets it; it is
-        /// still written to the XML as fg_allow_vencimento.
+        /// Never assigned in this class, so it stays false unless a derived class sets it; the XML's
+        /// fg_allow_vencimento is written from AutorizaVencimento instead.
         /// </summary>
         private bool v_fg_allow_vencimento; //indica se o contrato permite que a data de vencimento seja alterada
 
@@ -270,7 +270,7 @@ namespace lormero.Negocio
             clsUtil.EscreverAtributo(writer, "dt_vencimento", v_dt_vencimento);
             clsUtil.EscreverAtributo(writer, "cd_condicao_faturamento", v_cd_condicao_faturamento);
             clsUtil.EscreverAtributo(writer, "cd_forma_pagamento", v_cd_forma_pagamento);
-            clsUtil.EscreverAtributo(writer, "fg_allow_vencimento", v_fg_allow_vencimento);
+            clsUtil.EscreverAtributo(writer, "fg_allow_vencimento", v_ch_allow_vencido);
             clsUtil.EscreverAtributo(writer, "ds_observacao", v_ds_observacao);
 
             //itens do contrato
@@ -352,9 +352,9 @@ namespace lormero.Negocio
 
             parameters[0].Value = sw.ToString();
             parameters[1] = new SqlParameter("@cd_usuario_alteracao", SqlDbType.Int);
-            // Resolves to the CodigoUsuario member rather than the codigoUsuario argument, because
-            // C# names are case sensitive.
-            parameters[1].Value = CodigoUsuario;
+            // Uses the codigoUsuario argument; C# names are case sensitive, so CodigoUsuario would
+            // be a different member.
+            parameters[1].Value = codigoUsuario;
             MinValueToNull(parameters);
 
             SqlHelper.ExecuteNonQuery(this.v_connectionstring, CommandType.StoredProcedure, c_pr_altera, parameters);
