@@ -151,7 +151,7 @@ namespace lormero.Negocio
             // unchanged after it.
             dsResultado.Tables.Add(dsOriginal.Tables[0].Clone());
 
-            for (int i = 1; i <= 4; i++)
+            for (int i = 1; i <= 1; i++)
             {
                 carregaNo(dsOriginal, true, i, dsResultado.Tables[0]);
             }
