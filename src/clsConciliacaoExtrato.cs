@@ -377,12 +377,14 @@ namespace lormero.Negocio
             Conciliacao.DataReferencia = Conciliacao.DataSaldoInicial;
 
             string balAmt = ExtrairValorTag(conteudoArquivo, "<BALAMT>");
+            decimal saldoFinal = Conciliacao.ValorSaldoFinal;
             if (!string.IsNullOrEmpty(balAmt))
             {
                 // OFX uses a dot for decimals. Replacing it with a comma assumes a comma-decimal
                 // culture, and under a dot culture "10.50" would read as 1050.
-                Conciliacao.ValorSaldoFinal = Convert.ToDecimal(balAmt.Replace(".", ","));
-                Conciliacao.SituacaoSaldoFinal = Conciliacao.ValorSaldoFinal < 0 ? "D" : "C";
+                saldoFinal = Convert.ToDecimal(balAmt.Replace(".", ","));
+                Conciliacao.ValorSaldoFinal = Math.Abs(saldoFinal);
+                Conciliacao.SituacaoSaldoFinal = saldoFinal < 0 ? "D" : "C";
                 Conciliacao.PosicaoSaldoFinal = Conciliacao.SituacaoSaldoFinal;
             }
 
@@ -430,8 +432,9 @@ namespace lormero.Negocio
             // The opening balance is the closing balance minus the net of all entries. Example:
             // closing 100 with entries +30 and -10 gives 80. When BALAMT is missing, the closing
             // balance is still -1, and that -1 enters this calculation.
-            Conciliacao.ValorSaldoInicial = Conciliacao.ValorSaldoFinal - somaMovimentacoes;
-            Conciliacao.SituacaoSaldoInicial = Conciliacao.ValorSaldoInicial < 0 ? "D" : "C";
+            decimal saldoInicial = saldoFinal - somaMovimentacoes;
+            Conciliacao.ValorSaldoInicial = Math.Abs(saldoInicial);
+            Conciliacao.SituacaoSaldoInicial = saldoInicial < 0 ? "D" : "C";
             Conciliacao.PosicaoSaldoInicial = Conciliacao.SituacaoSaldoInicial;
 
             try
