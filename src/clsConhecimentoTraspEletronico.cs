@@ -1104,10 +1104,10 @@ namespace lormero.Negocio
 
                                 if (vTagvComp != null)
                                 {
-                                    // vComp is parsed with the current culture and without the
-                                    // dot-to-comma swap used for vBC, so its decimal separator is
-                                    // read differently from the other amounts.
-                                    this.Valor_Componente = Convert.ToDecimal(vTagvComp.InnerText);
+                                    // vComp is parsed with the invariant culture, so the dot in the
+                                    // document is read as the decimal separator whatever the
+                                    // current culture is.
+                                    this.Valor_Componente = Convert.ToDecimal(vTagvComp.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                                 }
                                 #endregion
                             }
@@ -2326,7 +2326,7 @@ namespace lormero.Negocio
 
                                 if (vTagvComp != null)
                                 {
-                                    this.Valor_Componente = Convert.ToDecimal(vTagvComp.InnerText);
+                                    this.Valor_Componente = Convert.ToDecimal(vTagvComp.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                                 }
                                 #endregion
                             }
