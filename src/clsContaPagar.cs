@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Xml;
 using System.Web.UI.WebControls;
 using lormero.AcessoDados;
@@ -1275,8 +1276,13 @@ namespace lormero.Negocio
 
                         clsFornecedor fornecedor = new clsFornecedor();
                         // More than 11 digits searches by CNPJ and exactly 11 searches by CPF.
-                        // Fewer than 11 sends both filters empty, so the first supplier the search
-                        // returns is used.
+                        // Fewer than 11 rejects the line.
+                        if (documentoFornecedor.Length < 11)
+                        {
+                            strRetorno += "Fornecedor não encontrado: " + HttpUtility.HtmlEncode(documentoFornecedor) + " Documento: " + HttpUtility.HtmlEncode(numeroDoc) + "<BR>";
+                            qtdeRejeitados++;
+                            continue;
+                        }
                         DataTable dtFornecedoo = fornecedor.Pesquisar(string.Empty, string.Empty, string.Empty, (documentoFornecedor.Length > 11 ? documentoFornecedor : string.Empty),
                             (documentoFornecedor.Length == 11 ? documentoFornecedor : string.Empty));
 
@@ -2320,15 +2326,15 @@ namespace lormero.Negocio
                                         contaPagar.Observacao = am_observacao;
                                         contaPagar.NumeroDocumento = ai_numero;
                                         contaPagar.CentroCusto = Convert.ToInt32(cd_centrocusto);
-                                        // The stored value instead assumes "1,234.56" style text:
-                                        // the commas are dropped and the dot becomes a comma, so
-                                        // "1,234.56" becomes "1234,56".
-                                        contaPagar.ValorTotal = Convert.ToDecimal(af_valor.Replace(",", "").Replace(".", ","));
+                                        // The stored value uses the same rewrite as the
+                                        // validation and is parsed with the invariant culture,
+                                        // so "1.234,56" becomes 1234.56.
+                                        contaPagar.ValorTotal = Convert.ToDecimal(af_valor.Replace("R", "").Replace("$", "").Replace(" ", "").Trim().Replace(".", "").Replace(",", "."), CultureInfo.InvariantCulture);
                                         contaPagar.ContaPagarVencimento.Clear();
                                         clsContaPagarVencimento VencimentoClasse = new clsContaPagarVencimento();
                                         VencimentoClasse.NumeroParcela = "1/1";
                                         VencimentoClasse.DataParcela = Convert.ToDateTime(dataPagamento);
-                                        VencimentoClasse.ValorParcela = Convert.ToDecimal(af_valor.Replace(",", "").Replace(".", ","));
+                                        VencimentoClasse.ValorParcela = Convert.ToDecimal(af_valor.Replace("R", "").Replace("$", "").Replace(" ", "").Trim().Replace(".", "").Replace(",", "."), CultureInfo.InvariantCulture);
                                         // The card id is stored as the instalment's "document
                                         // used". CarregaAnexoPipefy later finds these payables by
                                         // that value's length.
@@ -2405,10 +2411,10 @@ namespace lormero.Negocio
                     }
                 }
 
-                // Fetches the next page while either hasNextPage or hasPreviousPage is true, using
-                // the current page's end cursor. Outside production, the loop stops after that
-                // fetch, so cards on the fetched page are not processed.
-                if ((card_Pipefy.Data.Phase.Cards.PageInfo.hasNextPage) || (card_Pipefy.Data.Phase.Cards.PageInfo.hasPreviousPage))
+                // Fetches the next page while hasNextPage is true, using the current page's end
+                // cursor. Outside production, the loop stops after that fetch, so cards on the
+                // fetched page are not processed.
+                if (card_Pipefy.Data.Phase.Cards.PageInfo.hasNextPage)
                 {
                     card_Pipefy = card_temp.ConsultarCards(phaseID, card_Pipefy.Data.Phase.Cards.PageInfo.endCursor.ToString());
                     if (clsParametrosSistema.AmbienteNFe != (int)TipoAmbiente.Producao)
@@ -2652,6 +2658,7 @@ namespace lormero.Negocio
                                 {
                                     arquivos[ap_i] = arquivos[ap_i].Replace(@"\", "");
                                     arquivos[ap_i] = arquivos[ap_i].Replace("[", "").Replace("]", "").Replace("{", "").Replace("}", "");
+                                    tamanhoTexto = arquivos[ap_i].Length;
                                     // Removes the trailing quote. The first item then loses its
                                     // leading quote. A later item starts with a space and a quote,
                                     // so it loses two characters. For example, ' "b"' becomes 'b'.
@@ -2662,6 +2669,7 @@ namespace lormero.Negocio
                                 {
                                     arquivos[ap_i] = arquivos[ap_i].Replace(@"\", "");
                                     arquivos[ap_i] = arquivos[ap_i].Replace("[", "").Replace("]", "").Replace("{", "").Replace("}", "");
+                                    tamanhoTexto = arquivos[ap_i].Length;
                                     arquivos[ap_i] = arquivos[ap_i].Substring(0, tamanhoTexto - 1);
                                     arquivos[ap_i] = arquivos[ap_i].Substring(2);
                                 }
