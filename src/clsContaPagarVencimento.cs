@@ -124,7 +124,7 @@ namespace lormero.Negocio
 
         /// <summary>
         /// These values are filled only when the source row has matching columns. With the DataRow
-        /// constructor they otherwise keep the CLR default of 0.
+        /// constructor they otherwise keep decimal.MinValue.
         /// </summary>
         decimal v_vlr_darf_outras_entidades;
         decimal v_vlr_darf_multa_juros;
@@ -500,11 +500,11 @@ namespace lormero.Negocio
         }
         
 		/// <summary>
-		/// Fills the object from one row only. The parameterless constructor does not run here, so
-		/// any field whose column is missing keeps its CLR default: 0, null, false or
-		/// DateTime.MinValue. The ledger-account list stays null.
+		/// Fills the object from one row. The parameterless constructor runs first, so any field
+		/// whose column is missing keeps its "no value" marker, and the ledger-account list starts
+		/// empty.
 		/// </summary>
-		public clsContaPagarVencimento(System.Data.DataRow dr)
+		public clsContaPagarVencimento(System.Data.DataRow dr) : this()
         {
             // The columns read without a Contains check must exist in the row's table. Otherwise
             // the DataRow indexer throws ArgumentException.
@@ -659,7 +659,7 @@ namespace lormero.Negocio
 
             // Every column from here on is optional. Rows from queries that do not select it still
             // load without an exception. In that case the field keeps its earlier value, which is
-            // the CLR default when loading through the DataRow constructor.
+            // the "no value" marker when loading through the DataRow constructor.
             if (dr.Table.Columns.Contains("vlr_desconto_acordo_comercial"))
             {
                 v_vlr_desconto_acordo_comercial = CarregaDataRowDecimal(dr, "vlr_desconto_acordo_comercial");
