@@ -209,7 +209,7 @@ namespace lormero.Negocio
               {
                 if (objConfSistema.CodigoCargoEnvioCliente == _Pessoa.Cargo)
                 {
-                  _email = _Pessoa.email + ";";
+                  _email = _email + _Pessoa.email + ";";
                 }
               }
               else
@@ -217,11 +217,11 @@ namespace lormero.Negocio
                 // For internal clients of company 410, contacts with cargo 82 are also recipients.
                 if (_Pessoa.Cargo == 82) // Email Gestor
                 {
-                  _email = _Pessoa.email + ";";
+                  _email = _email + _Pessoa.email + ";";
                 }
                 else if (objConfSistema.CodigoCargoEnvioCliente == _Pessoa.Cargo)
                 {
-                  _email = _Pessoa.email + ";";
+                  _email = _email + _Pessoa.email + ";";
                 }
               }
             }
@@ -229,7 +229,7 @@ namespace lormero.Negocio
             {
               if (objConfSistema.CodigoCargoEnvioCliente == _Pessoa.Cargo)
               {
-                _email = _Pessoa.email + ";";
+                _email = _email + _Pessoa.email + ";";
               }
             }
 
@@ -365,7 +365,7 @@ namespace lormero.Negocio
               servico.AliquotaIss = objProduto.ValorAliquota;
             }
           }
-          servico.Descricao = objPedidoVenda.ObservacaoComercial + Environment.NewLine + Environment.NewLine + " Documento: " + objContaReceber.NumeroDocumento;
+          servico.Descricao = servico.Descricao + objPedidoVenda.ObservacaoComercial + Environment.NewLine + Environment.NewLine + " Documento: " + objContaReceber.NumeroDocumento;
           if (servico.AliquotaIss != null && servico.AliquotaIss <= 0 && servico.AliquotaIss != null)
           {
             servico.AliquotaIss = (decimal)2;
