@@ -601,10 +601,10 @@ namespace lormero.Negocio
 						clsContaReceber objConta = new clsContaReceber();
 						Segmento.Terceirista.clsPedidoVenda objPedido = new Segmento.Terceirista.clsPedidoVenda();
 
-						// cr is loaded only in the non-API branch above. With API emission,
-						// CodigoCliente is read from an object that has not been loaded.
-						objCliente.carregar(Convert.ToInt32(cr.CodigoCliente));
+						// The customer code is read from the receivable loaded here, so it is
+						// available with or without API emission.
                         objConta.Carregar(codigoContaReceber);
+						objCliente.carregar(Convert.ToInt32(objConta.CodigoCliente));
 
 						if (objConta.PedidoVenda > 0)
 							objPedido.Carregar(objConta.PedidoVenda);
@@ -1367,7 +1367,7 @@ namespace lormero.Negocio
                             dadosIndividuaisBoleto.DataVencimento = DateTime.Parse(clsModelo.DataVencimento).ToString("yyyy-MM-dd");
                             // The value is sent in cents, left-padded to 17 digits. For example,
                             // 150.75 becomes 15075, which is sent as "00000000000015075".
-                            long valorLong = (long)(Math.Round(clsModelo.ValorDocumento, 2) * 100);
+                            long valorLong = (long)Math.Round(clsModelo.ValorDocumento * 100, 0);
                             dadosIndividuaisBoleto.ValorTitulo = valorLong.ToString().PadLeft(17,'0');
                             // The "seu número" is limited to 10 characters, and "/" is swapped for
                             // "-". For example, "123/4" becomes "123-4".
@@ -1385,7 +1385,7 @@ namespace lormero.Negocio
                                 double jrs = Math.Round(clsModelo.PercentualJurosDiaAtraso * clsModelo.ValorDocumento / 100, 2);
                                 if (jrs > 0.01)
                                 {
-                                    valorLong = (long)(jrs * 100);
+                                    valorLong = (long)Math.Round(jrs * 100, 0);
                                     juros.ValorJuros = valorLong.ToString().PadLeft(17, '0');
                                     boleto.Juros = juros;
                                 }
@@ -1401,9 +1401,9 @@ namespace lormero.Negocio
                             {
                                 lormero.Negocio.ws_Itau.Multa multa = new lormero.Negocio.ws_Itau.Multa();
                                 multa.CodigoTipoMulta = "01"; //Valor Fixo		
-                                // Math.Round to 2 places is followed by a cast to long. A fixed
-                                // fine of 2.50 is therefore sent as 2, not as cents.
-                                valorLong = (long)Math.Round(cConfiguracaoSistema.Multa, 2);
+                                // The fixed fine is sent in cents. For example, a fine of 2.50
+                                // is sent as 250.
+                                valorLong = (long)Math.Round(cConfiguracaoSistema.Multa * 100, 0);
                                 multa.ValorMulta = valorLong.ToString().PadLeft(17, '0');
 
                                 boleto.Multa = multa;
