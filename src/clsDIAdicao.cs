@@ -243,7 +243,7 @@ namespace lormero.Negocio {
 		/// With dr2 null only the header fields are loaded from dr1; otherwise only item fields are
 		/// loaded from dr2 and dr1 is ignored entirely.
 		/// </summary>
-		public clsDIAdicao(DataRow dr1, DataRow dr2) {
+		public clsDIAdicao(DataRow dr1, DataRow dr2) : this() {
 			if(dr2 == null) {
 				Carregar(dr1);
 				return;
