@@ -60,6 +60,11 @@ namespace lormero.Negocio
         /// </summary>
         public DataSet Pesquisar(int codigoProjetoSolicitacao, int codigoSolicitacaoProjetoBriefing, int codigoProjetoDesenvolvimento)
         {
+            if (c_pr_seleciona.Equals("pr_segmento_cosmetico_projeto_desenvolvimento_seleciona"))
+            {
+                return SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona,
+                clsBase.MinValueToNull(codigoProjetoSolicitacao, codigoSolicitacaoProjetoBriefing, codigoProjetoDesenvolvimento, null));
+            }
             return SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona,
             clsBase.MinValueToNull(codigoProjetoSolicitacao, codigoSolicitacaoProjetoBriefing, codigoProjetoDesenvolvimento));
         }
