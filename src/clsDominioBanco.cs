@@ -1056,9 +1056,9 @@ namespace lormero.Negocio
             }
 
             // The second result table lists one address code per row, and each address is loaded
-            // by a separate call. The codes are appended to v_arr_endereco without clearing it.
-            // Calling ConsultaBanco twice on the same instance therefore doubles the addresses,
-            // and GerarXml then writes them all.
+            // by a separate call. v_arr_endereco is cleared first, so calling ConsultaBanco twice
+            // on the same instance does not double the addresses that GerarXml writes.
+            v_arr_endereco.Clear();
             foreach (DataRow dr in data.Tables[1].Rows)
             {
                 clsEndereco endereco = new clsEndereco();
@@ -1067,11 +1067,12 @@ namespace lormero.Negocio
             }
 
             // The users table is optional. When only two tables come back, v_arr_users is left as
-            // it was. When a third table comes back, its rows are appended the same way the
-            // addresses are, without clearing the list first.
+            // it was. When a third table comes back, the list is cleared and its rows are added
+            // the same way the addresses are.
             if (data.Tables.Count > 2)
             {
                 //Users
+                v_arr_users.Clear();
                 foreach (DataRow drUser in data.Tables[2].Rows)
                 {
                     // The users list holds plain ints here. GerarXml turns each entry back into
