@@ -293,10 +293,9 @@ namespace lormero.Negocio
         }
         case "estoqueconsulta":
         {
-          // Unlike the same query in Carregar, stock is requested here without the customer
-          // argument.
+          // As in Carregar, stock is requested here with the customer argument.
           ds = SqlHelper.ExecuteDataset(v_connectionstring, c_pr_ecommerce_estoque_consulta
-                                                                                       , MinValueToNull( new object[]{} ));
+                                                                                       , MinValueToNull( new object[]{v_cd_cliente} ));
           break;
         }
       }
