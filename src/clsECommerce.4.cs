@@ -491,11 +491,11 @@ namespace lormero.Negocio
             /// ALTERA O NEGOCIO
             //CHAMADA DE FUNÇÃO PARA VALIDAR A EXISTENCIA DO CLIENTE
 
-            if (String.IsNullOrEmpty(o_cliente.CPF))
+            if (!String.IsNullOrEmpty(o_cliente.CPF))
             {
                 ds = o_cliente.Pesquisar(Int32.MinValue, String.Empty, String.Empty, String.Empty, o_cliente.CPF, o_cliente.CNPJ, Int32.MinValue, false);
             }
-            if (String.IsNullOrEmpty(o_cliente.CNPJ))
+            if (!String.IsNullOrEmpty(o_cliente.CNPJ))
             {
                 ds = o_cliente.Pesquisar(Int32.MinValue, String.Empty, String.Empty, String.Empty, o_cliente.CPF, o_cliente.CNPJ, Int32.MinValue, false);
             }
