@@ -330,7 +330,7 @@ namespace lormero.Negocio
 
             MinValueToNull(parametros);
           
-            SqlHelper.ExecuteNonQuery(v_connectionstring, System.Data.CommandType.StoredProcedure, c_pr_inclui, parametros);
+            SqlHelper.ExecuteNonQuery(v_connectionstring, System.Data.CommandType.StoredProcedure, c_pr_altera, parametros);
         }
 
         public DataSet Selecionar()
