@@ -611,6 +611,7 @@ namespace lormero.Negocio
             v_vlr_frete = decimal.MinValue;
             v_fg_ecommerce = false;
             v_cd_fornecedor = int.MinValue;
+            v_cd_cliente = int.MinValue;
             v_cd_pedido_compra_produto = int.MinValue;
             v_cd_inventario_origem = int.MinValue;
             v_cd_inventario_destino = int.MinValue;
@@ -730,7 +731,7 @@ namespace lormero.Negocio
 
             clsUtil.EscreverAtributo(writer, "cd_produto", dt.Rows[i]["cd_produto"].ToString());
             clsUtil.EscreverAtributo(writer, "ind_movimentacao", dt.Rows[i]["ind_movimentacao"].ToString());
-            clsUtil.EscreverAtributo(writer, "nr_quantidade", dt.Rows[i]["nr_quantidade"].ToString());
+            clsUtil.EscreverAtributo(writer, "nr_quantidade", dt.Rows[i]["nr_quantidade"].ToString().Replace(",", "."));
             clsUtil.EscreverAtributo(writer, "vlr_valor_unitario", dt.Rows[i]["vlr_valor_unitario"].ToString().Replace(",", "."));
             clsUtil.EscreverAtributo(writer, "nr_lote", dt.Rows[i]["nr_lote"].ToString());
             clsUtil.EscreverAtributo(writer, "nr_codigo_if", dt.Rows[i]["nr_codigo_if"].ToString());
