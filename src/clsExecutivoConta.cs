@@ -753,12 +753,12 @@ namespace lormero.Negocio
         
         public System.Data.DataTable PesquisarExecutivosRepresentantes(int codigoCliente, int codigoRepresentanteChefe)
         {
-            return SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona_todos, MinValueToNull(null, codigoRepresentanteChefe, int.MinValue, int.MinValue)).Tables[0];
+            return SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona_todos, MinValueToNull(codigoCliente, codigoRepresentanteChefe, int.MinValue, int.MinValue)).Tables[0];
         }
         
         public System.Data.DataTable PesquisarExecutivosRepresentantes(int codigoCliente, int codigoRepresentanteChefe, int codigoRegiao)
         {
-            return SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona_todos, MinValueToNull(int.MinValue, int.MinValue, codigoRegiao, int.MinValue)).Tables[0];
+            return SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona_todos, MinValueToNull(codigoCliente, codigoRepresentanteChefe, codigoRegiao, int.MinValue)).Tables[0];
         }
         
         public System.Data.DataTable PesquisarExecutivosRepresentantesPedidos(int pedidos)
@@ -773,12 +773,12 @@ namespace lormero.Negocio
         
         public System.Data.DataTable PesquisarExecutivosRepresentantesPedidos(int codigoCliente, int codigoRepresentanteChefe, int pedidos)
         {
-            return SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona_todos, MinValueToNull(null, codigoRepresentanteChefe, int.MinValue, pedidos)).Tables[0];
+            return SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona_todos, MinValueToNull(codigoCliente, codigoRepresentanteChefe, int.MinValue, pedidos)).Tables[0];
         }
         
         public System.Data.DataTable PesquisarExecutivosRepresentantesPedidos(int codigoCliente, int codigoRepresentanteChefe, int codigoRegiao, int pedidos)
         {
-            return SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona_todos, MinValueToNull(int.MinValue, int.MinValue, codigoRegiao, pedidos)).Tables[0];
+            return SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona_todos, MinValueToNull(codigoCliente, codigoRepresentanteChefe, codigoRegiao, pedidos)).Tables[0];
         }
         
         /// <summary>
