@@ -389,7 +389,7 @@ namespace lormero.Negocio
                     {
                         outfile.WriteLine(sNomeColunaG);
 
-                        for (int i = 0; i < ds.Tables[1].Rows.Count; i++)
+                        for (int i = 0; i < ds.Tables[3].Rows.Count; i++)
                         {
 
                             outfile.WriteLine(ds.Tables[3].Rows[i]["nr_documento"].ToString() + ";"
@@ -416,8 +416,8 @@ namespace lormero.Negocio
         /// <returns>Campo sem caracteres especiais</returns>
         private string RetiraEspeciais(string Campo)
         {
-            // Maps accented vowels and ç to plain letters and removes tabs and line feeds, so one
-            // value stays on one output line. Carriage returns are kept.
+            // Maps accented vowels and ç to plain letters and removes tabs and line breaks, so one
+            // value stays on one output line.
             Campo = Campo.Replace("ç", "c").Replace("Ç", "C");
             Campo = Campo.Replace("Ã", "A").Replace("ã", "a").Replace("Â", "A").Replace("â", "a")
             .Replace("Á", "A").Replace("á", "a").Replace("À", "A").Replace("à", "a").Replace("Ä", "A").Replace("ä", "a");
@@ -429,7 +429,7 @@ namespace lormero.Negocio
             .Replace("ó", "o").Replace("Ò", "O").Replace("ò", "o").Replace("Ö", "O").Replace("ö", "o");
             Campo = Campo.Replace("Û", "U").Replace("û", "u").Replace("Ú", "U").Replace("ú", "u").Replace("Ù", "U")
             .Replace("ù", "u").Replace("Ü", "U").Replace("ü", "u");
-            Campo = Campo.Replace("\t", "").Replace("\n", "");
+            Campo = Campo.Replace("\t", "").Replace("\r", "").Replace("\n", "");
             // The degree sign becomes ":" rather than being removed.
             Campo = Campo.Replace("°", ":");
             // "&" must be replaced before "amp;" is removed, so "&amp;" becomes a single space.
