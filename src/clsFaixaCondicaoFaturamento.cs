@@ -145,9 +145,8 @@ namespace lormero.Negocio
         public void Excluir()
         {
             SqlParameter[] sqlparms = new SqlParameter[1];
-            // The band is sent as SqlDbType.Int here, while Selecionar sends it as Decimal, so a
-            // fractional value is converted to an integer for this call.
-            sqlparms[0] = new SqlParameter("@vlr_faixa", SqlDbType.Int);
+            // The band is sent as Decimal here, as in Selecionar.
+            sqlparms[0] = new SqlParameter("@vlr_faixa", SqlDbType.Decimal, 18);
             sqlparms[0].Value = v_vlr_faixa;
 
             MinValueToNull(sqlparms);
