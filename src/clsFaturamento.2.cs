@@ -535,13 +535,11 @@ namespace lormero.Negocio
                                     int executivo, int numeroNF,
                                     int codigoPedidoVenda, string CNPJ, string CPF, int indNfe, int pageSize, int pageNumber, string strSortExpression)
         {
-            // This call passes fewer values than the other overloads and sends an empty string in
-            // the fifth slot where they send null. codigoPedidoVenda is not passed, so CNPJ and
-            // the values after it sit in different positions from the other calls to the same
-            // procedure.
+            // This call sends an empty string in the fifth slot where the other overloads send
+            // null. The other values sit in the same positions as in the first overload.
             return SqlHelper.ExecuteDataset(v_connectionstring, this.c_pr_seleciona_paginada, MinValueToNull(codigoCliente,
                 dataParcelaDe, dataParcelaAte, bContasFaturadas, string.Empty, executivo, numeroNF,
-                CNPJ, CPF, indNfe, pageNumber, pageSize, strSortExpression));
+                codigoPedidoVenda, CNPJ, CPF, indNfe, null, null, null, null, pageNumber, pageSize, strSortExpression, Int32.MinValue));
         }
 
         public DataSet Pesquisar(int codigoCliente, DateTime dataParcelaDe,
