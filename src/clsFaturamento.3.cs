@@ -49,8 +49,8 @@ namespace lormero.Negocio
             v_ind_dolar_faturamento = ds.Tables[0].Rows[0]["ind_dolar_faturamento"] == DBNull.Value ? int.MinValue : Convert.ToInt32(ds.Tables[0].Rows[0]["ind_dolar_faturamento"]);
             v_ds_observacoes_comerciais_pedido_venda = ds.Tables[0].Rows[0]["ds_observacoes_comerciais"] == DBNull.Value ? string.Empty : ds.Tables[0].Rows[0]["ds_observacoes_comerciais"].ToString();
             v_nr_aliquota_iss = ds.Tables[0].Rows[0]["nr_aliquota_iss"] == DBNull.Value ? decimal.MinValue : Convert.ToDecimal(ds.Tables[0].Rows[0]["nr_aliquota_iss"]);
-            v_vlr_total_iss = ds.Tables[0].Rows[0]["nr_aliquota_iss"] == DBNull.Value ? decimal.MinValue : Convert.ToDecimal(ds.Tables[0].Rows[0]["nr_aliquota_iss"]);
-            v_vlr_total_servicos = ds.Tables[0].Rows[0]["nr_aliquota_iss"] == DBNull.Value ? decimal.MinValue : Convert.ToDecimal(ds.Tables[0].Rows[0]["nr_aliquota_iss"]);
+            v_vlr_total_iss = ds.Tables[0].Rows[0]["vlr_total_iss"] == DBNull.Value ? decimal.MinValue : Convert.ToDecimal(ds.Tables[0].Rows[0]["vlr_total_iss"]);
+            v_vlr_total_servicos = ds.Tables[0].Rows[0]["vlr_total_servicos"] == DBNull.Value ? decimal.MinValue : Convert.ToDecimal(ds.Tables[0].Rows[0]["vlr_total_servicos"]);
             v_ind_tipo_faturamento = ds.Tables[0].Rows[0]["ind_tipo_faturamento"] == DBNull.Value ? int.MinValue : Convert.ToInt32(ds.Tables[0].Rows[0]["ind_tipo_faturamento"]);
             // Table 3 is optional here, so its first row is read only when it exists.
             if (ds.Tables.Count > 3 && ds.Tables[3].Rows.Count > 0)
@@ -84,8 +84,9 @@ namespace lormero.Negocio
             }
             v_dt_telefones = ds.Tables[2];
 
-            // Unlike the guarded read above, this line requires table 3 to exist, or it throws.
-            v_dt_faturamento_pedido_venda = ds.Tables[3];
+            // Like the guarded read above, table 3 is optional, so this field is set only when it exists.
+            if (ds.Tables.Count > 3)
+                v_dt_faturamento_pedido_venda = ds.Tables[3];
 
             // The complete bill table is only replaced when a fifth table has rows. Otherwise it
             // keeps whatever it held before.

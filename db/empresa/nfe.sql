@@ -199,13 +199,17 @@ BEGIN
     f.cd_condicao_faturamento, cf.ds_condicao_faturamento, IFNULL(f.vlr_total_prod, 0) AS vlr_total_prod, IFNULL(f.vlr_ipi, 0) AS vlr_ipi,
     IFNULL(f.vlr_total_nf, 0) AS vlr_total_nf, f.fg_faturado, f.ind_movimentacao, f.ind_frete, IFNULL(f.cd_operacao_fiscal, p_cd_operacao_fiscal) AS cd_operacao_fiscal,
     f.ds_observacao, f.ds_observacao_operao_fiscal, f.ds_placa, f.ds_uf_placa, f.ds_cliente_fone, f.vlr_dolar_faturamento,
-    f.ind_dolar_faturamento, CAST(NULL AS CHAR) AS ds_observacoes_comerciais, f.nr_aliquota_iss, f.ind_tipo_faturamento,
+    f.ind_dolar_faturamento, CAST(NULL AS CHAR) AS ds_observacoes_comerciais, f.nr_aliquota_iss, t.vlr_total_servicos,
+    ROUND(t.vlr_total_servicos * f.nr_aliquota_iss / 100, 2) AS vlr_total_iss, f.ind_tipo_faturamento,
     f.nr_codigo_requisicao_compra, f.nr_rps, f.cd_transportadora, f.cd_montagem_carga, f.nr_nota_fiscal, f.nr_referencia,
     f.ds_especie, f.nr_quantidade, f.nr_peso_bruto, f.nr_peso_liquido, f.fg_presente, f.fg_espelho, f.fg_cancelado, f.nr_chave,
     f.ind_status_nfe
   FROM tb_faturamento f
   LEFT JOIN tb_cliente c ON c.cd_cliente = f.cd_cliente
   LEFT JOIN tb_condicao_faturamento cf ON cf.cd_condicao_faturamento = f.cd_condicao_faturamento
+  JOIN (SELECT SUM(x.vlr_total) AS vlr_total_servicos FROM tb_faturamento_linha x
+        JOIN tb_produto xp ON xp.cd_produto = x.cd_produto AND xp.cd_servico IS NOT NULL
+        WHERE x.cd_faturamento = p_cd_faturamento) t
   WHERE f.cd_faturamento = p_cd_faturamento;
   SELECT cd_faturamento_parcela, cd_faturamento, vlr_parcela, dt_parcela, nr_nota_fiscal
   FROM tb_faturamento_parcela WHERE cd_faturamento = p_cd_faturamento ORDER BY dt_parcela, cd_faturamento_parcela;
