@@ -292,7 +292,7 @@ namespace lormero.Negocio
                                     else
                                         v_ds_emitente_Numero = nro.InnerText;
                                 }
-                                XmlNode xCpl = enderEmit.SelectSingleNode("//nf:xCpl", nsmgr);
+                                XmlNode xCpl = enderEmit.SelectSingleNode("nf:xCpl", nsmgr);
                                 if (xCpl != null)
                                 {
                                     if (v_ind_movimentacao == 1)
@@ -356,7 +356,7 @@ namespace lormero.Negocio
                                     else
                                         v_ds_nomePaisdest = xPais.InnerText;
                                 }
-                                XmlNode fone = enderEmit.SelectSingleNode("//nf:fone", nsmgr);
+                                XmlNode fone = enderEmit.SelectSingleNode("nf:fone", nsmgr);
                                 if (fone != null)
                                 {
                                     if (v_ind_movimentacao == 1)
