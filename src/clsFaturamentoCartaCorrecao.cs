@@ -651,15 +651,15 @@ namespace lormero.Negocio
             v_fg_especificacao30 = Convert.ToBoolean(dsFatura.Tables[0].Rows[0]["fg_especificacao30"]);
             v_fg_especificacao31 = Convert.ToBoolean(dsFatura.Tables[0].Rows[0]["fg_especificacao31"]);
             v_fg_especificacao32 = Convert.ToBoolean(dsFatura.Tables[0].Rows[0]["fg_especificacao32"]);
-            v_ds_especificacao32 = (dsFatura.Tables[0].Rows[0]["fg_especificacao32"] == System.Convert.DBNull) ? string.Empty : dsFatura.Tables[0].Rows[0]["fg_especificacao32"].ToString();
+            v_ds_especificacao32 = (dsFatura.Tables[0].Rows[0]["ds_especificacao32"] == System.Convert.DBNull) ? string.Empty : dsFatura.Tables[0].Rows[0]["ds_especificacao32"].ToString();
             v_fg_especificacao33 = Convert.ToBoolean(dsFatura.Tables[0].Rows[0]["fg_especificacao33"]);
-            v_ds_especificacao33 = (dsFatura.Tables[0].Rows[0]["fg_especificacao33"] == System.Convert.DBNull) ? string.Empty : dsFatura.Tables[0].Rows[0]["fg_especificacao33"].ToString();
+            v_ds_especificacao33 = (dsFatura.Tables[0].Rows[0]["ds_especificacao33"] == System.Convert.DBNull) ? string.Empty : dsFatura.Tables[0].Rows[0]["ds_especificacao33"].ToString();
             v_fg_especificacao34 = Convert.ToBoolean(dsFatura.Tables[0].Rows[0]["fg_especificacao34"]);
-            v_ds_especificacao34 = (dsFatura.Tables[0].Rows[0]["fg_especificacao34"] == System.Convert.DBNull) ? string.Empty : dsFatura.Tables[0].Rows[0]["fg_especificacao34"].ToString();
+            v_ds_especificacao34 = (dsFatura.Tables[0].Rows[0]["ds_especificacao34"] == System.Convert.DBNull) ? string.Empty : dsFatura.Tables[0].Rows[0]["ds_especificacao34"].ToString();
             v_fg_especificacao35 = Convert.ToBoolean(dsFatura.Tables[0].Rows[0]["fg_especificacao35"]);
-            v_ds_especificacao35 = (dsFatura.Tables[0].Rows[0]["fg_especificacao35"] == System.Convert.DBNull) ? string.Empty : dsFatura.Tables[0].Rows[0]["fg_especificacao35"].ToString();
+            v_ds_especificacao35 = (dsFatura.Tables[0].Rows[0]["ds_especificacao35"] == System.Convert.DBNull) ? string.Empty : dsFatura.Tables[0].Rows[0]["ds_especificacao35"].ToString();
             v_fg_especificacao36 = Convert.ToBoolean(dsFatura.Tables[0].Rows[0]["fg_especificacao36"]);
-            v_ds_especificacao36 = (dsFatura.Tables[0].Rows[0]["fg_especificacao36"] == System.Convert.DBNull) ? string.Empty : dsFatura.Tables[0].Rows[0]["fg_especificacao36"].ToString();
+            v_ds_especificacao36 = (dsFatura.Tables[0].Rows[0]["ds_especificacao36"] == System.Convert.DBNull) ? string.Empty : dsFatura.Tables[0].Rows[0]["ds_especificacao36"].ToString();
             // A null text column becomes an empty string, the same value the constructor uses.
             v_ds_irregularidades = (dsFatura.Tables[0].Rows[0]["ds_irregularidades"] == System.Convert.DBNull) ? string.Empty : dsFatura.Tables[0].Rows[0]["ds_irregularidades"].ToString();
             v_ds_retificacoes = (dsFatura.Tables[0].Rows[0]["ds_retificacoes"] == System.Convert.DBNull) ? string.Empty : dsFatura.Tables[0].Rows[0]["ds_retificacoes"].ToString();

@@ -993,7 +993,9 @@ BEGIN
     0 AS fg_especificacao21, 0 AS fg_especificacao22, 0 AS fg_especificacao23, 0 AS fg_especificacao24, 0 AS fg_especificacao25,
     0 AS fg_especificacao26, 0 AS fg_especificacao27, 0 AS fg_especificacao28, 0 AS fg_especificacao29, 0 AS fg_especificacao30,
     0 AS fg_especificacao31, 0 AS fg_especificacao32, 0 AS fg_especificacao33, 0 AS fg_especificacao34, 0 AS fg_especificacao35,
-    0 AS fg_especificacao36, CAST(NULL AS CHAR) AS ds_irregularidades, cc.ds_correcao AS ds_retificacoes
+    0 AS fg_especificacao36, CAST(NULL AS CHAR) AS ds_especificacao32, CAST(NULL AS CHAR) AS ds_especificacao33,
+    CAST(NULL AS CHAR) AS ds_especificacao34, CAST(NULL AS CHAR) AS ds_especificacao35, CAST(NULL AS CHAR) AS ds_especificacao36,
+    CAST(NULL AS CHAR) AS ds_irregularidades, cc.ds_correcao AS ds_retificacoes
   FROM tb_faturamento f
   LEFT JOIN tb_configuracao cfg ON cfg.cd_configuracao = 1
   LEFT JOIN tb_carta_correcao_eletronica cc ON cc.cd_carta_correcao_eletronica =
