@@ -332,6 +332,8 @@ namespace lormero.Negocio
             this.v_ds_nomeExecutivo = ds.Tables[0].Rows[0]["executivo_conta"] == DBNull.Value ? string.Empty : ds.Tables[0].Rows[0]["executivo_conta"].ToString();
             this.v_ds_nome_contato = ds.Tables[0].Rows[0]["ds_nome_contato"] == DBNull.Value ? string.Empty : ds.Tables[0].Rows[0]["ds_nome_contato"].ToString();
             this.v_ds_telefone = ds.Tables[0].Rows[0]["ds_telefone"] == DBNull.Value ? string.Empty : ds.Tables[0].Rows[0]["ds_telefone"].ToString();
+            this.v_fg_repetir_final_ano = ds.Tables[0].Columns.Contains("fg_repetir_final_ano") && ds.Tables[0].Rows[0]["fg_repetir_final_ano"] != DBNull.Value ? Convert.ToBoolean(ds.Tables[0].Rows[0]["fg_repetir_final_ano"]) : this.v_fg_repetir_final_ano;
+            this.v_fg_utiliza_indexacao_cambial = ds.Tables[0].Columns.Contains("fg_utiliza_indexacao_cambial") && ds.Tables[0].Rows[0]["fg_utiliza_indexacao_cambial"] != DBNull.Value ? Convert.ToBoolean(ds.Tables[0].Rows[0]["fg_utiliza_indexacao_cambial"]) : this.v_fg_utiliza_indexacao_cambial;
 
             // A second result table, when present, replaces the product list; otherwise the
             // products held before the call are kept.
