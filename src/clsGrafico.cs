@@ -320,10 +320,9 @@ namespace lormero.Negocio
                 writer.WriteEndElement();
                 writer.WriteStartElement("color");
                     clsUtil.EscreverAtributo(writer, "minValue", forecast);
-                    // This cuts the text of the top value two characters after its comma, which
-                    // keeps two decimals. It depends on the current culture writing the decimal
-                    // separator as a comma, as in 1300,00.
-                    clsUtil.EscreverAtributo(writer, "maxValue", dblTopValue.ToString().Substring(0, dblTopValue.ToString().IndexOf(",", 0) + 3));
+                    // The top value is written the same way as upperLimit, so the last band ends
+                    // exactly at the end of the dial.
+                    clsUtil.EscreverAtributo(writer, "maxValue", dblTopValue);
                     clsUtil.EscreverAtributo(writer, "code", "8BBA00");
                 writer.WriteEndElement();
             writer.WriteEndElement();
