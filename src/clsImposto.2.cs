@@ -37,13 +37,13 @@ namespace lormero.Negocio
             clsFornecedor objFornecedorNfe = new clsFornecedor();
             clsCliente objClienteNfe = new clsCliente();
 
-            // int.MinValue means no supplier was given; only one of the supplier or the client is
+            // int.MinValue means no supplier or no client was given; each one that was given is
             // loaded.
             if (codigoFornecedor != int.MinValue)
             {
                 objFornecedorNfe.Carregar(codigoFornecedor);
             }
-            else
+            if (codigoCliente != int.MinValue)
             {
                 objClienteNfe.carregar(codigoCliente);
             }
