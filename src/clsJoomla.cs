@@ -141,7 +141,7 @@ namespace lormero.Negocio
                 // All three reads share the filter on status P, C or F with fg_baixado_site still
                 // null. Orders, items and customers therefore describe the same set of
                 // not-yet-collected orders, as long as nothing marks them in between.
-                String strSQLPedido = "SELECT * FROM `jos_vm_orders` where order_status in ('P','C','F') and fg_baixado_site is null";
+                String strSQLPedido = "SELECT * FROM `jos_vm_orders` where order_status in ('P','C','F') and fg_baixado_site is null order by order_id";
                 MySqlCommand sqlCommand = new MySqlCommand(strSQLPedido, connection);
                 MySqlDataAdapter mysqlDataAd = new MySqlDataAdapter(sqlCommand);
                 mysqlDataAd.Fill(v_dtb_pedido);
@@ -153,6 +153,7 @@ namespace lormero.Negocio
             catch (Exception erro)
             {
                 connection.Close();
+                throw;
             }
 
             try
@@ -170,6 +171,7 @@ namespace lormero.Negocio
             catch (Exception erro)
             {
                 connection.Close();
+                throw;
             }
 
             try
@@ -178,9 +180,9 @@ namespace lormero.Negocio
                 String strSQLClientePedido = "SELECT `jos_vm_order_user_info`.first_name, `jos_vm_order_user_info`.last_name,`jos_vm_order_user_info`.phone_1,"+
                     " `jos_vm_order_user_info`.phone_2, `jos_vm_order_user_info`.fax, `jos_vm_order_user_info`.address_1, `jos_vm_order_user_info`.address_2,"+
                     " `jos_vm_order_user_info`.city, `jos_vm_order_user_info`.state, `jos_vm_order_user_info`.country, `jos_vm_order_user_info`.zip, "+
-                    "`jos_vm_order_user_info`.user_email, `jos_vm_order_user_info`.vm_numero, `jos_vm_order_user_info`.vm_complemento "+
+                    "`jos_vm_order_user_info`.user_email, `jos_vm_order_user_info`.vm_numero, `jos_vm_order_user_info`.vm_complemento, `jos_vm_orders`.order_id "+
                     "from `jos_vm_orders` inner join `jos_vm_order_user_info` on `jos_vm_orders`.order_id = `jos_vm_order_user_info`.order_id "+
-                    "where `jos_vm_orders`.order_status in ('P','C','F') and jos_vm_orders.fg_baixado_site is null";
+                    "where `jos_vm_orders`.order_status in ('P','C','F') and jos_vm_orders.fg_baixado_site is null order by `jos_vm_orders`.order_id";
                 MySqlCommand sqlCommand = new MySqlCommand(strSQLClientePedido, connection);
                 MySqlDataAdapter mysqlDataAd = new MySqlDataAdapter(sqlCommand);
                 mysqlDataAd.Fill(v_dtb_cliente_pedido);
@@ -191,16 +193,23 @@ namespace lormero.Negocio
             catch (Exception erro)
             {
                 connection.Close();
+                throw;
             }
 
             /* baixa os pedidos*/
             try
             { 
-                // This update uses only the status filter. Any order in P, C or F gets
-                // fg_baixado_site = 1, including ones already flagged.
-                String sqlpedidos = "update `jos_vm_orders` set fg_baixado_site = 1 where order_status in ('P','C','F')";
+                // This update flags only the orders read above that are still in P, C or F.
+                String v_ids_pedido = "NULL";
+                MySqlCommand mysqlCommand = new MySqlCommand();
+                foreach (DataRow v_drw_pedido in v_dtb_pedido.Rows)
+                {
+                    v_ids_pedido += ",@order_id" + mysqlCommand.Parameters.Count;
+                    mysqlCommand.Parameters.AddWithValue("@order_id" + mysqlCommand.Parameters.Count, v_drw_pedido["order_id"]);
+                }
+                mysqlCommand.CommandText = "update `jos_vm_orders` set fg_baixado_site = 1 where order_status in ('P','C','F') and order_id in (" + v_ids_pedido + ")";
+                mysqlCommand.Connection = connection;
                 MySqlDataAdapter mysqlDataAd = new MySqlDataAdapter();
-                MySqlCommand mysqlCommand = new MySqlCommand(sqlpedidos, connection);
                 connection.Open();
                 mysqlCommand.ExecuteNonQuery();
                 connection.Close();
@@ -211,17 +220,19 @@ namespace lormero.Negocio
                 return;
             }
 
-            // One Cliente row is created per ClientePedido row. InserirPedido reads Cliente row N
+            // One Cliente row is created per order, from its first ClientePedido row. InserirPedido reads Cliente row N
             // together with Pedido row N, so this loop must keep that count and order.
             if (v_arr_cliente_pedido.Rows.Count > 0)
             {
                 CarregarCliente();
                 for (int contador = 0; contador < v_arr_cliente_pedido.Rows.Count - 0; contador++)
                 {
-                    // One procedure call per customer row. Its first result table is expected to
+                    if (contador > 0 && v_arr_cliente_pedido.Rows[contador]["order_id"].ToString() == v_arr_cliente_pedido.Rows[contador - 1]["order_id"].ToString())
+                        continue;
+                    // One procedure call per order. Its first result table is expected to
                     // hold at least one row with the four generated codes.
                     DataSet v_dts = SqlHelper.ExecuteDataset(v_connectionstring, c_pr_atualiza_cliente_erp,
-                   MinValueToNull(v_arr_cliente_pedido.Rows[contador]["first_name"],
+                   MinValueToNull((v_arr_cliente_pedido.Rows[contador]["first_name"] + " " + v_arr_cliente_pedido.Rows[contador]["last_name"]).Trim(),
                    v_arr_cliente_pedido.Rows[contador]["first_name"],
                    v_arr_cliente_pedido.Rows[contador]["phone_1"],
                    v_arr_cliente_pedido.Rows[contador]["phone_2"],
@@ -431,6 +442,7 @@ namespace lormero.Negocio
                         catch (MySqlException mysqlEx)
                         {
                             connection.Close();
+                            continue;
                         }
 
 
