@@ -155,8 +155,8 @@ namespace lormero.Negocio
 
         public DataSet Pesquisar(int nrLicitacao, int cdCliente, int cdFornecedor, DateTime dtLicitacao, string fornecedorCliente, int indStatus, int pageSize, int pageNumber, string strSortExpression)
         {
-            // The last procedure argument is always null; strSortExpression is not forwarded.
-            return SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona_licitacao_paginada, MinValueToNull(nrLicitacao, cdCliente, cdFornecedor, dtLicitacao, fornecedorCliente, indStatus, pageSize, pageNumber, null));
+            // The last procedure argument is strSortExpression.
+            return SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona_licitacao_paginada, MinValueToNull(nrLicitacao, cdCliente, cdFornecedor, dtLicitacao, fornecedorCliente, indStatus, pageSize, pageNumber, strSortExpression));
         }
 
         public void Carregar(int cdLicitacao)
