@@ -114,7 +114,7 @@ namespace lormero.Negocio
             }
             catch (System.Exception error)
             {
-                return error.Message;
+                throw;
             }
 
             return LerRetorno(request.GetResponse());
@@ -186,7 +186,7 @@ namespace lormero.Negocio
             }
             catch (System.Exception error)
             {
-                return error.Message;
+                throw;
             }
 
             return LerRetorno(request.GetResponse());
@@ -330,7 +330,7 @@ namespace lormero.Negocio
                 }
                 else
                 {
-                    retorno = Get("/api/v1/pedido/search", "&since_atualizado=" + dataAtt.ToString("yyyy-MM-dd") + "&limit=20&offset=" + (meta.offset + meta.limit));
+                    retorno = Get("/api/v1/pedido/search", "&since_atualizado=" + dataAtt.ToString("yyyy-MM-dd") + "&limit=20&situacao_id=4&offset=" + (meta.offset + meta.limit));
                 }
 
 
