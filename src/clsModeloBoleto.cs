@@ -397,9 +397,9 @@ namespace lormero.Negocio
                     vetor2[cont] = Convert.ToString(cLine.Substring(auxline3, 17));
                     auxline3 += 402;
                     vetor13[cont] = Convert.ToDouble(cLine.Substring(auxline8, 11) + "," + cLine.Substring(auxline8 + 11, 2));
-                    // The discount here is rounded to one decimal place, not two as the other
-                    // amounts are. Example: 12.35 becomes 12.4.
-                    vetor13[cont] = Math.Round(vetor13[cont], 1);
+                    // The discount here is rounded to two decimal places, as the other
+                    // amounts are. Example: 12.35 stays 12.35.
+                    vetor13[cont] = Math.Round(vetor13[cont], 2);
                     auxline8 += 402;
                     vetor12[cont] = Convert.ToDouble(cLine.Substring(auxline9, 11) + "," + cLine.Substring(auxline9 + 11, 2));
                     vetor12[cont] = Math.Round(vetor12[cont], 2);
@@ -690,8 +690,8 @@ namespace lormero.Negocio
                     vetor2[cont] = Convert.ToString(cLine.Substring(auxline4, 17));
                     auxline4 += 402;
                     vetor13[cont] = Convert.ToDouble(cLine.Substring(auxline9, 11) + "," + cLine.Substring(auxline9 + 11, 2));
-                    // The discount is rounded to one decimal place in this layout as well.
-                    vetor13[cont] = Math.Round(vetor13[cont], 1);
+                    // The discount is rounded to two decimal places in this layout as well.
+                    vetor13[cont] = Math.Round(vetor13[cont], 2);
                     auxline9 += 402;
                     vetor12[cont] = Convert.ToDouble(cLine.Substring(auxlineTarifa, 10) + "," + cLine.Substring(auxlineTarifa + 10, 2));
                     vetor12[cont] = Math.Round(vetor12[cont], 2);
@@ -1680,8 +1680,8 @@ namespace lormero.Negocio
                     }
 
                     vetor13[cont] = Convert.ToDouble(cLine.Substring(auxline10, 11) + "," + cLine.Substring(auxline10 + 11, 2));
-                    // The discount is rounded to one decimal place in this layout.
-                    vetor13[cont] = Math.Round(vetor13[cont], 1);
+                    // The discount is rounded to two decimal places in this layout.
+                    vetor13[cont] = Math.Round(vetor13[cont], 2);
                     auxline10 += 402;
                     vetor12[cont] = Convert.ToDouble(cLine.Substring(auxline11, 10) + "," + cLine.Substring(auxline11 + 10, 2));
                     vetor12[cont] = Math.Round(vetor12[cont], 2);
@@ -2052,8 +2052,8 @@ namespace lormero.Negocio
                     }
 
                     vetor13[cont] = Convert.ToDouble(cLine.Substring(auxline9, 11) + "," + cLine.Substring(auxline9 + 11, 2));
-                    // The discount is rounded to one decimal place here as well.
-                    vetor13[cont] = Math.Round(vetor13[cont], 1);
+                    // The discount is rounded to two decimal places here as well.
+                    vetor13[cont] = Math.Round(vetor13[cont], 2);
                     auxline9 += 402;
                     vetor12[cont] = Convert.ToDouble(cLine.Substring(auxline10, 10) + "," + cLine.Substring(auxline10 + 10, 2));
                     vetor12[cont] = Math.Round(vetor12[cont], 2);
@@ -2083,9 +2083,9 @@ namespace lormero.Negocio
                     vetor5[cont] = Convert.ToString(aux1);
                     auxline2 += 402;
                     aux3 = Convert.ToString(cLine.Substring(auxline6, 6));
-                    // Only all-zero dates are left unparsed here. A blank date field would reach
-                    // the parse.
-                    if (aux3.Trim().ToString() != "000000")
+                    // The date is parsed only when it is neither zeros nor blank. Blank fields are
+                    // stored as the raw spaces.
+                    if (aux3.Trim().ToString() != "000000" && aux3.Replace(" ", "") != "")
                     {
                         aux3 = Convert.ToString(string.Format(aux3.Substring(0, 2) + "/" + aux3.Substring(2, 2) + "/" + aux3.Substring(4, 2)));
                         dt = Convert.ToDateTime(aux3);
