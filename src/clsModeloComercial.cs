@@ -399,14 +399,14 @@ namespace lormero.Negocio
             v_nr_quantidade_maxima_produtos_pedido = Convert.IsDBNull(dsModeloComercial.Tables[0].Rows[0]["nr_quantidade_maxima_produtos_pedido"]) ? Int32.MinValue : Convert.ToInt32(dsModeloComercial.Tables[0].Rows[0]["nr_quantidade_maxima_produtos_pedido"]);
             v_nr_quantidade_minimo_produtos_pedido = Convert.IsDBNull(dsModeloComercial.Tables[0].Rows[0]["nr_quantidade_minimo_produtos_pedido"]) ? Int32.MinValue : Convert.ToInt32(dsModeloComercial.Tables[0].Rows[0]["nr_quantidade_minimo_produtos_pedido"]);
 
+            v_modelo_comercial_excecao_pontuacao.Clear();
             int cont = 0;
             // The exception rows come from the second result table. If the procedure returns only
             // one table, Tables[1] throws before any exception is added.
             foreach (DataRow drExcecaoPontuacao in dsModeloComercial.Tables[1].Rows)
             {
-                // Keys are positions counted from 0, not exception codes. The dictionary is not
-                // cleared first, so a second load on the same instance reuses key 0 and Add throws
-                // ArgumentException.
+                // Keys are positions counted from 0, not exception codes. The dictionary is
+                // cleared first, so a second load on the same instance replaces the earlier entries.
                 v_modelo_comercial_excecao_pontuacao.Add(cont++, new clsModeloComercialExcecaoPontuacao(drExcecaoPontuacao));   
             }
         }
