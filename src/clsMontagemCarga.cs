@@ -248,7 +248,7 @@ namespace lormero.Negocio
             v_nr_hora_total = HoraTotal;
             v_ds_recebedor = Recebedor;
             v_ds_observacao = Observacao;
-            v_dt_pedido_venda = new DataTable();
+            v_dt_pedido_venda = PedidosVenda ?? new DataTable();
             v_cd_pedido_venda = PedidoVenda;
             v_nr_peso_extra = PesoExtra;
             v_nr_peso_bruto = PesoBruto;
