@@ -1065,12 +1065,14 @@ namespace lormero.Negocio
             this.v_nr_portaria_cat = clsBase.CarregaDataRowString(dr, "nr_portaria_cat");
 
             // CARREGANDO OS ICMS DA NCM
+            this.v_ncm_icms = new ArrayList();
             foreach (DataRow drICMS in ds.Tables[1].Rows) {
                 clsNcmIcms ICMS = new clsNcmIcms(drICMS);
                 this.v_ncm_icms.Add(ICMS);
             }
 
             // CARREGANDO OS CNAES DA NCM
+            this.v_ncm_CNAE = new ArrayList();
             foreach (DataRow drCNAE in ds.Tables[2].Rows) {
                 clsNcmCNAE CNAE = new clsNcmCNAE(drCNAE);
                 this.v_ncm_CNAE.Add(CNAE);
