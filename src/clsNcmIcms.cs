@@ -267,6 +267,7 @@ namespace lormero.Negocio
             v_nr_aliquota_iva_simples_nacional = decimal.MinValue;
 	        v_fg_controlado_systax = false;
 
+            v_ds_base_legal = string.Empty;
             v_ds_systax_dispositivo_legal = string.Empty;
             v_ds_systax_observacoes = string.Empty;
             v_ds_systax_informacoes_adicionais = string.Empty;
