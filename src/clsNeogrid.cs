@@ -104,7 +104,7 @@ namespace lormero.Negocio
             Campo = Campo.Replace("Û", "U").Replace("û", "u").Replace("Ú", "U").Replace("ú", "u").Replace("Ù", "U").Replace("ù", "u").Replace("Ü", "U").Replace("ü", "u");
 
             // retira tabulação e quebra de linha
-            Campo = Campo.Replace("\t", "").Replace("\n", "");
+            Campo = Campo.Replace("\t", "").Replace("\r", "").Replace("\n", "");
 
             // coloca : no lugar de °
             Campo = Campo.Replace("°", ":");
