@@ -99,9 +99,7 @@ namespace lormero.Negocio
             // Setando as credenciais do servidor de e-mail
             if (configurationAppSettings.GetValue("lormero.nfe.Credentials.user", typeof(string)).ToString() != "")
             {
-                // The user-name setting only decides whether credentials are set at all. The user
-                // name actually sent to the server is the configured From address.
-                configServer.Credentials = new NetworkCredential(configurationAppSettings.GetValue("lormero.nfe.email.From", typeof(string)).ToString(),
+                configServer.Credentials = new NetworkCredential(configurationAppSettings.GetValue("lormero.nfe.Credentials.user", typeof(string)).ToString(),
                 Convert.ToString(configurationAppSettings.GetValue("lormero.nfe.Credentials.password", typeof(string))));
             }
 
@@ -1146,11 +1144,11 @@ namespace lormero.Negocio
                         {
                             if (notaFiscal.Xml.IndexOf("<?xml version=\"1.0\" encoding=\"utf-8\"?>") > 0)
                             {
-                                _arc_envio.BaseStream.SetLength(notaFiscal.Xml.Replace("<?xml version=\"1.0\" encoding=\"UTF-8\"?>", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><procEventoNFe versao=\"" + _versao + "\" xmlns=\"http://www.prefeitura.sp.gov.br/nfe\" >").Length +
+                                _arc_envio.BaseStream.SetLength(notaFiscal.Xml.Replace("<?xml version=\"1.0\" encoding=\"utf-8\"?>", "<?xml version=\"1.0\" encoding=\"utf-8\"?><procEventoNFe versao=\"" + _versao + "\" xmlns=\"http://www.prefeitura.sp.gov.br/nfe\" >").Length +
                                                         Convert.ToString("<retEvento versao=\"" + _versao + "\" xmlns=\"http://www.prefeitura.sp.gov.br/nfe\" >").Length +
                                                         notaFiscal.XmlResposta.Length + Convert.ToString("</retEvento>").Length +
                                                         Convert.ToString("</procEventoNFe>").Length);
-                                _arc_envio.Write(notaFiscal.Xml.Replace("<?xml version=\"1.0\" encoding=\"UTF-8\"?>", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><procEventoNFe versao=\"" + _versao + "\" xmlns=\"http://www.prefeitura.sp.gov.br/nfe\" ><retEvento versao=\"" + _versao + "\" xmlns=\"http://www.prefeitura.sp.gov.br/nfe\" >") + notaFiscal.XmlResposta + "</retEvento></procEventoNFe>");
+                                _arc_envio.Write(notaFiscal.Xml.Replace("<?xml version=\"1.0\" encoding=\"utf-8\"?>", "<?xml version=\"1.0\" encoding=\"utf-8\"?><procEventoNFe versao=\"" + _versao + "\" xmlns=\"http://www.prefeitura.sp.gov.br/nfe\" ><retEvento versao=\"" + _versao + "\" xmlns=\"http://www.prefeitura.sp.gov.br/nfe\" >") + notaFiscal.XmlResposta + "</retEvento></procEventoNFe>");
 
                             }
                             else
@@ -1165,11 +1163,11 @@ namespace lormero.Negocio
                         {
                             if (notaFiscal.Xml.IndexOf("<?xml version=\"1.0\" encoding=\"utf-8\"?>") > 0)
                             {
-                                _arc_envio.BaseStream.SetLength(notaFiscal.Xml.Replace("<?xml version=\"1.0\" encoding=\"UTF-8\"?>", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><procEventoNFe versao=\"" + _versao + "\" xmlns=\"http://www.prefeitura.sp.gov.br/nfe\" >").Length +
+                                _arc_envio.BaseStream.SetLength(notaFiscal.Xml.Replace("<?xml version=\"1.0\" encoding=\"utf-8\"?>", "<?xml version=\"1.0\" encoding=\"utf-8\"?><procEventoNFe versao=\"" + _versao + "\" xmlns=\"http://www.prefeitura.sp.gov.br/nfe\" >").Length +
                                                         Convert.ToString("<retEvento versao=\"" + _versao + "\">").Length +
                                                         notaFiscal.XmlResposta.Length + Convert.ToString("</retEvento>").Length +
                                                         Convert.ToString("</procEventoNFe>").Length);
-                                _arc_envio.Write(notaFiscal.Xml.Replace("<?xml version=\"1.0\" encoding=\"UTF-8\"?>", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><procEventoNFe versao=\"" + _versao + "\" xmlns=\"http://www.prefeitura.sp.gov.br/nfe\" ><protNFe versao=\"" + _versao + "\">") + notaFiscal.XmlResposta + "</retEvento></procEventoNFe>");
+                                _arc_envio.Write(notaFiscal.Xml.Replace("<?xml version=\"1.0\" encoding=\"utf-8\"?>", "<?xml version=\"1.0\" encoding=\"utf-8\"?><procEventoNFe versao=\"" + _versao + "\" xmlns=\"http://www.prefeitura.sp.gov.br/nfe\" ><retEvento versao=\"" + _versao + "\">") + notaFiscal.XmlResposta + "</retEvento></procEventoNFe>");
 
                             }
                             else
@@ -1216,11 +1214,11 @@ namespace lormero.Negocio
                     {
                         if (notaFiscal.Xml.IndexOf("<?xml version=\"1.0\" encoding=\"utf-8\"?>") > 0)
                         {
-                            _arc_envio.BaseStream.SetLength(notaFiscal.Xml.Replace("<?xml version=\"1.0\" encoding=\"UTF-8\"?>", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><procEventoNFe versao=\"" + _versao + "\" xmlns=\"http://www.portalfiscal.inf.br/nfe\" >").Length +
+                            _arc_envio.BaseStream.SetLength(notaFiscal.Xml.Replace("<?xml version=\"1.0\" encoding=\"utf-8\"?>", "<?xml version=\"1.0\" encoding=\"utf-8\"?><procEventoNFe versao=\"" + _versao + "\" xmlns=\"http://www.portalfiscal.inf.br/nfe\" >").Length +
                                                     Convert.ToString("<retEvento versao=\"" + _versao + "\" xmlns=\"http://www.portalfiscal.inf.br/nfe\" >").Length +
                                                     notaFiscal.XmlResposta.Length + Convert.ToString("</retEvento>").Length +
                                                     Convert.ToString("</procEventoNFe>").Length);
-                            _arc_envio.Write(notaFiscal.Xml.Replace("<?xml version=\"1.0\" encoding=\"UTF-8\"?>", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><procEventoNFe versao=\"" + _versao + "\" xmlns=\"http://www.portalfiscal.inf.br/nfe\" ><retEvento versao=\"" + _versao + "\" xmlns=\"http://www.portalfiscal.inf.br/nfe\" >") + notaFiscal.XmlResposta + "</retEvento></procEventoNFe>");
+                            _arc_envio.Write(notaFiscal.Xml.Replace("<?xml version=\"1.0\" encoding=\"utf-8\"?>", "<?xml version=\"1.0\" encoding=\"utf-8\"?><procEventoNFe versao=\"" + _versao + "\" xmlns=\"http://www.portalfiscal.inf.br/nfe\" ><retEvento versao=\"" + _versao + "\" xmlns=\"http://www.portalfiscal.inf.br/nfe\" >") + notaFiscal.XmlResposta + "</retEvento></procEventoNFe>");
 
                         }
                         else
@@ -1238,11 +1236,11 @@ namespace lormero.Negocio
                     {
                         if (notaFiscal.Xml.IndexOf("<?xml version=\"1.0\" encoding=\"utf-8\"?>") > 0)
                         {
-                            _arc_envio.BaseStream.SetLength(notaFiscal.Xml.Replace("<?xml version=\"1.0\" encoding=\"UTF-8\"?>", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><procEventoNFe versao=\"" + _versao + "\" xmlns=\"http://www.portalfiscal.inf.br/nfe\" >").Length +
+                            _arc_envio.BaseStream.SetLength(notaFiscal.Xml.Replace("<?xml version=\"1.0\" encoding=\"utf-8\"?>", "<?xml version=\"1.0\" encoding=\"utf-8\"?><procEventoNFe versao=\"" + _versao + "\" xmlns=\"http://www.portalfiscal.inf.br/nfe\" >").Length +
                                                     Convert.ToString("<retEvento versao=\"" + _versao + "\">").Length +
                                                     notaFiscal.XmlResposta.Length + Convert.ToString("</retEvento>").Length +
                                                     Convert.ToString("</procEventoNFe>").Length);
-                            _arc_envio.Write(notaFiscal.Xml.Replace("<?xml version=\"1.0\" encoding=\"UTF-8\"?>", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><procEventoNFe versao=\"" + _versao + "\" xmlns=\"http://www.portalfiscal.inf.br/nfe\" ><protNFe versao=\"" + _versao + "\">") + notaFiscal.XmlResposta + "</retEvento></procEventoNFe>");
+                            _arc_envio.Write(notaFiscal.Xml.Replace("<?xml version=\"1.0\" encoding=\"utf-8\"?>", "<?xml version=\"1.0\" encoding=\"utf-8\"?><procEventoNFe versao=\"" + _versao + "\" xmlns=\"http://www.portalfiscal.inf.br/nfe\" ><retEvento versao=\"" + _versao + "\">") + notaFiscal.XmlResposta + "</retEvento></procEventoNFe>");
 
                         }
                         else
