@@ -262,6 +262,10 @@ namespace lormero.Negocio
                         urlEnvio = confSistema.WSprodNFSeEnvioProducao;
                     }
                 }
+                else
+                {
+                    urlEnvio = confSistema.WSprodNFSeEnvioProducao;
+                }
             }
 
             //Cancelamento de NFSe
