@@ -414,7 +414,7 @@ namespace lormero.Negocio
             // event with 595.
             if (explicacaoEventType == "Operacao nao Realizada")
             {
-                writer.WriteElementString("xJust", "Operacao nao Realizada");
+                writer.WriteElementString("xJust", justificativa);
             }
             writer.WriteEndElement();
 
