@@ -158,9 +158,8 @@ namespace lormero.Negocio
         }
 
         /// <summary>
-        /// Loads by access key within one company. Unlike the other overloads, nr_codigo_retorno
-        /// and ds_retorno are not assigned here, so they keep whatever values the object held
-        /// before this call.
+        /// Loads by access key within one company. As in the other overloads, nr_codigo_retorno
+        /// and ds_retorno are read from the row.
         /// </summary>
         public void Carregar(int codigoEmpresaAdmin, string chave)
         {
@@ -186,6 +185,8 @@ namespace lormero.Negocio
             // v_nr_chave is taken from the row, not from the argument, so it reflects the stored
             // value even if the two differ in case or padding.
             v_nr_chave = v_ds.Tables[0].Rows[0]["nr_chave"] == Convert.DBNull ? string.Empty : v_ds.Tables[0].Rows[0]["nr_chave"].ToString();
+            v_nr_codigo_retorno = v_ds.Tables[0].Rows[0]["nr_codigo_retorno"] == Convert.DBNull ? int.MinValue : Convert.ToInt32(v_ds.Tables[0].Rows[0]["nr_codigo_retorno"]);
+            v_ds_retorno = v_ds.Tables[0].Rows[0]["ds_retorno"] == Convert.DBNull ? string.Empty : v_ds.Tables[0].Rows[0]["ds_retorno"].ToString();
             v_nr_protocolo_autorizacao = v_ds.Tables[0].Rows[0]["nr_protocolo_autorizacao"] == Convert.DBNull ? string.Empty : v_ds.Tables[0].Rows[0]["nr_protocolo_autorizacao"].ToString();
             v_nr_nota_fiscal_eletronica = v_ds.Tables[0].Rows[0]["nr_nota_fiscal_eletronica"] == Convert.DBNull ? int.MinValue : Convert.ToInt32(v_ds.Tables[0].Rows[0]["nr_nota_fiscal_eletronica"]);
             v_ds_email_destinatario = v_ds.Tables[0].Rows[0]["ds_email_destinatario"] == Convert.DBNull ? string.Empty : v_ds.Tables[0].Rows[0]["ds_email_destinatario"].ToString();
@@ -203,7 +204,7 @@ namespace lormero.Negocio
         /// <summary>
         /// Loads by access key alone. The company is passed as int.MinValue, so the search is not
         /// limited to one company, and only the first matching row is used. As in the
-        /// company-scoped key overload, nr_codigo_retorno and ds_retorno are left unchanged.
+        /// company-scoped key overload, nr_codigo_retorno and ds_retorno are read from the row.
         /// </summary>
         public void Carregar(string chave)
         {
@@ -226,6 +227,8 @@ namespace lormero.Negocio
             v_cd_nota_fiscal_eletronica_situacao = (Situacao)(v_ds.Tables[0].Rows[0]["cd_nota_fiscal_eletronica_situacao"] == Convert.DBNull ? int.MinValue : Convert.ToInt32(v_ds.Tables[0].Rows[0]["cd_nota_fiscal_eletronica_situacao"]));
             v_fg_danf_gerada = v_ds.Tables[0].Rows[0]["fg_danf_gerada"] != Convert.DBNull && Convert.ToBoolean(v_ds.Tables[0].Rows[0]["fg_danf_gerada"]) ? true : false;
             v_nr_chave = v_ds.Tables[0].Rows[0]["nr_chave"] == Convert.DBNull ? string.Empty : v_ds.Tables[0].Rows[0]["nr_chave"].ToString();
+            v_nr_codigo_retorno = v_ds.Tables[0].Rows[0]["nr_codigo_retorno"] == Convert.DBNull ? int.MinValue : Convert.ToInt32(v_ds.Tables[0].Rows[0]["nr_codigo_retorno"]);
+            v_ds_retorno = v_ds.Tables[0].Rows[0]["ds_retorno"] == Convert.DBNull ? string.Empty : v_ds.Tables[0].Rows[0]["ds_retorno"].ToString();
             v_nr_protocolo_autorizacao = v_ds.Tables[0].Rows[0]["nr_protocolo_autorizacao"] == Convert.DBNull ? string.Empty : v_ds.Tables[0].Rows[0]["nr_protocolo_autorizacao"].ToString();
             v_nr_nota_fiscal_eletronica = v_ds.Tables[0].Rows[0]["nr_nota_fiscal_eletronica"] == Convert.DBNull ? int.MinValue : Convert.ToInt32(v_ds.Tables[0].Rows[0]["nr_nota_fiscal_eletronica"]);
             v_ds_email_destinatario = v_ds.Tables[0].Rows[0]["ds_email_destinatario"] == Convert.DBNull ? string.Empty : v_ds.Tables[0].Rows[0]["ds_email_destinatario"].ToString();
