@@ -114,11 +114,10 @@ namespace lormero.Negocio
 
                 if (File.Exists(appSettings.GetValue("lormero.caminho.fisico", typeof(string)).ToString() + objConfig.PastaEmpresa + "\\CERTIFICADO.pfx"))
                 {
-                    // The request is posted to the status-service address rather than consWsdl,
-                    // which is assigned above but never read.
+                    // The request is posted to the consultation address held in consWsdl.
                     doc.LoadXml(objConn.ConsultaCTe("YOUR_SERVICE_KEY", doc.OuterXml,
                         appSettings.GetValue("lormero.caminho.fisico", typeof(string)).ToString() + objConfig.PastaEmpresa + "\\CERTIFICADO.pfx",
-                        objConfig.senhaCertificadoDigital, objConfig.WSCTeSefazCteStatusServico).OuterXml);
+                        objConfig.senhaCertificadoDigital, consWsdl).OuterXml);
 
                     var nsmgr = new XmlNamespaceManager(doc.NameTable);
                     nsmgr.AddNamespace("soap", "http://www.w3.org/2003/05/soap-envelope");
@@ -383,9 +382,8 @@ namespace lormero.Negocio
         }
 
         /// <summary>
-        /// This differs from the code-based overload in two ways: it looks the invoice up by
-        /// number, and it leaves Situacao unchanged, so the inserted record keeps the situation
-        /// loaded by Carregar.
+        /// This differs from the code-based overload in that it looks the invoice up by number;
+        /// the inserted record is likewise marked pending.
         /// </summary>
         public void CancelarNota(int codigoEmpresaAdmin, int NumeroNFe, string Justificativa, int codigoUsuario)
         {
@@ -395,6 +393,7 @@ namespace lormero.Negocio
             objConfigEAdmin.Carregar();
 
             Carregar(codigoEmpresaAdmin, NumeroNFe, true);
+            this.CodigoNotaFiscalEletronicaSituacao = Situacao.Pendente;
 
             var doc = new XmlDocument();
             doc.LoadXml(this.Xml);
@@ -479,6 +478,7 @@ namespace lormero.Negocio
             objConfigEAdmin.Carregar();
 
             Carregar(codigoEmpresaAdmin, NumeroNFe, true, Serie);
+            this.CodigoNotaFiscalEletronicaSituacao = Situacao.Pendente;
 
             var doc = new XmlDocument();
             doc.LoadXml(this.Xml);
@@ -553,7 +553,7 @@ namespace lormero.Negocio
 
         /// <summary>
         /// Builds and inserts an inutNFe request voiding the numbers from nNFIni to nNFFin. The ano
-        /// argument is written to the body, but the Id uses the current year.
+        /// argument is written to both the body and the Id.
         /// </summary>
         public void InutilizarNota(string ano,
                                    string CNPJ,
@@ -571,11 +571,11 @@ namespace lormero.Negocio
             objConfigEAdmin.Carregar();
 
             var strID = "";
-            // The Id is "ID" + UF code + 2-digit current year + CNPJ + mod + serie padded to 3 +
+            // The Id is "ID" + UF code + ano + CNPJ + mod + serie padded to 3 +
             // start and end numbers padded to 9. For example, serie "1" becomes "001" and nNFIni
             // "45" becomes "000000045". Values longer than the pad width are kept whole, because
             // the Substring takes from the right of a longer string.
-            strID = "ID" + RetornaCodUF(objConfigEAdmin.UFEmpresa).ToString() + System.DateTime.Now.Year.ToString().Substring(2, 2) + CNPJ + mod + Convert.ToString("000" + serie).Substring(Convert.ToString("000" + serie).Length - 3) + Convert.ToString("000000000" + nNFIni).Substring(Convert.ToString("000000000" + nNFIni).Length - 9) + Convert.ToString("000000000" + nNFFin).Substring(Convert.ToString("000000000" + nNFFin).Length - 9);
+            strID = "ID" + RetornaCodUF(objConfigEAdmin.UFEmpresa).ToString() + ano + CNPJ + mod + Convert.ToString("000" + serie).Substring(Convert.ToString("000" + serie).Length - 3) + Convert.ToString("000000000" + nNFIni).Substring(Convert.ToString("000000000" + nNFIni).Length - 9) + Convert.ToString("000000000" + nNFFin).Substring(Convert.ToString("000000000" + nNFFin).Length - 9);
             var _strwriter = new StringWriter();
             XmlWriter obj_writer = new XmlTextWriter(_strwriter);
 
