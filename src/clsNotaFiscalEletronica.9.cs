@@ -936,7 +936,7 @@ namespace lormero.Negocio
             }
             else
             {
-                Convert.ToInt32(xmlRetorno.ChildNodes[0].ChildNodes[2].InnerText);
+                Convert.ToInt32(xmlRetorno.DocumentElement.ChildNodes[2].InnerText);
 
                 // Melhoria quando o ERP envia NFC-e e ela é denenada, não está buscando o número do faturmento, com isso não está alterando o status
                 int codigoNFe = 0;
@@ -958,7 +958,7 @@ namespace lormero.Negocio
                 {
                     faturamento.AtualizarStatusNFe(nfe.NumeroNF, 3, codigoUsuario, nfe.ChaveAcesso, v_fgNfc);
                 }
-                nfe.CodigoResposta = Convert.ToInt32(xmlRetorno.ChildNodes[0].ChildNodes[2].InnerText);
+                nfe.CodigoResposta = codigoResposta;
                 nfe.DescricaoResposta = descricaoResposta;
                 nfe.DataResposta = dataResposta;
 
