@@ -279,10 +279,9 @@ namespace lormero.Negocio
             v_notaFiscalEletronicaBusca.DataAutorizacao = DateTime.Parse(dhEmi);
             v_notaFiscalEletronicaBusca.Emitente = xNomeEmit;
             v_notaFiscalEletronicaBusca.UfOrigem = uf;
-            // Unlike the NF-e paths, this Parse uses the current culture. On a server whose
-            // culture uses a comma as the decimal separator, "150.00" is not read as one hundred
-            // fifty.
-            v_notaFiscalEletronicaBusca.ValorTotal = decimal.Parse(vTPrest);
+            // Like the NF-e paths, this Parse uses the invariant culture, so "150.00" is read as
+            // one hundred fifty whatever the server's regional settings are.
+            v_notaFiscalEletronicaBusca.ValorTotal = decimal.Parse(vTPrest, System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
             v_notaFiscalEletronicaBusca.XmlCompleto = true;
 
 
@@ -471,7 +470,7 @@ namespace lormero.Negocio
                             // stops the batch and does not propagate.
                             if (ex.Message.Contains("superior ao maior NSU do Ambiente Nacional"))
                             {
-                                v_configuracaoSistema.NumeroUltimoNSU = "000000000000000";
+                                v_configuracaoSistema.CTeNumeroUltimoNSU = "000000000000000";
                                 v_configuracaoSistema.Gravar(-1);
                                 break;
                             }
