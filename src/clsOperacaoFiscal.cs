@@ -679,6 +679,10 @@ namespace lormero.Negocio
             v_cd_situacao_tributaria_pis = (dr["cd_situacao_tributaria_pis"] == System.Convert.DBNull ? string.Empty : dr["cd_situacao_tributaria_pis"].ToString());
             v_cd_situacao_tributaria_cofins = (dr["cd_situacao_tributaria_cofins"] == System.Convert.DBNull ? string.Empty : dr["cd_situacao_tributaria_cofins"].ToString());
             v_ind_calculo_custo_medio = (dr["ind_calculo_custo_medio"] == System.Convert.DBNull ? int.MinValue : System.Convert.ToInt32(dr["ind_calculo_custo_medio"]));
+            if (dr.Table.Columns.Contains("ind_aliquota_simples_nacional"))
+            {
+                v_ind_aliquota_simples_nacional = (dr["ind_aliquota_simples_nacional"] == System.Convert.DBNull ? int.MinValue : System.Convert.ToInt32(dr["ind_aliquota_simples_nacional"]));
+            }
             v_fg_gera_estoque_terceiros = (dr["fg_gera_estoque_terceiros"] != System.Convert.DBNull && System.Convert.ToBoolean(dr["fg_gera_estoque_terceiros"])) ? true : false;
             // CarregaDataRowInt is applied without a Columns.Contains check. The select result
             // must always carry nr_codigo_enquadramento, or the column indexer throws.
@@ -725,9 +729,14 @@ namespace lormero.Negocio
             // PIS, COFINS, product, then product PIS/COFINS.
             if (ds.Tables.Count > 1)
             {
-                // The exception lists are appended to, never cleared. Calling Carregar twice on
-                // the same instance duplicates every exception, and the duplicates are sent back
-                // in the XML on the next Alterar.
+                // The exception lists are replaced with new lists before being filled, so calling
+                // Carregar again on the same instance does not duplicate any exception.
+                v_operacao_fiscal_excessao_icms = new ArrayList();
+                v_operacao_fiscal_excessao_ipi = new ArrayList();
+                v_operacao_fiscal_excessao_pis = new ArrayList();
+                v_operacao_fiscal_excessao_cofins = new ArrayList();
+                v_operacao_fiscal_excecao_produto = new ArrayList();
+                v_operacao_fiscal_excecao_produto_pis_cofins = new ArrayList();
                 foreach (DataRow drExcessaoIcms in ds.Tables[1].Rows)
                 {
                     clsOperacaoFiscalExcessaoICMS operacaoFiscalExcessaoICMS = new clsOperacaoFiscalExcessaoICMS(drExcessaoIcms);
