@@ -65,15 +65,15 @@ namespace lormero.Negocio
         }
 
         /// <summary>
-        /// nr_codigo_produto is loaded but not written here. The cd_produto attribute name carries
-        /// a trailing space as written, so any code that reads this XML must match that exact name.
+        /// nr_codigo_produto is loaded but not written here. The product code is written as the
+        /// cd_produto attribute.
         /// </summary>
         public void GerarXml(XmlWriter writer)
         {
             writer.WriteStartElement("excecao_produto");
             clsUtil.EscreverAtributo(writer, "cd_operacao_fiscal", v_cd_operacao_fiscal);
             clsUtil.EscreverAtributo(writer, "cd_situacao_tributaria_ipi_saida", v_cd_situacao_tributaria_ipi_saida);
-            clsUtil.EscreverAtributo(writer, "cd_produto ", v_cd_produto);
+            clsUtil.EscreverAtributo(writer, "cd_produto", v_cd_produto);
             writer.WriteEndElement();
         }
 
