@@ -1018,9 +1018,9 @@ namespace lormero.Negocio
             {
                 v_vlr_total_icms_st = clsBase.CarregaDataRowDecimal(dsOrcamentos.Tables[0].Rows[0], "vlr_total_icms_st");
             }
-            if (dsOrcamentos.Tables[0].Columns.Contains("v_vlr_total_ipi"))
+            if (dsOrcamentos.Tables[0].Columns.Contains("vlr_total_ipi"))
             {
-                v_vlr_total_ipi = clsBase.CarregaDataRowDecimal(dsOrcamentos.Tables[0].Rows[0], "v_vlr_total_ipi");
+                v_vlr_total_ipi = clsBase.CarregaDataRowDecimal(dsOrcamentos.Tables[0].Rows[0], "vlr_total_ipi");
             }
 
             if (dsOrcamentos.Tables[0].Columns.Contains("cd_obra"))
