@@ -733,8 +733,9 @@ namespace lormero.Negocio
             {
                 writer.WriteStartElement("volumes");
 
-                // v_dt_Volumes must not be null here. Carregar sets it to null when no volume rows
-                // come back.
+                // v_dt_Volumes may be null here. Carregar sets it to null when no volume rows
+                // come back, and then no volume is written.
+                if (v_dt_Volumes != null)
                 foreach (System.Data.DataRow row in v_dt_Volumes.Rows)
                 {
                     writer.WriteStartElement("volume");
