@@ -192,10 +192,10 @@ namespace lormero.Negocio
             v_cd_retencao = (pDataSetCarregaRegistro.Tables[0].Rows[0]["cd_retencao"] == System.Convert.DBNull ? Int32.MinValue : Convert.ToInt32(pDataSetCarregaRegistro.Tables[0].Rows[0]["cd_retencao"]));
             v_cd_materia_prima = (pDataSetCarregaRegistro.Tables[0].Rows[0]["cd_materia_prima"] == System.Convert.DBNull ? Int32.MinValue : Convert.ToInt32(pDataSetCarregaRegistro.Tables[0].Rows[0]["cd_materia_prima"]));
             v_cd_pedido_compra = (pDataSetCarregaRegistro.Tables[0].Rows[0]["cd_pedido_compra"] == System.Convert.DBNull ? Int32.MinValue : Convert.ToInt32(pDataSetCarregaRegistro.Tables[0].Rows[0]["cd_pedido_compra"]));
-            // Volume and quantity go through Convert.ToInt32, so a fractional stored value is
-            // rounded to a whole number when it is loaded.
-            v_nr_volume = (pDataSetCarregaRegistro.Tables[0].Rows[0]["nr_volume"] == System.Convert.DBNull ? Int32.MinValue : Convert.ToInt32(pDataSetCarregaRegistro.Tables[0].Rows[0]["nr_volume"]));
-            v_nr_quantidade = (pDataSetCarregaRegistro.Tables[0].Rows[0]["nr_quantidade"] == System.Convert.DBNull ? Int32.MinValue : Convert.ToInt32(pDataSetCarregaRegistro.Tables[0].Rows[0]["nr_quantidade"]));
+            // Volume and quantity go through Convert.ToDecimal, so a fractional stored value is
+            // kept when it is loaded.
+            v_nr_volume = (pDataSetCarregaRegistro.Tables[0].Rows[0]["nr_volume"] == System.Convert.DBNull ? Int32.MinValue : Convert.ToDecimal(pDataSetCarregaRegistro.Tables[0].Rows[0]["nr_volume"]));
+            v_nr_quantidade = (pDataSetCarregaRegistro.Tables[0].Rows[0]["nr_quantidade"] == System.Convert.DBNull ? Int32.MinValue : Convert.ToDecimal(pDataSetCarregaRegistro.Tables[0].Rows[0]["nr_quantidade"]));
 
             // A null fg_retencao or the text FALSE maps to Nulo. Any other value, including one
             // that is not a boolean, maps to Finalizado.
