@@ -1133,6 +1133,10 @@ namespace lormero.Negocio
                 v_cd_status_coleta = Convert.ToInt32(Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["cd_status_coleta"]) ? int.MinValue : dsParametros.Tables[0].Rows[0]["cd_status_coleta"]);
                 v_ds_status_coleta = (Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["ds_status_coleta"]) ? string.Empty : dsParametros.Tables[0].Rows[0]["ds_status_coleta"].ToString());
                 v_fg_libera_pedido_integracao = ((Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["fg_libera_pedido_integracao"])) || (false == (Convert.ToBoolean(dsParametros.Tables[0].Rows[0]["fg_libera_pedido_integracao"]))) ? false : true);
+                v_cd_status_pedido = Convert.ToInt32(Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["cd_status_pedido"]) ? int.MinValue : dsParametros.Tables[0].Rows[0]["cd_status_pedido"]);
+                v_cd_status_pedido_integracao = Convert.ToInt32(Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["cd_status_ecommerce"]) ? int.MinValue : dsParametros.Tables[0].Rows[0]["cd_status_ecommerce"]);
+                v_ds_status_pedido = (Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["ds_status_pedido"]) ? string.Empty : dsParametros.Tables[0].Rows[0]["ds_status_pedido"].ToString());
+                v_ds_status_pedido_integracao = (Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["ds_status_ecommerce"]) ? string.Empty : dsParametros.Tables[0].Rows[0]["ds_status_ecommerce"].ToString());
                 v_fg_email_integracao = ((Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["fg_email_integracao"])) || (false == (Convert.ToBoolean(dsParametros.Tables[0].Rows[0]["fg_email_integracao"]))) ? false : true);
                 v_fg_atualiza_info_nfe = ((Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["fg_atualiza_info_nfe"])) || (false == (Convert.ToBoolean(dsParametros.Tables[0].Rows[0]["fg_atualiza_info_nfe"]))) ? false : true);
                 v_fg_atualiza_fotos = ((Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["fg_atualiza_fotos"])) || (false == (Convert.ToBoolean(dsParametros.Tables[0].Rows[0]["fg_atualiza_fotos"]))) ? false : true);
@@ -1168,12 +1172,11 @@ namespace lormero.Negocio
             client.Port = webConfigEmailPort;                     // Porta Smtp
 
             // Credentials are attached only when a user is configured. With an empty user the
-            // client connects without authentication. Note that the name given to
-            // NetworkCredential is the sender address, and the configured password is used with
-            // it.
+            // client connects without authentication. The configured user and password are given
+            // to NetworkCredential.
             if (webConfigEmailCredencialUsuario != "")
             {
-                client.Credentials = new System.Net.NetworkCredential(from, webConfigEmailCredencialSenha);
+                client.Credentials = new System.Net.NetworkCredential(webConfigEmailCredencialUsuario, webConfigEmailCredencialSenha);
             }
 
             // MailAddress throws FormatException when the sender is empty or malformed. That
