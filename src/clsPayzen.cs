@@ -198,9 +198,9 @@ namespace lormero.Negocio
 
             using (SHA1Managed sha1 = new SHA1Managed())
             {
-                // Encoding.Default is the machine's ANSI code page, so non-ASCII text in the
-                // subject or message hashes according to the server's locale.
-                byte[] om_hash = sha1.ComputeHash(System.Text.Encoding.Default.GetBytes(om_assinatura.ToString()));
+                // The signed string is hashed as UTF-8, the same encoding the request is sent in,
+                // so non-ASCII text in the subject or message hashes the same on both sides.
+                byte[] om_hash = sha1.ComputeHash(System.Text.Encoding.UTF8.GetBytes(om_assinatura.ToString()));
                 foreach (byte i in om_hash)
                 {
                     // Produces 40 lowercase hex characters, two per byte of the 20-byte SHA-1
@@ -281,9 +281,10 @@ namespace lormero.Negocio
 
             IAsyncResult om_async_result = om_request.BeginGetResponse(null, null);
             
-            // Blocks the calling thread until the response arrives, so this call behaves like a
-            // synchronous GetResponse.
-            om_async_result.AsyncWaitHandle.WaitOne();
+            // Blocks the calling thread until the response arrives or the request timeout elapses,
+            // so this call behaves like a synchronous GetResponse.
+            if (!om_async_result.AsyncWaitHandle.WaitOne(om_request.Timeout))
+                om_request.Abort();
 
             string om_result;
 
