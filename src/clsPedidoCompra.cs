@@ -1938,13 +1938,13 @@ namespace lormero.Negocio
                         v_dt_recebimento = arrDados.Tables[1].Rows[0]["dt_recebimento"] == Convert.DBNull ? DateTime.MinValue : Convert.ToDateTime(arrDados.Tables[1].Rows[0]["dt_recebimento"].ToString());
                     }
                 }
-                else
+                else if (arrDados.Tables[2].Rows.Count > 0)
                 {
                     if (arrDados.Tables[1].Columns.Contains("dt_emissao"))
                     {
                         // When the raw-material table is empty, the emission and receipt dates
                         // come from the product table. The column check still looks at table 1,
-                        // and Rows[0] of table 2 assumes at least one product line.
+                        // and the dates are read only when there is at least one product line.
                         v_dt_emissao = arrDados.Tables[2].Rows[0]["dt_emissao"] == Convert.DBNull ? DateTime.MinValue : Convert.ToDateTime(arrDados.Tables[2].Rows[0]["dt_emissao"].ToString());
                     }
                     if (arrDados.Tables[1].Columns.Contains("dt_recebimento"))
