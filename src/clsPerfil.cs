@@ -75,9 +75,9 @@ namespace lormero.Negocio
             //Verificação para ver se existe funcionalidades
             if (v_arr_funcionalidades.Count == 0)
             {
-                // With no features the insert is skipped silently: no procedure call and no error,
-                // so the caller cannot tell that nothing was saved.
-                return;
+                // With no features the insert is refused before any procedure call, and the caller
+                // is told through an exception that nothing was saved.
+                throw new InvalidOperationException("O perfil deve possuir ao menos uma funcionalidade.");
             }
                 
             //Lista de parametros
