@@ -131,9 +131,8 @@ namespace lormero.Negocio
             v_ds_nome_mae = dsCliente.Tables[2].Rows[0]["ds_nome_mae"] == System.Convert.DBNull ? string.Empty : dsCliente.Tables[2].Rows[0]["ds_nome_mae"].ToString();
             v_ds_profissao = dsCliente.Tables[2].Rows[0]["ds_profissao"] == System.Convert.DBNull ? string.Empty : dsCliente.Tables[2].Rows[0]["ds_profissao"].ToString();
             v_ds_responsavel = dsCliente.Tables[2].Rows[0]["ds_responsavel"] == System.Convert.DBNull ? string.Empty : dsCliente.Tables[2].Rows[0]["ds_responsavel"].ToString();
-            // When ind_estado_civil is null, int.MinValue is cast to the enum. The result is that
-            // raw number, not NaoInformado.
-            v_estado_civil = (clsPessoa.EnumEstadoCivil)(dsCliente.Tables[2].Rows[0]["ind_estado_civil"] == System.Convert.DBNull ? int.MinValue : Convert.ToInt32(dsCliente.Tables[2].Rows[0]["ind_estado_civil"]));
+            // When ind_estado_civil is null, the status becomes NaoInformado, as in the constructor.
+            v_estado_civil = dsCliente.Tables[2].Rows[0]["ind_estado_civil"] == System.Convert.DBNull ? clsPessoa.EnumEstadoCivil.NaoInformado : (clsPessoa.EnumEstadoCivil)Convert.ToInt32(dsCliente.Tables[2].Rows[0]["ind_estado_civil"]);
             v_ds_nome = dsCliente.Tables[2].Rows[0]["ds_nome"] == System.Convert.DBNull ? string.Empty : dsCliente.Tables[2].Rows[0]["ds_nome"].ToString();
             v_cd_empresa_admin = cdEmpresaAdmin;
             clsTelefoneAplicativo telefone = new clsTelefoneAplicativo();
