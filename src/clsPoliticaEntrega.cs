@@ -185,7 +185,7 @@ namespace lormero.Negocio
 			return Convert.ToInt32(AcessoDados.SqlHelper.ExecuteDataset(v_connectionstring,
 				this.c_pr_inclui, MinValueToNull(new object[] {
 													this.GerarXml(),
-													codigoUsuario})).Tables[0].Rows[0]["cd_produto"]);
+													codigoUsuario})).Tables[0].Rows[0]["cd_politica_entrega"]);
 		}
 
 		/// <summary>
