@@ -214,6 +214,7 @@ namespace lormero.Negocio
             v_ds_tipo_cliente = CarregaDataRowString(ds.Tables[0].Rows[0], "ds_tipo_cliente");
             v_fg_concessao_ponto = CarregaDataRowBoolean(ds.Tables[0].Rows[0], "fg_concessao_ponto");
             v_cd_abrangencia = CarregaDataRowInt(ds.Tables[0].Rows[0], "cd_abrangencia");
+            v_ds_abrangencia = CarregaDataRowString(ds.Tables[0].Rows[0], "ds_abrangencia");
             v_fg_ativo = CarregaDataRowBoolean(ds.Tables[0].Rows[0], "fg_ativo");
             v_vlr_divide_total_pedido = CarregaDataRowDecimal(ds.Tables[0].Rows[0], "vlr_divide_total_pedido");
 
