@@ -477,8 +477,10 @@ namespace lormero.Negocio
             // are left as they were.
             if (codigoProposta != int.MinValue)
             {
-                // Items are appended, not replaced, so calling Carregar twice on the same instance
-                // duplicates the items and payments.
+                // Items and payments are replaced, not appended, so calling Carregar again on the
+                // same instance reloads them.
+                v_itens_proposta = new ArrayList();
+                v_pagamento_proposta = new ArrayList();
                 foreach (DataRow objdr in ds.Tables[1].Rows)
                 {
                     clsPropostaItem objPropostaItem = new clsPropostaItem(objdr);
