@@ -162,6 +162,7 @@ namespace lormero.Negocio
             // The unset marker is written as 0 instead of int.MinValue. Int16 conversion throws
             // OverflowException for values above 32767.
             clsUtil.EscreverAtributo(writer, "ind_tipo_analise_qualidade", Convert.ToInt16(this.v_ind_tipo_analise_qualidade == int.MinValue ? 0 : this.v_ind_tipo_analise_qualidade));
+            clsUtil.EscreverAtributo(writer, "ds_referencia_farmacopeia", this.v_ds_referencia_farmacopeia);
             writer.WriteEndElement();
         }
     }
