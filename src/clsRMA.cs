@@ -103,7 +103,7 @@ namespace lormero.Negocio
         public string Observacao { get { return v_ds_observacao; } set { v_ds_observacao = value; } }
         public decimal ValorTotalItens { get { return v_vl_total_itens; } set { v_vl_total_itens = value; } }
         public string RazaoSocialCliente { get { return v_ds_razao_social_cliente; } set { v_ds_razao_social_cliente = value; } }
-        public string NomeFantasiaCliente { get { return v_ds_razao_social_cliente; } set { v_ds_razao_social_cliente = value; } }
+        public string NomeFantasiaCliente { get { return v_ds_nome_fantasia_cliente; } set { v_ds_nome_fantasia_cliente = value; } }
         public int CodigoStatusSolicitacao { get { return v_cd_pedido_devolucao_status; } set { v_cd_pedido_devolucao_status = value; } }
         public bool FlagEnviaSolicitacao { get { return v_fg_envia_solicitacao; } set { v_fg_envia_solicitacao = value; } }
         public decimal NumeroPercentualDescontoCliente { get { return v_nr_percentual_desconto_cliente; } set { v_nr_percentual_desconto_cliente = value; } }
@@ -314,21 +314,8 @@ namespace lormero.Negocio
 
         public DataSet Pesquisar(int cd_retorno_mercadoria_avariada)
         {
-            // Inicializa os parâmetros
-            SqlParameter[] param = new SqlParameter[2];
-
-            // Parâmetros obrigatórios
-
-            param[0] = new SqlParameter("@xml", SqlDbType.NText);
-            param[0].Value = GerarXml();
-            param[1] = new SqlParameter("@cd_usuario_inclusao", SqlDbType.Int);
-            param[1].Value = this.CodigoUsuario;
-
-            // Converte todas as variáveis não utilizadas de int.MinValue para nulo
-            MinValueToNull(param);
-
             // Executa a stored procedure
-            return SqlHelper.ExecuteDataset(v_connectionstring, CommandType.StoredProcedure, c_pr_pedido_devolucao_seleciona, param);
+            return SqlHelper.ExecuteDataset(v_connectionstring, c_pr_pedido_devolucao_seleciona, MinValueToNull(new object[] { cd_retorno_mercadoria_avariada }));
         }
 
         /// <summary>
