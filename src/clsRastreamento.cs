@@ -470,6 +470,7 @@ namespace lormero.Negocio
             clsUtil.EscreverAtributo(writer, "cd_conta_pagar_parcela", v_cd_conta_pagar_parcela);
             clsUtil.EscreverAtributo(writer, "cd_ordem_servico", v_cd_ordem_servico);
             clsUtil.EscreverAtributo(writer, "cd_remessa", v_cd_remessa);
+            clsUtil.EscreverAtributo(writer, "cd_dados_ecommerce_parametrizacao", v_cd_dados_ecommerce_parametrizacao);
             clsUtil.EscreverAtributo(writer, "cd_proposta", v_cd_proposta);
             clsUtil.EscreverAtributo(writer, "cd_cheque", v_cd_cheque);
             clsUtil.EscreverAtributo(writer, "cd_simulacao_importacao", v_cd_simulacao_importacao);

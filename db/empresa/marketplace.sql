@@ -96,7 +96,7 @@ CREATE OR REPLACE PROCEDURE pr_rastreamento_seleciona(IN p_cd_pedido_venda INT, 
   IN p_cd_dados_ecommerce_parametrizacao INT, IN p_cd_proposta INT, IN p_cd_cheque INT, IN p_cd_simulacao_importacao INT,
   IN p_cd_cliente INT)
 BEGIN
-  -- No trace records an invoice or an e-commerce parametrization: a search by either finds none.
+  -- No trace records an invoice: a search by one finds none.
   SELECT r.*, r.dt_inclusao AS dt_rastreamento, r.cd_usuario_inclusao AS cd_usuario, p.ds_nome AS ds_usuario
   FROM tb_rastreamento r
   LEFT JOIN tb_usuario u ON u.cd_usuario = r.cd_usuario_inclusao
@@ -105,7 +105,8 @@ BEGIN
     AND (p_cd_pedido_compra IS NULL OR r.cd_pedido_compra = p_cd_pedido_compra)
     AND (p_cd_projeto_solicitacao IS NULL OR r.cd_projeto_solicitacao = p_cd_projeto_solicitacao)
     AND (p_cd_rastreamento IS NULL OR r.cd_rastreamento = p_cd_rastreamento)
-    AND p_cd_faturamento IS NULL AND p_cd_dados_ecommerce_parametrizacao IS NULL
+    AND p_cd_faturamento IS NULL
+    AND (p_cd_dados_ecommerce_parametrizacao IS NULL OR r.cd_dados_ecommerce_parametrizacao = p_cd_dados_ecommerce_parametrizacao)
     AND (p_cd_ordem_producao IS NULL OR r.cd_ordem_producao = p_cd_ordem_producao)
     AND (p_cd_orcamento IS NULL OR r.cd_orcamento = p_cd_orcamento)
     AND (p_cd_ordem_producao_procedimento IS NULL OR r.cd_ordem_producao_item_estrstura_procedimento = p_cd_ordem_producao_procedimento)

@@ -521,7 +521,7 @@ CREATE OR REPLACE PROCEDURE pr_rastreamento_incluiXML(IN p_xml LONGTEXT, IN p_cd
 BEGIN
   INSERT INTO tb_rastreamento (cd_tipo_rastreamento, cd_pedido_venda, cd_pedido_compra, cd_ordem_producao, cd_projeto_solicitacao,
     cd_orcamento, ds_rastreamento, cd_ordem_producao_item_estrstura_procedimento, cd_fornecedor, cd_requisicao_compra,
-    cd_conta_receber_parcela, cd_conta_pagar_parcela, cd_ordem_servico, cd_remessa, cd_proposta, cd_cheque,
+    cd_conta_receber_parcela, cd_conta_pagar_parcela, cd_ordem_servico, cd_remessa, cd_dados_ecommerce_parametrizacao, cd_proposta, cd_cheque,
     cd_simulacao_importacao, cd_cliente, dt_credito_verificado, vlr_credito, cd_usuario_inclusao)
   SELECT fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_tipo_rastreamento'), fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_pedido_venda'),
     fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_pedido_compra'), fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_ordem_producao'),
@@ -531,6 +531,7 @@ BEGIN
     fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_fornecedor'), fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_requisicao_compra'),
     fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_conta_receber_parcela'), fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_conta_pagar_parcela'),
     fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_ordem_servico'), fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_remessa'),
+    fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_dados_ecommerce_parametrizacao'),
     fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_proposta'), fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_cheque'),
     fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_simulacao_importacao'), fn_xml_valor(p_xml, '/xml/dado_rastreamento/@cd_cliente'),
     fn_xml_valor(p_xml, '/xml/dado_rastreamento/@dt_credito_verificado'), fn_xml_valor(p_xml, '/xml/dado_rastreamento/@vlr_credito'),

@@ -197,6 +197,7 @@ CREATE TABLE tb_rastreamento (
   cd_conta_pagar_parcela INT NULL,
   cd_ordem_servico INT NULL,
   cd_remessa INT NULL,
+  cd_dados_ecommerce_parametrizacao INT NULL,
   cd_proposta INT NULL,
   cd_cheque INT NULL,
   cd_simulacao_importacao INT NULL,
