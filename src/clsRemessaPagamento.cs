@@ -808,9 +808,9 @@ namespace lormero.Negocio
 
                                     linha = arquivo.ReadLine();
 
-                                    // A second J record right after the first carries the supplier
+                                    // A J52 record right after the first carries the supplier
                                     // document, 15 positions starting at offset 76.
-                                    if (linha.Substring(13, 1) == "J")// segmento segundo J
+                                    if (linha.Substring(13, 1) == "J" && linha.Substring(17, 2) == "52")// segmento segundo J
                                     {
                                         var codigoTipoDocumento = linha.Substring(75, 1);
                                         DocumentoFornecedor = linha.Substring(76, 15).Trim();
@@ -1077,8 +1077,7 @@ namespace lormero.Negocio
         }
 
         /// <summary>
-        /// Writes every liquidated document as attributes of a single element. Because attribute
-        /// names repeat from row to row, the writer rejects a table with more than one row.
+        /// Writes each liquidated document as attributes of its own dado_titulo_liquidado element.
         /// </summary>
         public string GerarXmlRetorno(System.Data.DataTable dtDocumentosLiquidados)
         {
@@ -1093,6 +1092,11 @@ namespace lormero.Negocio
 
             for (int i = 0; i < dtDocumentosLiquidados.Rows.Count; i++)
             {
+                if (i > 0)
+                {
+                    xw.WriteEndElement();
+                    xw.WriteStartElement("dado_titulo_liquidado");
+                }
                 clsUtil.EscreverAtributo(xw, "nr_documento", dtDocumentosLiquidados.Rows[i]["nr_documento"].ToString());
                 clsUtil.EscreverAtributo(xw, "dt_parcela", dtDocumentosLiquidados.Rows[i]["dt_parcela"].ToString());
                 clsUtil.EscreverAtributo(xw, "vlr_documento", dtDocumentosLiquidados.Rows[i]["vlr_documento"].ToString());
