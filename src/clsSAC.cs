@@ -485,6 +485,7 @@ namespace lormero.Negocio
 			v_nr_codigo_produto = String.Empty;
 			v_cd_situacao = Int32.MinValue;
 			v_cd_resultado_analise = Int32.MinValue;
+			v_cd_representante = Int32.MinValue;
 			v_cd_usuario = Int32.MinValue;
 			v_ds_nome = String.Empty;
 			v_ds_email_usuario = String.Empty;
