@@ -121,12 +121,12 @@ namespace lormero.Negocio
         }
 
         /// <summary>
-        /// Same call, procedure and parameter order as Atualizar.
+        /// Same call and parameter order as Atualizar, but runs the product update procedure.
         /// </summary>
         public void AtualizarProduto(int codigoCliente, int codigoRegiao, int codigoTipoCliente, int codigoPromocao, int cdBandeira, int codigoUsuario, decimal percComissao, int codigoFornecedor)
         {
             SqlHelper.ExecuteNonQuery(v_connectionstring
-                , c_pr_atualiza
+                , c_pr_atualiza_produto
                 , clsBase.MinValueToNull(codigoCliente, codigoRegiao, codigoTipoCliente, codigoPromocao, GerarXml(), codigoUsuario, cdBandeira, percComissao, codigoFornecedor));
         }
  
