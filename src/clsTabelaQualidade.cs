@@ -122,13 +122,13 @@ namespace lormero.Negocio
         }
 
         /// <summary>
-        /// Uses the given code instead of Codigo and sends only three values, leaving the
-        /// pharmacopoeia reference out.
+        /// Uses the given code instead of Codigo and sends the pharmacopoeia reference as unset,
+        /// so it does not narrow the search.
         /// </summary>
         public DataSet Pesquisar(int cd_qualidade)
         {
             return SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona,
-                MinValueToNull(cd_qualidade, v_ds_caracteristica, v_ds_metodo));
+                MinValueToNull(cd_qualidade, v_ds_caracteristica, v_ds_metodo, string.Empty));
         }
 
         /// <summary>
