@@ -275,7 +275,7 @@ namespace lormero.Negocio
 
 			MinValueToNull(spw_telefone);
 			
-			SqlHelper.ExecuteNonQuery(v_connectionstring, CommandType.StoredProcedure, c_pr_inclui, spw_telefone);
+			SqlHelper.ExecuteNonQuery(v_connectionstring, CommandType.StoredProcedure, c_pr_altera, spw_telefone);
 		}
 
 		/// <summary>
