@@ -299,7 +299,7 @@ namespace lormero.Negocio
                 this.v_cd_codigo = codigo;
                 // A NULL description becomes an empty string, matching the constructor default.
                 this.v_ds_descricao = dst.Tables[0].Rows[0]["ds_tipo_documento"] == System.DBNull.Value ? string.Empty : (string)dst.Tables[0].Rows[0]["ds_tipo_documento"];
-                if (codigo != int.MinValue && descricao != string.Empty)
+                if (codigo != int.MinValue || descricao != string.Empty)
                     if (dst.Tables[0].Columns.Contains("nr_float_bancario"))
                     {
                         // A NULL float reads back as int.MinValue, so saving again still sends it
