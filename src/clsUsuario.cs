@@ -777,13 +777,13 @@ namespace lormero.Negocio
 
             clsUtil.EscreverAtributo(xmlWriterPlanoConta, "ds_email", this.v_cls_pessoa.email);
 
-            if (v_arr_empresa_admin.Count > 0)
+            if (codigosEmpresas.Count > 0)
             {
-                for (int I = 0; I <= v_arr_empresa_admin.Count - 1; I++)
+                for (int I = 0; I <= codigosEmpresas.Count - 1; I++)
                 {
                     xmlWriterPlanoConta.WriteStartElement("dado_empresas_grupo");
 
-                    clsUtil.EscreverAtributo(xmlWriterPlanoConta, "cd_empresa_admin", Convert.ToInt32(v_arr_empresa_admin[I]));
+                    clsUtil.EscreverAtributo(xmlWriterPlanoConta, "cd_empresa_admin", Convert.ToInt32(codigosEmpresas[I]));
 
                     xmlWriterPlanoConta.WriteFullEndElement();
                 }
