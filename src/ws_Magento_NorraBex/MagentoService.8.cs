@@ -269,7 +269,7 @@ namespace lormero.Negocio.ws_Magento_NorraBex {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapRpcMethodAttribute("urn:Action", RequestNamespace="urn:Magento", ResponseNamespace="urn:Magento")]
-        [return: System.Xml.Serialization.SoapElementAttribute("shipmentIncrementId")]
+        [return: System.Xml.Serialization.SoapElementAttribute("result")]
         public bool salesOrderShipmentAddComment(string sessionId, string shipmentIncrementId, string comment, string email, string includeInEmail) {
             object[] results = this.Invoke("salesOrderShipmentAddComment", new object[] {
                         sessionId,
