@@ -59,8 +59,8 @@ namespace lormero.Negocio.JetAPI
             NomeUsuario = Convert.ToBase64String(Encoding.UTF8.GetBytes(usuario));
             Senha = Convert.ToBase64String(Encoding.UTF8.GetBytes(senha));
             IdLoja = Convert.ToBase64String(Encoding.UTF8.GetBytes(idLoja));
-            // Base64 output can contain '+', '/' and '='. It is appended unescaped to query
-            // strings by the services.
+            // Base64 output can contain '+', '/' and '='. The services escape it in query
+            // strings.
             ApiIntegracao = Convert.ToBase64String(Encoding.UTF8.GetBytes(chaveIntegracao));
         }
 
