@@ -655,7 +655,7 @@ namespace lormero.Negocio.ShopeeAPI
     /// </summary>
     public class PriceItem
     {
-        public int v_itemId;
+        public long v_itemId;
         public List<PriceModel> v_priceList;
 
         /// <summary>
@@ -665,12 +665,8 @@ namespace lormero.Negocio.ShopeeAPI
         {
             PriceList = new List<PriceModel>();
         }
-        /// <summary>
-        /// ItemId is an int here but a long in Product, ProductId and StockItem, so ids above
-        /// int.MaxValue (2147483647) cannot be held here.
-        /// </summary>
         [JsonProperty("item_id")]
-        public int ItemId
+        public long ItemId
         {
             get
             {
