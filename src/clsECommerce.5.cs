@@ -251,11 +251,11 @@ namespace lormero.Negocio
             Pessoa.Telefones.Add(Telefone);
             
             //Verificar se já tem um cadastro com este Cpf/Cnpj, caso exista, alterar
-            if (string.IsNullOrEmpty(Cliente.CPF))
+            if (!string.IsNullOrEmpty(Cliente.CPF))
                 ds = Cliente.Pesquisar(int.MinValue, String.Empty, String.Empty, String.Empty, Cliente.CPF, Cliente.CNPJ,
                     int.MinValue, false);
 
-            if (string.IsNullOrEmpty(Cliente.CNPJ))
+            if (!string.IsNullOrEmpty(Cliente.CNPJ))
                 ds = Cliente.Pesquisar(int.MinValue, String.Empty, String.Empty, String.Empty, Cliente.CPF, Cliente.CNPJ,
                     int.MinValue, false);
 
