@@ -144,6 +144,7 @@ namespace lormero.Negocio.Tests
                 parametros.statusIntegracaoDescricao = "A ENVIAR";
                 parametros.atualizaStatusIntegracaoFlag = true;
                 parametros.emailDisparoDescricao = "vendas@empresa.example";
+                parametros.statusPedidoCodigo = 3;
                 parametros.Gravar(1);
                 parametros.quantidadeDiasConsultaPedidos = 7;
                 parametros.Gravar(1);
@@ -155,6 +156,7 @@ namespace lormero.Negocio.Tests
                 Assert.Equal("A ENVIAR", lido.statusIntegracaoDescricao);
                 Assert.True(lido.atualizaStatusIntegracaoFlag);
                 Assert.False(lido.controlaEstoqueERPFlag);
+                Assert.Equal(3, lido.statusPedidoCodigo);
 
                 string assunto = "Pedidos importados " + DateTime.Now.Ticks;
                 lido.envioEmail("aviso@notificacoes.example", lido.emailDisparoDescricao, assunto, "<b>2 pedidos</b>", true);
