@@ -107,6 +107,8 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(129.9, pedido.TotalAmount);
                 Assert.Equal("RL23", pedido.ItemList.Single().ItemSku);
                 Assert.Equal("SP", new ShopeeAPI.Utils().ObterSiglaEstado(pedido.RecipientAddress.State));
+                // The order's escrow detail, whose item discounts have cents.
+                Assert.Equal(2.5m, JsonConvert.DeserializeObject<ShopeeAPI.OrderIncome>("{\"items\": [{\"item_id\": 99001, \"shopee_discount\": 2.5}]}").Items.Single().ShopeeDiscount);
             });
         }
 
