@@ -476,7 +476,7 @@ namespace lormero.Negocio
             Campo = Campo.Replace("Û", "U").Replace("û", "u").Replace("Ú", "U").Replace("ú", "u").Replace("Ù", "U").Replace("ù", "u").Replace("Ü", "U").Replace("ü", "u");
 
             // Only tabs and line feeds are removed. Carriage returns stay.
-            Campo = Campo.Replace("\t", "").Replace("\n", "");
+            Campo = Campo.Replace("\t", "").Replace("\r", "").Replace("\n", "");
 
             Campo = Campo.Replace("°", ":");
             // "&" becomes a space before "amp;" is removed. Together they turn "A&amp;B" into "A
