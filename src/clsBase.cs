@@ -712,7 +712,7 @@ namespace lormero.Negocio
             RetString = RetString.Replace("Û", "U").Replace("û", "u").Replace("Ú", "U").Replace("ú", "u").Replace("Ù", "U").Replace("ù", "u").Replace("Ü", "U").Replace("ü", "u");
 
 
-            RetString = RetString.Replace("\t", "").Replace("\n", "");
+            RetString = RetString.Replace("\t", "").Replace("\r", "").Replace("\n", "");
 
             RetString = RetString.Replace("´´", "''");
             RetString = RetString.Replace("´", "'");
