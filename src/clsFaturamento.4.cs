@@ -653,7 +653,7 @@ namespace lormero.Negocio
             Campo = Campo.Replace("Î", "I").Replace("î", "i").Replace("Í", "I").Replace("í", "i").Replace("Ì", "I").Replace("ì", "i").Replace("Ï", "I").Replace("ï", "i");
             Campo = Campo.Replace("Õ", "O").Replace("õ", "o").Replace("Ô", "O").Replace("ô", "o").Replace("Ó", "O").Replace("ó", "o").Replace("Ò", "O").Replace("ò", "o").Replace("Ö", "O").Replace("ö", "o");
             Campo = Campo.Replace("Û", "U").Replace("û", "u").Replace("Ú", "U").Replace("ú", "u").Replace("Ù", "U").Replace("ù", "u").Replace("Ü", "U").Replace("ü", "u");
-            Campo = Campo.Replace("\t", "").Replace("\n", "");
+            Campo = Campo.Replace("\t", "").Replace("\r", "").Replace("\n", "");
 
             // Both degree and ordinal signs become ":".
             Campo = Campo.Replace("°", ":");
