@@ -117,7 +117,7 @@ namespace lormero.Negocio
                          .Replace("Ù", "U").Replace("ù", "u")
                          .Replace("Ü", "U").Replace("ü", "u");
 
-            Campo = Campo.Replace("\t", "").Replace("\n", "");
+            Campo = Campo.Replace("\t", "").Replace("\r", "").Replace("\n", "");
             Campo = Campo.Replace("°", ":");
 
             Campo = Campo.Replace("&", " ");
