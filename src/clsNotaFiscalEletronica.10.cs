@@ -17,7 +17,7 @@ namespace lormero.Negocio
             Campo = Campo.Replace("Õ", "O").Replace("õ", "o").Replace("Ô", "O").Replace("ô", "o").Replace("Ó", "O").Replace("ó", "o").Replace("Ò", "O").Replace("ò", "o").Replace("Ö", "O").Replace("ö", "o");
             Campo = Campo.Replace("Û", "U").Replace("û", "u").Replace("Ú", "U").Replace("ú", "u").Replace("Ù", "U").Replace("ù", "u").Replace("Ü", "U").Replace("ü", "u");
             // Only tabs and line feeds are removed; carriage returns are left in this method.
-            Campo = Campo.Replace("\t", "").Replace("\n", "");
+            Campo = Campo.Replace("\t", "").Replace("\r", "").Replace("\n", "");
             // A doubled acute accent becomes two apostrophes before the single-accent rule runs;
             // reversing these would turn it into two separate replacements anyway, but the order
             // keeps the pairing explicit.
