@@ -67,9 +67,8 @@ namespace lormero.Negocio.Segmento.Bebida
             v_ind_dolar_faturamento = Convert.ToInt32(ds_dados.Tables[0].Rows[0]["ind_dolar_faturamento"]);
             v_ds_observacoes_comerciais_pedido_venda = ds_dados.Tables[0].Rows[0]["ds_observacoes_comerciais"] == DBNull.Value ? String.Empty : ds_dados.Tables[0].Rows[0]["ds_observacoes_comerciais"].ToString();
             v_nr_aliquota_iss = ds_dados.Tables[0].Rows[0]["nr_aliquota_iss"] == DBNull.Value ? Decimal.MinValue : Convert.ToDecimal(ds_dados.Tables[0].Rows[0]["nr_aliquota_iss"]);
-            // As in the paint version, the ISS total and service total copy nr_aliquota_iss.
-            v_vlr_total_iss = ds_dados.Tables[0].Rows[0]["nr_aliquota_iss"] == DBNull.Value ? Decimal.MinValue : Convert.ToDecimal(ds_dados.Tables[0].Rows[0]["nr_aliquota_iss"]);
-            v_vlr_total_servicos = ds_dados.Tables[0].Rows[0]["nr_aliquota_iss"] == DBNull.Value ? Decimal.MinValue : Convert.ToDecimal(ds_dados.Tables[0].Rows[0]["nr_aliquota_iss"]);
+            v_vlr_total_iss = ds_dados.Tables[0].Rows[0]["vlr_total_iss"] == DBNull.Value ? Decimal.MinValue : Convert.ToDecimal(ds_dados.Tables[0].Rows[0]["vlr_total_iss"]);
+            v_vlr_total_servicos = ds_dados.Tables[0].Rows[0]["vlr_total_servicos"] == DBNull.Value ? Decimal.MinValue : Convert.ToDecimal(ds_dados.Tables[0].Rows[0]["vlr_total_servicos"]);
             v_ind_tipo_faturamento = ds_dados.Tables[0].Rows[0]["ind_tipo_faturamento"] == DBNull.Value ? int.MinValue : Convert.ToInt32(ds_dados.Tables[0].Rows[0]["ind_tipo_faturamento"]);
 
             if (ds_dados.Tables[0].Columns.Contains("cd_transportadora"))
