@@ -80,10 +80,8 @@ namespace lormero.Negocio.Segmento.Tinta
             v_ind_dolar_faturamento = ds_dados.Tables[0].Rows[0]["ind_dolar_faturamento"] == DBNull.Value ? int.MinValue : Convert.ToInt32(ds_dados.Tables[0].Rows[0]["ind_dolar_faturamento"]);
             v_ds_observacoes_comerciais_pedido_venda = ds_dados.Tables[0].Rows[0]["ds_observacoes_comerciais"] == DBNull.Value ? String.Empty : ds_dados.Tables[0].Rows[0]["ds_observacoes_comerciais"].ToString();
             v_nr_aliquota_iss = ds_dados.Tables[0].Rows[0]["nr_aliquota_iss"] == DBNull.Value ? Decimal.MinValue : Convert.ToDecimal(ds_dados.Tables[0].Rows[0]["nr_aliquota_iss"]);
-            // The ISS total and service total are both read from the nr_aliquota_iss column, so
-            // all three fields end up holding the same value.
-            v_vlr_total_iss = ds_dados.Tables[0].Rows[0]["nr_aliquota_iss"] == DBNull.Value ? Decimal.MinValue : Convert.ToDecimal(ds_dados.Tables[0].Rows[0]["nr_aliquota_iss"]);
-            v_vlr_total_servicos = ds_dados.Tables[0].Rows[0]["nr_aliquota_iss"] == DBNull.Value ? Decimal.MinValue : Convert.ToDecimal(ds_dados.Tables[0].Rows[0]["nr_aliquota_iss"]);
+            v_vlr_total_iss = ds_dados.Tables[0].Rows[0]["vlr_total_iss"] == DBNull.Value ? Decimal.MinValue : Convert.ToDecimal(ds_dados.Tables[0].Rows[0]["vlr_total_iss"]);
+            v_vlr_total_servicos = ds_dados.Tables[0].Rows[0]["vlr_total_servicos"] == DBNull.Value ? Decimal.MinValue : Convert.ToDecimal(ds_dados.Tables[0].Rows[0]["vlr_total_servicos"]);
 
             if (ds_dados.Tables[0].Columns.Contains("cd_transportadora"))
                 v_cd_transportadora = ds_dados.Tables[0].Rows[0]["cd_transportadora"] == DBNull.Value ? Int32.MinValue : Convert.ToInt32(ds_dados.Tables[0].Rows[0]["cd_transportadora"]);
