@@ -63,6 +63,9 @@ namespace lormero.Negocio.Tests
                 DataTable achados = new clsFaturamento().Pesquisar(int.MinValue, DateTime.MinValue, DateTime.MinValue, false, int.MinValue, notaFiscal,
                     pedido, null, null, int.MinValue, 10, 1, string.Empty).Tables[0];
                 Assert.Equal(codigo, Convert.ToInt32(achados.Rows[0]["cd_faturamento"]));
+                achados = new clsFaturamento().PesquisarTratamentoTermico(int.MinValue, DateTime.MinValue, DateTime.MinValue, false, int.MinValue, notaFiscal,
+                    pedido, null, null, int.MinValue, 10, 1, string.Empty).Tables[0];
+                Assert.Equal(codigo, Convert.ToInt32(achados.Rows[0]["cd_faturamento"]));
 
                 new clsFaturamento().Cancelar(1, codigo, 1, false, string.Empty, notaFiscal, 2);
                 lido = new clsFaturamento();
