@@ -93,6 +93,9 @@ namespace lormero.Negocio.Tests
                     DateTime.MinValue, DateTime.MinValue, false, "GR-" + s, int.MinValue).Rows);
                 Assert.Equal(250m, Convert.ToDecimal(importada["vlr_total"]));
                 Assert.Equal("Marketing " + s, importada["ds_centro_custo"]);
+                File.WriteAllLines(arquivo, new[] { linhas[0], "123;CU-" + s + ";05/03/2030;05/04/2030;90,00;3." + s + " - Impressos;;;BOLETO " + s + ";Marketing " + s + ";;;;;Cartazes;;125" });
+                new clsContaPagar().GeracaoReciboContaPagar(int.MinValue, 1, arquivo, out retorno);
+                Assert.Contains("Fornecedor não encontrado: 123 ", retorno);
             });
         }
 
