@@ -154,6 +154,7 @@ namespace lormero.Negocio.Tests
 
                 new clsCentroCusto { Descricao = "Comercial " + s, CodigoUsuario = 1 }.Inserir();
                 int centro = Convert.ToInt32(new clsCentroCusto { Descricao = "Comercial " + s }.Pesquisar().Tables[0].Rows[0]["cd_centro_custo"]);
+                Assert.Single(new clsCentroCusto { Descricao = "Comercial " + s }.Pesquisar(50, 1, "").Tables[0].Rows);
 
                 new clsContaGerencial { Codigo = int.Parse(s.Substring(2)), Descricao = "Marketing " + s, CodigoUsuario = 1 }.Inserir();
                 clsContaGerencial gerencial = new clsContaGerencial();
