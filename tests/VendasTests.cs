@@ -98,6 +98,7 @@ namespace lormero.Negocio.Tests
                 politicaLida.Carregar(Convert.ToInt32(politicas.Rows[0]["cd_politica_entrega"]));
                 Assert.Equal("Região " + sufixo, politicaLida.PoliticaEntregaRegiao[1].DescricaoRegiao);
                 Assert.Equal(25m, politicaLida.PoliticaEntregaFrete[1].ValorFrete);
+                Assert.True(new clsPoliticaEntrega { DescricaoPoliticaEntrega = "Retorno " + sufixo, Ativo = true }.InserirRetorno(1) > 0);
 
                 int requisito = new clsProduto { NumeroCodigoProduto = "RQ-" + sufixo, NomeProduto = "Condicionador" }.Inserir(1, true);
                 int premio = new clsProduto { NumeroCodigoProduto = "PR-" + sufixo, NomeProduto = "Escova Brinde" }.Inserir(1, true);
