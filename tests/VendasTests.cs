@@ -83,6 +83,7 @@ namespace lormero.Negocio.Tests
                 int cdModelo = Convert.ToInt32(modelo.Pesquisar(null, "Modelo " + sufixo, int.MinValue, true, 10, 1, null).Tables[0].Rows[0]["cd_modelo_comercial"]);
                 clsModeloComercial modeloLido = new clsModeloComercial();
                 modeloLido.Carregar(cdModelo, int.MinValue);
+                modeloLido.Carregar(cdModelo, int.MinValue);
                 Assert.Equal(9, modeloLido.ModeloComercialExcecaoPontual[0].QuantidadeMaximaPontosPorDiaExcecao);
 
                 new clsDominioBase(clsDominioBase.Tipodominio.Regiao) { Descricao = "Região " + sufixo, CodigoUsuario = 1 }.Inserir();
