@@ -271,7 +271,7 @@ namespace braveLia.Relatorios
             }
             // Runs after the Versao310 block, so for companies 10007, 1 and 31 textBox91 and
             // textBox109 stay hidden and empty even when that block has just shown textBox109.
-            if ((oPage.Session["v_admin_empresa_codigo"].ToString() == "10007") || (oPage.Session["v_admin_empresa_codigo"].ToString() == "1") || (oPage.Session["v_admin_empresa_codigo"].ToString() == "31"))
+            if ((System.Convert.ToString(oPage.Session["v_admin_empresa_codigo"]) == "10007") || (System.Convert.ToString(oPage.Session["v_admin_empresa_codigo"]) == "1") || (System.Convert.ToString(oPage.Session["v_admin_empresa_codigo"]) == "31"))
             {
                 textBox91.Visible = textBox109.Visible = false;
                 textBox91.Text = textBox109.Text = "";
