@@ -153,12 +153,11 @@ namespace lormero.Negocio.Segmento.Usinagem
         }
 
         /// <summary>
-        /// Builds a product from a search or list row. Only the columns read here are filled.
-        /// The customer links start empty. Other fields this constructor does not set, such as the
-        /// machines and project codes, keep the language defaults (null or 0) and not the MinValue
-        /// markers that the parameterless constructor sets.
+        /// Builds a product from a search or list row. The parameterless constructor sets this
+        /// segment's procedure names and the defaults first; only the columns read here are filled.
         /// </summary>
         public clsProduto(DataRow dr)
+            : this()
         {
             this.CodigoProduto = dr["cd_produto"] == DBNull.Value ? int.MinValue : Convert.ToInt32(dr["cd_produto"]);
             this.NumeroCodigoProduto = dr["nr_codigo_produto"] == DBNull.Value ? string.Empty : dr["nr_codigo_produto"].ToString();
