@@ -540,9 +540,8 @@ namespace lormero.Negocio.Segmento.Bebida
         /// Construtor que carrega DataRow de consulta e inicializa as variáveis
         /// </summary>        
         public clsProduto(DataRow dr)
+            : this()
         {
-            // This constructor does not set the procedure names, so Carregar and the searches on
-            // such an object run with whatever names the base class assigns.
             InicializaVariaveis();
             CarregarDados(dr);
         }
