@@ -99,6 +99,8 @@ namespace lormero.Negocio.Tests
                 Assert.Equal("OC-TINTA-1", lido.OrdemCompra);
                 Assert.Equal(clsPedidoVenda.eStatusPedidoVenda.Analise, lido.StatusPedidoVenda);
                 Assert.Equal(301, ((Tinta.clsPedidoVendaProduto)lido.PedidoVendaProduto[0]).Produto.CodigoProduto);
+                lido.Carregar(codigo);
+                Assert.Single(lido.PedidoVendaProduto);
 
                 DataTable achados = new Tinta.clsPedidoVenda().Pesquisar(int.MinValue, null, null, int.MinValue, clsPedidoVenda.eStatusPedidoVenda.Nulo,
                     int.MinValue, codigo, DateTime.MinValue, DateTime.MinValue, false, 10, 1, string.Empty).Tables[0];
