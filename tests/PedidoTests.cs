@@ -105,6 +105,9 @@ namespace lormero.Negocio.Tests
                 DataTable achados = new Tinta.clsPedidoVenda().Pesquisar(int.MinValue, null, null, int.MinValue, clsPedidoVenda.eStatusPedidoVenda.Nulo,
                     int.MinValue, codigo, DateTime.MinValue, DateTime.MinValue, false, 10, 1, string.Empty).Tables[0];
                 Assert.Equal("OC-TINTA-1", achados.Rows[0]["nr_ordem_compra"]);
+                achados = new Tinta.clsPedidoVenda().Pesquisar(int.MinValue, null, null, int.MinValue, clsPedidoVenda.eStatusPedidoVenda.Nulo,
+                    int.MinValue, codigo, DateTime.MinValue, DateTime.MinValue, int.MinValue, int.MinValue, int.MinValue, int.MinValue, 10, 1, string.Empty).Tables[0];
+                Assert.Equal("OC-TINTA-1", achados.Rows[0]["nr_ordem_compra"]);
             });
         }
 
