@@ -539,6 +539,7 @@ namespace lormero.Negocio
             v_ds_nome_fantasia_cliente = CarregaDataRowString(dr, "ds_nome_fantasia_cliente");
             v_ind_tipo_pedido_venda = CarregaDataRowInt(dr, "ind_tipo_pedido_venda");
 
+            v_pedido_venda_produto.Clear();
             foreach (DataRow item in ds.Tables[1].Rows)
             {
                 v_pedido_venda_produto.Add(new clsPedidoVendaProduto(item));
