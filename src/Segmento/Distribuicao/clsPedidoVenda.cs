@@ -213,8 +213,7 @@ namespace lormero.Negocio.Segmento.Distribuicao
             v_nr_peso_bruto_nota_fiscal = dataSet.Tables[0].Rows[0]["nr_peso_bruto_nota_fiscal"] == DBNull.Value ? Decimal.MinValue : Convert.ToDecimal( dataSet.Tables[0].Rows[0]["nr_peso_bruto_nota_fiscal"] );
             v_cd_unidade_medida_nota_fiscal = dataSet.Tables[0].Rows[0]["cd_unidade_medida_nota_fiscal"] == DBNull.Value ? Int32.MinValue : Convert.ToInt32( dataSet.Tables[0].Rows[0]["cd_unidade_medida_nota_fiscal"] );
 
-            // Products are appended without clearing the list first, so calling Carregar twice on
-            // one instance adds the rows again.
+            v_pedido_venda_produto.Clear();
             foreach( DataRow dataRow in dataSet.Tables[1].Rows  )
             {
                 clsPedidoVendaProduto pedidoVendaProduto = new clsPedidoVendaProduto( dataRow );
