@@ -316,9 +316,8 @@ namespace lormero.Negocio.Segmento.Terceirista
             }
             #endregion
             #region Informação dos itens da PedidoVenda
-            // Each row of the second result set becomes one item. Items are appended to the
-            // existing list without clearing it first, so calling Carregar twice on the same
-            // instance duplicates the items.
+            // Each row of the second result set becomes one item.
+            v_pedido_venda_produto.Clear();
             foreach (DataRow dr in ds.Tables[1].Rows)
             {
                 clsPedidoVendaProduto item = new clsPedidoVendaProduto(dr);
