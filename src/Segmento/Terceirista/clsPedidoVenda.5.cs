@@ -186,9 +186,8 @@ namespace lormero.Negocio.Segmento.Terceirista
             }
 
             // Each row of table 1 becomes one item line, built by the outsourcing segment's
-            // clsPedidoVendaProduto. Lines are appended to the existing list, which is not cleared
-            // here, so loading twice into the same instance accumulates items. An empty table 1
-            // adds no lines.
+            // clsPedidoVendaProduto. An empty table 1 adds no lines.
+            v_pedido_venda_produto.Clear();
             foreach (DataRow dr in dsDados.Tables[1].Rows)
             {
                 clsPedidoVendaProduto pedidovendaproduto = new Segmento.Terceirista.clsPedidoVendaProduto(dr);
