@@ -209,9 +209,8 @@ namespace lormero.Negocio.Segmento.Terceirista
                 v_fg_excecao_faturamento_automatico = clsBase.CarregaDataRowBoolean(ds.Tables[0].Rows[0], "fg_excecao_faturamento_automatico");
             
 
-            // Items are appended to v_pedido_venda_produto, which is never cleared here. Loading
-            // twice into the same instance therefore lists each item twice. The result set must
-            // hold at least five tables (0 to 4), or indexing throws.
+            // The result set must hold at least five tables (0 to 4), or indexing throws.
+            v_pedido_venda_produto.Clear();
             foreach (DataRow dr in ds.Tables[1].Rows)
             {
                 clsPedidoVendaProduto objPedidoVendaProduto = new clsPedidoVendaProduto(dr, true);
