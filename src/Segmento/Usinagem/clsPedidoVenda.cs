@@ -270,8 +270,8 @@ namespace lormero.Negocio.Segmento.Usinagem
             v_cd_plataforma_integracao = clsBase.CarregaDataRowInt(dsPedidoVenda.Tables[0].Rows[0], "cd_plataforma_integracao");
             v_nr_codigo_proposta = clsBase.CarregaDataRowString(dsPedidoVenda.Tables[0].Rows[0], "nr_codigo_proposta");
             
-            // Items are appended, not replaced. Calling Carregar twice on the same instance
-            // duplicates products and raw materials.
+            v_pedido_venda_produto.Clear();
+            v_pedido_venda_materia_prima.Clear();
             foreach (DataRow dr in dsPedidoVenda.Tables[1].Rows)
             {
                 obj = new clsPedidoVendaProduto(dr);
