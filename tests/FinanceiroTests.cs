@@ -93,6 +93,9 @@ namespace lormero.Negocio.Tests
                     DateTime.MinValue, DateTime.MinValue, false, "GR-" + s, int.MinValue).Rows);
                 Assert.Equal(250m, Convert.ToDecimal(importada["vlr_total"]));
                 Assert.Equal("Marketing " + s, importada["ds_centro_custo"]);
+                File.WriteAllLines(arquivo, new[] { linhas[0], "123;CU-" + s + ";05/03/2030;05/04/2030;90,00;3." + s + " - Impressos;;;BOLETO " + s + ";Marketing " + s + ";;;;;Cartazes;;125" });
+                new clsContaPagar().GeracaoReciboContaPagar(int.MinValue, 1, arquivo, out retorno);
+                Assert.Contains("Fornecedor não encontrado: 123 ", retorno);
             });
         }
 
@@ -151,6 +154,7 @@ namespace lormero.Negocio.Tests
 
                 new clsCentroCusto { Descricao = "Comercial " + s, CodigoUsuario = 1 }.Inserir();
                 int centro = Convert.ToInt32(new clsCentroCusto { Descricao = "Comercial " + s }.Pesquisar().Tables[0].Rows[0]["cd_centro_custo"]);
+                Assert.Single(new clsCentroCusto { Descricao = "Comercial " + s }.Pesquisar(50, 1, "").Tables[0].Rows);
 
                 new clsContaGerencial { Codigo = int.Parse(s.Substring(2)), Descricao = "Marketing " + s, CodigoUsuario = 1 }.Inserir();
                 clsContaGerencial gerencial = new clsContaGerencial();

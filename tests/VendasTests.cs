@@ -83,6 +83,7 @@ namespace lormero.Negocio.Tests
                 int cdModelo = Convert.ToInt32(modelo.Pesquisar(null, "Modelo " + sufixo, int.MinValue, true, 10, 1, null).Tables[0].Rows[0]["cd_modelo_comercial"]);
                 clsModeloComercial modeloLido = new clsModeloComercial();
                 modeloLido.Carregar(cdModelo, int.MinValue);
+                modeloLido.Carregar(cdModelo, int.MinValue);
                 Assert.Equal(9, modeloLido.ModeloComercialExcecaoPontual[0].QuantidadeMaximaPontosPorDiaExcecao);
 
                 new clsDominioBase(clsDominioBase.Tipodominio.Regiao) { Descricao = "Região " + sufixo, CodigoUsuario = 1 }.Inserir();
@@ -98,6 +99,7 @@ namespace lormero.Negocio.Tests
                 politicaLida.Carregar(Convert.ToInt32(politicas.Rows[0]["cd_politica_entrega"]));
                 Assert.Equal("Região " + sufixo, politicaLida.PoliticaEntregaRegiao[1].DescricaoRegiao);
                 Assert.Equal(25m, politicaLida.PoliticaEntregaFrete[1].ValorFrete);
+                Assert.True(new clsPoliticaEntrega { DescricaoPoliticaEntrega = "Retorno " + sufixo, Ativo = true }.InserirRetorno(1) > 0);
 
                 int requisito = new clsProduto { NumeroCodigoProduto = "RQ-" + sufixo, NomeProduto = "Condicionador" }.Inserir(1, true);
                 int premio = new clsProduto { NumeroCodigoProduto = "PR-" + sufixo, NomeProduto = "Escova Brinde" }.Inserir(1, true);

@@ -199,13 +199,17 @@ BEGIN
     f.cd_condicao_faturamento, cf.ds_condicao_faturamento, IFNULL(f.vlr_total_prod, 0) AS vlr_total_prod, IFNULL(f.vlr_ipi, 0) AS vlr_ipi,
     IFNULL(f.vlr_total_nf, 0) AS vlr_total_nf, f.fg_faturado, f.ind_movimentacao, f.ind_frete, IFNULL(f.cd_operacao_fiscal, p_cd_operacao_fiscal) AS cd_operacao_fiscal,
     f.ds_observacao, f.ds_observacao_operao_fiscal, f.ds_placa, f.ds_uf_placa, f.ds_cliente_fone, f.vlr_dolar_faturamento,
-    f.ind_dolar_faturamento, CAST(NULL AS CHAR) AS ds_observacoes_comerciais, f.nr_aliquota_iss, f.ind_tipo_faturamento,
+    f.ind_dolar_faturamento, CAST(NULL AS CHAR) AS ds_observacoes_comerciais, f.nr_aliquota_iss, t.vlr_total_servicos,
+    ROUND(t.vlr_total_servicos * f.nr_aliquota_iss / 100, 2) AS vlr_total_iss, f.ind_tipo_faturamento,
     f.nr_codigo_requisicao_compra, f.nr_rps, f.cd_transportadora, f.cd_montagem_carga, f.nr_nota_fiscal, f.nr_referencia,
     f.ds_especie, f.nr_quantidade, f.nr_peso_bruto, f.nr_peso_liquido, f.fg_presente, f.fg_espelho, f.fg_cancelado, f.nr_chave,
     f.ind_status_nfe
   FROM tb_faturamento f
   LEFT JOIN tb_cliente c ON c.cd_cliente = f.cd_cliente
   LEFT JOIN tb_condicao_faturamento cf ON cf.cd_condicao_faturamento = f.cd_condicao_faturamento
+  JOIN (SELECT SUM(x.vlr_total) AS vlr_total_servicos FROM tb_faturamento_linha x
+        JOIN tb_produto xp ON xp.cd_produto = x.cd_produto AND xp.cd_servico IS NOT NULL
+        WHERE x.cd_faturamento = p_cd_faturamento) t
   WHERE f.cd_faturamento = p_cd_faturamento;
   SELECT cd_faturamento_parcela, cd_faturamento, vlr_parcela, dt_parcela, nr_nota_fiscal
   FROM tb_faturamento_parcela WHERE cd_faturamento = p_cd_faturamento ORDER BY dt_parcela, cd_faturamento_parcela;
@@ -707,8 +711,9 @@ BEGIN
   CALL pr_faturamento_gera_automatico(p_xml, p_cd_usuario);
 END$$
 
--- TratamentoTermico.clsFaturamento.Carregar: the billing (with the customer's state), its instalments, the customer's
--- phones, the heat-treatment orders its lines bill, and the packaging of the first of them (one row, empty when none).
+-- TratamentoTermico.clsFaturamento.Carregar: the billing (with the customer's state, its services' total and ISS), its
+-- instalments, the customer's phones, the heat-treatment orders its lines bill, and the packaging of the first of them
+-- (one row, empty when none).
 CREATE OR REPLACE PROCEDURE pr_segmento_tratamentotermico_faturamento_seleciona(IN p_cd_faturamento INT, IN p_cd_operacao_fiscal INT)
 BEGIN
   SELECT f.cd_faturamento, f.cd_cliente, IFNULL(c.ds_razao_social, f.ds_cliente) AS ds_razao_social_cliente, f.cd_executivo_conta,
@@ -717,11 +722,15 @@ BEGIN
     f.fg_faturado, f.ind_movimentacao, f.ind_frete, IFNULL(f.cd_operacao_fiscal, p_cd_operacao_fiscal) AS cd_operacao_fiscal,
     f.ds_observacao, f.ds_observacao_operao_fiscal, f.ds_placa, f.ds_uf_placa, f.ds_cliente_fone, f.vlr_dolar_faturamento,
     IFNULL(f.ind_dolar_faturamento, 0) AS ind_dolar_faturamento, CAST(NULL AS CHAR) AS ds_observacoes_comerciais, f.nr_aliquota_iss,
+    t.vlr_total_servicos, ROUND(t.vlr_total_servicos * f.nr_aliquota_iss / 100, 2) AS vlr_total_iss,
     e.ds_uf AS ds_uf_cliente, f.cd_transportadora, f.nr_nota_fiscal
   FROM tb_faturamento f
   LEFT JOIN tb_cliente c ON c.cd_cliente = f.cd_cliente
   LEFT JOIN tb_condicao_faturamento cf ON cf.cd_condicao_faturamento = f.cd_condicao_faturamento
   LEFT JOIN tb_endereco e ON e.cd_endereco = IFNULL(f.cd_endereco, (SELECT MIN(x.cd_endereco) FROM tb_endereco x WHERE x.ds_dono = 'cliente' AND x.cd_dono = f.cd_cliente))
+  JOIN (SELECT SUM(x.vlr_total) AS vlr_total_servicos FROM tb_faturamento_linha x
+        JOIN tb_produto xp ON xp.cd_produto = x.cd_produto AND xp.cd_servico IS NOT NULL
+        WHERE x.cd_faturamento = p_cd_faturamento) t
   WHERE f.cd_faturamento = p_cd_faturamento;
   SELECT cd_faturamento_parcela, cd_faturamento, vlr_parcela, dt_parcela, nr_nota_fiscal
   FROM tb_faturamento_parcela WHERE cd_faturamento = p_cd_faturamento ORDER BY dt_parcela, cd_faturamento_parcela;
@@ -984,7 +993,9 @@ BEGIN
     0 AS fg_especificacao21, 0 AS fg_especificacao22, 0 AS fg_especificacao23, 0 AS fg_especificacao24, 0 AS fg_especificacao25,
     0 AS fg_especificacao26, 0 AS fg_especificacao27, 0 AS fg_especificacao28, 0 AS fg_especificacao29, 0 AS fg_especificacao30,
     0 AS fg_especificacao31, 0 AS fg_especificacao32, 0 AS fg_especificacao33, 0 AS fg_especificacao34, 0 AS fg_especificacao35,
-    0 AS fg_especificacao36, CAST(NULL AS CHAR) AS ds_irregularidades, cc.ds_correcao AS ds_retificacoes
+    0 AS fg_especificacao36, CAST(NULL AS CHAR) AS ds_especificacao32, CAST(NULL AS CHAR) AS ds_especificacao33,
+    CAST(NULL AS CHAR) AS ds_especificacao34, CAST(NULL AS CHAR) AS ds_especificacao35, CAST(NULL AS CHAR) AS ds_especificacao36,
+    CAST(NULL AS CHAR) AS ds_irregularidades, cc.ds_correcao AS ds_retificacoes
   FROM tb_faturamento f
   LEFT JOIN tb_configuracao cfg ON cfg.cd_configuracao = 1
   LEFT JOIN tb_carta_correcao_eletronica cc ON cc.cd_carta_correcao_eletronica =

@@ -153,12 +153,11 @@ namespace lormero.Negocio.Segmento.Usinagem
         }
 
         /// <summary>
-        /// Builds a product from a search or list row. Only the columns read here are filled.
-        /// Fields this constructor does not set, such as the customer links, machines and project
-        /// codes, keep the language defaults (null or 0) and not the MinValue markers that the
-        /// parameterless constructor sets.
+        /// Builds a product from a search or list row. The parameterless constructor sets this
+        /// segment's procedure names and the defaults first; only the columns read here are filled.
         /// </summary>
         public clsProduto(DataRow dr)
+            : this()
         {
             this.CodigoProduto = dr["cd_produto"] == DBNull.Value ? int.MinValue : Convert.ToInt32(dr["cd_produto"]);
             this.NumeroCodigoProduto = dr["nr_codigo_produto"] == DBNull.Value ? string.Empty : dr["nr_codigo_produto"].ToString();
@@ -178,6 +177,7 @@ namespace lormero.Negocio.Segmento.Usinagem
             this.v_cd_executivo_conta = dr["cd_executivo_conta"] == DBNull.Value ? int.MinValue : Convert.ToInt32(dr["cd_executivo_conta"]);
             this.v_nr_codigo_projeto_solicitacao = clsBase.CarregaDataRowString(dr, "nr_codigo_projeto_solicitacao");
             this.v_ds_caminho_arquivo = clsBase.CarregaDataRowString(dr, "ds_caminho_arquivo");
+            this.v_produto_cliente = new Dictionary<int, clsProdutoCliente>();
 
         }
 
