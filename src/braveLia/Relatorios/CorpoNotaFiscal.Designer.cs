@@ -6,7 +6,7 @@ namespace braveLia.Relatorios
     /// <summary>
     /// Designer part of CorpoNotaFiscal (the landscape DANFE body): creates its sections and controls, binds the text boxes to
     /// the NF-e elements relative to each item (the report runs over //prod, so the invoice's own elements are read from
-    /// ../../) and wires the handlers of CorpoNotaFiscal.cs and CorpoNotaFiscal.2.cs.
+    /// ../../) and wires the handlers of CorpoNotaFiscal.cs and CorpoNotaFiscal.Duplicatas.cs.
     /// </summary>
     public partial class CorpoNotaFiscal
     {
