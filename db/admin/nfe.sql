@@ -1,4 +1,4 @@
--- Admin database procedures of the NF-e (issue 18).
+-- Admin database procedures of the NF-e.
 DELIMITER $$
 
 -- clsConfiguracaoSistema.CarregarParametrosNFe: the company's database, NF-e environment and SEFAZ/prefecture

@@ -1,4 +1,4 @@
--- Admin database, NF-e (issue 18): each company's NF-e environment and the addresses of the tax authorities' web
+-- Admin database, NF-e: each company's NF-e environment and the addresses of the tax authorities' web
 -- services it uses (clsConfiguracaoSistema.CarregarParametrosNFe reads the homologation or production columns).
 CREATE TABLE tb_empresa_admin_nfe (
   cd_empresa_admin INT NOT NULL PRIMARY KEY,

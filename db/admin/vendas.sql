@@ -1,4 +1,4 @@
--- Admin database procedures of customer service (COM13): an outside intake reads a company's connection string
+-- Admin database procedures of customer service: an outside intake reads a company's connection string
 -- (encrypted, as the login keeps it) to write its tickets' messages and log into that company's database.
 DELIMITER $$
 CREATE OR REPLACE PROCEDURE pr_sac_string_conexao_seleciona(IN cd_empresa INT)

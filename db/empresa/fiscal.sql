@@ -1,9 +1,9 @@
 -- Tax registers, tax-rule services, import (DI/DUIMP, processes, cost simulations), GNRE, SPED files and received
--- invoices (FIS8-FIS13). The XML the classes write is copied into the columns of the same name by pr_xml_linha_grava
+-- invoices. The XML the classes write is copied into the columns of the same name by pr_xml_linha_grava
 -- and pr_xml_linhas_grava (produto.sql).
 DELIMITER $$
 
--- ===================================================================== tax situations, classifications (FIS8)
+-- ===================================================================== tax situations, classifications
 
 -- clsSituacaoTributaria.Carregar/Pesquisar: by code, or all (the second slot is the CST number).
 CREATE OR REPLACE PROCEDURE pr_situacao_tributaria_seleciona(IN p_cd_situacao_tributaria INT, IN p_nr_situacao_tributaria VARCHAR(3))
@@ -30,7 +30,7 @@ BEGIN
    ORDER BY c.nr_classificacao_tributaria;
 END$$
 
--- ===================================================================== nomenclatures (FIS8), named parameters
+-- ===================================================================== nomenclatures, named parameters
 
 CREATE OR REPLACE PROCEDURE pr_nomenclatura_seleciona(IN cd_nomenclatura INT, IN nr_codigo_nomenclatura VARCHAR(50),
   IN ds_nomenclatura VARCHAR(200), IN cd_fornecedor INT, IN cd_colecao INT)
@@ -80,7 +80,7 @@ BEGIN
   DELETE FROM tb_nomenclatura WHERE tb_nomenclatura.cd_nomenclatura = cd_nomenclatura;
 END$$
 
--- ===================================================================== NCM (FIS8)
+-- ===================================================================== NCM
 
 -- clsNcm (xml/dado_ncm, keyed by the NCM code) with its ICMS, CNAE, customer, product and origin rows, each list
 -- replaced by the one sent.
@@ -146,7 +146,7 @@ BEGIN
    ORDER BY n.cd_ncm LIMIT v_inicio, v_tamanho;
 END$$
 
--- ===================================================================== operação fiscal (FIS8)
+-- ===================================================================== operação fiscal
 
 -- clsOperacaoFiscal (xml/dados_operacao_fiscal/dado_operacao_fiscal) with its ICMS, IPI, PIS, COFINS, product and
 -- product PIS/COFINS exceptions, each list replaced by the one sent.
@@ -234,7 +234,7 @@ BEGIN
    ORDER BY o.ds_codigo_operacao_fiscal LIMIT v_inicio, v_tamanho;
 END$$
 
--- ===================================================================== IBPT, Systax (FIS9)
+-- ===================================================================== IBPT, Systax
 
 -- clsIBPT.Inserir: each row of the table sent (xml/dados_ibpt/dado_ibpt) replaces the one of the same NCM, exception
 -- and type.
@@ -379,7 +379,7 @@ BEGIN
   UPDATE tb_systax_mapa_produto SET dt_enviado_systax = NULL, dt_retorno_systax = NULL;
 END$$
 
--- ===================================================================== DI / DUIMP (FIS10)
+-- ===================================================================== DI / DUIMP
 
 -- clsDI (xml/dado_di) with its additions, addition items and import expenses, each list replaced by the one sent.
 CREATE OR REPLACE PROCEDURE pr_di_grava(IN p_xml LONGTEXT, IN p_cd_di INT)
@@ -466,7 +466,7 @@ BEGIN
     p_cd_icms_origem_mercadoria, p_ds_enderecamento, p_modelo, p_cd_cliente, p_ind_tipo);
 END$$
 
--- ===================================================================== import processes (FIS10)
+-- ===================================================================== import processes
 
 CREATE OR REPLACE PROCEDURE pr_processo_importacao_grava(IN p_xml LONGTEXT, IN p_cd INT)
 BEGIN
@@ -518,7 +518,7 @@ BEGIN
    WHERE x.cd_processo_importacao = p_cd_processo_importacao ORDER BY x.id_linha;
 END$$
 
--- ===================================================================== import-cost simulations (FIS10)
+-- ===================================================================== import-cost simulations
 
 -- The Terceirista simulation's XML (xml/dados_simulacao_importacao): the header, the import data, the calculation
 -- rows, the expenses and the invoice items, each list replaced by the one sent.
@@ -620,7 +620,7 @@ BEGIN
     p_nr_referencia, p_pagesize, p_page, p_sort);
 END$$
 
--- ===================================================================== GNRE (FIS11)
+-- ===================================================================== GNRE
 
 -- clsGnre.PesquisarReceita: the revenue codes of a state.
 CREATE OR REPLACE PROCEDURE pr_receita_seleciona(IN p_ds_uf VARCHAR(2), IN p_nr_codigo_receita INT)
@@ -702,7 +702,7 @@ BEGIN
   DROP TEMPORARY TABLE tmp_gnre_relatorio;
 END$$
 
--- ===================================================================== received invoices (FIS13)
+-- ===================================================================== received invoices
 
 CREATE OR REPLACE PROCEDURE pr_nota_fiscal_lancamento_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
@@ -763,7 +763,7 @@ BEGIN
    ORDER BY n.dt_entrada DESC, n.cd_nota_fiscal_lancamento DESC LIMIT v_inicio, v_tamanho;
 END$$
 
--- ===================================================================== SPED files (FIS12)
+-- ===================================================================== SPED files
 
 -- A value as a SPED field: decimals with a comma and two places, dates as ddmmyyyy.
 CREATE OR REPLACE FUNCTION fn_sped_valor(p_valor DECIMAL(18,4)) RETURNS VARCHAR(30) DETERMINISTIC

@@ -1,4 +1,4 @@
--- Billing and NF-e procedures (issue 18). The billing classes send one XML built by GerarXml
+-- Billing and NF-e procedures. The billing classes send one XML built by GerarXml
 -- (/xml/dados_faturamento/dado_faturamento with its dado_faturamento_linha, dado_faturamento_parcela and
 -- dado_faturamento_pedido_venda children); the NF-e queue classes send SqlParameter lists and positional values.
 DELIMITER $$
@@ -681,7 +681,7 @@ BEGIN
   END IF;
 END$$
 
--- ===================================================================== billing: further calls (issue 25)
+-- ===================================================================== billing: further calls
 
 -- clsFaturamento's c_pr_inclui: a billing from its XML, numbered as the automatic billing does.
 CREATE OR REPLACE PROCEDURE pr_faturamento_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
@@ -889,7 +889,7 @@ BEGIN
   SELECT CAST(LAST_INSERT_ID() AS INT) AS ds_retorno;
 END$$
 
--- ===================================================================== billing-condition bands (issue 25)
+-- ===================================================================== billing-condition bands
 
 -- clsFaixaCondicaoFaturamento.Inserir/Alterar (parameters by name): the band (xml/dados_condicao_faturamento_faixa/
 -- dados_faixa/@vlr_faixa) with the conditions tied to it (dado_condicao_faturamento); Alterar replaces them.
@@ -948,7 +948,7 @@ BEGIN
   GROUP BY f.vlr_faixa ORDER BY f.vlr_faixa;
 END$$
 
--- ===================================================================== correction letters: list, change, letter (issue 25)
+-- ===================================================================== correction letters: list, change, letter
 
 -- clsFaturamentoCartaCorrecao.Alterar: the billing's correction letter still waiting for SEFAZ takes the corrections
 -- sent (and a CT-e letter its list of corrected fields, xml/dados_carta_correcao_eletronica/dados_retificacoes_cte).
@@ -1044,7 +1044,7 @@ BEGIN
     p_cd_executivo_conta, p_nr_nota_fiscal, p_nr_cte, p_page_number, p_page_size, p_sort);
 END$$
 
--- ===================================================================== NF-e queue: further calls (issue 25)
+-- ===================================================================== NF-e queue: further calls
 
 -- The company's billing of an NF-e access key: the one that carries it, or the one of its series and number.
 CREATE OR REPLACE FUNCTION fn_faturamento_da_chave(p_nr_chave VARCHAR(60)) RETURNS INT READS SQL DATA
@@ -1118,7 +1118,7 @@ BEGIN
   WHERE cd_faturamento = p_cd_faturamento ORDER BY dt_parcela, cd_faturamento_parcela;
 END$$
 
--- ===================================================================== documents found: list, status, delete (issue 25)
+-- ===================================================================== documents found: list, status, delete
 
 -- clsNotaFiscalEletronicaBusca.AtualizaStatus: a document whose whole NF-e is now recorded as an inbound billing counts
 -- as complete, and one with a conclusive manifest (confirmed, unknown or denied) as concluded.

@@ -3,7 +3,7 @@
 -- Paged selects return the page and then its total count.
 DELIMITER $$
 
--- ===================================================================== chart of accounts (FIN9, clsContaContabil)
+-- ===================================================================== chart of accounts (clsContaContabil)
 
 -- Inserir: the parent may come by code or by number; the account takes the parent's type when it has none.
 CREATE OR REPLACE PROCEDURE pr_conta_contabil_inclui(ds_conta_contabil VARCHAR(200), cd_tipo_conta_contabil INT,
@@ -127,7 +127,7 @@ BEGIN
   SELECT t.cd_tipo_conta_contabil, t.ds_tipo_conta_contabil FROM tb_tipo_conta_contabil t ORDER BY t.cd_tipo_conta_contabil;
 END$$
 
--- ===================================================================== cost centres (FIN9, clsCentroCusto)
+-- ===================================================================== cost centres (clsCentroCusto)
 
 CREATE OR REPLACE PROCEDURE pr_centro_custo_inclui(ds_centro_custo VARCHAR(200), cd_centro_custo_pai INT, cd_usuario_inclusao INT)
 BEGIN
@@ -202,7 +202,7 @@ BEGIN
   END WHILE;
 END$$
 
--- ===================================================================== management accounts (FIN9, clsContaGerencial)
+-- ===================================================================== management accounts (clsContaGerencial)
 
 CREATE OR REPLACE PROCEDURE pr_conta_Gerencial_inclui(ds_conta_Gerencial VARCHAR(200), nr_conta_Gerencial INT,
   cd_conta_gerencial_grupo INT, cd_conta_gerencial_tipo INT, cd_conta_gerencial_subtipo INT, cd_conta_gerencial_natureza INT,
@@ -311,7 +311,7 @@ BEGIN
   ORDER BY ind_tipo_operacao, nr_conta_gerencial, ds_centro_custo, ds_mes;
 END$$
 
--- ===================================================================== financial lookups (FIN10)
+-- ===================================================================== financial lookups
 
 -- clsTipoDocumento (named) and clsDominioBase(TipoDocumento) (positional: description, user) share these.
 CREATE OR REPLACE PROCEDURE pr_tipo_documento_inclui(ds_descricao VARCHAR(100), cd_usuario_inclusao INT, nr_float_bancario INT,
@@ -504,7 +504,7 @@ BEGIN
   CALL pr_euro_seleciona(dt_data, ind_diario, cd_fornecedor);
 END$$
 
--- ===================================================================== receipt plans (FIN11, clsPlanoRecebimento)
+-- ===================================================================== receipt plans (clsPlanoRecebimento)
 
 CREATE OR REPLACE PROCEDURE pr_plano_recebimento_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
 BEGIN
@@ -570,7 +570,7 @@ BEGIN
   SELECT CAST(COUNT(*) AS SIGNED) AS nr_total FROM tmp_plano_recebimento;
 END$$
 
--- ===================================================================== cheques (FIN13, clsCheque, clsLancamentoCheque)
+-- ===================================================================== cheques (clsCheque, clsLancamentoCheque)
 
 CREATE OR REPLACE PROCEDURE pr_cheque_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
 BEGIN
@@ -788,7 +788,7 @@ BEGIN
   WHERE cp.cd_pedido_compra = p_cd_pedido_compra ORDER BY pa.dt_parcela, pa.cd_conta_pagar_parcela;
 END$$
 
--- ===================================================================== expenses (FIN14)
+-- ===================================================================== expenses
 
 -- clsDespesa: the visit expenses (tb_followup_despesa) of an executive's visits dated in the period (dd/mm/yyyy),
 -- approved or not, in tmp_despesa. clsFollowUp sends -1 for an expense without litres or km: those are NULL here, so
@@ -1083,7 +1083,7 @@ BEGIN
   END WHILE;
 END$$
 
--- ===================================================================== accounting export (FIN15)
+-- ===================================================================== accounting export
 
 -- The accounting entries of the payable instalments paid in the year/month (or in [p_dt_de, p_dt_ate] when given;
 -- p_fg_competencia dates them by the payable's expense date instead): one entry per ledger split of an instalment,
@@ -1186,7 +1186,7 @@ BEGIN
   FROM tmp_glandata_linha ORDER BY nr_lancamento;
 END$$
 
--- ===================================================================== Payzen log (FIN16)
+-- ===================================================================== Payzen log
 
 CREATE OR REPLACE PROCEDURE pr_log_payzen_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
@@ -1207,7 +1207,7 @@ BEGIN
   SELECT l.cd_log, l.ds_xml_resposta, l.ds_mensagem_erro, l.dt_inclusao FROM tb_log_payzen l WHERE l.cd_log = p_cd_log;
 END$$
 
--- ===================================================================== cash advances, vouchers, Dotz, retentions (FIN17)
+-- ===================================================================== cash advances, vouchers, Dotz, retentions
 
 CREATE OR REPLACE PROCEDURE pr_numerario_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, INOUT p_cd INT)
 BEGIN
@@ -1401,7 +1401,7 @@ BEGIN
   END WHILE;
 END$$
 
--- ===================================================================== payables (FIN1, FIN2, clsContaPagar)
+-- ===================================================================== payables (clsContaPagar)
 
 -- The payable (dado_conta_pagar), its instalments (dado_conta_pagar_parcela, each with its ledger split) and its
 -- cost-centre split. The instalments sent are the payable's: those left out are removed. An instalment's ledger

@@ -1,6 +1,6 @@
 DELIMITER $$
 
--- ===================================================================== stock (PRD7)
+-- ===================================================================== stock
 
 -- Applies one movement row to the balance of its product or raw material in its inventory (entry adds, exit,
 -- ind_movimentacao = 1, takes away) and links the movement to that balance row.
@@ -275,7 +275,7 @@ BEGIN
    WHERE t.cd_transferencia = p_cd_transferencia;
 END$$
 
--- ===================================================================== production orders (PRD6)
+-- ===================================================================== production orders
 
 -- 'L1|L2' and '5|3' -> 'L1||5#L2||3' (ds_lotes of a raw-material line).
 CREATE OR REPLACE PROCEDURE pr_lotes_juntar(IN p_lotes VARCHAR(1000), IN p_quantidades VARCHAR(1000), OUT p_ds_lotes VARCHAR(1000))
@@ -769,7 +769,7 @@ BEGIN
     FROM vw_ordem_producao_item v WHERE v.cd_ordem_producao_item = p_cd_ordem_producao_item;
 END$$
 
--- ===================================================================== heat-treatment service orders (PRD6)
+-- ===================================================================== heat-treatment service orders
 
 -- TratamentoTermico.clsOrdemServico.Inserir: the order and its item in one row; the code shown is the year and number.
 CREATE OR REPLACE PROCEDURE pr_segmento_tratamentotermico_ordem_producao_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
@@ -841,7 +841,7 @@ BEGIN
   SELECT v_status AS ind_status;
 END$$
 
--- ===================================================================== MRP (PRD6)
+-- ===================================================================== MRP
 
 CREATE OR REPLACE PROCEDURE pr_mrp2_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT, OUT p_cd_mrp INT)
 BEGIN
@@ -933,7 +933,7 @@ BEGIN
   DELETE FROM tb_mrp WHERE cd_mrp = p_cd_mrp;
 END$$
 
--- ===================================================================== quality control (PRD8)
+-- ===================================================================== quality control
 -- Procedures called with SqlParameter arrays take the parameters' own names.
 
 -- clsEstoqueQualidade.Inserir: the analysis indicators of the movement and its analysis values.
@@ -1320,7 +1320,7 @@ BEGIN
    ORDER BY v.cd_revalidacao DESC LIMIT v_inicio, v_tamanho;
 END$$
 
--- ===================================================================== WMS and pickups (PRD9)
+-- ===================================================================== WMS and pickups
 
 -- clsWMSEndereco.Inserir/Alterar: the address and the product categories it takes.
 CREATE OR REPLACE PROCEDURE pr_wms_endereco_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT)
@@ -1641,7 +1641,7 @@ BEGIN
    ORDER BY pv.cd_pedido_venda;
 END$$
 
--- ===================================================================== machines and maintenance (PRD10)
+-- ===================================================================== machines and maintenance
 
 CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_maquina_grava(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
@@ -1753,7 +1753,7 @@ BEGIN
    ORDER BY m.ds_nome LIMIT v_inicio, v_tamanho;
 END$$
 
--- ===================================================================== samples (PRD11)
+-- ===================================================================== samples
 
 -- Sample request (clsSolicitacaoAmostra.Inserir/Alterar): the request, its raw materials (replaced), and, the first time
 -- it is saved as delivered, the samples leave the stock (p_xml_movimentacao, exits).
@@ -1976,7 +1976,7 @@ BEGIN
    WHERE c.cd_caixa_amostra = cd_codigo;
 END$$
 
--- ===================================================================== report data (PRD13, SIS6)
+-- ===================================================================== report data
 
 -- clsRelatorios.MovimentacaoEstoque: the stock movements (p_ind_tipo 0 entries, 1 exits; p_cd_codigo the product, or
 -- the raw material when p_ind_tipo_material is 1) with the item's code and name.
@@ -2046,7 +2046,7 @@ BEGIN
    ORDER BY p.ds_produto;
 END$$
 
--- ===================================================================== price tables and export files (PRD14)
+-- ===================================================================== price tables and export files
 
 -- Point-of-sale price table (Terceirista clsTabelaPrecoPDV): every active product with its price.
 CREATE OR REPLACE PROCEDURE pr_tabela_preco_pdv_seleciona()
@@ -2224,7 +2224,7 @@ BEGIN
    ORDER BY mp.nr_codigo_materia_prima;
 END$$
 
--- ===================================================================== commercial forecast (PRD15)
+-- ===================================================================== commercial forecast
 
 -- clsForecastComercial.Inserir/Alterar: the forecast and its products (replaced); returns the code.
 CREATE OR REPLACE PROCEDURE pr_forecast_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
@@ -2314,7 +2314,7 @@ BEGIN
   CALL pr_forecast_filtra(p_dt_inicial, p_dt_final, p_cd_executivo_conta, NULL, p_fg_novo_negocio, p_cd_forecast, p_nr_pagina, p_nr_tamanho_pagina);
 END$$
 
--- ===================================================================== production targets and machining steps (PRD6)
+-- ===================================================================== production targets and machining steps
 
 -- clsOrdemProducaoMetas (parameters by name): one target a month.
 CREATE OR REPLACE PROCEDURE pr_ordem_producao_metas_inclui(IN nr_quantidade INT, IN dt_meta_mensal DATETIME, IN cd_usuario_inclusao INT)
@@ -2396,7 +2396,7 @@ BEGIN
    WHERE cd_ordem_producao_item = p_cd_ordem_producao_item;
 END$$
 
--- ===================================================================== quality control: Terceirista analyses (PRD8)
+-- ===================================================================== quality control: Terceirista analyses
 
 -- Segmento.Terceirista.clsEstoqueQualidade.Inserir (xml/dado_estoque_movimentacao_qualidade with its quality items):
 -- a new analysis of the movement; the movement's quantity is released to stock unless the analysis rejected it
@@ -2523,7 +2523,7 @@ BEGIN
      AND NOT EXISTS (SELECT 1 FROM tb_estoque_movimentacao_qualidade q WHERE q.cd_estoque_movimentacao = v_cd_movimentacao);
 END$$
 
--- ===================================================================== catalogue lookups: paged searches (PRD12)
+-- ===================================================================== catalogue lookups: paged searches
 -- Parameters by name; the page number and size come as text. Table: the page; Table1: the total.
 
 -- clsAcabamento.PesquisarAcabamentos
@@ -2605,7 +2605,7 @@ BEGIN
    ORDER BY x.ds_benchmark;
 END$$
 
--- ===================================================================== stock queries (PRD7)
+-- ===================================================================== stock queries
 
 -- Stock of a product or raw material (all inventories, or the one given).
 CREATE OR REPLACE FUNCTION fn_estoque_saldo(p_cd_produto INT, p_cd_materia_prima INT, p_cd_inventario INT) RETURNS DECIMAL(18,4) READS SQL DATA
@@ -2927,7 +2927,7 @@ BEGIN
    ORDER BY mp.ds_materia_prima;
 END$$
 
--- ===================================================================== MRP: third-party stock and purchase orders (PRD6)
+-- ===================================================================== MRP: third-party stock and purchase orders
 
 -- clsMRP2.PesquisarEstoqueTerceiros: the raw materials (by part of the description) with their stock, the quantity
 -- to produce and what is missing, beside the group company the purchase goes to (by name; every company when none).
@@ -2962,7 +2962,7 @@ BEGIN
   SELECT v_cd AS cd_pedido_compra;
 END$$
 
--- ===================================================================== production-order items: changes and Terceirista steps (PRD6)
+-- ===================================================================== production-order items: changes and Terceirista steps
 
 -- clsOrdemProducaoItem's change: the item document (its element anywhere under xml).
 CREATE OR REPLACE PROCEDURE pr_ordem_producao_item_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
@@ -3174,7 +3174,7 @@ BEGIN
    ORDER BY x.ind_tipo;
 END$$
 
--- ===================================================================== raw materials: base, Terceirista, Tinta (PRD4)
+-- ===================================================================== raw materials: base, Terceirista, Tinta
 
 -- clsMateriaPrima.Inserir/Alterar (xml/dados_materia_prima: dado_materia_prima with its quality items, and the
 -- categories, product types and suppliers beside it). Inserir returns the new code.
@@ -3372,7 +3372,7 @@ BEGIN
   DROP TEMPORARY TABLE tmp_materia_prima;
 END$$
 
--- ===================================================================== Terceirista and Tinta sales orders: shipping, reservations, PCP (PRD6, PRD7)
+-- ===================================================================== Terceirista and Tinta sales orders: shipping, reservations, PCP
 
 -- Reserves for the order what its products still lack (ordered less reserved), lot by lot, oldest validity first, from
 -- the stock of the inventory given (or all); with p_fg_picking_wms the lots come from the WMS addresses that hold
@@ -3774,7 +3774,7 @@ BEGIN
    ORDER BY os.cd_ordem_servico DESC;
 END$$
 
--- ===================================================================== Terceirista and Tinta products; storeroom requests (PRD5, PRD6)
+-- ===================================================================== Terceirista and Tinta products; storeroom requests
 
 -- Segmento.Terceirista.clsProduto.Inserir/Alterar and Segmento.Tinta.clsProduto: the base product document
 -- (xml/dados_produto/dado_produto); Inserir returns the new code.
@@ -3940,7 +3940,7 @@ BEGIN
    WHERE r.fg_excluido = 0 AND (p_cd_requisicao_almoxarifado IS NULL OR r.cd_requisicao_almoxarifado = p_cd_requisicao_almoxarifado);
 END$$
 
--- ===================================================================== Terceirista and Tinta report data (PRD13)
+-- ===================================================================== Terceirista and Tinta report data
 
 -- Current stock of the stock reports: one row an item (and inventory unless consolidated; and lot when asked) with its
 -- balance, average entry cost and value. p_ind_filtro 0 products, 1 raw materials, else both; p_ind_estoque 1 only

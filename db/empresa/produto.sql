@@ -41,7 +41,7 @@ BEGIN
   END WHILE;
 END$$
 
--- ===================================================================== catalogue lookups (PRD12)
+-- ===================================================================== catalogue lookups
 
 -- clsCor.Inserir
 CREATE OR REPLACE PROCEDURE pr_cores_inclui(ds_descricao VARCHAR(100), cd_fornecedor INT, nr_codigo_cores VARCHAR(50), cd_usuario_inclusao INT)
@@ -275,7 +275,7 @@ BEGIN
      AND (nr_capacidade IS NULL OR e.nr_capacidade = nr_capacidade);
 END$$
 
--- ===================================================================== product categories (COM5)
+-- ===================================================================== product categories
 
 CREATE OR REPLACE PROCEDURE pr_categoria_produto_inclui(ds_categoria_produto VARCHAR(100), vlr_markup_inicial DECIMAL(18,4),
   vlr_markup_minimo DECIMAL(18,4), nr_ordem INT, cd_usuario_inclusao INT, cd_categoria_mercado_livre VARCHAR(50),
@@ -338,7 +338,7 @@ BEGIN
    WHERE ds_categoria_produto IS NULL OR c.ds_categoria_produto LIKE CONCAT('%', ds_categoria_produto, '%');
 END$$
 
--- ===================================================================== products (COM5, PRD5)
+-- ===================================================================== products
 
 -- Saves one product element (the base class writes xml/dados_produto/dado_produto, the Bebida one xml/dado_produto)
 -- with its suppliers, packaging boxes, kit parts and customer rows. clsProduto writes its production machines
@@ -500,7 +500,7 @@ BEGIN
    ORDER BY cp.id_linha;
 END$$
 
--- ===================================================================== raw materials (PRD4)
+-- ===================================================================== raw materials
 
 -- Segmento.Terceirista.clsMateriaPrima: xml/dados_materia_prima with dado_materia_prima and its child rows.
 CREATE OR REPLACE PROCEDURE pr_materia_prima_grava(IN p_xml LONGTEXT, IN p_cd INT)
@@ -745,7 +745,7 @@ BEGIN
    ORDER BY a.cd_amostra_materia_prima LIMIT v_inicio, v_tamanho;
 END$$
 
--- ===================================================================== POS and promotion bands, activity groups (COM5)
+-- ===================================================================== POS and promotion bands, activity groups
 
 -- clsFaixaPOS.Inserir/Alterar (by name): the bands of one NCM, xml/dados_promocao/dados_faixa_linha rows.
 CREATE OR REPLACE PROCEDURE pr_faixa_pos_inclui(cd_ncm INT, cd_usuario_alteracao INT, xml_faixas LONGTEXT)

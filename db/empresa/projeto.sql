@@ -73,7 +73,7 @@ CREATE OR REPLACE VIEW vw_formulacao AS SELECT f.*, f.vlr_preco_venda AS vlr_fin
 
 DELIMITER $$
 
--- ===================================================================== project requests (PRD1)
+-- ===================================================================== project requests
 
 -- Writes the XML every request's GerarXml builds (/xml/dados_projeto_solicitacao/dado_projeto_solicitacao): the
 -- header, competitors, briefings with their product types, the approval, and the Tinta technical specification
@@ -296,7 +296,7 @@ BEGIN
   CALL pr_empresa_talbevex_projeto_solicitacao_seleciona(v_cd);
 END$$
 
--- ===================================================================== project development and formulas (PRD2)
+-- ===================================================================== project development and formulas
 
 -- Copies the formula (ingredients and machines) of a development into a new version.
 CREATE OR REPLACE PROCEDURE pr_projeto_desenvolvimento_versao_grava(IN p_cd INT, IN p_cd_usuario INT)
@@ -539,7 +539,7 @@ BEGIN
      AND (p_cd_produto_destino IS NULL OR p.cd_produto <= p_cd_produto_destino);
 END$$
 
--- ===================================================================== formulation and costing (PRD3)
+-- ===================================================================== formulation and costing
 
 -- clsFormulacao: the header, its raw materials or ingredients and its olfactory descriptions (all siblings under
 -- /xml/dados_formulacao). p_cd NULL inserts.
@@ -751,7 +751,7 @@ BEGIN
     FROM tb_produto p WHERE p.cd_produto = p_cd_produto;
 END$$
 
--- ===================================================================== project requests: delete, development lists, briefings (PRD1)
+-- ===================================================================== project requests: delete, development lists, briefings
 
 -- clsSolicitacaoProjeto.Excluir: the request and everything kept under it.
 CREATE OR REPLACE PROCEDURE pr_projeto_solicitacao_exclui(IN p_cd_projeto_solicitacao INT, IN p_cd_usuario INT)
@@ -901,7 +901,7 @@ BEGIN
    WHERE e.cd_projeto_solicitacao_briefing = p_cd_projeto_solicitacao_briefing ORDER BY et.nr_ordem, e.id_linha;
 END$$
 
--- ===================================================================== Terceirista and Tinta formulas (PRD2)
+-- ===================================================================== Terceirista and Tinta formulas
 
 -- Writes the formula document of Segmento.Terceirista and Segmento.Tinta clsDesenvolvimentoProjetoFormula
 -- (xml/dado_projeto_desenvolvimento with its dado_produto): the header; the ingredients and machines when the document
@@ -1046,7 +1046,7 @@ BEGIN
    ORDER BY q.nr_versao, q.nr_ordem, q.id_linha;
 END$$
 
--- ===================================================================== formulation and costing: deletes, paged searches (PRD3)
+-- ===================================================================== formulation and costing: deletes, paged searches
 
 -- clsFormulacao.Excluir: the formula with its ingredients and olfactory descriptions.
 CREATE OR REPLACE PROCEDURE pr_ingrediente_formulacao_exclui(IN p_cd_formulacao INT, IN p_cd_usuario INT)

@@ -1162,7 +1162,7 @@ BEGIN
    ORDER BY c.ds_razao_social, p.ds_produto;
 END$$
 
--- ===================================================================== SqlHelper reports (SIS6): stock and quality
+-- ===================================================================== SqlHelper reports: stock and quality
 
 -- Stock balance and average entry cost of each product (ind_tipo_material 0) and raw material (1), from tb_estoque and
 -- the entries of tb_estoque_movimentacao.
@@ -1432,7 +1432,7 @@ BEGIN
     p_cd_ordem_producao, p_cd_cliente, p_nr_codigo, p_dt_inicial_qualidade, p_dt_final_qualidade, p_dt_inicial_producao, p_dt_final_producao);
 END$$
 
--- ===================================================================== SqlHelper reports (SIS6): products, projects, production
+-- ===================================================================== SqlHelper reports: products, projects, production
 
 -- clsRelatorios.RelatorioPosicaoCadastros: the registered items with their unit, NCM, cost, price and balance:
 -- p_ind_filtro 1 raw materials, 2 products, else both; p_cd_tipo_material the type (the product's, or the raw material's
@@ -1883,7 +1883,7 @@ BEGIN
   CALL pr_segmento_cosmetico_relatorio_pedido_compra_detalhe(p_cd_pedido_venda, p_cd_usuario);
 END$$
 
--- ===================================================================== SqlHelper reports (SIS6): finance
+-- ===================================================================== SqlHelper reports: finance
 
 -- The attachments (tb_anexo) of the payables whose instalments were paid in the payment dates and whose expense date falls
 -- in the expense dates: p_ind_tipo 1 paid instalments, 0 open ones, else both.
@@ -2148,7 +2148,7 @@ BEGIN
    ORDER BY c.ds_razao_social, pv.cd_pedido_venda, r.dt_parcela, r.cd_conta_receber_parcela;
 END$$
 
--- ===================================================================== SqlHelper reports (SIS6): sales, invoices and prices
+-- ===================================================================== SqlHelper reports: sales, invoices and prices
 
 -- The issued invoices' lines (not voided) with the invoice, its customer, executive, first sales order and the product.
 CREATE OR REPLACE VIEW vw_relatorio_faturamento_item AS
@@ -2925,7 +2925,7 @@ BEGIN
    ORDER BY x.dt_postagem_correios, x.nr_objeto;
 END$$
 
--- ===================================================================== SqlHelper reports (SIS6): data for the BI database
+-- ===================================================================== SqlHelper reports: data for the BI database
 
 -- clsRelatorios.RelatorioDisponibilizacaoDadosVendasBI: the sales order lines, a page at a time (Table1: the total):
 -- customer CPF or CNPJ (punctuation ignored), order dates, product code, the store's order code, status (codes separated
@@ -3091,7 +3091,7 @@ BEGIN
   DROP TEMPORARY TABLE tmp_bi;
 END$$
 
--- ===================================================================== clsGrafico (SIS7)
+-- ===================================================================== clsGrafico
 
 -- DadosMateriasPrimasMaisVendidas: the ten raw materials most used (taken out of stock) in the period.
 CREATE OR REPLACE PROCEDURE pr_grafico_materia_prima_maisvendidas(IN p_dt_inicial DATETIME, IN p_dt_final DATETIME)

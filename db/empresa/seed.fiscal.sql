@@ -1,4 +1,4 @@
--- Fiscal lists the registers read (FIS8, FIS11): ICMS tax situations (table B and the Simples Nacional CSOSN), IPI
+-- Fiscal lists the registers read: ICMS tax situations (table B and the Simples Nacional CSOSN), IPI
 -- and PIS/COFINS tax situations, IBS/CBS tax classifications, GNRE revenue codes; and the company's state and tax ids, which the tax
 -- calculation and the SPED files read, where the company has none yet.
 INSERT INTO tb_situacao_tributaria (nr_situacao_tributaria, ds_situacao_tributaria, fg_isento, fg_tributado, fg_substituicao_tributaria,

@@ -5,7 +5,7 @@
 
 DELIMITER $$
 
--- ===================================================================== project development (PRD2)
+-- ===================================================================== project development
 
 -- Segmento.Usinagem.clsDesenvolvimentoProjetoFormula.Excluir
 CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_projeto_desenvolvimento_exclui(IN p_cd_projeto_desenvolvimento INT, IN p_cd_usuario INT)
@@ -13,7 +13,7 @@ BEGIN
   CALL pr_projeto_desenvolvimento_exclui(p_cd_projeto_desenvolvimento, p_cd_usuario);
 END$$
 
--- ===================================================================== quality control (PRD8)
+-- ===================================================================== quality control
 -- Procedures called with SqlParameter arrays take the parameters' own names.
 
 -- The quality items of one owner (a raw material, a product or a movement's analysis) with the machine's name.
@@ -161,7 +161,7 @@ BEGIN
     FROM tb_estoque_movimentacao m WHERE m.cd_estoque_movimentacao = cd_estoque_movimentacao;
 END$$
 
--- ===================================================================== raw materials (PRD4)
+-- ===================================================================== raw materials
 
 -- Segmento.Autopeca.clsMateriaPrima: xml/dado_materia_prima with its quality items, incompatible raw materials,
 -- suppliers, customers and supplier files (each list replaced by the one sent).
@@ -370,7 +370,7 @@ BEGIN
     p_ds_descricao_olfativa, p_cd_situacao, p_fg_formulacao, p_fg_embalagem, p_ds_nome_comercial_mp);
 END$$
 
--- ===================================================================== products (PRD5)
+-- ===================================================================== products
 
 -- Segmento.Autopeca.clsProduto: xml/dado_produto with its customer names, kit parts, suppliers, supplier files,
 -- quality items, technical specifications and logistics boxes (each list replaced by the one sent); the formula
@@ -710,7 +710,7 @@ BEGIN
     cd_usuario_alteracao, xml_comissao, nr_ordem, cd_categoria_mercado_livre, cd_categoria_jetcommerce, fg_intermediario, ds_prefixo_lote);
 END$$
 
--- ===================================================================== project requests (PRD1)
+-- ===================================================================== project requests
 
 -- Segmento.Autopeca and Segmento.Usinagem clsSolicitacaoProjeto.Inserir/Alterar: the request document every request
 -- class writes (xml/dados_projeto_solicitacao/dado_projeto_solicitacao); the segments' briefing columns are kept
@@ -857,7 +857,7 @@ BEGIN
    ORDER BY b.cd_projeto_solicitacao_briefing, d.cd_projeto_desenvolvimento;
 END$$
 
--- ===================================================================== production orders (PRD6)
+-- ===================================================================== production orders
 
 -- Segmento.Autopeca.clsOrdemProducao.Pesquisar (the sixteen-value overload; the fourteen-value one sends the page
 -- in the structure slot): customer, account executive, order code, incomplete only, order (not a filter), product
@@ -1542,7 +1542,7 @@ BEGIN
    ORDER BY v.nr_volume;
 END$$
 
--- ===================================================================== stock and purchase receipts (PRD7, COM9)
+-- ===================================================================== stock and purchase receipts
 
 -- Segmento.Usinagem.clsEstoque.PesquisarEstoquePedidoVenda: each product of the sales order with the quantity
 -- ordered, delivered, in stock and still missing.
@@ -1602,7 +1602,7 @@ BEGIN
    ORDER BY pc.cd_pedido_compra DESC;
 END$$
 
--- ===================================================================== Segmento.Usinagem reports (PRD13)
+-- ===================================================================== Segmento.Usinagem reports
 
 -- PesquisarProdutoProducaoDetalhe (production order, product): Table: the order's items (of the product); Table1:
 -- their raw materials; Table2: their machining procedures; Table3: their volumes.

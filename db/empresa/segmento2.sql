@@ -7,7 +7,7 @@
 
 DELIMITER $$
 
--- ===================================================================== stock (PRD7)
+-- ===================================================================== stock
 
 -- Segmento.Bebida.clsEstoque.PesquisarMovimentacao: the base movement search.
 CREATE OR REPLACE PROCEDURE pr_movimentacao_consulta(IN p_cd_estoque INT, IN p_ind_movimentacao INT, IN p_dt_inicial DATETIME,
@@ -39,7 +39,7 @@ BEGIN
    ORDER BY x.ds_produto;
 END$$
 
--- ===================================================================== quality control (PRD8)
+-- ===================================================================== quality control
 -- Segmento.Distribuicao.clsEstoqueQualidade (SqlParameter arrays: the parameters take their names). The document's
 -- dado_estoque_movimentacao_qualidade element carries the dimensional, hardness and conductivity checks, its
 -- dado_estoque_movimentacao element the analysis values, as the base analysis.
@@ -83,7 +83,7 @@ BEGIN
     FROM tb_estoque_movimentacao m WHERE m.cd_estoque_movimentacao = cd_estoque_movimentacao;
 END$$
 
--- ===================================================================== product categories (COM5)
+-- ===================================================================== product categories
 
 -- Segmento.Distribuicao.clsCategoriaProduto.Inserir (positional) and Alterar (by name): the base category's.
 CREATE OR REPLACE PROCEDURE pr_segmento_Distribuicao_categoria_produto_inclui(ds_categoria_produto VARCHAR(100),
@@ -103,7 +103,7 @@ BEGIN
     cd_usuario_alteracao, xml_comissao, nr_ordem, cd_categoria_mercado_livre, cd_categoria_jetcommerce, fg_intermediario, ds_prefixo_lote);
 END$$
 
--- ===================================================================== products (PRD5, COM5)
+-- ===================================================================== products
 
 -- Segmento.Bebida.clsProduto.Pesquisar: code (start), name (part), cost (up to), status, page number, page size, sort,
 -- ICMS origin, storage address, model, customer, search kind, collection (the type, in the thirteen-value overload),
@@ -442,7 +442,7 @@ BEGIN
   CALL pr_cliente_produto_seleciona(p_cd_cliente);
 END$$
 
--- ===================================================================== raw materials and samples (PRD4)
+-- ===================================================================== raw materials and samples
 
 -- Segmento.TratamentoTermico.clsMateriaPrima (the Segmento.Tinta raw material, xml/dado_materia_prima): the Tinta
 -- procedures (producao.sql), which keep its quality items, incompatible raw materials, suppliers and their files.
@@ -556,7 +556,7 @@ BEGIN
   SELECT CAST(COUNT(*) AS INT) AS nr_total FROM tmp_amostra;
 END$$
 
--- ===================================================================== sales orders and load assembly (COM10, COM12)
+-- ===================================================================== sales orders and load assembly
 
 -- Segmento.Bebida and Segmento.Tinta clsPedidoVendaProduto.PesquisarDadosFaturamento: the order's items with what its
 -- billings have already billed of each product and what remains.
@@ -635,7 +635,7 @@ BEGIN
    ORDER BY pv.cd_pedido_venda;
 END$$
 
--- ===================================================================== project requests (PRD1)
+-- ===================================================================== project requests
 
 -- Empresas.GalraRix and Empresas.Solvatec clsSolicitacaoProjeto.Inserir/Alterar: the request document every request
 -- class writes (xml/dados_projeto_solicitacao/dado_projeto_solicitacao); the companies' columns are kept by
@@ -771,7 +771,7 @@ BEGIN
    WHERE cd_projeto_solicitacao_briefing = p_cd_projeto_solicitacao_briefing;
 END$$
 
--- ===================================================================== project development and formulas (PRD2)
+-- ===================================================================== project development and formulas
 
 -- Empresas.Solvatec (the Segmento.Tinta classes with the company's names): the Tinta procedures (projeto.sql).
 CREATE OR REPLACE PROCEDURE pr_empresa_solvatec_projeto_desenvolvimento_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
@@ -892,7 +892,7 @@ BEGIN
    WHERE i.cd_projeto_desenvolvimento = v_cd AND i.ds_lista = 'dado_qualidade_item' ORDER BY i.nr_ordem, i.id_linha;
 END$$
 
--- ===================================================================== price tables (PRD14)
+-- ===================================================================== price tables
 
 -- Empresas.QuasaZa.clsTabelaPreco: the customer's price table (the base price table's rows of the customer).
 CREATE OR REPLACE PROCEDURE pr_empresa_QuasaZa_tabela_preco_seleciona(IN p_cd_cliente INT)
@@ -946,7 +946,7 @@ BEGIN
   END WHILE;
 END$$
 
--- ===================================================================== report data (PRD13)
+-- ===================================================================== report data
 
 -- A sales order for print: Table: the order with its customer, address, executive and billing condition; Table1: its
 -- items; Table2: the user printing it.

@@ -278,8 +278,8 @@ BEGIN
   ORDER BY c.nr_ordem_projeto, c.cd_controle_projeto;
 END$$
 
--- clsAlertaEmail.ConsultaEstoqueMinimo: 1 the products, 2 the raw materials whose stock (tb_estoque, issue 13's
--- stock) is below their minimum.
+-- clsAlertaEmail.ConsultaEstoqueMinimo: 1 the products, 2 the raw materials whose stock (tb_estoque)
+-- is below their minimum.
 CREATE OR REPLACE PROCEDURE pr_relatorio_alerta_estoque_minimo(IN p_tipo INT)
 BEGIN
   IF p_tipo = 1 THEN

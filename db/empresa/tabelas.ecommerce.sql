@@ -1,4 +1,4 @@
--- E-commerce integration (ECO1-ECO4, ECO6, ECO13): the platforms, each store's credentials (one row an integration),
+-- E-commerce integration: the platforms, each store's credentials (one row an integration),
 -- the integration's parameters, the products linked to an integration with their publication on the store, and the
 -- units of measure the store listings offer.
 

@@ -1,4 +1,4 @@
--- Tax registers, tax-rule services, import (DI/DUIMP), GNRE and received invoices (FIS8-FIS13). Columns are named as
+-- Tax registers, tax-rule services, import (DI/DUIMP), GNRE and received invoices. Columns are named as
 -- the XML attributes the classes write (pr_xml_linha_grava copies an element's attributes into the columns of the
 -- same name); child tables carry an id_linha key.
 

@@ -1,4 +1,4 @@
--- Billing and NF-e (issue 18): billings with their lines, instalments and orders; the NF-e queue with its lots;
+-- Billing and NF-e: billings with their lines, instalments and orders; the NF-e queue with its lots;
 -- correction letters; documents found in the national environment (DF-e by NSU) and inbound CT-e.
 
 CREATE TABLE tb_faturamento (

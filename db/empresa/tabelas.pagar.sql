@@ -5,7 +5,7 @@
 -- and retentions. Columns are named as the XML attributes the classes write, so pr_xml_linha_grava (produto.sql)
 -- copies an element into its row.
 
--- Chart of accounts (FIN9). cd_tipo_conta_contabil: 1 ativo ... 6 investimentos (seed.pagar.sql).
+-- Chart of accounts. cd_tipo_conta_contabil: 1 ativo ... 6 investimentos (seed.pagar.sql).
 DROP TABLE IF EXISTS tb_tipo_conta_contabil;
 CREATE TABLE tb_tipo_conta_contabil (
   cd_tipo_conta_contabil INT AUTO_INCREMENT PRIMARY KEY,
@@ -90,7 +90,7 @@ CREATE TABLE tb_conta_gerencial (
   dt_alteracao DATETIME NULL
 );
 
--- Financial lookups (FIN10). tb_tipo_documento is also read through clsDominioBase(TipoDocumento).
+-- Financial lookups. tb_tipo_documento is also read through clsDominioBase(TipoDocumento).
 DROP TABLE IF EXISTS tb_tipo_documento;
 CREATE TABLE tb_tipo_documento (
   cd_tipo_documento INT AUTO_INCREMENT PRIMARY KEY,
@@ -146,7 +146,7 @@ CREATE TABLE tb_euro_medio (
   cd_usuario_alteracao INT NULL
 );
 
--- Receipt plans with interest and fine by delay band (FIN11).
+-- Receipt plans with interest and fine by delay band.
 DROP TABLE IF EXISTS tb_plano_recebimento;
 CREATE TABLE tb_plano_recebimento (
   cd_plano_recebimento INT AUTO_INCREMENT PRIMARY KEY,
@@ -179,7 +179,7 @@ CREATE TABLE tb_plano_recebimento_juro_multa (
   nr_percentual_juro DECIMAL(18,4) NULL
 );
 
--- Payables (FIN1, FIN2): the payable, its instalments, each instalment's ledger split and the cost-centre split.
+-- Payables: the payable, its instalments, each instalment's ledger split and the cost-centre split.
 DROP TABLE IF EXISTS tb_conta_pagar;
 CREATE TABLE tb_conta_pagar (
   cd_conta_pagar INT AUTO_INCREMENT PRIMARY KEY,
@@ -317,7 +317,7 @@ CREATE TABLE tb_financeiro_fechamento (
   cd_banco INT NULL
 );
 
--- Cheques (FIN13) and their posting on sales and purchase orders.
+-- Cheques and their posting on sales and purchase orders.
 DROP TABLE IF EXISTS tb_cheque;
 CREATE TABLE tb_cheque (
   cd_cheque INT AUTO_INCREMENT PRIMARY KEY,
@@ -379,7 +379,7 @@ CREATE TABLE tb_pedido_compra_lancamento_cheque (
   dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
--- Expenses (FIN14): approval of the visit expenses of tb_followup_despesa, technician expenses (day rows with
+-- Expenses: approval of the visit expenses of tb_followup_despesa, technician expenses (day rows with
 -- times in minutes, daily allowances) and the expense budget per account, year and cost centre.
 DROP TABLE IF EXISTS tb_despesa_aprovacao;
 CREATE TABLE tb_despesa_aprovacao (
@@ -465,7 +465,7 @@ CREATE TABLE tb_previsao_despesa (
   dt_alteracao DATETIME NULL
 );
 
--- Payzen answers (FIN16).
+-- Payzen answers.
 DROP TABLE IF EXISTS tb_log_payzen;
 CREATE TABLE tb_log_payzen (
   cd_log INT AUTO_INCREMENT PRIMARY KEY,
@@ -475,7 +475,7 @@ CREATE TABLE tb_log_payzen (
   dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
--- Cash advances (FIN17) with the sales orders they cover and their items.
+-- Cash advances with the sales orders they cover and their items.
 DROP TABLE IF EXISTS tb_numerario;
 CREATE TABLE tb_numerario (
   cd_numerario INT AUTO_INCREMENT PRIMARY KEY,

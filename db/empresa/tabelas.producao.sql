@@ -1,8 +1,8 @@
--- Production, stock, quality, WMS, machines, samples (PRD6-PRD11, PRD13-PRD15). Columns are named as the XML
+-- Production, stock, quality, WMS, machines, samples. Columns are named as the XML
 -- attributes the classes write (pr_xml_linha_grava copies an element's attributes into the columns of the same
 -- name); child tables carry an id_linha key.
 
--- Stock (PRD7). One balance row per product or raw material and inventory; one row per movement, with every
+-- Stock. One balance row per product or raw material and inventory; one row per movement, with every
 -- attribute the movement writers (clsEstoque and its segment overrides, purchase receipts) send.
 -- ind_movimentacao: 0 = entry, 1 = exit.
 DROP TABLE IF EXISTS tb_estoque;
@@ -117,7 +117,7 @@ CREATE TABLE tb_transferencia (
   dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
--- Production orders (PRD6), shared by the base order and the segments built on it. ds_lotes of a raw-material
+-- Production orders, shared by the base order and the segments built on it. ds_lotes of a raw-material
 -- line holds the lots used as 'lot||quantity#...'.
 DROP TABLE IF EXISTS tb_ordem_producao;
 CREATE TABLE tb_ordem_producao (
@@ -455,7 +455,7 @@ CREATE TABLE tb_mrp_produto (
   KEY (cd_mrp)
 );
 
--- Quality control (PRD8): the analysis of a stock movement, the quality table, analytical methods, technical specs
+-- Quality control: the analysis of a stock movement, the quality table, analytical methods, technical specs
 -- and sub-specs, hazard standards, lot revalidations (of a raw material, a product or a production-order item).
 DROP TABLE IF EXISTS tb_estoque_movimentacao_qualidade;
 CREATE TABLE tb_estoque_movimentacao_qualidade (
@@ -576,7 +576,7 @@ CREATE TABLE tb_revalidacao (
   dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
--- Warehouse (PRD9): addresses (street.building.level; fixed, transitional or mobile), the categories an address
+-- Warehouse: addresses (street.building.level; fixed, transitional or mobile), the categories an address
 -- takes, the balance of each item and lot at each address, and every put-away, exit and transfer.
 DROP TABLE IF EXISTS tb_wms_endereco;
 CREATE TABLE tb_wms_endereco (
@@ -647,7 +647,7 @@ CREATE TABLE tb_coleta (
   dt_alteracao DATETIME NULL
 );
 
--- Machines and their maintenance (PRD10): the machine, its maintenance items (what, which action, how often) and the
+-- Machines and their maintenance: the machine, its maintenance items (what, which action, how often) and the
 -- maintenance done on each item.
 DROP TABLE IF EXISTS tb_segmento_usinagem_maquina;
 CREATE TABLE tb_segmento_usinagem_maquina (
@@ -703,7 +703,7 @@ CREATE TABLE tb_segmento_usinagem_maquina_manutencao_item_historico (
   dt_inclusao DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
--- Samples (PRD11): sample requests (raw materials for a client's project), sample orders (raw materials and
+-- Samples: sample requests (raw materials for a client's project), sample orders (raw materials and
 -- products sent to a client) and sample boxes.
 DROP TABLE IF EXISTS tb_solicitacao_amostra;
 CREATE TABLE tb_solicitacao_amostra (
@@ -783,7 +783,7 @@ CREATE TABLE tb_caixa_amostra (
   dt_alteracao DATETIME NULL
 );
 
--- Price tables (PRD14): the point-of-sale price of a product and the selective table (price and quantity).
+-- Price tables: the point-of-sale price of a product and the selective table (price and quantity).
 DROP TABLE IF EXISTS tb_tabela_preco_pdv;
 CREATE TABLE tb_tabela_preco_pdv (
   cd_produto INT NOT NULL PRIMARY KEY,
@@ -801,7 +801,7 @@ CREATE TABLE tb_tabela_seletiva (
   dt_alteracao DATETIME NULL
 );
 
--- Commercial forecast (PRD15): a forecast of a client (or a new business) by an account executive, with its products.
+-- Commercial forecast: a forecast of a client (or a new business) by an account executive, with its products.
 DROP TABLE IF EXISTS tb_forecast;
 CREATE TABLE tb_forecast (
   cd_forecast INT AUTO_INCREMENT PRIMARY KEY,

@@ -1,8 +1,8 @@
--- Products, raw materials and catalogue lookups (COM5, PRD4, PRD5, PRD12). Columns are named as the XML
+-- Products, raw materials and catalogue lookups. Columns are named as the XML
 -- attributes the classes write (pr_xml_linha_grava copies an element's attributes into the columns of the same
 -- name); child tables carry an id_linha key.
 
--- Catalogue lookups (PRD12).
+-- Catalogue lookups.
 CREATE TABLE IF NOT EXISTS tb_cores (
   cd_cores INT AUTO_INCREMENT PRIMARY KEY,
   ds_cores VARCHAR(100),
@@ -86,7 +86,7 @@ CREATE TABLE tb_embalagem (
   cd_usuario_alteracao INT NULL
 );
 
--- Product categories with their commission table (COM5).
+-- Product categories with their commission table.
 DROP TABLE IF EXISTS tb_categoria_produto;
 CREATE TABLE tb_categoria_produto (
   cd_categoria_produto INT AUTO_INCREMENT PRIMARY KEY,
@@ -109,7 +109,7 @@ CREATE TABLE tb_categoria_produto_comissao (
   nr_perc_comissao DECIMAL(18,4) NULL
 );
 
--- Products (COM5, PRD5): the base product's attributes and the segment ones (Bebida) in one row.
+-- Products: the base product's attributes and the segment ones (Bebida) in one row.
 DROP TABLE IF EXISTS tb_produto;
 CREATE TABLE tb_produto (
   cd_produto INT AUTO_INCREMENT PRIMARY KEY,
@@ -297,7 +297,7 @@ CREATE TABLE tb_cliente_produto (
   nr_codigo_produto_cliente VARCHAR(50) NULL
 );
 
--- Raw materials (PRD4), ABIFRA categories and samples.
+-- Raw materials, ABIFRA categories and samples.
 DROP TABLE IF EXISTS tb_materia_prima;
 CREATE TABLE tb_materia_prima (
   cd_materia_prima INT AUTO_INCREMENT PRIMARY KEY,
@@ -457,7 +457,7 @@ CREATE TABLE tb_amostra_materia_prima (
 );
 
 -- POS price bands per NCM (clsFaixaPOS), promotion bands per benchmark (clsFaixaPromocao), and activity groups
--- with their machine activities (clsGrupoAtividade, clsAtividadeGrupoAtividade) (COM5).
+-- with their machine activities (clsGrupoAtividade, clsAtividadeGrupoAtividade).
 DROP TABLE IF EXISTS tb_faixa_pos;
 CREATE TABLE tb_faixa_pos (
   id_linha INT AUTO_INCREMENT PRIMARY KEY,

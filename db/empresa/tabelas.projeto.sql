@@ -1,8 +1,8 @@
--- Project requests, project development and formulas, formulation and costing (PRD1, PRD2, PRD3). Columns are
+-- Project requests, project development and formulas, formulation and costing. Columns are
 -- named as the XML attributes the classes write (pr_xml_linha_grava copies an element's attributes into the
 -- columns of the same name); child rows kept whole from the XML carry an id_linha key.
 
--- Project requests (PRD1): base, segment and company variants share these tables; the approval is kept on the
+-- Project requests: base, segment and company variants share these tables; the approval is kept on the
 -- request row.
 DROP TABLE IF EXISTS tb_projeto_solicitacao;
 CREATE TABLE tb_projeto_solicitacao (
@@ -171,7 +171,7 @@ CREATE TABLE tb_projeto_solicitacao_procedimento (
   KEY (cd_projeto_solicitacao)
 );
 
--- Project developments (PRD2): one formula per row, for every segment and company; the formula's ingredients
+-- Project developments: one formula per row, for every segment and company; the formula's ingredients
 -- and machines, and a copy of both at each save (the versions).
 DROP TABLE IF EXISTS tb_projeto_desenvolvimento;
 CREATE TABLE tb_projeto_desenvolvimento (
@@ -295,7 +295,7 @@ CREATE TABLE tb_projeto_desenvolvimento_qualidade_versao (
   KEY (cd_projeto_desenvolvimento, nr_versao)
 );
 
--- Formulation and costing (PRD3): formulas with their raw materials or ingredients and olfactory descriptions,
+-- Formulation and costing: formulas with their raw materials or ingredients and olfactory descriptions,
 -- the ingredient register, dated supplier budget prices of ingredients and raw materials, and the cost
 -- estimates of a tender.
 DROP TABLE IF EXISTS tb_formulacao;

@@ -1,4 +1,4 @@
--- Segmento.Autopeca and Segmento.Usinagem (PRD1-PRD8, PRD13, COM9): the columns these segments add to the base
+-- Segmento.Autopeca and Segmento.Usinagem: the columns these segments add to the base
 -- tables (raw materials, products, stock movements and their quality analysis, project briefings, production order
 -- items), and the tables of their own (quality items, incompatible raw materials, supplier files, the production
 -- order item structure with its processes, operations and outsourcing, product budgets). Columns are named as the

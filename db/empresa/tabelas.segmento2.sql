@@ -1,5 +1,5 @@
--- Segmento.Bebida, Cosmetico, Distribuicao, Fragrancia, TratamentoTermico and the Empresas classes (PRD1-PRD14,
--- COM9, COM12): the columns they add to the base tables, and the tables of their own (Solvatec's price table,
+-- Segmento.Bebida, Cosmetico, Distribuicao, Fragrancia, TratamentoTermico and the Empresas classes:
+-- the columns they add to the base tables, and the tables of their own (Solvatec's price table,
 -- Talbevex's development costing). Columns are named as the XML attributes the classes write (pr_xml_linha_grava
 -- copies an element's attributes into the columns of the same name); child tables carry an id_linha key.
 

@@ -1,9 +1,9 @@
--- Company database: pricing and commercial rules (COM6), quotes, proposals, offers, bids, contracts
--- (COM7), service quotes and orders (COM8), purchasing (COM9), customer service (COM13), the time clock (COM14)
--- and the customer banners of the go-live templates (COM15).
+-- Company database: pricing and commercial rules, quotes, proposals, offers, bids, contracts,
+-- service quotes and orders, purchasing, customer service, the time clock
+-- and the customer banners of the go-live templates.
 
 -- ---------------------------------------------------------------------------------------------------------------
--- COM6: banners, price tables, commercial models, delivery policies, promotions, campaigns, miles programmes
+-- Banners, price tables, commercial models, delivery policies, promotions, campaigns, miles programmes
 -- ---------------------------------------------------------------------------------------------------------------
 DROP TABLE IF EXISTS tb_bandeira;
 CREATE TABLE tb_bandeira (
@@ -212,7 +212,7 @@ CREATE TABLE tb_programa_milha_ponto (
 );
 
 -- ---------------------------------------------------------------------------------------------------------------
--- COM7: quotes, proposals, offers, bids, contracts (commercial forecasts: tabelas.producao.sql)
+-- Quotes, proposals, offers, bids, contracts (commercial forecasts: tabelas.producao.sql)
 -- ---------------------------------------------------------------------------------------------------------------
 DROP TABLE IF EXISTS tb_orcamento;
 CREATE TABLE tb_orcamento (
@@ -522,7 +522,7 @@ CREATE TABLE tb_contrato_produto (
 
 
 -- ---------------------------------------------------------------------------------------------------------------
--- COM8: service quotes and service orders (the order's phases, one row each, in tb_ordem_servico_fase)
+-- Service quotes and service orders (the order's phases, one row each, in tb_ordem_servico_fase)
 -- ---------------------------------------------------------------------------------------------------------------
 DROP TABLE IF EXISTS tb_orcamento_servico;
 CREATE TABLE tb_orcamento_servico (
@@ -703,7 +703,7 @@ CREATE TABLE tb_ordem_servico_peca (
 );
 
 -- ---------------------------------------------------------------------------------------------------------------
--- COM9: requisitions, purchase orders (items, received quantities, cost apportionment), supplier quotes per product
+-- Requisitions, purchase orders (items, received quantities, cost apportionment), supplier quotes per product
 -- ---------------------------------------------------------------------------------------------------------------
 DROP TABLE IF EXISTS tb_requisicao_compra;
 CREATE TABLE tb_requisicao_compra (
@@ -934,7 +934,7 @@ CREATE TABLE tb_produto_orcamento (
 
 
 -- ---------------------------------------------------------------------------------------------------------------
--- COM13: customer service tickets (SAC: the protocol is the ticket's code) and 0800 repair contacts
+-- Customer service tickets (SAC: the protocol is the ticket's code) and 0800 repair contacts
 -- ---------------------------------------------------------------------------------------------------------------
 DROP TABLE IF EXISTS tb_sac_solicitacao;
 CREATE TABLE tb_sac_solicitacao (
@@ -1041,7 +1041,7 @@ CREATE TABLE tb_0800 (
 );
 
 -- ---------------------------------------------------------------------------------------------------------------
--- COM14: clock-collector layouts, the employees the clock files name, and their days of punches
+-- Clock-collector layouts, the employees the clock files name, and their days of punches
 -- ---------------------------------------------------------------------------------------------------------------
 DROP TABLE IF EXISTS tb_tipo_coletor;
 CREATE TABLE tb_tipo_coletor (
@@ -1119,7 +1119,7 @@ CREATE TABLE tb_ponto_tratamento (
 );
 
 -- ---------------------------------------------------------------------------------------------------------------
--- COM15: the product domains the go-live product template reads (clsDominioBase UnidadeMedida, TipoProduto).
+-- The product domains the go-live product template reads (clsDominioBase UnidadeMedida, TipoProduto).
 -- tb_unidade_medida is in tabelas.ecommerce.sql.
 -- ---------------------------------------------------------------------------------------------------------------
 CREATE TABLE IF NOT EXISTS tb_tipo_produto (
@@ -1128,7 +1128,7 @@ CREATE TABLE IF NOT EXISTS tb_tipo_produto (
 );
 
 -- ---------------------------------------------------------------------------------------------------------------
--- COM7: the standard notes a quote points to (clsOrcamentoObservacao; a deleted one is flagged) and the versions
+-- The standard notes a quote points to (clsOrcamentoObservacao; a deleted one is flagged) and the versions
 -- of a quote (pr_orcamento_altera keeps the quote as it stood before a change that asks for a version): the same
 -- columns as the quote and its lists, with the version number in cd_versao_historico. Made here, after every
 -- tabelas file has added its columns.
@@ -1158,7 +1158,7 @@ CREATE TABLE tb_orcamento_condicao_faturamento_historico SELECT * FROM tb_orcame
 ALTER TABLE tb_orcamento_condicao_faturamento_historico ADD cd_versao_historico INT NOT NULL, ADD KEY (cd_orcamento, cd_versao_historico);
 
 -- ---------------------------------------------------------------------------------------------------------------
--- COM9: the strategic backlog of a supplier's products (clsPedidoCompra: stock here, imported, FOB and in transit,
+-- The strategic backlog of a supplier's products (clsPedidoCompra: stock here, imported, FOB and in transit,
 -- the average monthly sales over a window, the months of reserve) and the blind check of a receipt (what was counted
 -- of each item, with its batch and dates).
 -- ---------------------------------------------------------------------------------------------------------------
@@ -1203,7 +1203,7 @@ CREATE TABLE tb_pedido_compra_conferencia (
   KEY (cd_pedido_compra)
 );
 
--- COM13: the e-mails the SAC intake could not tie to a ticket.
+-- The e-mails the SAC intake could not tie to a ticket.
 DROP TABLE IF EXISTS tb_sac_email_nao_identificado;
 CREATE TABLE tb_sac_email_nao_identificado (
   cd_sac_email_nao_identificado INT AUTO_INCREMENT PRIMARY KEY,

@@ -1,6 +1,6 @@
--- Company database procedures of pricing and commercial rules (COM6), quotes, proposals, offers, bids, contracts
--- (COM7), service quotes and orders (COM8), purchasing (COM9), customer service (COM13), the time clock
--- (COM14) and the go-live run (COM15). XML from GerarXml is read with fn_xml_valor (comercial.sql).
+-- Company database procedures of pricing and commercial rules, quotes, proposals, offers, bids, contracts,
+-- service quotes and orders, purchasing, customer service, the time clock
+-- and the go-live run. XML from GerarXml is read with fn_xml_valor (comercial.sql).
 DELIMITER $$
 
 -- ---------------------------------------------------------------------------------------------------------------
