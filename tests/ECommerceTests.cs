@@ -10,7 +10,7 @@ namespace lormero.Negocio.Tests
 {
     public class ECommerceTests
     {
-        /// <summary>ECO1: the store listing of one query type, one element per row of its procedure.</summary>
+        /// <summary>The store listing of one query type, one element per row of its procedure.</summary>
         [Fact]
         public void ListagemXmlPorTipoConsulta()
         {
@@ -22,7 +22,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>ECO1: a customer (address, contact, phone) and then its order of two items, each imported from the store's XML.</summary>
+        /// <summary>A customer (address, contact, phone) and then its order of two items, each imported from the store's XML.</summary>
         [Fact]
         public void ClienteEPedidoImportadosDeXml()
         {
@@ -60,7 +60,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>ECO1: the stock file for the store: each product's code, SKU and balance.</summary>
+        /// <summary>The stock file for the store: each product's code, SKU and balance.</summary>
         [Fact]
         public void ArquivoDeEstoqueDaLoja()
         {
@@ -75,7 +75,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>ECO1: a store's credentials saved with Incluir and read back per platform; a second save changes the same row.</summary>
+        /// <summary>A store's credentials saved with Incluir and read back per platform; a second save changes the same row.</summary>
         [Fact]
         public void CredenciaisDaLojaGravadasELidas()
         {
@@ -103,7 +103,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>ECO1: a product linked to an integration gets its publication status and store code, read back by platform.</summary>
+        /// <summary>A product linked to an integration gets its publication status and store code, read back by platform.</summary>
         [Fact]
         public void SituacaoDaPublicacaoGravadaELida()
         {
@@ -130,7 +130,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>ECO2: an integration's parameters saved and loaded back; the notice e-mail reaches the SMTP server.</summary>
+        /// <summary>An integration's parameters saved and loaded back; the notice e-mail reaches the SMTP server.</summary>
         [Fact]
         public void ParametrosDaIntegracaoGravadosEAvisoPorEmail()
         {
@@ -164,7 +164,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>ECO4: the VTEX app token obtained through the relay and kept in the platform's integration row.</summary>
+        /// <summary>The VTEX app token obtained through the relay and kept in the platform's integration row.</summary>
         [Fact]
         public void VtexTokenObtidoEGuardado()
         {
@@ -182,7 +182,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>ECO4: the orders ready for handling in the configured days are read; one goes to handling and leaves the list.</summary>
+        /// <summary>The orders ready for handling in the configured days are read; one goes to handling and leaves the list.</summary>
         [Fact]
         public void VtexPedidosProntosEManuseio()
         {
@@ -205,7 +205,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>ECO4: a SKU's stock set in a warehouse of the store and read back; an unknown SKU is refused.</summary>
+        /// <summary>A SKU's stock set in a warehouse of the store and read back; an unknown SKU is refused.</summary>
         [Fact]
         public void VtexEstoqueDoSkuAtualizado()
         {
@@ -225,7 +225,7 @@ namespace lormero.Negocio.Tests
         }
 
         /// <summary>
-        /// ECO4: a sales order's invoice goes to its VTEX order through the relay, which then stands invoiced; the pickup's
+        /// A sales order's invoice goes to its VTEX order through the relay, which then stands invoiced; the pickup's
         /// tracking number and the delivery follow on that invoice; an order the store lacks is refused.
         /// </summary>
         [Fact]
@@ -261,7 +261,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>ECO3: Tray's category tree, whole and under one category, for the mapping screens; a bad token is refused.</summary>
+        /// <summary>Tray's category tree, whole and under one category, for the mapping screens; a bad token is refused.</summary>
         [Fact]
         public void TrayCategoriasConsultadas()
         {
@@ -283,7 +283,7 @@ namespace lormero.Negocio.Tests
         }
 
         /// <summary>
-        /// ECO3: Tray's two paid orders become one customer and two sales orders with their taxes and receivables; each order's
+        /// Tray's two paid orders become one customer and two sales orders with their taxes and receivables; each order's
         /// status goes back to the store as integrated, and the store gets the net stock of the two products sold.
         /// </summary>
         [Fact]
@@ -348,7 +348,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>ECO13: the franchise portal's recent orders to the supplier become a sales order with its receivable; a second run skips them.</summary>
+        /// <summary>The franchise portal's recent orders to the supplier become a sales order with its receivable; a second run skips them.</summary>
         [Fact]
         public void FranqueadoPedidosImportadosComContaReceber()
         {
@@ -404,7 +404,7 @@ namespace lormero.Negocio.Tests
         }
 
         /// <summary>
-        /// ECO6: the Jet import's local part: its integration row found among the stores' rows and the credentials it signs in
+        /// The Jet import's local part: its integration row found among the stores' rows and the credentials it signs in
         /// with at Jet's own address (written into the code, not called here); the order queue it reads through the relay comes
         /// back into the code's queue types, and an order's status built as the import builds it is taken by the relay.
         /// </summary>

@@ -28,7 +28,7 @@ namespace lormero.Negocio.Tests
             return new clsContaPagarVencimento { NumeroParcela = numero, DataParcela = data, ValorParcela = valor };
         }
 
-        // FIN1: a payable with two instalments saved, found by its document, loaded, one instalment paid (the paid
+        // A payable with two instalments saved, found by its document, loaded, one instalment paid (the paid
         // search finds it alone); the same document again for the supplier is what ValidaInclusao refuses.
         [Fact]
         public void ContaPagarComDuasParcelasGravaCarregaEPagaUma()
@@ -64,7 +64,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // FIN2: a 17-column CSV of two payables; the one of a registered supplier is imported with its account, cost
+        // A 17-column CSV of two payables; the one of a registered supplier is imported with its account, cost
         // centre and document type, the one of a supplier not registered is refused.
         [Fact]
         public void ImportacaoDeContasPagarPorArquivoCsv()
@@ -99,7 +99,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // FIN15: two payables paid in a month give two accounting entries (debit the expense account, credit the
+        // Two payables paid in a month give two accounting entries (debit the expense account, credit the
         // supplier's), written to the CSV file and read back.
         [Fact]
         public void ExportacaoContabilDoMesComDoisLancamentos()
@@ -136,7 +136,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // FIN9: a parent account and its child (found under the parent, with the parent's type), a cost centre and a
+        // A parent account and its child (found under the parent, with the parent's type), a cost centre and a
         // management account associated with it.
         [Fact]
         public void PlanoDeContasCentroDeCustoEContaGerencialGravamEPesquisam()
@@ -169,7 +169,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // FIN10: a document type with its bank data, a company's finance data and two daily euro rates, read back
+        // A document type with its bank data, a company's finance data and two daily euro rates, read back
         // day by day and as the month's average.
         [Fact]
         public void TipoDocumentoEmpresaFinanceiraEEuroMedioGravamELeem()
@@ -198,7 +198,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // FIN11: a receipt plan with two delay bands of interest and fine, saved and loaded back.
+        // A receipt plan with two delay bands of interest and fine, saved and loaded back.
         [Fact]
         public void PlanoRecebimentoComJuroEMultaGravaECarrega()
         {
@@ -219,7 +219,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // FIN13: a cheque saved on its own and one posted on a sales order; the search of unused cheques finds only
+        // A cheque saved on its own and one posted on a sales order; the search of unused cheques finds only
         // the first, the order's postings the second.
         [Fact]
         public void ChequeGravadoLancadoNoPedidoEPesquisado()
@@ -249,7 +249,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // FIN14: a visit's expenses (fuel and a toll, which stays out of the fuel totals) approved for the executive;
+        // A visit's expenses (fuel and a toll, which stays out of the fuel totals) approved for the executive;
         // a technician's expense with one day and a daily allowance; an expense budget of two items read back with
         // its title row.
         [Fact]
@@ -318,7 +318,7 @@ namespace lormero.Negocio.Tests
             public XmlDocument Requisicao() { return GerarXML(); }
         }
 
-        // FIN16: a payment request for a receivable built and signed with the shop's settings, refused without an e-mail
+        // A payment request for a receivable built and signed with the shop's settings, refused without an e-mail
         // body or when its capture date is too far, and the gateway's answer logged.
         [Fact]
         public void PayzenMontaEAssinaARequisicaoEGravaOLog()
@@ -360,7 +360,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // FIN17: a cash advance with an item, a voucher and its CSV template, the Dotz report of a sales order's
+        // A cash advance with an item, a voucher and its CSV template, the Dotz report of a sales order's
         // month and a raw-material retention, each saved and searched; a client's retained lot quantity listed and deleted.
         [Fact]
         public void NumerarioVoucherDotzERetencaoGravamEPesquisam()

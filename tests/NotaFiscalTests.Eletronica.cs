@@ -6,7 +6,7 @@ using Xunit;
 
 namespace lormero.Negocio.Tests
 {
-    // The NF-e jobs (FIS2-FIS7).
+    // The NF-e tests.
     public partial class NotaFiscalTests
     {
         /// <summary>An order billed and its NF-e issued (EnviaNFe: built, signed, queued, sent and its return read).</summary>
@@ -21,7 +21,7 @@ namespace lormero.Negocio.Tests
             return nota;
         }
 
-        // FIS2: the billing's NF-e is queued signed, sent as a lot to the relay and authorised with its protocol; the key
+        // The billing's NF-e is queued signed, sent as a lot to the relay and authorised with its protocol; the key
         // is consulted at SEFAZ; an NF-e that fails the schema is refused by the queue.
         [Fact]
         public void NFeDoFaturamentoAutorizadaEConsultada()
@@ -68,7 +68,7 @@ namespace lormero.Negocio.Tests
             }
         }
 
-        // FIS3: an authorised NF-e gets a correction letter (recorded by clsFaturamentoCartaCorrecao) and is then
+        // An authorised NF-e gets a correction letter (recorded by clsFaturamentoCartaCorrecao) and is then
         // cancelled, and a range of numbers is voided: each event queued, signed, sent in the lot and registered.
         [Fact]
         public void CartaDeCorrecaoCancelamentoEInutilizacao()
@@ -104,7 +104,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // FIS4: an NF-e waiting in the queue while its SEFAZ is out is issued again in the virtual contingency SEFAZ (SVC,
+        // An NF-e waiting in the queue while its SEFAZ is out is issued again in the virtual contingency SEFAZ (SVC,
         // the contingency of layout 4.00): new key with tpEmis 6, authorised there; the number's situation then
         // reports the issue in contingency and the billing carries the contingency key. In the same run an NF-e moved to
         // security paper (FS, tpEmis 2) goes in its own lot, which SEFAZ answers, and the prior declaration (DPEC) of a
@@ -154,7 +154,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // FIS5: the RPS of a service billing is built and signed by EnviaNFeServico, queued, sent to São Paulo by
+        // The RPS of a service billing is built and signed by EnviaNFeServico, queued, sent to São Paulo by
         // EnvioNFeServico, and the NFS-e number and verification code the prefecture gives are recorded.
         [Fact]
         public void RpsAssinadoEnviadoERegistradoComNumeroDaNfse()
@@ -190,7 +190,7 @@ namespace lormero.Negocio.Tests
             return chave + new clsFaturamento().RetornaDV(chave);
         }
 
-        // FIS6: documents the national environment holds for the company are downloaded by NSU: a supplier's NF-e first as
+        // Documents the national environment holds for the company are downloaded by NSU: a supplier's NF-e first as
         // a summary, which the recipient's manifest (ciência da operação) turns into the whole NF-e, then stored; and a
         // carrier's CT-e that names the company, stored as an inbound CT-e.
         [Fact]
@@ -252,7 +252,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // FIS7: the DANFE (PDF) and the XML of an authorised NF-e are e-mailed to the recipient; the SMTP server receives
+        // The DANFE (PDF) and the XML of an authorised NF-e are e-mailed to the recipient; the SMTP server receives
         // the message with both attached.
         [Fact]
         public void DanfeEXmlDaNotaAutorizadaPorEmail()

@@ -43,7 +43,7 @@ namespace lormero.Negocio.Tests
             return codigo;
         }
 
-        // FIS1: an order of two items is billed, loaded, found and cancelled; a Tinta billing keeps its two
+        // An order of two items is billed, loaded, found and cancelled; a Tinta billing keeps its two
         // instalments; a supplier's NF-e XML is recorded as an inbound billing.
         [Fact]
         public void FaturamentoDePedidoSegmentoENotaDeEntrada()

@@ -11,7 +11,7 @@ namespace lormero.Negocio.Tests
 {
     public class PedidoTests
     {
-        // COM10: a Terceirista order with two items is saved, loaded, found by its client and status, and its
+        // A Terceirista order with two items is saved, loaded, found by its client and status, and its
         // status is changed.
         [Fact]
         public void PedidoTerceiristaComDoisItensGravaCarregaPesquisaEMudaStatus()
@@ -63,7 +63,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // COM10: a Tinta order with one item is saved, loaded with its item and found by its code.
+        // A Tinta order with one item is saved, loaded with its item and found by its code.
         [Fact]
         public void PedidoTintaGravaCarregaEPesquisa()
         {
@@ -125,7 +125,7 @@ namespace lormero.Negocio.Tests
             return pedido.Inserir(1);
         }
 
-        // COM11: a return of one unit of an order item is saved pending, then approved.
+        // A return of one unit of an order item is saved pending, then approved.
         [Fact]
         public void DevolucaoDeUmItemEhAprovada()
         {
@@ -156,7 +156,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // COM12: a load with one order is saved, loaded with the order, found by the order, and gets back a
+        // A load with one order is saved, loaded with the order, found by the order, and gets back a
         // returned product; a return without a load is refused. A Cosmetico load of the same order saves with it.
         [Fact]
         public void MontagemDeCargaComPedidoERetorno()
@@ -193,7 +193,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // ECO18: the app loader is filled from the app search of an order.
+        // The app loader is filled from the app search of an order.
         [Fact]
         public void PedidoAplicativoCarregadoDaPesquisa()
         {
@@ -212,7 +212,7 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(3m, item.Quantidade);
             });
         }
-        // COM10: a Usinagem order with one raw-material line is saved and loaded with that raw material.
+        // A Usinagem order with one raw-material line is saved and loaded with that raw material.
         [Fact]
         public void PedidoUsinagemComMateriaPrimaGravaECarrega()
         {

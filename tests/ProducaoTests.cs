@@ -53,7 +53,7 @@ namespace lormero.Negocio.Tests
             return produtos;
         }
 
-        // PRD6: an order with two items built from a sales order is saved, loaded, searched and its quantities
+        // An order with two items built from a sales order is saved, loaded, searched and its quantities
         // calculated; loaded as Terceirista, an item is weighed, its lots returned and it is split; an Autopeca item
         // keeps the lots used of its raw materials.
         [Fact]
@@ -139,7 +139,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // PRD6: a heat-treatment service order saved, loaded, found and cancelled once; an MRP of two products calculated
+        // A heat-treatment service order saved, loaded, found and cancelled once; an MRP of two products calculated
         // against the stock and saved.
         [Fact]
         public void OrdemServicoTratamentoTermicoEMrp()
@@ -176,7 +176,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // PRD8: a quality analysis of a raw-material entry and a Terceirista quality-only analysis of it, read back; a quality
+        // A quality analysis of a raw-material entry and a Terceirista quality-only analysis of it, read back; a quality
         // table row, an analytical method, a technical spec with a sub-spec and a hazard standard; the lot revalidated to a
         // new validity.
         [Fact]
@@ -235,7 +235,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // PRD9: a fixed, a mobile and a transitional address saved; a put-away, a transfer to the cart, an exit and the
+        // A fixed, a mobile and a transitional address saved; a put-away, a transfer to the cart, an exit and the
         // picking finished into the transitional address; a fixed-to-transitional move refused; a pickup recorded.
         [Fact]
         public void WmsEnderecosLancamentosPickingEColeta()
@@ -273,7 +273,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // PRD10: a machine saved and found, two maintenance items and one maintenance entry recorded, all loaded back.
+        // A machine saved and found, two maintenance items and one maintenance entry recorded, all loaded back.
         [Fact]
         public void MaquinaComItensEApontamentoDeManutencao()
         {
@@ -303,7 +303,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // PRD11: a sample request saved and loaded; a sample order saved as delivered takes its samples out of the stock
+        // A sample request saved and loaded; a sample order saved as delivered takes its samples out of the stock
         // once; a sample box saved and found.
         [Fact]
         public void AmostrasSolicitacaoPedidoEntregueECaixa()
@@ -350,7 +350,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // PRD13 and SIS6: the stock movement report (also as SQL Server's "exec" text), the Terceirista quality-control
+        // The stock movement report (also as SQL Server's "exec" text), the Terceirista quality-control
         // report and the Bebida restocking report return what was saved.
         [Fact]
         public void RelatoriosMovimentacaoControleQualidadeEReposicao()
@@ -381,7 +381,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // PRD14: the point-of-sale and selective price tables written to CSV (a missing folder refused), the supplier's
+        // The point-of-sale and selective price tables written to CSV (a missing folder refused), the supplier's
         // stock and products text files (one folder), and the month's map of controlled chemicals.
         [Fact]
         public void TabelasDePrecoArquivosDoFornecedorEMapaControlados()
@@ -390,7 +390,7 @@ namespace lormero.Negocio.Tests
             {
                 string codigo = "PDV-" + DateTime.Now.Ticks % 1000000000;
                 int produto = new clsProduto { NumeroCodigoProduto = codigo, NomeProduto = "Tinta Acrílica 18L" }.Inserir(1, true);
-                string pasta = Path.Combine(Path.GetTempPath(), "prd14-" + DateTime.Now.Ticks) + Path.DirectorySeparatorChar;
+                string pasta = Path.Combine(Path.GetTempPath(), "precos-" + DateTime.Now.Ticks) + Path.DirectorySeparatorChar;
                 Directory.CreateDirectory(pasta);
 
                 Terceirista.clsTabelaPrecoPDV pdv = new Terceirista.clsTabelaPrecoPDV();
@@ -432,7 +432,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // PRD15: a Distribuicao commercial forecast with one product saved, searched (plain and paged) and loaded.
+        // A Distribuicao commercial forecast with one product saved, searched (plain and paged) and loaded.
         [Fact]
         public void ForecastComercialDistribuicaoPesquisaECarrega()
         {
@@ -463,7 +463,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // PRD7: a product and a raw material with lots moved in and out, their balances searched, a lot suggested
+        // A product and a raw material with lots moved in and out, their balances searched, a lot suggested
         // (oldest validity first), a Tinta movement through its own procedure and a Bebida one through the base's.
         [Fact]
         public void EstoqueMovimentaPesquisaSaldoESugereLote()

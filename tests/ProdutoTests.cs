@@ -15,7 +15,7 @@ namespace lormero.Negocio.Tests
             return (DataRow)Assert.Single(ds.Tables[0].Rows);
         }
 
-        // COM5: a category with its commission table; a product saved, loaded and found; a customer's product list
+        // A category with its commission table; a product saved, loaded and found; a customer's product list
         // seen from the product and exported to CSV.
         [Fact]
         public void CategoriaProdutoEListaDoClienteComCsv()
@@ -35,7 +35,7 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(1.5m, categoriaLida.Markup);
                 Assert.Equal(2.5m, categoriaLida.dtComissao.Rows[0]["nr_perc_comissao"]);
 
-                string codigo = "COM5-" + DateTime.Now.Ticks;
+                string codigo = "PROD-" + DateTime.Now.Ticks;
                 clsProduto produto = new clsProduto { NumeroCodigoProduto = codigo, NomeProduto = "Colônia Lavanda", ValorPrecoVenda = 39.9m, SituacaoTributariaIPI = "50" };
                 int cdProduto = produto.Inserir(1, true);
 
@@ -54,7 +54,7 @@ namespace lormero.Negocio.Tests
 
                 Assert.Equal(cdProduto, Unica(new clsProduto().Pesquisar(codigo, string.Empty, decimal.MinValue, true, 10, 1, string.Empty))["cd_produto"]);
 
-                string pasta = Path.Combine(Path.GetTempPath(), "com5-" + cdProduto) + Path.DirectorySeparatorChar;
+                string pasta = Path.Combine(Path.GetTempPath(), "produto-" + cdProduto) + Path.DirectorySeparatorChar;
                 Directory.CreateDirectory(pasta);
                 new clsClienteProduto().GerarCSV(900001, pasta, "empresa");
                 string[] linhas = File.ReadAllLines(pasta + "empresa.csv");
@@ -65,7 +65,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // PRD4: a contract-manufacturer raw material with a supplier and an ABIFRA category, loaded and found by
+        // A contract-manufacturer raw material with a supplier and an ABIFRA category, loaded and found by
         // supplier; a raw-material sample.
         [Fact]
         public void MateriaPrimaComFornecedorECategoriaAbifra()
@@ -101,7 +101,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // PRD5: a beverage kit with one part and the product as one customer knows it; the base product, as
+        // A beverage kit with one part and the product as one customer knows it; the base product, as
         // purchasing loads it, sees the kit and its part.
         [Fact]
         public void ProdutoKitBebidaComProdutoDoCliente()
@@ -130,7 +130,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // PRD12: each catalogue lookup saved and found by its description.
+        // Each catalogue lookup saved and found by its description.
         [Fact]
         public void ConsultasDoCatalogoGravamEPesquisam()
         {
@@ -165,7 +165,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // COM5: the POS bands of an NCM, the promotion bands of a benchmark and an activity group, each saved,
+        // The POS bands of an NCM, the promotion bands of a benchmark and an activity group, each saved,
         // changed, loaded, searched (plain and paged) and deleted.
         [Fact]
         public void FaixasPOSEPromocaoEGrupoDeAtividade()

@@ -15,7 +15,7 @@ namespace lormero.Negocio.Tests
 {
     public class SistemaApoioTests
     {
-        /// <summary>SIS5: the error row is in the admin database and the support message reaches the SMTP server.</summary>
+        /// <summary>The error row is in the admin database and the support message reaches the SMTP server.</summary>
         [Fact]
         public void ErroGravadoNoLogDoAdminEEnviadoAoSuporte()
         {
@@ -45,7 +45,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>SIS7: the sales-force charts built from saved customers; a dashboard saved, changed, loaded and deleted.</summary>
+        /// <summary>The sales-force charts built from saved customers; a dashboard saved, changed, loaded and deleted.</summary>
         [Fact]
         public void GraficosDaForcaDeVendasEDashboard()
         {
@@ -105,7 +105,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>SIS8: an attachment saved with its bytes in the company folder, loaded, searched, changed and deleted; a
+        /// <summary>An attachment saved with its bytes in the company folder, loaded, searched, changed and deleted; a
         /// file-repository entry.</summary>
         [Fact]
         public void AnexoComArquivoNaPastaDaEmpresaERepositorio()
@@ -147,7 +147,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>SIS9: the minimum-stock alert data of each company, read through the connection string the caller decrypts.</summary>
+        /// <summary>The minimum-stock alert data of each company, read through the connection string the caller decrypts.</summary>
         [Fact]
         public void AlertaDeEstoqueMinimoPelaConexaoDaEmpresa()
         {
@@ -166,7 +166,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>SIS10: a question history and an answer saved and searched; project control of a sales order saved and loaded.</summary>
+        /// <summary>A question history and an answer saved and searched; project control of a sales order saved and loaded.</summary>
         [Fact]
         public void PerguntaRespostaEControleDeProjeto()
         {

@@ -9,7 +9,7 @@ namespace lormero.Negocio.Tests
 {
     public class SistemaTests
     {
-        /// <summary>SIS1: a wrong password is refused; TrocaSenha checks the old one; the new one logs in; Logout.</summary>
+        /// <summary>A wrong password is refused; TrocaSenha checks the old one; the new one logs in; Logout.</summary>
         [Fact]
         public void LoginTrocaSenhaELogout()
         {
@@ -39,7 +39,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>SIS2: a profile and users are added; the seat limit refuses one user too many.</summary>
+        /// <summary>A profile and users are added; the seat limit refuses one user too many.</summary>
         [Fact]
         public void PerfilEUsuariosAteOLimite()
         {
@@ -80,7 +80,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>SIS4: two holidays are registered and found; RetornaDiaUtil skips the weekend and them.</summary>
+        /// <summary>Two holidays are registered and found; RetornaDiaUtil skips the weekend and them.</summary>
         [Fact]
         public void FeriadosEDiaUtil()
         {
@@ -99,7 +99,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        /// <summary>COM1: an address with a person and their phone is saved, loaded (its text decoded from the XML) and searched.</summary>
+        /// <summary>An address with a person and their phone is saved, loaded (its text decoded from the XML) and searched.</summary>
         [Fact]
         public void EnderecoComPessoaETelefone()
         {

@@ -12,7 +12,7 @@ namespace lormero.Negocio.Tests
 {
     public class VendasTests
     {
-        // COM6: a price table loaded, changed and exported to CSV; a user whose profile lacks the individual- and
+        // A price table loaded, changed and exported to CSV; a user whose profile lacks the individual- and
         // minimum-price features gets the file without those columns.
         [Fact]
         public void TabelaDePrecoCarregadaAlteradaEExportada()
@@ -68,7 +68,7 @@ namespace lormero.Negocio.Tests
             });
         }
 
-        // COM6: a commercial model with a point exception, a delivery policy with a region, a model and a freight band,
+        // A commercial model with a point exception, a delivery policy with a region, a model and a freight band,
         // a promotion with a product requirement and a product prize found for an order, a campaign and a miles
         // programme with a redemption.
         [Fact]
@@ -147,7 +147,7 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(5, Convert.ToInt32(resgate.Rows[0]["nr_quantidade_ponto"]));
             });
         }
-        // COM7: a quote with two products saved, loaded and searched; a proposal with items and payments and its served
+        // A quote with two products saved, loaded and searched; a proposal with items and payments and its served
         // quantity updated; an offer approved and its website XML; a bid; a contract; a commercial forecast.
         [Fact]
         public void OrcamentoPropostaOfertaLicitacaoContratoEForecast()
@@ -252,7 +252,7 @@ namespace lormero.Negocio.Tests
             return Convert.ToInt32(new clsFornecedor().Pesquisar(string.Empty, string.Empty, string.Empty, cnpj, string.Empty).Rows[0]["cd_fornecedor"]);
         }
 
-        // COM8: a service quote and a service order with products; the order's purchase order for its inspector is
+        // A service quote and a service order with products; the order's purchase order for its inspector is
         // generated and its invoice data updated.
         [Fact]
         public void OrcamentoEOrdemDeServicoComPurchaseOrderEDadosDaNota()
@@ -316,7 +316,7 @@ namespace lormero.Negocio.Tests
             return itens;
         }
 
-        // COM9: a requisition; a purchase order approved, received into stock (the balance rises), its cost
+        // A requisition; a purchase order approved, received into stock (the balance rises), its cost
         // apportionment confirmed and the receipt reversed; a supplier quote per product; the Usinagem purchase order.
         [Fact]
         public void RequisicaoEPedidoDeCompraRecebidoRateadoEEstornado()
@@ -387,7 +387,7 @@ namespace lormero.Negocio.Tests
                 Assert.Single(new Usinagem.clsPedidoCompra().Pesquisar(cdUsinagem.ToString(), fornecedor, int.MinValue, int.MinValue, 10, 1, null).Tables[0].Rows);
             });
         }
-        // COM13: a SAC ticket changed, given a customer's message and a log entry by the outside intake (through the
+        // A SAC ticket changed, given a customer's message and a log entry by the outside intake (through the
         // company's connection string from the admin database), and searched (the form without e-mail and phone); a
         // 0800 contact.
         [Fact]
@@ -426,7 +426,7 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(30, (int)conserto["nr_dias_prazo_restante"]);
             });
         }
-        // COM14: a clock-collector file of two people uploaded through its layout, one person's day treated and its
+        // A clock-collector file of two people uploaded through its layout, one person's day treated and its
         // overtime counted, the month closed, and the file e-mailed (the message reaches the SMTP server).
         [Fact]
         public void PontoCarregadoTratadoFechadoEEnviado()
@@ -468,7 +468,7 @@ namespace lormero.Negocio.Tests
                 Assert.Contains(arquivo, recebido);
             });
         }
-        // COM15: one go-live run: a customer banner registered, the customer (one without an address) and product CSV
+        // One go-live run: a customer banner registered, the customer (one without an address) and product CSV
         // templates written with data, the customers' code counter reseeded, the company switched to production.
         [Fact]
         public void ImplantacaoBandeiraModelosCsvContadorEProducao()
