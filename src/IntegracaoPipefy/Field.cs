@@ -85,7 +85,7 @@ namespace lormero.Negocio.IntegracaoPipefy
             // AmbienteNFe 1 selects the production endpoint, and any other value selects the
             // homologation endpoint. The same switch controls card moves and paging in
             // CargaRecebiveis.
-            if (clsParametrosSistema.AmbienteNFe == 1)
+            if (clsParametrosSistema.AmbienteNFe == (int)TipoAmbiente.Producao)
             {
                 URL = "https://www.erp-integration.example/Integracao/api/integracaoPipefy";
             }
@@ -201,7 +201,7 @@ namespace lormero.Negocio.IntegracaoPipefy
 
             string URL;
 
-            if (clsParametrosSistema.AmbienteNFe == 1)
+            if (clsParametrosSistema.AmbienteNFe == (int)TipoAmbiente.Producao)
             {
                 URL = "https://www.erp-integration.example/Integracao/api/integracaoPipefy";
             }
@@ -314,7 +314,7 @@ namespace lormero.Negocio.IntegracaoPipefy
 
             string URL;
 
-            if (clsParametrosSistema.AmbienteNFe == 1)
+            if (clsParametrosSistema.AmbienteNFe == (int)TipoAmbiente.Producao)
             {
                 URL = "https://www.erp-integration.example/Integracao/api/integracaoPipefy";
             }
@@ -461,7 +461,7 @@ namespace lormero.Negocio.IntegracaoPipefy
                                 // Cards move to the next phase only in production, where
                                 // AmbienteNFe is 1. A failed move is logged while the inserted
                                 // order stays, and the card remains in this phase.
-                                if (clsParametrosSistema.AmbienteNFe == 1)
+                                if (clsParametrosSistema.AmbienteNFe == (int)TipoAmbiente.Producao)
                                 {
                                     try
                                     {
@@ -496,7 +496,7 @@ namespace lormero.Negocio.IntegracaoPipefy
                     if (root.Data.Phase.Cards.PageInfo.hasNextPage)
                     {
                         root = objField.ConsultarCards(phaseID, root.Data.Phase.Cards.PageInfo.endCursor.ToString());
-                        if(clsParametrosSistema.AmbienteNFe != 1)
+                        if(clsParametrosSistema.AmbienteNFe != (int)TipoAmbiente.Producao)
                         {
                             continua = false;
                         }

@@ -2581,7 +2581,7 @@ namespace lormero.Negocio.MercadoLivreAPI
 
             // The production or staging endpoint is chosen by the NF-e environment setting, where
             // 1 means production.
-            if (clsParametrosSistema.AmbienteNFe == 1)
+            if (clsParametrosSistema.AmbienteNFe == (int)TipoAmbiente.Producao)
             {
                 caminhoServico = "https://www.erp-portal.example/Integracao/api/RetornoMeli";
             }
@@ -2787,7 +2787,7 @@ namespace lormero.Negocio.MercadoLivreAPI
 
             conexao.RegistraLog("ECOMMERCE MELI", 0, DateTime.Now, "Replicar Publicacao", "OK", "Início da rotina de Replicacao de Publicacao", string.Empty, "");
 
-            if (clsParametrosSistema.AmbienteNFe == 1)
+            if (clsParametrosSistema.AmbienteNFe == (int)TipoAmbiente.Producao)
             {
                 caminhoServico = "https://www.erp-portal.example/Integracao/api/RetornoMeli";
             }

@@ -507,7 +507,7 @@ namespace lormero.Negocio.MercadoLivreAPI
 
                     // AmbienteNFe 1 selects the production endpoint; any other value uses the
                     // homologation endpoint.
-                    if (clsParametrosSistema.AmbienteNFe == 1)
+                    if (clsParametrosSistema.AmbienteNFe == (int)TipoAmbiente.Producao)
                     {
                         url = "https://www.erp-vendor.example/Integracao/api/Venda";
                     }
