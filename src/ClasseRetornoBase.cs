@@ -8,7 +8,7 @@ namespace lormero.Negocio
 		private short codigoRetorno;
 		private string mensagemRetorno;
 		private string valorRetorno;
-		private string ValorRetorno2;
+		private string valorRetornoComplementar;
 
 		public short CodigoRetorno
 		{
@@ -33,8 +33,8 @@ namespace lormero.Negocio
 		/// </summary>
 		public string ValorRetornoComplementar
 		{
-			get { return ValorRetorno2; }
-			set { ValorRetorno2 = value; }
+			get { return valorRetornoComplementar; }
+			set { valorRetornoComplementar = value; }
 		}
 	}
 }
