@@ -2089,7 +2089,7 @@ namespace lormero.Negocio
 
             // The code comes from the argument, not from the row, so it stays set even if the
             // column is null.
-            this.v_cd_produto = (int)codigoProduto;
+            this.v_cd_produto = codigoProduto;
             this.v_cd_projeto_desenvolvimento = ds.Tables[0].Rows[0]["cd_projeto_desenvolvimento"] == System.Convert.DBNull ? Int32.MinValue : System.Convert.ToInt32(ds.Tables[0].Rows[0]["cd_projeto_desenvolvimento"]);
             this.v_nr_codigo_produto = ds.Tables[0].Rows[0]["nr_codigo_produto"] == System.Convert.DBNull ? string.Empty : ds.Tables[0].Rows[0]["nr_codigo_produto"].ToString();
             this.v_ds_produto = ds.Tables[0].Rows[0]["ds_produto"] == System.Convert.DBNull ? string.Empty : ds.Tables[0].Rows[0]["ds_produto"].ToString();
