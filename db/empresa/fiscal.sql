@@ -119,7 +119,7 @@ BEGIN
 END$$
 
 -- clsNcm.Carregar/Pesquisar(/Ativos): the NCMs, then of the one asked for its ICMS, CNAE, customer, product and origin
--- rows (units of measure are another job's register: their descriptions come back NULL).
+-- rows (units of measure are another register: their descriptions come back NULL).
 CREATE OR REPLACE PROCEDURE pr_ncm_seleciona(IN p_cd_ncm INT, IN p_fg_ativo INT)
 BEGIN
   SELECT n.*, CAST(NULL AS CHAR) AS ds_unidade_medida, CAST(NULL AS CHAR) AS ds_unidade_medida_exportacao FROM tb_ncm n

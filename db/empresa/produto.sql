@@ -379,9 +379,9 @@ BEGIN
 END$$
 
 -- clsProduto.Carregar/Pesquisar (nine positional slots). Table: the products with the columns clsProduto reads
--- (descriptions of registers that no job keeps yet come back NULL); Table1: raw materials (none kept for a
+-- (descriptions of registers not kept here come back NULL); Table1: raw materials (none kept for a
 -- product here); Table2: the customer list; Table3: suppliers; Table4: kit parts (ProdutoKitVarios). The
--- production-order slot is not a filter: production orders are another job's tables.
+-- production-order slot is not a filter: production orders are other tables.
 CREATE OR REPLACE PROCEDURE pr_produto_seleciona(IN p_nr_codigo_produto VARCHAR(50), IN p_ds_produto VARCHAR(200),
   IN p_vlr_custo DECIMAL(18,4), IN p_fg_ativo INT, IN p_cd_cliente INT, IN p_cd_produto INT, IN p_cd_ordem_producao INT,
   IN p_cd_executivo_conta INT, IN p_cd_fornecedor INT)

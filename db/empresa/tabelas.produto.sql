@@ -217,7 +217,7 @@ CREATE TABLE tb_produto (
   fg_disponivel_site TINYINT(1) NULL,
   cd_colecao INT NULL,
   vlr_custo_importacao DECIMAL(18,4) NULL,
-  -- kept by other jobs (development, sales, purchasing)
+  -- kept by other areas (development, sales, purchasing)
   dt_inclusao_projeto_desenvolvimento DATETIME NULL,
   cd_pedido_venda INT NULL,
   dt_inclusao_pedido_venda DATETIME NULL,
@@ -366,7 +366,7 @@ CREATE TABLE tb_materia_prima_tipo (
   cd_tipo_produto INT NULL
 );
 
--- Suppliers are linked by code only (tb_fornecedor belongs to the suppliers job).
+-- Suppliers are linked by code only (tb_fornecedor belongs to the suppliers register).
 DROP TABLE IF EXISTS tb_materia_prima_fornecedor;
 CREATE TABLE tb_materia_prima_fornecedor (
   id_linha INT AUTO_INCREMENT PRIMARY KEY,

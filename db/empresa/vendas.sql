@@ -660,7 +660,7 @@ END$$
 
 -- ---------------------------------------------------------------------------------------------------------------
 -- Segmento.Terceirista.clsProduto.Carregar (the promotion lookup of an order, the go-live product templates): the
--- five tables of pr_produto_seleciona, then Table5: the segment's columns (registers no job keeps come back NULL;
+-- five tables of pr_produto_seleciona, then Table5: the segment's columns (registers not kept here come back NULL;
 -- net and gross weight stand for quantity and package weight) and Table6: the ingredients of the product's formula.
 -- ---------------------------------------------------------------------------------------------------------------
 CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_produto_seleciona(IN p_nr_codigo_produto VARCHAR(50),
@@ -2354,7 +2354,7 @@ BEGIN
 END$$
 
 -- ---------------------------------------------------------------------------------------------------------------
--- clsSAC: the rest of the tickets' jobs.
+-- clsSAC: the rest of the tickets' calls.
 -- ---------------------------------------------------------------------------------------------------------------
 -- ReenviaEmail: the history message is stamped as sent now.
 CREATE OR REPLACE PROCEDURE pr_sac_atualiza_data_envio_email(IN p_cd_sac_solicitacao_historico INT)
