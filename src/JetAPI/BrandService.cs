@@ -23,7 +23,7 @@ namespace lormero.Negocio.JetAPI
         public ResponseHelper<int> Publicar(Brand brand)
         {
             string url = "https://adm-produto-neo1.plataformaneo.com.br/api/v1/adm_brands?integrationKey=" +
-                                System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao);
+                                v_autenticacao.Credenciais.ApiIntegracaoEscapada;
             Token tk = v_autenticacao.GetToken();
             string tokenAcesso = "Bearer " + tk.Acesso;
             HttpWebResponse response = clsBase.SendHttpRequest(url, "POST", brand, tokenAcesso);
@@ -38,7 +38,7 @@ namespace lormero.Negocio.JetAPI
         public ResponseHelper<bool> Alterar(Brand brand)
         {
             string url = "https://adm-produto-neo1.plataformaneo.com.br/api/v1/adm_brands?integrationKey=" +
-                                System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao);
+                                v_autenticacao.Credenciais.ApiIntegracaoEscapada;
             Token tk = v_autenticacao.GetToken();
             string tokenAcesso = "Bearer " + tk.Acesso;
             HttpWebResponse response = clsBase.SendHttpRequest(url, "PUT", brand, tokenAcesso);
@@ -54,7 +54,7 @@ namespace lormero.Negocio.JetAPI
         public ResponseHelper<string> Deletar(int idMarca)
         {
             string url = "https://adm-produto-neo1.plataformaneo.com.br/api/v1/adm_brands?integrationKey=" +
-                                System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao) +
+                                v_autenticacao.Credenciais.ApiIntegracaoEscapada +
                                 "&id=" + idMarca;
             Token tk = v_autenticacao.GetToken();
             string tokenAcesso = "Bearer " + tk.Acesso;

@@ -25,7 +25,7 @@ namespace lormero.Negocio.JetAPI
         /// <returns></returns>
         public ResponseHelper<Category> Publicar(Category categoria)
         {
-            string url = "https://adm-produto-neo1.plataformaneo.com.br/api/v1/adm_categories?integrationKey=" + Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao);
+            string url = "https://adm-produto-neo1.plataformaneo.com.br/api/v1/adm_categories?integrationKey=" + v_autenticacao.Credenciais.ApiIntegracaoEscapada;
             Token tk = v_autenticacao.GetToken();
             string tokenAcesso = "Bearer " + tk.Acesso;
             HttpWebResponse response = clsBase.SendHttpRequest(url, "POST", categoria, tokenAcesso);
@@ -53,7 +53,7 @@ namespace lormero.Negocio.JetAPI
 
         public ResponseHelper<bool> Atualizar(Category categoria)
         {
-            string url = "https://adm-produto-neo1.plataformaneo.com.br/api/v1/adm_categories?integrationKey=" + Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao);
+            string url = "https://adm-produto-neo1.plataformaneo.com.br/api/v1/adm_categories?integrationKey=" + v_autenticacao.Credenciais.ApiIntegracaoEscapada;
             Token tk = v_autenticacao.GetToken();
             string tokenAcesso = "Bearer " + tk.Acesso;
             HttpWebResponse response = clsBase.SendHttpRequest(url, "PUT", categoria, tokenAcesso);
@@ -68,7 +68,7 @@ namespace lormero.Negocio.JetAPI
         public ResponseHelper<bool> Deletar(int idCategoria)
         {
             string url = "https://adm-produto-neo1.plataformaneo.com.br/api/v1/adm_categories?integrationKey=" +
-                                Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao) +
+                                v_autenticacao.Credenciais.ApiIntegracaoEscapada +
                                 "&id=" + idCategoria;
             Token tk = v_autenticacao.GetToken();
             string tokenAcesso = "Bearer " + tk.Acesso;
@@ -84,7 +84,7 @@ namespace lormero.Negocio.JetAPI
         public ResponseHelper<List<QueueResponse<Category>>> Buscar()
         {
             string url = "https://adm-produto-neo1.plataformaneo.com.br/api/v1/adm_categories/GetQueue?integrationKey=" +
-                                    Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao);
+                                    v_autenticacao.Credenciais.ApiIntegracaoEscapada;
             Token tk = v_autenticacao.GetToken();
             string tokenAcesso = "Bearer " + tk.Acesso;
             HttpWebResponse response = clsBase.SendHttpRequest(url, "GET", null, tokenAcesso);

@@ -51,6 +51,14 @@ namespace lormero.Negocio.JetAPI
         }
 
         /// <summary>
+        /// The integration key escaped for a query string.
+        /// </summary>
+        internal string ApiIntegracaoEscapada
+        {
+            get { return Uri.EscapeDataString(v_apiIntegracao); }
+        }
+
+        /// <summary>
         /// A null argument makes Encoding.GetBytes throw, so all four values are required. Example:
         /// "abc" becomes "YWJj".
         /// </summary>
@@ -59,8 +67,7 @@ namespace lormero.Negocio.JetAPI
             NomeUsuario = Convert.ToBase64String(Encoding.UTF8.GetBytes(usuario));
             Senha = Convert.ToBase64String(Encoding.UTF8.GetBytes(senha));
             IdLoja = Convert.ToBase64String(Encoding.UTF8.GetBytes(idLoja));
-            // Base64 output can contain '+', '/' and '='. The services escape it in query
-            // strings.
+            // Base64 output can contain '+', '/' and '=': the services send ApiIntegracaoEscapada in query strings.
             ApiIntegracao = Convert.ToBase64String(Encoding.UTF8.GetBytes(chaveIntegracao));
         }
 

@@ -21,7 +21,7 @@ namespace lormero.Negocio.JetAPI
         /// </summary>
         public ResponseHelper<List<PaymentGateway>> Buscar()
         {
-            var url = C_BASE_URL + "/adm_payment/GetPayments?integrationKey=" + System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao);
+            var url = C_BASE_URL + "/adm_payment/GetPayments?integrationKey=" + v_autenticacao.Credenciais.ApiIntegracaoEscapada;
 
             var token = v_autenticacao.GetToken();
             var bearer = "Bearer " + token.Acesso;

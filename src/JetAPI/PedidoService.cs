@@ -29,7 +29,7 @@ namespace lormero.Negocio.JetAPI
         /// </summary>
         public ResponseHelper<List<OrderQueue>> Buscar()
         {
-            var v_url = C_BASE_URL + "/adm_order/GetQueue?integrationKey=" + System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao);
+            var v_url = C_BASE_URL + "/adm_order/GetQueue?integrationKey=" + v_autenticacao.Credenciais.ApiIntegracaoEscapada;
             
             var token = v_autenticacao.GetToken();
             var bearer = "Bearer " + token.Acesso;
@@ -51,7 +51,7 @@ namespace lormero.Negocio.JetAPI
         /// </summary>
         public ResponseHelper<List<RetornoQueueItens>> Remover(List<QueueItem> obj)
         {
-            var v_url = C_BASE_URL + "/adm_order/DeleteQueue?integrationKey=" + System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao);
+            var v_url = C_BASE_URL + "/adm_order/DeleteQueue?integrationKey=" + v_autenticacao.Credenciais.ApiIntegracaoEscapada;
 
             var token = v_autenticacao.GetToken();
             var bearer = "Bearer " + token.Acesso;
@@ -64,7 +64,7 @@ namespace lormero.Negocio.JetAPI
 
         public ResponseHelper<Order> BuscarPorId(int order_id)
         {
-            var v_url = C_BASE_URL + "/adm_order/GetOrder/" + order_id + "?integrationKey=" + System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao);
+            var v_url = C_BASE_URL + "/adm_order/GetOrder/" + order_id + "?integrationKey=" + v_autenticacao.Credenciais.ApiIntegracaoEscapada;
 
             var token = v_autenticacao.GetToken();
             var bearer = "Bearer " + token.Acesso;
@@ -78,7 +78,7 @@ namespace lormero.Negocio.JetAPI
 
         public ResponseHelper<List<ResponseQueue>> RemoveOrderQueue(List<QueryItem> queueCodes)
         {
-            var url = C_BASE_URL + "/adm_order/DeleteQueue?integrationKey=" + System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao);
+            var url = C_BASE_URL + "/adm_order/DeleteQueue?integrationKey=" + v_autenticacao.Credenciais.ApiIntegracaoEscapada;
 
             var token = v_autenticacao.GetToken();
             var bearer = "Bearer " + token.Acesso;
@@ -94,7 +94,7 @@ namespace lormero.Negocio.JetAPI
         /// </summary>
         public ResponseHelper<bool> updateOrderStatus(BaseUpdateOrder dataUpdate, bool sendEmail, bool sendAnyMarket, bool deleteStockReservation)
         {
-            var url = C_BASE_URL + "/adm_orderstatus/SetOrderStatus?integrationKey=" + System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao) +
+            var url = C_BASE_URL + "/adm_orderstatus/SetOrderStatus?integrationKey=" + v_autenticacao.Credenciais.ApiIntegracaoEscapada +
                 "&sendEmail=" + sendEmail +
                 "&sendAnyMarket=" + sendAnyMarket +
                 "&deleteStockReservation=" + deleteStockReservation;
@@ -127,7 +127,7 @@ namespace lormero.Negocio.JetAPI
 
         public ResponseHelper<List<QueueResponse<OrderStatus>>> BuscarStatus()
         {
-            var v_url = C_BASE_URL + "/adm_orderstatus/GetQueue?integrationKey=" + System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao);
+            var v_url = C_BASE_URL + "/adm_orderstatus/GetQueue?integrationKey=" + v_autenticacao.Credenciais.ApiIntegracaoEscapada;
 
             var token = v_autenticacao.GetToken();
             var bearer = "Bearer " + token.Acesso;
@@ -156,7 +156,7 @@ namespace lormero.Negocio.JetAPI
             }
 
 
-            var v_url = C_BASE_URL + "/adm_orderstatus/GetQueueStatusCode?integrationKey=" + System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao) + orderCodeWhere;
+            var v_url = C_BASE_URL + "/adm_orderstatus/GetQueueStatusCode?integrationKey=" + v_autenticacao.Credenciais.ApiIntegracaoEscapada + orderCodeWhere;
 
             var token = v_autenticacao.GetToken();
             var bearer = "Bearer " + token.Acesso;
@@ -176,7 +176,7 @@ namespace lormero.Negocio.JetAPI
         /// </summary>
         public ResponseHelper<List<ResponseQueue>> RemoverStatusQueue(List<QueryItem> queueCodes)
         {
-            var url = C_BASE_URL + "/adm_orderstatus/DeleteQueue?integrationKey=" + System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao);
+            var url = C_BASE_URL + "/adm_orderstatus/DeleteQueue?integrationKey=" + v_autenticacao.Credenciais.ApiIntegracaoEscapada;
 
             var token = v_autenticacao.GetToken();
             var bearer = "Bearer " + token.Acesso;

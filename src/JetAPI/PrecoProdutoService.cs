@@ -20,7 +20,7 @@ namespace lormero.Negocio.JetAPI
 
         public ResponseHelper<bool> atualizar(ProductPrice Price)
         {
-            var v_url = C_BASE_URL + "adm_prices?integrationKey=" + System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao);
+            var v_url = C_BASE_URL + "adm_prices?integrationKey=" + v_autenticacao.Credenciais.ApiIntegracaoEscapada;
 
             var token = v_autenticacao.GetToken();
             var bearer = "Bearer " + token.Acesso;

@@ -21,7 +21,7 @@ namespace lormero.Negocio.JetAPI
 
         public ResponseHelper<string> Adicionar(ProductsImage imagemProduto)
         {
-            var v_url = C_BASE_URL + "adm_productsimage/PostImageProduct?integrationKey=" + System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao);
+            var v_url = C_BASE_URL + "adm_productsimage/PostImageProduct?integrationKey=" + v_autenticacao.Credenciais.ApiIntegracaoEscapada;
 
             var token = v_autenticacao.GetToken();
             var bearer = "Bearer " + token.Acesso;
@@ -40,7 +40,7 @@ namespace lormero.Negocio.JetAPI
         public ResponseHelper<string> Atualizar(ProductsImage imagemProduto)
         {
 
-            var v_url = C_BASE_URL + "adm_productsimage/PutImageProduct?integrationKey=" + System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao);
+            var v_url = C_BASE_URL + "adm_productsimage/PutImageProduct?integrationKey=" + v_autenticacao.Credenciais.ApiIntegracaoEscapada;
 
             var token = v_autenticacao.GetToken();
             var bearer = "Bearer " + token.Acesso;
@@ -60,7 +60,7 @@ namespace lormero.Negocio.JetAPI
         public ResponseHelper<string> Apagar(string idImage)
         {
             // idImage is appended unencoded, so characters such as & or # would change the query.
-            var v_url = C_BASE_URL + "adm_productsimage/PutImageProduct?integrationKey=" + System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao) + "&externalIdImage=" + idImage;
+            var v_url = C_BASE_URL + "adm_productsimage/PutImageProduct?integrationKey=" + v_autenticacao.Credenciais.ApiIntegracaoEscapada + "&externalIdImage=" + idImage;
 
             var token = v_autenticacao.GetToken();
             var bearer = "Bearer " + token.Acesso;

@@ -24,7 +24,7 @@ namespace lormero.Negocio.JetAPI
         public ResponseHelper<List<ProductQueue>> BuscarFilaProdutos()
         {
             string url = "https://adm-produto-neo1.plataformaneo.com.br/api/v1/adm_products/GetQueue?integrationKey=" +
-                                System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao);
+                                v_autenticacao.Credenciais.ApiIntegracaoEscapada;
 
             Token tk = v_autenticacao.GetToken();
             string tokenAcesso = "Bearer " + tk.Acesso;
@@ -39,7 +39,7 @@ namespace lormero.Negocio.JetAPI
         public ResponseHelper<List<ResponseQueue>> RemoverProdutoFila(List<QueryItem> queryIds)
         {
             string url = "https://adm-produto-neo1.plataformaneo.com.br/api/v1/adm_products/DeleteQueue?integrationKey=" +
-                                    System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao);
+                                    v_autenticacao.Credenciais.ApiIntegracaoEscapada;
             Token tk = v_autenticacao.GetToken();
             string tokenAcesso = "Bearer " + tk.Acesso;
             HttpWebResponse response = clsBase.SendHttpRequest(url, "POST", queryIds, tokenAcesso);
@@ -55,7 +55,7 @@ namespace lormero.Negocio.JetAPI
         public ResponseHelper<Product> Publicar(Product produto, bool integrar)
         {
             string url = "https://adm-produto-neo1.plataformaneo.com.br/api/v1/adm_products?integrationKey=" +
-                                System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao) +
+                                v_autenticacao.Credenciais.ApiIntegracaoEscapada +
                                 "&integrateCategory=" + integrar;
 
             Token tk = v_autenticacao.GetToken();
@@ -72,7 +72,7 @@ namespace lormero.Negocio.JetAPI
         public ResponseHelper<bool> Atualizar(BaseProduct produto, bool integrar)
         {
             string url = "https://adm-produto-neo1.plataformaneo.com.br/api/v1/adm_products?integrationKey=" +
-                                System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao) +
+                                v_autenticacao.Credenciais.ApiIntegracaoEscapada +
                                 "&integrateCategory=" + integrar;
 
             Token tk = v_autenticacao.GetToken();
@@ -90,7 +90,7 @@ namespace lormero.Negocio.JetAPI
         public ResponseHelper<string> Deletar(int idProduto)
         {
             string url = "https://adm-produto-neo1.plataformaneo.com.br/api/v1/adm_products?integrationKey=" +
-                                System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao) +
+                                v_autenticacao.Credenciais.ApiIntegracaoEscapada +
                                 "&id=" + idProduto;
             Token tk = v_autenticacao.GetToken();
             string tokenAcesso = "Bearer " + tk.Acesso;

@@ -24,7 +24,7 @@ namespace lormero.Negocio.JetAPI
         /// </summary>
         public ResponseHelper<bool> atualizar(ProductStock stock)
         {
-            var v_url = C_BASE_URL + "adm_stocks?integrationKey=" + System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao);
+            var v_url = C_BASE_URL + "adm_stocks?integrationKey=" + v_autenticacao.Credenciais.ApiIntegracaoEscapada;
 
             var token = v_autenticacao.GetToken();
             var bearer = "Bearer " + token.Acesso;
@@ -42,7 +42,7 @@ namespace lormero.Negocio.JetAPI
         /// </summary>
         public ResponseHelper<List<ProductStockQueue>> importar()
         {
-            var v_url = C_BASE_URL + "adm_stocks/GetQueue?integrationKey=" + System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao);
+            var v_url = C_BASE_URL + "adm_stocks/GetQueue?integrationKey=" + v_autenticacao.Credenciais.ApiIntegracaoEscapada;
 
             var token = v_autenticacao.GetToken();
             var bearer = "Bearer " + token.Acesso;

@@ -21,7 +21,7 @@ namespace lormero.Negocio.JetAPI
         /// </summary>
         public ResponseHelper<string> Adicionar(int idProduct, VariationSKU produtoVariacao)
         {
-            var v_url = C_BASE_URL + "adm_sku?integrationKey=" + System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao) + "&IdProduct=" + idProduct;
+            var v_url = C_BASE_URL + "adm_sku?integrationKey=" + v_autenticacao.Credenciais.ApiIntegracaoEscapada + "&IdProduct=" + idProduct;
 
             var token = v_autenticacao.GetToken();
             var bearer = "Bearer " + token.Acesso;

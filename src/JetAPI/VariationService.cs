@@ -26,7 +26,7 @@ namespace lormero.Negocio.JetAPI
         /// </summary>
         public ResponseHelper<AvaibleReference> Adicionar(AvaibleReference variation)
         {
-            var v_url = C_BASE_URL + "adm_variations?integrationKey=" + System.Uri.EscapeDataString(v_autenticacao.Credenciais.ApiIntegracao);
+            var v_url = C_BASE_URL + "adm_variations?integrationKey=" + v_autenticacao.Credenciais.ApiIntegracaoEscapada;
 
             var token = v_autenticacao.GetToken();
             var bearer = "Bearer " + token.Acesso;
