@@ -57,6 +57,12 @@ BEGIN
   END WHILE;
 END$$
 
+-- The total of a billing's service lines (products with a service code), from which its ISS is figured.
+CREATE OR REPLACE FUNCTION fn_faturamento_total_servicos(p_cd_faturamento INT) RETURNS DECIMAL(18,4) READS SQL DATA
+  RETURN (SELECT SUM(x.vlr_total) FROM tb_faturamento_linha x
+          JOIN tb_produto xp ON xp.cd_produto = x.cd_produto AND xp.cd_servico IS NOT NULL
+          WHERE x.cd_faturamento = p_cd_faturamento);
+
 -- The next invoice number of a series in the company's own numbering: its outbound invoices and the inbound ones it
 -- issues itself (an import's), not the inbound ones recorded from another issuer's NF-e (whose key names that CNPJ).
 CREATE OR REPLACE FUNCTION fn_faturamento_proximo_numero(p_nr_serie INT) RETURNS INT READS SQL DATA
@@ -207,9 +213,7 @@ BEGIN
   FROM tb_faturamento f
   LEFT JOIN tb_cliente c ON c.cd_cliente = f.cd_cliente
   LEFT JOIN tb_condicao_faturamento cf ON cf.cd_condicao_faturamento = f.cd_condicao_faturamento
-  JOIN (SELECT SUM(x.vlr_total) AS vlr_total_servicos FROM tb_faturamento_linha x
-        JOIN tb_produto xp ON xp.cd_produto = x.cd_produto AND xp.cd_servico IS NOT NULL
-        WHERE x.cd_faturamento = p_cd_faturamento) t
+  JOIN (SELECT fn_faturamento_total_servicos(p_cd_faturamento) AS vlr_total_servicos) t
   WHERE f.cd_faturamento = p_cd_faturamento;
   SELECT cd_faturamento_parcela, cd_faturamento, vlr_parcela, dt_parcela, nr_nota_fiscal
   FROM tb_faturamento_parcela WHERE cd_faturamento = p_cd_faturamento ORDER BY dt_parcela, cd_faturamento_parcela;
@@ -728,9 +732,7 @@ BEGIN
   LEFT JOIN tb_cliente c ON c.cd_cliente = f.cd_cliente
   LEFT JOIN tb_condicao_faturamento cf ON cf.cd_condicao_faturamento = f.cd_condicao_faturamento
   LEFT JOIN tb_endereco e ON e.cd_endereco = IFNULL(f.cd_endereco, (SELECT MIN(x.cd_endereco) FROM tb_endereco x WHERE x.ds_dono = 'cliente' AND x.cd_dono = f.cd_cliente))
-  JOIN (SELECT SUM(x.vlr_total) AS vlr_total_servicos FROM tb_faturamento_linha x
-        JOIN tb_produto xp ON xp.cd_produto = x.cd_produto AND xp.cd_servico IS NOT NULL
-        WHERE x.cd_faturamento = p_cd_faturamento) t
+  JOIN (SELECT fn_faturamento_total_servicos(p_cd_faturamento) AS vlr_total_servicos) t
   WHERE f.cd_faturamento = p_cd_faturamento;
   SELECT cd_faturamento_parcela, cd_faturamento, vlr_parcela, dt_parcela, nr_nota_fiscal
   FROM tb_faturamento_parcela WHERE cd_faturamento = p_cd_faturamento ORDER BY dt_parcela, cd_faturamento_parcela;
