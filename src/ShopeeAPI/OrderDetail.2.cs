@@ -63,7 +63,7 @@ namespace lormero.Negocio.ShopeeAPI
         public int v_ShipByDate;
         public string v_ShippingCarrier;
         public bool v_SplitUp;
-        public int v_TotalAmount;
+        public double v_TotalAmount;
         public int v_UpdateTime;
 
         /// <summary>
@@ -204,7 +204,7 @@ namespace lormero.Negocio.ShopeeAPI
         public bool SplitUp { get => v_SplitUp; set => v_SplitUp = value; }
 
         [JsonProperty("total_amount")]
-        public int TotalAmount { get => v_TotalAmount; set => v_TotalAmount = value; }
+        public double TotalAmount { get => v_TotalAmount; set => v_TotalAmount = value; }
 
         [JsonProperty("update_time")]
         public int UpdateTime { get => v_UpdateTime; set => v_UpdateTime = value; }
