@@ -108,11 +108,12 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(cdTalbevex, Convert.ToInt32(((DataRow)Assert.Single(paginaTalbevex.Tables[0].Rows))["cd_projeto_solicitacao"]));
                 Talbevex.clsDesenvolvimentoProjeto desenvolvimento = new Talbevex.clsDesenvolvimentoProjeto { CodigoProjetoSolicitacao = cdTalbevex,
                     CriteriosQualidade = new DataTable(), MateriaisModelagem = new DataTable(), MateriaisFormagem = new DataTable(), MateriaisTapecaria = new DataTable(),
-                    MateriaisFinalizacao = new DataTable(), MateriaisEmbalagem = new DataTable(), OperacoesTapecaria = new DataTable(), OperacoesFormagem = new DataTable(), NumeroMolde = "M-7" };
+                    MateriaisFinalizacao = new DataTable(), MateriaisEmbalagem = new DataTable(), OperacoesTapecaria = new DataTable(), OperacoesFormagem = new DataTable(), NumeroMolde = "M-7", StatusProjeto = 3 };
                 int cdDesenvolvimento = desenvolvimento.Inserir(1);
                 Talbevex.clsDesenvolvimentoProjeto desenvolvimentoLido = new Talbevex.clsDesenvolvimentoProjeto();
                 desenvolvimentoLido.Carregar(cdTalbevex, cdDesenvolvimento);
                 Assert.Equal("M-7", desenvolvimentoLido.NumeroMolde);
+                Assert.Equal(3, desenvolvimentoLido.StatusProjeto);
                 DataSet estrutura = talbevexLida.RetornaEstrutura(cdDesenvolvimento);
                 Assert.Equal("Palmilha", ((DataRow)Assert.Single(estrutura.Tables[0].Rows))["ds_descricao_produto"]);
                 Assert.Equal(11, Convert.ToInt32(((DataRow)Assert.Single(estrutura.Tables[1].Rows))["cd_materia_prima"]));

@@ -1087,6 +1087,7 @@ namespace lormero.Negocio.Empresas.Talbevex
                 this.v_cd_tapecaria_maquina = clsBase.CarregaDataRowInt(objRow, "cd_tapecaria_maquina");
                 this.v_nr_tapecaria_qtde_hora = clsBase.CarregaDataRowDecimal(objRow, "nr_tapecaria_qtde_hora");
                 this.v_nr_tapecaria_custo_costura = clsBase.CarregaDataRowDecimal(objRow, "nr_tapecaria_custo_costura");
+                this.v_ind_status = clsBase.CarregaDataRowInt(objRow, "ind_status");
                 this.v_nr_molde = clsBase.CarregaDataRowString(objRow, "nr_molde");
                 this.v_fg_atender_especificacao = clsBase.CarregaDataRowBoolean(objRow, "fg_atender_especificacao");
                 this.v_fg_disponibilidade_maquina = clsBase.CarregaDataRowBoolean(objRow, "fg_disponibilidade_maquina");
