@@ -201,6 +201,9 @@ namespace lormero.Negocio.Tests
                 Autopeca.clsDesenvolvimentoProjetoFormulaIngrediente ingrediente = new Autopeca.clsDesenvolvimentoProjetoFormulaIngrediente();
                 ingrediente.Carregar(codigo, borracha);
                 Assert.Equal("Borracha", ingrediente.DescricaoMateriaPrima);
+                Terceirista.clsDesenvolvimentoProjetoFormula terceirista = new Terceirista.clsDesenvolvimentoProjetoFormula();
+                terceirista.Carregar(Convert.ToInt32(new Terceirista.clsDesenvolvimentoProjetoFormula { PrecoFinal = 12.5m }.Inserir(1)));
+                Assert.Equal(12.5m, terceirista.PrecoFinal);
             });
         }
 

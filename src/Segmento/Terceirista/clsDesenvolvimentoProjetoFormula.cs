@@ -280,6 +280,7 @@ namespace lormero.Negocio.Segmento.Terceirista
             }
             v_fg_selecionado = CarregaDataRowBoolean(dr, "fg_selecionado");
             v_vlr_mao_obra = CarregaDataRowDecimal(dr, "vlr_mao_obra");
+            v_vlr_preco_final = CarregaDataRowDecimal(dr, "vlr_preco_final");
             v_vlr_custo_maquina = CarregaDataRowDecimal(dr, "vlr_custo_maquina");
             v_cd_cliente = CarregaDataRowInt(dr, "cd_cliente");
             v_ds_cliente = CarregaDataRowString(dr, "ds_nome_fantasia");
@@ -328,6 +329,7 @@ namespace lormero.Negocio.Segmento.Terceirista
             }
             v_fg_selecionado = CarregaDataRowBoolean(dr, "fg_selecionado");
             v_vlr_mao_obra = CarregaDataRowDecimal(dr, "vlr_mao_obra");
+            v_vlr_preco_final = CarregaDataRowDecimal(dr, "vlr_preco_final");
             v_vlr_custo_maquina = CarregaDataRowDecimal(dr, "vlr_custo_maquina");
             v_cd_cliente = CarregaDataRowInt(dr, "cd_cliente");
             v_ds_cliente = CarregaDataRowString(dr, "ds_nome_fantasia");
