@@ -203,7 +203,7 @@ namespace lormero.Negocio
 
         public void Alterar()
         {
-            SqlParameter[] p = new SqlParameter[6];
+            SqlParameter[] p = new SqlParameter[7];
 
             p[0] = new SqlParameter("@cd_codigo", SqlDbType.Int);
             p[0].Value = v_cd_caixa_amostra;
@@ -222,6 +222,9 @@ namespace lormero.Negocio
 
             p[5] = new SqlParameter("@cd_usuario_alteracao", SqlDbType.Int);
             p[5].Value = CodigoUsuario;
+
+            p[6] = new SqlParameter("@ds_tipo", SqlDbType.VarChar);
+            p[6].Value = v_ds_tipo;
 
             MinValueToNull(p);
 

@@ -347,6 +347,9 @@ namespace lormero.Negocio.Tests
                 int numero = (int)(DateTime.Now.Ticks % 100000);
                 new clsCaixaAmostra { Tipo = "Fragrância", Numeroi = numero, Observacao = "Prateleira 3", CodigoUsuario = 1 }.Inserir();
                 Assert.Equal("Prateleira 3", ((DataRow)Assert.Single(new clsCaixaAmostra { Numeroi = numero }.Pesquisar().Tables[0].Rows))["ds_observacao"]);
+                int caixa = Convert.ToInt32(((DataRow)Assert.Single(new clsCaixaAmostra { Numeroi = numero }.Pesquisar().Tables[0].Rows))["cd_codigo"]);
+                new clsCaixaAmostra { ID = caixa, Tipo = "Cosmético", Numeroi = numero, Observacao = "Prateleira 3", CodigoUsuario = 1 }.Alterar();
+                Assert.Equal("Cosmético", ((DataRow)Assert.Single(new clsCaixaAmostra { Numeroi = numero }.Pesquisar().Tables[0].Rows))["ds_tipo"]);
             });
         }
 

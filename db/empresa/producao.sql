@@ -1962,9 +1962,9 @@ BEGIN
 END$$
 
 CREATE OR REPLACE PROCEDURE pr_caixa_amostra_altera(IN cd_codigo INT, IN nr_caixa_amostra INT, IN cd_ordem_producao INT,
-  IN cd_projeto_desenvolvimento INT, IN ds_observacao VARCHAR(1000), IN cd_usuario_alteracao INT)
+  IN cd_projeto_desenvolvimento INT, IN ds_observacao VARCHAR(1000), IN cd_usuario_alteracao INT, IN ds_tipo VARCHAR(50))
 BEGIN
-  UPDATE tb_caixa_amostra c SET c.nr_caixa_amostra = nr_caixa_amostra, c.cd_ordem_producao = cd_ordem_producao,
+  UPDATE tb_caixa_amostra c SET c.ds_tipo = ds_tipo, c.nr_caixa_amostra = nr_caixa_amostra, c.cd_ordem_producao = cd_ordem_producao,
          c.cd_projeto_desenvolvimento = cd_projeto_desenvolvimento, c.ds_observacao = ds_observacao,
          c.cd_usuario_alteracao = cd_usuario_alteracao, c.dt_alteracao = NOW()
    WHERE c.cd_caixa_amostra = cd_codigo;
