@@ -363,14 +363,10 @@ namespace lormero.Negocio
 			get { return v_cd_banco; }
 			set { v_cd_banco = value; }
 		}
-		/// <summary>
-		/// Reads and writes the same list as Endereco, not v_arr_produto_associado, so assigning
-		/// this property replaces the address list that GerarXml serialises.
-		/// </summary>
 		public ArrayList ListaProdutosAssociados
 		{
-			get { return v_arr_endereco; }
-			set { v_arr_endereco = value; }
+			get { return v_arr_produto_associado; }
+			set { v_arr_produto_associado = value; }
 		}
 		private DateTime v_dt_inicio_contrato;
 		private DateTime v_dt_termino;
@@ -555,8 +551,6 @@ namespace lormero.Negocio
 			v_cd_banco = int.MinValue;
 			v_nr_vat_number = string.Empty;
 			v_cd_tipo_fornecedor = int.MinValue;
-			// This list is created here but no property exposes it, because
-			// ListaProdutosAssociados returns the address list.
 			v_arr_produto_associado = new ArrayList();
 			v_dt_inicio_contrato = DateTime.MinValue;
 			v_dt_termino = DateTime.MinValue;
@@ -987,7 +981,7 @@ namespace lormero.Negocio
 		/// </summary>
 		public void CarregarApp(int codigoFornecedor)
 		{
-			// Loads only the trade name and the product codes, which go into the address list;
+			// Loads only the trade name and the product codes, which go into ListaProdutosAssociados;
 			// every other field keeps whatever value it had.
 			DataSet ds = SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona, MinValueToNull(null, null, null, null, null, codigoFornecedor));
 
@@ -997,10 +991,9 @@ namespace lormero.Negocio
 			{
 				foreach (DataRow dr in ds.Tables[3].Rows)
 				{
-					// Product codes from the fourth result table are appended to the address list
-					// as boxed ints, so after this call Endereco holds ints rather than
-					// clsEndereco objects; every call adds to whatever the list already holds.
-					v_arr_endereco.Add(Convert.ToInt32(dr["cd_produto"]));
+					// Product codes from the fourth result table are appended as boxed ints; every
+					// call adds to whatever the list already holds.
+					v_arr_produto_associado.Add(Convert.ToInt32(dr["cd_produto"]));
 				}
 			}
 			ds.Dispose();

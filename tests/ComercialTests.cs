@@ -79,6 +79,8 @@ namespace lormero.Negocio.Tests
                 fornecedor.Ncm.Columns.Add("cd_ncm", typeof(int));
                 fornecedor.Ncm.Columns.Add("ds_ncm", typeof(string));
                 fornecedor.Ncm.Rows.Add(7, "3208.90.10");
+                // Setting the associated products leaves the address to be saved.
+                fornecedor.ListaProdutosAssociados = new System.Collections.ArrayList();
                 fornecedor.Inserir(1);
 
                 DataTable achados = new clsFornecedor().Pesquisar(string.Empty, string.Empty, string.Empty, cnpj, string.Empty);
