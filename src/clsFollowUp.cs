@@ -384,6 +384,13 @@ namespace lormero.Negocio
             v_cd_produto = clsBase.CarregaDataRowInt(ds.Tables[0].Rows[0], "cd_produto");
             // DescricaoProduto is filled from nr_codigo_produto, not from a description column.
             v_ds_produto = clsBase.CarregaDataRowString(ds.Tables[0].Rows[0], "nr_codigo_produto");
+            v_cd_fornecedor = (ds.Tables[0].Rows[0]["cd_fornecedor"] == DBNull.Value ? Int32.MinValue : Convert.ToInt32(ds.Tables[0].Rows[0]["cd_fornecedor"]));
+            v_cd_roteiro_endereco = (ds.Tables[0].Rows[0]["cd_roteiro_endereco"] == DBNull.Value ? Int32.MinValue : Convert.ToInt32(ds.Tables[0].Rows[0]["cd_roteiro_endereco"]));
+            v_nr_min_total_visita = (ds.Tables[0].Rows[0]["nr_min_total_visita"] == DBNull.Value ? Int32.MinValue : Convert.ToInt32(ds.Tables[0].Rows[0]["nr_min_total_visita"]));
+            v_cd_conta_receber_parcela_followup = (ds.Tables[0].Rows[0]["cd_conta_receber_parcela_followup"] == DBNull.Value ? Int32.MinValue : Convert.ToInt32(ds.Tables[0].Rows[0]["cd_conta_receber_parcela_followup"]));
+            v_cd_acao_cobranca = (ds.Tables[0].Rows[0]["cd_acao_cobranca"] == DBNull.Value ? Int32.MinValue : Convert.ToInt32(ds.Tables[0].Rows[0]["cd_acao_cobranca"]));
+            v_fg_acao_iniciada = (ds.Tables[0].Rows[0]["fg_acao_iniciada"] == DBNull.Value ? false : Convert.ToBoolean(ds.Tables[0].Rows[0]["fg_acao_iniciada"]));
+            v_fg_visitou = (ds.Tables[0].Rows[0]["fg_visitou"] == DBNull.Value ? false : Convert.ToBoolean(ds.Tables[0].Rows[0]["fg_visitou"]));
 
             // The expense table is kept by reference after ds.Dispose(). Its rows are read later
             // by GerarXml, and this becomes the structure that callers edit through Despesas.

@@ -154,7 +154,7 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(foraDaRota, Convert.ToInt32(((DataRow)Assert.Single(rotaLida.ClientesNaoSelecionados.Rows))["cd_cliente"]));
 
                 // A visit to the customer with one expense, found in the executive's calendar of that month.
-                clsFollowUp visita = new clsFollowUp { Data = new DateTime(2030, 5, 10, 9, 0, 0), Responsavel = 1, Cliente = naRota, Descricao = "Apresentar a linha nova" };
+                clsFollowUp visita = new clsFollowUp { Data = new DateTime(2030, 5, 10, 9, 0, 0), Responsavel = 1, Cliente = naRota, Descricao = "Apresentar a linha nova", NrMinTotalVisita = 45, FgVisitou = true };
                 visita.Despesas.Columns.Add("cd_despesa_followup", typeof(int));
                 visita.Despesas.Columns.Add("cd_conta_contabil", typeof(int));
                 visita.Despesas.Columns.Add("ds_despesa");
@@ -170,6 +170,12 @@ namespace lormero.Negocio.Tests
                 Assert.Equal("Padaria Central", visitaLida.NomeCliente);
                 Assert.Equal("Administrador", visitaLida.NomeResponsavel);
                 Assert.Equal(12.5, Convert.ToDouble(((DataRow)Assert.Single(visitaLida.Despesas.Rows))["vlr_despesa"]));
+                // A loaded visit changed and saved keeps its minutes and visited flag.
+                visitaLida.Descricao = "Linha nova apresentada";
+                visitaLida.AlteraCompromisso(1);
+                visitaLida.CarregarCompromisso(codigoVisita);
+                Assert.Equal(45, visitaLida.NrMinTotalVisita);
+                Assert.True(visitaLida.FgVisitou);
             });
         }
     }
