@@ -37,6 +37,7 @@ namespace lormero.Negocio
         protected int v_cd_fornecedor;
         protected string v_ds_fornecedor;
         protected int v_cd_orcamento;
+        protected int v_cd_orcamento_pesquisa;
 
         #endregion
 
@@ -156,7 +157,7 @@ namespace lormero.Negocio
         public int Orcamento
         {
             get { return v_cd_orcamento; }
-            set { v_cd_orcamento = value; }
+            set { v_cd_orcamento = value; v_cd_orcamento_pesquisa = value; }
         }
 
         #endregion
@@ -184,6 +185,7 @@ namespace lormero.Negocio
             v_cd_requisicao_compra = Int32.MinValue;
             v_ds_fornecedor = String.Empty;
             v_cd_orcamento = Int32.MinValue;
+            v_cd_orcamento_pesquisa = Int32.MinValue;
         }
 
         #endregion
@@ -251,9 +253,8 @@ namespace lormero.Negocio
         {
 
             // Parameter order must match the procedure: the second position is filled with
-            // String.Empty, and the budget comes from the v_cd_orcamento field, not from an
-            // argument.
-            DataSet ds = SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona, MinValueToNull(codigoOrdemProducao, String.Empty, codigoProduto, codigoPedidoCompraMp, codigoPedidoCompraProd, codigoMateriaPrima, codigoReqCompra, codigoFornecedor, v_cd_orcamento));
+            // String.Empty, and the budget is the one set through Orcamento, not an argument.
+            DataSet ds = SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona, MinValueToNull(codigoOrdemProducao, String.Empty, codigoProduto, codigoPedidoCompraMp, codigoPedidoCompraProd, codigoMateriaPrima, codigoReqCompra, codigoFornecedor, v_cd_orcamento_pesquisa));
 
             if (ds.Tables[1].Rows.Count > 0)
             {
@@ -262,8 +263,7 @@ namespace lormero.Negocio
                 v_cd_pedido_compra = CarregaDataRowInt(ds.Tables[1].Rows[0], "cd_pedido_compra");
                 v_cd_fornecedor = CarregaDataRowInt(ds.Tables[1].Rows[0], "cd_fornecedor");
                 v_ds_fornecedor = ds.Tables[1].Rows[0]["ds_nome_fantasia"] == DBNull.Value ? String.Empty : ds.Tables[1].Rows[0]["ds_nome_fantasia"].ToString();
-                // v_cd_orcamento is overwritten here, so a later call sends the budget from the
-                // previous load.
+                // The loaded budget is not the one a later call filters by.
                 v_cd_orcamento = CarregaDataRowInt(ds.Tables[1].Rows[0], "cd_orcamento" );
             }
                         

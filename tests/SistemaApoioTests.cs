@@ -144,6 +144,10 @@ namespace lormero.Negocio.Tests
                 DataTable arquivos = carregado.Carregar(int.MinValue, produto, int.MinValue, int.MinValue, int.MinValue, int.MinValue, int.MinValue);
                 Assert.Equal("arquivos/desenho.dwg", ((DataRow)Assert.Single(arquivos.Rows))["ds_filename"]);
                 Assert.Equal("Produto com desenho", carregado.DescProduto);
+                // A file of a budget loaded first does not narrow the next load to that budget.
+                new clsRepositorioArquivo { CodigoReqCompra = produto, Orcamento = produto, DtItens = repositorio.DtItens }.Inserir(1);
+                Assert.Single(carregado.Carregar(int.MinValue, int.MinValue, int.MinValue, int.MinValue, int.MinValue, produto, int.MinValue).Rows);
+                Assert.Single(carregado.Carregar(int.MinValue, produto, int.MinValue, int.MinValue, int.MinValue, int.MinValue, int.MinValue).Rows);
             });
         }
 
