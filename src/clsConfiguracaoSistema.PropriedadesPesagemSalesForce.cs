@@ -1276,22 +1276,22 @@ namespace lormero.Negocio
             set { v_fg_tipo_plataforma_ecommerce_woocommerce = value; }
         }
         /// <summary>
-        /// The getter and setter use v_ds_senha_api_salesforce, so that field is what this property
+        /// The getter and setter use v_ds_usuario_api_salesforce, so that field is what this property
         /// reads and writes.
         /// </summary>
         public string UsuarioSalesForce
         {
-            get { return v_ds_senha_api_salesforce; }
-            set { v_ds_senha_api_salesforce = value; }
+            get { return v_ds_usuario_api_salesforce; }
+            set { v_ds_usuario_api_salesforce = value; }
         }
         /// <summary>
-        /// The getter and setter use v_ds_usuario_api_salesforce, so that field is what this
+        /// The getter and setter use v_ds_senha_api_salesforce, so that field is what this
         /// property reads and writes.
         /// </summary>
         public string SenhaSalesForce
         {
-            get { return v_ds_usuario_api_salesforce; }
-            set { v_ds_usuario_api_salesforce = value; }
+            get { return v_ds_senha_api_salesforce; }
+            set { v_ds_senha_api_salesforce = value; }
         }
         /// <summary>
         /// Stored as plain text, unlike senhaCertificadoDigital, which is encrypted on set.

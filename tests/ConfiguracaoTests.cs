@@ -17,6 +17,8 @@ namespace lormero.Negocio.Tests
                 configuracao.markup = 1.35m;
                 configuracao.SegmentoEmpresa = "Terceirista";
                 configuracao.UtilizaLote = true;
+                configuracao.UsuarioSalesForce = "usuario.api";
+                configuracao.SenhaSalesForce = "senha.api";
                 configuracao.Gravar(1);
 
                 clsConfiguracaoSistema lida = new clsConfiguracaoSistema();
@@ -24,6 +26,7 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(1.35m, lida.markup);
                 Assert.Equal("Terceirista", lida.SegmentoEmpresa);
                 Assert.True(lida.UtilizaLote);
+                Assert.Equal(new object[] { "usuario.api", "senha.api" }, new Consulta().Linhas("SELECT ds_usuario_api_salesforce, ds_senha_api_salesforce FROM tb_configuracao")[0].ItemArray);
                 Assert.Equal(Convert.ToInt32(HttpContext.Current.Session["v_admin_empresa_codigo"]), lida.CodigoEmpresa);
             });
         }
