@@ -295,8 +295,9 @@ namespace lormero.Negocio
             catch (Exception err)
             {
                 // The message is split on colons after turning apostrophes into colons, and the
-                // seventh piece is taken as the failing field name. This needs at least nine
-                // pieces, or the lookup throws IndexOutOfRangeException from inside this catch.
+                // seventh piece is taken as the failing field name. A message of fewer than nine
+                // pieces is thrown again as it is.
+                if (err.Message.Replace("'", ":").Split(new char[] { ':' }).Length < 9) throw;
                 string encontraErro = err.Message.Replace("'", ":").Split(new char[] { ':' })[6];
                 // The ninth piece is taken as the rejected value, which is placed in the readable
                 // messages below.

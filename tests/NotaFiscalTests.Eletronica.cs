@@ -165,6 +165,10 @@ namespace lormero.Negocio.Tests
                 clsFaturamento servico = new clsFaturamento { NumeroRPS = 0, AliquotaIss = 5m };
                 int rps;
                 int codigo = Faturar(servico, PedidoDeDoisItens(out cliente, 1401), out rps);
+                object empresa = System.Web.HttpContext.Current.Session["v_admin_empresa_nome"];
+                System.Web.HttpContext.Current.Session["v_admin_empresa_nome"] = "Sem Pasta";
+                Assert.Contains("CERTIFICADO.pfx", Record.Exception(() => new clsFaturamento().EnviaNFeServico(codigo, 1, 1, true, false, string.Empty)).Message);
+                System.Web.HttpContext.Current.Session["v_admin_empresa_nome"] = empresa;
                 Assert.True(new clsFaturamento().EnviaNFeServico(codigo, 1, 1, true, false, string.Empty));
                 new clsNotaFiscalEletronica().EnvioNFeServico(1, string.Empty, 2, 1);
 
