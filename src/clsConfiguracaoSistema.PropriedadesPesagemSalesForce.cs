@@ -266,7 +266,7 @@ namespace lormero.Negocio
             // The value is encrypted before it is stored, so the field never holds the plain
             // password assigned through this property. Any code that writes
             // v_ds_senha_certificado_digital directly bypasses this step.
-            set { v_ds_senha_certificado_digital = clsBase.Encrypt(value, "ENCRYPTION_KEY_PLACEHOLDER", true); }
+            set { v_ds_senha_certificado_digital = clsBase.Encrypt(value, "<chave-secreta>", true); }
         }
 
         /// <summary>

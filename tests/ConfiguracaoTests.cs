@@ -28,6 +28,8 @@ namespace lormero.Negocio.Tests
                 Assert.True(lida.UtilizaLote);
                 Assert.Equal(new object[] { "usuario.api", "senha.api" }, new Consulta().Linhas("SELECT ds_usuario_api_salesforce, ds_senha_api_salesforce FROM tb_configuracao")[0].ItemArray);
                 Assert.Equal(Convert.ToInt32(HttpContext.Current.Session["v_admin_empresa_codigo"]), lida.CodigoEmpresa);
+                lida.senhaCertificadoDigital = "lormero-nfe";
+                Assert.Equal("lormero-nfe", clsBase.Decrypt(lida.senhaCertificadoDigital, "<chave-secreta>", true));
             });
         }
     }
