@@ -266,7 +266,7 @@ namespace lormero.Negocio
             // The value is encrypted before it is stored, so the field never holds the plain
             // password assigned through this property. Any code that writes
             // v_ds_senha_certificado_digital directly bypasses this step.
-            set { v_ds_senha_certificado_digital = clsBase.Encrypt(value, "ENCRYPTION_KEY_PLACEHOLDER", true); }
+            set { v_ds_senha_certificado_digital = clsBase.Encrypt(value, "<chave-secreta>", true); }
         }
 
         /// <summary>
@@ -1276,22 +1276,22 @@ namespace lormero.Negocio
             set { v_fg_tipo_plataforma_ecommerce_woocommerce = value; }
         }
         /// <summary>
-        /// The getter and setter use v_ds_senha_api_salesforce, so that field is what this property
+        /// The getter and setter use v_ds_usuario_api_salesforce, so that field is what this property
         /// reads and writes.
         /// </summary>
         public string UsuarioSalesForce
         {
-            get { return v_ds_senha_api_salesforce; }
-            set { v_ds_senha_api_salesforce = value; }
+            get { return v_ds_usuario_api_salesforce; }
+            set { v_ds_usuario_api_salesforce = value; }
         }
         /// <summary>
-        /// The getter and setter use v_ds_usuario_api_salesforce, so that field is what this
+        /// The getter and setter use v_ds_senha_api_salesforce, so that field is what this
         /// property reads and writes.
         /// </summary>
         public string SenhaSalesForce
         {
-            get { return v_ds_usuario_api_salesforce; }
-            set { v_ds_usuario_api_salesforce = value; }
+            get { return v_ds_senha_api_salesforce; }
+            set { v_ds_senha_api_salesforce = value; }
         }
         /// <summary>
         /// Stored as plain text, unlike senhaCertificadoDigital, which is encrypted on set.
