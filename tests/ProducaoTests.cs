@@ -136,6 +136,32 @@ namespace lormero.Negocio.Tests
                 Assert.Equal("R-1", relida.OrdemProducaoItemMateriaPrima[0].LoteUtilizado);
                 Assert.Equal("3", relida.OrdemProducaoItemMateriaPrima[0].QuantidadeUtilizada);
                 Assert.Equal(resina, relida.OrdemProducaoItemMateriaPrima[0].CodigoMateriaPrima);
+
+                // A process of position 1 of that item: an interruption saved while a time entry is still open.
+                Autopeca.clsOrdemProducaoItemEstrutura estrutura = new Autopeca.clsOrdemProducaoItemEstrutura { CodigoOrdemProducaoItem = cdItem };
+                foreach (string coluna in "fg_liberado_ordem_entrada fg_liberado_compras fg_liberado_pcp nr_posicao ds_posicao cd_desenho cd_materia_prima cd_produto ds_especificacao nr_espessura nr_largura nr_comprimento nr_diametro nr_diametro_interno nr_dimensao_total ds_tratamento nr_quantidade cd_pedido_compra cd_requisicao cd_ordem_producao_item_estrutura fg_nao_contem_procedimento fg_ja_liberado nr_codigo_grupo_atividade ind_perfil_material".Split(' '))
+                    estrutura.DtItens.Columns.Add(coluna);
+                estrutura.DtItens.Rows.Add()["nr_posicao"] = "1";
+                estrutura.Inserir(1);
+                Autopeca.clsOrdemProducaoItemEstruturaProcesso processo = new Autopeca.clsOrdemProducaoItemEstruturaProcesso { CodigoOrdemProducao = relida.CodigoOrdemProducao, NumeroPosicao = "1" };
+                processo.CodigoOrdemProducaoItemEstrutura = Convert.ToInt32(estrutura.Carregar(relida.CodigoOrdemProducao, cdItem).Rows[0]["cd_ordem_producao_item_estrutura"]);
+                foreach (string coluna in new[] { "nr_ordem", "cd_segmento_usinagem_maquina", "nr_tempo", "cd_ordem_producao_item_estrutura_procedimento" })
+                    processo.DtAtividades.Columns.Add(coluna);
+                processo.DtAtividades.Rows.Add("1", "4", DBNull.Value, DBNull.Value);
+                processo.Inserir(1);
+                Autopeca.clsOrdemProducaoItemOperacao operacao = new Autopeca.clsOrdemProducaoItemOperacao();
+                operacao.CarregarOperacaoAtividade(relida.CodigoOrdemProducao, "1", 4, int.MinValue, int.MinValue, int.MinValue);
+                DataRow aberta = operacao.dtItensOperacao.NewRow();
+                aberta["cd_ordem_producao"] = relida.CodigoOrdemProducao;
+                aberta["cd_usuario"] = 1;
+                aberta["dt_inicio"] = new DateTime(2030, 1, 2, 8, 0, 0);
+                operacao.dtItensOperacao.Rows.Add(aberta);
+                operacao.Interrupcao = true;
+                operacao.TipoOcorrencia = 3;
+                operacao.GravaOperacoes(1, 0);
+                operacao.CarregarOperacaoAtividade(relida.CodigoOrdemProducao, "1", 4, int.MinValue, int.MinValue, int.MinValue);
+                Assert.Equal(DBNull.Value, ((DataRow)Assert.Single(operacao.dtItensOperacao.Rows))["dt_fim"]);
+                Assert.Equal(3, Convert.ToInt32(((DataRow)Assert.Single(operacao.dtInterrupcao.Rows))["cd_tipo_ocorrencia"]));
             });
         }
 

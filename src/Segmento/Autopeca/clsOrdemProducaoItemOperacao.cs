@@ -146,9 +146,9 @@ namespace lormero.Negocio.Segmento.Autopeca
             // constructor or from a load.
             clsUtil.EscreverAtributo(xmlWriter, "ds_motivo_retrabalho", v_ds_motivo_retrabalho);
         	
-			// Each row needs values for cd_ordem_producao, the operation code, cd_usuario,
-			// dt_inicio and dt_fim. A null date in dt_inicio or dt_fim makes Convert.ToDateTime
-			// throw, so every entry must be closed before saving.
+			// Each row needs values for cd_ordem_producao, the operation code, cd_usuario and
+			// dt_inicio; a null dt_inicio makes Convert.ToDateTime throw. A null dt_fim (an entry
+			// still open) is left out of the element.
 			foreach (DataRow dr in v_dt_itens_operacao.Rows)
 			{
 				xmlWriter.WriteStartElement("dado_item");
@@ -156,7 +156,7 @@ namespace lormero.Negocio.Segmento.Autopeca
 				clsUtil.EscreverAtributo(xmlWriter, "cd_ordem_producao_item_estrutura_procedimento_operacao", dr["cd_ordem_producao_item_estrutura_procedimento_operacao"]);
 				clsUtil.EscreverAtributo(xmlWriter, "cd_usuario", dr["cd_usuario"]);
 				clsUtil.EscreverAtributo(xmlWriter, "dt_inicio", Convert.ToDateTime(dr["dt_inicio"]));
-				clsUtil.EscreverAtributo(xmlWriter, "dt_fim", Convert.ToDateTime(dr["dt_fim"]));
+				clsUtil.EscreverAtributo(xmlWriter, "dt_fim", dr["dt_fim"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(dr["dt_fim"]));
 				xmlWriter.WriteEndElement();
 			}
 
