@@ -109,7 +109,7 @@ namespace lormero.Negocio.Tests
             Sessao.Executar(() =>
             {
                 string marca = DateTime.Now.Ticks.ToString();
-                int cdPeca = new Bebida.clsProduto { NumeroCodigoProduto = "PC" + marca, NomeProduto = "Garrafa 600ml" }.Inserir(1, true);
+                int cdPeca = new Bebida.clsProduto { NumeroCodigoProduto = "PC" + marca, NomeProduto = "Garrafa 600ml", Ind_Tipo = 2 }.Inserir(1, true);
                 Bebida.clsProduto kit = new Bebida.clsProduto { NumeroCodigoProduto = "KIT" + marca, NomeProduto = "Kit presente" };
                 kit.ProdutoKit.Add(0, new Bebida.clsProdutoKit { CodigoProduto = cdPeca, PorcentagemKit = 2m });
                 kit.ProdutoCliente.Add(0, new Tinta.clsProdutoCliente { CodigoCliente = 900001, NumeroCodigoCliente = "CLI-KIT", ValorProduto = 99.9m });
@@ -122,6 +122,10 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(2m, lido.ProdutoKit[0].PorcentagemKit);
                 Assert.Equal("CLI-KIT", lido.ProdutoCliente[0].NumeroCodigoCliente);
                 Assert.Equal(99.9m, lido.ProdutoCliente[0].ValorProduto);
+                // The paged search by type finds the part of type 2 only.
+                Func<int, DataTable> porTipo = tipo => new Bebida.clsProduto().Pesquisar("PC" + marca, null, decimal.MinValue, true, 10, 1, string.Empty, int.MinValue, null, int.MinValue, int.MinValue, 1, tipo).Tables[0];
+                Assert.Equal(cdPeca, Convert.ToInt32(((DataRow)Assert.Single(porTipo(2).Rows))["cd_produto"]));
+                Assert.Empty(porTipo(1).Rows);
 
                 clsProduto basico = new clsProduto();
                 basico.Carregar(cdKit);

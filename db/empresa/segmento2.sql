@@ -106,13 +106,13 @@ END$$
 -- ===================================================================== products
 
 -- Segmento.Bebida.clsProduto.Pesquisar: code (start), name (part), cost (up to), status, page number, page size, sort,
--- ICMS origin, storage address, model, customer, search kind, collection (the type, in the thirteen-value overload),
--- supplier. The search kind picks the status: 1 active and inactive, 2 inactive only, otherwise the status sent.
+-- ICMS origin, storage address, model, customer, search kind, collection, supplier, type.
+-- The search kind picks the status: 1 active and inactive, 2 inactive only, otherwise the status sent.
 -- The product keeps no model: that slot filters nothing. Table: the page; Table1: the total.
 CREATE OR REPLACE PROCEDURE pr_segmento_bebida_produto_seleciona_paginada(IN p_nr_codigo_produto VARCHAR(50), IN p_ds_produto VARCHAR(200),
   IN p_vlr_custo DECIMAL(18,4), IN p_fg_ativo INT, IN p_page INT, IN p_pagesize INT, IN p_sort VARCHAR(100),
   IN p_cd_icms_origem_mercadoria INT, IN p_ds_enderecamento VARCHAR(100), IN p_modelo INT, IN p_cd_cliente INT, IN p_ind_pesquisa INT,
-  IN p_cd_colecao INT, IN p_cd_fornecedor INT)
+  IN p_cd_colecao INT, IN p_cd_fornecedor INT, IN p_ind_tipo INT)
 BEGIN
   DECLARE v_tamanho INT DEFAULT IFNULL(NULLIF(p_pagesize, 0), 1000000);
   DECLARE v_inicio INT DEFAULT (GREATEST(IFNULL(p_page, 1), 1) - 1) * v_tamanho;
@@ -129,7 +129,8 @@ BEGIN
      AND (p_cd_cliente IS NULL OR EXISTS (SELECT 1 FROM tb_cliente_produto cp WHERE cp.cd_produto = p.cd_produto AND cp.cd_cliente = p_cd_cliente))
      AND (p_cd_colecao IS NULL OR p.cd_colecao = p_cd_colecao)
      AND (p_cd_fornecedor IS NULL OR p.cd_fornecedor = p_cd_fornecedor
-          OR EXISTS (SELECT 1 FROM tb_produto_fornecedor f WHERE f.cd_produto = p.cd_produto AND f.cd_fornecedor = p_cd_fornecedor));
+          OR EXISTS (SELECT 1 FROM tb_produto_fornecedor f WHERE f.cd_produto = p.cd_produto AND f.cd_fornecedor = p_cd_fornecedor))
+     AND (p_ind_tipo IS NULL OR p.ind_tipo = p_ind_tipo);
   SELECT p.cd_produto, p.nr_codigo_produto, p.ds_produto, p.ds_atributo1, p.ds_codigo_barra, p.fg_ativo, p.ind_tipo, p.vlr_custo_total,
          p.vlr_preco_tabela, p.vlr_preco_venda, p.nr_estoque_minimo, p.cd_icms_origem_mercadoria, p.ds_enderecamento, p.cd_colecao,
          p.cd_fornecedor, (SELECT f.ds_nome_fantasia FROM tb_fornecedor f WHERE f.cd_fornecedor = p.cd_fornecedor) AS ds_nome_fantasia,

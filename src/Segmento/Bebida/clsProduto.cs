@@ -998,10 +998,10 @@ namespace lormero.Negocio.Segmento.Bebida
              , int pageSize, int pageNumber, string strSortExpression, int codigoOrigemMercadoria, string descricaoEnderecamento, int modelo, int codigoCliente, int codigoPesquisa, int tipoProduto)
         {
 
-            // Sends thirteen arguments to the same procedure the fourteen-argument overloads call,
-            // with tipoProduto in the slot those use for colecao.
+            // The same procedure as the overloads above, with no collection or supplier and the
+            // type in the slot after them.
             return SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona_paginada
-                    , clsBase.MinValueToNull(codigoNumeroProduto, nomeProduto, valorCusto, statusProduto, pageNumber, pageSize, strSortExpression, codigoOrigemMercadoria, descricaoEnderecamento, modelo, codigoCliente, codigoPesquisa, tipoProduto));
+                    , clsBase.MinValueToNull(codigoNumeroProduto, nomeProduto, valorCusto, statusProduto, pageNumber, pageSize, strSortExpression, codigoOrigemMercadoria, descricaoEnderecamento, modelo, codigoCliente, codigoPesquisa, clsBase.intValorInicial, clsBase.intValorInicial, tipoProduto));
         }
 
         /// <summary>
