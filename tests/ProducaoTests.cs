@@ -162,6 +162,17 @@ namespace lormero.Negocio.Tests
                 operacao.CarregarOperacaoAtividade(relida.CodigoOrdemProducao, "1", 4, int.MinValue, int.MinValue, int.MinValue);
                 Assert.Equal(DBNull.Value, ((DataRow)Assert.Single(operacao.dtItensOperacao.Rows))["dt_fim"]);
                 Assert.Equal(3, Convert.ToInt32(((DataRow)Assert.Single(operacao.dtInterrupcao.Rows))["cd_tipo_ocorrencia"]));
+
+                // A Terceirista item of a product whose formula has a machine step is loaded and saved again.
+                Usinagem.clsDesenvolvimentoProjetoFormula formula = new Usinagem.clsDesenvolvimentoProjetoFormula { CodigoProjetoSolicitacao = (int)(DateTime.Now.Ticks % 100000000) };
+                formula.Maquinas.Add(new Usinagem.clsDesenvolvimentoProjetoFormulaMaquina { CodigoMaquina = 4, QuantidadeHorasMaquina = 1m, Procedimento = "Envase" });
+                int envasado = new clsProduto { NumeroCodigoProduto = "PRD-" + DateTime.Now.Ticks, NomeProduto = "Verniz Envasado", CodigoProjetoDesenvolvimento = Convert.ToInt32(formula.Inserir(1)) }.Inserir(1, true);
+                clsOrdemProducao op3 = new clsOrdemProducao();
+                op3.OrdemProducaoItem.Add(0, new clsOrdemProducaoItem { CodigoProduto = envasado, Quantidade = 2m });
+                Terceirista.clsOrdemProducaoItem comEtapa = new Terceirista.clsOrdemProducaoItem();
+                comEtapa.Carregar(Convert.ToInt32(new Terceirista.clsOrdemProducao().PesquisarOP(op3.Inserir(1, 0), int.MinValue).Tables[1].Rows[0]["cd_ordem_producao_item"]));
+                Assert.Single(comEtapa.OrdemProducaoItemProcedimento);
+                comEtapa.Alterar(1, false);
             });
         }
 

@@ -617,7 +617,8 @@ BEGIN
 END$$
 
 -- Terceirista item: the item, raw materials, volumes, procedures (the machine steps of the product's formula, each
--- with whether it was done), quality results, failures, occurrences, logbook, packing weights.
+-- with whether it was done), quality results, failures, occurrences, logbook, packing weights, operations (none kept
+-- here).
 CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_ordem_producao_item_seleciona(IN p_cd_ordem_producao_item INT)
 BEGIN
   SELECT v.* FROM vw_ordem_producao_item v WHERE v.cd_ordem_producao_item = p_cd_ordem_producao_item;
@@ -643,6 +644,7 @@ BEGIN
          COALESCE(p.nr_peso_total1, p.nr_peso_total2, p.nr_peso_total3) AS nr_peso_total
     FROM tb_ordem_producao_item_controle_pesagem_envase p
    WHERE p.cd_ordem_producao_item = p_cd_ordem_producao_item ORDER BY p.cd_ordem_producao_item_controle_pesagem_envase;
+  SELECT CAST(NULL AS INT) AS cd_ordem_producao_item, CAST(NULL AS INT) AS cd_usuario FROM DUAL WHERE FALSE;
 END$$
 
 CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_ordem_producao_item_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT,

@@ -1746,7 +1746,7 @@ namespace lormero.Negocio.Segmento.Terceirista
         }
 
         /// <summary>
-        /// Fills this instance from the select procedure. Result sets are read by position, 0 to 8,
+        /// Fills this instance from the select procedure. Result sets are read by position, 0 to 9,
         /// so the procedure must keep returning them in this order. Rows[0] throws when the item
         /// does not exist.
         /// </summary>
@@ -1758,8 +1758,8 @@ namespace lormero.Negocio.Segmento.Terceirista
                 }));
 
             // Table 0 holds the single header row. The following tables feed raw materials,
-            // volumes, procedures, quality items, failures, occurrences, diary entries and packing
-            // weights, in that order.
+            // volumes, procedures, quality items, failures, occurrences, diary entries, packing
+            // weights and operations, in that order.
             DataRow dr = ds.Tables[0].Rows[0];
             DataTable dtMateriaPrima = ds.Tables[1];
             DataTable dtVolume = ds.Tables[2];
@@ -1768,9 +1768,7 @@ namespace lormero.Negocio.Segmento.Terceirista
             DataTable dtfalha = ds.Tables[5];
             DataTable dtocorrencia = ds.Tables[6];
             DataTable dtDiario = ds.Tables[7];
-            // Operacoes is read from the same result set index as the procedures table, so both
-            // refer to one DataTable instance.
-            DataTable dtOperacao = ds.Tables[3];
+            DataTable dtOperacao = ds.Tables[9];
             DataTable dtPesagem = ds.Tables[8];
             ItemQualidade = dtItensQualidade;
            
