@@ -767,19 +767,21 @@ BEGIN
 END$$
 
 CREATE OR REPLACE PROCEDURE pr_segmento_Distribuicao_relatorio_produto_formulacao(IN p_cd_cliente INT, IN p_cd_materia_prima INT,
-  IN p_cd_categoria_produto INT, IN p_cd_tipo_materia_prima INT, IN p_vlr_custo_inicial DECIMAL(18,4), IN p_vlr_custo_final DECIMAL(18,4),
-  IN p_ind_vendido TINYINT(1), IN p_data_inicial DATETIME, IN p_data_final DATETIME)
+  IN p_cd_categoria_produto INT, IN p_cd_tipo_materia_prima INT, IN p_cd_benchmark INT, IN p_cd_descricao_olfativa INT,
+  IN p_vlr_custo_inicial DECIMAL(18,4), IN p_vlr_custo_final DECIMAL(18,4), IN p_ind_vendido TINYINT(1), IN p_data_inicial DATETIME,
+  IN p_data_final DATETIME)
 BEGIN
-  CALL pr_relatorio_produto_formulacao(p_cd_cliente, p_cd_materia_prima, p_cd_categoria_produto, p_cd_tipo_materia_prima, NULL, NULL,
-    p_vlr_custo_inicial, p_vlr_custo_final, p_ind_vendido, p_data_inicial, p_data_final, NULL, NULL);
+  CALL pr_relatorio_produto_formulacao(p_cd_cliente, p_cd_materia_prima, p_cd_categoria_produto, p_cd_tipo_materia_prima, p_cd_benchmark,
+    p_cd_descricao_olfativa, p_vlr_custo_inicial, p_vlr_custo_final, p_ind_vendido, p_data_inicial, p_data_final, NULL, NULL);
 END$$
 
 CREATE OR REPLACE PROCEDURE pr_segmento_usinagem_relatorio_produto_formulacao(IN p_cd_cliente INT, IN p_cd_materia_prima INT,
-  IN p_cd_categoria_produto INT, IN p_cd_tipo_materia_prima INT, IN p_vlr_custo_inicial DECIMAL(18,4), IN p_vlr_custo_final DECIMAL(18,4),
-  IN p_ind_vendido TINYINT(1), IN p_data_inicial DATETIME, IN p_data_final DATETIME)
+  IN p_cd_categoria_produto INT, IN p_cd_tipo_materia_prima INT, IN p_cd_benchmark INT, IN p_cd_descricao_olfativa INT,
+  IN p_vlr_custo_inicial DECIMAL(18,4), IN p_vlr_custo_final DECIMAL(18,4), IN p_ind_vendido TINYINT(1), IN p_data_inicial DATETIME,
+  IN p_data_final DATETIME)
 BEGIN
-  CALL pr_relatorio_produto_formulacao(p_cd_cliente, p_cd_materia_prima, p_cd_categoria_produto, p_cd_tipo_materia_prima, NULL, NULL,
-    p_vlr_custo_inicial, p_vlr_custo_final, p_ind_vendido, p_data_inicial, p_data_final, NULL, NULL);
+  CALL pr_relatorio_produto_formulacao(p_cd_cliente, p_cd_materia_prima, p_cd_categoria_produto, p_cd_tipo_materia_prima, p_cd_benchmark,
+    p_cd_descricao_olfativa, p_vlr_custo_inicial, p_vlr_custo_final, p_ind_vendido, p_data_inicial, p_data_final, NULL, NULL);
 END$$
 
 -- Tinta: its base, category-domain, family, colour-palette and line filters have no landed column.

@@ -285,14 +285,14 @@ namespace lormero.Negocio.Segmento.Distribuicao
             OleDbConnection dtConexao = new OleDbConnection(v_connectionstringOleDb);
             dtConexao.Open();
 
-            // codigoBenchmark and codigoDescricaoOlfativa are accepted but never added as
-            // parameters, so they have no effect on this query.
             OleDbDataAdapter dtadpIndicador = new OleDbDataAdapter(c_pr_segmento_Distribuicao_relatorio_produto_formulacao, dtConexao);
             dtadpIndicador.SelectCommand.CommandType = CommandType.StoredProcedure;
             dtadpIndicador.SelectCommand.Parameters.Add(new OleDbParameter("@cd_cliente", clsBase.MinValueToNull(codigoCliente)));
             dtadpIndicador.SelectCommand.Parameters.Add(new OleDbParameter("@cd_materia_prima", clsBase.MinValueToNull(codigoMateriaPrima)));
             dtadpIndicador.SelectCommand.Parameters.Add(new OleDbParameter("@cd_categoria_produto", clsBase.MinValueToNull(codigoCategoriaProduto)));
             dtadpIndicador.SelectCommand.Parameters.Add(new OleDbParameter("@cd_tipo_materia_prima", clsBase.MinValueToNull(codigoTipoMateriaPrima)));
+            dtadpIndicador.SelectCommand.Parameters.Add(new OleDbParameter("@cd_benchmark", clsBase.MinValueToNull(codigoBenchmark)));
+            dtadpIndicador.SelectCommand.Parameters.Add(new OleDbParameter("@cd_descricao_olfativa", clsBase.MinValueToNull(codigoDescricaoOlfativa)));
             dtadpIndicador.SelectCommand.Parameters.Add(new OleDbParameter("@vlr_custo_inicial", clsBase.MinValueToNull(valorCustoInicial)));
             dtadpIndicador.SelectCommand.Parameters.Add(new OleDbParameter("@vlr_custo_final", clsBase.MinValueToNull(valorCustoFinal)));
             // The bool is sent as is; MinValueToNull has no minimum sentinel for a bool, so false

@@ -331,8 +331,8 @@ namespace lormero.Negocio.Segmento.Usinagem
             vlAdapter.SelectCommand.Parameters.Add(new System.Data.OleDb.OleDbParameter("@cd_materia_prima", MinValueToNull(codigoMateriaPrima)));
             vlAdapter.SelectCommand.Parameters.Add(new System.Data.OleDb.OleDbParameter("@cd_categoria_produto", MinValueToNull(codigoCategoriaProduto)));
             vlAdapter.SelectCommand.Parameters.Add(new System.Data.OleDb.OleDbParameter("@cd_tipo_materia_prima", MinValueToNull(codigoTipoMateriaPrima)));
-            // The cost range goes straight after the raw-material type, and only the parameters
-            // added here reach the procedure. A method argument that is not added is never sent.
+            vlAdapter.SelectCommand.Parameters.Add(new System.Data.OleDb.OleDbParameter("@cd_benchmark", MinValueToNull(codigoBenchmark)));
+            vlAdapter.SelectCommand.Parameters.Add(new System.Data.OleDb.OleDbParameter("@cd_descricao_olfativa", MinValueToNull(codigoDescricaoOlfativa)));
             vlAdapter.SelectCommand.Parameters.Add(new System.Data.OleDb.OleDbParameter("@vlr_custo_inicial", MinValueToNull(valorCustoInicial)));
             vlAdapter.SelectCommand.Parameters.Add(new System.Data.OleDb.OleDbParameter("@vlr_custo_final", MinValueToNull(valorCustoFinal)));
             // The bool is passed through MinValueToNull like the other values, so what the
