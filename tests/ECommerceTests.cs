@@ -120,6 +120,12 @@ namespace lormero.Negocio.Tests
 
                 int produto = new clsProduto { NumeroCodigoProduto = "PB-" + DateTime.Now.Ticks, NomeProduto = "Difusor de Bambu" }.Inserir(1, true);
                 int vinculo = new Segmento.Terceirista.clsProdutoEcommerce { codigoProduto = produto, codigoDadosIntegracaoEcommerce = integracao, flagHabilitado = true }.Gravar(1);
+                // A later link loads by its own key, not as the first link of the table.
+                int outro = new clsProduto { NumeroCodigoProduto = "PC-" + DateTime.Now.Ticks, NomeProduto = "Vela de Soja" }.Inserir(1, true);
+                Segmento.Terceirista.clsProdutoEcommerce lido = new Segmento.Terceirista.clsProdutoEcommerce { codigoProdutoDadoIntegracaoEcommerce = new Segmento.Terceirista.clsProdutoEcommerce { codigoProduto = outro, codigoDadosIntegracaoEcommerce = integracao }.Gravar(1) };
+                lido.Carregar();
+                Assert.Equal(outro, lido.codigoProduto);
+                Assert.Equal("Vela de Soja", lido.descricaoProduto);
                 ecommerce.AtualizacaoSituacaoPublicacao(produto, 1, 2, "MAG-7781", vinculo);
 
                 DataTable publicacoes = ecommerce.SelecionaPublicacoes(produto, 2, int.MinValue);

@@ -547,15 +547,17 @@ BEGIN
            FIND_IN_SET(REPLACE(IFNULL(v.ds_valor, ''), ',', ' '), REPLACE(REPLACE(IFNULL(p_ds_valores, ''), ',', ' '), '|', ',')) > 0);
 END$$
 
--- clsProdutoEcommerce.Seleciona: the products linked to integrations with their platform and publication, by product
--- code, name, category, link, publication code, kit products only, platform.
+-- clsProdutoEcommerce.Seleciona and Carregar (by link): the products linked to integrations with their platform and
+-- publication, by product code, name, category, link, publication code, kit products only, platform; nr_produto is the
+-- product code when it is a number (Carregar's int numeroProduto), else NULL.
 -- (pr_segmento_terceirista_produto_dado_integracao_ecommerce_seleciona, over 64 characters: see SqlHelper)
 CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_produto_dado_integracao_ecommer_a695d865(IN p_nr_codigo_produto VARCHAR(50),
   IN p_ds_produto VARCHAR(200), IN p_cd_categoria_produto INT, IN p_cd_produto_dado_integracao_ecommerce INT,
   IN p_cd_codigo_produto_plataforma VARCHAR(100), IN p_fg_kit TINYINT(1), IN p_cd_plataforma_ecommerce INT)
 BEGIN
   SELECT pdi.cd_produto_dado_integracao_ecommerce, pdi.cd_produto, p.nr_codigo_produto, p.ds_produto, pdi.cd_dados_integracao_ecommerce,
-    d.cd_plataforma_ecommerce, pdi.fg_habilitado, pdi.cd_status_publicacao, pdi.cd_codigo_produto_plataforma
+    d.cd_plataforma_ecommerce, pdi.fg_habilitado, pdi.cd_status_publicacao, pdi.cd_codigo_produto_plataforma,
+    IF(p.nr_codigo_produto REGEXP '^[0-9]{1,9}$', p.nr_codigo_produto, NULL) AS nr_produto
   FROM tb_produto_dado_integracao_ecommerce pdi JOIN tb_produto p ON p.cd_produto = pdi.cd_produto
   JOIN tb_dados_integracao_ecommerce d ON d.cd_dados_integracao_ecommerce = pdi.cd_dados_integracao_ecommerce
   WHERE (p_nr_codigo_produto IS NULL OR p.nr_codigo_produto = p_nr_codigo_produto)

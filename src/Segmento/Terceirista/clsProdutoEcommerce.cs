@@ -109,12 +109,12 @@ namespace lormero.Negocio.Segmento.Terceirista {
         }
 
         /// <summary>
-        /// Calls the select procedure without parameters and keeps only the first row; with no rows
-        /// the fields keep their previous values.
+        /// Selects the link whose codigoProdutoDadoIntegracaoEcommerce is set; with no rows the
+        /// fields keep their previous values.
         /// </summary>
         public void Carregar() {
 
-            DataSet ds = SqlHelper.ExecuteDataset(v_connectionstring, CommandType.StoredProcedure, c_pr_seleciona);
+            DataSet ds = SqlHelper.ExecuteDataset(v_connectionstring, c_pr_seleciona, MinValueToNull(null, null, null, v_cd_produto_dado_integracao_ecommerce, null, null, null));
 
             // Guards against a null dataset, no tables and no rows, so an empty result leaves the
             // object unchanged instead of throwing.
