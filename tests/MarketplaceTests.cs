@@ -109,6 +109,8 @@ namespace lormero.Negocio.Tests
                 Assert.Equal("SP", new ShopeeAPI.Utils().ObterSiglaEstado(pedido.RecipientAddress.State));
                 // The order's escrow detail, whose item discounts have cents.
                 Assert.Equal(2.5m, JsonConvert.DeserializeObject<ShopeeAPI.OrderIncome>("{\"items\": [{\"item_id\": 99001, \"shopee_discount\": 2.5}]}").Items.Single().ShopeeDiscount);
+                // The tracking number reply, with the marketplace's hint.
+                Assert.Equal("Aguardando coleta", JsonConvert.DeserializeObject<ShopeeAPI.TrackingNumber>("{\"tracking_number\": \"BR2603150001\", \"hint\": \"Aguardando coleta\"}").Hint);
             });
         }
 

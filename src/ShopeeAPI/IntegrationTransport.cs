@@ -140,11 +140,7 @@ namespace lormero.Negocio.ShopeeAPI
         [JsonProperty("plp_number")]
         public string PlpNumber { get => v_PlpNumber; set => v_PlpNumber = value; }
 
-        /// <summary>
-        /// Mapped to the JSON key "nint", not "hint"; changing the key changes which reply field is
-        /// read.
-        /// </summary>
-        [JsonProperty("nint")]
+        [JsonProperty("hint")]
         public string Hint { get => v_hint; set => v_hint = value; }
     }
 }
