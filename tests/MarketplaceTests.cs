@@ -111,6 +111,8 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(2.5m, JsonConvert.DeserializeObject<ShopeeAPI.OrderIncome>("{\"items\": [{\"item_id\": 99001, \"shopee_discount\": 2.5}]}").Items.Single().ShopeeDiscount);
                 // The tracking number reply, with the marketplace's hint.
                 Assert.Equal("Aguardando coleta", JsonConvert.DeserializeObject<ShopeeAPI.TrackingNumber>("{\"tracking_number\": \"BR2603150001\", \"hint\": \"Aguardando coleta\"}").Hint);
+                // A price update's reply for a model whose id is past the 32-bit range, as model ids are read elsewhere.
+                Assert.Equal(10000163183L, JsonConvert.DeserializeObject<ShopeeAPI.SucessUpdateResponse<ShopeeAPI.PriceModel>>("{\"success_list\": [{\"model_id\": 10000163183, \"original_price\": 55.7}]}").SuccessList.Single().ModelId);
             });
         }
 

@@ -275,7 +275,7 @@ namespace lormero.Negocio.ShopeeAPI
     {
         private long v_discount_id;
         private long v_item_id;
-        private int v_model_id;
+        private long v_model_id;
 
         /// <summary>
         /// These two carry JsonProperty attributes, so Json.NET writes them as "discount_id" and
@@ -286,15 +286,15 @@ namespace lormero.Negocio.ShopeeAPI
         [Newtonsoft.Json.JsonPropertyAttribute("item_id")]
         public long Item_id { get => v_item_id; set => v_item_id = value; }
         /// <summary>
-        /// Being a non-nullable int, model_id is always written, as 0 when no model is set.
+        /// Being a non-nullable long, model_id is always written, as 0 when no model is set.
         /// </summary>
         [Newtonsoft.Json.JsonPropertyAttribute("model_id", NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public int Model_id { get => v_model_id; set => v_model_id = value; }
+        public long Model_id { get => v_model_id; set => v_model_id = value; }
     }
     public class RemoveDiscountItemError
     {
         private long v_item_id;
-        private int v_model_id;
+        private long v_model_id;
         private string v_fail_message;
         private string v_fail_error;
 
@@ -306,7 +306,7 @@ namespace lormero.Negocio.ShopeeAPI
         }
 
         [Newtonsoft.Json.JsonPropertyAttribute("model_id")]
-        public int Model_id
+        public long Model_id
         {
             get { return v_model_id; }
             set { v_model_id = value; }

@@ -615,14 +615,14 @@ namespace lormero.Negocio.ShopeeAPI
     /// </summary>
     public class PriceModel
     {
-        public int v_modelId;
+        public long v_modelId;
         public double v_originalPrice;
 
         /// <summary>
-        /// An int is never null, so model_id 0 is written when unset.
+        /// A long is never null, so model_id 0 is written when unset.
         /// </summary>
         [JsonProperty("model_id", NullValueHandling = NullValueHandling.Ignore)]
-        public int ModelId
+        public long ModelId
         {
             get
             {
@@ -702,14 +702,14 @@ namespace lormero.Negocio.ShopeeAPI
     /// </summary>
     public class StockModel
     {
-        public int v_modelId;
+        public long v_modelId;
         public List<SellerStock> v_sellerStock;
 
         /// <summary>
         /// Never null, so 0 is written when unset.
         /// </summary>
         [JsonProperty("model_id", NullValueHandling = NullValueHandling.Ignore)]
-        public int ModelId
+        public long ModelId
         {
             get
             {
@@ -789,7 +789,7 @@ namespace lormero.Negocio.ShopeeAPI
     public class FailureList
     {
         [JsonProperty("model_id")]
-        public int ModelId;
+        public long ModelId;
 
         [JsonProperty("failed_reason")]
         public string FailedReason;
