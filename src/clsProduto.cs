@@ -1480,6 +1480,7 @@ namespace lormero.Negocio
             c_pr_importa_produto = "pr_segmento_fragrancia_importa_produto";
             c_pr_produto_carteira_seleciona = "pr_produto_carteira_seleciona";
             c_pr_produto_servico_webservice_consulta_preco = "pr_produto_servico_webservice_consulta_preco";
+            c_pr_replica_produto = "pr_segmento_terceirista_produto_replica_formulacao";
             cd_pr_embalagem_seleciona = "pr_produto_embalagem_seleciona";
             c_pr_acessorio_seleciona = "pr_produto_acessorio_seleciona";
             c_pr_altera_imagem = "pr_produto_altera_imagens";
@@ -1613,6 +1614,7 @@ namespace lormero.Negocio
             c_pr_importa_produto = "pr_segmento_fragrancia_importa_produto";
             c_pr_produto_carteira_seleciona = "pr_produto_carteira_seleciona";
             c_pr_produto_servico_webservice_consulta_preco = "pr_produto_servico_webservice_consulta_preco";
+            c_pr_replica_produto = "pr_segmento_terceirista_produto_replica_formulacao";
             cd_pr_embalagem_seleciona = "pr_produto_embalagem_seleciona";
             c_pr_acessorio_seleciona = "pr_produto_acessorio_seleciona";
             c_pr_altera_imagem = "pr_produto_altera_imagens";

@@ -301,11 +301,9 @@ namespace lormero.Negocio
             clsUtil.EscreverAtributo(writer, "fg_concessao_ponto", v_fg_concessao_ponto);
             clsUtil.EscreverAtributo(writer, "cd_abrangencia", v_cd_abrangencia);
             clsUtil.EscreverAtributo(writer, "fg_ativo", v_fg_ativo);
-            // Convert.ToInt32 rounds the divisor to a whole number, and halves go to the even
-            // neighbour, so 2.5 is written as 2 and 3.5 as 4. The decimal.MinValue default is
-            // outside the Int32 range. ValorDivideTotalPedido must therefore hold a real value
-            // before any save, or OverflowException is thrown.
-            clsUtil.EscreverAtributo(writer, "vlr_divide_total_pedido", Convert.ToInt32(v_vlr_divide_total_pedido));
+            // The divisor is written with its fraction; the decimal.MinValue default writes no
+            // attribute, so the procedure stores null.
+            clsUtil.EscreverAtributo(writer, "vlr_divide_total_pedido", v_vlr_divide_total_pedido);
 
             //pontos
             writer.WriteStartElement("pontos");

@@ -30,7 +30,8 @@ namespace lormero.Negocio
             c_pr_pedido_devolucao_aprovacao_seleciona_paginada = "pr_pedido_devolucao_aprovacao_seleciona_paginada",//<-- pr aprovocação 
             c_pr_pedido_devolucao_busca_produtos = "pr_pedido_devolucao_busca_produtos",
             c_pr_relatorio_cupom_pedido_devolucao = "pr_relatorio_cupom_pedido_devolucao",
-            c_pr_relatorio_cupom_credito_cliente = "pr_relatorio_cupom_credito_cliente";
+            c_pr_relatorio_cupom_credito_cliente = "pr_relatorio_cupom_credito_cliente",
+            c_pr_executivo_conta_seleciona = "pr_executivo_conta_seleciona";
         #endregion
 
         #region VARIÁVEIS PRIVADAS
@@ -394,15 +395,15 @@ namespace lormero.Negocio
             // Inicializa os parâmetros
             SqlParameter[] param = new SqlParameter[1];
 
-            // Parâmetros obrigatórios
-            param[0] = new SqlParameter("@cd_executivo_conta", SqlDbType.NText);
-            param[0].Value = GerarXml();
+            // Parâmetros obrigatórios: no executive code, so every account executive is listed
+            param[0] = new SqlParameter("@p_cd_executivo_conta", SqlDbType.Int);
+            param[0].Value = int.MinValue;
 
             // Converte todas as variáveis não utilizadas de int.MinValue para nulo
             MinValueToNull(param);
 
             // Executa a stored procedure
-            return SqlHelper.ExecuteDataset(v_connectionstring, CommandType.StoredProcedure, c_pr_pedido_devolucao_seleciona, param);
+            return SqlHelper.ExecuteDataset(v_connectionstring, CommandType.StoredProcedure, c_pr_executivo_conta_seleciona, param);
         }
 
         /// <summary>

@@ -154,16 +154,15 @@ namespace lormero.Negocio
 
         /// <summary>
         /// Stored as a fraction and shown as a percentage: setting 12.5 keeps 0.125, and reading
-        /// gives 12.5 again. The unset marker decimal.MinValue is multiplied on read, which
-        /// overflows decimal.
+        /// gives 12.5 again. The unset marker decimal.MinValue passes through unchanged both ways.
         /// </summary>
         public decimal QuantidadeDosagem
         {
-            get { return this.v_nr_qtde_dosagem * 100; }
+            get { return this.v_nr_qtde_dosagem == decimal.MinValue ? decimal.MinValue : this.v_nr_qtde_dosagem * 100; }
 
             // Division by 100 can lose digits past decimal precision only at extreme scales;
             // ordinary percentages round-trip.
-            set { this.v_nr_qtde_dosagem = value / 100; }
+            set { this.v_nr_qtde_dosagem = value == decimal.MinValue ? decimal.MinValue : value / 100; }
         }
 
         public int NumeroSugestoes

@@ -212,6 +212,7 @@ namespace lormero.Negocio
             // before any later field is set. A non-numeric or out-of-range value makes Convert
             // throw at that point.
             v_cd_transportadora_frete = (dr["cd_transportadora_frete"] == DBNull.Value ? Int32.MinValue : Convert.ToInt32(dr["cd_transportadora_frete"]));
+            v_cd_transportadora = (dr["cd_transportadora"] == DBNull.Value ? Int32.MinValue : Convert.ToInt32(dr["cd_transportadora"]));
             v_cd_regiao = (dr["cd_regiao"] == DBNull.Value ? Int32.MinValue : Convert.ToInt32(dr["cd_regiao"]));
             v_ind_tipo_modal = (dr["ind_tipo_modal"] == DBNull.Value ? Int32.MinValue : Convert.ToInt32(dr["ind_tipo_modal"]));
             // Decimal.MinValue is the no-value mark for all three amounts, so zero stays a real

@@ -573,7 +573,7 @@ namespace lormero.Negocio
             int campos_atual   =   (EnderecoAtual.Split('.')).Length;
             int campos_destino =   (EnderecoDestino.Split('.')).Length;
 
-            if ((campos_atual >= 3 && campos_atual <= 5) || (campos_destino < 3 || campos_destino > 5))
+            if ((campos_atual >= 3 && campos_atual <= 5) && (campos_destino >= 3 && campos_destino <= 5))
             {
                 //separao cada parte do endereco de destino
                 string rua    ;

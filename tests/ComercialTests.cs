@@ -65,6 +65,7 @@ namespace lormero.Negocio.Tests
                 clsTransportadoraFrete frete = (clsTransportadoraFrete)lida.TransportadoraFrete[0];
                 Assert.Equal("01000000", frete.NumeroFaixaCepInicial);
                 Assert.Equal(1.25m, frete.ValorFretePeso);
+                Assert.Equal(lida.Codigo, frete.CodigoTransportadora);
             });
         }
 

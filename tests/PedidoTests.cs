@@ -153,6 +153,10 @@ namespace lormero.Negocio.Tests
                 Assert.Equal("1", aprovada.CodigoUsuarioAprovacao);
                 DataTable credito = new clsRMA().RelatorioCreditoCliente(900009, DateTime.Today);
                 Assert.Contains(credito.Rows.Cast<DataRow>(), r => Convert.ToInt32(r["cd_retorno_mercadoria_avariada"]) == codigo && Convert.ToDecimal(r["vlr_credito"]) == 10m);
+                // The account-executive drop-down lists the executives.
+                DataTable executivos = new clsRMA().CarregaComboExecutivoConta().Tables[0];
+                Assert.True(executivos.Columns.Contains("ds_nome"));
+                Assert.Equal(new clsExecutivoConta().Pesquisar(null, null).Rows.Count, executivos.Rows.Count);
             });
         }
 

@@ -294,6 +294,12 @@ namespace lormero.Negocio.Tests
                 new clsWmsLancamento(produto, "Massa Corrida", "M-1", 2m, fixo, true, string.Empty, string.Empty).Saida(1, true);
                 new clsWmsLancamento().FinalizaPicking(carrinho, transito, pedido, 1);
                 new clsWmsLancamento().AtualizaStatusPicking(pedido, produto, 1, true);
+                // A destination without building and floor is not split; a full one is.
+                clsWmsLancamento partes = new clsWmsLancamento { EnderecoAtual = fixo, EnderecoDestino = rua };
+                partes.CarregaEnderecos(fixo, rua);
+                partes.EnderecoDestino = fixo;
+                partes.CarregaEnderecos(fixo, fixo);
+                Assert.Equal("01", partes.PredioDestino);
 
                 DataTable saldos = new clsWMSEndereco().ConsultaSaldoEndereco(produto, int.MinValue, 1, int.MinValue);
                 Assert.Equal(2, saldos.Rows.Count);

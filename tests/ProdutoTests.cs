@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using Xunit;
+using Autopeca = lormero.Negocio.Segmento.Autopeca;
 using Bebida = lormero.Negocio.Segmento.Bebida;
 using Terceirista = lormero.Negocio.Segmento.Terceirista;
 using Tinta = lormero.Negocio.Segmento.Tinta;
@@ -62,6 +63,23 @@ namespace lormero.Negocio.Tests
                 Assert.StartsWith("900001;" + cdProduto + ";" + codigo + ";Colônia Lavanda;", linhas[1]);
                 Assert.EndsWith(";Administrador;1;LAV-01;", linhas[1]);
                 Directory.Delete(pasta, true);
+            });
+        }
+
+        // An Autopeca product's budget saved twice: Carregar reads the latest version, CarregarTodos both.
+        [Fact]
+        public void OrcamentoDeProdutoAutopecaEmVersoes()
+        {
+            Sessao.Executar(() =>
+            {
+                int produto = new clsProduto { NumeroCodigoProduto = "ORC-" + DateTime.Now.Ticks, NomeProduto = "Pastilha" }.Inserir(1, true);
+                Autopeca.clsProdutoOrcamento orcamento = new Autopeca.clsProdutoOrcamento { CodigoProduto = produto };
+                orcamento.Incluir(1);
+                orcamento.Incluir(1);
+                Autopeca.clsProdutoOrcamento ultima = new Autopeca.clsProdutoOrcamento();
+                ultima.Carregar(produto);
+                Assert.Equal(2, ultima.Versao);
+                Assert.Equal(2, Autopeca.clsProdutoOrcamento.CarregarTodos(produto).Tables[0].Rows.Count);
             });
         }
 

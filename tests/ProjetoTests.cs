@@ -36,6 +36,7 @@ namespace lormero.Negocio.Tests
                 clsSolicitacaoProjetoBriefing lavanda = (clsSolicitacaoProjetoBriefing)lida.SolicitacaoProjetoBriefing[0];
                 Assert.Equal("Lavanda", lavanda.NomeProjeto);
                 Assert.Equal(1500m, lavanda.ValorPotencial);
+                Assert.Equal(decimal.MinValue, lavanda.QuantidadeDosagem);
                 Assert.Equal(3, ((clsSolicitacaoProjetoBriefing)lida.SolicitacaoProjetoBriefing[1]).NumeroSugestoes);
                 Assert.Equal(clsSolicitacaoProjetoAprova.eTipoDecisao.Aprovado, lida.SolicitacaoProjetoAprovacao.CodigoDecisao);
                 Assert.Equal("Dentro do orçamento", lida.SolicitacaoProjetoAprovacao.Motivo);
@@ -201,6 +202,15 @@ namespace lormero.Negocio.Tests
                 Autopeca.clsDesenvolvimentoProjetoFormulaIngrediente ingrediente = new Autopeca.clsDesenvolvimentoProjetoFormulaIngrediente();
                 ingrediente.Carregar(codigo, borracha);
                 Assert.Equal("Borracha", ingrediente.DescricaoMateriaPrima);
+                // A copy of a product replicated in the session's segment (Terceirista) gets its own copy of the formula.
+                clsProduto mola = new clsProduto { NumeroCodigoProduto = "MOLA" + marca, NomeProduto = "Mola", CodigoProjetoDesenvolvimento = codigo };
+                mola.CodigoProduto = mola.Inserir(1, true);
+                mola.ReplicarProduto(1);
+                DataRow copia = new clsProduto().Pesquisar("MOLA" + marca, string.Empty, decimal.MinValue, true, 10, 1, string.Empty).Tables[0].Rows.Cast<DataRow>().Single(r => (int)r["cd_produto"] != mola.CodigoProduto);
+                Terceirista.clsProduto copiaLida = new Terceirista.clsProduto();
+                copiaLida.Carregar((int)copia["cd_produto"]);
+                Assert.NotEqual(codigo, copiaLida.CodigoProjetoDesenvolvimento);
+                Assert.Equal(2, copiaLida.DesenvolvimentoProjetoFormulaIngrediente.Count);
                 Terceirista.clsDesenvolvimentoProjetoFormula terceirista = new Terceirista.clsDesenvolvimentoProjetoFormula();
                 terceirista.Carregar(Convert.ToInt32(new Terceirista.clsDesenvolvimentoProjetoFormula { PrecoFinal = 12.5m }.Inserir(1)));
                 Assert.Equal(12.5m, terceirista.PrecoFinal);

@@ -145,6 +145,11 @@ namespace lormero.Negocio.Tests
                 DataTable resgate = new clsProgramaMilha().PesquisarResgatePonto(cliente);
                 Assert.Single(resgate.Rows);
                 Assert.Equal(5, Convert.ToInt32(resgate.Rows[0]["nr_quantidade_ponto"]));
+                // A divisor with a fraction is kept; an inactive programme saved with none.
+                clsProgramaMilha fracao = new clsProgramaMilha();
+                fracao.Carregar(new clsProgramaMilha { DescricaoProgramaMilha = "Fração " + sufixo, Ativo = false, ValorDivideTotalPedido = 2.5m }.InserirRetorno(1));
+                Assert.Equal(2.5m, fracao.ValorDivideTotalPedido);
+                new clsProgramaMilha { DescricaoProgramaMilha = "Sem divisor " + sufixo, Ativo = false }.Inserir(1);
             });
         }
         // A quote with two products saved, loaded and searched; a proposal with items and payments and its served

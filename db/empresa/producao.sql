@@ -3790,6 +3790,27 @@ BEGIN
   CALL pr_produto_altera(p_xml, p_cd_usuario);
 END$$
 
+-- clsProduto.ReplicarProduto (Terceirista): the copy p_cd_produto_novo gets its own copy of the development formula of
+-- p_cd_produto (the project and its ingredients).
+CREATE OR REPLACE PROCEDURE pr_segmento_terceirista_produto_replica_formulacao(IN p_cd_produto_novo INT, IN p_cd_produto INT,
+  IN p_cd_usuario INT)
+BEGIN
+  DECLARE v_origem INT DEFAULT (SELECT cd_projeto_desenvolvimento FROM tb_produto WHERE cd_produto = p_cd_produto);
+  DECLARE v_novo INT;
+  IF v_origem IS NOT NULL THEN
+    CREATE OR REPLACE TEMPORARY TABLE tmp_replica_projeto AS
+      SELECT * FROM tb_projeto_desenvolvimento WHERE cd_projeto_desenvolvimento = v_origem;
+    UPDATE tmp_replica_projeto SET cd_projeto_desenvolvimento = 0;
+    INSERT INTO tb_projeto_desenvolvimento SELECT * FROM tmp_replica_projeto;
+    SET v_novo = LAST_INSERT_ID();
+    CREATE OR REPLACE TEMPORARY TABLE tmp_replica_ingrediente AS
+      SELECT * FROM tb_projeto_desenvolvimento_ingrediente WHERE cd_projeto_desenvolvimento = v_origem ORDER BY id_linha;
+    UPDATE tmp_replica_ingrediente SET id_linha = 0, cd_projeto_desenvolvimento = v_novo;
+    INSERT INTO tb_projeto_desenvolvimento_ingrediente SELECT * FROM tmp_replica_ingrediente;
+    UPDATE tb_produto SET cd_projeto_desenvolvimento = v_novo WHERE cd_produto = p_cd_produto_novo;
+  END IF;
+END$$
+
 CREATE OR REPLACE PROCEDURE pr_segmento_tinta_produto_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   CALL pr_produto_inclui(p_xml, p_cd_usuario);

@@ -354,14 +354,15 @@ BEGIN
   CALL pr_xml_linhas_grava(p_xml, CONCAT(p_caminho, '/dado_segmento_tinta_produto_cliente'), 'tb_produto_cliente', 'cd_produto', p_cd_produto);
 END$$
 
--- clsProduto.Inserir: the new code in cd_produto.
+-- clsProduto.Inserir: the new code in cd_produto. ReplicarProduto reads the first column as fields split by '|' and
+-- takes the fourth as the new code.
 CREATE OR REPLACE PROCEDURE pr_produto_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   DECLARE v_cd INT;
   INSERT INTO tb_produto (cd_usuario_inclusao) VALUES (p_cd_usuario);
   SET v_cd = LAST_INSERT_ID();
   CALL pr_produto_grava(p_xml, '/xml/dados_produto/dado_produto', v_cd);
-  SELECT v_cd AS cd_produto;
+  SELECT CONCAT_WS('|', 'produto', 'cd_produto', v_cd, v_cd) AS ds_retorno, v_cd AS cd_produto;
 END$$
 
 CREATE OR REPLACE PROCEDURE pr_produto_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)

@@ -605,13 +605,13 @@ BEGIN
   DROP TEMPORARY TABLE tmp_produto_orcamento;
 END$$
 
--- Carregar/CarregarTodos: the product's latest budget.
+-- Carregar: the product's latest budget.
 CREATE OR REPLACE PROCEDURE pr_segmento_autopecas_produto_orcamento_seleciona(IN p_cd_produto INT)
 BEGIN
   CALL pr_segmento_autopeca_produto_orcamento_lista(p_cd_produto, 0);
 END$$
 
--- Every version of the product's budget, the latest first.
+-- CarregarTodos: every version of the product's budget, the latest first.
 CREATE OR REPLACE PROCEDURE pr_segmento_autopecas_produto_orcamento_seleciona_todos(IN p_cd_produto INT)
 BEGIN
   CALL pr_segmento_autopeca_produto_orcamento_lista(p_cd_produto, 1);

@@ -596,11 +596,12 @@ BEGIN
   END WHILE;
 END$$
 
+-- InserirRetorno reads the new code as cd_produto.
 CREATE OR REPLACE PROCEDURE pr_programa_milha_inclui(IN p_xml LONGTEXT, IN p_cd_usuario INT)
 BEGIN
   DECLARE v_cd INT DEFAULT NULL;
   CALL pr_programa_milha_grava(p_xml, v_cd);
-  SELECT v_cd AS cd_programa_milha;
+  SELECT v_cd AS cd_programa_milha, v_cd AS cd_produto;
 END$$
 
 CREATE OR REPLACE PROCEDURE pr_programa_milha_altera(IN p_xml LONGTEXT, IN p_cd_usuario INT)
@@ -617,7 +618,8 @@ END$$
 
 CREATE OR REPLACE PROCEDURE pr_programa_milha_seleciona(IN p_cd_programa_milha INT)
 BEGIN
-  SELECT p.*, tc.ds_tipo_cliente FROM tb_programa_milha p LEFT JOIN tb_tipo_cliente tc ON tc.cd_tipo_cliente = p.cd_tipo_cliente
+  SELECT p.*, tc.ds_tipo_cliente, CAST(NULL AS CHAR(100)) AS ds_abrangencia
+    FROM tb_programa_milha p LEFT JOIN tb_tipo_cliente tc ON tc.cd_tipo_cliente = p.cd_tipo_cliente
    WHERE p.cd_programa_milha = p_cd_programa_milha;
   SELECT pt.* FROM tb_programa_milha_ponto pt WHERE pt.cd_programa_milha = p_cd_programa_milha ORDER BY pt.cd_programa_milha_ponto;
 END$$

@@ -416,12 +416,12 @@ namespace lormero.Negocio.Segmento.Autopeca
         }
 
         /// <summary>
-        /// Returns the raw DataSet, with the same tables and order as Carregar, without filling any
-        /// object.
+        /// Returns the raw DataSet of every version, with the same tables and order as Carregar,
+        /// without filling any object.
         /// </summary>
         public static DataSet CarregarTodos(int CodigoProduto)
         {
-            return SqlHelper.ExecuteDataset(v_static_connectionstring, c_pr_seleciona, MinValueToNull(CodigoProduto));
+            return SqlHelper.ExecuteDataset(v_static_connectionstring, c_pr_seleciona_todos, MinValueToNull(CodigoProduto));
         }
     }
 }
