@@ -130,9 +130,8 @@ namespace lormero.Negocio
     #region NFSe
 
     /// <summary>
-    /// Issues a service invoice for a sales order. Only failures while loading the receivable or
-    /// the order reach the caller. Every later exception, including a failure updating the order
-    /// status, is caught by the outer handler, logged and not rethrown.
+    /// Issues a service invoice for a sales order. Any exception, including a failure updating the
+    /// order status, is logged and rethrown with the message prefixed.
     /// </summary>
     public void FaturarNFSe(int codigoContaReceber,int CodigoPedidoVenda,int codigoUsuarioLogado)
     {
@@ -419,7 +418,7 @@ namespace lormero.Negocio
       catch (Exception ex)
       {
 			log.RegistraLog("FATURAMENTO NFSe", 2, DateTime.Now, "Faturamento Conciliação Recebimento", "1", "Falha ao emitir NFS-e. Verifique cadastro e tente emitir novamente", ex.Message, "Pedido: " + CodigoPedidoVenda.ToString() + " Codigo Conta Receber: " + CodigoContaReceber.ToString());
-
+			throw new Exception("Falha ao emitir NFS-e. Verifique cadastro e tente emitir novamente:" + ex.Message);
       }
     }
 	

@@ -421,7 +421,7 @@ namespace lormero.Negocio
 					}
 					if (cConfig.UtilizaPoliticaJurosMultaPagBoleto)
 					{
-						clsModelo.PercentualJurosDiaAtraso = Convert.ToDouble(cConfig.JurosMensal);
+						clsModelo.PercentualJurosDiaAtraso = Convert.ToDouble(cConfig.JurosMensal) / 30;
 					}
 					
 					dsContaReceberParcela = this.PesquisarDadosBoletoReemissao(codigoContaReceberParcela, CodigoUsuarioLogado);
@@ -1379,9 +1379,9 @@ namespace lormero.Negocio
                             {
                                 lormero.Negocio.ws_Itau.Juros juros = new lormero.Negocio.ws_Itau.Juros();
                                 juros.CodigoTipoJuros = "93";
-                                // Daily interest is the monthly percentage applied to the document
-                                // value. For example, 1% on 200.00 gives 2.00, sent as cents
-                                // (200). An amount of 0.01 or less is not sent.
+                                // Daily interest is the daily percentage (the monthly one over 30)
+                                // applied to the document value. For example, 1% a day on 200.00
+                                // gives 2.00, sent as cents (200). An amount of 0.01 or less is not sent.
                                 double jrs = Math.Round(clsModelo.PercentualJurosDiaAtraso * clsModelo.ValorDocumento / 100, 2);
                                 if (jrs > 0.01)
                                 {
@@ -1755,7 +1755,7 @@ namespace lormero.Negocio
 				}
 				if (cConfig.UtilizaPoliticaJurosMultaPagBoleto)
 				{
-					pDocumento.PercentualJurosDiaAtraso = Convert.ToDouble(cConfig.JurosMensal);
+					pDocumento.PercentualJurosDiaAtraso = Convert.ToDouble(cConfig.JurosMensal) / 30;
 				}
 				
 				dsContaReceberParcela = this.PesquisarDadosBoletoReemissao(codigoContaReceberParcela, CodigoUsuarioLogado);

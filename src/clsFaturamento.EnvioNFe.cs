@@ -207,9 +207,8 @@ namespace lormero.Negocio
             xml.WriteElementString("TipoLogradouro", "Rua");
             xml.WriteElementString("Logradouro", RetiraEspeciais(dadosFaturamento.Rows[0]["ds_cliente_endereco"].ToString().Trim()));
             xml.WriteElementString("NumeroEndereco", dadosFaturamento.Rows[0]["ds_cliente_endereco_numero"].ToString().Trim());
-            // The complement is limited to 30 characters. The length test runs before Trim, so
-            // leading or trailing spaces can trigger the cut.
-            xml.WriteElementString("ComplementoEndereco", dadosFaturamento.Rows[0]["ds_cliente_endereco_complemento"].ToString().Length > 30 ? 
+            // The complement is limited to 30 characters, counted after Trim.
+            xml.WriteElementString("ComplementoEndereco", dadosFaturamento.Rows[0]["ds_cliente_endereco_complemento"].ToString().Trim().Length > 30 ? 
                                                               RetiraEspeciais(dadosFaturamento.Rows[0]["ds_cliente_endereco_complemento"].ToString().Trim().Substring(0, 30)) : 
                                                               RetiraEspeciais(dadosFaturamento.Rows[0]["ds_cliente_endereco_complemento"].ToString().Trim()));
             xml.WriteElementString("Bairro", RetiraEspeciais(dadosFaturamento.Rows[0]["ds_cliente_bairro"].ToString().Trim()));
@@ -219,7 +218,8 @@ namespace lormero.Negocio
             xml.WriteEndElement();
             // Only the first e-mail goes into the XML. The full list built below is passed
             // separately to the web service.
-            xml.WriteElementString("EmailTomador", dadosEmail.Rows[0]["ds_email"].ToString().Trim());
+            if (dadosEmail.Rows.Count > 0)
+                xml.WriteElementString("EmailTomador", dadosEmail.Rows[0]["ds_email"].ToString().Trim());
             xml.WriteElementString("Discriminacao", (tbProdObs.Replace("\n", "|")));
             xml.WriteEndElement();
             xml.WriteEndElement();

@@ -324,9 +324,9 @@ namespace lormero.Negocio
 
 			lormero.Negocio.nfeConsulta2.nfeCabecMsg cabecMsg2 = new lormero.Negocio.nfeConsulta2.nfeCabecMsg();
 			cabecMsg2.cUF = RetornaCodUF(Conf.UFEmpresa);
-			// Unlike consultaNFeSefaz, the version is sent exactly as configured, with no "2.00"
-			// to "2.01" mapping.
-			cabecMsg2.versaoDados = Conf.VersaoNFe;
+			// As in consultaNFeSefaz, configuration value "2.00" is sent as "2.01"; the versao
+			// attribute below takes the same mapping.
+			cabecMsg2.versaoDados = Conf.VersaoNFe == "2.00" ? "2.01" : Conf.VersaoNFe;
 
 			lormero.Negocio.nfeConsulta2.NfeConsulta2 Consulta2 = new lormero.Negocio.nfeConsulta2.NfeConsulta2();
 			Consulta2.nfeCabecMsgValue = cabecMsg2;
@@ -337,7 +337,7 @@ namespace lormero.Negocio
 
 			XmlNode consSitNFe = xmlDoc.CreateNode(XmlNodeType.Element, "consSitNFe", "http://www.portalfiscal.inf.br/nfe");
 			XmlAttribute versao = xmlDoc.CreateAttribute("versao");
-			versao.InnerText = Conf.VersaoNFe;
+			versao.InnerText = Conf.VersaoNFe == "2.00" ? "2.01" : Conf.VersaoNFe;
 			consSitNFe.Attributes.Append(versao);
 
 			XmlNode tpAmb = xmlDoc.CreateNode(XmlNodeType.Element, "tpAmb", "http://www.portalfiscal.inf.br/nfe");

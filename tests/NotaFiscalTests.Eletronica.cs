@@ -95,6 +95,11 @@ namespace lormero.Negocio.Tests
                 AssinarPendentes();
                 new clsNotaFiscalEletronica().EnviarLote(1, 1);
                 Assert.Contains("<cStat>101</cStat>", new clsNotaFiscalEletronica().consultaNFeSefazXML(nota.ChaveAcesso, 1, 1));
+                // Layout 2.00 consults as 2.01, as consultaNFeSefaz does.
+                string conexao = clsBase.Decrypt(System.Web.HttpContext.Current.Session["v_connectionstring"].ToString(), "<chave-secreta>", true);
+                lormero.AcessoDados.SqlHelper.ExecuteNonQuery(conexao, CommandType.Text, "UPDATE tb_configuracao SET nr_versao_nfe = '2.00'");
+                try { Assert.Contains("versao=\"2.01\"", new clsNotaFiscalEletronica().consultaNFeSefazXML(nota.ChaveAcesso, 1, 1)); }
+                finally { lormero.AcessoDados.SqlHelper.ExecuteNonQuery(conexao, CommandType.Text, "UPDATE tb_configuracao SET nr_versao_nfe = '4.00'"); }
                 faturamento = new clsFaturamento().Pesquisar(int.MinValue, DateTime.MinValue, DateTime.MinValue, false, int.MinValue, nota.NumeroNF,
                     int.MinValue, null, null, int.MinValue, 10, 1, string.Empty).Tables[0];
                 Assert.Equal((int)clsNotaFiscalEletronica.Situacao.Cancelado, Convert.ToInt32(faturamento.Rows[0]["ind_status_nfe"]));
@@ -178,6 +183,13 @@ namespace lormero.Negocio.Tests
                 Assert.True(nfse.NumeroNF > 0);
                 Assert.Matches("^[0-9A-F]{8}$", nfse.ProtocoloAutorizacao);
                 Assert.Contains("<Signature", nfse.Xml);
+
+                // A taker with no e-mail and a complement of 26 characters between spaces is sent as well.
+                codigo = Faturar(new clsFaturamento { NumeroRPS = 0, AliquotaIss = 5m }, PedidoDeDoisItens(out cliente, 1401), out rps);
+                lormero.AcessoDados.SqlHelper.ExecuteNonQuery(clsBase.Decrypt(System.Web.HttpContext.Current.Session["v_connectionstring"].ToString(), "<chave-secreta>", true),
+                    CommandType.Text, "UPDATE tb_endereco e LEFT JOIN tb_pessoa p ON p.cd_endereco = e.cd_endereco SET e.ds_complemento = '   Bloco B, sala 1204, fundos   ', "
+                    + "p.ds_email = NULL WHERE e.ds_dono = 'cliente' AND e.cd_dono = @c", new System.Data.SqlClient.SqlParameter("@c", cliente));
+                Assert.True(new clsFaturamento().EnviaNFeServico(codigo, 1, 1, false, false, string.Empty));
             });
         }
 

@@ -96,9 +96,17 @@ namespace lormero.Negocio.Tests
                 // Itaú (agency 0057, account 12345-7, carteira 109) on the own slip, registered through its relay.
                 clsContaReceber itau = NovaContaReceber(cliente, "CR-200", 1);
                 string linha;
-                Assert.Equal(string.Empty, Boleto(itau, 150.75m, "00000001", out linha));
+                // With the interest policy at 3% a month, the slip charges 0.1% a day.
+                clsConfiguracaoSistema configuracao = new clsConfiguracaoSistema();
+                configuracao.Carregar();
+                configuracao.JurosMensal = 3m;
+                configuracao.UtilizaPoliticaJurosMultaPagBoleto = true;
+                clsStaticConfiguracaoSistema.objConfig = configuracao;
+                try { Assert.Equal(string.Empty, Boleto(itau, 150.75m, "00000001", out linha)); }
+                finally { clsStaticConfiguracaoSistema.objConfig = null; }
                 Assert.Equal("34191.09008 00000.160051 71234.570001 6 10160000015075", linha);
                 clsModeloBoleto modelo = (clsModeloBoleto)System.Web.HttpContext.Current.Session["GeracaoBoleto"];
+                Assert.Equal(0.1, modelo.PercentualJurosDiaAtraso, 6);
                 Assert.Equal("34196101600000150751090000000160057123457000", modelo.CodigoBarras);
                 Assert.Equal("341-7", modelo.PreFixoBoleto);
                 Assert.Equal(clsContaReceberVencimento.EnvioArquivo.Enviado, Parcela(Recarregada(itau), 0).SituacaoRegistro);
@@ -292,6 +300,10 @@ namespace lormero.Negocio.Tests
                 clsContaReceber lida = Recarregada(conta);
                 Assert.Equal(numero.ToString(), lida.NumeroDocumento);
                 Assert.NotEqual(string.Empty, Parcela(lida, 1).DocumentoUtilizado);
+
+                // An order's NFS-e that fails to issue (an order of no value) reports the failure to the caller.
+                int pedido = new Segmento.Terceirista.clsPedidoVenda { CodigoCliente = conta.CodigoCliente }.Inserir(1);
+                Assert.StartsWith("Falha ao emitir NFS-e", Assert.ThrowsAny<Exception>(() => new clsContaReceber().FaturarNFSe(conta.CodigoContaReceber, pedido, 1)).Message);
             });
         }
 
