@@ -800,11 +800,11 @@ namespace lormero.Negocio
 
                 if (body != null)
                 {
+                    httpReq.ContentType = "application/json";
                     using (var stream = httpReq.GetRequestStream())
                     {
                         string json_body = JsonConvert.SerializeObject(body, jsonSettings);
                         var arrayBody = Encoding.Default.GetBytes(json_body);
-                        httpReq.ContentType = "application/json";
                         stream.Write(arrayBody, 0, arrayBody.Length);
                     }
                 }
