@@ -74,8 +74,8 @@ namespace lormero.Negocio
                 streamWriter.Close();
             }
 
-            // The response is requested once here only to catch HTTP errors, which come back as
-            // the message text instead of an exception. When it succeeds, the request is sent a
+            // The response is requested once here only to catch HTTP errors, which are thrown to
+            // the caller, as in PutProdutos and Post. When it succeeds, the request is sent a
             // second time below to read the body.
             try
             {
@@ -83,7 +83,7 @@ namespace lormero.Negocio
             }
             catch (System.Exception error)
             {
-                return error.Message;
+                throw;
             }
 
             return LerRetorno(request.GetResponse());

@@ -25,25 +25,25 @@ namespace lormero.Negocio
                 StrNomeArq = "";
                 if (nome == 0)
                 {
-                    // The CNPJ has '/', '-' and '.' stripped, then the year, month and day are
-                    // appended as plain integers.
-                    StrNomeArq = "RELVEN_" + clsStaticConfiguracaoSistema.objConfig.NumeroCnpj.ToString().Replace("/", "").Replace("-", "").Replace(".", "") + DateTime.Today.Year + DateTime.Today.Month + DateTime.Today.Day + ".txt";
+                    // The CNPJ has '/', '-' and '.' stripped, then the date is appended as
+                    // yyyyMMdd, month and day zero-padded.
+                    StrNomeArq = "RELVEN_" + clsStaticConfiguracaoSistema.objConfig.NumeroCnpj.ToString().Replace("/", "").Replace("-", "").Replace(".", "") + DateTime.Today.ToString("yyyyMMdd") + ".txt";
                 }
                 if (nome == 1)
                 {
-                    StrNomeArq = "RELPRO_" + clsStaticConfiguracaoSistema.objConfig.NumeroCnpj.ToString().Replace("/", "").Replace("-", "").Replace(".", "") + DateTime.Today.Year + DateTime.Today.Month + DateTime.Today.Day + ".txt";
+                    StrNomeArq = "RELPRO_" + clsStaticConfiguracaoSistema.objConfig.NumeroCnpj.ToString().Replace("/", "").Replace("-", "").Replace(".", "") + DateTime.Today.ToString("yyyyMMdd") + ".txt";
                 }
                 if (nome == 2)
                 {
-                    StrNomeArq = "RELCLI_" + clsStaticConfiguracaoSistema.objConfig.NumeroCnpj.ToString().Replace("/", "").Replace("-", "").Replace(".", "")  + DateTime.Today.Year + DateTime.Today.Month + DateTime.Today.Day + ".txt";
+                    StrNomeArq = "RELCLI_" + clsStaticConfiguracaoSistema.objConfig.NumeroCnpj.ToString().Replace("/", "").Replace("-", "").Replace(".", "")  + DateTime.Today.ToString("yyyyMMdd") + ".txt";
                 }
                 if (nome == 3)
                 {
-                    StrNomeArq = "RELEST_" + clsStaticConfiguracaoSistema.objConfig.NumeroCnpj.ToString().Replace("/", "").Replace("-", "").Replace(".", "")  + DateTime.Today.Year + DateTime.Today.Month + DateTime.Today.Day + ".txt";
+                    StrNomeArq = "RELEST_" + clsStaticConfiguracaoSistema.objConfig.NumeroCnpj.ToString().Replace("/", "").Replace("-", "").Replace(".", "")  + DateTime.Today.ToString("yyyyMMdd") + ".txt";
                 }
                 if (nome == 4)
                 {
-                    StrNomeArq = "VENDAS_" + clsStaticConfiguracaoSistema.objConfig.NumeroCnpj.ToString().Replace("/", "").Replace("-", "").Replace(".", "") + DateTime.Today.Year + DateTime.Today.Month + DateTime.Today.Day + ".txt";
+                    StrNomeArq = "VENDAS_" + clsStaticConfiguracaoSistema.objConfig.NumeroCnpj.ToString().Replace("/", "").Replace("-", "").Replace(".", "") + DateTime.Today.ToString("yyyyMMdd") + ".txt";
                 }
 
                 // This runs one query per file, and every table returned goes into the same file.

@@ -217,7 +217,7 @@ namespace lormero.Negocio.Tests
                 Directory.CreateDirectory(pasta);
                 new clsNeogrid().GeraNeogrid(DateTime.Today, DateTime.Today, pasta, "empresa", 1);
                 string sufixo = clsStaticConfiguracaoSistema.objConfig.NumeroCnpj.Replace("/", "").Replace("-", "").Replace(".", "")
-                    + DateTime.Today.Year + DateTime.Today.Month + DateTime.Today.Day + ".txt";
+                    + DateTime.Today.ToString("yyyyMMdd") + ".txt";
                 Func<string, string[]> linhas = nome => File.ReadAllLines(pasta + nome + "_" + sufixo);
                 Assert.Contains("|NG" + marca + "|Esmalte Sintetico Azul||" + 4.0000m + "|" + 50.00m + "|", linhas("RELVEN"));
                 Assert.Contains(linhas("RELPRO"), l => l.StartsWith("|NG" + marca + "|"));
@@ -298,7 +298,18 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(67.8m, gravado["vlr_total"]);
                 Assert.Equal("52998224725", gravado["nr_cpf"]);
                 Assert.Equal(2m, gravado["nr_quantidade"]);
+
+                // A product write-back that the store refuses is an error (its address sent to the stand-in site, which answers with an error page).
+                System.Net.WebRequest.RegisterPrefix("https://api.awsli.com.br", new SiteLocal());
+                Assert.IsType<System.Net.WebException>(Assert.Throws<System.Reflection.TargetInvocationException>(() => typeof(clsLojaIntegrada).GetMethod("Put",
+                    System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(new clsLojaIntegrada("chave", "app"), new object[] { "/api/v1/produto/3", new object() })).InnerException);
             });
+        }
+
+        /// <summary>Sends a request for an outside address to the same path on the stand-in site.</summary>
+        private class SiteLocal : System.Net.IWebRequestCreate
+        {
+            public System.Net.WebRequest Create(Uri uri) { return System.Net.WebRequest.Create("http://127.0.0.1:8090" + uri.PathAndQuery); }
         }
 
         [Fact]
