@@ -9,7 +9,8 @@ namespace lormero.Negocio
 {
   /// <summary>
   /// Each query type sets its own group of fields and leaves the rest as they were. A field that no
-  /// case sets, or whose column was null, holds int.MinValue, DateTime.MinValue or string.Empty.
+  /// case sets, or whose column was null, holds int.MinValue, decimal.MinValue, DateTime.MinValue or
+  /// string.Empty.
   /// That is the same sentinel that MinValueToNull turns into a database null on the way back in.
   /// </summary>
   public partial class clsECommerce : clsBase
@@ -93,35 +94,35 @@ namespace lormero.Negocio
             this.v_ds_razao_social                               = ( ds.Tables[0].Rows[codigoProduto]["ds_razao_social"] != DBNull.Value ) ? this.RetiraEspeciais( ds.Tables[0].Rows[codigoProduto]["ds_razao_social"].ToString() ) : string.Empty;
             this.v_ds_nome_fantasia                              = ( ds.Tables[0].Rows[codigoProduto]["ds_nome_fantasia"] != DBNull.Value ) ? this.RetiraEspeciais( ds.Tables[0].Rows[codigoProduto]["ds_nome_fantasia"].ToString() ) : string.Empty;
             this.v_ds_web_site                                   = ( ds.Tables[0].Rows[codigoProduto]["ds_web_site"] != DBNull.Value ) ? this.RetiraEspeciais( ds.Tables[0].Rows[codigoProduto]["ds_web_site"].ToString() ) : string.Empty;
-            // Every value field in this block is read with Convert.ToInt32, which rounds to the
-            // nearest whole number using banker's rounding. For example, 12.5 becomes 12 and 13.5
-            // becomes 14. Only nr_cpf and nr_cnpj are read as decimal.
-            this.v_vlr_dolar                                     = ( ds.Tables[0].Rows[codigoProduto]["vlr_dolar"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["vlr_dolar"] ) : int.MinValue;
+            // The money and percentage fields in this block (vlr_*, nr_perc_desconto and
+            // nr_percentual_vpc) are read as decimal, with decimal.MinValue when null, so 12.5
+            // stays 12.5. nr_cpf and nr_cnpj are read as decimal too; the other number fields
+            // are read with Convert.ToInt32.
+            this.v_vlr_dolar                                     = ( ds.Tables[0].Rows[codigoProduto]["vlr_dolar"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["vlr_dolar"] ) : decimal.MinValue;
             this.v_nr_tempo_empresa                              = ( ds.Tables[0].Rows[codigoProduto]["nr_tempo_empresa"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_tempo_empresa"] ) : int.MinValue;
             // The dots are removed before RetiraEspeciais runs. For example, 123.456.789 becomes
             // 123456789.
             this.v_nr_inscricao_estadual                         = ( ds.Tables[0].Rows[codigoProduto]["nr_inscricao_estadual"] != DBNull.Value ) ? this.RetiraEspeciais( ds.Tables[0].Rows[codigoProduto]["nr_inscricao_estadual"].ToString().Replace(".","") ) : string.Empty;
-            // The default is the int sentinel widened to decimal, -2147483648, not
-            // decimal.MinValue. Code that tests these fields for "absent" has to compare against
-            // int.MinValue.
-            this.v_nr_cpf                                        = ( ds.Tables[0].Rows[codigoProduto]["nr_cpf"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["nr_cpf"] ) : int.MinValue;
-            this.v_nr_cnpj                                       = ( ds.Tables[0].Rows[codigoProduto]["nr_cnpj"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["nr_cnpj"] ) : int.MinValue;
+            // The default is decimal.MinValue, which the XML writer leaves out, as for the other
+            // decimal fields.
+            this.v_nr_cpf                                        = ( ds.Tables[0].Rows[codigoProduto]["nr_cpf"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["nr_cpf"] ) : decimal.MinValue;
+            this.v_nr_cnpj                                       = ( ds.Tables[0].Rows[codigoProduto]["nr_cnpj"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["nr_cnpj"] ) : decimal.MinValue;
             this.v_cd_transportadora                             = ( ds.Tables[0].Rows[codigoProduto]["cd_transportadora"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["cd_transportadora"] ) : int.MinValue;
-            this.v_vlr_encargos                                  = ( ds.Tables[0].Rows[codigoProduto]["vlr_encargos"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["vlr_encargos"] ) : int.MinValue;
+            this.v_vlr_encargos                                  = ( ds.Tables[0].Rows[codigoProduto]["vlr_encargos"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["vlr_encargos"] ) : decimal.MinValue;
             this.v_cd_dia_semana_faturamento                     = ( ds.Tables[0].Rows[codigoProduto]["cd_dia_semana_faturamento"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["cd_dia_semana_faturamento"] ) : int.MinValue;
             this.v_ds_observacoes                                = ( ds.Tables[0].Rows[codigoProduto]["ds_observacoes"] != DBNull.Value ) ? this.RetiraEspeciais( ds.Tables[0].Rows[codigoProduto]["ds_observacoes"].ToString() ) : string.Empty;
-            this.v_vlr_credito                                   = ( ds.Tables[0].Rows[codigoProduto]["vlr_credito"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["vlr_credito"] ) : int.MinValue;
+            this.v_vlr_credito                                   = ( ds.Tables[0].Rows[codigoProduto]["vlr_credito"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["vlr_credito"] ) : decimal.MinValue;
             this.v_nr_inscricao_suframa                          = ( ds.Tables[0].Rows[codigoProduto]["nr_inscricao_suframa"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_inscricao_suframa"] ) : int.MinValue;
             this.v_nr_dia_mes_faturamento                        = ( ds.Tables[0].Rows[codigoProduto]["nr_dia_mes_faturamento"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_dia_mes_faturamento"] ) : int.MinValue;
             this.v_cd_banco                                      = ( ds.Tables[0].Rows[codigoProduto]["cd_banco"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["cd_banco"] ) : int.MinValue;
-            this.v_nr_perc_desconto                              = ( ds.Tables[0].Rows[codigoProduto]["nr_perc_desconto"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_perc_desconto"] ) : int.MinValue;
+            this.v_nr_perc_desconto                              = ( ds.Tables[0].Rows[codigoProduto]["nr_perc_desconto"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["nr_perc_desconto"] ) : decimal.MinValue;
             this.v_ds_nome_motorista                             = ( ds.Tables[0].Rows[codigoProduto]["ds_nome_motorista"] != DBNull.Value ) ? this.RetiraEspeciais( ds.Tables[0].Rows[codigoProduto]["ds_nome_motorista"].ToString() ) : string.Empty;
-            this.v_nr_percentual_vpc                             = ( ds.Tables[0].Rows[codigoProduto]["nr_percentual_vpc"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_percentual_vpc"] ) : int.MinValue;
+            this.v_nr_percentual_vpc                             = ( ds.Tables[0].Rows[codigoProduto]["nr_percentual_vpc"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["nr_percentual_vpc"] ) : decimal.MinValue;
             this.v_nr_caixa1                                     = ( ds.Tables[0].Rows[codigoProduto]["nr_caixa1"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_caixa1"] ) : int.MinValue;
             this.v_nr_caixa2                                     = ( ds.Tables[0].Rows[codigoProduto]["nr_caixa2"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_caixa2"] ) : int.MinValue;
             this.v_nr_caixa3                                     = ( ds.Tables[0].Rows[codigoProduto]["nr_caixa3"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_caixa3"] ) : int.MinValue;
-            this.v_vlr_taxa_minima                               = ( ds.Tables[0].Rows[codigoProduto]["vlr_taxa_minima"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["vlr_taxa_minima"] ) : int.MinValue;
-            this.v_vlr_item_individual                           = ( ds.Tables[0].Rows[codigoProduto]["vlr_item_individual"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["vlr_item_individual"] ) : int.MinValue;
+            this.v_vlr_taxa_minima                               = ( ds.Tables[0].Rows[codigoProduto]["vlr_taxa_minima"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["vlr_taxa_minima"] ) : decimal.MinValue;
+            this.v_vlr_item_individual                           = ( ds.Tables[0].Rows[codigoProduto]["vlr_item_individual"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["vlr_item_individual"] ) : decimal.MinValue;
             this.v_nr_codigo_fornecimento                        = ( ds.Tables[0].Rows[codigoProduto]["nr_codigo_fornecimento"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_codigo_fornecimento"] ) : int.MinValue;
 
             // v_aux_cliente is written only after a full load, so the comparison on line 69 always
@@ -142,39 +143,38 @@ namespace lormero.Negocio
           this.v_cd_produto                                   = ( ds.Tables[0].Rows[codigoProduto]["cd_produto"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["cd_produto"] ) : int.MinValue;
           this.v_cd_situacao_tributaria                       = ( ds.Tables[0].Rows[codigoProduto]["cd_situacao_tributaria"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["cd_situacao_tributaria"] ) : int.MinValue;
           this.v_cd_unidade_medida                            = ( ds.Tables[0].Rows[codigoProduto]["cd_unidade_medida"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["cd_unidade_medida"] ) : int.MinValue;
-          // Costs and prices in this case are read as decimal. Markup, tax percentages and
-          // vlr_ultimo_preco go through Convert.ToInt32, so fractional parts are rounded away. For
-          // example, 17.5 becomes 18.
-          this.v_vlr_custo_total                              = ( ds.Tables[0].Rows[codigoProduto]["vlr_custo_total"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["vlr_custo_total"] ) : int.MinValue;
-          this.v_nr_perc_markup                               = ( ds.Tables[0].Rows[codigoProduto]["nr_perc_markup"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_perc_markup"] ) : int.MinValue;
+          // Costs, prices, markup, tax percentages and weight in this case are read as decimal, so
+          // 17.5 stays 17.5.
+          this.v_vlr_custo_total                              = ( ds.Tables[0].Rows[codigoProduto]["vlr_custo_total"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["vlr_custo_total"] ) : decimal.MinValue;
+          this.v_nr_perc_markup                               = ( ds.Tables[0].Rows[codigoProduto]["nr_perc_markup"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["nr_perc_markup"] ) : decimal.MinValue;
           this.v_dt_inclusao                                  = ( ds.Tables[0].Rows[codigoProduto]["dt_inclusao"] != DBNull.Value ) ? Convert.ToDateTime( ds.Tables[0].Rows[codigoProduto]["dt_inclusao"] ) : DateTime.MinValue;
           this.v_dt_alteracao                                 = ( ds.Tables[0].Rows[codigoProduto]["dt_alteracao"] != DBNull.Value ) ? Convert.ToDateTime( ds.Tables[0].Rows[codigoProduto]["dt_alteracao"] ) : DateTime.MinValue;
           this.v_ds_classificao_fiscal                        = ( ds.Tables[0].Rows[codigoProduto]["ds_classificao_fiscal"] != DBNull.Value ) ? this.RetiraEspeciais( ds.Tables[0].Rows[codigoProduto]["ds_classificao_fiscal"].ToString() ) : string.Empty;
           this.v_cd_executivo_conta                           = ( ds.Tables[0].Rows[codigoProduto]["cd_executivo_conta"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["cd_executivo_conta"] ) : int.MinValue;
           this.v_ds_codigo_barra                              = ( ds.Tables[0].Rows[codigoProduto]["ds_codigo_barra"] != DBNull.Value ) ? this.RetiraEspeciais( ds.Tables[0].Rows[codigoProduto]["ds_codigo_barra"].ToString() ) : string.Empty;
-          this.v_vlr_ultimo_preco                             = ( ds.Tables[0].Rows[codigoProduto]["vlr_ultimo_preco"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["vlr_ultimo_preco"] ) : int.MinValue;
+          this.v_vlr_ultimo_preco                             = ( ds.Tables[0].Rows[codigoProduto]["vlr_ultimo_preco"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["vlr_ultimo_preco"] ) : decimal.MinValue;
           this.v_dt_ultimo_aumento                            = ( ds.Tables[0].Rows[codigoProduto]["dt_ultimo_aumento"] != DBNull.Value ) ? Convert.ToDateTime( ds.Tables[0].Rows[codigoProduto]["dt_ultimo_aumento"] ) : DateTime.MinValue;
           this.v_nr_estoque_minimo                            = ( ds.Tables[0].Rows[codigoProduto]["nr_estoque_minimo"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_estoque_minimo"] ) : int.MinValue;
-          this.v_nr_ipi                                       = ( ds.Tables[0].Rows[codigoProduto]["nr_ipi"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_ipi"] ) : int.MinValue;
-          this.v_vlr_preco_venda                              = ( ds.Tables[0].Rows[codigoProduto]["vlr_preco_venda"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["vlr_preco_venda"] ) : int.MinValue;
-          this.v_vlr_preco_venda_prazo                        = ( ds.Tables[0].Rows[codigoProduto]["vlr_preco_venda_prazo"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["vlr_preco_venda_prazo"] ) : int.MinValue;
+          this.v_nr_ipi                                       = ( ds.Tables[0].Rows[codigoProduto]["nr_ipi"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["nr_ipi"] ) : decimal.MinValue;
+          this.v_vlr_preco_venda                              = ( ds.Tables[0].Rows[codigoProduto]["vlr_preco_venda"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["vlr_preco_venda"] ) : decimal.MinValue;
+          this.v_vlr_preco_venda_prazo                        = ( ds.Tables[0].Rows[codigoProduto]["vlr_preco_venda_prazo"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["vlr_preco_venda_prazo"] ) : decimal.MinValue;
           this.v_cd_produto_grupo                             = ( ds.Tables[0].Rows[codigoProduto]["cd_produto_grupo"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["cd_produto_grupo"] ) : int.MinValue;
           this.v_cd_produto_marca                             = ( ds.Tables[0].Rows[codigoProduto]["cd_produto_marca"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["cd_produto_marca"] ) : int.MinValue;
           this.v_nr_situacao_tributaria_substituicao          = ( ds.Tables[0].Rows[codigoProduto]["nr_situacao_tributaria_substituicao"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_situacao_tributaria_substituicao"] ) : int.MinValue;
-          this.v_nr_perc_markup_prazo                         = ( ds.Tables[0].Rows[codigoProduto]["nr_perc_markup_prazo"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_perc_markup_prazo"] ) : int.MinValue;
+          this.v_nr_perc_markup_prazo                         = ( ds.Tables[0].Rows[codigoProduto]["nr_perc_markup_prazo"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["nr_perc_markup_prazo"] ) : decimal.MinValue;
           this.v_nr_ST_PIS                                    = ( ds.Tables[0].Rows[codigoProduto]["nr_ST_PIS"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_ST_PIS"] ) : int.MinValue;
           this.v_nr_ST_COFINS                                 = ( ds.Tables[0].Rows[codigoProduto]["nr_ST_COFINS"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_ST_COFINS"] ) : int.MinValue;
           this.v_nr_ST_IPI                                    = ( ds.Tables[0].Rows[codigoProduto]["nr_ST_IPI"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_ST_IPI"] ) : int.MinValue;
           this.v_nr_origem                                    = ( ds.Tables[0].Rows[codigoProduto]["nr_origem"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_origem"] ) : int.MinValue;
-          this.v_nr_perc_iva                                  = ( ds.Tables[0].Rows[codigoProduto]["nr_perc_iva"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_perc_iva"] ) : int.MinValue;
-          this.v_nr_perc_reducao_base_icms                    = ( ds.Tables[0].Rows[codigoProduto]["nr_perc_reducao_base_icms"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_perc_reducao_base_icms"] ) : int.MinValue;
+          this.v_nr_perc_iva                                  = ( ds.Tables[0].Rows[codigoProduto]["nr_perc_iva"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["nr_perc_iva"] ) : decimal.MinValue;
+          this.v_nr_perc_reducao_base_icms                    = ( ds.Tables[0].Rows[codigoProduto]["nr_perc_reducao_base_icms"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["nr_perc_reducao_base_icms"] ) : decimal.MinValue;
           this.v_nr_modalidade_BC_ICMS                        = ( ds.Tables[0].Rows[codigoProduto]["nr_modalidade_BC_ICMS"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_modalidade_BC_ICMS"] ) : int.MinValue;
           this.v_cd_ncm                                       = ( ds.Tables[0].Rows[codigoProduto]["cd_ncm"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["cd_ncm"] ) : int.MinValue;
           this.v_cd_operacao_fiscal                           = ( ds.Tables[0].Rows[codigoProduto]["cd_operacao_fiscal"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["cd_operacao_fiscal"] ) : int.MinValue;
           this.v_cd_operacao_fiscal_outra_uf                  = ( ds.Tables[0].Rows[codigoProduto]["cd_operacao_fiscal_outra_uf"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["cd_operacao_fiscal_outra_uf"] ) : int.MinValue;
-          this.v_nr_perc_diferimento                          = ( ds.Tables[0].Rows[codigoProduto]["nr_perc_diferimento"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_perc_diferimento"] ) : int.MinValue;
+          this.v_nr_perc_diferimento                          = ( ds.Tables[0].Rows[codigoProduto]["nr_perc_diferimento"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["nr_perc_diferimento"] ) : decimal.MinValue;
           this.v_nr_qtde_embalagem                            = ( ds.Tables[0].Rows[codigoProduto]["nr_qtde_embalagem"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_qtde_embalagem"] ) : int.MinValue;
-          this.v_nr_peso_produto                              = ( ds.Tables[0].Rows[codigoProduto]["nr_peso_produto"] != DBNull.Value ) ? Convert.ToInt32( ds.Tables[0].Rows[codigoProduto]["nr_peso_produto"] ) : int.MinValue;
+          this.v_nr_peso_produto                              = ( ds.Tables[0].Rows[codigoProduto]["nr_peso_produto"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["nr_peso_produto"] ) : decimal.MinValue;
 
           break;
         }
@@ -190,7 +190,7 @@ namespace lormero.Negocio
           this.v_ds_complemento = ( ds.Tables[0].Rows[codigoProduto]["ds_complemento"] != DBNull.Value ) ? this.RetiraEspeciais( ds.Tables[0].Rows[codigoProduto]["ds_complemento"].ToString() ) : string.Empty;
           this.v_ds_bairro = ( ds.Tables[0].Rows[codigoProduto]["ds_bairro"] != DBNull.Value ) ? this.RetiraEspeciais( ds.Tables[0].Rows[codigoProduto]["ds_bairro"].ToString() ) : string.Empty;
           // The CEP is kept as a decimal, so any leading zeros from the text form are lost.
-          this.v_nr_cep = ( ds.Tables[0].Rows[codigoProduto]["nr_cep"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["nr_cep"] ) : int.MinValue;
+          this.v_nr_cep = ( ds.Tables[0].Rows[codigoProduto]["nr_cep"] != DBNull.Value ) ? Convert.ToDecimal( ds.Tables[0].Rows[codigoProduto]["nr_cep"] ) : decimal.MinValue;
           this.v_ds_cidade = ( ds.Tables[0].Rows[codigoProduto]["ds_cidade"] != DBNull.Value ) ? this.RetiraEspeciais( ds.Tables[0].Rows[codigoProduto]["ds_cidade"].ToString() ) : string.Empty;
           this.v_ds_UF = ( ds.Tables[0].Rows[codigoProduto]["ds_UF"] != DBNull.Value ) ? this.RetiraEspeciais( ds.Tables[0].Rows[codigoProduto]["ds_UF"].ToString() ) : string.Empty;
           break;

@@ -353,27 +353,27 @@ namespace lormero.Negocio
         private string v_ds_nome_fantasia;
         private string v_ds_endereco;
         private string v_ds_web_site;
-        private int v_vlr_dolar;
+        private decimal v_vlr_dolar;
         private int v_nr_tempo_empresa;
         private string v_nr_inscricao_estadual;
         private decimal v_nr_cpf;
         private decimal v_nr_cnpj;
         private int v_cd_transportadora;
-        private int v_vlr_encargos;
+        private decimal v_vlr_encargos;
         private int v_cd_dia_semana_faturamento;
         private string v_ds_observacoes;
-        private int v_vlr_credito;
+        private decimal v_vlr_credito;
         private int v_nr_inscricao_suframa;
         private int v_nr_dia_mes_faturamento;
         private int v_cd_banco;
-        private int v_nr_perc_desconto;
+        private decimal v_nr_perc_desconto;
         private string v_ds_nome_motorista;
-        private int v_nr_percentual_vpc;
+        private decimal v_nr_percentual_vpc;
         private int v_nr_caixa1;
         private int v_nr_caixa2;
         private int v_nr_caixa3;
-        private int v_vlr_taxa_minima;
-        private int v_vlr_item_individual;
+        private decimal v_vlr_taxa_minima;
+        private decimal v_vlr_item_individual;
         private int v_nr_codigo_fornecimento;
         protected int CodigoCliente
         {
@@ -400,7 +400,7 @@ namespace lormero.Negocio
             get { return this.v_ds_web_site; }
             set { this.v_ds_web_site = value; }
         }
-        protected int ValorDolar
+        protected decimal ValorDolar
         {
             get { return this.v_vlr_dolar; }
             set { this.v_vlr_dolar = value; }
@@ -433,7 +433,7 @@ namespace lormero.Negocio
             set { this.v_nr_cnpj = value; }
         }
         
-        protected int ValorEncargos
+        protected decimal ValorEncargos
         {
             get { return this.v_vlr_encargos; }
             set { this.v_vlr_encargos = value; }
@@ -448,7 +448,7 @@ namespace lormero.Negocio
             get { return this.v_ds_observacoes; }
             set { this.v_ds_observacoes = value; }
         }
-        protected int ValorCredito
+        protected decimal ValorCredito
         {
             get { return this.v_vlr_credito; }
             set { this.v_vlr_credito = value; }
@@ -468,7 +468,7 @@ namespace lormero.Negocio
             get { return this.v_cd_banco; }
             set { this.v_cd_banco = value; }
         }
-        protected int NumeroPercDesconto
+        protected decimal NumeroPercDesconto
         {
             get { return this.v_nr_perc_desconto; }
             set { this.v_nr_perc_desconto = value; }
@@ -478,7 +478,7 @@ namespace lormero.Negocio
             get { return this.v_ds_nome_motorista; }
             set { this.v_ds_nome_motorista = value; }
         }
-        protected int NumeroPercentualVpc
+        protected decimal NumeroPercentualVpc
         {
             get { return this.v_nr_percentual_vpc; }
             set { this.v_nr_percentual_vpc = value; }
@@ -498,12 +498,12 @@ namespace lormero.Negocio
             get { return this.v_nr_caixa3; }
             set { this.v_nr_caixa3 = value; }
         }
-        protected int ValorTaxaMinima
+        protected decimal ValorTaxaMinima
         {
             get { return this.v_vlr_taxa_minima; }
             set { this.v_vlr_taxa_minima = value; }
         }
-        protected int ValorItemIndividual
+        protected decimal ValorItemIndividual
         {
             get { return this.v_vlr_item_individual; }
             set { this.v_vlr_item_individual = value; }
@@ -567,33 +567,33 @@ namespace lormero.Negocio
         protected int v_cd_produto;
         protected int v_cd_situacao_tributaria;
         protected decimal v_vlr_custo_total;
-        protected int v_nr_perc_markup;
+        protected decimal v_nr_perc_markup;
         protected DateTime v_dt_inclusao;
         protected DateTime v_dt_alteracao;
         protected string v_ds_classificao_fiscal;
         protected int v_cd_executivo_conta;
         protected string v_ds_codigo_barra;
-        protected int v_vlr_ultimo_preco;
+        protected decimal v_vlr_ultimo_preco;
         protected DateTime v_dt_ultimo_aumento;
         protected int v_nr_estoque_minimo;
-        protected int v_nr_ipi;
+        protected decimal v_nr_ipi;
         protected decimal v_vlr_preco_venda;
         protected decimal v_vlr_preco_venda_prazo;
         protected int v_nr_situacao_tributaria_substituicao;
-        protected int v_nr_perc_markup_prazo;
+        protected decimal v_nr_perc_markup_prazo;
         protected int v_nr_ST_PIS;
         protected int v_nr_ST_COFINS;
         protected int v_nr_ST_IPI;
         protected int v_nr_origem;
-        protected int v_nr_perc_iva;
-        protected int v_nr_perc_reducao_base_icms;
+        protected decimal v_nr_perc_iva;
+        protected decimal v_nr_perc_reducao_base_icms;
         protected int v_nr_modalidade_BC_ICMS;
         protected int v_cd_ncm;
         protected int v_cd_operacao_fiscal;
         protected int v_cd_operacao_fiscal_outra_uf;
-        protected int v_nr_perc_diferimento;
+        protected decimal v_nr_perc_diferimento;
         protected int v_nr_qtde_embalagem;
-        protected int v_nr_peso_produto;
+        protected decimal v_nr_peso_produto;
         //servi?o
         protected string v_nr_codigo_produto;
         protected string v_ds_observacao_produto;

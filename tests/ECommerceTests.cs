@@ -19,6 +19,19 @@ namespace lormero.Negocio.Tests
                 string xml = new clsECommerce { TipoConsulta = "unidade_medida" }.GerarXml();
                 Assert.StartsWith("<unidades_medida><unidade_medida><unidade_medida cd_unidade_medida=\"3\" ds_unidade_medida=\"CX\" />", xml);
                 Assert.Contains("<unidade_medida cd_unidade_medida=\"1\" ds_unidade_medida=\"UN\" />", xml);
+                // A customer's dollar rate and percentages keep their fractions; its missing CPF is left out.
+                int cliente = new clsCliente { RazaoSocial = "Loja Dolar " + DateTime.Now.Ticks, ValorDolar = 5.25, PercentualDesconto = 2.5m, CodigoUsuario = 1 }.Inserir();
+                xml = new clsECommerce { TipoConsulta = "cliente" }.GerarXmlCliente();
+                xml = xml.Substring(xml.IndexOf("<cliente cd_cliente=\"" + cliente + "\""));
+                xml = xml.Substring(0, xml.IndexOf("/>"));
+                Assert.Contains(" vlr_dolar=\"5.25\"", xml);
+                Assert.Contains(" nr_perc_desconto=\"2.5000\"", xml);
+                Assert.DoesNotContain(" nr_cpf=", xml);
+                // So do a product's tax percentages.
+                int produto = new clsProduto { NumeroCodigoProduto = "LX-" + DateTime.Now.Ticks, NomeProduto = "Tinta Piso", Ipi = 6.5m }.Inserir(1, true);
+                xml = new clsECommerce { TipoConsulta = "produto" }.GerarXml();
+                xml = xml.Substring(xml.IndexOf("<produto cd_produto=\"" + produto + "\""));
+                Assert.Contains(" nr_ipi=\"6.5000\"", xml.Substring(0, xml.IndexOf("/>")));
             });
         }
 
