@@ -746,6 +746,9 @@ namespace lormero.Negocio
                                 linha += objNcm.CodigoEspecificaçaoST;
                                 linha += ";";
 
+                                linha += objNcm.CodigoExcessaoEspecificaçaoST;
+                                linha += ";";
+
                                 linha += objNcm.MensagemLegal;
 
                                 sw.WriteLine(linha);
@@ -964,8 +967,9 @@ namespace lormero.Negocio
                         {
                             linha = string.Empty;
 
-                            // objCfop is reused: each Carregar loads the next operation into the
-                            // same instance.
+                            // A fresh instance for each operation: Carregar also filters by the
+                            // code an earlier Carregar left in the instance.
+                            objCfop = new clsOperacaoFiscal();
                             objCfop.Carregar(Convert.ToInt32(dr["cd_operacao_fiscal"]));
                             linha += objCfop.Codigo + ";";
 
@@ -1004,7 +1008,7 @@ namespace lormero.Negocio
                             linha += objCfop.CodigoSituacaoTributariaPis + ";";
 
                             // Average-cost method codes 0 to 4 map to the labels below. Any other
-                            // set code writes an empty field.
+                            // code, or none, writes an empty field.
                             if (objCfop.CalculoCustoMedio != int.MinValue)
                             {
                                 switch (objCfop.CalculoCustoMedio)
@@ -1023,6 +1027,8 @@ namespace lormero.Negocio
                                         break;
                                 }
                             }
+                            else
+                                linha += ";";
 
                             // Stock movement is compared case-sensitively, unlike the ICMS,
                             // commission and NF flags around it. Only +, - and upper-case N are

@@ -50,12 +50,12 @@ namespace lormero.Negocio
             
             bool isProduto = true;
             DataTable dtItemNfe = new DataTable();
-            // Whether the item is a product is decided by searching products by description, not
-            // by code. Any match makes codigoItem a product code, and no match makes it a raw
-            // material code.
+            // Whether the item is a product is decided by searching products by description: a
+            // match with codigoItem's own product makes it a product code, and no such match
+            // makes it a raw material code.
             dtItemNfe = objProd.Pesquisar(string.Empty, descricaoItem, -1, true, int.MinValue, int.MinValue);
 
-            if (dtItemNfe.Rows.Count > 0)
+            if (dtItemNfe.Select("cd_produto = " + codigoItem).Length > 0)
             {
                 objProd.Carregar(codigoItem);
             }

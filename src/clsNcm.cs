@@ -911,8 +911,8 @@ namespace lormero.Negocio
             clsUtil.EscreverAtributo(xw, "nr_aliquota_ipi_entrada", v_nr_aliquota_ipi_entrada);
             clsUtil.EscreverAtributo(xw, "nr_aliquota_cofins_entrada", v_nr_aliquota_cofins_entrada);
             clsUtil.EscreverAtributo(xw, "nr_aliquota_pis_entrada", v_nr_aliquota_pis_entrada);
-            // The attribute is named cd_genero_item, although the field and the result column
-            // prefixes differ. The procedure reads it by this name.
+            // The attribute is named cd_genero_item, like the result column Carregar reads,
+            // although the field's prefix differs. The procedure reads it by this name.
             clsUtil.EscreverAtributo(xw, "cd_genero_item", v_nr_codigo_genero_item);
             clsUtil.EscreverAtributo(xw, "nr_excecao_aliquota_ipi_saida", v_nr_excecao_aliquota_ipi_saida);
             clsUtil.EscreverAtributo(xw, "nr_excecao_aliquota_ipi_entrada", v_nr_excecao_aliquota_ipi_entrada);
@@ -1060,8 +1060,9 @@ namespace lormero.Negocio
             this.v_nr_excecao_aliquota_ipi_entrada = clsBase.CarregaDataRowDecimal(dr, "nr_excecao_aliquota_ipi_entrada");
             this.v_nr_codigo_especificacao_st = clsBase.CarregaDataRowString(dr, "nr_codigo_especificacao_st");
             this.v_nr_codigo_excessao_especificacao_st = clsBase.CarregaDataRowString(dr, "nr_codigo_excessao_especificacao_st");
-            // The PIS and COFINS situation codes, the IPI situation codes and the genero item code
-            // are not read here, so they keep whatever value they had before this call.
+            this.v_nr_codigo_genero_item = clsBase.CarregaDataRowInt(dr, "cd_genero_item");
+            // The PIS and COFINS situation codes and the IPI situation codes are not read here, so
+            // they keep whatever value they had before this call.
             this.v_nr_portaria_cat = clsBase.CarregaDataRowString(dr, "nr_portaria_cat");
 
             // CARREGANDO OS ICMS DA NCM

@@ -27,6 +27,11 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(35m, ((clsNcmCliente)ncm.NcmCliente[0]).AliquotaIVA);
                 Assert.Equal(4m, ((clsNcmOrigemMercadoria)ncm.NcmOrigemMercadoria[0]).AliquotaIcms);
                 Assert.Single(new clsNcm().Pesquisar(codigoNcm.ToString(), string.Empty, 10, 1, string.Empty).Tables[0].Rows);
+                // Loaded and saved again, the NCM keeps its genero item code.
+                ncm.Alterar(1);
+                ncm = new clsNcm();
+                ncm.Carregar(codigoNcm);
+                Assert.Equal(39, ncm.CodigoGeneroItem);
 
                 clsSituacaoTributaria isenta = new clsSituacaoTributaria();
                 isenta.Carregar(Situacao("40"));
@@ -84,6 +89,11 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(new[] { 0m, 0m, 20m, 0m, 0m }, new[] { "bcicms", "icms", "ipi", "pis", "cofins" }.Select(c => (decimal)excecao[c]));
                 Assert.Equal("040", excecao["sttributaria"]);
                 Assert.Equal("06", excecao["descricao_ST_PIS"]);
+                // A raw material asked for under a description that a product (of another code) matches goes out as raw
+                // material, with its own NCM.
+                int materia = new Terceirista.clsMateriaPrima { CodigoMateriaPrima = "M" + marca, DescricaoMateriaPrima = "Grânulo " + marca, CodigoNCM = ncmTributado, CodigoIcmsOrigemMercadoria = 0 }.Inserir(1, true);
+                DataRow linhaMateria = Calcula(codigoCliente, materia, (materia == produtoTributado ? "hermético " : "organizadora ") + marca, 10, 100m, operacao).DataSet.Tables["dado_linha"].Rows[0];
+                Assert.Equal(new[] { 2m, 120m }, new[] { "tipo", "icms" }.Select(c => Convert.ToDecimal(linhaMateria[c])));
 
                 new clsIBPT { Itens = new ArrayList { new clsIBPT { CodigoNCM = ncmTributado, Descricao = "Caixas de plástico", Excecao = 0, Tipo = 0,
                     AliquotaIBPTNacional = 13.45m, AliquotaIBPTImportado = 15.2m, AliquotaIBPTEstadual = 18m, AliquotaIBPTMunicipal = 0m,
@@ -260,7 +270,7 @@ namespace lormero.Negocio.Tests
         private static int NovoNcm(decimal aliquotaIcms)
         {
             int codigo = 10000000 + (int)(DateTime.Now.Ticks % 89999989);
-            clsNcm ncm = new clsNcm { CodigoNcm = codigo, DescricaoNcm = "Obras de plástico " + codigo, AliquotaIpi = 10m, AliquotaPis = 1.65m, AliquotaCofins = 7.6m };
+            clsNcm ncm = new clsNcm { CodigoNcm = codigo, DescricaoNcm = "Obras de plástico " + codigo, AliquotaIpi = 10m, AliquotaPis = 1.65m, AliquotaCofins = 7.6m, CodigoGeneroItem = 39 };
             ncm.NcmIcms.Add(new clsNcmIcms { UfOrigem = "SP", UfDestino = "RJ", AliquotaIcms = aliquotaIcms, CodigoSituacaoTributaria = Situacao("00"), UtilizacaoSaida = true });
             ncm.NcmCNAE.Add(new clsNcmCNAE { UFDestino = "RJ", AliquotaMVA = 40m, CNAE = 4649401 });
             ncm.NcmCliente = new ArrayList { new clsNcmCliente { CodigoCliente = 1, AliquotaIVA = 35m } };

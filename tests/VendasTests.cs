@@ -495,6 +495,23 @@ namespace lormero.Negocio.Tests
                 Assert.Equal("Rede Sol " + sufixo, campos[Array.IndexOf(clientes[0].Split(';'), "bandeira")]);
                 string[] produtos = File.ReadAllLines(pasta + "carga_produto_padrao_empresa.csv", latin1);
                 Assert.Contains(produtos, l => l.StartsWith("IM-" + sufixo + ";Sabonete Implantado;N;"));
+                // Of two fiscal operations, the one with no average-cost method keeps the header's columns; an NCM's CEST
+                // exception and legal message fall under their headers.
+                string cfop = "6" + sufixo.Substring(sufixo.Length - 6);
+                int situacao = Convert.ToInt32(new clsSituacaoTributaria().Pesquisar().Tables[0].Rows[0]["cd_situacao_tributaria"]);
+                new clsOperacaoFiscal { Codigo = cfop, Descricao = "Remessa implantada", IDSituacaoTributaria = situacao, CodigoUsuario = 1 }.Inserir();
+                new clsOperacaoFiscal { Codigo = "7" + cfop, Descricao = "Exportação implantada", CalculoCustoMedio = 1, CodigoUsuario = 1 }.Inserir();
+                int codigoNcm = 20000000 + (int)(DateTime.Now.Ticks % 9999999);
+                clsNcm ncm = new clsNcm { CodigoNcm = codigoNcm, DescricaoNcm = "Sabonetes", CodigoExcessaoEspecificaçaoST = "01", MensagemLegal = "Isento conforme lei" };
+                ncm.NcmIcms.Add(new clsNcmIcms { UfOrigem = "SP", UfDestino = "SP", CodigoSituacaoTributaria = situacao, UtilizacaoSaida = true });
+                ncm.Inserir(1);
+                implantacao.gerarCsvCfop(pasta, "empresa", true);
+                implantacao.gerarCsvNCM(pasta, "empresa", true);
+                string[] cfops = File.ReadAllLines(pasta + "carga_cfop_padrao_empresa.csv", latin1);
+                Assert.Equal(cfops[0].Split(';').Length, cfops.Single(l => l.StartsWith(cfop + ";")).Split(';').Length);
+                string[] ncms = File.ReadAllLines(pasta + "carga_ncm_padrao_empresa.csv", latin1);
+                string[] camposNcm = ncms.Single(l => l.StartsWith(codigoNcm + ";")).Split(';');
+                Assert.Equal(new[] { "01", "Isento conforme lei" }, new[] { "Exceção CEST", "Mensagem Legal especifica do NCM" }.Select(c => camposNcm[Array.IndexOf(ncms[0].Split(';'), c)]));
 
                 implantacao.ReiniciaCodigoCliente(cliente + 1000);
                 Assert.Equal(cliente + 1001, new clsCliente { RazaoSocial = "Primeiro cliente real " + sufixo, CodigoUsuario = 1 }.Inserir());

@@ -5,20 +5,31 @@ DELIMITER $$
 
 -- ===================================================================== tax situations, classifications
 
--- clsSituacaoTributaria.Carregar/Pesquisar: by code, or all (the second slot is the CST number).
+-- clsSituacaoTributaria.Carregar/Pesquisar: by code, or all (the second slot is the CST number); the combo text (number
+-- and description) is what clsImplantacao's CFOP template writes.
 CREATE OR REPLACE PROCEDURE pr_situacao_tributaria_seleciona(IN p_cd_situacao_tributaria INT, IN p_nr_situacao_tributaria VARCHAR(3))
 BEGIN
-  SELECT s.* FROM tb_situacao_tributaria s
+  SELECT s.*, CONCAT(s.nr_situacao_tributaria, ' - ', IFNULL(s.ds_situacao_tributaria, '')) AS ds_situacao_tributaria_combo
+    FROM tb_situacao_tributaria s
    WHERE (p_cd_situacao_tributaria IS NULL OR s.cd_situacao_tributaria = p_cd_situacao_tributaria)
      AND (p_nr_situacao_tributaria IS NULL OR s.nr_situacao_tributaria = p_nr_situacao_tributaria)
    ORDER BY s.nr_situacao_tributaria;
 END$$
 
+-- clsSituacaoTributariaIpi.Carregar/Pesquisar: the situations asked for, then those of them for exits (50 on), the
+-- second table that clsImplantacao's buscarSituacaoTributariaIpi and CFOP template read; each with its combo text.
 CREATE OR REPLACE PROCEDURE pr_situacao_tributaria_ipi_seleciona(IN p_cd_situacao_tributaria_ipi INT, IN p_nr_situacao_tributaria_ipi VARCHAR(2))
 BEGIN
-  SELECT s.* FROM tb_situacao_tributaria_ipi s
+  SELECT s.*, CONCAT(s.nr_situacao_tributaria_ipi, ' - ', IFNULL(s.ds_situacao_tributaria_ipi, '')) AS ds_situacao_tributaria_ipi_combo
+    FROM tb_situacao_tributaria_ipi s
    WHERE (p_cd_situacao_tributaria_ipi IS NULL OR s.cd_situacao_tributaria_ipi = p_cd_situacao_tributaria_ipi)
      AND (p_nr_situacao_tributaria_ipi IS NULL OR s.nr_situacao_tributaria_ipi = p_nr_situacao_tributaria_ipi)
+   ORDER BY s.nr_situacao_tributaria_ipi;
+  SELECT s.*, CONCAT(s.nr_situacao_tributaria_ipi, ' - ', IFNULL(s.ds_situacao_tributaria_ipi, '')) AS ds_situacao_tributaria_ipi_combo
+    FROM tb_situacao_tributaria_ipi s
+   WHERE (p_cd_situacao_tributaria_ipi IS NULL OR s.cd_situacao_tributaria_ipi = p_cd_situacao_tributaria_ipi)
+     AND (p_nr_situacao_tributaria_ipi IS NULL OR s.nr_situacao_tributaria_ipi = p_nr_situacao_tributaria_ipi)
+     AND s.nr_situacao_tributaria_ipi >= '50'
    ORDER BY s.nr_situacao_tributaria_ipi;
 END$$
 
