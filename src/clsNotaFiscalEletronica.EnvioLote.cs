@@ -722,6 +722,8 @@ namespace lormero.Negocio
 
                                             Alterar(codigoUsuario);
                                         }
+                                        // The CT-e reply is read in full above; the NF-e reply reads below don't fit it.
+                                        continue;
                                     }
                                     else if (ConfiguracaoSistema.Versao310 == "4.00")
                                     {
@@ -860,6 +862,8 @@ namespace lormero.Negocio
                                 }
                                 else if (Convert.ToInt32(xmlDocLote["retEnvEvento"]["cStat"].InnerText) != (Int32)clsStatusSefaz.LoteProcessado)
                                 {
+                                    // The refused status goes to this row's record, not to one loaded by an earlier row.
+                                    Carregar(codigoEmpresaAdmin, Convert.ToInt32(row["cd_nota_fiscal_eletronica"]));
                                     CodigoResposta = Convert.ToInt32(xmlDocLote["retEnvEvento"]["cStat"].InnerText);
                                     DescricaoResposta = xmlDocLote["retEnvEvento"]["xMotivo"].InnerText;
                                     DataResposta = DateTime.Now;
@@ -881,7 +885,7 @@ namespace lormero.Negocio
                             }
                             catch (Exception ex)
                             {
-                                new Exception("Falha enviando lote Cancelamento: " + ex.Message);
+                                throw new Exception("Falha enviando lote Cancelamento: " + ex.Message);
                             }
                         }
                     }
@@ -1270,6 +1274,8 @@ namespace lormero.Negocio
                                 }
                                 else if (Convert.ToInt32(xmlDocLote["retEnvEvento"]["cStat"].InnerText) != (Int32)clsStatusSefaz.LoteProcessado)
                                 {
+                                    // The refused status goes to this row's record, not to one loaded by an earlier row.
+                                    Carregar(codigoEmpresaAdmin, Convert.ToInt32(row["cd_nota_fiscal_eletronica"]));
                                     CodigoResposta = Convert.ToInt32(xmlDocLote["retEnvEvento"]["cStat"].InnerText);
                                     DescricaoResposta = xmlDocLote["retEnvEvento"]["xMotivo"].InnerText;
                                     DataResposta = DateTime.Now;
@@ -1288,7 +1294,7 @@ namespace lormero.Negocio
                             }
                             catch (Exception ex)
                             {
-                                new Exception("Falha enviando lote da carta de correção: " + ex.Message);
+                                throw new Exception("Falha enviando lote da carta de correção: " + ex.Message);
                             }
                         }
                     }

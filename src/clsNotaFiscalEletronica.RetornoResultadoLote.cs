@@ -770,9 +770,12 @@ namespace lormero.Negocio
                                                     }
                                                     else if (Pedido.Intercompany)
                                                     {
+                                                        // The session's own (encrypted) connection string and company, put back in finally.
+                                                        Page page = new Page();
+                                                        string banco = page.Session["v_connectionstring"].ToString();
+                                                        int empresaOriginalCodigo = clsConfiguracaoSistema.CodigoEmpresa;
                                                         try
                                                         {
-                                                            Page page = new Page();
                                                             clsDominioBase clsDominio = new clsDominioBase();
                                                             DataTable dtEmpresasIntercompany = clsDominio.PesquisarEmpresaIntercompanyDestino();
                                                             clsECommerce clsEcommerce = new clsECommerce();
@@ -781,9 +784,6 @@ namespace lormero.Negocio
                                                             DataTable dtEmpresas = clsAlertaEmail.PesquisaTodasEmpresas();
                                                             clsCliente clsClienteDestinatario = new clsCliente();
                                                             clsConfiguracaoSistema clsConfiguracaoSistemaDestino = new clsConfiguracaoSistema();
-
-                                                            string banco = v_connectionstring;
-                                                            int empresaOriginalCodigo = clsConfiguracaoSistema.CodigoEmpresa;
 
 
                                                             // With several destination companies, the one whose
@@ -796,7 +796,10 @@ namespace lormero.Negocio
 
                                                                 foreach (DataRow item1 in dtEmpresasIntercompany.Rows)
                                                                 {
-                                                                    var empresa = dtEmpresas.Select("ds_empresa = '" + item1["ds_empresa"] + "'");
+                                                                    var empresa = dtEmpresas.Select("ds_empresa = '" + item1["ds_empresa"].ToString().Replace("'", "''") + "'");
+                                                                    // A destination missing from the company list can't be the customer.
+                                                                    if (empresa.Length == 0)
+                                                                        continue;
 
                                                                     v_connectionstring = empresa[0]["ds_banco"].ToString();
                                                                     clsConfiguracaoSistemaDestino.Carregar();
@@ -815,7 +818,7 @@ namespace lormero.Negocio
                                                                 // With one destination company the XML is stored
                                                                 // even if the company lookup finds no entry, in
                                                                 // which case the current database is used.
-                                                                var empresa = dtEmpresas.Select("ds_empresa = '" + dtEmpresasIntercompany.Rows[0]["ds_empresa"] + "'");
+                                                                var empresa = dtEmpresas.Select("ds_empresa = '" + dtEmpresasIntercompany.Rows[0]["ds_empresa"].ToString().Replace("'", "''") + "'");
 
                                                                 if (empresa.Length > 0)
                                                                 {
@@ -825,15 +828,16 @@ namespace lormero.Negocio
 
                                                                 GravarXmlCompleto(Xml);
                                                             }
-
-                                                            // Restores the original database and company. Any
-                                                            // failure in this block is swallowed, and then this
-                                                            // restore is skipped.
-                                                            v_connectionstring = banco;
-                                                            page.Session["v_admin_empresa_codigo"] = empresaOriginalCodigo;
                                                         }
                                                         catch
                                                         {
+                                                        }
+                                                        finally
+                                                        {
+                                                            // Any failure in this block is swallowed; the original
+                                                            // database and company are restored either way.
+                                                            v_connectionstring = banco;
+                                                            page.Session["v_admin_empresa_codigo"] = empresaOriginalCodigo;
                                                         }
                                                     }
                                                 }

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Security.Cryptography.X509Certificates;
 using System.Xml;
 using Xunit;
@@ -38,6 +39,45 @@ namespace lormero.Negocio.Tests
                 NFe.lormeRoNFe servico = new NFe.lormeRoNFe();
                 servico.Url = new System.Configuration.AppSettingsReader().GetValue("lormero.WebService", typeof(string)).ToString();
                 Assert.Contains("emit", servico.IncluirNotaFiscalEletronicaNaoAssinada(1, semEmitente, string.Empty, false, string.Empty));
+
+                // An intercompany order's NF-e whose return is read later (receipt of an asynchronous lot): the XML goes to the
+                // group company of the customer's CNPJ, past one missing from the company list; the session keeps its database
+                // and company, also when that company's database can't be opened.
+                int cliente, notaFiscal, pedido = PedidoDeDoisItens(out cliente);
+                new clsFaturamento().EnviaNFe(Faturar(new clsFaturamento(), pedido, out notaFiscal), 1, 1, true, false, string.Empty);
+                AssinarPendentes();
+                nota.Carregar(1, notaFiscal, true);
+                XmlDocument lote = new XmlDocument();
+                lote.LoadXml(nota.Xml);
+                lote.LoadXml("<enviNFe xmlns=\"http://www.portalfiscal.inf.br/nfe\" versao=\"4.00\"><idLote>1</idLote><indSinc>0</indSinc>" + lote.DocumentElement.OuterXml + "</enviNFe>");
+                lote.LoadXml(new ConexaoNova.Conexao().AutorizacaoParam(string.Empty, string.Empty, lote.DocumentElement));
+                string recibo = lote.GetElementsByTagName("nRec")[0].InnerText, sessao = System.Web.HttpContext.Current.Session["v_connectionstring"].ToString();
+                string empresa = clsBase.Decrypt(sessao, "<chave-secreta>", true), admin = clsBase.Decrypt(System.Web.Configuration.WebConfigurationManager.AppSettings["lormero.ConexaoBaseDeDados"], "<chave-secreta>", true);
+                clsConfiguracaoSistema config = new clsConfiguracaoSistema();
+                config.Carregar();
+                lormero.AcessoDados.SqlHelper.ExecuteNonQuery(empresa, CommandType.Text, "UPDATE tb_pedido_venda SET fg_intercompany = 1 WHERE cd_pedido_venda = @p; "
+                    + "UPDATE tb_cliente SET nr_cnpj = @c WHERE cd_cliente = @k; INSERT INTO tb_empresa_grupo (cd_empresa_admin, nm_empresa) VALUES (2, 'Filial A fora do admin'), (3, 'Filial B')",
+                    new SqlParameter("@p", pedido), new SqlParameter("@c", config.NumeroCnpj), new SqlParameter("@k", cliente));
+                try
+                {
+                    foreach (string banco in new[] { sessao, "x" })
+                    {
+                        lormero.AcessoDados.SqlHelper.ExecuteNonQuery(admin, CommandType.Text, "REPLACE INTO tb_empresa_admin (cd_empresa_admin, nm_empresa, ds_banco, nr_maximo_usuario) VALUES (3, 'Filial B', @b, 1)",
+                            new SqlParameter("@b", banco));
+                        lormero.AcessoDados.SqlHelper.ExecuteNonQuery(empresa, CommandType.Text, "UPDATE tb_nota_fiscal_eletronica SET cd_nota_fiscal_eletronica_situacao = 4, nr_protocolo = @r "
+                            + "WHERE cd_nota_fiscal_eletronica = @n", new SqlParameter("@r", recibo), new SqlParameter("@n", nota.CodigoNotaFiscalEletronica));
+                        new clsNotaFiscalEletronica().RetornoResultadoLote(1, recibo, 2, 1, 1);
+                        Assert.Equal(1, Convert.ToInt32(System.Web.HttpContext.Current.Session["v_admin_empresa_codigo"]));
+                        nota.Carregar(1, notaFiscal, true);
+                        Assert.Equal(clsNotaFiscalEletronica.Situacao.Processado, nota.CodigoNotaFiscalEletronicaSituacao);
+                        Assert.Single(new Consulta().Linhas("SELECT nr_chave FROM tb_nota_fiscal_eletronica_busca WHERE nr_chave = @c", new SqlParameter("@c", nota.ChaveAcesso)));
+                    }
+                }
+                finally
+                {
+                    lormero.AcessoDados.SqlHelper.ExecuteNonQuery(admin, CommandType.Text, "DELETE FROM tb_empresa_admin WHERE cd_empresa_admin = 3");
+                    lormero.AcessoDados.SqlHelper.ExecuteNonQuery(empresa, CommandType.Text, "DELETE FROM tb_empresa_grupo WHERE cd_empresa_admin IN (2, 3)");
+                }
             });
         }
 
@@ -88,6 +128,19 @@ namespace lormero.Negocio.Tests
                 carta = new clsFaturamentoCartaCorrecao();
                 carta.CarregarDadosCCe(codigoFaturamento, true);
                 Assert.Equal((int)clsFaturamentoCartaCorrecao.Status.CartaCorrecaoAutorizada, carta.SituacaoCCe);
+
+                // An event whose send fails (a text under the schema's 15 characters) is reported by EnviarLote, a cancellation
+                // and a correction letter alike; each is then taken out of the queue.
+                new clsNotaFiscalEletronica().CancelarNfeComoEvento(1, nota.CodigoNotaFiscalEletronica, 1, "Erro no pedido");
+                new clsNotaFiscalEletronica().GerarCartaCorrecaoEletronica("1", carta.QuantidadeCorrecao, carta.NumeroChave, "Peso 12 kg", 1, 1, carta.NumeroNotaFiscal, null);
+                AssinarPendentes();
+                foreach (string[] evento in new[] { new[] { "3", "lote Cancelamento" }, new[] { "7", "lote da carta" } })
+                {
+                    Assert.Contains(evento[1], Assert.Throws<Exception>(() => new clsNotaFiscalEletronica().EnviarLote(1, 1)).Message);
+                    foreach (DataRow pendente in new Consulta().Linhas("SELECT cd_nota_fiscal_eletronica FROM tb_nota_fiscal_eletronica "
+                        + "WHERE cd_nota_fiscal_eletronica_situacao = 1 AND cd_nota_fiscal_eletronica_tipo = @t", new SqlParameter("@t", evento[0])))
+                        new clsNotaFiscalEletronica().Excluir(Convert.ToInt32(pendente[0]), 1);
+                }
 
                 new clsFaturamento().Cancelar(1, codigoFaturamento, 1, true, "Cancelamento por erro no pedido do cliente", nota.NumeroNF, 2);
                 string inicio = (100000 + DateTime.Now.Ticks / 10000000 % 800000).ToString();

@@ -114,10 +114,11 @@ BEGIN
     AND NOT EXISTS (SELECT 1 FROM tb_usuario_empresa_admin ue WHERE ue.cd_usuario_admin = v_cd);
 END$$
 
--- clsUsuario.VerificaQuantidadeMaximaUsuario (nr_maximo_usuario), clsAlertaEmail/clsECommerce (all companies).
+-- clsUsuario.VerificaQuantidadeMaximaUsuario (nr_maximo_usuario), clsAlertaEmail/clsECommerce (all companies; the
+-- intercompany NF-e return finds a company by ds_empresa).
 CREATE OR REPLACE PROCEDURE pr_empresa_admin_seleciona(IN cd_empresa INT)
 BEGIN
-  SELECT e.cd_empresa_admin, e.nm_empresa, e.ds_banco, e.nr_maximo_usuario, e.ds_pasta, e.ds_segmento_pasta, e.ds_atividade
+  SELECT e.cd_empresa_admin, e.nm_empresa, e.nm_empresa AS ds_empresa, e.ds_banco, e.nr_maximo_usuario, e.ds_pasta, e.ds_segmento_pasta, e.ds_atividade
   FROM tb_empresa_admin e
   WHERE e.fg_ativo = 1 AND (cd_empresa IS NULL OR e.cd_empresa_admin = cd_empresa)
   ORDER BY e.cd_empresa_admin;
