@@ -597,7 +597,7 @@ namespace lormero.Negocio
 
         public DataTable PesquisarWebServiceMunicipio(int codigoMunicipio)
         {
-            DataSet ds = SqlHelper.ExecuteDataset(v_connectionstring, c_pr_municipio_seleciona, MinValueToNull(new object[] { codigoMunicipio }));
+            DataSet ds = SqlHelper.ExecuteDataset(v_connectionstring, c_pr_municipio_seleciona, MinValueToNull(new object[] { null, null, codigoMunicipio }));
 
             return ds.Tables[0];
         }

@@ -120,6 +120,8 @@ namespace lormero.Negocio.Tests
                 clsTelefone telefone = (clsTelefone)pessoaLida.Telefones[0];
                 Assert.Equal("95555-1234", telefone.Telefone);
                 Assert.Equal(11, telefone.DDD);
+                // A city found by its own code.
+                Assert.Equal("São Paulo", new clsEndereco().PesquisarWebServiceMunicipio(3550308).Rows[0]["ds_municipio"]);
 
                 DataTable pessoas = new clsPessoa().Pesquisar(codigo, int.MinValue, int.MinValue, int.MinValue);
                 Assert.Equal("maria@cliente.example", pessoas.Rows[0]["ds_email"]);

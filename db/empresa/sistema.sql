@@ -491,14 +491,13 @@ BEGIN
   CALL pr_xml_endereco_grava(xml_endereco, '/xml/endereco', NULL, NULL, v_cd);
 END$$
 
--- clsEndereco.PesquisarMunicipios(UF) and PesquisarWebServiceMunicipio(UF, name) / (municipality): the first value is
--- a state's IBGE code (two digits) or a municipality's (seven digits, which never equal a state's); the name by its
--- start.
-CREATE OR REPLACE PROCEDURE pr_municipio_seleciona(IN p_codigo INT, IN p_ds_municipio VARCHAR(100))
+-- clsEndereco.PesquisarMunicipios(UF) and PesquisarWebServiceMunicipio(UF, name) / (municipality): the state's IBGE
+-- code, the name by its start, the municipality's code.
+CREATE OR REPLACE PROCEDURE pr_municipio_seleciona(IN p_codigo INT, IN p_ds_municipio VARCHAR(100), IN p_cd_municipio INT)
 BEGIN
   SELECT m.cd_municipio, m.ds_municipio, m.nr_codigo_ibge_uf, u.cd_uf, u.cd_uf AS ds_uf
   FROM tb_municipio m LEFT JOIN tb_uf u ON u.nr_codigo_ibge = m.nr_codigo_ibge_uf
-  WHERE (p_codigo IS NULL OR m.nr_codigo_ibge_uf = p_codigo OR m.cd_municipio = p_codigo)
+  WHERE (p_codigo IS NULL OR m.nr_codigo_ibge_uf = p_codigo) AND (p_cd_municipio IS NULL OR m.cd_municipio = p_cd_municipio)
     AND (p_ds_municipio IS NULL OR m.ds_municipio LIKE CONCAT(p_ds_municipio, '%'))
   ORDER BY m.ds_municipio;
 END$$
