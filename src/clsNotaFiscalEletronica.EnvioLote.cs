@@ -534,10 +534,9 @@ namespace lormero.Negocio
                             intNumeroLote = RetornaLote(codigoEmpresaAdmin, codigoUsuario);
                             string idLote = intNumeroLote.ToString();
                             string strZeros = "";
-                            // nf65 is selected over the whole data set, not the current row. If
-                            // any pending row is model 65, every event in this loop uses the NFC-e
-                            // URL.
-                            DataRow[] nf65 = XMLNotasFiscais.Tables[0].Select("nr_modelo_nf = 65");
+                            // nf65 holds the current row when its key is of model 65 (an NFC-e
+                            // event), which then uses the NFC-e URL.
+                            DataRow[] nf65 = XMLNotasFiscais.Tables[0].Select("nr_modelo_nf = 65 AND cd_nota_fiscal_eletronica = " + row["cd_nota_fiscal_eletronica"]);
 
                             if (codigoEmpresaAdmin == 435 && nf65.Length > 0)
                             {
@@ -638,7 +637,7 @@ namespace lormero.Negocio
                                     }
                                 }
                                 // This URL overrides any URL set above, for NFC-e sends or
-                                // whenever any row in the data set is model 65.
+                                // when the event's row is model 65.
                                 if (tipoNF == 4 || nf65.Length > 0)
                                 {
 

@@ -76,7 +76,7 @@ namespace lormero.Negocio
             lormero.Negocio.NFeRetAutorizacao.nfeCabecMsg NFeCabecMsg2 = new lormero.Negocio.NFeRetAutorizacao.nfeCabecMsg();
             lormero.Negocio.NFeRetAutorizacaoPR.nfeCabecMsg NFECabecMsg3 = new lormero.Negocio.NFeRetAutorizacaoPR.nfeCabecMsg();
             // All three headers share the state code; only the one matching the endpoint used
-            // later gets versaoDados.
+            // later gets versaoDados (state 41's contingency header gets it per row below).
             NFeCabecMsg1.cUF = NFeCabecMsg2.cUF = NFECabecMsg3.cUF = RetornaCodUF(clsConfiguracaoSistema.UFEmpresa);
             // State code 41 uses its own return-authorization service (objEnviaWS3) for normal
             // emission; other states pick between the legacy and the newer service by whether
@@ -171,6 +171,7 @@ namespace lormero.Negocio
                     if (Convert.ToInt32(item["nr_tpemissao"]) == 6 || Convert.ToInt32(item["nr_tpemissao"]) == 7)
                     {
                         objEnviaWS2.Url = clsConfiguracaoSistema.WSScanNFeRetAutorizacao;
+                        NFeCabecMsg2.versaoDados = clsConfiguracaoSistema.Versao310;
                         objEnviaWS2.nfeCabecMsgValue = NFeCabecMsg2;
                     }
                     else
