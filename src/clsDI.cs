@@ -1055,10 +1055,9 @@ namespace lormero.Negocio
                     string ncm = SafeToString(ObterValorCaseInsensitive(dadosProduto, "ncm"));
                     if (!string.IsNullOrEmpty(ncm))
                     {
-                        // Convert.ToInt32 throws on a non-numeric NCM, for example one containing
-                        // dots, and the whole load then stops. This is unlike the Safe* helpers,
-                        // which return a marker value instead.
-                        produto.CodigoNcm = Convert.ToInt32(ncm.Trim());
+                        // Only the digits are kept, so an NCM sent with separators ("3926.90.90") is read as
+                        // 39269090; one without digits is left int.MinValue, as when no NCM is sent.
+                        produto.CodigoNcm = SafeToInt(System.Text.RegularExpressions.Regex.Replace(ncm, "[^0-9]", ""));
                     }
                 }
 

@@ -63,7 +63,7 @@ namespace lormero.Negocio
             if (!String.IsNullOrEmpty(config.InscricaoMunicipal))
             {
                 //Inserir zeros a esquerda para completar 8 caracteres (parâmetro exigido pela nova versão).
-                InscricaoMunicipal = config.InscricaoMunicipal.PadLeft(8, '0').Replace(".", "").Replace("-", "");
+                InscricaoMunicipal = config.InscricaoMunicipal.Replace(".", "").Replace("-", "").PadLeft(8, '0');
             }
             else
             {
@@ -200,7 +200,7 @@ namespace lormero.Negocio
             // The boolean is lower-cased to produce "true" or "false".
             xml.WriteElementString("ISSRetido", config.RetemISS.ToString().ToLower());
             xml.WriteStartElement("CPFCNPJTomador");
-            xml.WriteElementString("CNPJ", dadosFaturamento.Rows[0]["ds_cliente_cnpj"].ToString());
+            xml.WriteElementString(cpfOuCNPJ == "2" ? "CNPJ" : "CPF", dadosFaturamento.Rows[0]["ds_cliente_cnpj"].ToString().Replace(".", "").Replace("-", "").Replace("/", "").Trim());
             xml.WriteEndElement();
             xml.WriteElementString("RazaoSocialTomador", RetiraEspeciais(dadosFaturamento.Rows[0]["ds_cliente_razao_social"].ToString().Trim()));
             xml.WriteStartElement("EnderecoTomador");

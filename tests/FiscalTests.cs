@@ -148,6 +148,11 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(5 + int.Parse(final) / 100m, duimpLida.TaxaMoedaEstrangeira);
                 clsDIAdicao item = (clsDIAdicao)duimpLida.AdicoesProdutos[0];
                 Assert.Equal(new object[] { produto, 39269090, 10m, 2.5m, 2 }, new object[] { item.CodigoItem, item.CodigoNcm, item.QtdeAdicaoItem, item.ValorUnitarioItem, duimpLida.Adicoes.Count });
+                // An NCM the relay sends with separators is read as its digits.
+                clsDI pontuada = new clsDI();
+                typeof(clsDI).GetMethod("ParsearEPreencherDuimp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(pontuada, new object[] { "{\"DadosGerais\":{},\"Itens\":[{\"produto\":{\"ncm\":\"3926.90.90\"}}]}", numeroDuimp, "1" });
+                Assert.Equal(39269090, ((clsDIAdicao)pontuada.AdicoesProdutos[0]).CodigoNcm);
 
                 DataTable produtos = new DataTable();
                 produtos.Columns.Add("cd_produto", typeof(int));

@@ -243,6 +243,17 @@ namespace lormero.Negocio.Tests
                     CommandType.Text, "UPDATE tb_endereco e LEFT JOIN tb_pessoa p ON p.cd_endereco = e.cd_endereco SET e.ds_complemento = '   Bloco B, sala 1204, fundos   ', "
                     + "p.ds_email = NULL WHERE e.ds_dono = 'cliente' AND e.cd_dono = @c", new System.Data.SqlClient.SqlParameter("@c", cliente));
                 Assert.True(new clsFaturamento().EnviaNFeServico(codigo, 1, 1, false, false, string.Empty));
+
+                // A taker with a formatted CPF goes as CPF, in digits; a formatted municipal registration of 7 digits as 8.
+                string conexao = clsBase.Decrypt(System.Web.HttpContext.Current.Session["v_connectionstring"].ToString(), "<chave-secreta>", true);
+                codigo = Faturar(new clsFaturamento { NumeroRPS = 0, AliquotaIss = 5m }, PedidoDeDoisItens(out cliente, 1401), out rps);
+                lormero.AcessoDados.SqlHelper.ExecuteNonQuery(conexao, CommandType.Text, "UPDATE tb_cliente SET nr_cnpj = NULL, nr_cpf = '529.982.247-25' WHERE cd_cliente = " + cliente);
+                lormero.AcessoDados.SqlHelper.ExecuteNonQuery(conexao, CommandType.Text, "UPDATE tb_configuracao SET nr_IM = '234.567-8'");
+                try { Assert.True(new clsFaturamento().EnviaNFeServico(codigo, 1, 1, false, false, string.Empty)); }
+                finally { lormero.AcessoDados.SqlHelper.ExecuteNonQuery(conexao, CommandType.Text, "UPDATE tb_configuracao SET nr_IM = '12345678'"); }
+                nfse.Carregar(1, rps, 1);
+                Assert.Contains("<CPFCNPJTomador><CPF>52998224725</CPF></CPFCNPJTomador>", nfse.Xml);
+                Assert.Contains("<InscricaoPrestador>02345678</InscricaoPrestador>", nfse.Xml);
             });
         }
 
