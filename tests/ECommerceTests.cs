@@ -453,6 +453,8 @@ namespace lormero.Negocio.Tests
                 Assert.Equal(88001, fila[0].Pedido.IdOrder);
                 Assert.Equal("JET-TOALHA-01", fila[0].Pedido.OrderItems[0].ProductCode);
                 Assert.Equal("Pagamento confirmado", fila[0].Pedido.HistoryListOrderStatus[0].StatusName);
+                // A kit component whose unit price has cents.
+                Assert.Equal(12.45, Newtonsoft.Json.JsonConvert.DeserializeObject<JetAPI.ProductKit>("{\"idProduct\": 7, \"quantity\": 2, \"unitPrice\": 12.45, \"total\": 24.9}").UnitPrice);
 
                 JetAPI.UpdateOrderStatus status = new JetAPI.UpdateOrderStatus(88001, "05", "Atualização de status na integração", "1", "Integrado ERP", string.Empty, 1, DateTime.Now);
                 string url = api + "/adm_orderstatus/SetOrderStatus?integrationKey=" + credenciais.ApiIntegracao + "&sendEmail=False&sendAnyMarket=False&deleteStockReservation=False";

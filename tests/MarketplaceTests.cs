@@ -113,6 +113,8 @@ namespace lormero.Negocio.Tests
                 Assert.Equal("Aguardando coleta", JsonConvert.DeserializeObject<ShopeeAPI.TrackingNumber>("{\"tracking_number\": \"BR2603150001\", \"hint\": \"Aguardando coleta\"}").Hint);
                 // A price update's reply for a model whose id is past the 32-bit range, as model ids are read elsewhere.
                 Assert.Equal(10000163183L, JsonConvert.DeserializeObject<ShopeeAPI.SucessUpdateResponse<ShopeeAPI.PriceModel>>("{\"success_list\": [{\"model_id\": 10000163183, \"original_price\": 55.7}]}").SuccessList.Single().ModelId);
+                // A discount's per-model promotion price with cents.
+                Assert.Equal(19.9, JsonConvert.DeserializeObject<ShopeeAPI.DiscountItemModel>("{\"model_id\": 10000163183, \"model_promotion_price\": 19.9}").ModelPromotionPrice);
             });
         }
 

@@ -320,7 +320,7 @@ namespace lormero.Negocio.CorreiosAPI
                     produto4.PesoEmbalagem = 1;
                 }
                 XmlElement peso = xmlDoc.CreateElement("peso");
-                peso.InnerText = Convert.ToString(produto4.PesoEmbalagem * objPVProd3.QuantidadeAtendida).Length > 5 ? Convert.ToString(produto4.PesoEmbalagem * objPVProd3.QuantidadeAtendida).Substring(0, 4) : Convert.ToString(produto4.PesoEmbalagem * objPVProd3.QuantidadeAtendida);
+                peso.InnerText = Convert.ToString(produto4.PesoEmbalagem * objPVProd3.QuantidadeAtendida).Length > 5 ? Convert.ToString(produto4.PesoEmbalagem * objPVProd3.QuantidadeAtendida).Substring(0, Math.Max(4, Convert.ToString(decimal.Truncate(produto4.PesoEmbalagem * objPVProd3.QuantidadeAtendida)).Length)) : Convert.ToString(produto4.PesoEmbalagem * objPVProd3.QuantidadeAtendida);
                 objeto_postal.AppendChild(peso);
                 XmlElement rt1 = xmlDoc.CreateElement("rt1");
                 objeto_postal.AppendChild(rt1);
@@ -797,8 +797,9 @@ namespace lormero.Negocio.CorreiosAPI
                 dadosEnvio.ItensDeclaracaoConteudo.Add(item2);
             }
 
-            // The weight text is cut to its first 5 characters when it is longer than 6.
-            dadosEnvio.PesoInformado = objPedidoVenda.PesoBrutoPedido.ToString().Length > 6 ? objPedidoVenda.PesoBrutoPedido.ToString().Substring(0, 5) : objPedidoVenda.PesoBrutoPedido.ToString();
+            // The weight text is cut to its first 5 characters when it is longer than 6, but never
+            // inside its whole part.
+            dadosEnvio.PesoInformado = objPedidoVenda.PesoBrutoPedido.ToString().Length > 6 ? objPedidoVenda.PesoBrutoPedido.ToString().Substring(0, Math.Max(5, decimal.Truncate(objPedidoVenda.PesoBrutoPedido).ToString().Length)) : objPedidoVenda.PesoBrutoPedido.ToString();
             dadosEnvio.CodigoFormatoObjetoInformado = "2";
             dadosEnvio.DiametroInformado = "";
             dadosEnvio.NcmObjeto = "";

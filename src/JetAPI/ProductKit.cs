@@ -16,10 +16,10 @@ namespace lormero.Negocio.JetAPI
         private string v_externalIdProduct;
         private string v_externalIdSku;
         /// <summary>
-        /// UnitPrice is an int while Total is a double. Prices with a fractional part therefore fit
-        /// only in Total, and Total is not recomputed from UnitPrice × Quantity.
+        /// UnitPrice and Total are doubles, so prices keep their cents. Total is not recomputed
+        /// from UnitPrice × Quantity.
         /// </summary>
-        private int v_unitPrice;
+        private double v_unitPrice;
         private double v_total;
 
         [JsonProperty("idProduct")]
@@ -62,7 +62,7 @@ namespace lormero.Negocio.JetAPI
         }
 
         [JsonProperty("unitPrice")]
-        public int UnitPrice
+        public double UnitPrice
         {
             set { v_unitPrice = value; }
             get { return v_unitPrice; }

@@ -115,7 +115,7 @@ namespace lormero.Negocio.ShopeeAPI
         /// string.
         /// </summary>
         private object v_modelId;
-        private int v_modelPromotionPrice;
+        private double v_modelPromotionPrice;
         private int v_model_promotion_stock;
 
         [Newtonsoft.Json.JsonPropertyAttribute("model_id")]
@@ -126,10 +126,10 @@ namespace lormero.Negocio.ShopeeAPI
         }
 
         /// <summary>
-        /// Whole-number price, whereas the item-level promotion price is a double.
+        /// A double, like the item-level promotion price, so a price with cents is kept.
         /// </summary>
         [Newtonsoft.Json.JsonPropertyAttribute("model_promotion_price")]
-        public int ModelPromotionPrice
+        public double ModelPromotionPrice
         {
             get { return v_modelPromotionPrice; }
             set { v_modelPromotionPrice = value; }

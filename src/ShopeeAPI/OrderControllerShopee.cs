@@ -191,14 +191,14 @@ public class OrderControllerShopee
                                     var infoOrderPayment = responsePaymentString.Response.Response.OrderIncome;
 
                                     // Each order item is paired with the escrow item that has the
-                                    // same ItemId. An order item with no escrow entry produces no
+                                    // same ItemId and ModelId. An order item with no escrow entry produces no
                                     // sales order line. The continue statements below skip only
                                     // the current escrow entry.
                                     foreach (ItemOrder item in pedidoConsulta.ItemList)
                                     {
                                         foreach (ItemEscrow infoProduto in infoOrderPayment.Items)
                                         {
-                                            if (infoProduto.ItemId == item.ItemId)
+                                            if (infoProduto.ItemId == item.ItemId && infoProduto.ModelId == item.ModelId)
                                             {
                                                 lormero.Negocio.Segmento.Terceirista.clsPedidoVendaProduto pedidoVendaProduto = new lormero.Negocio.Segmento.Terceirista.clsPedidoVendaProduto();
                                                 string NumeroCodigoProduto = string.Empty;
