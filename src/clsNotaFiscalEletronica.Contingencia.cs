@@ -313,9 +313,9 @@ namespace lormero.Negocio
         }
 
         /// <summary>
-        /// Paper-form contingency (tpEmis 2) keeps the original access key and number; only tpEmis
-        /// changes in the XML. For a sent invoice the copy records the original's code in
-        /// CodigoNFeContingenciada.
+        /// Paper-form contingency (tpEmis 2) keeps the original number and code (cNF); tpEmis, the
+        /// key's tpEmis digit and its check digit change in the XML and the key. For a sent invoice
+        /// the copy records the original's code in CodigoNFeContingenciada.
         /// </summary>
         public void ContingenciaFS(int codigoEmpresaAdmin, int codigoNF, int CodigoUsuarioLogado)
         {
@@ -333,17 +333,28 @@ namespace lormero.Negocio
             manager.AddNamespace("nfe", "http://www.portalfiscal.inf.br/nfe");
 
             XPathNodeIterator it;
-            // Only tpEmis is rewritten, so the digit for tpEmis inside the stored key and Id is
-            // not recomputed.
             it = navigator.Select("/nfe:NFe/nfe:infNFe/nfe:ide/nfe:tpEmis", manager);
             it.MoveNext();
             it.Current.SetValue("2");
+
+            // The key's tpEmis digit (the 35th) becomes 2 and its check digit is worked out again,
+            // in the Id (first attribute of infNFe), cDV and the stored key.
+            it = navigator.Select("/nfe:NFe/nfe:infNFe", manager);
+            it.MoveNext();
+            XPathNavigator atr = it.Current.Clone();
+            atr.MoveToFirstAttribute();
+            string idNF = atr.Value.Substring(3, 34) + "2" + atr.Value.Substring(38, 8);
+            idNF += RetornaDV(idNF);
+            atr.SetValue("NFe" + idNF);
+            it = navigator.Select("/nfe:NFe/nfe:infNFe/nfe:ide/nfe:cDV", manager);
+            it.MoveNext();
+            it.Current.SetValue(idNF.Substring(43));
 
             clsNotaFiscalEletronica vNFe = new clsNotaFiscalEletronica();
             if (this.CodigoNotaFiscalEletronicaSituacao == Situacao.Pendente)
             {
                 vNFe.CancelaContingenciado = false;
-                vNFe.ChaveAcesso = this.ChaveAcesso;
+                vNFe.ChaveAcesso = idNF;
                 vNFe.CodigoEmpresaAdmin = this.CodigoEmpresaAdmin;
                 vNFe.CodigoNotaFiscalEletronicaSituacao = Situacao.Pendente;
                 vNFe.CodigoNotaFiscalEletronicaTipo = Tipo.Normal;
@@ -379,7 +390,7 @@ namespace lormero.Negocio
                 }
 
                 vNFe.CancelaContingenciado = false;
-                vNFe.ChaveAcesso = this.ChaveAcesso;
+                vNFe.ChaveAcesso = idNF;
                 vNFe.CodigoEmpresaAdmin = this.CodigoEmpresaAdmin;
                 vNFe.CodigoNotaFiscalEletronicaSituacao = Situacao.Pendente;
                 vNFe.CodigoNotaFiscalEletronicaTipo = Tipo.Normal;
@@ -454,9 +465,22 @@ namespace lormero.Negocio
                 it.MoveNext();
                 it.Current.SetValue("4");
 
+                // The key's tpEmis digit (the 35th) becomes 4 and its check digit is worked out
+                // again, in the Id (first attribute of infNFe), cDV and the stored key.
+                it = navigator.Select("/nfe:NFe/nfe:infNFe", manager);
+                it.MoveNext();
+                XPathNavigator atr = it.Current.Clone();
+                atr.MoveToFirstAttribute();
+                string idNF = atr.Value.Substring(3, 34) + "4" + atr.Value.Substring(38, 8);
+                idNF += RetornaDV(idNF);
+                atr.SetValue("NFe" + idNF);
+                it = navigator.Select("/nfe:NFe/nfe:infNFe/nfe:ide/nfe:cDV", manager);
+                it.MoveNext();
+                it.Current.SetValue(idNF.Substring(43));
+
                 clsNotaFiscalEletronica vNFe = new clsNotaFiscalEletronica();
                 vNFe.CancelaContingenciado = false;
-                vNFe.ChaveAcesso = this.ChaveAcesso;
+                vNFe.ChaveAcesso = idNF;
                 vNFe.CodigoEmpresaAdmin = this.CodigoEmpresaAdmin;
                 vNFe.CodigoNotaFiscalEletronicaSituacao = Situacao.PendenteDPEC;
                 vNFe.CodigoNotaFiscalEletronicaTipo = Tipo.Normal;
@@ -497,17 +521,17 @@ namespace lormero.Negocio
                 // The summary values are concatenated as raw text into the declaration, not
                 // escaped.
                 vDPEC.Append("<chNFe>" + it.Current.Value.Substring(3) + "</chNFe>");
-                // The emitter is identified by CNPJ when present, otherwise by CPF. Exactly one of
+                // The recipient is identified by CNPJ when present, otherwise by CPF. Exactly one of
                 // the two is written to the summary.
-                if (navigator.Select("/nfe:NFe/nfe:infNFe/nfe:emit/nfe:CNPJ", manager).Count > 0)
+                if (navigator.Select("/nfe:NFe/nfe:infNFe/nfe:dest/nfe:CNPJ", manager).Count > 0)
                 {
-                    it = navigator.Select("/nfe:NFe/nfe:infNFe/nfe:emit/nfe:CNPJ", manager);
+                    it = navigator.Select("/nfe:NFe/nfe:infNFe/nfe:dest/nfe:CNPJ", manager);
                     it.MoveNext();
                     vDPEC.Append("<CNPJ>" + it.Current.Value + "</CNPJ>");
                 }
                 else
                 {
-                    it = navigator.Select("/nfe:NFe/nfe:infNFe/nfe:emit/nfe:CPF", manager);
+                    it = navigator.Select("/nfe:NFe/nfe:infNFe/nfe:dest/nfe:CPF", manager);
                     it.MoveNext();
                     vDPEC.Append("<CPF>" + it.Current.Value + "</CPF>");
                 }

@@ -165,8 +165,8 @@ namespace lormero.Negocio.Tests
         // An NF-e waiting in the queue while its SEFAZ is out is issued again in the virtual contingency SEFAZ (SVC,
         // the contingency of layout 4.00): new key with tpEmis 6, authorised there; the number's situation then
         // reports the issue in contingency and the billing carries the contingency key. In the same run an NF-e moved to
-        // security paper (FS, tpEmis 2) goes in its own lot, which SEFAZ answers, and the prior declaration (DPEC) of a
-        // third is registered, its NF-e back in the queue with tpEmis 4.
+        // security paper (FS, tpEmis 2, in its key too) goes in its own lot, which SEFAZ authorises, and the prior declaration
+        // (DPEC) of a third is registered with the recipient's CNPJ, its NF-e back in the queue with tpEmis 4 in its key.
         [Fact]
         public void NFeEmitidaEmContingenciaSvcEConciliada()
         {
@@ -205,10 +205,19 @@ namespace lormero.Negocio.Tests
                 fs.Carregar(1, notaFS, true);
                 Assert.Equal(2, fs.TipoEmissao);
                 Assert.NotEqual(clsNotaFiscalEletronica.Situacao.Pendente, fs.CodigoNotaFiscalEletronicaSituacao);
-                Assert.True(fs.CodigoResposta > 0);
+                Assert.Equal(100, fs.CodigoResposta);
+                Assert.Equal("2", fs.ChaveAcesso.Substring(34, 1));
                 dpec.Carregar(1, notaDPEC, true);
                 Assert.Equal(4, dpec.TipoEmissao);
                 Assert.Equal(clsNotaFiscalEletronica.Situacao.Pendente, dpec.CodigoNotaFiscalEletronicaSituacao);
+                Assert.Equal("4", dpec.ChaveAcesso.Substring(34, 1));
+                Assert.Contains("Id=\"NFe" + dpec.ChaveAcesso + "\"", dpec.Xml);
+                XmlDocument nfe = new XmlDocument();
+                nfe.LoadXml(dpec.Xml);
+                XmlNode destinatario = nfe.GetElementsByTagName("dest")[0].FirstChild;
+                clsNotaFiscalEletronica declaracao = new clsNotaFiscalEletronica();
+                declaracao.Carregar(1, "DPEC" + dpec.ChaveAcesso.Substring(6, 14));
+                Assert.Contains("<chNFe>" + dpec.ChaveAcesso + "</chNFe><" + destinatario.Name + ">" + destinatario.InnerText + "<", declaracao.Xml);
             });
         }
 
