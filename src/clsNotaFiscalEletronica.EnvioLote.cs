@@ -379,10 +379,16 @@ namespace lormero.Negocio
                                 }
                                 xRespNodeDPEC = navRootTMP.Select("/nfe:NFe/nfe:infNFe/nfe:ide/nfe:tpEmis", nsmgrResp);
                                 xRespNodeDPEC.MoveNext();
-                                // Resets tpEmis to 1 in both the XML and the record, so the note
-                                // is resent as a normal emission.
+                                // Resets tpEmis to 1 in both the XML and the record, and in the key
+                                // (Id, cDV and the stored key) that ContingenciaDPEC set to 4, so the
+                                // note is resent as a normal emission.
                                 xRespNodeDPEC.Current.SetValue("1");
                                 nfeDesativada.TipoEmissao = 1;
+                                string chaveNormal = nfeDesativada.ChaveAcesso.Substring(0, 34) + "1" + nfeDesativada.ChaveAcesso.Substring(35, 8);
+                                chaveNormal += RetornaDV(chaveNormal);
+                                navRootTMP.SelectSingleNode("/nfe:NFe/nfe:infNFe/@Id", nsmgrResp).SetValue("NFe" + chaveNormal);
+                                navRootTMP.SelectSingleNode("/nfe:NFe/nfe:infNFe/nfe:ide/nfe:cDV", nsmgrResp).SetValue(chaveNormal.Substring(43));
+                                nfeDesativada.ChaveAcesso = chaveNormal;
                                 nfeDesativada.Xml = xDocTMP.OuterXml;
                                 try
                                 {
