@@ -271,13 +271,12 @@ namespace lormero.Negocio
                             // K255 children are kept only while a K250 is the current parent. Any
                             // other main record in between ends the grouping.
                             if (!(parentForLevelling is ItemK250 parentK250)) continue;
-                            if (campos.Length <= 4) continue; // Mínimo REG + DT + COD_INS + QTD_SPED + IND_EST (SPED Fields: DT, COD_INS, QTD, IND_EST, CNPJ_PARTICIP)
+                            if (campos.Length <= 3) continue; // Mínimo REG + DT + COD_INS + QTD_SPED (SPED Index 3); COD_INS_SUBST, the last field, is usually empty
                             {
                                 InsumoK255 insumoK255 = new InsumoK255();
                                 insumoK255.CodInsumo = campos[2].Trim(); // SPED Index 2
                                 insumoK255.Quantidade = campos[3].Trim(); // SPED Index 3
-                                // The stock type is fixed to "1" and never read from the line. The
-                                // CSV column filled from it therefore always shows "1".
+                                // The stock type is fixed to "1" and never read from the line.
                                 insumoK255.TpEstoque = "1"; // IND_EST, não extraído diretamente mas inferido como '1' no SPED de K250/K255 BR
                                 insumoK255.CnpjParticip = ""; // CNPJ_PARTICIP, não extraído
                                 parentK250.InsumosK255.Add(insumoK255);
@@ -478,10 +477,7 @@ namespace lormero.Negocio
                             {
                                 string mainCodItem = isFirstComponente ? FormatForCsv(k250_item.CodItem) : "";
                                 string mainQuant = isFirstComponente ? FormatForCsv(k250_item.Quantidade) : "";
-                                // The component code and quantity are not written, only the stock
-                                // type and CNPJ. The K255 insumo columns therefore never appear in
-                                // the CSV.
-                                writer.WriteLine($"{k250_item.TipoRegistroCsv},{mesAno},{mainCodItem},{mainQuant},{FormatForCsv(componente.TpEstoque)},{FormatForCsv(componente.CnpjParticip)}");
+                                writer.WriteLine($"{k250_item.TipoRegistroCsv},{mesAno},{mainCodItem},{mainQuant},{FormatForCsv(componente.CodInsumo)},{FormatForCsv(componente.Quantidade)}");
                                 isFirstComponente = false;
                             }
                         }

@@ -2488,11 +2488,6 @@ namespace lormero.Negocio
                 System.Threading.Thread.Sleep(500);
 
                 Count_Registros += Count_Registros;
-
-                // The loop stops after the first candidate whenever the search returned rows that
-                // did not match the filter.
-                if (dt_conta_Pagar.Rows.Count > drCorrigidos.Length)
-                    break;
             }
 
             strRetorno = "Qtde Registros:" + Count_Registros.ToString() + System.Environment.NewLine + "Qtde Registrados: " + Count_Registrados.ToString() +

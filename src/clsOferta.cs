@@ -1296,9 +1296,7 @@ namespace lormero.Negocio
                     w.WriteElementString("cd_oferta_produto", drOfertaProduto["cd_oferta_produto"].ToString());
                     w.WriteElementString("cd_oferta", this.v_cd_oferta.ToString());
                     w.WriteElementString("ds_oferta_produto", drOfertaProduto["ds_oferta_produto"].ToString());
-                    // cd_produto takes the object's CodigoProduto, not a column of the row, so
-                    // every product element carries the same value.
-                    w.WriteElementString("cd_produto", this.v_cd_produto.ToString());
+                    w.WriteElementString("cd_produto", drOfertaProduto["cd_produto"].ToString());
                     w.WriteElementString("nr_quantidade", drOfertaProduto["nr_quantidade"].ToString());
 
                     // escrevo os detalhes de OfertasProdutoLink para o registro de OfertaProduto corrente.

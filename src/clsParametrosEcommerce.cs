@@ -417,7 +417,7 @@ namespace lormero.Negocio
         /// </summary>
         public string centroCustoPaiDescricao
         {
-            get { return v_ds_centro_custo; }
+            get { return v_ds_centro_custo_pai; }
         }
 
         public bool controlaEstoqueERPFlag
@@ -1062,21 +1062,29 @@ namespace lormero.Negocio
                 v_cd_tipo_documento_tarifa = Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["cd_tarifa_tipo_documento"]) ? Int32.MinValue : Convert.ToInt32(dsParametros.Tables[0].Rows[0]["cd_tarifa_tipo_documento"]);
                 v_cd_centro_custo_tarifa = Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["cd_tarifa_centro_custo"]) ? Int32.MinValue : Convert.ToInt32(dsParametros.Tables[0].Rows[0]["cd_tarifa_centro_custo"]);
                 v_cd_conta_contabil_tarifa = Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["cd_tarifa_conta_contabil"]) ? Int32.MinValue : Convert.ToInt32(dsParametros.Tables[0].Rows[0]["cd_tarifa_conta_contabil"]);
+                v_ds_tipo_documento = (Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["ds_tarifa_tipo_documento"]) ? string.Empty : dsParametros.Tables[0].Rows[0]["ds_tarifa_tipo_documento"].ToString());
+                v_ds_centro_custo_tarifa = (Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["ds_tarifa_centro_custo"]) ? string.Empty : dsParametros.Tables[0].Rows[0]["ds_tarifa_centro_custo"].ToString());
+                v_ds_conta_contabil_tarifa = (Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["ds_tarifa_conta_contabil"]) ? string.Empty : dsParametros.Tables[0].Rows[0]["ds_tarifa_conta_contabil"].ToString());
                 v_fg_tarifa_lancar_liquidada = CarregaDataRowBoolean(dsParametros.Tables[0].Rows[0], "fg_tarifa_lancar_liquidada");
                 v_fg_tarifa_lancar_automatico = CarregaDataRowBoolean(dsParametros.Tables[0].Rows[0], "fg_tarifa_lancar_automatico");
                 v_fg_emite_danfe_simplificada = CarregaDataRowBoolean(dsParametros.Tables[0].Rows[0], "fg_emite_danfe_simplificada");
                 v_fg_frete_lancamento_liquidado = CarregaDataRowBoolean(dsParametros.Tables[0].Rows[0], "fg_frete_lancamento_liquidado");
                 v_cd_tipo_documento_frete = Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["cd_tipo_documento_frete"]) ? Int32.MinValue : Convert.ToInt32(dsParametros.Tables[0].Rows[0]["cd_tipo_documento_frete"]);
+                v_ds_documento_frete = (Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["ds_tipo_documento_frete"]) ? string.Empty : dsParametros.Tables[0].Rows[0]["ds_tipo_documento_frete"].ToString());
                 v_nr_quantidade_dias_calculo_entrega = Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["nr_quantidade_dias_calculo_entrega"]) ? Int32.MinValue : Convert.ToInt32(dsParametros.Tables[0].Rows[0]["nr_quantidade_dias_calculo_entrega"]);
                 v_cd_banco_conta_receber = Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["cd_banco_conta_receber"]) ? Int32.MinValue : Convert.ToInt32(dsParametros.Tables[0].Rows[0]["cd_banco_conta_receber"]);
+                v_ds_banco_receber = (Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["ds_banco_conta_receber"]) ? string.Empty : dsParametros.Tables[0].Rows[0]["ds_banco_conta_receber"].ToString());
                 v_cd_banco_frete = Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["cd_banco_frete"]) ? Int32.MinValue : Convert.ToInt32(dsParametros.Tables[0].Rows[0]["cd_banco_frete"]);
+                v_ds_banco_frete = (Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["ds_banco_frete"]) ? string.Empty : dsParametros.Tables[0].Rows[0]["ds_banco_frete"].ToString());
                 v_cd_tipo_telefone = Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["cd_tipo_telefone"]) ? Int32.MinValue : Convert.ToInt32(dsParametros.Tables[0].Rows[0]["cd_tipo_telefone"]);
+                v_ds_tipo_telefone = (Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["ds_tipo_telefone"]) ? string.Empty : dsParametros.Tables[0].Rows[0]["ds_tipo_telefone"].ToString());
                 v_nr_quantidade_dias_consulta_pedidos = Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["nr_quantidade_dias_consulta_pedidos"]) ? Int32.MinValue : Convert.ToInt32(dsParametros.Tables[0].Rows[0]["nr_quantidade_dias_consulta_pedidos"]);
 
                 // The ternary yields object, either a boxed int.MinValue or the raw column value.
                 // Convert.ToInt32 then turns either one into an int, so a numeric column of
                 // another integer type also loads, as long as it fits in an int.
                 v_cd_condicao_faturamento = Convert.ToInt32(Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["cd_condicao_faturamento"]) ? int.MinValue : dsParametros.Tables[0].Rows[0]["cd_condicao_faturamento"]);
+                v_ds_condicao_faturamento = (Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["ds_condicao_faturamento"]) ? string.Empty : dsParametros.Tables[0].Rows[0]["ds_condicao_faturamento"].ToString());
                 v_nr_qtde_estoque_reserva_erp = Convert.ToInt32(Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["nr_qtde_estoque_reserva_erp"]) ? int.MinValue : dsParametros.Tables[0].Rows[0]["nr_qtde_estoque_reserva_erp"]);
                 // A flag is true only when the column is non-NULL and converts to true, so NULL
                 // reads as false. Convert.ToBoolean accepts a bit or a numeric column, where any
@@ -1103,8 +1111,10 @@ namespace lormero.Negocio
                 v_fg_centro_custo_relacionado_integracao = ((Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["fg_centro_custo_relacionado_integracao"])) || (false == (Convert.ToBoolean(dsParametros.Tables[0].Rows[0]["fg_centro_custo_relacionado_integracao"]))) ? false : true);
                 v_fg_info_loja_origem = ((Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["fg_info_loja_origem"])) || (false == (Convert.ToBoolean(dsParametros.Tables[0].Rows[0]["fg_info_loja_origem"]))) ? false : true);
                 v_cd_centro_custo_pai = Convert.ToInt32(Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["cd_centro_custo_pai"]) ? int.MinValue : dsParametros.Tables[0].Rows[0]["cd_centro_custo_pai"]);
+                v_ds_centro_custo_pai = (Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["ds_centro_custo_pai"]) ? string.Empty : dsParametros.Tables[0].Rows[0]["ds_centro_custo_pai"].ToString());
                 v_fg_controla_estoque_erp = ((Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["fg_controla_estoque_erp"])) || (false == (Convert.ToBoolean(dsParametros.Tables[0].Rows[0]["fg_controla_estoque_erp"]))) ? false : true);
                 v_cd_inventario = Convert.ToInt32(Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["cd_inventario"]) ? int.MinValue : dsParametros.Tables[0].Rows[0]["cd_inventario"]);
+                v_ds_inventario = (Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["ds_inventario"]) ? string.Empty : dsParametros.Tables[0].Rows[0]["ds_inventario"].ToString());
                 v_fg_atualiza_estoque_auto = ((Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["fg_atualiza_estoque_auto"])) || (false == (Convert.ToBoolean(dsParametros.Tables[0].Rows[0]["fg_atualiza_estoque_auto"]))) ? false : true);
                 v_fg_expedicao_faturamento = ((Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["fg_expedicao_faturamento"])) || (false == (Convert.ToBoolean(dsParametros.Tables[0].Rows[0]["fg_expedicao_faturamento"]))) ? false : true);
                 v_fg_entrada_inventario = ((Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["fg_entrada_inventario"])) || (false == (Convert.ToBoolean(dsParametros.Tables[0].Rows[0]["fg_entrada_inventario"]))) ? false : true);
@@ -1115,10 +1125,14 @@ namespace lormero.Negocio
                 v_cd_tipo_endereco_faturamento = Convert.ToInt32(Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["cd_tipo_endereco_faturamento"]) ? int.MinValue : dsParametros.Tables[0].Rows[0]["cd_tipo_endereco_faturamento"]);
                 v_ds_tipo_endereco_faturamento = (Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["ds_tipo_endereco_faturamento"]) ? string.Empty : dsParametros.Tables[0].Rows[0]["ds_tipo_endereco_faturamento"].ToString());
                 v_cd_tipo_cliente = Convert.ToInt32(Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["cd_tipo_cliente"]) ? int.MinValue : dsParametros.Tables[0].Rows[0]["cd_tipo_cliente"]);
+                v_ds_tipo_cliente = (Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["ds_tipo_cliente"]) ? string.Empty : dsParametros.Tables[0].Rows[0]["ds_tipo_cliente"].ToString());
                 v_cd_regiao_cliente = Convert.ToInt32(Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["cd_regiao_cliente"]) ? int.MinValue : dsParametros.Tables[0].Rows[0]["cd_regiao_cliente"]);
+                v_ds_regiao_cliente = (Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["ds_regiao_cliente"]) ? string.Empty : dsParametros.Tables[0].Rows[0]["ds_regiao_cliente"].ToString());
                 v_fg_cria_tipo_documento = ((Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["fg_cria_tipo_documento"])) || (false == (Convert.ToBoolean(dsParametros.Tables[0].Rows[0]["fg_cria_tipo_documento"]))) ? false : true);
                 v_cd_tipo_documento_ecommerce = Convert.ToInt32(Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["cd_tipo_documento_ecommerce"]) ? int.MinValue : dsParametros.Tables[0].Rows[0]["cd_tipo_documento_ecommerce"]);
+                v_ds_tipo_documento_ecommerce = (Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["ds_tipo_documento_ecommerce"]) ? string.Empty : dsParametros.Tables[0].Rows[0]["ds_tipo_documento_ecommerce"].ToString());
                 v_cd_tipo_documento_lormero = Convert.ToInt32(Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["cd_tipo_documento_lormero"]) ? int.MinValue : dsParametros.Tables[0].Rows[0]["cd_tipo_documento_lormero"]);
+                v_ds_tipo_documento_lormero = (Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["ds_tipo_documento_lormero"]) ? string.Empty : dsParametros.Tables[0].Rows[0]["ds_tipo_documento_lormero"].ToString());
                 v_fg_frete_contas_pagar = ((Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["fg_frete_contas_pagar"])) || (false == (Convert.ToBoolean(dsParametros.Tables[0].Rows[0]["fg_frete_contas_pagar"]))) ? false : true);
                 v_fg_atualiza_status_integracao = ((Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["fg_atualiza_status_integracao"])) || (false == (Convert.ToBoolean(dsParametros.Tables[0].Rows[0]["fg_atualiza_status_integracao"]))) ? false : true);
                 v_cd_status_integracao = Convert.ToInt32(Convert.IsDBNull(dsParametros.Tables[0].Rows[0]["cd_status_integracao"]) ? int.MinValue : dsParametros.Tables[0].Rows[0]["cd_status_integracao"]);

@@ -164,6 +164,8 @@ namespace lormero.Negocio.Tests
                 parametros.atualizaStatusIntegracaoFlag = true;
                 parametros.emailDisparoDescricao = "vendas@empresa.example";
                 parametros.statusPedidoCodigo = 3;
+                parametros.tipoTelefone = 2;
+                parametros.inventarioCodigo = 1;
                 parametros.Gravar(1);
                 parametros.quantidadeDiasConsultaPedidos = 7;
                 parametros.Gravar(1);
@@ -176,6 +178,8 @@ namespace lormero.Negocio.Tests
                 Assert.True(lido.atualizaStatusIntegracaoFlag);
                 Assert.False(lido.controlaEstoqueERPFlag);
                 Assert.Equal(3, lido.statusPedidoCodigo);
+                Assert.Equal("Celular", lido.dsTipoTelefone);
+                Assert.Equal("Estoque Principal", lido.inventarioDescricao);
 
                 string assunto = "Pedidos importados " + DateTime.Now.Ticks;
                 lido.envioEmail("aviso@notificacoes.example", lido.emailDisparoDescricao, assunto, "<b>2 pedidos</b>", true);

@@ -235,6 +235,9 @@ namespace lormero.Negocio.Tests
                 string csv = ExportacaoBlocoK.GenerateCsvFile(pasta, "BlocoK", "Tipo,MesAno,Produzido,Insumo,Quantidade,Perda",
                     ExportacaoBlocoK.ParseSpedFiscalFile(pasta + "SPEDFISCAL.TXT"), inicio, "K230");
                 Assert.Contains("1," + inicio.ToString("MM/yy") + ",\"BKP" + marca + "\",\"BKI" + marca + "\",\"4,000\",\"\"", File.ReadAllLines(csv));
+                File.WriteAllLines(pasta + "K250.TXT", new[] { "|K250|01062024|PX|5,000|", "|K255|01062024|IX|2,000||" });
+                csv = ExportacaoBlocoK.GenerateCsvFile(pasta, "BlocoK250", "Tipo,MesAno,Item,Quantidade,Insumo,QuantidadeInsumo", ExportacaoBlocoK.ParseSpedFiscalFile(pasta + "K250.TXT"), inicio, "K250");
+                Assert.Contains("2," + inicio.ToString("MM/yy") + ",\"PX\",\"5,000\",\"IX\",\"2,000\"", File.ReadAllLines(csv));
             });
         }
 

@@ -217,6 +217,7 @@ namespace lormero.Negocio.Tests
                 string site = new clsOferta().GerarXmlRetornoOferta(cdOferta);
                 Assert.Contains("<cd_cnpj_canal_varejo>" + sufixo.Substring(4, 14) + "</cd_cnpj_canal_varejo>", site);
                 Assert.Contains("<nr_quantidade_real>28</nr_quantidade_real>", site);
+                Assert.Contains("<cd_produto>" + produtoB + "</cd_produto>", site);
                 new clsOferta().atualizaPublicacao("<xml><p cd_oferta=\"" + cdOferta + "\" nr_codigo_produto=\"OA-" + sufixo + "\" dt_publicacao_prev=\"2030-02-10\" dt_publicacao_real=\"2030-02-12\" nr_quantidade_real=\"29\"/></xml>", 1);
                 site = new clsOferta().GerarXmlRetornoOferta(cdOferta);
                 Assert.Contains("<nr_quantidade_real>29</nr_quantidade_real>", site);
