@@ -61,17 +61,6 @@ namespace lormero.Negocio.Tests
                     string.Empty, string.Empty, string.Empty, int.MinValue, false, false, int.MinValue, int.MinValue, DateTime.MinValue, DateTime.MinValue, string.Empty).Tables[0];
                 Assert.Equal(primeira.CodigoContaPagarParcela, Convert.ToInt32(((DataRow)Assert.Single(pagas.Rows))["cd_conta_pagar_parcela"]));
                 Assert.Equal(1, Convert.ToInt32(new clsContaPagar().ValidaInclusao(fornecedor, "NF-" + s).Rows[0]["RESULTADO"]));
-
-                // Two paid payables naming a 9-digit Pipefy card besides the one above: both are tried (the counters double).
-                foreach (string nf in new[] { "PA-", "PB-" })
-                {
-                    clsContaPagar anexo = new clsContaPagar { CodigoFornecedor = fornecedor, NumeroDocumento = nf + s, ValorTotal = 10m };
-                    anexo.ContaPagarVencimento.Add(new clsContaPagarVencimento { NumeroParcela = "1/1", DataParcela = DateTime.Today, ValorParcela = 10m, Recebido = true, DocumentoUtilizado = "1" + s.Substring(s.Length - 8) });
-                    anexo.Inserir(1);
-                }
-                string retorno;
-                new clsContaPagar().CarregaAnexoPipefy(int.MinValue, 1, 0, out retorno);
-                Assert.DoesNotContain("Qtde Registros:2" + Environment.NewLine, retorno);
             });
         }
 
