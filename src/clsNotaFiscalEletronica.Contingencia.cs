@@ -337,18 +337,7 @@ namespace lormero.Negocio
             it.MoveNext();
             it.Current.SetValue("2");
 
-            // The key's tpEmis digit (the 35th) becomes 2 and its check digit is worked out again,
-            // in the Id (first attribute of infNFe), cDV and the stored key.
-            it = navigator.Select("/nfe:NFe/nfe:infNFe", manager);
-            it.MoveNext();
-            XPathNavigator atr = it.Current.Clone();
-            atr.MoveToFirstAttribute();
-            string idNF = atr.Value.Substring(3, 34) + "2" + atr.Value.Substring(38, 8);
-            idNF += RetornaDV(idNF);
-            atr.SetValue("NFe" + idNF);
-            it = navigator.Select("/nfe:NFe/nfe:infNFe/nfe:ide/nfe:cDV", manager);
-            it.MoveNext();
-            it.Current.SetValue(idNF.Substring(43));
+            string idNF = TrocaTipoEmissaoChave(navigator, manager, "2");
 
             clsNotaFiscalEletronica vNFe = new clsNotaFiscalEletronica();
             if (this.CodigoNotaFiscalEletronicaSituacao == Situacao.Pendente)
@@ -465,18 +454,7 @@ namespace lormero.Negocio
                 it.MoveNext();
                 it.Current.SetValue("4");
 
-                // The key's tpEmis digit (the 35th) becomes 4 and its check digit is worked out
-                // again, in the Id (first attribute of infNFe), cDV and the stored key.
-                it = navigator.Select("/nfe:NFe/nfe:infNFe", manager);
-                it.MoveNext();
-                XPathNavigator atr = it.Current.Clone();
-                atr.MoveToFirstAttribute();
-                string idNF = atr.Value.Substring(3, 34) + "4" + atr.Value.Substring(38, 8);
-                idNF += RetornaDV(idNF);
-                atr.SetValue("NFe" + idNF);
-                it = navigator.Select("/nfe:NFe/nfe:infNFe/nfe:ide/nfe:cDV", manager);
-                it.MoveNext();
-                it.Current.SetValue(idNF.Substring(43));
+                string idNF = TrocaTipoEmissaoChave(navigator, manager, "4");
 
                 clsNotaFiscalEletronica vNFe = new clsNotaFiscalEletronica();
                 vNFe.CancelaContingenciado = false;
@@ -578,6 +556,20 @@ namespace lormero.Negocio
                 throw new Exception("Falha contingenciando em SEC. Falha ao incluir DPEC:" + ex.Message);
             }
         }
+        /// <summary>
+        /// Sets the key's tpEmis digit (the 35th) and works its check digit out again, in the Id of
+        /// infNFe and in cDV; returns the 44-digit key to store.
+        /// </summary>
+        private string TrocaTipoEmissaoChave(XPathNavigator navigator, XmlNamespaceManager manager, string tpEmis)
+        {
+            XPathNavigator atr = navigator.SelectSingleNode("/nfe:NFe/nfe:infNFe/@Id", manager);
+            string idNF = atr.Value.Substring(3, 34) + tpEmis + atr.Value.Substring(38, 8);
+            idNF += RetornaDV(idNF);
+            atr.SetValue("NFe" + idNF);
+            navigator.SelectSingleNode("/nfe:NFe/nfe:infNFe/nfe:ide/nfe:cDV", manager).SetValue(idNF.Substring(43));
+            return idNF;
+        }
+
         protected string RetornaDV(string chaveAcesso)
         {
             int[] numeros = new int[chaveAcesso.Length];

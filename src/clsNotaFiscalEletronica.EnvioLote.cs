@@ -384,11 +384,7 @@ namespace lormero.Negocio
                                 // note is resent as a normal emission.
                                 xRespNodeDPEC.Current.SetValue("1");
                                 nfeDesativada.TipoEmissao = 1;
-                                string chaveNormal = nfeDesativada.ChaveAcesso.Substring(0, 34) + "1" + nfeDesativada.ChaveAcesso.Substring(35, 8);
-                                chaveNormal += RetornaDV(chaveNormal);
-                                navRootTMP.SelectSingleNode("/nfe:NFe/nfe:infNFe/@Id", nsmgrResp).SetValue("NFe" + chaveNormal);
-                                navRootTMP.SelectSingleNode("/nfe:NFe/nfe:infNFe/nfe:ide/nfe:cDV", nsmgrResp).SetValue(chaveNormal.Substring(43));
-                                nfeDesativada.ChaveAcesso = chaveNormal;
+                                nfeDesativada.ChaveAcesso = TrocaTipoEmissaoChave(navRootTMP, nsmgrResp, "1");
                                 nfeDesativada.Xml = xDocTMP.OuterXml;
                                 try
                                 {
